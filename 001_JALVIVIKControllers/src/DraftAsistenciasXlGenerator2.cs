@@ -1,0 +1,140 @@
+using JALVIVIK.Controllers.Models;
+using JALVIVIK.Controllers.Tables;
+using JALVIVIK.Infrastructure;
+using JALVIVIK.Packages.Data;
+using OfficeOpenXml;
+using System.Collections.Generic;
+
+namespace JALVIVIK.Controllers
+{
+    public partial class DraftAsistenciasXlGenerator2 : ExcelReportsGenerator
+    {
+        private readonly List<ExcelReportData> _reportsData;
+
+        public DraftAsistenciasXlGenerator2(List<ExcelReportData> reportsData, string templatePath = null)
+            : base(templatePath)
+        {
+            _reportsData = reportsData;
+        }
+
+        /// <summary>
+        /// Fills one sheet per report by copying the "Class" template, then deletes the template;
+        /// nothing is written when no file is set or the template sheet is absent.
+        /// </summary>
+        protected override void CreateContent()
+        {
+            if (Package.File != null && Worksheets.ContainsKey("Class"))
+            {
+                ExcelReportData report = null;
+                foreach (var item in _reportsData)
+                {
+                    report = item;
+
+                    var classsWorksheet = Worksheets["Class"];
+                    // Copying the template keeps its named ranges and layout, so each report sheet
+                    // can look up "RowsAttendControl", "TitleExcel" and "ProfesorReport" on
+                    // itself.
+                    var newWorksheet = Package.Workbook.Worksheets.Add(report.NameSheet, classsWorksheet);
+                    Worksheets.Add(newWorksheet.Name, newWorksheet);
+
+                    AppendClassInfo(newWorksheet, report);
+                    AppendClassColumns(newWorksheet, report);
+                    AppendClassRows(newWorksheet, report);
+                    TitleAtendance(newWorksheet, report);
+                }
+                // Deletion comes only after every copy is made, because each copy is taken from
+                // this sheet.
+                Package.Workbook.Worksheets.Delete("Class");
+            }
+        }
+
+        private void AppendClassInfo(ExcelWorksheet s,  ExcelReportData excelReportData)
+        {
+            XlColumn xlColumn = null;
+            int iColumn = 4;
+            if (excelReportData.Table.Columns.Count - 2 > 0)
+            {
+                foreach (XlColumn column in excelReportData.Table.Columns)
+                {
+                    xlColumn = column;                    
+                    // Columns with no category are skipped without advancing iColumn, so headers
+                    // stay packed from column 4 onward.
+                    if( string.IsNullOrEmpty(xlColumn.Category)) 
+                        continue;
+                    s.Column(iColumn).Width = Util.GetTrueColumnWidth(1.29);
+                    s.Cells[11, iColumn].Value = xlColumn.Category;
+                    s.Cells[12, iColumn].Value = xlColumn.Caption;
+                    iColumn++;
+                }
+            }
+        }
+
+        private void AppendClassRows(ExcelWorksheet s, ExcelReportData excelReportData)
+        {
+            XlRow row = null;
+            if (excelReportData.Table.Rows.Count > 0)
+            {
+                var range = s.Names["RowsAttendControl"];
+                // Inserts Rows.Count - 3 rows at 15 copying the style of row 14; for 10 students
+                // that is 7 new rows, with the template already holding the first three.
+                s.InsertRow(15, excelReportData.Table.Rows.Count - 3, 14);
+                var b = 0;
+                foreach (XlRow xlRow in excelReportData.Table.Rows)
+                {
+                    row = xlRow;
+                    b = 0;
+                    //color fondo en las filas
+                    if (row.Index % 2 != 0)
+                    {
+                        // Shading sits at Index + 11 while values go to Index + 13, so the shaded
+                        // rows are offset two rows above their data.
+                        s.Cells[row.Index + 11, 1, row.Index + 11, range.End.Column].Style.Fill.PatternType = OfficeOpenXml.Style.ExcelFillStyle.Solid;
+                        s.Cells[row.Index + 11, 1, row.Index + 11, range.End.Column].Style.Fill.BackgroundColor.SetColor(0, 217, 217, 217);
+                    }
+                    foreach (XlColumn xlColumn in excelReportData.Table.Columns)
+                    {
+                        // After "Nom_Alumno", b shifts every later column one to the right,
+                        // leaving one sheet column free after the name.
+                        s.Cells[row.Index + 13, xlColumn.Index + 1 + b].Value = row[xlColumn.Index].Value;
+                        if (xlColumn.Name.Equals("Nom_Alumno"))
+                        {
+                            b = 1;
+                        }
+                    }
+                    s.Row(row.Index + 13).Height = 12;
+                }
+            }
+        }
+
+        private void AppendStatistics(ExcelWorksheet s, ExcelReportData excelReportData)
+        {
+            if (excelReportData.TableStatistical == null)
+            {
+                return;
+            }
+            var naddRaw = s.Names["RowsStatistical"];
+            var iColumn = naddRaw.Start.Column;
+            var iRow = naddRaw.Start.Row;
+            foreach (float[] item in excelReportData.TableStatistical)
+            {
+                foreach (float item2 in item)
+                {
+                    s.Cells[iRow, iColumn++].Value = item2;
+                }
+                iColumn = naddRaw.Start.Column;
+                iRow++;
+            }
+        }
+
+        private void TitleAtendance(ExcelWorksheet s, ExcelReportData excelReportData)
+        {
+            var range1 = s.Names["TitleExcel"];
+            // Written as Formula rather than Value, so the text is stored in the formula slot of
+            // the named title cell.
+            s.Cells[range1.Start.Row, range1.Start.Column].Formula = "Reporte de Asistencias del " + excelReportData.Lugar + " extemporáneas";
+
+            var range2 = s.Names["ProfesorReport"];
+            s.Cells[range2.Start.Row, range2.Start.Column].Value = excelReportData.Profesor;
+        }
+    }
+}

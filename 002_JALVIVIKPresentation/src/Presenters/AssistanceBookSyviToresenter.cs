@@ -1,0 +1,227 @@
+/*
+ * Drives a tabbed attendance book for one course subject. Each tab's Tag holds an
+ * AssistanceSyviToresenter that does the per-page work. Book-wide commands such as save and
+ * discard go to every such page, while undo, redo, PDF preview, column editing and button refresh
+ * go only to the selected page. The constructor picks month pages or period pages from the level
+ * abbreviation and the AreaTecnica flag. For "EGB Elemental Superior", saving also stores the
+ * course's three auxiliary attendance tables as XML through the note table repository.
+ */
+using JALVIVIK.Models.DataModels;
+using JALVIVIK.Models.Interfaces;
+using System;
+using System.Data;
+using System.IO;
+
+namespace JALVIVIK.Presentation.Presenters
+{
+    using Presentation.Views.ViewContracts;
+    using System.Linq;
+
+    internal class AssistanceBookSyviToresenter : IDisposable
+    {
+        #region Field
+
+        private readonly IAssistanceBookControl view;
+
+        private readonly INoteTableRepository noteTableRepository;
+
+        /// <summary>
+        /// Month captions handed to the view when month pages are used.
+        /// </summary>
+        private readonly string[] months = new string[]
+        {
+            "Enero",
+            "Febrero",
+            "Marzo",
+            "Abril",
+            "Mayo",
+            "Junio",
+            "Julio",
+            "Agosto",
+            "Septiembre",
+            "Octubre",
+            "Noviembre"
+        };
+
+        #endregion Field
+
+        #region Constructor
+
+        public AssistanceBookSyviToresenter(IAssistanceBookControl view)
+        {
+            this.view = view;
+            this.view.SetController(this);
+            this.noteTableRepository = Models.RepositoryFactory.GetNoteTableRepository();
+
+            // Month pages are used only for these two levels and only when the subject is not
+            // technical. Every other case gets the period list from AppData.
+            if (this.view.CursoMateria.curso.nivel.abreviatura.Equals("I Ciclo") || view.CursoMateria.curso.nivel.abreviatura.Equals("EGB Elemental Superior"))
+            {
+
+                if (!this.view.CursoMateria.AreaTecnica)
+                {
+                    this.view.Months = months;
+                }
+                else
+                {
+                    this.view.Periodos = Models.AppData.Periodos;
+                }
+            }
+            else
+            {
+                this.view.Periodos = Models.AppData.Periodos;
+            }
+        }
+
+        ~AssistanceBookSyviToresenter()
+        {
+        }
+
+        #endregion Constructor
+
+        #region Method
+
+        /// <summary>
+        /// Returns 0 when no page is selected. Otherwise the page caption must be numeric, e.g. "2"
+        /// gives 2, or int.Parse throws a FormatException.
+        /// </summary>
+        public int GetSelectedPeriodo()
+        {
+            if (this.view.SelectedPage != null)
+            {
+                return int.Parse(this.view.SelectedPage.TextDescription);
+            }
+
+            return 0;
+        }
+
+        public void SaveAllData()
+        {
+            // Pages whose Tag holds no AssistanceSyviToresenter are skipped.
+            foreach (Powersoft.Controls.Navigator.PowersoftPage tabPage in this.view.Pages)
+            {
+                if (tabPage.Tag != null && tabPage.Tag is AssistanceSyviToresenter)
+                {
+                    (tabPage.Tag as AssistanceSyviToresenter).SaveData2();
+                }
+            }
+
+            // Only this level has auxiliary tables, saved here for periods 1 to 3.
+            if (this.view.CursoMateria.curso.nivel.abreviatura.Equals("EGB Elemental Superior"))
+            {
+                this.SaveDataAuxiliar(1);
+                this.SaveDataAuxiliar(2);
+                this.SaveDataAuxiliar(3);
+            }
+        }
+
+        public void SaveDataAuxiliar(int periodo)
+        {
+            try
+            {
+                string name = Models.AppBook.GetNameTableAsistenciaAuxiliar(this.view.CursoMateria.curso, periodo);
+
+                // A period whose auxiliary table is not in AppBook is skipped without a message.
+                if (Models.AppBook.Contains(name))
+                {
+                    StringWriter writer = new StringWriter();
+                    // WriteXml turns the whole table into XML text, which is stored as the note's
+                    // Data with Level 2 and Type "DataTable".
+                    Models.AppBook.DbBook.Tables[name].WriteXml(writer);
+                    string data = writer.ToString();
+
+                    NoteTable noteTable = new NoteTable
+                    {
+                        Id = name,
+                        Level = 2,
+                        Type = "DataTable",
+                        Data = data,
+                    };
+
+                    this.noteTableRepository.Insert(noteTable);
+                }
+            }
+            catch (Exception ex)
+            {
+                // The error is shown rather than thrown, so SaveAllData still tries the remaining
+                // periods.
+                this.view.MessageService.ShowMessage(ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Discards changes on every page that has a presenter, not just the selected one.
+        /// </summary>
+        public void DiscardChanges()
+        {
+            foreach (Powersoft.Controls.Navigator.PowersoftPage tabPage in this.view.Pages)
+            {
+                if (tabPage.Tag != null && tabPage.Tag is AssistanceSyviToresenter)
+                {
+                    (tabPage.Tag as AssistanceSyviToresenter).RemoveData2();
+                }
+            }
+        }
+
+        public string PreviewPdf()
+        {
+            // Unlike Undo and Redo, there is no type check, so a page must be selected and its Tag
+            // must hold an AssistanceSyviToresenter.
+            return (this.view.SelectedPage.Tag as AssistanceSyviToresenter).GeneratePdf();
+        }
+
+        /// <summary>
+        /// Forwards a page's change notification back to the book view.
+        /// </summary>
+        public void OnChangeValue()
+        {
+            this.view.OnChangeValue();
+        }
+
+        /// <summary>
+        /// The parameter shadows the field: this.view is the book, while view is the edit dialog
+        /// passed to the selected page.
+        /// </summary>
+        public void OpenEditAssists(IAssistanceEditView view)
+        {
+            (this.view.SelectedPage.Tag as AssistanceSyviToresenter).EditColumns(view);
+        }
+
+        public void UpdateButtons()
+        {
+            if (this.view.SelectedPage.Tag is AssistanceSyviToresenter)
+            {
+                (this.view.SelectedPage.Tag as AssistanceSyviToresenter).UpdateButtons();
+            }
+        }
+
+        /// <summary>
+        /// Undo and Redo act only on the selected page's presenter, and do nothing when its Tag
+        /// holds none.
+        /// </summary>
+        public void Undo()
+        {
+            if (this.view.SelectedPage.Tag is AssistanceSyviToresenter)
+            {
+                (this.view.SelectedPage.Tag as AssistanceSyviToresenter).Undo();
+            }
+        }
+
+        public void Redo()
+        {
+            if (this.view.SelectedPage.Tag is AssistanceSyviToresenter)
+            {
+                (this.view.SelectedPage.Tag as AssistanceSyviToresenter).Redo();
+            }
+        }
+
+        public void Dispose()
+        {
+            // Suppresses the finalizer so the garbage collector does not queue this object for
+            // finalization.
+            GC.SuppressFinalize(this);
+        }
+
+        #endregion Method
+    }
+}

@@ -1,0 +1,142 @@
+using JALVIVIK.Presentation.Views.ViewContracts;
+using System;
+using System.Windows.Forms;
+
+namespace JALVIVIK.Presentation.Presenters
+{
+    /// <summary>
+    /// Passes grading-page commands from the main window to the presenter stored in the Tag of the
+    /// selected page. Commands with no matching presenter type are ignored.
+    /// </summary>
+    public class NoteBookSyviToresenter
+    {
+        private readonly INoteBookControl _view;
+        public NoteBookSyviToresenter(INoteBookControl view)
+        {
+            _view = view;
+            _view.SetController(this);
+            _view.Periodos = Models.AppData.Periodos;
+        }
+
+        public string NamePage
+        {
+            get
+            {
+                return _view.SelectedPage.Name;
+            }
+        }
+
+        /// <summary>
+        /// The page TextDescription must hold a whole number, or int.Parse throws. With no page
+        /// selected the result is 0.
+        /// </summary>
+        public int GetSelectedPeriodo()
+        {
+            if (_view.SelectedPage != null)
+            {
+                return int.Parse(_view.SelectedPage.TextDescription);
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// Presenter para el wizard de update criterios
+        /// </summary>
+        public void EditCriterios(ICriterioEditView view)
+        {
+            if (_view.SelectedPage.Tag is NotesSyviToresenter)
+            {
+                (_view.SelectedPage.Tag as NotesSyviToresenter).EditCriteriosColumns(view);
+            }
+        }
+
+        /// <summary>
+        /// Presenter para el cantidad de criterios
+        /// </summary>
+        public void EditCriteriosCantidad()
+        {
+            if (_view.SelectedPage.Tag is NotesSyviToresenter)
+            {
+                (_view.SelectedPage.Tag as NotesSyviToresenter).EditCriteriosCantidad();
+            }
+        }
+
+        /// <summary>
+        /// Returns the PDF path from a notes or boletin page. Any other page gives an empty string,
+        /// which callers take to mean there is no preview.
+        /// </summary>
+        public string PreviewPdf()
+        {
+            if (_view.SelectedPage.Tag is NotesSyviToresenter)
+            {
+                return (_view.SelectedPage.Tag as NotesSyviToresenter).GeneratePdf();
+            }
+            else if (_view.SelectedPage.Tag is BoletinSyviToresenter)
+            {
+                return (_view.SelectedPage.Tag as BoletinSyviToresenter).GeneratePdf();
+            }
+            return String.Empty;
+        }
+
+        /// <summary>
+        /// Presenter para importar criterios desde otro archivo
+        /// </summary>
+        public void ImportarCriterios(ICriterioWizardView wizard, ICriterioWizardPanelCourse curso, ICriterioWizardPanelPeriodo periodo, ICriterioWizardPanelDimension dimension, ICriterioWizardPanelConfirmacion confirmacion)
+        {
+            if (_view.SelectedPage.Tag is NotesSyviToresenter)
+            {
+                (_view.SelectedPage.Tag as NotesSyviToresenter).ImportarCriterios(wizard, curso, periodo, dimension, confirmacion);
+            }
+        }
+
+        /// <summary>
+        /// Metodo para calcular los puntos extras de un estudiante
+        /// </summary>
+        public void PuntosExtras()
+        {
+            if (_view.SelectedPage.Tag is NotesSyviToresenter)
+            {
+                (_view.SelectedPage.Tag as NotesSyviToresenter).AddRemovePuntosExtras();
+            }
+        }
+
+        public void OnChangeValue()
+        {
+            _view.OnChangeValue();
+        }
+        /// <summary>
+        /// Metodo para exportar un borrador en excel de las notas actuales
+        /// </summary>
+        public void ExportarBorradorExcel()
+        {
+            if (_view.SelectedPage.Tag is NotesSyviToresenter)
+            {
+                (_view.SelectedPage.Tag as NotesSyviToresenter).ExportarBorradorExcel();
+            }
+        }
+
+        public void UpdateButtons()
+        {
+            if (_view.SelectedPage.Tag is NotesSyviToresenter)
+            {
+                (_view.SelectedPage.Tag as NotesSyviToresenter).UpdateButtons();
+            }
+        }
+
+        public void Undo()
+        {
+            if (_view.SelectedPage.Tag is NotesSyviToresenter)
+            {
+                (_view.SelectedPage.Tag as NotesSyviToresenter).Undo();
+            }
+        }
+
+        public void Redo()
+        {
+            if (_view.SelectedPage.Tag is NotesSyviToresenter)
+            {
+                (_view.SelectedPage.Tag as NotesSyviToresenter).Redo();
+            }
+        }
+    }
+}

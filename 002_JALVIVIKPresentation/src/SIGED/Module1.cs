@@ -1,0 +1,10 @@
+namespace JALVIVIK.Presentation.SIGED
+{
+    internal class Module1
+    {
+        
+        private static void Initialize()
+        {
+        }
+    }
+}

@@ -1,0 +1,659 @@
+/*
+ * Fills the main window's navigation trees from course and level lists and exposes its ribbon
+ * tabs, navigators and open pages through IMainView so that a presenter can drive them. Interface
+ * events are routed onto private delegate fields. When the user switches navigator section,
+ * NavigatorMenu_SelectedIndexChanged leaves exactly one section ribbon tab visible and picks the
+ * matching detail page. It then asks the presenter stored in the open page's Tag to refresh its
+ * buttons, or disables cho and chp when no page is open. ImagenDefecto uploads the embedded crest
+ * as "default.png" whenever the stored copy's bytes differ, and TabControlCheck switches menus and
+ * button sets on the result of IsCentralizer.
+ */
+using CP.Core.Interfaces;
+using JALVIVIK.Models;
+using JALVIVIK.Models.DataModels;
+using JALVIVIK.Models.Interfaces;
+using JALVIVIK.Packages.Logger;
+using JALVIVIK.Presentation.Controllers;
+using JALVIVIK.Presentation.Presenters;
+using JALVIVIK.Presentation.Properties;
+using JALVIVIK.Presentation.Utils;
+using JALVIVIK.Presentation.Views.ViewContracts;
+using Powersoft.Controls.Navigator;
+using Powersoft.Controls.Ribbon;
+using Powersoft.Controls.Toolkit;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.Composition;
+using System.ComponentModel.Design;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Windows.Forms;
+using Winsoft.PDFium;
+
+namespace JALVIVIK.Presentation.Views
+{
+    public partial class MainView : PowersoftForm, IMainView, IServiceProvider
+    {
+        #region Properties
+
+        /// <summary>
+        /// Write-only: it clears ccp and rebuilds a two-level tree, with one level node per
+        /// distinct nivel.abreviatura and one course node per distinct course id under it, so a
+        /// course repeated in the list appears once. A null list throws in the foreach, and an
+        /// empty list leaves the tree empty.
+        /// </summary>
+        public IList<Curso> CursosMateriasEstudiante
+        {
+            set
+            {
+                ccp.Nodes.Clear();
+                TreeNode cursoNode;
+                foreach (Curso curso in value)
+                {
+                    // The TreeNodeCollection string indexer looks up by Name and returns null when
+                    // no node has it, so the level node is created only for the first course of
+                    // that level.
+                    if (ccp.Nodes[curso.nivel.abreviatura] == null)
+                    {
+                        TreeNode niveleducacion = new TreeNode
+                        {
+                            Text = curso.nivel.abreviatura,
+                            Name = curso.nivel.abreviatura,
+                            Tag = curso.nivel,
+                            ImageIndex = 3,
+                            SelectedImageIndex = 3,
+                        };
+                        ccp.Nodes.Add(niveleducacion);
+                    }
+                    // The course key is "c" plus the id, for example id 12 gives "c12". It is
+                    // unique only within its level node, which is where the duplicate check looks.
+                    var codigoCurso = "c" + curso.id;
+
+                    if (ccp.Nodes[curso.nivel.abreviatura].Nodes[codigoCurso] == null)
+                    {
+                        // cbl is called once for each new course node, not for duplicates. With
+                        // grado 3, paralelo "A" and 5 subjects the text reads "3º de A - (5
+                        // materias)". With 0 subjects it reads "3º de A - (Sin Asignar materias)".
+                        int numberMateriasCurso = cbl.MateriasAsignadas(curso.id);
+                        cursoNode = new TreeNode
+                        {
+                            Text = curso.grado + "º de " + curso.paralelo + " - (" + (numberMateriasCurso.Equals(0) ? "Sin Asignar" : numberMateriasCurso.ToString()) + " materias)",
+                            Name = codigoCurso,
+                            Tag = curso,
+                            ImageIndex = 4,
+                            SelectedImageIndex = 4,
+                        };
+                        ccp.Nodes[curso.nivel.abreviatura].Nodes.Add(cursoNode);
+                    }
+                }
+
+                ccp.ExpandAll();
+            }
+        }
+
+        /// <summary>
+        /// Same rebuild as CursosMateriasEstudiante but on cfi, and without the subject count, so
+        /// there is no call to cbl per course.
+        /// </summary>
+        public IList<Curso> CursosMateriasCentralizador
+        {
+            set
+            {
+                cfi.Nodes.Clear();
+
+                foreach (Curso curso in value)
+                {
+                    if (cfi.Nodes[curso.nivel.abreviatura] == null)
+                    {
+                        TreeNode niveleducacion = new TreeNode
+                        {
+                            Text = curso.nivel.abreviatura,
+                            Name = curso.nivel.abreviatura,
+                            Tag = curso.nivel,
+                            ImageIndex = 3,
+                            SelectedImageIndex = 3
+                        };
+                        cfi.Nodes.Add(niveleducacion);
+                    }
+                    var codigoCurso = "c" + curso.id;
+
+                    if (cfi.Nodes[curso.nivel.abreviatura].Nodes[codigoCurso] == null)
+                    {
+                        var cursoNode = new TreeNode
+                        {
+                            Text = curso.grado + "º de " + curso.paralelo,
+                            Name = codigoCurso,
+                            Tag = curso,
+                            ImageIndex = 4,
+                            SelectedImageIndex = 4,
+                        };
+                        cfi.Nodes[curso.nivel.abreviatura].Nodes.Add(cursoNode);
+                    }
+                }
+
+                cfi.ExpandAll();
+            }
+        }
+
+        /// <summary>
+        /// Expects cfy to already hold a root node with at least one child. Only that first
+        /// grandchild's children are replaced, so anything else in cfy stays. If the node is
+        /// absent, the indexers throw.
+        /// </summary>
+        public IList<Nivel> CursosMateriasReporte
+        {
+            set
+            {
+                ((TreeNode)cfy.Nodes[0].Nodes[0]).Nodes.Clear();
+                foreach (Nivel nivel in value)
+                {
+                    // Levels abbreviated "SN" get no node. The other levels are added without a
+                    // duplicate check, so a repeated level appears twice.
+                    if (nivel.abreviatura != "SN")
+                    {
+                        var treeNode = new TreeNode
+                        {
+                            Text = nivel.abreviatura,
+                            Name = nivel.abreviatura,
+                            Tag = nivel
+                        };
+                        cfy.Nodes[0].Nodes[0].Nodes.Add(treeNode);
+                    }
+                }
+
+                cfy.ExpandAll();
+            }
+        }
+
+        /// <summary>
+        /// These getters hand out the designer controls themselves, so callers change the live
+        /// navigators and tabs, not copies.
+        /// </summary>
+        public PowersoftNavigator NavigatorMenu
+        {
+            get
+            {
+                return ccd;
+            }
+        }
+
+        public PowersoftNavigator NavigatorDetail
+        {
+            get
+            {
+                return ccl;
+            }
+        }
+
+        public PowersoftRibbonTab TabRegistro
+        {
+            get
+            {
+                return cci;
+            }
+        }
+
+        public PowersoftRibbonTab TabAsistencia
+        {
+            get
+            {
+                return cea;
+            }
+        }
+
+        public PowersoftRibbonTab TabEstudiante
+        {
+            get
+            {
+                return ccr;
+            }
+        }
+
+        public PowersoftRibbonTab TabCalendario
+        {
+            get
+            {
+                return ccs;
+            }
+        }
+
+        public PowersoftRibbonTab TabCentralizador
+        {
+            get
+            {
+                return cfk;
+            }
+        }
+
+        public PowersoftRibbonTab TabReportes
+        {
+            get
+            {
+                return cga;
+            }
+        }
+
+        /// <summary>
+        /// Returns the Tag of the selected node in the tree that belongs to the current navigator
+        /// page. For cdg and cdh that is a Nivel for a level node or a Curso for a course node, as
+        /// set by the setters above. Calendar, reports and unknown pages give null, as does a tree
+        /// with nothing selected.
+        /// </summary>
+        public object SelectedNode
+        {
+            get
+            {
+                var nameSelectedPage = ccd.SelectedPage.Name;
+                switch (nameSelectedPage)
+                {
+                    case "cde":
+                        var nodoSelectFiliacion = ccq.SelectedNode;
+                        return nodoSelectFiliacion == null ? null : nodoSelectFiliacion.Tag;
+
+                    case "cdf":
+                        var nodoSelectAsistencia = cdy.SelectedNode;
+                        return nodoSelectAsistencia == null ? null : nodoSelectAsistencia.Tag;
+
+                    case "cdg":
+                        var nodoSelectCurso = ccp.SelectedNode;
+                        return nodoSelectCurso == null ? null : nodoSelectCurso.Tag;
+
+                    case "cdh":
+                        var nodoSelectCentralizador = cfi.SelectedNode;
+                        return nodoSelectCentralizador == null ? null : nodoSelectCentralizador.Tag;
+
+                    default:
+                        return null;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Each ActivePage getter may return null when no page is open in that section.
+        /// NavigatorMenu_SelectedIndexChanged uses that null to decide between refreshing a
+        /// presenter and disabling cho and chp.
+        /// </summary>
+        public PowersoftPage ActivePageRegistro
+        {
+            get
+            {
+                return cdr.ActivePage;
+            }
+        }
+
+        public PowersoftPage ActivePageAsistencia
+        {
+            get
+            {
+                return cdz.ActivePage;
+            }
+        }
+
+        public PowersoftPage ActivePageEstudiante
+        {
+            get
+            {
+                return cfg.ActivePage;
+            }
+        }
+
+        public PowersoftPage ActivePageCentralizador
+        {
+            get
+            {
+                return cfr.ActivePage;
+            }
+        }
+
+        public PowersoftPage ActivePageReportes
+        {
+            get
+            {
+                return cge.ActivePage;
+            }
+        }
+
+        #endregion Properties
+        #region Action
+        /// <summary>
+        /// Each custom event adds and removes handlers directly on a private delegate field (cbo
+        /// through cbw), so invoking that field reaches every handler attached through IMainView.
+        /// </summary>
+        public event Action<IPreviewView> PreviewStudent
+        {
+            add { cbo += value; }
+            remove { cbo -= value; }
+        }
+
+        public event Action ExportFiliacionExcel
+        {
+            add { cbp += value; }
+            remove { cbp -= value; }
+        }
+
+        public event Action<IRangoView> RangoValoracion
+        {
+            add { cbq += value; }
+            remove { cbq -= value; }
+        }
+
+        public event Action<IAssistanceEditView> EditAssists
+        {
+            add { cbr += value; }
+            remove { cbr -= value; }
+        }
+
+        public event Action<IPreviewView> PreviewAsistencia
+        {
+            add { cbs += value; }
+            remove { cbs -= value; }
+        }
+
+        public event Action<IImportBoletinView> ImportBoletin
+        {
+            add { cbt += value; }
+            remove { cbt -= value; }
+        }
+
+        public event Action<IPreviewView> PreviewCentralizer
+        {
+            add { cbu += value; }
+            remove { cbu -= value; }
+        }
+
+        public event Action<string, string, Browser> RPANotebooks
+        {
+            add { cbv += value; }
+            remove { cbv -= value; }
+        }
+
+        public event Action<IPreviewView> PrebookCentralizer
+        {
+            add { cbw += value; }
+            remove { cbw -= value; }
+        }
+        #endregion Action
+        #region Private methods
+        /// <summary>
+        /// Converts the embedded crest bitmap to PNG bytes in memory, downloads the stored
+        /// "default.png", and uploads the embedded version under the "pe" argument only when the
+        /// two byte arrays do not compare equal.
+        /// </summary>
+        private void ImagenDefecto()
+        {
+            Bitmap escudoRbs = Resources.ESCUDO_OFICIAL;
+            var escudoRbsMemoryStream = new System.IO.MemoryStream();
+            escudoRbs.Save(escudoRbsMemoryStream, ImageFormat.Png);
+            // ToArray ignores Position, so the rewind matters only for the stream passed to
+            // UploadMemoryImage, which then starts at byte 0 and not at the end left by Save.
+            escudoRbsMemoryStream.Position = 0;
+
+            //logica de subir escudo por defecto
+            var repo = RepositoryFactory.GetStorageRepository();
+
+            // The returned stream is used without a null check, so a failed or empty download must
+            // still come back as a stream object.
+            var escudoServerMemoryStream = repo.DownloadImage("default.png");
+            escudoServerMemoryStream.Position = 0;
+            byte[] escudoServerByteArray = escudoServerMemoryStream.ToArray();
+            byte[] escudoRbsByteArray = escudoRbsMemoryStream.ToArray();
+
+            // Skipping the upload when the bytes match avoids rewriting an unchanged crest on
+            // every call.
+            if (!escudoServerByteArray.Compare(escudoRbsByteArray))
+            {
+                repo.UploadMemoryImage("default.png", "pe", escudoRbsMemoryStream);
+            }
+        }
+
+        /// <summary>
+        /// Sets up menus and ribbon buttons for the two user modes. Because the flag lists are
+        /// positional, changing a Buttons method's parameter order silently changes which buttons
+        /// these calls enable.
+        /// </summary>
+        private void TabControlCheck()
+        {
+
+
+            // Only this branch calls cbx.BuildTreeViews and brings ccc to the front. The other
+            // branch passes false for every flag.
+            if (IsCentralizer())
+            {
+
+                cbx.BuildTreeViews();
+                EnableMenus(true);
+                // Of the sixteen Registro flags only the 10th, 11th and 12th are true. In the
+                // other calls the true flags are the 4th and 5th (Estudiante), the 8th
+                // (Calendario) and the 7th and 8th (Centralizador).
+                ButtonsTabRegistro(false, false, false, false, false, false, false, false, false, true, true, true, false, false, false, false);
+                ButtonsTabEstudiante(false, false, false, true, true);
+                ButtonsTabCalendario(false, false, false, false, false, false, false, true, false, false, false);
+                ButtonsTabCentralizador(false, false, false, false, false, false, true, true);
+                ccc.BringToFront();
+
+                // The "cch" tab is looked up by name and may be missing, so it is touched only
+                // after a null check.
+                if (cca.RibbonTabs["cch"] != null)
+                {
+                    cca.RibbonTabs["cch"].Visible = true;
+                }
+            }
+            else
+            {
+                EnableMenus(false);
+                ButtonsTabRegistro(false, false, false, false, false, false, false, false, false, false, false, false, false, false, false, false);
+                ButtonsTabEstudiante(false, false, false, false, false);
+                ButtonsTabCalendario(false, false, false, false, false, false, false, false, false, false, false);
+                ButtonsTabCentralizador(false, false, false, false, false, false, false, false);
+                if (cca.RibbonTabs["cch"] != null)
+                {
+                    cca.RibbonTabs["cch"].Visible = false;
+                }
+            }
+        }
+        #endregion Private methods
+        #region Public methods
+        /// <summary>
+        /// Each module's ribbon menu is added to cca and hidden at once. The section handler never
+        /// shows these tabs, so they appear only if other code makes them visible.
+        /// </summary>
+        public void LoadTabs()
+        {
+            foreach (var m in ModuleHandler.MenuList)
+            {
+                cca.RibbonTabs.Add(m.Value.RibbonMenu);
+                m.Value.RibbonMenu.Visible = false;
+            }
+        }
+
+        /// <summary>
+        /// Returns the same page names ("cde", "cdf", "cdg", "cdh", "cdi", "cfa") that the section
+        /// switch and SelectedNode branch on.
+        /// </summary>
+        public string GetSelectedMenu()
+        {
+            return ccd.SelectedPage.Name;
+        }
+        #endregion Public methods
+        #region Public Abstract Methods
+
+        /// <summary>
+        /// Explicit IServiceProvider implementation that passes every request to cbd unchanged,
+        /// including its null results.
+        /// </summary>
+        object IServiceProvider.GetService(Type serviceType)
+        {
+            return cbd.GetService(serviceType);
+        }
+
+        /// <summary>
+        /// Left empty, so opening this view through the interface does nothing beyond what the form
+        /// already does.
+        /// </summary>
+        public void OpenView()
+        {
+        }
+
+        public void CloseView()
+        {
+            Close();
+        }
+
+        #endregion Public Abstract Methods
+
+        /// <summary>
+        /// Runs on every navigator page change. Each case hides the other section tabs, shows and
+        /// selects its own, sets the "cch" tab's visibility, points ccl at the matching detail page
+        /// and sets ceo.
+        /// </summary>
+        private void NavigatorMenu_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            string nombrePaginaActiva = ccd.SelectedPage.Name;
+
+            switch (nombrePaginaActiva)
+            {
+                case "cde":
+
+                    // The chained assignment hides five tabs in one statement before the section's
+                    // own tab is shown, which is what keeps exactly one section tab visible.
+                    TabReportes.Visible = TabCentralizador.Visible = ccs.Visible = ccr.Visible = cea.Visible = false;
+                    cci.Visible = true;
+                    cca.SelectedTab = cci;
+                    cca.RibbonTabs["cch"].Visible = true;
+                    ccl.SelectedPage = ccl.Pages["cdl"];
+
+                    this.ceo.Enabled = false;
+
+                    // The page Tag holds its presenter. Anything that is not a
+                    // NoteBookSyviToresenter is cast to NoteBookInicialSyviToresenter, so any
+                    // other Tag type throws an InvalidCastException here.
+                    if (ActivePageRegistro != null)
+                    {
+                        if (ActivePageRegistro.Tag is NoteBookSyviToresenter)
+                        {
+                            ((NoteBookSyviToresenter)ActivePageRegistro.Tag).UpdateButtons();
+                        }
+                        else
+                        {
+                            ((NoteBookInicialSyviToresenter)ActivePageRegistro.Tag).UpdateButtons();
+                        }
+                    }
+                    else
+                    {
+                        // With no page open there is no presenter to refresh, so cho and chp are
+                        // disabled directly.
+                        cho.Enabled = false;
+                        chp.Enabled = false;
+                    }
+
+                    break;
+
+                case "cdf":
+
+                    TabReportes.Visible = TabCentralizador.Visible = ccs.Visible = ccr.Visible = cci.Visible = false;
+                    cea.Visible = true;
+                    cca.SelectedTab = cea;
+                    cca.RibbonTabs["cch"].Visible = true;
+                    ccl.SelectedPage = ccl.Pages["cdm"];
+
+                    this.ceo.Enabled = false;
+
+                    // The attendance section has only one presenter type, so the Tag is cast
+                    // without a type test.
+                    if (ActivePageAsistencia != null)
+                    {
+                        ((AssistanceBookSyviToresenter)ActivePageAsistencia.Tag).UpdateButtons();
+                    }
+                    else
+                    {
+                        cho.Enabled = false;
+                        chp.Enabled = false;
+                    }
+                    break;
+
+                case "cdg":
+
+                    TabReportes.Visible = TabCentralizador.Visible = ccs.Visible = cea.Visible = cci.Visible = false;
+                    ccr.Visible = true;
+                    cca.SelectedTab = ccr;
+                    cca.RibbonTabs["cch"].Visible = false;
+                    ccl.SelectedPage = ccl.Pages["ceh"];
+
+                    // Student courses ("cdg") is the only section that enables ceo. Every other
+                    // case disables it.
+                    this.ceo.Enabled = true;
+
+                    if (ActivePageEstudiante != null)
+                    {
+                        ((StudentSyviToresenter)ActivePageEstudiante.Tag).UpdateButtons();
+                    }
+                    else
+                    {
+                        cho.Enabled = false;
+                        chp.Enabled = false;
+                    }
+                    break;
+
+                // The calendar case has no active-page check, so cho and chp keep whatever state
+                // the previous section left.
+                case "cdi":
+
+                    TabReportes.Visible = TabCentralizador.Visible = ccr.Visible = cea.Visible = cci.Visible = false;
+                    ccs.Visible = true;
+                    cca.SelectedTab = ccs;
+                    cca.RibbonTabs["cch"].Visible = false;
+                    ccl.SelectedPage = ccl.Pages["cfq"];
+
+                    this.ceo.Enabled = false;
+                    break;
+
+                case "cdh":
+
+                    TabReportes.Visible = ccs.Visible = ccr.Visible = cea.Visible = cci.Visible = false;
+                    cfk.Visible = true;
+                    cca.SelectedTab = cfk;
+                    cca.RibbonTabs["cch"].Visible = false;
+                    ccl.SelectedPage = ccl.Pages["cfz"];
+
+                    this.ceo.Enabled = false;
+
+                    // Same two-presenter pattern as the Registro case:
+                    // CentralizerBookSyviToresenter, or else a cast to
+                    // CentralizerBookInicialPresenter.
+                    if (ActivePageCentralizador != null)
+                    {
+                        if (ActivePageCentralizador.Tag is CentralizerBookSyviToresenter)
+                        {
+                            ((CentralizerBookSyviToresenter)ActivePageCentralizador.Tag).UpdateButtons();
+                        }
+                        else
+                        {
+                            ((CentralizerBookInicialPresenter)ActivePageCentralizador.Tag).UpdateButtons();
+                        }
+                    }
+                    else
+                    {
+                        cho.Enabled = false;
+                        chp.Enabled = false;
+                    }
+                    break;
+
+                // Reports set cga visible and then select it through TabReportes, which returns
+                // that same cga tab. No presenter refresh follows, so cho and chp keep their
+                // previous state.
+                case "cfa":
+
+                    TabCentralizador.Visible = ccs.Visible = ccr.Visible = cea.Visible = cci.Visible = false;
+                    cga.Visible = true;
+                    cca.SelectedTab = TabReportes;
+                    cca.RibbonTabs["cch"].Visible = false;
+                    ccl.SelectedPage = ccl.Pages["cge"];
+                    this.ceo.Enabled = false;
+                    break;
+
+                default:
+                    break;
+            }
+        }
+    }
+}

@@ -1,0 +1,808 @@
+/*
+ * Runs the gradebook's main window: it creates or opens a data file, loads shared settings into
+ * AppData (with defaults where the file has none), and keeps the recent-file list shown both in
+ * the start-page list and in the ribbon menu. Four tab containers hold pages whose Tag is a
+ * presenter, and the container used is chosen by the name of the selected navigator page. Saving,
+ * discarding and closing all dispatch on that Tag's type, and a trailing '*' in a page title marks
+ * unsaved changes. The dialog and ribbon open paths close pages and call AppBook.Init before
+ * PathFile changes.
+ */
+using System;
+using System.IO;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Reflection;
+using Powersoft.Controls.Navigator;
+using Powersoft.Controls.Ribbon;
+using Powersoft.Controls.Toolkit;
+using Powersoft.Controls.Workspace;
+using CP.Core.Interfaces;
+using JALVIVIK.Models.Implementation;
+using JALVIVIK.Models;
+using JALVIVIK.Models.Models;
+using JALVIVIK.Models.DataModels;
+using JALVIVIK.Packages.ListControl;
+using JALVIVIK.Presentation.Presenters;
+using JALVIVIK.Presentation.Views.ViewContracts;
+using System.Linq;
+using FlatStore;
+using System.Collections.Generic;
+using JALVIVIK.Presentation.Properties;
+using System.Drawing.Imaging;
+
+namespace JALVIVIK.Presentation.Views
+{
+	public partial class MainView : PowersoftForm, IMainView
+	{
+		#region Procedimientos Privados
+		/// <summary>
+		/// Walks every cell of the four tab containers in turn and stops at the first page whose
+		/// PageClose returns true, setting e.Cancel so the form stays open; pages of later
+		/// containers are then left untouched.
+		/// </summary>
+		private void CierraPaginas(object sender, FormClosingEventArgs e)
+		{
+			this.pwTabsRegistro.SuspendLayout();
+
+			var celda = this.pwTabsRegistro.FirstCell();
+			while (celda != null)
+			{
+				// Iterating from the last index keeps the lower indices valid if closing a page
+				// removes it from the cell's collection.
+				for (var i = celda.Pages.Count - 1; i >= 0; i--)
+				{
+					if (PageClose(celda.Pages[i]))
+					{
+						// Layout is resumed before the early return so the container is not left
+						// suspended.
+						this.pwTabsRegistro.ResumeLayout();
+						e.Cancel = true;
+						return;
+					}
+				}
+				celda = this.pwTabsRegistro.NextCell(celda);
+			}
+			this.pwTabsRegistro.ResumeLayout();
+
+			this.pwTabsAsistencia.SuspendLayout();
+
+			celda = this.pwTabsAsistencia.FirstCell();
+			while (celda != null)
+			{
+				for (var i = celda.Pages.Count - 1; i >= 0; i--)
+				{
+					if (PageClose(celda.Pages[i]))
+					{
+						this.pwTabsAsistencia.ResumeLayout();
+						e.Cancel = true;
+						return;
+					}
+				}
+				celda = this.pwTabsAsistencia.NextCell(celda);
+			}
+			this.pwTabsAsistencia.ResumeLayout();
+
+			this.pwTabsBoleta.SuspendLayout();
+
+			celda = this.pwTabsBoleta.FirstCell();
+			while (celda != null)
+			{
+				for (var i = celda.Pages.Count - 1; i >= 0; i--)
+				{
+					if (PageClose(celda.Pages[i]))
+					{
+						this.pwTabsBoleta.ResumeLayout();
+						e.Cancel = true;
+						return;
+					}
+					
+				}
+				celda = this.pwTabsBoleta.NextCell(celda);
+			}
+			this.pwTabsBoleta.ResumeLayout();
+
+			this.pwTabsBoleta1.SuspendLayout();
+
+			celda = this.pwTabsBoleta1.FirstCell();
+			while (celda != null)
+			{
+				for (var i = celda.Pages.Count - 1; i >= 0; i--)
+				{
+					if (PageClose(celda.Pages[i]))
+					{
+						this.pwTabsBoleta1.ResumeLayout();
+						e.Cancel = true;
+						return;
+					}
+
+				}
+				celda = this.pwTabsBoleta1.NextCell(celda);
+			}
+			this.pwTabsBoleta1.ResumeLayout();
+		}
+
+		/// <summary>
+		/// Calls the save method matching the presenter stored in the page's Tag; a student page
+		/// uses SaveData while the book presenters use SaveAllData, and a null page does nothing.
+		/// </summary>
+		private void SavePage(PowersoftPage tabpage)
+		{
+			if (tabpage != null)
+			{
+				if (tabpage.Tag is NoteBookSyviToresenter)
+				{
+					(tabpage.Tag as NoteBookSyviToresenter).SaveAllData();
+				}
+				else if (tabpage.Tag is NoteBookInicialSyviToresenter)
+				{
+					(tabpage.Tag as NoteBookInicialSyviToresenter).SaveAllData();
+				}
+				else if (tabpage.Tag is AssistanceBookSyviToresenter)
+				{
+					(tabpage.Tag as AssistanceBookSyviToresenter).SaveAllData();
+				}
+				else if (tabpage.Tag is StudentSyviToresenter)
+				{
+					(tabpage.Tag as StudentSyviToresenter).SaveData();
+				}
+				else if (tabpage.Tag is CentralizerBookSyviToresenter)
+				{
+					(tabpage.Tag as CentralizerBookSyviToresenter).SaveAllData();
+				}
+				else if (tabpage.Tag is CentralizerBookInicialPresenter)
+				{
+					(tabpage.Tag as CentralizerBookInicialPresenter).SaveAllData();
+				}
+				
+				// Strips every trailing '*', even when the Tag matched none of the presenter
+				// types; for example "Curso A**" becomes "Curso A".
+				tabpage.Text = tabpage.Text.TrimEnd(new char[] { '*' });
+			}
+		}
+
+		/// <summary>
+		/// Mirrors SavePage but calls DiscardChanges on the same six presenter types, then clears
+		/// the unsaved marker from the title.
+		/// </summary>
+		private void DescartarPagina(PowersoftPage tabpage)
+		{
+			if (tabpage != null)
+			{
+				if (tabpage.Tag is NoteBookSyviToresenter)
+				{
+					(tabpage.Tag as NoteBookSyviToresenter).DiscardChanges();
+				}
+				else if (tabpage.Tag is NoteBookInicialSyviToresenter)
+				{
+					(tabpage.Tag as NoteBookInicialSyviToresenter).DiscardChanges();
+				}
+				else if (tabpage.Tag is AssistanceBookSyviToresenter)
+				{
+					(tabpage.Tag as AssistanceBookSyviToresenter).DiscardChanges();
+				}
+				else if (tabpage.Tag is StudentSyviToresenter)
+				{
+					(tabpage.Tag as StudentSyviToresenter).DiscardChanges();
+				}
+				else if (tabpage.Tag is CentralizerBookSyviToresenter)
+				{
+					(tabpage.Tag as CentralizerBookSyviToresenter).DiscardChanges();
+				}
+				else if (tabpage.Tag is CentralizerBookInicialPresenter)
+				{
+					(tabpage.Tag as CentralizerBookInicialPresenter).DiscardChanges();
+				}
+				tabpage.Text = tabpage.Text.TrimEnd(new char[] { '*' });
+			}
+		}
+		/// <summary>
+		/// Returns true only when the file exists and every load step completes. On success the
+		/// path moves to the front of the recent list before loading; for example [a, b, c] with b
+		/// opened becomes [b, a, c].
+		/// </summary>
+		private bool ConectarseBaseDatos()
+		{
+			try
+			{
+				if (File.Exists(this.PathFile))
+				{
+					this.waitWindows2.Show(this);
+					this.waitWindows2.Message = Resources.LoadingData;
+
+					string password = null;
+
+					// Removing an existing entry before inserting at index 0 keeps the recent list
+					// free of duplicates.
+					if (PathDefinitions.RecentFiles.Contains(this.PathFile))
+					{
+						PathDefinitions.RecentFiles.Remove(this.PathFile);
+					}
+					PathDefinitions.RecentFiles.Insert(0, PathFile);
+					// Only the ribbon menu is rebuilt here, while the missing-file branch below
+					// rebuilds both lists.
+					this.LoadRecentDocumentsRibbon();
+
+					if (string.IsNullOrEmpty(password))
+					{
+						SessionProvider.ConnectionString = this.PathFile;
+					}
+					else
+					{
+						SessionProvider.ConnectionString = string.Format("{0};Password={1}",this.PathFile, password);
+					}
+					LoadDatos();
+					AppBook.LoadBookStructure();
+					AppBook.LoadAllDataTables();
+					
+					this.waitWindows2.Close();
+					return true;
+				}
+				else
+				{
+					// A missing file is dropped from the recent list, both recent displays are
+					// rebuilt and false is returned, so nothing is loaded.
+					PowersoftMessageBox.Show(this, Resources.NotFoundFile, Resources.OpenDatabase, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+					PathDefinitions.RecentFiles.Remove(this.PathFile);
+					this.LoadRecentDocuments();
+					this.LoadRecentDocumentsRibbon();
+					this.waitWindows2.Close();
+					return false;
+				}
+			}
+			catch (Exception e)
+			{
+				// Any exception from the loads closes the wait window first, so it is not left on
+				// screen behind the error message.
+				this.waitWindows2.Close();
+				PowersoftMessageBox.Show(this, e.Message, Resources.OpenDatabase, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+				return false;
+			}
+		}
+
+		/// <summary>
+		/// Fills AppData from the repositories of the current connection. Missing minimum scores
+		/// and page settings fall back to built-in defaults held only in memory; nothing here
+		/// writes them to the file.
+		/// </summary>
+		public void LoadDatos()
+		{
+			AppData.Periodos = (IList<Periodo>)RepositoryFactory.GetPeriodoRepository().GetAll();
+			AppData.Dimensiones = (IList<Dimension>)RepositoryFactory.GetDimensionRepository().GetAll();
+			AppData.Niveles = (IList<Nivel>)RepositoryFactory.GetNivelRepository().GetAll();
+			AppData.Parametros = RepositoryFactory.GetParametroRepository().Get();
+			// Page settings record 1 is for the grade sheet and record 2 for attendance; the
+			// fallbacks below keep those Ids.
+			AppData.PageSettingsNote = RepositoryFactory.GetPageSettingsRepository().Get(1);
+			AppData.PageSettingsAttendance = RepositoryFactory.GetPageSettingsRepository().Get(2);
+			if (AppData.Parametros.NotasMinimas == null)
+			{
+				// Default minimum scores have keys 0 to 3, all disabled, with a score of 0 for key
+				// 0 and 20 for the rest, matching the values a new file receives.
+				AppData.Parametros.NotasMinimas = new Dictionary<int, NotaMinima>() {
+					{ 0, new NotaMinima() { Enabled = false, Score = 0} },
+					{ 1, new NotaMinima() { Enabled = false, Score = 20} },
+					{ 2, new NotaMinima() { Enabled = false, Score = 20} },
+					{ 3, new NotaMinima() { Enabled = false, Score = 20} } };
+			}
+			AppData.Classes = (IList<Classes>)RepositoryFactory.GetClassRepository().GetAll();
+
+			if (AppData.PageSettingsNote == null)
+			{
+				AppData.PageSettingsNote = new PageSettings()
+				{
+					Id = 1,
+					Margins = new Margins(1, 1, 0.8f, 0.5f),
+					PaperSize = new PaperSize(),
+					Landscape = true,
+					Scale = 88,
+					FontHeader = new CFont("Verdana", 8f),
+					FontBody = new CFont("Verdana", 8f),
+					AlternateRowColor = new CColor(238, 238, 238),
+					Paddings = new Paddings(2, 2, 2, 1.5f),
+					ClampLines = 2,
+					WidthColumnName = 185
+				};
+			}
+
+			if (AppData.PageSettingsAttendance == null)
+			{
+				AppData.PageSettingsAttendance = new PageSettings()
+				{
+					Id = 2,
+					Margins = new Margins(1, 1, 0.8f, 0.5f),
+					PaperSize = new PaperSize(),
+					Landscape = true,
+					Scale = 88,
+					FontHeader = new CFont("Verdana", 8f),
+					FontBody = new CFont("Verdana", 8f),
+					AlternateRowColor = new CColor(238, 238, 238),
+					Paddings = new Paddings(2, 2, 2, 1.5f),
+					ClampLines = 1,
+					WidthColumnName = 185
+				};
+			}
+		}
+
+		/// <summary>
+		/// Rebuilds the start-page list from the recent files, stopping at Maxvalorrecent entries;
+		/// each row shows the file name, its folder and the file's creation time in long date
+		/// format.
+		/// </summary>
+		private void LoadRecentDocuments()
+		{
+			int i = 0;
+			this.listControlItempaths.Clear();
+			for (; i < PathDefinitions.RecentFiles.Count; i++)
+			{
+				// With Maxvalorrecent at 5 and eight recent files, only indices 0 to 4 are shown.
+				if (i >= Maxvalorrecent)
+				{
+					break;
+				}
+				FileInfo fi = new FileInfo(PathDefinitions.RecentFiles[i]);
+				string file = Path.GetFileName(PathDefinitions.RecentFiles[i]);
+				string path = Path.GetDirectoryName(PathDefinitions.RecentFiles[i]);
+				DateTime date = fi.CreationTime;
+				this.listControlItempaths.Add(file, path, date.ToString("D"), this.ivimagenes.Images[0]);
+			}
+		}
+
+		/// <summary>
+		/// Rebuilds the ribbon's recent menu under the same Maxvalorrecent cap. Each item's text is
+		/// the full path, which LoadDataBaseRecentDocument reads back when it is clicked.
+		/// </summary>
+		private void LoadRecentDocumentsRibbon()
+		{
+			this.ribbon.RibbonAppButton.AppButtonRecentDocs.Clear();
+			PowersoftRibbonRecentDoc doc = null;
+			for (int i = 0; i < PathDefinitions.RecentFiles.Count; i++)
+			{
+				if (i >= Maxvalorrecent)
+				{
+					break;
+				}
+				doc = new PowersoftRibbonRecentDoc();
+				doc.Click += new EventHandler(this.LoadDataBaseRecentDocument);
+				doc.Text = PathDefinitions.RecentFiles[i];
+				this.ribbon.RibbonAppButton.AppButtonRecentDocs.Add(doc);
+			}
+		}
+		#endregion
+		#region EventoControles
+
+		private void LoadDataBaseRecentDocument(object sender, EventArgs e)
+		{
+			// FileInfo.FullName turns the item's text into an absolute path before it becomes
+			// PathFile.
+			FileInfo fi = new FileInfo(((PowersoftRibbonRecentDoc)sender).Text);
+			PathFile = fi.FullName;
+			// Pages are closed and AppBook reset before RefreshListSyviToath runs against the
+			// new path.
+			CloseAllPages();
+			AppBook.Init();
+			RefreshListSyviToath();
+		}
+
+		private void OnNewDocumentClick(object sender, EventArgs e)
+		{
+			SaveFileDialog saveFileDialog1 = new SaveFileDialog();
+
+			// New files default to a per-year folder under the user's documents, named from
+			// ProductInfo.Description and the current year, which is created on first use.
+			string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), $".{ProductInfo.Description}-{DateTime.Now.Year}");
+			if(!Directory.Exists(path))
+			{
+				Directory.CreateDirectory(path);
+			}
+
+			saveFileDialog1.InitialDirectory = path;
+			saveFileDialog1.Title = Resources.CreateDataBase;
+			saveFileDialog1.DefaultExt = "*.database";
+			saveFileDialog1.FileName = string.Empty;
+			saveFileDialog1.Filter = "Database (*.database)| *.database";
+
+			if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+			{
+				// An existing file of the chosen name is deleted so the new database starts empty
+				// instead of adding to old collections.
+				if (File.Exists(saveFileDialog1.FileName)) {
+					File.Delete(saveFileDialog1.FileName);
+				}
+
+				this.CloseAllPages();
+				AppBook.Init();
+
+				FlatDatabase db = new FlatDatabase(saveFileDialog1.FileName);
+				try {
+					//Agregar imagen 
+					Bitmap source = Resources.ESCUDO_OFICIAL;
+
+					// Image to byte[]
+					MemoryStream ms = new MemoryStream();
+					source.Save(ms, ImageFormat.Png);
+					// The stream is rewound after Save, otherwise the upload would read from the
+					// end and store no bytes.
+					ms.Position = 0;
+					db.FileStorage.Upload("idLogoAnterior", "Logo_Anterior.png", ms);
+
+					Bitmap source2 = Resources.Logo2;
+
+					// Image to byte[]
+					MemoryStream ms2 = new MemoryStream();
+					source2.Save(ms2, ImageFormat.Png);
+					ms2.Position = 0;
+					db.FileStorage.Upload("idLogoMinisterio", "Logo Ministerio.png", ms2);
+
+					// Three default grading dimensions, each with a score and a background color
+					// used as a hex string.
+					List<Dimension> dimension = new List<Dimension> {
+						new Dimension { descripcion = "SER",        puntaje = 10, fondo = "#E4BFB7" },
+						new Dimension { descripcion = "SABER",      puntaje = 45, fondo = "#F3F3C4" },
+						new Dimension { descripcion = "HACER/DECIDIR", puntaje = 40, fondo = "#CAE8CF" },
+					};
+
+					// Crear elementos de periodos escolares
+					var periodos = new List<Periodo>
+					{
+						new Periodo { id = 1,   descripcion = "PRIMER TRIMESTRE", fechaInicio = new DateTime(2026, 2, 2), fechaFinal = new DateTime(2026, 5, 8)   },
+						new Periodo { id = 2,   descripcion = "SEGUNDO TRIMESTRE", fechaInicio = new DateTime(2026, 5, 11), fechaFinal = new DateTime(2026, 8, 31)  },
+						new Periodo { id = 3,   descripcion = "TERCER TRIMESTRE", fechaInicio = new DateTime(2026, 9, 1),  fechaFinal = new DateTime(2026, 12, 2)  }
+					};
+
+					Parametro pm = new Parametro { // Parametros iniciales
+						unidad = new UnidadEducativa(),
+						profesor = new Profesor(),
+						tipoCalificacion = false,
+						updateAplicacion = true,
+						calificarAsistencia = false,
+						NotasMinimas = new Dictionary<int, NotaMinima>()
+					};
+					// The four minimum-score entries are keyed by the Notas values cast to int,
+					// all disabled, with a score of 0 for Ninguna and 20 for each dimension.
+					pm.NotasMinimas.Add((int)Notas.Ninguna, new NotaMinima { Enabled = false, Score = 0 });
+					pm.NotasMinimas.Add((int)Notas.Dimension1, new NotaMinima { Enabled = false, Score = 20 });
+					pm.NotasMinimas.Add((int)Notas.Dimension2, new NotaMinima { Enabled = false, Score = 20 });
+					pm.NotasMinimas.Add((int)Notas.Dimension3, new NotaMinima { Enabled = false, Score = 20 });
+
+					db.GetCollection<Periodo>("periodo", BsonAutoId.ObjectId).Insert(periodos);
+					db.GetCollection<Dimension>("dimension", BsonAutoId.ObjectId).Insert(dimension);
+					db.GetCollection<Parametro>("parametro", BsonAutoId.ObjectId).Insert(pm);
+					
+				}
+				finally
+				{
+					// The database is disposed in finally, so the file is released even if an
+					// upload or insert throws, before PathFile points at it.
+					db.Dispose();
+				}
+
+				PathFile = saveFileDialog1.FileName;
+				RefreshListSyviToath();
+
+				// After the file is created, the course editor opens with the main presenter
+				// attached, and the navigator then switches to the page named by
+				// Resources.TabAssitence.
+				var view = new CoursesView();
+				var presenter = new CoursesPresenter(view) { MainPresenter = mainpresenter};
+				presenter.Edit();
+
+				this.pwNavigatorMain.SelectedPage = this.pwNavigatorMain.Pages[Resources.TabAssitence];
+			}
+		}
+
+		private void OnOpenClick(object sender, EventArgs e)
+		{
+			OpenFileDialog openFileDialog1 = new OpenFileDialog();
+			// Uses the same per-year documents folder as new files, creating it if needed.
+			string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), $".{ProductInfo.Description}-{DateTime.Now.Year}");
+			if(!Directory.Exists(path))
+			{
+				Directory.CreateDirectory(path);
+			}
+			openFileDialog1.InitialDirectory = path;
+			// RestoreDirectory puts the process's current directory back after the dialog closes.
+			openFileDialog1.RestoreDirectory = true;
+			openFileDialog1.Title = Resources.DataBasePathOpen;
+			openFileDialog1.DefaultExt = "*.database";
+			openFileDialog1.Filter = "Database (*.database)|*.database";
+
+			if (openFileDialog1.ShowDialog() == DialogResult.OK) {
+				// Open pages are closed and AppBook reset before PathFile changes, so no page
+				// stays bound to the previous file.
+				this.CloseAllPages();
+				AppBook.Init();
+				
+				PathFile = openFileDialog1.FileName;
+				RefreshListSyviToath();
+			}
+		}
+
+		/// <summary>
+		/// Rebuilds the full path from the row's Path and File columns. Unlike the dialog and
+		/// ribbon paths, it does not close pages or call AppBook.Init before switching.
+		/// </summary>
+		private void lstpath_DoubleClickControlItem(object sender, int e)
+		{
+			ListControlItem select = sender as ListControlItem;
+			string x = Path.Combine(select.Path, select.File);
+			PathFile = x;
+			RefreshListSyviToath();
+		}
+
+		/// <summary>
+		/// Saves only the active page of the container that belongs to the selected navigator page.
+		/// The mapping is TabCronogram to pwTabsRegistro, TabCristianPracticing to
+		/// pwTabsAsistencia, TabAssitence to pwTabsBoleta and TabStudents to pwTabsBoleta1; any
+		/// other page name saves nothing.
+		/// </summary>
+		private void OnSaveClick(object sender, EventArgs e)
+		{
+			string tabpagename = this.pwNavigatorMain.SelectedPage.Name;
+
+			if (tabpagename.Equals(Resources.TabCronogram))
+			{
+				SavePage(this.pwTabsRegistro.ActivePage);
+			}
+			if (tabpagename.Equals(Resources.TabCristianPracticing))
+			{
+				SavePage(this.pwTabsAsistencia.ActivePage);
+			}
+
+			if (tabpagename.Equals(Resources.TabAssitence))
+			{
+				SavePage(this.pwTabsBoleta.ActivePage);
+			}
+
+			if (tabpagename.Equals(Resources.TabStudents))
+			{
+				SavePage(this.pwTabsBoleta1.ActivePage);
+			}
+		}
+
+		/// <summary>
+		/// Uses the same page-to-container mapping as OnSaveClick but saves every page whose title
+		/// ends in '*', leaving pages without the marker alone.
+		/// </summary>
+		private void OnSaveAllClick(object sender, EventArgs e)
+		{
+			string tabpagename = this.pwNavigatorMain.SelectedPage.Name;
+
+			if (tabpagename.Equals(Resources.TabCronogram))
+			{
+				this.pwTabsRegistro.SuspendLayout();
+
+				var celda = this.pwTabsRegistro.FirstCell();
+				while (celda != null)
+				{
+					for (var i = celda.Pages.Count - 1; i >= 0; i--)
+					{
+						if (celda.Pages[i].Text.EndsWith("*")) {
+							SavePage(celda.Pages[i]);
+						}
+							
+					}
+					celda = this.pwTabsRegistro.NextCell(celda);
+				}
+				this.pwTabsRegistro.ResumeLayout();
+			}
+			if (tabpagename.Equals(Resources.TabCristianPracticing))
+			{
+				this.pwTabsAsistencia.SuspendLayout();
+
+				var celda = this.pwTabsAsistencia.FirstCell();
+				while (celda != null)
+				{
+					for (var i = celda.Pages.Count - 1; i >= 0; i--)
+					{
+						if (celda.Pages[i].Text.EndsWith("*")) {
+							SavePage(celda.Pages[i]);
+						}
+					}
+					celda = this.pwTabsAsistencia.NextCell(celda);
+				}
+				this.pwTabsAsistencia.ResumeLayout();
+			}
+
+			if (tabpagename.Equals(Resources.TabAssitence))
+			{
+				this.pwTabsBoleta.SuspendLayout();
+
+				var celda = this.pwTabsBoleta.FirstCell();
+				while (celda != null)
+				{
+					for (var i = celda.Pages.Count - 1; i >= 0; i--)
+					{
+						if (celda.Pages[i].Text.EndsWith("*")) {
+							SavePage(celda.Pages[i]);
+						}
+					}
+					celda = this.pwTabsBoleta.NextCell(celda);
+				}
+				this.pwTabsBoleta.ResumeLayout();
+			}
+
+			if (tabpagename.Equals(Resources.TabStudents))
+			{
+				this.pwTabsBoleta1.SuspendLayout();
+
+				var celda = this.pwTabsBoleta1.FirstCell();
+				while (celda != null)
+				{
+					for (var i = celda.Pages.Count - 1; i >= 0; i--)
+					{
+						if (celda.Pages[i].Text.EndsWith("*")) {
+							SavePage(celda.Pages[i]);
+						}
+					}
+					celda = this.pwTabsBoleta1.NextCell(celda);
+				}
+				this.pwTabsBoleta1.ResumeLayout();
+			}
+			// The book structure is saved and the confirmation is shown whichever navigator page
+			// is selected, even if no container matched.
+			AppBook.SaveBookStructure();
+			MessageService.ShowMessage(Resources.SaveData);
+		}
+		
+		private void OnSettingsClick(object sender, EventArgs e)
+		{
+			var view = new SettingsView();
+			view.EventAggregator = this.EventAggregator;
+			// LoadDatos is handed over as ReloadData so the settings presenter can refresh AppData
+			// after edits.
+			var presenter = new SettingsPresenter(view) { 
+				ReloadData = new Action(LoadDatos)
+			};
+			presenter.Edit();
+		}
+
+		private void OnAboutClick(object sender, EventArgs e)
+		{
+			AboutView auth = new AboutView();
+			auth.ShowDialog();
+		}
+
+		private void UpdateSoftClick(object sender, EventArgs e) {
+			try {
+				// Mandatory is set before Start so the update run uses it; any exception from
+				// starting the update is swallowed.
+				JALVIVIK.Packages.NUpdate.AutoUpdater.Mandatory = true;
+				JALVIVIK.Packages.NUpdate.AutoUpdater.Start(ProductInfo.Uri, (Assembly)null);
+			}
+			catch (Exception) {
+			}
+		}
+		
+		private void ExitToolStripMenuItemClick(object sender, EventArgs e)
+		{
+			// Runs the same page-closing prompts as form closing, using a fresh event argument
+			// instead of a real closing event.
+			this.CierraPaginas(null, new FormClosingEventArgs(CloseReason.UserClosing, false));
+		}
+
+		private void downsaveFiles_DownClick(object sender, EventArgs e)
+		{
+			// Null sender and arguments are enough because OnSaveClick reads neither.
+			this.OnSaveClick(null, null);
+		}
+
+		private void ribsaveSheetALl_Click(object sender, EventArgs e)
+		{
+			this.OnSaveAllClick(null, null);
+		}
+		#endregion
+
+		#region Otros Metodos
+		/// <summary>
+		/// The status text shows the open file's path when the buttons are enabled, and the
+		/// not-open message otherwise.
+		/// </summary>
+		private void ButtonsTabSave(bool enabled)
+		{
+			this.barButtonItem1.Enabled = enabled;
+			this.barButtonItem2.Enabled = enabled;
+			this.barButtonItem4.Enabled = enabled;
+			this.barButtonItem10.Enabled = enabled;
+			this.barButtonItem11.Enabled = enabled;
+			this.barButtonItem9.Enabled = enabled;
+			this.barBookInfo.Text = enabled ? this.PathFile : Resources.notOpenDatabase;
+		}
+		/// <summary>
+		/// Sixteen positional flags, each setting one ribbon button's Enabled state, so callers
+		/// must keep this exact argument order.
+		/// </summary>
+		public void ButtonsTabRegistro(bool save, 
+			bool criterio, bool importCriterio, bool cantidad, bool extra, bool rango,  bool utiles, 
+			bool printLista, bool print, bool boletin, bool exportPdf, bool exportExcel, bool exportListaXlsx,
+			bool expoferiaImport,  bool importProm, bool estadistica)
+		{
+			this.ribbtsave .Enabled = save;
+			this.bartsectionSave.Enabled = criterio;
+			this.ribbtimportScoreCriteria.Enabled = importCriterio;
+			this.ribbtquantityControl.Enabled = cantidad;
+			this.ribbttextScoreExtra.Enabled = extra;
+			this.ribbytapplyRankScore.Enabled = rango;
+			this.ribbyapplyRublicScore.Enabled = utiles;
+			this.ribbtmostrarlist.Enabled = printLista;
+
+			this.ribbtPrint.Enabled = print;
+
+			this.ribbtBoletin.Enabled = boletin;
+			this.iexportformmail.Enabled = exportPdf;
+			this.iexportformexcel.Enabled = exportExcel;
+			this.barButtonItem46.Enabled = exportListaXlsx;
+			this.barButtonItem47.Enabled = expoferiaImport;
+			this.ribbtimportpromedio.Enabled = importProm;
+			this.ribbtStatistics.Enabled = estadistica;
+		}
+
+		private void ButtonsTabTools(bool inicialNote, bool inicialCritAsis, bool inicialRange, bool inicialUtiles, bool inicialExtra) {
+			this.barButtonItem3.Enabled = inicialNote;
+			this.barButtonItem5.Enabled = inicialCritAsis;
+			this.barBcoeficiente.Enabled = inicialRange;
+			this.barButtonItem7.Enabled = inicialUtiles;
+			this.barButItemAddBulkScore.Enabled = inicialExtra;
+		}
+
+		private void ButtonsPage(bool pDelet, bool pRename, bool pProperties, bool pAttendance, bool pCollapseAll,
+			bool pCalendary, bool pDeletPrepare, bool pRenamePrepare, bool pPropertiesPrepare, bool promDimension, bool assitance)
+		{
+			this.ribbtBorrarg.Enabled = pDelet;
+			this.ribbtRenombrarg.Enabled = pRename;
+			this.ribbtPropiedadesg.Enabled = pProperties;
+			this.barButtonItem45.Enabled = pAttendance;
+			this.barButItemCollapsedAll.Enabled = pCollapseAll;
+			this.ribbtCalendario.Enabled = pCalendary;
+			this.ribbtBorrarp.Enabled = pDeletPrepare;
+			this.ribbtRenombrarp.Enabled = pRenamePrepare;
+			this.ribbtPropiedadesp.Enabled = pPropertiesPrepare;
+			this.ribbtPromediosDim.Enabled = promDimension;
+			this.ribbentDayAssitenceA.Enabled = assitance;
+		}
+
+		private void ButtonsFormatTab(bool instruccions, bool moral, bool values, bool behavior,
+			bool backColor, bool fontType, bool gridColors, bool alignment)
+		{
+			this.ribbtInstructions.Enabled = instruccions;
+			this.barButtonItemMoral.Enabled = moral;
+			this.barButtonItemValores.Enabled = values;
+			this.barButtonItemBehaviour.Enabled = behavior;
+			this.ribbtrfcolor.Enabled = backColor;
+			this.ribbtfontstyle.Enabled = fontType;
+			this.ribbtgridcolor.Enabled = gridColors;
+			this.ribbtHorizontalAlign.Enabled = alignment;
+		}
+
+		/// <summary>
+		/// When a page becomes active, the navigator node whose text equals the page's
+		/// TextDescription is selected, searching all levels; First() throws if no node matches.
+		/// </summary>
+		private void pwTabsRegistro_ActivePageChanged(object sender, ActivePageChangedEventArgs e)
+		{
+			if (e.NewPage != null)
+			{
+				var tn = this.pwnavRegistro.Nodes.Find(e.NewPage.TextDescription, true); 
+                this.pwnavRegistro.SelectedNode = tn.First();
+				// The button refresh is chosen from ActivePageRegistro's Tag rather than from
+				// e.NewPage.
+				if (this.ActivePageRegistro.Tag is NoteBookSyviToresenter)
+				{
+					this.NoteBookTabChanged();
+				}
+				if (this.ActivePageRegistro.Tag is NoteBookInicialSyviToresenter)
+				{
+					this.NoteBookInicialTabChange();
+					return;
+				}
+			}
+			else
+			{
+				// With no active page, only the boletin, PDF export, Excel export and
+				// expoferiaImport buttons stay enabled.
+				this.ButtonsTabRegistro(false, false, false, false, false, false, false, false, false, true, true, true, false,true, false, false);
+				return;
+			}
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,139 @@
+using JALVIVIK.Controllers;
+using JALVIVIK.Models;
+using JALVIVIK.Models.DataModels;
+using JALVIVIK.Models.Models;
+using JALVIVIK.Presentation.Views.ViewContracts;
+using Powersoft.Controls.Toolkit;
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Net;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+
+namespace JALVIVIK.Presentation.Views
+{
+    public partial class MainView : PowersoftForm, IMainView
+    {
+        #region SIGED
+
+        /// <summary>
+        /// Inicia flujo SIGED para listar estudiantes.
+        /// </summary>
+        private async void AcademicoSigedListAsync()
+        {
+            if (ActivePageEstudiante == null)
+                return;
+
+            var login = new LoginSiged(Profile);
+
+            if (login.ShowDialog() != DialogResult.OK)
+                return;
+
+            cgbbUserSiged = login.txtUser.Text;
+            cgbbPasswordSiged = login.txtPassword.Text;
+            cgbbBrowserSiged = login.cboBrowser.SelectedItem as Browser;
+
+            string installedVersion = Profile.GetValue("", "", "");
+            if (cgbbBrowserSiged.Id.Equals("") && installedVersion != cgbbBrowserSiged.Version)
+            {
+                ChromeVersions versions = await new SettingsController().GetVersions();
+                string build = string.Join("", cgbbBrowserSiged.Version.Split('.').Take(3));
+                if (versions.builds.ContainsKey(build))
+                {
+                    ChromeDriver driver = versions.builds[build].downloads.chromedriver.FirstOrDefault(IsChromeDriverForPlatform);
+                    if (driver != null)
+                        await DownloadChromeDriverAsync(driver.url, cgbbBrowserSiged.Version);
+                }
+            }
+
+            GroupAcademico.AcademicoSigedList(cgbbUserSiged, cgbbPasswordSiged, cgbbBrowserSiged);
+        }
+
+        /// <summary>
+        /// Inicia flujo SIGED para rellenar notas.
+        /// </summary>
+        private async void AcademicoSigedFillNotesAsync()
+        {
+            var login = new LoginSiged(Profile);
+
+            if (login.ShowDialog() != DialogResult.OK)
+                return;
+
+            cgbbUserSiged = login.txtUser.Text;
+            cgbbPasswordSiged = login.txtPassword.Text;
+            cgbbBrowserSiged = login.cboBrowser.SelectedItem as Browser;
+
+            string installedVersion = Profile.GetValue("", "", "");
+            if (cgbbBrowserSiged.Id.Equals("") && installedVersion != cgbbBrowserSiged.Version)
+            {
+                ChromeVersions versions = await new SettingsController().GetVersions();
+                string build = string.Join("", cgbbBrowserSiged.Version.Split('.').Take(3));
+                if (versions.builds.ContainsKey(build))
+                {
+                    ChromeDriver driver = versions.builds[build].downloads.chromedriver.FirstOrDefault(IsChromeDriverForPlatform);
+                    if (driver != null)
+                        await DownloadChromeDriverAsync(driver.url, cgbbBrowserSiged.Version);
+                }
+            }
+
+            GroupAcademico.AcademicoSigedFillNotes(cgbbUserSiged, cgbbPasswordSiged, cgbbBrowserSiged);
+        }
+
+        /// <summary>
+        /// Descarga el controlador del navegador y lo extrae en la carpeta de datos de la aplicación.
+        /// </summary>
+        private async Task DownloadChromeDriverAsync(string url, string version)
+        {
+            var progress = new ProgressDialog();
+            progress.Show(this);
+            progress.ReportProgress(new ProgressInfo { Current = -1, Total = -1, Message = "" });
+            Native.SetNativeEnabled(this, false);
+
+            using (var client = new WebClient())
+            {
+                client.DownloadProgressChanged += (sender, e) =>
+                {
+                    double received = e.BytesReceived;
+                    double total = e.TotalBytesToReceive;
+                    double percent = received / total * 100d;
+                    progress.ReportProgress(new ProgressInfo { Current = (int)percent, Total = 100, Message = "" });
+                };
+
+                client.DownloadDataCompleted += (sender, e) =>
+                {
+                    progress.Close();
+                    Native.SetNativeEnabled(this, true);
+                    Show();
+                    Focus();
+
+                    if (e.Cancelled)
+                        return;
+
+                    using (var stream = new MemoryStream(e.Result))
+                    using (var archive = new ZipArchive(stream))
+                    {
+                        foreach (ZipArchiveEntry entry in archive.Entries)
+                        {
+                            if (entry.Name.Equals(""))
+                            {
+                                string folder = Path.Combine(Paths.AppDataPath, "", "");
+                                if (!Directory.Exists(folder))
+                                    Directory.CreateDirectory(folder);
+
+                                string file = Path.Combine(folder, entry.Name);
+                                entry.ExtractToFile(file, true);
+                                Profile.SetValue("", "", version);
+                            }
+                        }
+                    }
+                };
+
+                await client.DownloadDataTaskAsync(new Uri(url));
+            }
+        }
+
+        #endregion
+    }
+}

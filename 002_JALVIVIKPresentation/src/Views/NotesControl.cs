@@ -1,0 +1,893 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using JALVIVIK.Infrastructure;
+using JALVIVIK.Infrastructure.EAggregator;
+using JALVIVIK.Models;
+using JALVIVIK.Models.DataModels;
+using JALVIVIK.Models.Events;
+using JALVIVIK.Packages.Unre;
+using JALVIVIK.Presentation.Presenters;
+using JALVIVIK.Presentation.Properties;
+using JALVIVIK.Presentation.UnreAction;
+using JALVIVIK.Presentation.Views.ViewContracts;
+using DevComponents.DotNetBar.SuperGrid;
+using DevComponents.Editors;
+using Powersoft.Controls.Toolkit;
+
+namespace JALVIVIK.Presentation.Views
+{
+	internal class NotesControl : System.Windows.Forms.UserControl, INotesControl, ISubscriber<AddAttendance>, ISubscriber<RemoveAttendance>
+	{
+        private NotesSyviToresenter cgp;
+        private ActionManager cgq = new ActionManager();
+        private object cgr;
+        private bool cgs;
+        private DevComponents.DotNetBar.SuperGrid.SuperGridControl cha;
+        private ContextMenuStrip chb;
+        private ToolStripMenuItem chc;
+        private ToolStripMenuItem chd;
+        private PowersoftContextMenu che;
+        private PowersoftContextMenuItems chf;
+        private PowersoftContextMenuItem chg;
+        private PowersoftContextMenuItem chh;
+        private PowersoftContextMenuItem chi;
+        private PowersoftContextMenuItem chj;
+        private ToolStripMenuItem chk;
+        private CursoMateria cgt;
+        private Periodo cgu;
+        private ISubjectCommand cgv;
+        private IMessageService cgw;
+        private IEventAggregator cgx;
+        private DataTable cgy;
+        private IContainer cgz;
+
+        public NotesControl()
+        {
+            InitializeComponent();
+        }
+
+        public ColumnGroupHeaderCollection GroupHeaders => this.cha.PrimaryGrid.ColumnHeader.GroupHeaders;
+
+        public GridColumnCollection Columns => this.cha.PrimaryGrid.Columns;
+
+        public SelectedElementCollection SelectedColumns => this.cha.GetSelectedColumns();
+
+        public GridItemsCollection Rows => this.cha.PrimaryGrid.Rows;
+
+        public CursoMateria CursoMateria
+        {
+            get
+            {
+                return this.cgt;
+            }
+            set
+            {
+                this.cgt = value;
+            }
+        }
+
+        public Periodo Periodo
+        {
+            get
+            {
+                return this.cgu;
+            }
+            set
+            {
+                this.cgu = value;
+            }
+        }
+
+        public ISubjectCommand SubjectCommand
+        {
+            get
+            {
+                return this.cgv;
+            }
+            set
+            {
+                this.cgv = value;
+            }
+        }
+
+        public IMessageService MessageService
+        {
+            get
+            {
+                return this.cgw;
+            }
+            set
+            {
+                this.cgw = value;
+            }
+        }
+
+        public IEventAggregator EventAggregator
+        {
+            get
+            {
+                return this.cgx;
+            }
+            set
+            {
+                this.cgx = value;
+            }
+        }
+
+        public ActionManager Action => this.cgq;
+
+        public DataTable Data
+        {
+            set
+            {
+                this.cgy = value;
+                // The table is wrapped in a new BindingSource each time it is assigned, and the
+                // grid binds to that wrapper.
+                BindingSource BindingSource = new BindingSource(this.cgy, string.Empty);
+                this.cha.PrimaryGrid.DataSource = BindingSource;
+            }
+        }
+
+        public void SetController(NotesSyviToresenter c)
+        {
+            this.cgp = c;
+        }
+
+        public void AddSort()
+        {
+            // The default sort (VNOTA1, then VNOTA2, then full name, all ascending) is added only
+            // when no sort exists, so repeated calls do not stack sort columns.
+            bool flag = this.cha.PrimaryGrid.SortColumns.Count == 0;
+            if (flag)
+            {
+                GridColumn[] columns = new GridColumn[]
+                {
+                    this.cha.PrimaryGrid.Columns["VNOTA1"],
+                    this.cha.PrimaryGrid.Columns["VNOTA2"],
+                    this.cha.PrimaryGrid.Columns["NombreCompleto"]
+                };
+                this.cha.PrimaryGrid.Columns["VNOTA1"].SortDirection = SortDirection.Ascending;
+                this.cha.PrimaryGrid.Columns["VNOTA2"].SortDirection = SortDirection.Ascending;
+                this.cha.PrimaryGrid.Columns["NombreCompleto"].SortDirection = SortDirection.Ascending;
+                this.cha.PrimaryGrid.AddSort(columns, SortDirection.Ascending);
+            }
+        }
+
+        public void DataUpdate()
+        {
+            // An empty Begin/End pair makes the grid re-read its bound data and repaint.
+            this.cha.PrimaryGrid.BeginDataUpdate();
+            this.cha.PrimaryGrid.EndDataUpdate();
+        }
+
+        public void CalculateRows2()
+        {
+        }
+
+        public void Undo()
+        {
+            // Any editor still open is closed first so its pending value is committed and recorded
+            // before the undo runs.
+            bool flag = this.cha.PrimaryGrid.ActiveCell != null && this.cha.PrimaryGrid.ActiveCell.IsEditorCell;
+            if (flag)
+            {
+                this.cha.ActiveCell.EndEdit();
+            }
+            // While this flag is set, GridCellValueChanged skips recording, so cells changed by
+            // replaying undo or redo are not pushed back onto the action stack as new actions.
+            this.cgs = true;
+            this.cgq.Undo();
+            this.UpdateButtons();
+            this.cgs = false;
+        }
+
+        public void Redo()
+        {
+            bool flag = this.cha.PrimaryGrid.ActiveCell != null && this.cha.PrimaryGrid.ActiveCell.IsEditorCell;
+            if (flag)
+            {
+                this.cha.ActiveCell.EndEdit();
+            }
+            // Same guard as in Undo: replaying a redo must not record itself as a new action.
+            this.cgs = true;
+            this.cgq.Redo();
+            this.UpdateButtons();
+            this.cgs = false;
+        }
+
+        public void UpdateButtons()
+        {
+            // The menu commands are enabled or disabled to match whether the action manager
+            // currently has something to undo or redo.
+            this.SubjectCommand.UpdateClient("mnuEditUndo", this.cgq.CanUndo);
+            this.SubjectCommand.UpdateClient("mnuEditRedo", this.cgq.CanRedo);
+        }
+
+        private void CellAction(GridCell c)
+        {
+        }
+
+        private void GridCellValueChanged(object sender, GridEditEventArgs e)
+        {
+            // A cleared cell is stored as 0 rather than left empty. This happens before recording,
+            // so the recorded new value is 0.
+            bool flag = string.IsNullOrEmpty(e.GridCell.Value.ToString());
+            if (flag)
+            {
+                e.GridCell.Value = 0;
+            }
+            bool flag2 = !this.cgs;
+            if (flag2)
+            {
+                // cgr holds the value captured in BeginEdit, so this action pairs the cell with
+                // its value from before the edit. That is what Undo restores.
+                CellActionChange a = new CellActionChange(e.GridCell, this.cgr, new Action<GridCell>(CellAction));
+                cgq.RecordAction(a);
+                UpdateButtons();
+            }
+            // The presenter is notified on every committed edit, including those replayed by undo
+            // and redo.
+            cgp.CellChangeValue();
+        }
+
+        private void GridGetCellFormattedValue(object c, GridGetCellFormattedValueEventArgs e)
+        {
+            bool flag = e.GridCell.ColumnIndex == this.cha.PrimaryGrid.Columns["VNOTA3"].ColumnIndex;
+            if (flag)
+            {
+                int num;
+                bool flag2 = int.TryParse(e.GridCell.Value.ToString(), out num);
+                if (flag2)
+                {
+                    // Colour bands for VNOTA3: 0 or 51 to 100 is black, above 100 is dark orange,
+                    // and anything else is red. For example, 50 is red, 51 is black, 101 is dark
+                    // orange and -3 is red. Values that do not parse as integers keep their
+                    // current colour.
+                    bool flag3 = num == 0 || (num >= 51 && num <= 100);
+                    if (flag3)
+                    {
+                        e.GridCell.CellStyles.Default.TextColor = Color.Black;
+                    }
+                    else
+                    {
+                        bool flag4 = num > 100;
+                        if (flag4)
+                        {
+                            e.GridCell.CellStyles.Default.TextColor = Color.DarkOrange;
+                        }
+                        else
+                        {
+                            e.GridCell.CellStyles.Default.TextColor = Color.Red;
+                        }
+                    }
+                }
+            }
+            else
+            {
+                // This applies to the columns after the first two, except those headed "Nota". A
+                // value of exactly "0" is drawn in white so zero marks do not stand out, and any
+                // other value is drawn in black.
+                bool flag5 = e.GridCell.ColumnIndex > 1 && this.cha.PrimaryGrid.Columns[e.GridCell.ColumnIndex].HeaderText != "Nota";
+                if (flag5)
+                {
+                    bool flag6 = e.GridCell.Value != null && e.GridCell.Value.ToString().Equals("0");
+                    if (flag6)
+                    {
+                        e.GridCell.CellStyles.Default.TextColor = Color.White;
+                    }
+                    else
+                    {
+                        e.GridCell.CellStyles.Default.TextColor = Color.Black;
+                    }
+                }
+            }
+        }
+
+        private void GridKeyPress(object c, KeyPressEventArgs e)
+        {
+            // Only digits and control keys such as backspace reach the editor. Signs, separators
+            // and letters are swallowed here.
+            bool flag = !char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar);
+            if (flag)
+            {
+                e.Handled = true;
+            }
+        }
+
+        private void GridRowActivated(object c, GridRowActivatedEventArgs e)
+        {
+            bool flag = e.OldActiveRow != null;
+            if (flag)
+            {
+                // Odd rows go back to transparent so the alternate row style shows through, and
+                // even rows go back to white. This undoes the highlight set on the new active row
+                // below.
+                bool flag2 = e.OldActiveRow.RowIndex % 2 != 0;
+                if (flag2)
+                {
+                    e.OldActiveRow.CellStyles.Default.Background.Color1 = Color.Transparent;
+                }
+                else
+                {
+                    e.OldActiveRow.CellStyles.Default.Background.Color1 = Color.White;
+                }
+            }
+            bool flag3 = e.NewActiveRow != null;
+            if (flag3)
+            {
+                e.NewActiveRow.CellStyles.Default.Background.Color1 = Color.FromArgb(173, 216, 230);
+            }
+        }
+
+        private void GridColumnHeaderClick(object c, GridColumnHeaderClickEventArgs e)
+        {
+            // All four column menu items are re-enabled on every header click and then disabled
+            // below only for the fixed columns.
+            this.chj.Enabled = true;
+            this.chi.Enabled = true;
+            this.chh.Enabled = true;
+            this.chg.Enabled = true;
+            bool flag = e.MouseEventArgs.Button == MouseButtons.Right;
+            if (flag)
+            {
+                // A right-click with no column selected is cancelled, so no menu is shown.
+                bool flag2 = this.cha.PrimaryGrid.SelectedColumnCount == 0;
+                if (flag2)
+                {
+                    e.Cancel = true;
+                }
+                else
+                {
+                    GridColumn gridColumn = e.GridColumn;
+                    // The grade menu is not shown on these fixed columns, and its items stay
+                    // disabled.
+                    bool flag3 = gridColumn.Name.Equals("VNOTA0") || gridColumn.Name.Equals("VNOTALETRAS") || gridColumn.Name.Equals("tipoEvaluacion") || gridColumn.Name.Equals("Acreedor") || gridColumn.Name.Equals("Anotacion") || gridColumn.Name.Equals("Observations");
+                    if (flag3)
+                    {
+                        this.chh.Enabled = false;
+                        this.chi.Enabled = false;
+                        this.chg.Enabled = false;
+                        this.chj.Enabled = false;
+                    }
+                    else
+                    {
+                        ShowMenu(e.GridPanel.Bounds, this.che);
+                    }
+                }
+            }
+        }
+
+        private void ShowMenu(Rectangle c, PowersoftContextMenu e)
+        {
+            e.Show(c, (PowersoftContextMenuPositionH)Enum.Parse(typeof(PowersoftContextMenuPositionH), "Right"), (PowersoftContextMenuPositionV)Enum.Parse(typeof(PowersoftContextMenuPositionV), "Below"));
+        }
+
+        public void MessageError(string c, string e)
+        {
+            PowersoftMessageBox.Show(this, c, e, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+        }
+
+        public DialogResult MessageQuestion(string c, string e)
+        {
+            return PowersoftMessageBox.Show(this, c, e, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+        }
+
+        private void CopyStripClick(object c, EventArgs e)
+        {
+            try
+            {
+                cha.Copy();
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private void PasteStripClick(object c, EventArgs e)
+        {
+            try
+            {
+                Paste2();
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        public void Paste2()
+        {
+            try
+            {
+                if (cha.ActiveCell != null)
+                {
+                    int index;
+                    int rowIndex;
+                    int colIndex;
+                    GridRow row;
+                    RangeActionChange range = new RangeActionChange();
+
+                    var test = Clipboard.GetText();
+                    // Clipboard text is split into rows on newlines and into cells on tabs, which
+                    // matches what the grid's own Copy produces.
+                    string[] rows = test.Split('\n');
+                    rowIndex = cha.ActiveCell.RowIndex;
+                    colIndex = cha.ActiveCell.ColumnIndex;
+
+                    foreach (string r in rows)
+                    {
+                        // Pasting stops at the last grid row or at the first empty line. The
+                        // trailing newline of copied text yields an empty last piece, and that
+                        // piece ends the loop.
+                        if (rowIndex >= cha.PrimaryGrid.Rows.Count || r.Length <= 0)
+                            break;
+
+                        string[] cells = r.Split('\t');
+                        for (index = 0; index < cells.GetLength(0); index++)
+                        {
+                            // Cells that would fall past the last column are dropped rather than
+                            // wrapped to the next row.
+                            if (colIndex + index >= this.cha.PrimaryGrid.Columns.Count)
+                                break;
+                            row = this.cha.PrimaryGrid.Rows[rowIndex] as GridRow;
+                            var value = row.Cells[colIndex + index].Value;
+                            row.Cells[colIndex + index].Value = cells[index];
+                            // Each cell's previous value is kept in one range action, so a single
+                            // Undo reverts the whole paste.
+                            range.Add(row.Cells[colIndex + index], value);
+                        }
+                        rowIndex = rowIndex + 1;
+                    }
+
+                    // The range is recorded even when nothing was pasted.
+                    cgq.RecordAction(range);
+
+                    UpdateButtons();
+                    CalculateRows2();
+                }
+                else
+                {
+                    PowersoftMessageBox.Show("Nunguna celda activa");
+                }
+            }
+            catch (FormatException)
+            {
+                PowersoftMessageBox.Show(this, "Formato no valido", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+        }
+
+        private void BeginEdit(object c, GridEditEventArgs e)
+        {
+            this.cgr = e.GridCell.Value;
+            // Each column's Tag must hold an int, which is the highest mark allowed in that
+            // column. Without it the cast throws.
+            int num = (int)this.cha.PrimaryGrid.Columns[e.GridCell.ColumnIndex].Tag;
+            GridIntegerInputEditControl editControl = (GridIntegerInputEditControl)e.EditControl;
+            editControl.ForeColor = Color.Black;
+            editControl.MinValue = 0;
+            editControl.ShowUpDown = false;
+            editControl.InputHorizontalAlignment = eHorizontalAlignment.Center;
+            // When tipoCalificacion is set, every column is capped at 100 instead of its own Tag
+            // value. VNOTA0 is checked after this and capped at 5, so its cap wins in both modes.
+            bool tipoCalificacion = AppData.Parametros.tipoCalificacion;
+            if (tipoCalificacion)
+            {
+                num = 100;
+            }
+            bool flag = this.cha.PrimaryGrid.Columns[e.GridCell.ColumnIndex].Name.Equals("VNOTA0");
+            if (flag)
+            {
+                num = 5;
+            }
+            editControl.Tag = num;
+            // The handler is removed before it is added so a reused editor never carries it twice
+            // and never shows the range error twice.
+            editControl.ValueChanged -= this.NumericInput1KeyPress;
+            editControl.ValueChanged += this.NumericInput1KeyPress;
+        }
+
+        private void NumericInput1KeyPress(object c, EventArgs e)
+        {
+            GridIntegerInputEditControl GridIntegerInputEditControl = c as GridIntegerInputEditControl;
+            bool flag = GridIntegerInputEditControl.Tag != null;
+            if (flag)
+            {
+                // A value outside 0 to the editor's Tag is reset to 0 and reported. For example,
+                // with a Tag of 5, entering 7 leaves 0.
+                bool condition = GridIntegerInputEditControl.Value < 0 || GridIntegerInputEditControl.Value > (int)GridIntegerInputEditControl.Tag;
+                if (condition)
+                {
+                    GridIntegerInputEditControl.Value = 0;
+                    this.MessageService.ShowError(string.Format("No se pueden ingresar valores fuera del rango (0 ... {0})", GridIntegerInputEditControl.Tag));
+                }
+            }
+        }
+
+        private void GridTextBoxXEditControl_TextChanged(object c, EventArgs e)
+        {
+            GridTextBoxXEditControl GridTextBoxXEditControl = c as GridTextBoxXEditControl;
+            int num;
+            bool flag = int.TryParse(GridTextBoxXEditControl.Text, out num);
+            if (flag)
+            {
+                // This is the same range rule for the text editor: a parsed number outside 0 to
+                // Tag becomes "0" and is selected so the next keystroke replaces it.
+                bool condition = GridTextBoxXEditControl.Tag != null && (num < 0 || num > (int)GridTextBoxXEditControl.Tag);
+                if (condition)
+                {
+                    GridTextBoxXEditControl.Text = "0";
+                    GridTextBoxXEditControl.SelectAll();
+                    this.MessageService.ShowError(string.Format("No se pueden ingresar valores fuera del rango (0 ... {0})", GridTextBoxXEditControl.Tag));
+                }
+            }
+            else
+            {
+                // Non-numeric text is replaced by "0". Empty text is left alone so the user can
+                // clear the cell while typing.
+                bool flag2 = !string.IsNullOrEmpty(GridTextBoxXEditControl.Text);
+                if (flag2)
+                {
+                    GridTextBoxXEditControl.Text = "0";
+                    this.MessageService.ShowError("Formato no valido");
+                }
+            }
+        }
+
+        private void GridDataBindingComplete(object c, GridDataBindingCompleteEventArgs e)
+        {
+            // The presenter is told the binding is finished before the rows are recalculated.
+            this.cgp.DataComplete();
+            CalculateRows2();
+        }
+
+        private void GridCellClick(object c, GridCellClickEventArgs e)
+        {
+            bool flag = e.MouseEventArgs.Button == MouseButtons.Right;
+            if (flag)
+            {
+                this.chb.Show(Cursor.Position);
+            }
+        }
+
+        private void KeyDown(object c, KeyEventArgs e)
+        {
+            // Ctrl+P builds the PDF through the presenter. The preview opens only when a path
+            // comes back, and an empty path means nothing is shown.
+            bool flag = e.Control && e.KeyCode == Keys.P;
+            if (flag)
+            {
+                string path = this.cgp.GeneratePdf();
+                bool flag2 = !string.IsNullOrEmpty(path);
+                if (flag2)
+                {
+                    PreviewPresenter previewPresenter = new PreviewPresenter(new PreviewView());
+                    previewPresenter.OpenPdf(path);
+                }
+            }
+            bool flag3 = e.Control;
+            if (flag3)
+            {
+                bool flag4 = Keys.C.Equals(e.KeyCode);
+                if (flag4)
+                {
+                    cha.Copy();
+                }
+            }
+            bool flag5 = e.Control;
+            if (flag5)
+            {
+                bool flag6 = Keys.V.Equals(e.KeyCode);
+                if (flag6)
+                {
+                    // After a keyboard paste the presenter is notified directly, because pasted
+                    // values are set in code and do not pass through EndEdit.
+                    Paste2();
+                    this.cgp.CellChangeValue();
+                }
+            }
+            bool flag7 = e.KeyCode == Keys.Delete;
+            if (flag7)
+            {
+                EraseStripClick();
+            }
+        }
+
+        private void EraseStripEvent(object c, EventArgs e)
+        {
+            EraseStripClick();
+        }
+
+        private void EraseStripClick()
+        {
+            // Clearing writes 0 into every selected cell that is neither an empty filler cell nor
+            // in a read-only column. The same zero value is what an emptied edit stores.
+            foreach (GridCell item in cha.PrimaryGrid.GetSelectedElements().GetCells())
+            {
+                if (!item.IsEmptyCell && !item.GridColumn.ReadOnly)
+                {
+                    item.Value = 0;
+                }
+            }
+        }
+
+        private void AddCriterioClick(object c, EventArgs e)
+        {
+            ICriterioView view = new CriterioView();
+            GridColumn gridColumn = this.cha.GetSelectedColumns().First() as GridColumn;
+            // A new grade is added at the selected column's own index. The insert command uses the
+            // index plus one.
+            this.cgp.AddCriterio(view, gridColumn.ColumnIndex);
+        }
+
+        private void EditCriterioClick(object c, EventArgs e)
+        {
+            ICriterioView view = new CriterioView();
+            GridColumn gridColumn = this.cha.GetSelectedColumns().First() as GridColumn;
+            this.cgp.EditCriterio(view, gridColumn.Name);
+        }
+
+        private void DeleteCriterioClick(object c, EventArgs e)
+        {
+            bool flag = this.cha.PrimaryGrid.SelectedColumnCount == 0;
+            if (flag)
+            {
+                MessageError("Es necesario seleccionar una columna", "Información");
+            }
+            else
+            {
+                bool flag2 = this.cha.PrimaryGrid.SelectedColumnCount == 1;
+                if (flag2)
+                {
+                    GridColumn col = this.cha.GetSelectedColumns().First() as GridColumn;
+                    string name = col.Name;
+                    // These named columns are fixed parts of the sheet and are refused with the
+                    // same message. Only other single columns reach the confirmation.
+                    if (name == "VNOTA0")
+                    {
+                        this.MessageError("Esta columna no puede ser borrada\nEs aconsejable borrar los valores ingresados", "Información");
+                        return;
+                    }
+                    if (name == "VNOTALETRAS" || name == "VNOTA1" || name == "VNOTA2" || name == "NombreCompleto")
+                    {
+                        this.MessageError("Esta columna no puede ser borrada\nEs aconsejable borrar los valores ingresados", "Información");
+                        return;
+                    }
+                    if (name == "VNOTA4")
+                    {
+                        this.MessageError("Esta columna no puede ser borrada\nEs aconsejable borrar los valores ingresados", "Información");
+                        return;
+                    }
+                    if (name == "VNOTA5")
+                    {
+                        this.MessageError("Esta columna no puede ser borrada\nEs aconsejable borrar los valores ingresados", "Información");
+                        return;
+                    }
+                    if (name == "VNOTA6")
+                    {
+                        this.MessageError("Esta columna no puede ser borrada\nEs aconsejable borrar los valores ingresados", "Información");
+                        return;
+                    }
+                    if (name == "VNOTA7")
+                    {
+                        this.MessageError("Esta columna no puede ser borrada\nEs aconsejable borrar los valores ingresados", "Información");
+                        return;
+                    }
+                    if (name == "Acreedor")
+                    {
+                        this.MessageError("Esta columna no puede ser borrada\nEs aconsejable borrar los valores ingresados", "Información");
+                        return;
+                    }
+                    if (name == "VNOTA3")
+                    {
+                        this.MessageError("Esta columna no puede ser borrada\nEs aconsejable borrar los valores ingresados", "Información");
+                        return;
+                    }
+                    if (name == "Observations")
+                    {
+                        this.MessageError("Esta columna no puede ser borrada\nEs aconsejable borrar los valores ingresados", "Información");
+                        return;
+                    }
+                    bool flag4 = this.MessageQuestion("¿Desea borrar la columna?", "Información").Equals(DialogResult.Yes);
+                    if (flag4)
+                    {
+                        this.cgp.DeleteCriterio(col.Name);
+                    }
+                }
+                else
+                {
+                    bool flag5 = this.MessageQuestion("¿Desea borrar las columnas seleccionas?", "Información") == DialogResult.Yes;
+                    if (flag5)
+                    {
+                        // With several columns selected, the names of all of them are passed to
+                        // the presenter after one confirmation.
+                        string[] indices = Enumerable.ToArray(Enumerable.Select(Enumerable.Cast<GridColumn>(this.cha.GetSelectedColumns()), (x) => { return x.Name; }));
+                        this.cgp.DeleteCriterios(indices);
+                    }
+                }
+            }
+        }
+
+        public void OnEventHandler(AddAttendance c)
+        {
+            // Events for other course subjects are ignored, and only this sheet's grid is
+            // refreshed.
+            bool flag = this.CursoMateria.Equals(c.CursoMateria);
+            if (flag)
+            {
+                this.DataUpdate();
+            }
+        }
+
+        public void OnEventHandler(RemoveAttendance c)
+        {
+            // The Observations column is removed only when this subject matches and the column
+            // still exists, so a repeated event does nothing.
+            bool flag = this.CursoMateria.Equals(c.CursoMateria) && this.cha.PrimaryGrid.Columns["Observations"] != null;
+            if (flag)
+            {
+                this.cha.PrimaryGrid.Columns.Remove(this.cha.PrimaryGrid.Columns["Observations"]);
+                this.DataUpdate();
+            }
+        }
+
+        private void AddCriterioStripClick(object c, EventArgs e)
+        {
+            ICriterioView view = new CriterioView();
+            GridColumn gridColumn = this.cha.GetSelectedColumns().First() as GridColumn;
+            // This inserts the new grade after the selected column, one index to the right.
+            this.cgp.AddCriterio(view, gridColumn.ColumnIndex + 1);
+        }
+
+        protected override void Dispose(bool c)
+        {
+            // cgz is non-null only once InitializeComponent has run. The presenter is disposed
+            // together with the designer components.
+            bool flag = c && this.cgz != null;
+            if (flag)
+            {
+                cgp.Dispose();
+                this.cgz.Dispose();
+            }
+            base.Dispose(c);
+        }
+
+        private void InitializeComponent()
+        {
+            this.cgz = new System.ComponentModel.Container();
+            this.cha = new DevComponents.DotNetBar.SuperGrid.SuperGridControl();
+            this.chb = new System.Windows.Forms.ContextMenuStrip(this.cgz);
+            this.chc = new System.Windows.Forms.ToolStripMenuItem();
+            this.chd = new System.Windows.Forms.ToolStripMenuItem();
+            this.chk = new System.Windows.Forms.ToolStripMenuItem();
+            this.che = new Powersoft.Controls.Toolkit.PowersoftContextMenu();
+            this.chf = new Powersoft.Controls.Toolkit.PowersoftContextMenuItems();
+            this.chg = new Powersoft.Controls.Toolkit.PowersoftContextMenuItem();
+            this.chj = new Powersoft.Controls.Toolkit.PowersoftContextMenuItem();
+            this.chh = new Powersoft.Controls.Toolkit.PowersoftContextMenuItem();
+            this.chi = new Powersoft.Controls.Toolkit.PowersoftContextMenuItem();
+            this.chb.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // grid
+            // 
+            this.cha.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.cha.FilterExprColors.SysFunction = System.Drawing.Color.DarkRed;
+            this.cha.Location = new System.Drawing.Point(0, 0);
+            this.cha.Name = "grid";
+            this.cha.PrimaryGrid.ActiveRowIndicatorStyle = DevComponents.DotNetBar.SuperGrid.ActiveRowIndicatorStyle.None;
+            this.cha.PrimaryGrid.ColumnGroupHeaderClickBehavior = DevComponents.DotNetBar.SuperGrid.ColumnHeaderClickBehavior.None;
+            this.cha.PrimaryGrid.ColumnHeader.FilterImageAlignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.TopCenter;
+            this.cha.PrimaryGrid.ColumnHeader.RowHeight = 140;
+            this.cha.PrimaryGrid.ColumnHeaderClickBehavior = DevComponents.DotNetBar.SuperGrid.ColumnHeaderClickBehavior.Select;
+            this.cha.PrimaryGrid.EnableColumnFiltering = true;
+            this.cha.PrimaryGrid.EnableFiltering = true;
+            this.cha.PrimaryGrid.EnableRowFiltering = true;
+            this.cha.PrimaryGrid.Filter.Visible = true;
+            this.cha.PrimaryGrid.FilterMatchType = DevComponents.DotNetBar.SuperGrid.FilterMatchType.RegularExpressions;
+            this.cha.PrimaryGrid.FrozenColumnCount = 2;
+            this.cha.PrimaryGrid.NoRowsText = "No hay datos";
+            this.cha.PrimaryGrid.RowFocusMode = DevComponents.DotNetBar.SuperGrid.RowFocusMode.RowSelect;
+            this.cha.PrimaryGrid.RowHeaderIndexOffset = 1;
+            this.cha.PrimaryGrid.RowHighlightType = DevComponents.DotNetBar.SuperGrid.RowHighlightType.None;
+            this.cha.PrimaryGrid.RowWhitespaceClickBehavior = DevComponents.DotNetBar.SuperGrid.RowWhitespaceClickBehavior.ClearSelection;
+            this.cha.PrimaryGrid.ShowRowGridIndex = true;
+            this.cha.PrimaryGrid.UseAlternateRowStyle = true;
+            this.cha.ShowCustomFilterHelp = false;
+            this.cha.Size = new System.Drawing.Size(700, 400);
+            this.cha.TabIndex = 0;
+            this.cha.Text = "superGridControl1";
+            this.cha.CellClick += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridCellClickEventArgs>(this.GridCellClick);
+            this.cha.ColumnHeaderClick += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridColumnHeaderClickEventArgs>(this.GridColumnHeaderClick);
+            this.cha.DataBindingComplete += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridDataBindingCompleteEventArgs>(this.GridDataBindingComplete);
+            this.cha.BeginEdit += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridEditEventArgs>(this.BeginEdit);
+            this.cha.EndEdit += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridEditEventArgs>(this.GridCellValueChanged);
+            this.cha.GetCellFormattedValue += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridGetCellFormattedValueEventArgs>(this.GridGetCellFormattedValue);
+            this.cha.RowActivated += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridRowActivatedEventArgs>(this.GridRowActivated);
+            this.cha.KeyDown += new System.Windows.Forms.KeyEventHandler(this.KeyDown);
+            // 
+            // contextMenuStrip
+            // 
+            this.chb.Font = new System.Drawing.Font("Segoe UI", 9F);
+            this.chb.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.chc,
+            this.chd,
+            this.chk});
+            this.chb.Name = "contextMenuStrip";
+            this.chb.Size = new System.Drawing.Size(152, 70);
+            // 
+            // copyStrip
+            // 
+            this.chc.Image = global::JALVIVIK.Presentation.Properties.Resources.copyToolStripMenuItem_Image;
+            this.chc.Name = "copyStrip";
+            this.chc.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C)));
+            this.chc.Size = new System.Drawing.Size(151, 22);
+            this.chc.Text = "&Copiar celdas";
+            this.chc.Click += new System.EventHandler(this.CopyStripClick);
+            // 
+            // pasteStrip
+            // 
+            this.chd.Image = global::JALVIVIK.Presentation.Properties.Resources.pasteToolStripMenuItem_Image;
+            this.chd.Name = "pasteStrip";
+            this.chd.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.V)));
+            this.chd.Size = new System.Drawing.Size(151, 22);
+            this.chd.Text = "&Pegar celdas";
+            this.chd.Click += new System.EventHandler(this.PasteStripClick);
+            // 
+            // eraseStrip
+            // 
+            this.chk.Image = global::JALVIVIK.Presentation.Properties.Resources.eraseToolStripMenuItem_Image;
+            this.chk.Name = "eraseStrip";
+            this.chk.ShortcutKeys = System.Windows.Forms.Keys.Delete;
+            this.chk.Size = new System.Drawing.Size(151, 22);
+            this.chk.Text = "Borrar celdas";
+            this.chk.Click += new System.EventHandler(this.EraseStripEvent);
+            // 
+            // menu
+            // 
+            this.che.Items.AddRange(new Powersoft.Controls.Toolkit.PowersoftContextMenuItemBase[] {
+            this.chf});
+            // 
+            // menuItems
+            // 
+            this.chf.Items.AddRange(new Powersoft.Controls.Toolkit.PowersoftContextMenuItemBase[] {
+            this.chg,
+            this.chj,
+            this.chh,
+            this.chi});
+            // 
+            // AddCriterioItem
+            // 
+            this.chg.Text = "Agregar N&ota";
+            this.chg.Click += new System.EventHandler(this.AddCriterioClick);
+            // 
+            // InsertarCriterio
+            // 
+            this.chj.Text = "&Insertar Nota";
+            this.chj.Click += new System.EventHandler(this.AddCriterioStripClick);
+            // 
+            // EditCriterioItem
+            // 
+            this.chh.Text = "Editar N&ota";
+            this.chh.Click += new System.EventHandler(this.EditCriterioClick);
+            // 
+            // DeleteCriterioItem
+            // 
+            this.chi.Text = "&Borrar Nota";
+            this.chi.Click += new System.EventHandler(this.DeleteCriterioClick);
+            // 
+            // NotesControl
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.cha);
+            this.Name = "NotesControl";
+            this.Size = new System.Drawing.Size(700, 400);
+            this.chb.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+        }
+	}
+}

@@ -1,0 +1,470 @@
+using JALVIVIK.Common;
+using JALVIVIK.Infrastructure.Management;
+using JALVIVIK.Infrastructure.Resources;
+using JALVIVIK.Models.DataModels;
+using JALVIVIK.Models.Models;
+using LorrizaSystem.Common.Resources;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace JALVIVIK.Models
+{
+    internal static class AppData
+    {
+        /// <summary>
+        /// Filled from outside through the Classes setter; it stays null until then, and
+        /// GetMaterias relies on it.
+        /// </summary>
+        static IList<Classes> _classes;
+
+        /// <summary>
+        /// The fixed tables below are returned as the live instances. readonly only fixes the
+        /// reference, so a caller that adds to or changes one changes it for the whole program.
+        /// </summary>
+        public static Dictionary<int, string> PeriodosLiteral => _periodosLiteral;
+
+        public static Dictionary<string, string> Areas => _areas;
+
+        public static Dictionary<string, string> MateriasSubcategory => _MateriasSubcategory;
+
+        public static Dictionary<string, string> Campos => _campos;
+
+        public static Dictionary<string, string> CamposAbreviados => _camposAbreviados;
+
+        public static Dictionary<string, string> MateriasInicialAbreviados => _materiasInicialAbreviados;
+
+        public static Dictionary<string, string> MateriasInicialReporte => _materiasInicialReporte;
+
+        public static Dictionary<string, string> CamposInicialReporte => _camposInicialReporte;
+
+        /// <summary>
+        /// Covers all seven DayOfWeek values, so lookup by any DayOfWeek finds an entry.
+        /// </summary>
+        public static Dictionary<DayOfWeek, string> Dias => dias;
+
+        public static string[] NameMeses => nameMeses;
+
+        public static string[] AbrevMeses => abrevMeses;
+
+        /// <summary>
+        /// Classes, Dimensiones, Niveles, Periodos, Parametros and the note and attendance page
+        /// settings are plain shared fields with no locking; whatever assigns them last wins for
+        /// every reader.
+        /// </summary>
+        public static IList<Classes> Classes
+        {
+            get => _classes;
+            set => _classes = value;
+        }
+
+        static IList<Dimension> _dimensions;
+        public static IList<Dimension> Dimensiones
+        {
+            get => _dimensions;
+            set => _dimensions = value;
+        }
+
+        static IList<Nivel> _niveles;
+        public static IList<Nivel> Niveles
+        {
+            get => _niveles;
+            set => _niveles = value;
+        }
+
+        static IList<Periodo> _periodos;
+        public static IList<Periodo> Periodos { get => _periodos; set => _periodos = value; }
+
+        static Parametro _parametros;
+        public static Parametro Parametros { get => _parametros; set => _parametros = value; }
+
+        public static IList<Mes> Meses => _meses;
+
+        public static IList<Estado> Estados => _estados;
+
+        public static Dictionary<string, string> Nivel => _nivel;
+
+        public static Dictionary<string, string> Grados => _grados;
+
+        public static Dictionary<string, string> Grados2 => _grados2;
+
+        public static List<PaperSize> Pages => _pagesSize;
+
+        static PageSettings _pageSettingsNote;
+        public static PageSettings PageSettingsNote { get => _pageSettingsNote; set => _pageSettingsNote = value; }
+
+        static PageSettings _pageSettingsAttendance;
+        public static PageSettings PageSettingsAttendance { get => _pageSettingsAttendance; set => _pageSettingsAttendance = value; }
+
+        /// <summary>
+        /// Each getter builds a new PageSettings, so callers can change the result without touching
+        /// the shared defaults. Values set here differ from any edited copy.
+        /// </summary>
+        public static PageSettings PageSettingsBoletin => new PageSettings()
+        {
+            Id = 3,
+            Margins = new Margins(1.5f, 1.0f, 1.0f, 1.0f),
+            PaperSize = new PaperSize(),
+            Landscape = false,
+            Scale = 100,
+            FontHeader = new CFont(Settings.Resources.FONT, 8),
+            FontBody = new CFont(Settings.Resources.FONT, 8),
+            AlternateRowColor = new CColor(238, 238, 238),
+            Paddings = new Paddings(2.0f),
+            ClampLines = 1,
+            WidthColumnName = 175
+        };
+
+        public static PageSettings PageSettingsCentralizador => new PageSettings()
+        {
+            Id = 4,
+            Margins = new Margins(1.5f, 1.0f, 1.0f, 1.0f),
+            PaperSize = new PaperSize(),
+            Landscape = false,
+            Scale = 100,
+            FontHeader = new CFont(Settings.Resources.FONT, 8),
+            FontBody = new CFont(Settings.Resources.FONT, 8),
+            AlternateRowColor = new CColor(238, 238, 238),
+            Paddings = new Paddings(2.0f),
+            ClampLines = 1,
+            WidthColumnName = 175
+        };
+
+        /// <summary>
+        /// Shares Id 5 with CentralizadorAnual and Filiacion; Id alone does not tell these layouts
+        /// apart.
+        /// </summary>
+        public static PageSettings PageSettingsCentralizadorAnualInicial => new PageSettings()
+        {
+            Id = 5,
+            Margins = new Margins(1.0f, 1.0f, 1.5f, 1.0f),
+            PaperSize = new PaperSize(),
+            Landscape = true,
+            Scale = 100,
+            FontHeader = new CFont(Settings.Resources.FONT, 8),
+            FontBody = new CFont(Settings.Resources.FONT, 8),
+            AlternateRowColor = new CColor(238, 238, 238),
+            Paddings = new Paddings(2.0f),
+            ClampLines = 1,
+            WidthColumnName = 150
+        };
+
+        /// <summary>
+        /// Smaller 5-point fonts, tighter margins and a 110-wide name column than the other
+        /// landscape layouts, leaving more room for columns across the page.
+        /// </summary>
+        public static PageSettings PageSettingsCentralizadorAnual => new PageSettings()
+        {
+            Id = 5,
+            Margins = new Margins(0.7f, 0.7f, 1.5f, 0.5f),
+            PaperSize = new PaperSize(),
+            Landscape = true,
+            Scale = 100,
+            FontHeader = new CFont(Settings.Resources.FONT, 5),
+            FontBody = new CFont(Settings.Resources.FONT, 5),
+            AlternateRowColor = new CColor(238, 238, 238),
+            Paddings = new Paddings(2.0f),
+            ClampLines = 1,
+            WidthColumnName = 110
+        };
+
+        public static PageSettings PageSettingsFiliacion => new PageSettings()
+        {
+            Id = 5,
+            Margins = new Margins(1.0f, 1.0f, 1.5f, 1.0f),
+            PaperSize = new PaperSize(),
+            Landscape = true,
+            Scale = 100,
+            FontHeader = new CFont(Settings.Resources.FONT, 7),
+            FontBody = new CFont(Settings.Resources.FONT, 7),
+            AlternateRowColor = new CColor(238, 238, 238),
+            Paddings = new Paddings(2.0f),
+            ClampLines = 1,
+            WidthColumnName = 160
+        };
+
+        public static string[] Margins => _margins;
+
+        public static string[] MarginsPoint => _marginsPoint;
+
+        #region Data
+
+        private static readonly Dictionary<int, string> _periodosLiteral = new Dictionary<int, string>()
+        {
+            { 1, "PRIMER PERIODO" },
+            { 2, "SEGUNDO PERIODO" },
+            { 3, "TERCER PERIODO" }
+        };
+
+        /// <summary>
+        /// Keys are area codes, all mapped to empty text; "MC" is the area GetMaterias filters on.
+        /// </summary>
+        private static readonly Dictionary<string, string> _areas = new Dictionary<string, string>()
+        {
+            { "DOCENTES", string.Empty },
+            { "APN", string.Empty },
+            { "MS", string.Empty },
+            { "MC", string.Empty }
+        };
+
+        private static readonly Dictionary<string, string> _MateriasSubcategory = new Dictionary<string, string>()
+        {
+            { "DOCENTE", "DOCENTES" },
+            { "PSICOLOGICO", "PS. CONDUCTUAL" },
+            { "MADUREZ", "NIVEL DE MADUREZ" },
+            { "SEMBRADO", "MATERIAS DE SEMBRADO" }
+        };
+
+        private static readonly Dictionary<string, string> _materiasInicialAbreviados = new Dictionary<string, string>()
+        {
+            { "DOCENTE", "DO" },
+            { "PSICOLOGICO", "APS" },
+            { "MADUREZ", "APM" },
+            { "SEMBRADO", "MS" }
+        };
+
+        /// <summary>
+        /// Same content as MateriasSubcategory; change both together so they stay the same.
+        /// </summary>
+        private static readonly Dictionary<string, string> _materiasInicialReporte = new Dictionary<string, string>()
+        {
+            { "DOCENTE", "DOCENTES" },
+            { "PSICOLOGICO", "PS. CONDUCTUAL" },
+            { "MADUREZ", "NIVEL DE MADUREZ" },
+            { "SEMBRADO", "MATERIAS DE SEMBRADO" }
+        };
+
+        private static readonly Dictionary<string, string> _campos = new Dictionary<string, string>()
+        {
+            { "CINI_INVESTIGA", NombreCampos.CINI_INVESTIGA },
+            { "CINI_INVESTIGA1", NombreCampos.CINI_INVESTIGA1 },
+            { "CINI_INVESTIGA2", NombreCampos.CINI_INVESTIGA2 },
+            { "CINI_INVESTIGA3", NombreCampos.CINI_INVESTIGA3 },
+            { "CINI_OBSREVA", NombreCampos.CINI_OBSREVA }
+        };
+
+        /// <summary>
+        /// Same keys as Campos except CINI_OBSREVA, so looking that key up here throws
+        /// KeyNotFoundException.
+        /// </summary>
+        private static readonly Dictionary<string, string> _camposAbreviados = new Dictionary<string, string>()
+        {
+            { "CINI_INVESTIGA", NombreCampos.CINI_INVESTIGA1 },
+            { "CINI_INVESTIGA1", NombreCampos.CINI_INVESTIGA11 },
+            { "CINI_INVESTIGA2", NombreCampos.CINI_INVESTIGA12 },
+            { "CINI_INVESTIGA3", NombreCampos.CINI_INVESTIGA13 }
+        };
+
+        /// <summary>
+        /// Values repeat those in MateriasInicialReporte, in the same order, so a campo key and its
+        /// materia subcategory give the same report heading.
+        /// </summary>
+        private static readonly Dictionary<string, string> _camposInicialReporte = new Dictionary<string, string>()
+        {
+            { "CINI_INVESTIGA", "DOCENTES" },
+            { "CINI_INVESTIGA1", "PS. CONDUCTUAL" },
+            { "CINI_INVESTIGA2", "NIVEL DE MADUREZ" },
+            { "CINI_INVESTIGA3", "MATERIAS DE SEMBRADO" }
+        };
+
+        /// <summary>
+        /// Keys are the level abbreviations, the same ones GetMaterias compares with ("S").
+        /// </summary>
+        private static readonly Dictionary<string, string> _nivel = new Dictionary<string, string>()
+        {
+            { "I", "INICIAL" },
+            { "P", "PRIMARIA" },
+            { "S", "SECUNDARIA" }
+        };
+
+        /// <summary>
+        /// Grado names to ordinal short forms, only first to sixth; any other grade name is not a
+        /// key.
+        /// </summary>
+        private static readonly Dictionary<string, string> _grados = new Dictionary<string, string>()
+        {
+            { "PRIMERO", "1RO" },
+            { "SEGUNDO", "2DO" },
+            { "TERCERO", "3RO" },
+            { "CUARTO", "4TO" },
+            { "QUINTO", "5TO" },
+            { "SEXTO", "6TO" }
+        };
+
+        private static readonly Dictionary<string, string> _grados2 = new Dictionary<string, string>()
+        {
+            { "PRIMERO", "I" },
+            { "SEGUNDO", "II" },
+            { "TERCERO", "III" },
+            { "CUARTO", "IV" },
+            { "QUINTO", "V" },
+            { "SEXTO", "VI" }
+        };
+
+        /// <summary>
+        /// Sizes are in points at 72 per inch: 612 x 792 is 8.5 x 11 in, 612 x 936 is 8.5 x 13 in.
+        /// </summary>
+        private static readonly List<PaperSize> _pagesSize = new List<PaperSize>()
+        {
+            new PaperSize(PaperKind.Letter, "Carta", 612.0f, 792.0f),
+            new PaperSize(PaperKind.Legal, "Oficio", 612.0f, 936.0f)
+        };
+
+        /// <summary>
+        /// Keys for margin choices, looked up by position. The list holds repeated entries (for
+        /// example "Z004KEU"), so a value does not give a unique index.
+        /// </summary>
+        private static string[] _margins = new string[]
+        {
+            "Z004JJ6", "Z004JJY", "Z004JL8", "Z004KHB", "Z004KHP", "Z004KHZ", "Z004KI9",
+            "Z004KIN", "Z004KIX", "Z004KJ7", "Z004KJH", "Z004KJR", "Z004KE1", "Z004KED",
+            "Z004KEL", "Z004KEU", "Z004KF3", "Z004KBV", "Z004KC2", "Z004KCB", "Z004KCL",
+            "Z004KKL", "Z004KLK", "Z004KMH", "Z004KN1", "Z004KNA", "Z004KJS", "Z004KK3",
+            "Z004KKB", "Z004KKM", "Z004KKT", "Z004KFN", "Z004KFV", "Z004KG8", "Z004KGF",
+            "Z004KGN", "Z004KGX", "Z004KH6", "Z004KHD", "Z004KHL", "Z004KG1", "Z004KG9",
+            "Z004KGH", "Z004KGP", "Z004KGZ", "Z004KH7", "Z004KHE", "Z004KHM", "Z004KL4",
+            "Z004KLD", "Z004KLM", "Z004KIS", "Z004KJA", "Z004KJI", "Z004KJQ", "Z004KJY",
+            "Z004KK7", "Z004KN5", "Z004KND", "Z004KNN", "Z004KFJ", "Z004KFR", "Z004KFZ",
+            "Z004KG6", "Z004KGE", "Z004KGM", "Z004KGW", "Z004KH5", "Z004KHC", "Z004KHK",
+            "Z004KF7", "Z004KFF", "Z004KFP", "Z004KFX", "Z004KG7", "Z004KGG", "Z004KGO",
+            "Z004KGY", "Z004KH4", "Z004KHA", "Z004KHI", "Z004KHQ", "Z004KHY", "Z004KI0",
+            "Z004KI8", "Z004KIG", "Z004KIQ", "Z004KIY", "Z004KEM", "Z004KEU", "Z004KL8",
+            "Z004KLF", "Z004KLN", "Z004KLV", "Z004KM3", "Z004KKY", "Z004KL6", "Z004KLC",
+            "Z004KLK", "Z004KLS", "Z004KLZ", "Z004KM7", "Z004KME", "Z004KMM", "Z004KMU",
+            "Z004KN2", "Z004KEH", "Z004KEP", "Z004KEW", "Z004KF2", "Z004KE3", "Z004KE9",
+            "Z004KFB", "Z004KBZ", "Z004KC6", "Z004KCE", "Z004KCM", "Z004KCU", "Z004KD2",
+            "Z004KD9", "Z004KDG"
+        };
+
+        /// <summary>
+        /// Keys for point-based margin choices, looked up by position like Margins.
+        /// </summary>
+        private static string[] _marginsPoint = new string[]
+        {
+            "Z004KND", "Z004KOV", "Z004KOJ", "Z004KOR", "Z004KOF", "Z004KLS", "Z004KM0",
+            "Z004KLW", "Z004KN4", "Z004KNI", "Z004KNP", "Z004KNM", "Z004KEG", "Z004KMQ",
+            "Z004KMT", "Z004KMW", "Z004KMZ", "Z004KEV", "Z004KO4", "Z004KN8", "Z004KNC",
+            "Z004KEK", "Z004KOE", "Z004KOB", "Z004KO8", "Z004KF6", "Z004KOM", "Z004KF3",
+            "Z004KF9", "Z004KFF", "Z004KKZ", "Z004KLC", "Z004KKW", "Z004KL9", "Z004KLF",
+            "Z004KLI", "Z004KES", "Z004KLM", "Z004KLP", "Z004KLJ", "Z004KHU", "Z004KJT",
+            "Z004KJQ", "Z004KJN", "Z004KJK", "Z004KIP", "Z004KHX", "Z004KI0", "Z004KI3",
+            "Z004KI6", "Z004KCX", "Z004KH5", "Z004KH2", "Z004KGZ", "Z004KKB", "Z004KIG",
+            "Z004KIZ", "Z004KIS", "Z004KIV", "Z004KDA", "Z004KI8", "Z004KMK"
+        };
+
+        #endregion
+
+        /// <summary>
+        /// Subjects for a course: only rows with Nivel "S" and Area "MC" are kept, whatever level
+        /// the course itself has. A row with an empty or blank Grado applies to every grade. Throws
+        /// if Classes has not been assigned, or if filter, its nivel or abreviatura is null.
+        /// </summary>
+        public static List<Materia> GetMaterias(Curso filter)
+        {
+            // VT stays false unless the course level is "S", so for other levels rows with VT =
+            // true are dropped and rows with VT = false or no VT are kept.
+            var VT = false;
+
+            // Parametros must already be set, with a non-null unidad, whenever a level "S" course
+            // is passed in.
+            if (filter.nivel.abreviatura.Equals("S"))
+                VT = Parametros.unidad.tecnico;
+            // A row whose VT is null matches whether the unit is tecnico or not; a row with a
+            // value must equal VT. Example: with tecnico true, rows with VT true or null are
+            // returned and rows with VT false are not.
+            var materias = _classes.Where(m => ((m.Grado == filter.grado || string.IsNullOrWhiteSpace(m.Grado))
+                                               && m.Nivel.Equals("S") && m.Area.Equals("MC")
+                                               && (m.VT.HasValue && m.VT == VT || !m.VT.HasValue)))
+                .Select(m => new Materia() { ID = m.ID, Descripcion = m.Materia, Subcategory = m.SubCategory })
+                .ToList();
+
+            return materias;
+        }
+
+        private static readonly Dictionary<DayOfWeek, string> dias = new Dictionary<DayOfWeek, string>()
+        {
+            { DayOfWeek.Monday, "LUNES" },
+            { DayOfWeek.Tuesday, "MARTES" },
+            { DayOfWeek.Wednesday, "MIÉRCOLES" },
+            { DayOfWeek.Thursday, "JUEVES" },
+            { DayOfWeek.Friday, "VIERNES" },
+            { DayOfWeek.Saturday, "SÁBADO" },
+            { DayOfWeek.Sunday, "DOMINGO" }
+        };
+
+        /// <summary>
+        /// Indexed by month id: 0 is blank and 1 means all months, so January is at 2 and November
+        /// at 12. This lines up with the Id values in Meses. There is no December entry, so index
+        /// 13 throws.
+        /// </summary>
+        private static readonly string[] nameMeses = new string[]
+        {
+            string.Empty,
+            "TODOS LOS MESES",
+            "ENERO",
+            "FEBRERO",
+            "MARZO",
+            "ABRIL",
+            "MAYO",
+            "JUNIO",
+            "JULIO",
+            "AGOSTO",
+            "SEPTIEMBRE",
+            "OCTUBRE",
+            "NOVIEMBRE"
+        };
+
+        /// <summary>
+        /// Short forms with the same index layout as NameMeses, index 2 = "ENE"; keep both arrays
+        /// the same length and order.
+        /// </summary>
+        private static readonly string[] abrevMeses = new string[]
+        {
+            string.Empty,
+            "TODOS LOS MESES",
+            "ENE",
+            "FEB",
+            "MAR",
+            "ABR",
+            "MAY",
+            "JUN",
+            "JUL",
+            "AGO",
+            "SEP",
+            "OCT",
+            "NOV"
+        };
+
+        #region Datasources
+
+        private static readonly List<Mes> _meses = new List<Mes>()
+        {
+            new Mes { Id = 2, Descripcion = "ENERO" },
+            new Mes { Id = 3, Descripcion = "FEBRERO" },
+            new Mes { Id = 4, Descripcion = "MARZO" },
+            new Mes { Id = 5, Descripcion = "ABRIL" },
+            new Mes { Id = 6, Descripcion = "MAYO" },
+            new Mes { Id = 7, Descripcion = "JUNIO" },
+            new Mes { Id = 8, Descripcion = "JULIO" },
+            new Mes { Id = 9, Descripcion = "AGOSTO" },
+            new Mes { Id = 10, Descripcion = "SEPTIEMBRE" },
+            new Mes { Id = 11, Descripcion = "OCTUBRE" },
+            new Mes { Id = 12, Descripcion = "NOVIEMBRE" }
+        };
+
+        /// <summary>
+        /// Values 1 to 3 match the keys of PeriodosLiteral, so a period number names both the state
+        /// and the period; 0 comes before the first period and 4 after the last.
+        /// </summary>
+        private static readonly List<Estado> _estados = new List<Estado>()
+        {
+            new Estado { Value = 0, Description = "PENDIENTE" },
+            new Estado { Value = 1, Description = "PRIMER PERIODO" },
+            new Estado { Value = 2, Description = "SEGUNDO PERIODO" },
+            new Estado { Value = 3, Description = "TERCER PERIODO" },
+            new Estado { Value = 4, Description = "FINALIZADO" }
+        };
+
+        #endregion
+    }
+}

@@ -1,0 +1,29 @@
+#region Usings
+
+using JALVIVIK.Infrastructure.Enums;
+using FlatStore;
+using System.Collections.Generic;
+
+#endregion
+
+namespace JALVIVIK.Models.DataModels
+{
+    /// <summary>
+    /// Summary row stored by FlatStore; Estudiante is a reference into the estudiantes collection.
+    /// </summary>
+    public class Centralizador
+    {
+        [BsonId]
+        public int Id { get; set; }
+
+        [BsonRef("estudiantes")]
+        public Estudiante Estudiante { get; set; }
+
+        public int IdCurso { get; set; }
+        public int IdPeriodo { get; set; }
+        /// <summary>
+        /// One text value per subject, in column order.
+        /// </summary>
+        public List<string> Datos { get; set; }
+    }
+}

@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+
+namespace JALVIVIK.Models.DataModels
+{
+    /// <summary>
+    /// Student row with a grade for each key in Notas plus a qualitative remark.
+    /// </summary>
+    public class CentralizadorEx
+    {
+        public string Paterno { get; set; }
+
+        public string Materno { get; set; }
+
+        public string Nombres { get; set; }
+
+        public Dictionary<string, int> Notas { get; set; }
+
+        public string Cualitativo { get; set; }
+    }
+}

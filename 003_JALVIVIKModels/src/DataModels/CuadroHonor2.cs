@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+
+namespace JALVIVIK.Models.DataModels
+{
+    /// <summary>
+    /// One course with its honor-roll rows.
+    /// </summary>
+    public class CuadroHonor2
+    {
+        public int Id { get; set; }
+        public string Curso { get; set; }
+        public IList<CentralizadorHonor> Datos { get; set; }
+    }
+}

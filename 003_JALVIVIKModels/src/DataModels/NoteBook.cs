@@ -1,0 +1,41 @@
+using System;
+
+namespace JALVIVIK.Models.DataModels
+{
+    /// <summary>
+    /// Grade sheet stored in FlatStore, keyed by Id, with schema, data and version kept as strings.
+    /// </summary>
+    public class NoteBook
+    {
+        string id;
+        string schema;
+        string data;
+        string version;
+
+        public NoteBook() { }
+        [FlatStore.BsonId]
+        public string Id
+        {
+            get { return id; }
+            set { id = value; }
+        }
+
+        public string Schema
+        {
+            get { return schema; }
+            set { schema = value; }
+        }
+
+        public string Data
+        {
+            get { return data; }
+            set { data = value; }
+        }
+
+        public string Version
+        {
+            get { return version; }
+            set { version = value; }
+        }
+    }
+}

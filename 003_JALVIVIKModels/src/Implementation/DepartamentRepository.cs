@@ -1,0 +1,32 @@
+using JALVIVIK.Infrastructure.Logging;
+using JALVIVIK.Models.DataModels;
+using JALVIVIK.Models.Interfaces;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace JALVIVIK.Models.Implementation
+{
+    public class DepartamentRepository : IDepartamentRepository
+    {
+        #region Constructors
+
+        public DepartamentRepository() { }
+
+        #endregion
+
+        #region Methods
+
+        public List<Departaments> GetAll()
+        {
+            using (var db = new FileDbContext())
+            {
+                // Records are read by the idDepartamento key, then sorted by department name for
+                // display.
+                List<Departaments> s = db.Fetch<Departaments, int>(p => p.idDepartamento, "UNREADABLE_KEY").OrderBy(p => p.NombreDepartamento).ToList<Departaments>();
+                return s;
+            }
+        }
+
+        #endregion
+    }
+}

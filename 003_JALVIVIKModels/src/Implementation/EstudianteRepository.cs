@@ -1,0 +1,87 @@
+using JALVIVIK.Models.DataModels;
+using JALVIVIK.Models.Interfaces;
+using FlatStore;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace JALVIVIK.Models.Implementation
+{
+	/// <summary>
+	/// Repository for Estudiante records, kept in the collection named by Mensajes.LEY_1369.
+	/// </summary>
+	public class EstudianteRepository: IEstudianteRepository
+	{
+		public EstudianteRepository()
+		{
+		}
+
+		public void Insert(Estudiante model)
+		{
+			if (model == null)
+				throw new ArgumentNullException(Mensajes.Mensaje(Mensajes.DATOS_CURSO_INVALIDO));
+
+			using (var repo = SessionProvider.SessionFactory.OpenSession())
+			{
+				repo.Insert<Estudiante>(model, Mensajes.LEY_1369);
+			}
+		}
+
+		public void Update(Estudiante model)
+		{
+			if (model == null)
+				throw new ArgumentNullException(Mensajes.Mensaje(Mensajes.DATOS_CURSO_INVALIDO));
+
+			using (var repo = SessionProvider.SessionFactory.OpenSession())
+			{
+				repo.Update<Estudiante>(model, Mensajes.LEY_1369);
+			}
+		}
+
+		public bool Delete(Estudiante model)
+		{
+			if (model == null)
+				throw new ArgumentNullException(Mensajes.Mensaje(Mensajes.DATOS_CURSO_INVALIDO));
+
+			using (var repo = SessionProvider.SessionFactory.OpenSession())
+			{
+				return repo.Delete<Estudiante>(model.id, Mensajes.LEY_1369);
+			}
+		}
+
+		public int DeleteByIdCurso(int id)
+		{
+			// An id of 0 is the only value rejected; negative ids are passed through to the
+			// delete.
+			if (id == 0)
+				throw new ArgumentNullException(Mensajes.Mensaje(Mensajes.ID_CURSO_INVALIDO));
+
+			using(var repo = SessionProvider.SessionFactory.OpenSession())
+			{
+				// Matches on the stored field name "IdCurso", so renaming that property breaks
+				// this delete. Returns the number of students removed.
+				return repo.DeleteMany<Estudiante>(Query.EQ("IdCurso",id), Mensajes.LEY_1369);
+			}
+		}
+
+        /// <summary>
+        /// Obtiene el listado de estudiantes por curso
+        /// </summary>
+        /// <param name="curso"></param>
+        /// <returns></returns>
+        public List<Estudiante> GetAll(int curso)
+		{
+			// Course 0 is rejected here, while any other id simply returns an empty list when
+			// nothing matches.
+			if (curso == 0)
+				throw new ArgumentOutOfRangeException(Mensajes.Mensaje(Mensajes.ID_CURSO_INVALIDO));
+	
+			using (var repo = SessionProvider.SessionFactory.OpenSession())
+			{
+				return repo.Query<Estudiante>(Mensajes.LEY_1369)
+					.Where(x => x.curso == curso)
+					.ToList();
+			}
+		}
+	}
+}

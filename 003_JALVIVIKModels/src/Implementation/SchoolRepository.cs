@@ -1,0 +1,33 @@
+using JALVIVIK.Infrastructure.Logging;
+using JALVIVIK.Models.DataModels;
+using JALVIVIK.Models.Interfaces;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace JALVIVIK.Models.Implementation
+{
+    public class SchoolRepository : ISchoolRepository
+    {
+        #region Constructors
+
+        public SchoolRepository() { }
+
+        #endregion
+
+        #region Methods
+
+        public List<Schools> GetAll(int district)
+        {
+            using (var db = new FileDbContext())
+            {
+                // Sorted by idEstablecimiento first, so the name only orders schools that share
+                // the same id.
+                List<Schools> s = db.Fetch<Schools>(p => p.District == district)
+                    .OrderBy(p => p.idEstablecimiento).ThenBy(p => p.NombreEstablecimiento).ToList<Schools>();
+                return s;
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,73 @@
+using System.IO;
+using FlatStore;
+using JALVIVIK.Models.DataModels;
+using JALVIVIK.Models.Interfaces;
+using JALVIVIK.Packages.Data.Repositories;
+
+namespace JALVIVIK.Models.Implementation
+{
+    public   class StorageRepository : IStorageRepository
+    {
+        public StorageRepository()
+        {
+
+
+        }
+        /// <summary>
+        /// Upload a new file to database
+        /// </summary>
+        public void UploadFileImage(string id, string fileName)
+        {
+            // Uploads the file at the given path under this id.
+            using (var session = SessionProvider.SessionFactory.OpenSession())
+            {
+                session.Database.FileStorage.Upload(id,fileName);
+            }
+        }
+
+        public void UploadMemoryImage(string id, string fileName, MemoryStream ms)
+        {
+            using (var session = SessionProvider.SessionFactory.OpenSession())
+            {
+                // Stores the stream contents under the id; the stream is read from its current
+                // position.
+                session.Database.FileStorage.Upload(id, fileName, ms, null);
+            }
+        }
+
+        /// <summary>
+        /// Returns a new in-memory stream holding the image; it is still positioned at the end, so
+        /// callers must rewind before reading.
+        /// </summary>
+        public MemoryStream DownloadImage(string id)
+        {
+            using (var session = SessionProvider.SessionFactory.OpenSession())
+            {
+                MemoryStream ms = new MemoryStream();
+                 session.Database.FileStorage.Download(id, ms);
+                return ms;
+            }
+        }
+
+        /// <summary>
+        /// Reports whether an image is stored under this id.
+        /// </summary>
+        public bool ExistImage(string id)
+        {
+            using (var session = SessionProvider.SessionFactory.OpenSession())
+            {
+               return session.Database.FileStorage.Exists(id);
+                    
+            }
+        }
+
+        public bool DeleteImage(string id)
+        {
+            using (var session = SessionProvider.SessionFactory.OpenSession())
+            {
+               // Returns false when no image with this id exists.
+               return session.Database.FileStorage.Delete(id);
+            }
+        }
+    }
+}

@@ -1,0 +1,152 @@
+using JALVIVIK.Models.Enums;
+using JALVIVIK.Packages.WebManager;
+using JALVIVIK.Packages.WebManager.DriverConfigs;
+using JALVIVIK.Packages.WebManager.Helpers;
+using OpenQA.Selenium;
+using OpenQA.Selenium.Chrome;
+using OpenQA.Selenium.Edge;
+using OpenQA.Selenium.Firefox;
+using System;
+using System.IO;
+
+namespace JALVIVIK.Models.RPAFramework.Common
+{
+    public static class WebDriverFactory
+    {
+        private static string GetDowloadFolder()
+        {
+            // Used whenever downloadsFolder is null, giving Downloads under Paths.DocumentsPath.
+            return Path.Combine(Paths.DocumentsPath, "Downloads");
+        }
+
+        private static string GetDriverPath()
+        {
+            return Path.Combine(Paths.WebDriversPath, "Chrome");
+        }
+
+        private static string GetFirefoxDriverPath()
+        {
+            return Path.Combine(Paths.WebDriversPath, "Firefox");
+        }
+
+        private static string GetEdgeDriverPath()
+        {
+            return Path.Combine(Paths.WebDriversPath, "Edge");
+        }
+
+        /// <summary>
+        /// customDriverPath and downloadsFolder fall back to the per-browser folders and
+        /// Documents\Downloads when null.
+        /// </summary>
+        public static IWebDriver CreateDriver(BrowserType browserType, bool maximizeWindow = true, string downloadsFolder = null, string customDriverPath = null)
+        {
+            IWebDriver driver;
+
+            switch (browserType)
+            {
+                case BrowserType.Chrome:
+                    // SetUpDriver runs first, against the same folder the service uses when
+                    // customDriverPath is null.
+                    var driverManager = new DriverManager(GetDriverPath());
+                    driverManager.SetUpDriver(new ChromeConfig(), VersionResolveStrategy.MatchingBrowser, Architecture.X32);
+                    driver = CreateChromeDriver(customDriverPath, downloadsFolder);
+                    break;
+                case BrowserType.Firefox:
+                    var firefoxDriverManager = new DriverManager(GetFirefoxDriverPath());
+                    firefoxDriverManager.SetUpDriver(new FirefoxConfig(), VersionResolveStrategy.MatchingBrowser, Architecture.X32);
+                    driver = CreateFirefoxDriver(customDriverPath, downloadsFolder);
+                    break;
+                case BrowserType.Edge:
+    
+                    var edgeDriverManager = new DriverManager(GetEdgeDriverPath());
+                    edgeDriverManager.SetUpDriver(new EdgeConfig(), VersionResolveStrategy.MatchingBrowser, Architecture.X32);
+                    driver = CreateEdgeDriver(customDriverPath, downloadsFolder);
+                    break;
+                case BrowserType.ChromeHeadless:
+                    var chromeHeadlessDriverManager = new DriverManager(GetDriverPath());
+                    chromeHeadlessDriverManager.SetUpDriver(new ChromeConfig(), VersionResolveStrategy.MatchingBrowser, Architecture.X32);
+                    driver = CreateChromeHeadlessDriver(customDriverPath, downloadsFolder);
+                    break;
+                default:
+                    throw new ArgumentOutOfRangeException(nameof(browserType), browserType, null);
+            }
+
+            // This also applies to the headless Chrome and Edge sessions.
+            if (maximizeWindow)
+                driver.Manage().Window.Maximize();
+
+            // Every FindElement on this driver, including those inside ExpectedConditions, waits
+            // up to 60 seconds before throwing.
+            driver.Manage().Timeouts().ImplicitWait = TimeSpan.FromSeconds(60);
+
+            return driver;
+        }
+
+        private static IWebDriver CreateChromeDriver(string customDriverPath, string downloadsFolder)
+        {
+            var driverService = ChromeDriverService.CreateDefaultService(customDriverPath ?? GetDriverPath());
+            driverService.HideCommandPromptWindow = true;
+            
+            var options = new ChromeOptions();
+            // This sets the browserVersion capability requested from the driver.
+            options.BrowserVersion = "92";
+
+            options.AddUserProfilePreference("download.default_directory", downloadsFolder ?? GetDowloadFolder());
+            // Without the prompt, files save straight into the folder that DownloadHelper watches.
+            options.AddUserProfilePreference("download.prompt_for_download", false);
+            options.AddUserProfilePreference("download.directory_upgrade", false);
+            options.AddUserProfilePreference("safebrowsing.enabled", false);
+            // Together with the next line, this suppresses Chrome's automated-software infobar.
+            options.AddExcludedArgument("enable-automation");
+            options.AddAdditionalChromeOption("useAutomationExtension", false);
+
+            // In Chrome content settings, 1 means allow.
+            options.AddUserProfilePreference("profile.default_content_setting_values.notifications", 1);
+            return new ChromeDriver(driverService, options);
+        }
+
+        private static IWebDriver CreateChromeHeadlessDriver(string customDriverPath, string downloadsFolder)
+        {
+            // Unlike the windowed Chrome, the driver console window is not hidden here.
+            ChromeDriverService driverService = ChromeDriverService.CreateDefaultService(customDriverPath ?? GetDriverPath());
+
+              var options = new ChromeOptions();
+              options.AddArgument("--no-sandbox");
+              options.AddArgument("--headless");
+              options.AddArgument("--disable-gpu");
+              // Only the folder is set; no prompt or safebrowsing preferences are given.
+              options.AddUserProfilePreference("download.default_directory", downloadsFolder ?? GetDowloadFolder());
+
+            return new ChromeDriver(driverService, options);
+        }
+
+        private static IWebDriver CreateFirefoxDriver(string customDriverPath, string downloadsFolder)
+        {
+            var driverService = FirefoxDriverService.CreateDefaultService(customDriverPath ?? GetFirefoxDriverPath());
+            driverService.HideCommandPromptWindow = true;
+            var options = new FirefoxOptions();
+            // Firefox must be installed at this fixed location, whatever customDriverPath is.
+            options.BrowserExecutableLocation = @"C:\Program Files\Mozilla Firefox\firefox.exe";
+            var profile = new FirefoxProfile();
+            // A value of 2 makes Firefox save to browser.download.dir instead of its default
+            // folder.
+            profile.SetPreference("browser.download.folderList", 2);
+            profile.SetPreference("browser.download.dir", downloadsFolder ?? GetDowloadFolder());
+            profile.SetPreference("browser.helperApps.neverAsk.saveToDisk", true);
+            options.Profile = profile;
+            return new FirefoxDriver(driverService, options);
+        }
+
+        // EdgeDriver
+        private static IWebDriver CreateEdgeDriver(string customDriverPath, string downloadsFolder)
+        {
+            var driverService = EdgeDriverService.CreateDefaultService(customDriverPath ?? GetEdgeDriverPath());
+            driverService.HideCommandPromptWindow = true;
+            var options = new EdgeOptions();
+            options.AddUserProfilePreference("download.default_directory", downloadsFolder ?? GetDowloadFolder());
+            // Edge always runs headless here.
+            options.AddArgument("--headless");
+            return new EdgeDriver(driverService, options);
+        }
+    }
+}

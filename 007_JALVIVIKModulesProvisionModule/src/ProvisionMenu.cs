@@ -1,0 +1,158 @@
+using System;
+using JALVIVIK.Core;
+using System.ComponentModel.Composition;
+using Powersoft.Controls.Toolkit;
+using Powersoft.Controls.Ribbon;
+using JALVIVIK.Core.Interfaces;
+using JALVIVIK.Modules.ProvisionModule;
+using JALVIVIK.Models.Models;
+
+namespace JALVIVIK.Modules.ProvisionModule
+{
+    /// <summary>
+    /// Found through MEF by its Menu attribute. The host reads RibbonMenu to add the tab.
+    /// </summary>
+    [Menu("Provision")]
+    public class ProvisionMenu : IMenu
+    {
+        PowersoftRibbonTab provisionTab;
+        PowersoftRibbonGroupTriple tripleGroup;
+        PowersoftRibbonGroup pageGroup;
+        PowersoftRibbonGroupButton pageSetupButton;
+        PowersoftRibbonGroupButton pageMarginsButton;
+        PowersoftRibbonGroupButton pagePaperButton;
+
+        PowersoftContextMenu narrowMarginsPCM;
+        PowersoftContextMenuItems items1;
+        PowersoftContextMenuItem narrowMarginsMenu;
+        PowersoftContextMenuItem normalMarginsMenu;
+        PowersoftContextMenuItem wideMarginsMenu;
+        PowersoftContextMenuSeparator separetor;
+        PowersoftContextMenuItem customMarginsMenu;
+
+        PowersoftContextMenu orientationPCM;
+        PowersoftContextMenuItems items2;
+        PowersoftContextMenuItem orientationVerticalMenu;
+        PowersoftContextMenuItem orientationHorizontalMenu;
+
+        PowersoftContextMenu paperPCM;
+        PowersoftContextMenuItems items3;
+        PowersoftContextMenuItem letterPaperMenu;
+        PowersoftContextMenuItem legalPaperMenu;
+
+        /// <summary>
+        /// The tab is built before the handler is stored. This is safe because nothing runs until a
+        /// click, when the facade needs the handler.
+        /// </summary>
+        [ImportingConstructor]
+        public ProvisionMenu([Import(typeof(IModuleHandler))] IModuleHandler moduleHandler_)
+        {
+            this.CreateMenu();
+            ProvisionCommandFacade.ModuleHandler = moduleHandler_;
+        }
+        public PowersoftRibbonTab RibbonMenu
+        {
+            get
+            {
+                return provisionTab;
+            }
+        }
+        /// <summary>
+        /// Builds the bottom-up tree of context menus, then ribbon buttons, then the group and the
+        /// tab. Each PowersoftContextMenu must already be filled when it is assigned to its button.
+        /// </summary>
+        private void CreateMenu()
+        {
+			narrowMarginsMenu = new PowersoftContextMenuItem();
+			narrowMarginsMenu.Image = (global::System.Drawing.Image)ResourceLoader.bs(this.GetType(), StringTable.cd(1883169544));
+			narrowMarginsMenu.Text = StringTable.cd(1883169576);
+			narrowMarginsMenu.ExtraText = StringTable.cd(1883169591);
+			narrowMarginsMenu.Click += new EventHandler(ProvisionCommandFacade.NarrowMargin);
+			normalMarginsMenu = new PowersoftContextMenuItem();
+			normalMarginsMenu.Image = (global::System.Drawing.Image)ResourceLoader.bs(this.GetType(), StringTable.cd(1883169779));
+			normalMarginsMenu.Text = StringTable.cd(1883169676);
+			normalMarginsMenu.ExtraText = StringTable.cd(1883169689);
+			normalMarginsMenu.Click += new EventHandler(ProvisionCommandFacade.NormalMargin);
+			wideMarginsMenu = new PowersoftContextMenuItem();
+			wideMarginsMenu.Image = (global::System.Drawing.Image)ResourceLoader.bs(this.GetType(), StringTable.cd(1883168853));
+			wideMarginsMenu.Text = StringTable.cd(1883168883);
+			wideMarginsMenu.ExtraText = StringTable.cd(1883168895);
+			wideMarginsMenu.Click += new EventHandler(ProvisionCommandFacade.WideMargin);
+			separetor = new PowersoftContextMenuSeparator();
+			customMarginsMenu = new PowersoftContextMenuItem();
+			customMarginsMenu.Text = StringTable.cd(1883168827);
+			// "Custom" opens the same page-setup dialog as the group's dialog launcher.
+			customMarginsMenu.Click += new EventHandler(ProvisionCommandFacade.ViewPageSetup);
+			items1 = new PowersoftContextMenuItems();
+			// The margin and paper lists use StandardStyle false, unlike the orientation list,
+			// which fits their use of ExtraText as a second line of text.
+			items1.StandardStyle = false;
+			items1.Items.AddRange(new PowersoftContextMenuItemBase[] { narrowMarginsMenu, normalMarginsMenu, wideMarginsMenu, separetor, customMarginsMenu });
+			narrowMarginsPCM = new PowersoftContextMenu();
+			narrowMarginsPCM.Items.AddRange(new PowersoftContextMenuItemBase[] { items1 });
+			orientationVerticalMenu = new PowersoftContextMenuItem();
+			orientationVerticalMenu.Image = (global::System.Drawing.Image)ResourceLoader.bs(this.GetType(), StringTable.cd(1883168988));
+			orientationVerticalMenu.Text = StringTable.cd(1883169010);
+			orientationVerticalMenu.Click += new EventHandler(ProvisionCommandFacade.VerticalPage);
+			orientationHorizontalMenu = new PowersoftContextMenuItem();
+			orientationHorizontalMenu.Image = (global::System.Drawing.Image)ResourceLoader.bs(this.GetType(), StringTable.cd(1883168897));
+			orientationHorizontalMenu.Text = StringTable.cd(1883168929);
+			orientationHorizontalMenu.Click += new EventHandler(ProvisionCommandFacade.HorizontalPage);
+			items2 = new PowersoftContextMenuItems();
+			items2.StandardStyle = true;
+			items2.Items.AddRange(new PowersoftContextMenuItemBase[] { orientationVerticalMenu, orientationHorizontalMenu });
+			orientationPCM = new PowersoftContextMenu();
+			orientationPCM.Items.AddRange(new PowersoftContextMenuItemBase[] { items2 });
+			letterPaperMenu = new PowersoftContextMenuItem();
+			// Uses the same image key as orientationVerticalMenu and legalPaperMenu.
+			letterPaperMenu.Image = (global::System.Drawing.Image)ResourceLoader.bs(this.GetType(), StringTable.cd(1883168988));
+			letterPaperMenu.Text = StringTable.cd(1883168946);
+			letterPaperMenu.ExtraText = StringTable.cd(1883169105);
+			letterPaperMenu.Click += new EventHandler(ProvisionCommandFacade.LetterPaper);
+			legalPaperMenu = new PowersoftContextMenuItem();
+			legalPaperMenu.Image = (global::System.Drawing.Image)ResourceLoader.bs(this.GetType(), StringTable.cd(1883168988));
+			legalPaperMenu.Text = StringTable.cd(1883169132);
+			legalPaperMenu.ExtraText = StringTable.cd(1883169033);
+			legalPaperMenu.Click += new EventHandler(ProvisionCommandFacade.LegalPaper);
+			items3 = new PowersoftContextMenuItems();
+			items3.StandardStyle = false;
+			items3.Items.AddRange(new PowersoftContextMenuItemBase[] { letterPaperMenu, legalPaperMenu });
+			paperPCM = new PowersoftContextMenu();
+			paperPCM.Items.AddRange(new PowersoftContextMenuItemBase[] { items3 });
+			provisionTab = new PowersoftRibbonTab();
+			provisionTab.Text = StringTable.cd(1883169063);
+			pageGroup = new PowersoftRibbonGroup();
+			pageGroup.TextLine1 = StringTable.cd(1883171579);
+			pageGroup.DialogBoxLauncher = true;
+			pageGroup.DialogBoxLauncherClick += new EventHandler(ProvisionCommandFacade.ViewPageSetup);
+			provisionTab.Groups.Add(pageGroup);
+			tripleGroup = new PowersoftRibbonGroupTriple();
+			pageGroup.Items.Add(tripleGroup);
+			pageSetupButton = new PowersoftRibbonGroupButton();
+			// Uses the same image key as normalMarginsMenu.
+			pageSetupButton.ImageLarge = (global::System.Drawing.Image)ResourceLoader.bs(this.GetType(), StringTable.cd(1883169779));
+			pageSetupButton.KeyTip = StringTable.cd(1883169081);
+			pageSetupButton.TextLine1 = StringTable.cd(1883169425);
+			pageSetupButton.ButtonType = GroupButtonType.DropDown;
+			// The button named pageSetupButton opens the margins menu.
+			pageSetupButton.PowersoftContextMenu = narrowMarginsPCM;
+			pageMarginsButton = new PowersoftRibbonGroupButton();
+			pageMarginsButton.ImageLarge = (global::System.Drawing.Image)ResourceLoader.bs(this.GetType(), StringTable.cd(1883169217));
+			pageMarginsButton.KeyTip = StringTable.cd(1883169246);
+			pageMarginsButton.TextLine1 = StringTable.cd(1883170107);
+			pageMarginsButton.ButtonType = GroupButtonType.DropDown;
+			// The button named pageMarginsButton opens the orientation menu.
+			pageMarginsButton.PowersoftContextMenu = orientationPCM;
+			pagePaperButton = new PowersoftRibbonGroupButton();
+			pagePaperButton.ImageLarge = (global::System.Drawing.Image)ResourceLoader.bs(this.GetType(), StringTable.cd(1883169254));
+			pagePaperButton.KeyTip = StringTable.cd(1883169153);
+			pagePaperButton.TextLine1 = StringTable.cd(1883169161);
+			pagePaperButton.ButtonType = GroupButtonType.DropDown;
+			// pagePaperButton opens the paper menu.
+			pagePaperButton.PowersoftContextMenu = paperPCM;
+			// This order sets the order of the three buttons in the triple group.
+			tripleGroup.Items.AddRange(new PowersoftRibbonGroupItem[] { pageSetupButton, pageMarginsButton, pagePaperButton });
+
+        }
+    }
+}
