@@ -14,7 +14,7 @@ namespace Reporting.Spreadsheet
             using (var workbook = new XLWorkbook())
             {
                 var worksheet = workbook.Worksheets.Add("Rapport");
-                var renderer = new ClosedXmlTableRenderer2();
+                var renderer = new ClosedXmlTableRenderer();
                 renderer.Render(table, worksheet, 1, 1);
                 workbook.SaveAs(pathFile);
             }

@@ -1,4 +1,5 @@
 using System;
+using WebDriverManager.Helpers;
 
 namespace JALVIVIK.Packages.WebManager.Helpers
 {
