@@ -1,0 +1,9 @@
+namespace JALVIVIK.Core.Interfaces
+{
+    /// <summary>
+    /// The commands a module registers.
+    /// </summary>
+    public interface ICommandDispatcher
+    {
+    }
+}

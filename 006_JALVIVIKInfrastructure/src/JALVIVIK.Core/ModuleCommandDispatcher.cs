@@ -1,0 +1,8 @@
+using JALVIVIK.Core.Interfaces;
+
+namespace JALVIVIK.Core
+{
+    public class ModuleCommandDispatcher : ICommandDispatcher
+    {
+    }
+}

@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+
+namespace JALVIVIK.Localization
+{
+    public static class BaseMethods
+    {
+        private static readonly Dictionary<ResourceKeys, string> Texts = new Dictionary<ResourceKeys, string>
+        {
+            { ResourceKeys.Error, "Error" },
+            { ResourceKeys.AddSomeRecords, "No hay registros para importar. ¿Desea agregar algunos?" }
+        };
+
+        /// <summary>
+        /// The text of a resource key.
+        /// </summary>
+        public static string GA(ResourceKeys key)
+        {
+            return Texts[key];
+        }
+    }
+}
