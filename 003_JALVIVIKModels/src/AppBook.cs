@@ -17,6 +17,11 @@ namespace JALVIVIK.Models
         static readonly INoteBookRepository _noteBookRepository;
         static readonly INoteTableRepository _noteTableRepository;
 
+        /// <summary>
+        /// NoteTable.Type of the attendance tables.
+        /// </summary>
+        public const string Asistencia = "asistencia";
+
         static DataSet _masterBook = new DataSet("MasterBook");
         static NoteBook _noteBook;
 

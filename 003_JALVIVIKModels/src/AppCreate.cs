@@ -360,6 +360,22 @@ namespace JALVIVIK.Models
         }
 
         /// <summary>
+        /// Adds to the sub-criterion table one row per student of the grade table that it does not
+        /// hold yet, keyed like AddStudents.
+        /// </summary>
+        public static void AddStudentsSubcriterio(DataTable dtNote, string tblSubcriterio)
+        {
+            DataTable tblS = AppBook.Get(tblSubcriterio);
+            foreach (DataRow row in dtNote.Rows)
+            {
+                if (tblS.Rows.Find(row.Field<string>("IdEstudiante")) == null)
+                {
+                    tblS.Rows.Add(row.Field<string>("IdEstudiante"));
+                }
+            }
+        }
+
+        /// <summary>
         /// Makes table1 the parent and table2 the child on IdEstudiante, then mirrors the parent's
         /// Codigo, Apellidos, Nombres and Orden into table2 as computed columns. table2 must
         /// already have those four columns.

@@ -1,6 +1,3 @@
-using JALVIVIK.Common;
-using JALVIVIK.Infrastructure.Management;
-using JALVIVIK.Infrastructure.Resources;
 using JALVIVIK.Models.DataModels;
 using JALVIVIK.Models.Models;
 using LorrizaSystem.Common.Resources;
@@ -183,11 +180,110 @@ namespace JALVIVIK.Models
             WidthColumnName = 160
         };
 
+        /// <summary>
+        /// Initial-level grade sheet; Id 6 is not used by the other layouts.
+        /// </summary>
+        public static PageSettings PageSettingsNoteInicial => new PageSettings()
+        {
+            Id = 6,
+            Margins = new Margins(1.0f, 1.0f, 1.5f, 1.0f),
+            PaperSize = new PaperSize(),
+            Landscape = true,
+            Scale = 100,
+            FontHeader = new CFont(Settings.Resources.FONT, 7),
+            FontBody = new CFont(Settings.Resources.FONT, 7),
+            AlternateRowColor = new CColor(238, 238, 238),
+            Paddings = new Paddings(2.0f),
+            ClampLines = 2,
+            WidthColumnName = 160
+        };
+
+        /// <summary>
+        /// Initial-level period summary; Id 7 is not used by the other layouts.
+        /// </summary>
+        public static PageSettings PageSettingsCentralizadorInicial => new PageSettings()
+        {
+            Id = 7,
+            Margins = new Margins(1.0f, 1.0f, 1.5f, 1.0f),
+            PaperSize = new PaperSize(),
+            Landscape = true,
+            Scale = 100,
+            FontHeader = new CFont(Settings.Resources.FONT, 8),
+            FontBody = new CFont(Settings.Resources.FONT, 8),
+            AlternateRowColor = new CColor(238, 238, 238),
+            Paddings = new Paddings(2.0f),
+            ClampLines = 1,
+            WidthColumnName = 150
+        };
+
         public static string[] Margins => _margins;
 
         public static string[] MarginsPoint => _marginsPoint;
 
+        /// <summary>
+        /// Level abbreviations, as in Nivel.
+        /// </summary>
+        public const string NivelInicial = "I";
+        public const string NivelPrimaria = "P";
+
+        /// <summary>
+        /// Formats of the attendance column captions and of the date kept in their properties;
+        /// Patterns holds the formats of the dates of birth read from the portal.
+        /// </summary>
+        public const string DefaultDateFormat = "dd/MM";
+        public const string DefaultFilterFormatYearMonthDay = "yyyy-MM-dd";
+        public static string[] Patterns => new string[] { "dd/MM/yyyy", "d/M/yyyy", "yyyy-MM-dd" };
+
+        /// <summary>
+        /// Prefix of the ids of the images kept in the grade book; Logo2 is the ministry logo a
+        /// new grade book stores.
+        /// </summary>
+        public const string BucketName = "";
+        public const string Logo2 = "idLogoMinisterio";
+
+        /// <summary>
+        /// Version written into a new grade book, and the author text of the reports.
+        /// </summary>
+        public const string General = "0.1.0.1";
+        public const string PoweredBy = "Sistema de Administración Escolar ";
+
+        public static int Year => DateTime.Now.Year;
+
+        public const string Periodos_Inicial = "ASISTENCIA DEL MES DE ";
+        public const string Periodos_Prefix = "ASISTENCIA DEL ";
+
+        /// <summary>
+        /// The initial level's grading scale, by the Rango columns.
+        /// </summary>
+        public static Dictionary<string, string> RangosValoracion => _rangosValoracion;
+
+        /// <summary>
+        /// Keys and values of the ExtendedProperties that AppCreate sets on the grade columns.
+        /// </summary>
+        public static class XDataName
+        {
+            public const string XDataMask = "XDataMask";
+            public const string XDataColumn = "XDataColumn";
+            public const string Visibility = "Visibility";
+            public const string Normal = "Normal";
+            public const string Hidden = "Hidden";
+            public const string IsMateria = "IsMateria";
+            public const string IsAssistance = "IsAssistance";
+            public const string IsAnualBehavior = "IsAnualBehavior";
+            public const string SubjectBehavior = "SubjectBehavior";
+            public const string Score = "Score";
+            public const string Comun = "Comun";
+        }
+
         #region Data
+
+        private static readonly Dictionary<string, string> _rangosValoracion = new Dictionary<string, string>()
+        {
+            { "ED", "EN DESARROLLO" },
+            { "DA", "DESARROLLO ACEPTABLE" },
+            { "DO", "DESARROLLO ÓPTIMO" },
+            { "DP", "DESARROLLO PLENO" }
+        };
 
         private static readonly Dictionary<int, string> _periodosLiteral = new Dictionary<int, string>()
         {
@@ -197,7 +293,7 @@ namespace JALVIVIK.Models
         };
 
         /// <summary>
-        /// Keys are area codes, all mapped to empty text; "MC" is the area GetMaterias filters on.
+        /// Keys are area codes, all mapped to empty text.
         /// </summary>
         private static readonly Dictionary<string, string> _areas = new Dictionary<string, string>()
         {
@@ -355,27 +451,26 @@ namespace JALVIVIK.Models
         #endregion
 
         /// <summary>
-        /// Subjects for a course: only rows with Nivel "S" and Area "MC" are kept, whatever level
-        /// the course itself has. A row with an empty or blank Grado applies to every grade. Throws
-        /// if Classes has not been assigned, or if filter, its nivel or abreviatura is null.
+        /// Subjects for a course: only rows with Nivel "S" are kept, whatever level the course
+        /// itself has. A row with an empty or blank Grade applies to every grade. Throws if
+        /// Classes has not been assigned, or if filter, its nivel or abreviatura is null.
         /// </summary>
         public static List<Materia> GetMaterias(Curso filter)
         {
-            // VT stays false unless the course level is "S", so for other levels rows with VT =
-            // true are dropped and rows with VT = false or no VT are kept.
+            // VT stays false unless the course level is "S", so for other levels rows with Bth =
+            // true are dropped and the others are kept.
             var VT = false;
 
             // Parametros must already be set, with a non-null unidad, whenever a level "S" course
             // is passed in.
             if (filter.nivel.abreviatura.Equals("S"))
                 VT = Parametros.unidad.tecnico;
-            // A row whose VT is null matches whether the unit is tecnico or not; a row with a
-            // value must equal VT. Example: with tecnico true, rows with VT true or null are
-            // returned and rows with VT false are not.
-            var materias = _classes.Where(m => ((m.Grado == filter.grado || string.IsNullOrWhiteSpace(m.Grado))
-                                               && m.Nivel.Equals("S") && m.Area.Equals("MC")
-                                               && (m.VT.HasValue && m.VT == VT || !m.VT.HasValue)))
-                .Select(m => new Materia() { ID = m.ID, Descripcion = m.Materia, Subcategory = m.SubCategory })
+            // A row without Bth matches whether the unit is tecnico or not; a Bth row only when it
+            // is.
+            var materias = _classes.Where(m => ((m.Grade == filter.grado || string.IsNullOrWhiteSpace(m.Grade))
+                                               && m.Nivel.Equals("S")
+                                               && (!m.Bth || VT)))
+                .Select(m => m.materia)
                 .ToList();
 
             return materias;

@@ -1,6 +1,6 @@
 using JALVIVIK.Models.Interfaces;
 
-namespace JALVIVIK.Models
+namespace JALVIVIK.Models.Implementation
 {
     public class Configuration
     {

@@ -46,6 +46,10 @@ namespace JALVIVIK.Models
         /// lock and second check.
         /// </summary>
         static volatile IPageSettingsRepository pageSettingsRepository;
+        static volatile IDepartamentRepository departamentRepository;
+        static volatile IDistrictRepository districtRepository;
+        static volatile ISchoolRepository schoolRepository;
+        static volatile IRegistroInicialRepository registroInicialRepository;
         
 
         /// <summary>
@@ -382,6 +386,70 @@ namespace JALVIVIK.Models
             }
 
             return pageSettingsRepository;
+        }
+
+        public static IDepartamentRepository GetDepartamentRepository()
+        {
+            if (departamentRepository == null)
+            {
+                lock (_lock)
+                {
+                    if (departamentRepository == null)
+                    {
+                        departamentRepository = new DepartamentRepository();
+                    }
+                }
+            }
+
+            return departamentRepository;
+        }
+
+        public static IDistrictRepository GetDistrictRepository()
+        {
+            if (districtRepository == null)
+            {
+                lock (_lock)
+                {
+                    if (districtRepository == null)
+                    {
+                        districtRepository = new DistrictRepository();
+                    }
+                }
+            }
+
+            return districtRepository;
+        }
+
+        public static ISchoolRepository GetSchoolRepository()
+        {
+            if (schoolRepository == null)
+            {
+                lock (_lock)
+                {
+                    if (schoolRepository == null)
+                    {
+                        schoolRepository = new SchoolRepository();
+                    }
+                }
+            }
+
+            return schoolRepository;
+        }
+
+        public static IRegistroInicialRepository GetRegistroInicialRepository()
+        {
+            if (registroInicialRepository == null)
+            {
+                lock (_lock)
+                {
+                    if (registroInicialRepository == null)
+                    {
+                        registroInicialRepository = new RegistroInicialRepository();
+                    }
+                }
+            }
+
+            return registroInicialRepository;
         }
     }
 }

@@ -1,7 +1,7 @@
 #region Usings
 
 using JALVIVIK.Infrastructure.Enums;
-using FlatStore;
+using LiteDB;
 using System;
 
 #endregion
@@ -9,7 +9,7 @@ using System;
 namespace JALVIVIK.Models.DataModels
 {
     /// <summary>
-    /// Calendar appointment stored by FlatStore with Id as its key.
+    /// Calendar appointment stored by LiteDB with Id as its key.
     /// </summary>
     public class AppointmentDate
     {

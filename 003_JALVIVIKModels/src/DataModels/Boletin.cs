@@ -2,7 +2,7 @@
 
 using System;
 using JALVIVIK.Infrastructure.Enums;
-using FlatStore;
+using LiteDB;
 using System.Data;
 
 #endregion

@@ -1,7 +1,7 @@
 #region Usings
 
 using JALVIVIK.Infrastructure.Enums;
-using FlatStore;
+using LiteDB;
 using System.Collections.Generic;
 
 #endregion
@@ -9,7 +9,7 @@ using System.Collections.Generic;
 namespace JALVIVIK.Models.DataModels
 {
     /// <summary>
-    /// Summary row stored by FlatStore; Estudiante is a reference into the estudiantes collection.
+    /// Summary row stored by LiteDB; Estudiante is a reference into the estudiantes collection.
     /// </summary>
     public class Centralizador
     {

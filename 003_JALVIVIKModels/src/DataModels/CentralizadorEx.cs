@@ -16,5 +16,12 @@ namespace JALVIVIK.Models.DataModels
         public Dictionary<string, int> Notas { get; set; }
 
         public string Cualitativo { get; set; }
+
+        /// <summary>
+        /// The student's RUDE and identity card, which the portal matches first.
+        /// </summary>
+        public string CodRude { get; set; }
+
+        public string CarnetSDP { get; set; }
     }
 }

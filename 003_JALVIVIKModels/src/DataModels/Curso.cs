@@ -1,10 +1,10 @@
 using System.Collections.Generic;
-using FlatStore;
+using LiteDB;
 
 namespace JALVIVIK.Models.DataModels
 {
     /// <summary>
-    /// Course stored through FlatStore, linked by reference to its level in "niveles".
+    /// Course stored through LiteDB, linked by reference to its level in "niveles".
     /// </summary>
     public class Curso
     {

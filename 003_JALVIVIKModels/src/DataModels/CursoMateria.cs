@@ -1,10 +1,10 @@
 using System.Collections.Generic;
-using FlatStore;
+using LiteDB;
 
 namespace JALVIVIK.Models.DataModels
 {
     /// <summary>
-    /// Links a course to a subject; both references are resolved from FlatStore collections.
+    /// Links a course to a subject; both references are resolved from LiteDB collections.
     /// </summary>
     public class CursoMateria
     {

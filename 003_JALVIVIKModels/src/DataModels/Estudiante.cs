@@ -5,7 +5,7 @@ using JALVIVIK.Infrastructure.Enums;
 namespace JALVIVIK.Models.DataModels
 {
     /// <summary>
-    /// Student record stored in FlatStore and loaded from database rows; ordering and equality both
+    /// Student record stored in LiteDB and loaded from database rows; ordering and equality both
     /// use only paterno, materno and nombres, so two students with the same full name compare equal
     /// even with different id or rude.
     /// </summary>
@@ -14,7 +14,7 @@ namespace JALVIVIK.Models.DataModels
         /// <summary>
         /// Identificador unico asignado por la base de datos
         /// </summary>
-        [FlatStore.BsonId]
+        [LiteDB.BsonId]
         public string id { get; set; }
         /// <summary>
         /// Codigo rude del estudiante en minedu
@@ -51,7 +51,7 @@ namespace JALVIVIK.Models.DataModels
         /// <summary>
         /// Edad del estudiante
         /// </summary>
-        [FlatStore.BsonIgnore]
+        [LiteDB.BsonIgnore]
         public string edad
         {
             // Computed on every read and never stored; returns null when the birth date is empty
@@ -132,7 +132,7 @@ namespace JALVIVIK.Models.DataModels
                     genero = dataRow.Field<string>("genero"),
                     celular = dataRow.Field<string>("celular"),
                     nacimiento = ( dataRow.Field<DateTime?>("nacimiento") == null ? (string)null : dataRow.Field<DateTime>("nacimiento").ToString("dd/MM/yyyy") ),
-                    estado = ( dataRow.Field<string>("estado") == null ? StudentState.Activo : Enums.GetEnumValueFromDescription<StudentState>(dataRow.Field<string>("estado")) ),
+                    estado = ( dataRow.Field<string>("estado") == null ? StudentState.Activo : Enums.Enums.GetEnumValueFromDescription<StudentState>(dataRow.Field<string>("estado")) ),
                     nombresApoderado = dataRow.Field<string>("nombre_apoderado"),
                     ocupacionApoderado = dataRow.Field<string>("ocupacion_apoderado"),
                     celularApoderado = dataRow.Field<string>("celular_apoderado"),

@@ -4,7 +4,7 @@ using JALVIVIK.Infrastructure.Enums;
 namespace JALVIVIK.Models.DataModels
 {
     /// <summary>
-    /// Subject stored in FlatStore under an integer id and linked to a level by nivel.
+    /// Subject stored in LiteDB under an integer id and linked to a level by nivel.
     /// </summary>
     public class Materia
     {
@@ -13,7 +13,7 @@ namespace JALVIVIK.Models.DataModels
         /// <summary>
         /// Identificador unico de la materia
         /// </summary>
-        [FlatStore.BsonId]
+        [LiteDB.BsonId]
         public int id { get; set; }
 
         /// <summary>

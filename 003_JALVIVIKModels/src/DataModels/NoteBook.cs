@@ -3,7 +3,7 @@ using System;
 namespace JALVIVIK.Models.DataModels
 {
     /// <summary>
-    /// Grade sheet stored in FlatStore, keyed by Id, with schema, data and version kept as strings.
+    /// Grade sheet stored in LiteDB, keyed by Id, with schema, data and version kept as strings.
     /// </summary>
     public class NoteBook
     {
@@ -13,7 +13,7 @@ namespace JALVIVIK.Models.DataModels
         string version;
 
         public NoteBook() { }
-        [FlatStore.BsonId]
+        [LiteDB.BsonId]
         public string Id
         {
             get { return id; }

@@ -3,7 +3,7 @@ using System;
 namespace JALVIVIK.Models.DataModels
 {
     /// <summary>
-    /// Grade table stored in FlatStore, keyed by Id and grouped by level and type, with its
+    /// Grade table stored in LiteDB, keyed by Id and grouped by level and type, with its
     /// contents kept as string data.
     /// </summary>
     public class NoteTable
@@ -13,7 +13,7 @@ namespace JALVIVIK.Models.DataModels
         private string type;
         private string data;
         public NoteTable() { }
-        [FlatStore.BsonId]
+        [LiteDB.BsonId]
         public string Id
         {
             get { return id; }

@@ -1,6 +1,6 @@
 namespace JALVIVIK.Models.DataModels
 {
-    using FlatStore;
+    using LiteDB;
     using System;
 
     /// <summary>

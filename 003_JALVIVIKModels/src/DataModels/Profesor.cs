@@ -1,6 +1,6 @@
 namespace JALVIVIK.Models.DataModels
 {
-    using FlatStore;
+    using LiteDB;
 
     /// <summary>
     /// Teacher details as plain strings; all stay null until set.

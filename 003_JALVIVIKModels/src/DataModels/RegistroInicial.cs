@@ -1,4 +1,4 @@
-using FlatStore;
+using LiteDB;
 
 namespace JALVIVIK.Models.DataModels
 {

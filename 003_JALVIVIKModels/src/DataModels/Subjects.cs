@@ -1,6 +1,6 @@
 namespace JALVIVIK.Models.DataModels
 {
-    using FlatStore;
+    using LiteDB;
 
     /// <summary>
     /// Subject catalogue entry: field, area, short name and level.

@@ -1,6 +1,6 @@
 namespace JALVIVIK.Models.DataModels
 {
-    using FlatStore;
+    using LiteDB;
 
     /// <summary>
     /// School settings as typed by the user; every value except tecnico is free text.

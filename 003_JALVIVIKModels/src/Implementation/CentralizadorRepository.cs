@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using FlatStore;
+using LiteDB;
 using System.Linq.Expressions;
 using System.Linq;
 using JALVIVIK.Models.Interfaces;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using FlatStore;
+using LiteDB;
 using JALVIVIK.Models.DataModels;
 using JALVIVIK.Models.Interfaces;
 

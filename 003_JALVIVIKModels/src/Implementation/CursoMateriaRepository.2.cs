@@ -3,13 +3,29 @@ using System.Collections.Generic;
 using System.Linq;
 using JALVIVIK.Models.DataModels;
 using JALVIVIK.Models.Interfaces;
-using FlatStore;
-using JALVIVIK.Models.ViewModels;
+using LiteDB;
 
 namespace JALVIVIK.Models.Implementation
 {
     public class CursoMateriaRepository : ICursoMateriaRepository
     {
+        /// <summary>
+        /// Ranks of the level descriptions and of the grades, in school order, for GetAll.
+        /// </summary>
+        private readonly Dictionary<string, int> dicPrimaria = new Dictionary<string, int> {
+            { "INICIAL", 1 },
+            { "PRIMARIA", 2 },
+            { "SECUNDARIA", 3 }
+        };
+        private readonly Dictionary<string, int> dicSecundaria = new Dictionary<string, int> {
+            { "PRIMERO", 1 },
+            { "SEGUNDO", 2 },
+            { "TERCERO", 3 },
+            { "CUARTO", 4 },
+            { "QUINTO", 5 },
+            { "SEXTO", 6 }
+        };
+
         public CursoMateriaRepository()
         {
 
@@ -180,7 +196,11 @@ namespace JALVIVIK.Models.Implementation
                     .Include(b => b.materia)
                     .Include(c => c.curso.nivel)
                     .ToList();
-                return model;
+                // Sorted by level, grade and parallel; a level or grade outside the ranks goes
+                // first.
+                return model.OrderBy(a => dicPrimaria.TryGetValue(a.curso.nivel.descripcion, out var nivel) ? nivel : 0)
+                    .ThenBy(a => dicSecundaria.TryGetValue(a.curso.grado, out var grado) ? grado : 0)
+                    .ThenBy(a => a.curso.paralelo).ToList();
             }
         }
 

@@ -7,7 +7,7 @@
  */
 using JALVIVIK.Models.DataModels;
 using JALVIVIK.Models.Interfaces;
-using FlatStore;
+using LiteDB;
 using System;
 using System.Collections.Generic;
 using System.Linq;

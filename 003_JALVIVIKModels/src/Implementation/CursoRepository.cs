@@ -1,6 +1,6 @@
 using JALVIVIK.Models.DataModels;
 using JALVIVIK.Models.Interfaces;
-using FlatStore;
+using LiteDB;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,7 +8,7 @@ using System.Linq;
 namespace JALVIVIK.Models.Implementation
 {
 	/// <summary>
-	/// Repository for Curso records, all kept in the collection named by Mensajes.LEY_1070; every
+	/// Repository for Curso records, all kept in the collection "cursos"; every
 	/// call opens and disposes its own session.
 	/// </summary>
 	public class CursoRepository: ICursoRepository
@@ -26,7 +26,7 @@ namespace JALVIVIK.Models.Implementation
 			{
 				// Upsert rather than Insert, so saving a course that already exists replaces it
 				// instead of adding a second copy.
-				repo.Upsert<Curso>(model,Mensajes.LEY_1070);
+				repo.Upsert<Curso>(model,"cursos");
 			}
 		}
 
@@ -46,7 +46,7 @@ namespace JALVIVIK.Models.Implementation
 
 			using (var repo = SessionProvider.SessionFactory.OpenSession())
 			{
-				repo.Insert<Curso>(models, Mensajes.LEY_1070);
+				repo.Insert<Curso>(models, "cursos");
 			}
 		}
 
@@ -57,7 +57,7 @@ namespace JALVIVIK.Models.Implementation
 
 			using (var repo = SessionProvider.SessionFactory.OpenSession())
 			{
-				return repo.Delete<Curso>(model.id, Mensajes.LEY_1070);
+				return repo.Delete<Curso>(model.id, "cursos");
 			}
 		}
 
@@ -72,7 +72,7 @@ namespace JALVIVIK.Models.Implementation
 			{
 				// The Include is needed for the filter below, which reads nivel.id; the query runs
 				// in full through ToList before the session is disposed.
-				return repo.Query<Curso>(Mensajes.LEY_1070)
+				return repo.Query<Curso>("cursos")
 					.Include(c=>c.nivel)
 					.Where(x => x.nivel.id ==  nivel)
 					.ToList();
@@ -87,7 +87,7 @@ namespace JALVIVIK.Models.Implementation
 		{
 			using (var repo = SessionProvider.SessionFactory.OpenSession())
 			{
-				return repo.Query<Curso>(Mensajes.LEY_1070)
+				return repo.Query<Curso>("cursos")
 					.Include(c => c.nivel)
 					.ToList();
 			}
@@ -102,7 +102,7 @@ namespace JALVIVIK.Models.Implementation
 		{
 			using (var repo = SessionProvider.SessionFactory.OpenSession())
 			{
-				return repo.Query<Curso>(Mensajes.LEY_1070)
+				return repo.Query<Curso>("cursos")
 					.Include(c => c.nivel)
 					.Where(x => x.nivel.abreviatura.Equals(nivel))
 					.ToList();
@@ -122,7 +122,7 @@ namespace JALVIVIK.Models.Implementation
 			using (var repo = SessionProvider.SessionFactory.OpenSession())
 			{
 				// Returns null when no course matches all three of grado, paralelo and level id.
-				return repo.Query<Curso>(Mensajes.LEY_1070)
+				return repo.Query<Curso>("cursos")
 					.Include(c => c.nivel)
 					.Where(m => m.grado == grado && m.nivel.id == idNivel && m.paralelo == paralelo)
 					.FirstOrDefault();

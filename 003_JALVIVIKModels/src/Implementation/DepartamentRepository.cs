@@ -1,4 +1,3 @@
-using JALVIVIK.Infrastructure.Logging;
 using JALVIVIK.Models.DataModels;
 using JALVIVIK.Models.Interfaces;
 using System.Collections.Generic;
@@ -20,9 +19,9 @@ namespace JALVIVIK.Models.Implementation
         {
             using (var db = new FileDbContext())
             {
-                // Records are read by the idDepartamento key, then sorted by department name for
+                // Records are read by the Id key, then sorted by department name for
                 // display.
-                List<Departaments> s = db.Fetch<Departaments, int>(p => p.idDepartamento, "UNREADABLE_KEY").OrderBy(p => p.NombreDepartamento).ToList<Departaments>();
+                List<Departaments> s = db.Fetch<Departaments, int>(p => p.Id, "Departaments").OrderBy(p => p.Description).ToList<Departaments>();
                 return s;
             }
         }

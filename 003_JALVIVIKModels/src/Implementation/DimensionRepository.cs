@@ -1,6 +1,6 @@
 using JALVIVIK.Models.DataModels;
 using JALVIVIK.Models.Interfaces;
-using FlatStore;
+using LiteDB;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,7 +8,7 @@ using System.Linq;
 namespace JALVIVIK.Models.Implementation
 {
 	/// <summary>
-	/// Repository for Dimension records, kept in the collection named by Mensajes.LEY_596.
+	/// Repository for Dimension records, kept in the collection "dimension".
 	/// </summary>
 	public class DimensionRepository: IDimensionRepository
 	{
@@ -25,7 +25,7 @@ namespace JALVIVIK.Models.Implementation
 			{
 				// A plain Insert, unlike the course and subject repositories, so saving the same
 				// dimension twice does not go through Upsert.
-				repo.Insert<Dimension>(model, Mensajes.LEY_596);
+				repo.Insert<Dimension>(model, "dimension");
 			}
 		}
 
@@ -36,7 +36,7 @@ namespace JALVIVIK.Models.Implementation
 
 			using (var repo = SessionProvider.SessionFactory.OpenSession())
 			{
-				return repo.Delete<Dimension>(model.id, Mensajes.LEY_596);
+				return repo.Delete<Dimension>(model.id, "dimension");
 			}
 		}
 
@@ -45,7 +45,7 @@ namespace JALVIVIK.Models.Implementation
 			using (var repo = SessionProvider.SessionFactory.OpenSession())
 			{
 				// Materialised before the session is disposed.
-				return repo.Query<Dimension>(Mensajes.LEY_596)
+				return repo.Query<Dimension>("dimension")
 					.ToList();
 			}
 		}

@@ -1,4 +1,3 @@
-using JALVIVIK.Infrastructure.Logging;
 using JALVIVIK.Models.DataModels;
 using JALVIVIK.Models.Interfaces;
 using System.Collections.Generic;
@@ -20,10 +19,10 @@ namespace JALVIVIK.Models.Implementation
         {
             using (var db = new FileDbContext())
             {
-                // Sorted by idMunicipio first, so the name only orders rows that share the same
+                // Sorted by Id first, so the name only orders rows that share the same
                 // id.
                 List<Districts> s = db.Fetch<Districts>(p => p.Departament == departament)
-                    .OrderBy(p => p.idMunicipio).ThenBy(p => p.NombreMunicipio).ToList<Districts>();
+                    .OrderBy(p => p.Id).ThenBy(p => p.Description).ToList<Districts>();
                 return s;
             }
         }

@@ -21,7 +21,7 @@ namespace JALVIVIK.Models.Implementation
 			{
 				// The match on Sie is exact and case-sensitive. Take and ToList must run before
 				// ctx is disposed, because Search is evaluated lazily.
-				return ctx.Search<EducationalCenter,String>(c => c.Sie, c => c.Sie.Equals(text), Mensajes.LEY_1070)
+				return ctx.Search<EducationalCenter,String>(c => c.Sie, c => c.Sie.Equals(text), "EducationalCenter")
 					.Take(5)
 					.ToList();
 			}
@@ -33,7 +33,7 @@ namespace JALVIVIK.Models.Implementation
 			{
 				// A substring match, so a short text returns only the first five schools that
 				// contain it.
-				return ctx.Search<EducationalCenter, String>(c => c.EducationalUnit, c => c.EducationalUnit.Contains(text), Mensajes.LEY_1070)
+				return ctx.Search<EducationalCenter, String>(c => c.EducationalUnit, c => c.EducationalUnit.Contains(text), "EducationalCenter")
 					.Take(5)
 					.ToList();
 			}

@@ -1,6 +1,6 @@
 using JALVIVIK.Models.DataModels;
 using JALVIVIK.Models.Interfaces;
-using FlatStore;
+using LiteDB;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,7 +8,7 @@ using System.Linq;
 namespace JALVIVIK.Models.Implementation
 {
 	/// <summary>
-	/// Repository for Estudiante records, kept in the collection named by Mensajes.LEY_1369.
+	/// Repository for Estudiante records, kept in the collection "estudiantes".
 	/// </summary>
 	public class EstudianteRepository: IEstudianteRepository
 	{
@@ -23,7 +23,7 @@ namespace JALVIVIK.Models.Implementation
 
 			using (var repo = SessionProvider.SessionFactory.OpenSession())
 			{
-				repo.Insert<Estudiante>(model, Mensajes.LEY_1369);
+				repo.Insert<Estudiante>(model, "estudiantes");
 			}
 		}
 
@@ -34,7 +34,7 @@ namespace JALVIVIK.Models.Implementation
 
 			using (var repo = SessionProvider.SessionFactory.OpenSession())
 			{
-				repo.Update<Estudiante>(model, Mensajes.LEY_1369);
+				repo.Update<Estudiante>(model, "estudiantes");
 			}
 		}
 
@@ -45,7 +45,7 @@ namespace JALVIVIK.Models.Implementation
 
 			using (var repo = SessionProvider.SessionFactory.OpenSession())
 			{
-				return repo.Delete<Estudiante>(model.id, Mensajes.LEY_1369);
+				return repo.Delete<Estudiante>(model.id, "estudiantes");
 			}
 		}
 
@@ -58,9 +58,9 @@ namespace JALVIVIK.Models.Implementation
 
 			using(var repo = SessionProvider.SessionFactory.OpenSession())
 			{
-				// Matches on the stored field name "IdCurso", so renaming that property breaks
-				// this delete. Returns the number of students removed.
-				return repo.DeleteMany<Estudiante>(Query.EQ("IdCurso",id), Mensajes.LEY_1369);
+				// Matches on the stored field "curso", the student's course id. Returns the
+				// number of students removed.
+				return repo.DeleteMany<Estudiante>(Query.EQ("curso",id), "estudiantes");
 			}
 		}
 
@@ -78,7 +78,7 @@ namespace JALVIVIK.Models.Implementation
 	
 			using (var repo = SessionProvider.SessionFactory.OpenSession())
 			{
-				return repo.Query<Estudiante>(Mensajes.LEY_1369)
+				return repo.Query<Estudiante>("estudiantes")
 					.Where(x => x.curso == curso)
 					.ToList();
 			}

@@ -100,6 +100,14 @@ namespace JALVIVIK.Models.Implementation
         }
 
         /// <summary>
+        /// Realiza la consulta con el predicado a la tabla que lleva el nombre del tipo
+        /// </summary>
+        public List<T> Fetch<T>(Expression<Func<T, bool>> predicate)
+        {
+            return Fetch<T, int>(item => 0, predicate, typeof(T).Name);
+        }
+
+        /// <summary>
         /// Realiza la consulta a la tabla con el predicado
         /// </summary>
         /// <typeparam name="T"></typeparam>

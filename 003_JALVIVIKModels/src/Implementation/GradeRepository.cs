@@ -19,7 +19,7 @@ namespace JALVIVIK.Models.Implementation
 			using (IFileDbContext ctx = new FileDbContext())
 			{
 				// Materialised before the context is disposed, keyed on Id.
-				return ctx.Fetch<Grades,Int32>(c => c.Id, Mensajes.LEY_1070);
+				return ctx.Fetch<Grades,Int32>(c => c.Id, "Grades");
 			}
 		}
 	}

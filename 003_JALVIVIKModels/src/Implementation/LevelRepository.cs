@@ -20,7 +20,7 @@ namespace JALVIVIK.Models.Implementation
 			using (IFileDbContext ctx=new FileDbContext())
 			{
 				// Materialised before the context is disposed, keyed on Id.
-				return ctx.Fetch<Levels, Int32>(c => c.Id, Mensajes.LEY_1070);
+				return ctx.Fetch<Levels, Int32>(c => c.Id, "Levels");
 			}
 		}
 	}

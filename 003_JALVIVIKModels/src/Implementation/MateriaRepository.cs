@@ -1,6 +1,6 @@
 using JALVIVIK.Models.DataModels;
 using JALVIVIK.Models.Interfaces;
-using FlatStore;
+using LiteDB;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,8 +8,7 @@ using System.Linq;
 namespace JALVIVIK.Models.Implementation
 {
 	/// <summary>
-	/// Repository for Materia records, which share the collection named by Mensajes.LEY_1070 with
-	/// courses.
+	/// Repository for Materia records, kept in the collection "materias".
 	/// </summary>
 	public class MateriaRepository: IMateriaRepository
 	{
@@ -25,7 +24,7 @@ namespace JALVIVIK.Models.Implementation
 			using (var repo = SessionProvider.SessionFactory.OpenSession())
 			{
 				// Upsert, so saving a subject that already exists replaces it.
-				repo.Upsert<Materia>(model, Mensajes.LEY_1070);
+				repo.Upsert<Materia>(model, "materias");
 			}
 		}
 
@@ -46,7 +45,7 @@ namespace JALVIVIK.Models.Implementation
 			{
 				// A bulk Insert, unlike the single-item path, so this does not go through Upsert
 				// when a subject already exists.
-				repo.Insert<Materia>(models, Mensajes.LEY_1070);
+				repo.Insert<Materia>(models, "materias");
 			}
 		}
 
@@ -57,7 +56,7 @@ namespace JALVIVIK.Models.Implementation
 
 			using (var repo = SessionProvider.SessionFactory.OpenSession())
 			{
-				return repo.Delete<Materia>(model.id, Mensajes.LEY_1070);
+				return repo.Delete<Materia>(model.id, "materias");
 			}
 		}
 
@@ -66,7 +65,7 @@ namespace JALVIVIK.Models.Implementation
 			using (var repo = SessionProvider.SessionFactory.OpenSession())
 			{
 				// Filters on the level id stored on the subject itself, so no Include is needed.
-				return repo.Query<Materia>(Mensajes.LEY_1070)
+				return repo.Query<Materia>("materias")
 					.Where(x=>x.nivel == nivel)
 					.ToList();
 			}
@@ -80,7 +79,7 @@ namespace JALVIVIK.Models.Implementation
 		{
 			using (var repo = SessionProvider.SessionFactory.OpenSession())
 			{
-				return repo.Query<Materia>(Mensajes.LEY_1070).ToList();
+				return repo.Query<Materia>("materias").ToList();
 			}
 		}
 	}

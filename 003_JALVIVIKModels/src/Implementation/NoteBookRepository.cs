@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using FlatStore;
+using LiteDB;
 using JALVIVIK.Models.DataModels;
 using JALVIVIK.Models.Interfaces;
-using JALVIVIK.Packages.Data.Repositories;
 
 namespace JALVIVIK.Models.Implementation
 {
@@ -42,9 +41,8 @@ namespace JALVIVIK.Models.Implementation
 
             using (var session = SessionProvider.SessionFactory.OpenSession())
             {
-                // Matches on the stored field name "Id"; renaming the property would break this
-                // query.
-                return session.DeleteMany<NoteBook>(Query.EQ("Id", id), Constants.NOTEBOOK_TABLE_NAME);
+                // Id is the document key, stored as "_id".
+                return session.DeleteMany<NoteBook>(Query.EQ("_id", id), Constants.NOTEBOOK_TABLE_NAME);
             }
         }
 

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using JALVIVIK.Models.Interfaces;
 using JALVIVIK.Models.Models;
-using FlatStore;
+using LiteDB;
 
 namespace JALVIVIK.Models.Implementation
 {

@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using FlatStore;
+using LiteDB;
 using JALVIVIK.Models.DataModels;
 using JALVIVIK.Models.Interfaces;
-using JALVIVIK.Packages.Data.Repositories;
 
 namespace JALVIVIK.Models.Implementation
 {

@@ -1,4 +1,3 @@
-using JALVIVIK.Infrastructure.Logging;
 using JALVIVIK.Models.DataModels;
 using JALVIVIK.Models.Interfaces;
 using System.Collections.Generic;
@@ -20,10 +19,10 @@ namespace JALVIVIK.Models.Implementation
         {
             using (var db = new FileDbContext())
             {
-                // Sorted by idEstablecimiento first, so the name only orders schools that share
+                // Sorted by Id first, so the name only orders schools that share
                 // the same id.
                 List<Schools> s = db.Fetch<Schools>(p => p.District == district)
-                    .OrderBy(p => p.idEstablecimiento).ThenBy(p => p.NombreEstablecimiento).ToList<Schools>();
+                    .OrderBy(p => p.Id).ThenBy(p => p.Description).ToList<Schools>();
                 return s;
             }
         }

@@ -1,5 +1,5 @@
 using JALVIVIK.Models.Interfaces;
-using FlatStore;
+using LiteDB;
 using System;
 
 namespace JALVIVIK.Models.Implementation
@@ -28,17 +28,17 @@ namespace JALVIVIK.Models.Implementation
         /// Uses ConnectionString as it is when the session opens, so it must be set before the
         /// first call.
         /// </summary>
-        public IFlatRepository OpenSession()
+        public ILiteRepository OpenSession()
         {
-            return new FlatRepository(ConnectionString, null);
+            return new LiteRepository(ConnectionString, null);
         }
 
         /// <summary>
         /// Opens a session on an explicit connection string, bypassing the stored one.
         /// </summary>
-        public IFlatRepository OpenSession(string cnn)
+        public ILiteRepository OpenSession(string cnn)
         {
-            return new FlatRepository(cnn, null);
+            return new LiteRepository(cnn, null);
         }
     }
 }

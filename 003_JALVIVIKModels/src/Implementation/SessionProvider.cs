@@ -1,5 +1,5 @@
 using JALVIVIK.Models.Interfaces;
-using FlatStore;
+using LiteDB;
 namespace JALVIVIK.Models.Implementation
 {
     /// <summary>

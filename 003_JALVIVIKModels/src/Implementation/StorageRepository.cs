@@ -1,8 +1,7 @@
 using System.IO;
-using FlatStore;
+using LiteDB;
 using JALVIVIK.Models.DataModels;
 using JALVIVIK.Models.Interfaces;
-using JALVIVIK.Packages.Data.Repositories;
 
 namespace JALVIVIK.Models.Implementation
 {

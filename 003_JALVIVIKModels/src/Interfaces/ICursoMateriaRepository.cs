@@ -1,7 +1,7 @@
 namespace JALVIVIK.Models.Interfaces
 {
   using JALVIVIK.Models.DataModels;
-  using FlatStore;
+  using LiteDB;
   using System.Collections.Generic;
 
   /// <summary>

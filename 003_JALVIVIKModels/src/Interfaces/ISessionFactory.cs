@@ -1,6 +1,6 @@
 namespace JALVIVIK.Models.Interfaces
 {
-  using FlatStore;
+  using LiteDB;
   using System;
 
   /// <summary>
@@ -8,11 +8,11 @@ namespace JALVIVIK.Models.Interfaces
   /// </summary>
   public interface ISessionFactory : IDisposable
   {
-    IFlatRepository OpenSession();
+    ILiteRepository OpenSession();
 
     /// <summary>
     /// Opens a session on the given connection instead of the default one.
     /// </summary>
-    IFlatRepository OpenSession(string cnn);
+    ILiteRepository OpenSession(string cnn);
   }
 }

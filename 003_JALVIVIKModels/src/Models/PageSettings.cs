@@ -31,7 +31,7 @@ namespace JALVIVIK.Models.Models
         {
         }
 
-        [FlatStore.BsonIdAttribute]
+        [LiteDB.BsonIdAttribute]
         public int Id
         {
             get { return _id; }

@@ -4,6 +4,7 @@ using System.Linq;
 
 namespace JALVIVIK.Models.PivotTable2
 {
+    using Models = global::JALVIVIK.Models;
     public static class Extensions
     {
         /// <summary>

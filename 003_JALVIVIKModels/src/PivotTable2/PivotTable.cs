@@ -5,6 +5,7 @@ using System.Text;
 
 namespace JALVIVIK.Models.PivotTable2
 {
+    using Models = global::JALVIVIK.Models;
     public static class PivotTable
     {
         public static PivotTable<TRow, TColumn, TValue> Create<TRow, TColumn, TValue>(Dictionary<TRow, Dictionary<TColumn, TValue>> dictionary)

@@ -1,4 +1,3 @@
-using JALVIVIK.Models.Exceptions;
 using OpenQA.Selenium;
 using System;
 

@@ -1,7 +1,7 @@
 using JALVIVIK.Models.Enums;
-using JALVIVIK.Packages.WebManager;
-using JALVIVIK.Packages.WebManager.DriverConfigs;
-using JALVIVIK.Packages.WebManager.Helpers;
+using WebDriverManager;
+using WebDriverManager.DriverConfigs.Impl;
+using WebDriverManager.Helpers;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Chrome;
 using OpenQA.Selenium.Edge;

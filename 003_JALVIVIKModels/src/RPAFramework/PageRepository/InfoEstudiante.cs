@@ -681,7 +681,7 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
                 datos.materno = string.Empty;
             var item = inscritosLadeta.FirstOrDefault(
                     x =>
-                    x.Rude.Equals(datos.coddepartamento + datos.codRude) || datos.bitacoras.Any(y=>x.Id.Equals(y.Idx)));
+                    x.Rude.Equals(datos.rude));
             if (item == null)
                 return null;
 

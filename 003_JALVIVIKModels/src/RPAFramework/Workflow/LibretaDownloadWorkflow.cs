@@ -92,9 +92,9 @@ namespace JALVIVIK.Models.RPAFramework.Workflow
                 {
                     // Matches on exact first and both last names; the first such row wins, and
                     // different spelling or spacing means no match.
-                    var _registered = _table.Find(x => x.Sta.Nombres == student.Nombre &&
-                                               x.Sta.Paterno == student.Paterno &&
-                                               x.Sta.Materno == student.Materno);
+                    var _registered = _table.Find(x => x.Nombres == student.Nombres &&
+                                               x.Paterno == student.Paterno &&
+                                               x.Materno == student.Materno);
 
                     if (_registered != null)
                     {

@@ -19,7 +19,7 @@ namespace JALVIVIK.Models.RPAFramework.Workflow
                 // can overwrite each other.
                 string fileName = string.Format(n.fk(469343576), DateTime.Now);
                 string fullPath = Path.Combine(screenshotFolder, fileName);
-                screenshot.SaveAsFile(fullPath, ScreenshotImageFormat.Png);
+                screenshot.SaveAsFile(fullPath);
                 return fullPath;
             }
             catch
