@@ -40,8 +40,8 @@ namespace Powersoft.Controls.Navigator
             _bar = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden };
             // The last control added is docked first, so the strips take their edges before the pages fill the rest.
             Controls.Add(_client);
-            Controls.Add(_header);
             Controls.Add(_bar);
+            Controls.Add(_header);
             UpdateBars();
         }
 
@@ -107,6 +107,15 @@ namespace Powersoft.Controls.Navigator
                 return base.GetPreferredSize(proposedSize);
             int width = Math.Max(_bar.GetPreferredSize(Size.Empty).Width, _header.GetPreferredSize(Size.Empty).Width);
             return new Size(width + Padding.Horizontal, Height);
+        }
+
+        /// <summary>True once the navigator has begun to dispose of itself and its pages.</summary>
+        internal bool InDispose { get; private set; }
+
+        protected override void Dispose(bool disposing)
+        {
+            InDispose = true;
+            base.Dispose(disposing);
         }
 
         internal void PageInserted(PowersoftPage page)
@@ -213,7 +222,7 @@ namespace Powersoft.Controls.Navigator
                 foreach (var spec in _selected.ButtonSpecs)
                     specs.Items.Add(spec.Item);
             _bar.LayoutStyle = vertical ? ToolStripLayoutStyle.VerticalStackWithOverflow : ToolStripLayoutStyle.HorizontalStackWithOverflow;
-            _bar.Dock = IsMini ? DockStyle.Fill
+            _bar.Dock = IsMini ? DockStyle.Top
                 : IsOutlook || Bar.BarOrientation == VisualOrientation.Bottom ? DockStyle.Bottom
                 : Bar.BarOrientation == VisualOrientation.Left ? DockStyle.Left : DockStyle.Top;
             _bar.Visible = _bar.Items.Count > 0;

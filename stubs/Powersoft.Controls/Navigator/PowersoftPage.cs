@@ -73,8 +73,9 @@ namespace Powersoft.Controls.Navigator
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing)
-                Navigator?.Pages.Remove(this);
+            // A page disposed on its own leaves its navigator; one disposed with its navigator stays put.
+            if (disposing && Navigator != null && !Navigator.InDispose)
+                Navigator.Pages.Remove(this);
             base.Dispose(disposing);
         }
     }

@@ -123,7 +123,7 @@ namespace Powersoft.Controls.Ribbon
             set
             {
                 _visible = value;
-                TabButton.Available = value;
+                TabButton.SetShown(value);
                 Ribbon?.TabVisibleChanged(this);
             }
         }
@@ -196,7 +196,7 @@ namespace Powersoft.Controls.Ribbon
 
         public bool Enabled { get => Item.Enabled; set => Item.Enabled = value; }
 
-        public bool Visible { get => Item.Available; set => Item.Available = value; }
+        public bool Visible { get => Item.Available; set => Item.SetShown(value); }
 
         internal ToolStripButton Item { get; }
 

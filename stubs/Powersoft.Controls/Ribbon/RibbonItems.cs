@@ -159,8 +159,7 @@ namespace Powersoft.Controls.Ribbon
                 _item = new ToolStripButton();
             }
             _item.Click += (s, e) => PerformClick();
-            _item.TextImageRelation = TextImageRelation.ImageAboveText;
-            _item.ImageScaling = ToolStripItemImageScaling.None;
+            _item.TextImageRelation = TextImageRelation.ImageBeforeText;
             _item.AutoToolTip = false;
             UpdateItem();
             if (old != null)
@@ -172,10 +171,10 @@ namespace Powersoft.Controls.Ribbon
 
         private void UpdateItem()
         {
-            _item.Text = _textLine2.Length > 0 ? _textLine1 + "\n" + _textLine2 : _textLine1;
+            _item.Text = _textLine2.Length > 0 ? _textLine1 + " " + _textLine2 : _textLine1;
             _item.Image = _imageLarge ?? _imageSmall;
             _item.Enabled = _enabled;
-            _item.Available = _visible;
+            _item.SetShown(_visible);
         }
 
         internal override void AddTo(ToolStripItemCollection items) => items.Add(_item);
@@ -191,7 +190,7 @@ namespace Powersoft.Controls.Ribbon
 
         public string TextLine2 { get => _textLine2; set { _textLine2 = value ?? string.Empty; Update(); } }
 
-        private void Update() => _label.Text = _textLine2.Length > 0 ? _textLine1 + "\n" + _textLine2 : _textLine1;
+        private void Update() => _label.Text = _textLine2.Length > 0 ? _textLine1 + " " + _textLine2 : _textLine1;
 
         internal override void AddTo(ToolStripItemCollection items) => items.Add(_label);
     }

@@ -17,4 +17,16 @@ namespace Powersoft.Controls.Toolkit
 
         public void EndInit() { }
     }
+
+    internal static class StripItems
+    {
+        /// <summary>Shows or hides a tool-strip item and lays its strip out again, so a shown item takes its place.</summary>
+        public static void SetShown(this ToolStripItem item, bool shown)
+        {
+            if (item.Available == shown)
+                return;
+            item.Available = shown;
+            item.Owner?.PerformLayout();
+        }
+    }
 }

@@ -76,7 +76,7 @@ namespace Powersoft.Controls.Toolkit
             set
             {
                 _visible = value;
-                Item.Available = value;
+                Item.SetShown(value);
             }
         }
 

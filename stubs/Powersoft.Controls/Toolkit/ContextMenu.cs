@@ -69,7 +69,7 @@ namespace Powersoft.Controls.Toolkit
         /// <summary>Raises Click with the item itself as sender.</summary>
         public void PerformClick() => Click?.Invoke(this, EventArgs.Empty);
 
-        protected override void OnVisibleChanged() => _item.Available = Visible;
+        protected override void OnVisibleChanged() => _item.SetShown(Visible);
 
         internal override void AddTo(ToolStripItemCollection items) => items.Add(_item);
     }
@@ -86,7 +86,7 @@ namespace Powersoft.Controls.Toolkit
 
         private void Update() => _label.Text = _extraText.Length > 0 ? _text + "  " + _extraText : _text;
 
-        protected override void OnVisibleChanged() => _label.Available = Visible;
+        protected override void OnVisibleChanged() => _label.SetShown(Visible);
 
         internal override void AddTo(ToolStripItemCollection items) => items.Add(_label);
     }
@@ -95,7 +95,7 @@ namespace Powersoft.Controls.Toolkit
     {
         private readonly ToolStripSeparator _separator = new ToolStripSeparator();
 
-        protected override void OnVisibleChanged() => _separator.Available = Visible;
+        protected override void OnVisibleChanged() => _separator.SetShown(Visible);
 
         internal override void AddTo(ToolStripItemCollection items) => items.Add(_separator);
     }

@@ -1,7 +1,9 @@
 // Stand-in for the Powersoft.Controls.Toolkit grid, its text column and editor, and its date-picker column.
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Globalization;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace Powersoft.Controls.Toolkit
@@ -33,7 +35,20 @@ namespace Powersoft.Controls.Toolkit
 
     public class PowersoftDataGridViewTextBoxCell : DataGridViewTextBoxCell
     {
+        // Mono's text-box cell keeps an editor of its own in this private field and shows that one instead of
+        // the grid's; giving it the grid's editor keeps the editor of EditType in use. The field is absent on .NET.
+        private static readonly FieldInfo MonoEditor =
+            typeof(DataGridViewTextBoxCell).GetField("editingControl", BindingFlags.Instance | BindingFlags.NonPublic);
+
         public override Type EditType => typeof(PowersoftDataGridViewTextBoxEditingControl);
+
+        public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+        {
+            if (MonoEditor != null && DataGridView?.EditingControl is PowersoftDataGridViewTextBoxEditingControl editor
+                && MonoEditor.FieldType.IsInstanceOfType(editor))
+                MonoEditor.SetValue(this, editor);
+            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+        }
     }
 
     public class PowersoftDataGridViewTextBoxColumn : DataGridViewTextBoxColumn
@@ -82,18 +97,12 @@ namespace Powersoft.Controls.Toolkit
         }
     }
 
-    public class PowersoftDataGridViewDateTimePickerCell : DataGridViewTextBoxCell
+    /// <summary>Shows its date as text and is edited with a date picker.</summary>
+    public class PowersoftDataGridViewDateTimePickerCell : DataGridViewCell
     {
         public override Type EditType => typeof(PowersoftDataGridViewDateTimePickerEditingControl);
 
-        /// <summary>Reads the text back with the column's own date format.</summary>
-        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
-        {
-            if (formattedValue is string text && !string.IsNullOrEmpty(cellStyle.Format)
-                && DateTime.TryParseExact(text, cellStyle.Format, cellStyle.FormatProvider ?? CultureInfo.CurrentCulture, DateTimeStyles.None, out var date))
-                return ValueType == typeof(string) ? (object)text : date;
-            return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
-        }
+        public override Type FormattedValueType => typeof(string);
 
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
@@ -112,7 +121,34 @@ namespace Powersoft.Controls.Toolkit
                 date = picker.MinDate;
             if (date > picker.MaxDate)
                 date = picker.MaxDate;
+            picker.EditingControlDataGridView = DataGridView;
+            picker.EditingControlRowIndex = rowIndex;
             picker.Value = date;
+            picker.ApplyCellStyleToEditingControl(dataGridViewCellStyle);
+            picker.EditingControlValueChanged = false;
+        }
+
+        /// <summary>Reads the text back with the column's own date format.</summary>
+        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+        {
+            if (formattedValue is string text && !string.IsNullOrEmpty(cellStyle.Format)
+                && DateTime.TryParseExact(text, cellStyle.Format, cellStyle.FormatProvider ?? CultureInfo.CurrentCulture, DateTimeStyles.None, out var date))
+                return ValueType == typeof(string) ? (object)text : date;
+            return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+        }
+
+        protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex, DataGridViewElementStates cellState,
+            object value, object formattedValue, string errorText, DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
+        {
+            bool selected = (cellState & DataGridViewElementStates.Selected) != 0;
+            if ((paintParts & DataGridViewPaintParts.Background) != 0)
+                using (var back = new SolidBrush(selected ? cellStyle.SelectionBackColor : cellStyle.BackColor))
+                    graphics.FillRectangle(back, cellBounds);
+            if ((paintParts & DataGridViewPaintParts.Border) != 0)
+                PaintBorder(graphics, clipBounds, cellBounds, cellStyle, advancedBorderStyle);
+            if ((paintParts & DataGridViewPaintParts.ContentForeground) != 0 && formattedValue is string text)
+                TextRenderer.DrawText(graphics, text, cellStyle.Font, cellBounds, selected ? cellStyle.SelectionForeColor : cellStyle.ForeColor,
+                    TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
         }
     }
 
