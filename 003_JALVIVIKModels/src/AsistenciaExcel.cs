@@ -250,6 +250,16 @@ namespace JALVIVIK.Models
             worksheetDestino.Cells[nameRangeLugar.Start.Row, nameRangeLugar.Start.Column].Formula = @"=CONCATENATE(""" + unidadEducativa.Lugar + @""",""(A la fecha de llenado en el sistema)"")";
         }
 
+        /// <summary>
+        /// Puts the logo at the top left of the sheet.
+        /// </summary>
+        public void Logo2(MemoryStream ms)
+        {
+            var picture = worksheetDestino.Drawings.AddPicture("logo", System.Drawing.Image.FromStream(ms));
+            picture.SetSize(60, 60);
+            picture.SetPosition(0, 0, 0, 0);
+        }
+
         public void OpenFile()
         {
             // Opens the saved file with the default program for .xlsx files, so Save must run

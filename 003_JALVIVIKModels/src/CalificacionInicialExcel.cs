@@ -164,6 +164,16 @@ namespace JALVIVIK.Models
         }
 
 
+        /// <summary>
+        /// Puts the logo at the top left of the sheet.
+        /// </summary>
+        public void Logo2(MemoryStream ms)
+        {
+            var picture = worksheet.Drawings.AddPicture("logo", System.Drawing.Image.FromStream(ms));
+            picture.SetSize(60, 60);
+            picture.SetPosition(0, 0, 0, 0);
+        }
+
         public void OpenFile()
         {
             Process.Start(resultFile.FullName);

@@ -214,6 +214,16 @@ namespace JALVIVIK.Models
 
         }
 
+        /// <summary>
+        /// Puts the logo at the top left of the sheet.
+        /// </summary>
+        public void Logo2(MemoryStream ms)
+        {
+            var picture = _workSheet.Drawings.AddPicture("logo", System.Drawing.Image.FromStream(ms));
+            picture.SetSize(60, 60);
+            picture.SetPosition(0, 0, 0, 0);
+        }
+
         public void OpenFile()
         {
             // Opens the saved file with its associated program; call only after Save has written

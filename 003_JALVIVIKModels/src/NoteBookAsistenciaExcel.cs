@@ -223,6 +223,15 @@ namespace JALVIVIK.Models{
             _pagin.Cells[rangeNameDirector.Start.Row, rangeNameDirector.Start.Column].Formula = n.fk(469361930) + unidad.Lugar + n.fk(469361950);
         }
 
+        /// <summary>
+        /// Puts the logo at the top left of the last sheet added.
+        /// </summary>
+        public void AddLogoAsistencia(MemoryStream ms){
+            var picture = _pagin.Drawings.AddPicture("logo", System.Drawing.Image.FromStream(ms));
+            picture.SetSize(60, 60);
+            picture.SetPosition(0, 0, 0, 0);
+        }
+
         // Abre el archivo donde se registraron las asistencias/lista/paralelo.
         public void OpenFile(){
             // Opens the file with the application associated to its extension, so Save should run

@@ -342,6 +342,26 @@ namespace JALVIVIK.Models
         }
 
         /// <summary>
+        /// Puts the logo at the top left of the last sheet added.
+        /// </summary>
+        public void AddLogoCalificacion(MemoryStream ms)
+        {
+            var picture = sheet.Drawings.AddPicture("logo", System.Drawing.Image.FromStream(ms));
+            picture.SetSize(60, 60);
+            picture.SetPosition(0, 0, 0, 0);
+        }
+
+        /// <summary>
+        /// Puts the logo at the top left of the last sheet added.
+        /// </summary>
+        public void AddLogoCalificacionInicial(MemoryStream ms)
+        {
+            var picture = sheet.Drawings.AddPicture("logo", System.Drawing.Image.FromStream(ms));
+            picture.SetSize(60, 60);
+            picture.SetPosition(0, 0, 0, 0);
+        }
+
+        /// <summary>
         /// Opens the file
         /// </summary>
         public void OpenFile()

@@ -291,6 +291,26 @@ namespace JALVIVIK.Models
 		}
 
 		/// <summary>
+		/// Puts the logo at the top left of the course's grades sheet.
+		/// </summary>
+		public void AddLogoCalificacion(MemoryStream ms)
+		{
+		    var picture = _wsCourseCalificacion.Drawings.AddPicture("logo", System.Drawing.Image.FromStream(ms));
+		    picture.SetSize(60, 60);
+		    picture.SetPosition(0, 0, 0, 0);
+		}
+
+		/// <summary>
+		/// Puts the logo at the top left of the course's attendance sheet.
+		/// </summary>
+		public void AddLogoAsistencia(MemoryStream ms)
+		{
+		    var picture = _wsCourseAsistencia.Drawings.AddPicture("logo", System.Drawing.Image.FromStream(ms));
+		    picture.SetSize(60, 60);
+		    picture.SetPosition(0, 0, 0, 0);
+		}
+
+		/// <summary>
 		/// Call only after Save, since it opens the saved file through the shell's handler for
 		/// .xlsx.
 		/// </summary>

@@ -381,6 +381,26 @@ namespace JALVIVIK.Models
         }
 
         /// <summary>
+        /// Puts the logo at the top left of the course's grades sheet.
+        /// </summary>
+        public void AddLogoCalificacion(MemoryStream ms)
+        {
+            var picture = wsCalification.Drawings.AddPicture("logo", System.Drawing.Image.FromStream(ms));
+            picture.SetSize(60, 60);
+            picture.SetPosition(0, 0, 0, 0);
+        }
+
+        /// <summary>
+        /// Puts the logo at the top left of the course's attendance sheet.
+        /// </summary>
+        public void AddLogoAsistencia(MemoryStream ms)
+        {
+            var picture = wsAtendance.Drawings.AddPicture("logo", System.Drawing.Image.FromStream(ms));
+            picture.SetSize(60, 60);
+            picture.SetPosition(0, 0, 0, 0);
+        }
+
+        /// <summary>
         /// The file only exists after Save. The shell opens it with whatever program is associated
         /// with .xlsx.
         /// </summary>

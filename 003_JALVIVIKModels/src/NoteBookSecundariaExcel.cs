@@ -353,6 +353,26 @@ namespace JALVIVIK.Models
                                                                                 unidad.Lugar + NameHelper.LOCATION_END;
         }
 
+        /// <summary>
+        /// Puts the logo at the top left of the course's grades sheet.
+        /// </summary>
+        public void AddLogoCalificacion(MemoryStream ms)
+        {
+            var picture = xlWorkSheetCalificacion.Drawings.AddPicture("logo", System.Drawing.Image.FromStream(ms));
+            picture.SetSize(60, 60);
+            picture.SetPosition(0, 0, 0, 0);
+        }
+
+        /// <summary>
+        /// Puts the logo at the top left of the course's attendance sheet.
+        /// </summary>
+        public void AddLogoAsistencia(MemoryStream ms)
+        {
+            var picture = xlWorkSheetAsistencia.Drawings.AddPicture("logo", System.Drawing.Image.FromStream(ms));
+            picture.SetSize(60, 60);
+            picture.SetPosition(0, 0, 0, 0);
+        }
+
         public void OpenFile()
         {
             // The file exists only after Save. The shell opens it with the application associated

@@ -9,6 +9,10 @@ namespace JALVIVIK.Models.DataModels
     {
         public int Id { get; set; }
         public string Curso { get; set; }
+        /// <summary>
+        /// The parallel or grade the rows are grouped by.
+        /// </summary>
+        public string Key { get; set; }
         public IList<CentralizadorHonor> Datos { get; set; }
     }
 }

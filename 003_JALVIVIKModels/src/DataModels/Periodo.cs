@@ -64,5 +64,17 @@ namespace JALVIVIK.Models.DataModels
                 _fechaFinal = value; 
             } 
         }
+
+        /// <summary>
+        /// School year of the period, the year it starts in.
+        /// </summary>
+        [BsonIgnore]
+        public int codigo => _fechaInicio.Year;
+
+        /// <summary>
+        /// True while today falls within the period.
+        /// </summary>
+        [BsonIgnore]
+        public bool estado => DateTime.Today >= _fechaInicio.Date && DateTime.Today <= _fechaFinal.Date;
     }
 }

@@ -134,5 +134,18 @@ namespace JALVIVIK.Models.DataModels
                 _lugar = value;
             }
         }
+
+        /// <summary>
+        /// Ids of the school, district and department picked from the catalogs; 0 when typed by
+        /// hand.
+        /// </summary>
+        public int idNombre { get; set; }
+        public int idDistrito { get; set; }
+        public int idDepartamento { get; set; }
+
+        /// <summary>
+        /// Id of the school's logo in the grade book's file storage.
+        /// </summary>
+        public string logo1 { get; set; }
     }
 }
