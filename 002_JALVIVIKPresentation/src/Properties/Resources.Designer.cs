@@ -30,7 +30,7 @@ namespace JALVIVIK.Presentation.Properties {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("JALVIVIK.Presentation.Properties.Resources", typeof(Resources).Assembly);
+                    global::System.Resources.ResourceManager temp = new PlaceholderResourceManager("JALVIVIK.Presentation.Properties.Resources", typeof(Resources).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;
@@ -1248,6 +1248,123 @@ namespace JALVIVIK.Presentation.Properties {
             get {
                 object obj = ResourceManager.GetObject("zoom_out241", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to S.
+        /// </summary>
+        internal static string SECUNDARIA {
+            get {
+                return ResourceManager.GetString("SECUNDARIA", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to I.
+        /// </summary>
+        internal static string INICIAL {
+            get {
+                return ResourceManager.GetString("INICIAL", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cargando datos...
+        /// </summary>
+        internal static string LoadingData {
+            get {
+                return ResourceManager.GetString("LoadingData", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No se encontró el archivo.
+        /// </summary>
+        internal static string NotFoundFile {
+            get {
+                return ResourceManager.GetString("NotFoundFile", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Abrir base de datos.
+        /// </summary>
+        internal static string OpenDatabase {
+            get {
+                return ResourceManager.GetString("OpenDatabase", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Crear base de datos.
+        /// </summary>
+        internal static string CreateDataBase {
+            get {
+                return ResourceManager.GetString("CreateDataBase", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Abrir base de datos.
+        /// </summary>
+        internal static string DataBasePathOpen {
+            get {
+                return ResourceManager.GetString("DataBasePathOpen", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Registro.
+        /// </summary>
+        internal static string TabCronogram {
+            get {
+                return ResourceManager.GetString("TabCronogram", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Asistencia.
+        /// </summary>
+        internal static string TabCristianPracticing {
+            get {
+                return ResourceManager.GetString("TabCristianPracticing", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Estudiante.
+        /// </summary>
+        internal static string TabAssitence {
+            get {
+                return ResourceManager.GetString("TabAssitence", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Centralizador.
+        /// </summary>
+        internal static string TabStudents {
+            get {
+                return ResourceManager.GetString("TabStudents", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Los datos se guardaron correctamente.
+        /// </summary>
+        internal static string SaveData {
+            get {
+                return ResourceManager.GetString("SaveData", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No hay una base de datos abierta.
+        /// </summary>
+        internal static string notOpenDatabase {
+            get {
+                return ResourceManager.GetString("notOpenDatabase", resourceCulture);
             }
         }
     }

@@ -4,16 +4,15 @@
  * events are routed onto private delegate fields. When the user switches navigator section,
  * NavigatorMenu_SelectedIndexChanged leaves exactly one section ribbon tab visible and picks the
  * matching detail page. It then asks the presenter stored in the open page's Tag to refresh its
- * buttons, or disables cho and chp when no page is open. ImagenDefecto uploads the embedded crest
+ * buttons, or disables powersoftRibbonQATButton3 and powersoftRibbonQATButton4 when no page is open. ImagenDefecto uploads the embedded crest
  * as "default.png" whenever the stored copy's bytes differ, and TabControlCheck switches menus and
  * button sets on the result of IsCentralizer.
  */
-using CP.Core.Interfaces;
+using JALVIVIK.Core.Interfaces;
 using JALVIVIK.Models;
 using JALVIVIK.Models.DataModels;
 using JALVIVIK.Models.Interfaces;
 using JALVIVIK.Packages.Logger;
-using JALVIVIK.Presentation.Controllers;
 using JALVIVIK.Presentation.Presenters;
 using JALVIVIK.Presentation.Properties;
 using JALVIVIK.Presentation.Utils;
@@ -28,7 +27,6 @@ using System.ComponentModel.Design;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using Winsoft.PDFium;
 
 namespace JALVIVIK.Presentation.Views
 {
@@ -37,7 +35,7 @@ namespace JALVIVIK.Presentation.Views
         #region Properties
 
         /// <summary>
-        /// Write-only: it clears ccp and rebuilds a two-level tree, with one level node per
+        /// Write-only: it clears powersoftTreeView1 and rebuilds a two-level tree, with one level node per
         /// distinct nivel.abreviatura and one course node per distinct course id under it, so a
         /// course repeated in the list appears once. A null list throws in the foreach, and an
         /// empty list leaves the tree empty.
@@ -46,14 +44,14 @@ namespace JALVIVIK.Presentation.Views
         {
             set
             {
-                ccp.Nodes.Clear();
+                powersoftTreeView1.Nodes.Clear();
                 TreeNode cursoNode;
                 foreach (Curso curso in value)
                 {
                     // The TreeNodeCollection string indexer looks up by Name and returns null when
                     // no node has it, so the level node is created only for the first course of
                     // that level.
-                    if (ccp.Nodes[curso.nivel.abreviatura] == null)
+                    if (powersoftTreeView1.Nodes[curso.nivel.abreviatura] == null)
                     {
                         TreeNode niveleducacion = new TreeNode
                         {
@@ -63,18 +61,18 @@ namespace JALVIVIK.Presentation.Views
                             ImageIndex = 3,
                             SelectedImageIndex = 3,
                         };
-                        ccp.Nodes.Add(niveleducacion);
+                        powersoftTreeView1.Nodes.Add(niveleducacion);
                     }
                     // The course key is "c" plus the id, for example id 12 gives "c12". It is
                     // unique only within its level node, which is where the duplicate check looks.
                     var codigoCurso = "c" + curso.id;
 
-                    if (ccp.Nodes[curso.nivel.abreviatura].Nodes[codigoCurso] == null)
+                    if (powersoftTreeView1.Nodes[curso.nivel.abreviatura].Nodes[codigoCurso] == null)
                     {
-                        // cbl is called once for each new course node, not for duplicates. With
+                        // _cursoMateriaRepository is called once for each new course node, not for duplicates. With
                         // grado 3, paralelo "A" and 5 subjects the text reads "3º de A - (5
                         // materias)". With 0 subjects it reads "3º de A - (Sin Asignar materias)".
-                        int numberMateriasCurso = cbl.MateriasAsignadas(curso.id);
+                        int numberMateriasCurso = _cursoMateriaRepository.MateriasAsignadas(curso.id);
                         cursoNode = new TreeNode
                         {
                             Text = curso.grado + "º de " + curso.paralelo + " - (" + (numberMateriasCurso.Equals(0) ? "Sin Asignar" : numberMateriasCurso.ToString()) + " materias)",
@@ -83,27 +81,27 @@ namespace JALVIVIK.Presentation.Views
                             ImageIndex = 4,
                             SelectedImageIndex = 4,
                         };
-                        ccp.Nodes[curso.nivel.abreviatura].Nodes.Add(cursoNode);
+                        powersoftTreeView1.Nodes[curso.nivel.abreviatura].Nodes.Add(cursoNode);
                     }
                 }
 
-                ccp.ExpandAll();
+                powersoftTreeView1.ExpandAll();
             }
         }
 
         /// <summary>
-        /// Same rebuild as CursosMateriasEstudiante but on cfi, and without the subject count, so
-        /// there is no call to cbl per course.
+        /// Same rebuild as CursosMateriasEstudiante but on powersoftTreeView2, and without the subject count, so
+        /// there is no call to _cursoMateriaRepository per course.
         /// </summary>
         public IList<Curso> CursosMateriasCentralizador
         {
             set
             {
-                cfi.Nodes.Clear();
+                powersoftTreeView2.Nodes.Clear();
 
                 foreach (Curso curso in value)
                 {
-                    if (cfi.Nodes[curso.nivel.abreviatura] == null)
+                    if (powersoftTreeView2.Nodes[curso.nivel.abreviatura] == null)
                     {
                         TreeNode niveleducacion = new TreeNode
                         {
@@ -113,11 +111,11 @@ namespace JALVIVIK.Presentation.Views
                             ImageIndex = 3,
                             SelectedImageIndex = 3
                         };
-                        cfi.Nodes.Add(niveleducacion);
+                        powersoftTreeView2.Nodes.Add(niveleducacion);
                     }
                     var codigoCurso = "c" + curso.id;
 
-                    if (cfi.Nodes[curso.nivel.abreviatura].Nodes[codigoCurso] == null)
+                    if (powersoftTreeView2.Nodes[curso.nivel.abreviatura].Nodes[codigoCurso] == null)
                     {
                         var cursoNode = new TreeNode
                         {
@@ -127,24 +125,24 @@ namespace JALVIVIK.Presentation.Views
                             ImageIndex = 4,
                             SelectedImageIndex = 4,
                         };
-                        cfi.Nodes[curso.nivel.abreviatura].Nodes.Add(cursoNode);
+                        powersoftTreeView2.Nodes[curso.nivel.abreviatura].Nodes.Add(cursoNode);
                     }
                 }
 
-                cfi.ExpandAll();
+                powersoftTreeView2.ExpandAll();
             }
         }
 
         /// <summary>
-        /// Expects cfy to already hold a root node with at least one child. Only that first
-        /// grandchild's children are replaced, so anything else in cfy stays. If the node is
+        /// Expects powersoftTreeView3 to already hold a root node with at least one child. Only that first
+        /// grandchild's children are replaced, so anything else in powersoftTreeView3 stays. If the node is
         /// absent, the indexers throw.
         /// </summary>
         public IList<Nivel> CursosMateriasReporte
         {
             set
             {
-                ((TreeNode)cfy.Nodes[0].Nodes[0]).Nodes.Clear();
+                ((TreeNode)powersoftTreeView3.Nodes[0].Nodes[0]).Nodes.Clear();
                 foreach (Nivel nivel in value)
                 {
                     // Levels abbreviated "SN" get no node. The other levels are added without a
@@ -157,11 +155,11 @@ namespace JALVIVIK.Presentation.Views
                             Name = nivel.abreviatura,
                             Tag = nivel
                         };
-                        cfy.Nodes[0].Nodes[0].Nodes.Add(treeNode);
+                        powersoftTreeView3.Nodes[0].Nodes[0].Nodes.Add(treeNode);
                     }
                 }
 
-                cfy.ExpandAll();
+                powersoftTreeView3.ExpandAll();
             }
         }
 
@@ -173,7 +171,7 @@ namespace JALVIVIK.Presentation.Views
         {
             get
             {
-                return ccd;
+                return powersoftNavigator1;
             }
         }
 
@@ -181,7 +179,7 @@ namespace JALVIVIK.Presentation.Views
         {
             get
             {
-                return ccl;
+                return powersoftNavigator2;
             }
         }
 
@@ -189,7 +187,7 @@ namespace JALVIVIK.Presentation.Views
         {
             get
             {
-                return cci;
+                return powersoftRibbonTab1;
             }
         }
 
@@ -197,7 +195,7 @@ namespace JALVIVIK.Presentation.Views
         {
             get
             {
-                return cea;
+                return powersoftRibbonTab4;
             }
         }
 
@@ -205,7 +203,7 @@ namespace JALVIVIK.Presentation.Views
         {
             get
             {
-                return ccr;
+                return powersoftRibbonTab2;
             }
         }
 
@@ -213,7 +211,7 @@ namespace JALVIVIK.Presentation.Views
         {
             get
             {
-                return ccs;
+                return powersoftRibbonTab3;
             }
         }
 
@@ -221,7 +219,7 @@ namespace JALVIVIK.Presentation.Views
         {
             get
             {
-                return cfk;
+                return powersoftRibbonTab5;
             }
         }
 
@@ -229,13 +227,13 @@ namespace JALVIVIK.Presentation.Views
         {
             get
             {
-                return cga;
+                return powersoftRibbonTab6;
             }
         }
 
         /// <summary>
         /// Returns the Tag of the selected node in the tree that belongs to the current navigator
-        /// page. For cdg and cdh that is a Nivel for a level node or a Curso for a course node, as
+        /// page. For powersoftRibbonGroupButton3 and powersoftRibbonGroup7 that is a Nivel for a level node or a Curso for a course node, as
         /// set by the setters above. Calendar, reports and unknown pages give null, as does a tree
         /// with nothing selected.
         /// </summary>
@@ -243,23 +241,23 @@ namespace JALVIVIK.Presentation.Views
         {
             get
             {
-                var nameSelectedPage = ccd.SelectedPage.Name;
+                var nameSelectedPage = powersoftNavigator1.SelectedPage.Name;
                 switch (nameSelectedPage)
                 {
                     case "cde":
-                        var nodoSelectFiliacion = ccq.SelectedNode;
+                        var nodoSelectFiliacion = materiasTreeViewRegistro.SelectedNode;
                         return nodoSelectFiliacion == null ? null : nodoSelectFiliacion.Tag;
 
                     case "cdf":
-                        var nodoSelectAsistencia = cdy.SelectedNode;
+                        var nodoSelectAsistencia = materiasTreeViewAsistencia.SelectedNode;
                         return nodoSelectAsistencia == null ? null : nodoSelectAsistencia.Tag;
 
                     case "cdg":
-                        var nodoSelectCurso = ccp.SelectedNode;
+                        var nodoSelectCurso = powersoftTreeView1.SelectedNode;
                         return nodoSelectCurso == null ? null : nodoSelectCurso.Tag;
 
                     case "cdh":
-                        var nodoSelectCentralizador = cfi.SelectedNode;
+                        var nodoSelectCentralizador = powersoftTreeView2.SelectedNode;
                         return nodoSelectCentralizador == null ? null : nodoSelectCentralizador.Tag;
 
                     default:
@@ -271,13 +269,13 @@ namespace JALVIVIK.Presentation.Views
         /// <summary>
         /// Each ActivePage getter may return null when no page is open in that section.
         /// NavigatorMenu_SelectedIndexChanged uses that null to decide between refreshing a
-        /// presenter and disabling cho and chp.
+        /// presenter and disabling powersoftRibbonQATButton3 and powersoftRibbonQATButton4.
         /// </summary>
         public PowersoftPage ActivePageRegistro
         {
             get
             {
-                return cdr.ActivePage;
+                return powersoftDockableWorkspace1.ActivePage;
             }
         }
 
@@ -285,7 +283,7 @@ namespace JALVIVIK.Presentation.Views
         {
             get
             {
-                return cdz.ActivePage;
+                return powersoftDockableWorkspace2.ActivePage;
             }
         }
 
@@ -293,7 +291,7 @@ namespace JALVIVIK.Presentation.Views
         {
             get
             {
-                return cfg.ActivePage;
+                return powersoftDockableWorkspace3.ActivePage;
             }
         }
 
@@ -301,7 +299,7 @@ namespace JALVIVIK.Presentation.Views
         {
             get
             {
-                return cfr.ActivePage;
+                return powersoftDockableWorkspace4.ActivePage;
             }
         }
 
@@ -309,68 +307,68 @@ namespace JALVIVIK.Presentation.Views
         {
             get
             {
-                return cge.ActivePage;
+                return powersoftDockableWorkspace5.ActivePage;
             }
         }
 
         #endregion Properties
         #region Action
         /// <summary>
-        /// Each custom event adds and removes handlers directly on a private delegate field (cbo
-        /// through cbw), so invoking that field reaches every handler attached through IMainView.
+        /// Each custom event adds and removes handlers directly on a private delegate field (_previewFiestaTrabajo
+        /// through _printPreviewAcumuladoQ2), so invoking that field reaches every handler attached through IMainView.
         /// </summary>
         public event Action<IPreviewView> PreviewStudent
         {
-            add { cbo += value; }
-            remove { cbo -= value; }
+            add { _previewFiestaTrabajo += value; }
+            remove { _previewFiestaTrabajo -= value; }
         }
 
         public event Action ExportFiliacionExcel
         {
-            add { cbp += value; }
-            remove { cbp -= value; }
+            add { _eventsAndesStudents += value; }
+            remove { _eventsAndesStudents -= value; }
         }
 
         public event Action<IRangoView> RangoValoracion
         {
-            add { cbq += value; }
-            remove { cbq -= value; }
+            add { _importantDate += value; }
+            remove { _importantDate -= value; }
         }
 
         public event Action<IAssistanceEditView> EditAssists
         {
-            add { cbr += value; }
-            remove { cbr -= value; }
+            add { _assistanceEdit += value; }
+            remove { _assistanceEdit -= value; }
         }
 
         public event Action<IPreviewView> PreviewAsistencia
         {
-            add { cbs += value; }
-            remove { cbs -= value; }
+            add { _printPreview += value; }
+            remove { _printPreview -= value; }
         }
 
         public event Action<IImportBoletinView> ImportBoletin
         {
-            add { cbt += value; }
-            remove { cbt -= value; }
+            add { _printMostrarNotasAcumuladoAporte += value; }
+            remove { _printMostrarNotasAcumuladoAporte -= value; }
         }
 
         public event Action<IPreviewView> PreviewCentralizer
         {
-            add { cbu += value; }
-            remove { cbu -= value; }
+            add { _printPreviewAcumuladoAporte += value; }
+            remove { _printPreviewAcumuladoAporte -= value; }
         }
 
         public event Action<string, string, Browser> RPANotebooks
         {
-            add { cbv += value; }
-            remove { cbv -= value; }
+            add { _studentsEnlace += value; }
+            remove { _studentsEnlace -= value; }
         }
 
         public event Action<IPreviewView> PrebookCentralizer
         {
-            add { cbw += value; }
-            remove { cbw -= value; }
+            add { _printPreviewAcumuladoQ2 += value; }
+            remove { _printPreviewAcumuladoQ2 -= value; }
         }
         #endregion Action
         #region Private methods
@@ -415,53 +413,53 @@ namespace JALVIVIK.Presentation.Views
         {
 
 
-            // Only this branch calls cbx.BuildTreeViews and brings ccc to the front. The other
+            // Only this branch calls _presenter.BuildTreeViews and brings powersoftSplitContainer1 to the front. The other
             // branch passes false for every flag.
             if (IsCentralizer())
             {
 
-                cbx.BuildTreeViews();
-                EnableMenus(true);
+                _presenter.BuildTreeViews();
+                ButtonsTabSave(true);
                 // Of the sixteen Registro flags only the 10th, 11th and 12th are true. In the
                 // other calls the true flags are the 4th and 5th (Estudiante), the 8th
                 // (Calendario) and the 7th and 8th (Centralizador).
                 ButtonsTabRegistro(false, false, false, false, false, false, false, false, false, true, true, true, false, false, false, false);
-                ButtonsTabEstudiante(false, false, false, true, true);
-                ButtonsTabCalendario(false, false, false, false, false, false, false, true, false, false, false);
-                ButtonsTabCentralizador(false, false, false, false, false, false, true, true);
-                ccc.BringToFront();
+                ButtonsTabTools(false, false, false, true, true);
+                ButtonsPage(false, false, false, false, false, false, false, true, false, false, false);
+                ButtonsFormatTab(false, false, false, false, false, false, true, true);
+                powersoftSplitContainer1.BringToFront();
 
                 // The "cch" tab is looked up by name and may be missing, so it is touched only
                 // after a null check.
-                if (cca.RibbonTabs["cch"] != null)
+                if (powersoftRibbon1.RibbonTabs["cch"] != null)
                 {
-                    cca.RibbonTabs["cch"].Visible = true;
+                    powersoftRibbon1.RibbonTabs["cch"].Visible = true;
                 }
             }
             else
             {
-                EnableMenus(false);
+                ButtonsTabSave(false);
                 ButtonsTabRegistro(false, false, false, false, false, false, false, false, false, false, false, false, false, false, false, false);
-                ButtonsTabEstudiante(false, false, false, false, false);
-                ButtonsTabCalendario(false, false, false, false, false, false, false, false, false, false, false);
-                ButtonsTabCentralizador(false, false, false, false, false, false, false, false);
-                if (cca.RibbonTabs["cch"] != null)
+                ButtonsTabTools(false, false, false, false, false);
+                ButtonsPage(false, false, false, false, false, false, false, false, false, false, false);
+                ButtonsFormatTab(false, false, false, false, false, false, false, false);
+                if (powersoftRibbon1.RibbonTabs["cch"] != null)
                 {
-                    cca.RibbonTabs["cch"].Visible = false;
+                    powersoftRibbon1.RibbonTabs["cch"].Visible = false;
                 }
             }
         }
         #endregion Private methods
         #region Public methods
         /// <summary>
-        /// Each module's ribbon menu is added to cca and hidden at once. The section handler never
+        /// Each module's ribbon menu is added to powersoftRibbon1 and hidden at once. The section handler never
         /// shows these tabs, so they appear only if other code makes them visible.
         /// </summary>
         public void LoadTabs()
         {
             foreach (var m in ModuleHandler.MenuList)
             {
-                cca.RibbonTabs.Add(m.Value.RibbonMenu);
+                powersoftRibbon1.RibbonTabs.Add(m.Value.RibbonMenu);
                 m.Value.RibbonMenu.Visible = false;
             }
         }
@@ -472,18 +470,18 @@ namespace JALVIVIK.Presentation.Views
         /// </summary>
         public string GetSelectedMenu()
         {
-            return ccd.SelectedPage.Name;
+            return powersoftNavigator1.SelectedPage.Name;
         }
         #endregion Public methods
         #region Public Abstract Methods
 
         /// <summary>
-        /// Explicit IServiceProvider implementation that passes every request to cbd unchanged,
+        /// Explicit IServiceProvider implementation that passes every request to _serviceContainer unchanged,
         /// including its null results.
         /// </summary>
         object IServiceProvider.GetService(Type serviceType)
         {
-            return cbd.GetService(serviceType);
+            return _serviceContainer.GetService(serviceType);
         }
 
         /// <summary>
@@ -503,12 +501,12 @@ namespace JALVIVIK.Presentation.Views
 
         /// <summary>
         /// Runs on every navigator page change. Each case hides the other section tabs, shows and
-        /// selects its own, sets the "cch" tab's visibility, points ccl at the matching detail page
-        /// and sets ceo.
+        /// selects its own, sets the "cch" tab's visibility, points powersoftNavigator2 at the matching detail page
+        /// and sets powersoftContextMenuItem9.
         /// </summary>
         private void NavigatorMenu_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string nombrePaginaActiva = ccd.SelectedPage.Name;
+            string nombrePaginaActiva = powersoftNavigator1.SelectedPage.Name;
 
             switch (nombrePaginaActiva)
             {
@@ -516,13 +514,13 @@ namespace JALVIVIK.Presentation.Views
 
                     // The chained assignment hides five tabs in one statement before the section's
                     // own tab is shown, which is what keeps exactly one section tab visible.
-                    TabReportes.Visible = TabCentralizador.Visible = ccs.Visible = ccr.Visible = cea.Visible = false;
-                    cci.Visible = true;
-                    cca.SelectedTab = cci;
-                    cca.RibbonTabs["cch"].Visible = true;
-                    ccl.SelectedPage = ccl.Pages["cdl"];
+                    TabReportes.Visible = TabCentralizador.Visible = powersoftRibbonTab3.Visible = powersoftRibbonTab2.Visible = powersoftRibbonTab4.Visible = false;
+                    powersoftRibbonTab1.Visible = true;
+                    powersoftRibbon1.SelectedTab = powersoftRibbonTab1;
+                    powersoftRibbon1.RibbonTabs["cch"].Visible = true;
+                    powersoftNavigator2.SelectedPage = powersoftNavigator2.Pages["cdl"];
 
-                    this.ceo.Enabled = false;
+                    this.powersoftContextMenuItem9.Enabled = false;
 
                     // The page Tag holds its presenter. Anything that is not a
                     // NoteBookSyviToresenter is cast to NoteBookInicialSyviToresenter, so any
@@ -540,23 +538,23 @@ namespace JALVIVIK.Presentation.Views
                     }
                     else
                     {
-                        // With no page open there is no presenter to refresh, so cho and chp are
+                        // With no page open there is no presenter to refresh, so powersoftRibbonQATButton3 and powersoftRibbonQATButton4 are
                         // disabled directly.
-                        cho.Enabled = false;
-                        chp.Enabled = false;
+                        powersoftRibbonQATButton3.Enabled = false;
+                        powersoftRibbonQATButton4.Enabled = false;
                     }
 
                     break;
 
                 case "cdf":
 
-                    TabReportes.Visible = TabCentralizador.Visible = ccs.Visible = ccr.Visible = cci.Visible = false;
-                    cea.Visible = true;
-                    cca.SelectedTab = cea;
-                    cca.RibbonTabs["cch"].Visible = true;
-                    ccl.SelectedPage = ccl.Pages["cdm"];
+                    TabReportes.Visible = TabCentralizador.Visible = powersoftRibbonTab3.Visible = powersoftRibbonTab2.Visible = powersoftRibbonTab1.Visible = false;
+                    powersoftRibbonTab4.Visible = true;
+                    powersoftRibbon1.SelectedTab = powersoftRibbonTab4;
+                    powersoftRibbon1.RibbonTabs["cch"].Visible = true;
+                    powersoftNavigator2.SelectedPage = powersoftNavigator2.Pages["cdm"];
 
-                    this.ceo.Enabled = false;
+                    this.powersoftContextMenuItem9.Enabled = false;
 
                     // The attendance section has only one presenter type, so the Tag is cast
                     // without a type test.
@@ -566,22 +564,22 @@ namespace JALVIVIK.Presentation.Views
                     }
                     else
                     {
-                        cho.Enabled = false;
-                        chp.Enabled = false;
+                        powersoftRibbonQATButton3.Enabled = false;
+                        powersoftRibbonQATButton4.Enabled = false;
                     }
                     break;
 
                 case "cdg":
 
-                    TabReportes.Visible = TabCentralizador.Visible = ccs.Visible = cea.Visible = cci.Visible = false;
-                    ccr.Visible = true;
-                    cca.SelectedTab = ccr;
-                    cca.RibbonTabs["cch"].Visible = false;
-                    ccl.SelectedPage = ccl.Pages["ceh"];
+                    TabReportes.Visible = TabCentralizador.Visible = powersoftRibbonTab3.Visible = powersoftRibbonTab4.Visible = powersoftRibbonTab1.Visible = false;
+                    powersoftRibbonTab2.Visible = true;
+                    powersoftRibbon1.SelectedTab = powersoftRibbonTab2;
+                    powersoftRibbon1.RibbonTabs["cch"].Visible = false;
+                    powersoftNavigator2.SelectedPage = powersoftNavigator2.Pages["ceh"];
 
-                    // Student courses ("cdg") is the only section that enables ceo. Every other
+                    // Student courses ("cdg") is the only section that enables powersoftContextMenuItem9. Every other
                     // case disables it.
-                    this.ceo.Enabled = true;
+                    this.powersoftContextMenuItem9.Enabled = true;
 
                     if (ActivePageEstudiante != null)
                     {
@@ -589,33 +587,33 @@ namespace JALVIVIK.Presentation.Views
                     }
                     else
                     {
-                        cho.Enabled = false;
-                        chp.Enabled = false;
+                        powersoftRibbonQATButton3.Enabled = false;
+                        powersoftRibbonQATButton4.Enabled = false;
                     }
                     break;
 
-                // The calendar case has no active-page check, so cho and chp keep whatever state
+                // The calendar case has no active-page check, so powersoftRibbonQATButton3 and powersoftRibbonQATButton4 keep whatever state
                 // the previous section left.
                 case "cdi":
 
-                    TabReportes.Visible = TabCentralizador.Visible = ccr.Visible = cea.Visible = cci.Visible = false;
-                    ccs.Visible = true;
-                    cca.SelectedTab = ccs;
-                    cca.RibbonTabs["cch"].Visible = false;
-                    ccl.SelectedPage = ccl.Pages["cfq"];
+                    TabReportes.Visible = TabCentralizador.Visible = powersoftRibbonTab2.Visible = powersoftRibbonTab4.Visible = powersoftRibbonTab1.Visible = false;
+                    powersoftRibbonTab3.Visible = true;
+                    powersoftRibbon1.SelectedTab = powersoftRibbonTab3;
+                    powersoftRibbon1.RibbonTabs["cch"].Visible = false;
+                    powersoftNavigator2.SelectedPage = powersoftNavigator2.Pages["cfq"];
 
-                    this.ceo.Enabled = false;
+                    this.powersoftContextMenuItem9.Enabled = false;
                     break;
 
                 case "cdh":
 
-                    TabReportes.Visible = ccs.Visible = ccr.Visible = cea.Visible = cci.Visible = false;
-                    cfk.Visible = true;
-                    cca.SelectedTab = cfk;
-                    cca.RibbonTabs["cch"].Visible = false;
-                    ccl.SelectedPage = ccl.Pages["cfz"];
+                    TabReportes.Visible = powersoftRibbonTab3.Visible = powersoftRibbonTab2.Visible = powersoftRibbonTab4.Visible = powersoftRibbonTab1.Visible = false;
+                    powersoftRibbonTab5.Visible = true;
+                    powersoftRibbon1.SelectedTab = powersoftRibbonTab5;
+                    powersoftRibbon1.RibbonTabs["cch"].Visible = false;
+                    powersoftNavigator2.SelectedPage = powersoftNavigator2.Pages["cfz"];
 
-                    this.ceo.Enabled = false;
+                    this.powersoftContextMenuItem9.Enabled = false;
 
                     // Same two-presenter pattern as the Registro case:
                     // CentralizerBookSyviToresenter, or else a cast to
@@ -633,22 +631,22 @@ namespace JALVIVIK.Presentation.Views
                     }
                     else
                     {
-                        cho.Enabled = false;
-                        chp.Enabled = false;
+                        powersoftRibbonQATButton3.Enabled = false;
+                        powersoftRibbonQATButton4.Enabled = false;
                     }
                     break;
 
-                // Reports set cga visible and then select it through TabReportes, which returns
-                // that same cga tab. No presenter refresh follows, so cho and chp keep their
+                // Reports set powersoftRibbonTab6 visible and then select it through TabReportes, which returns
+                // that same powersoftRibbonTab6 tab. No presenter refresh follows, so powersoftRibbonQATButton3 and powersoftRibbonQATButton4 keep their
                 // previous state.
                 case "cfa":
 
-                    TabCentralizador.Visible = ccs.Visible = ccr.Visible = cea.Visible = cci.Visible = false;
-                    cga.Visible = true;
-                    cca.SelectedTab = TabReportes;
-                    cca.RibbonTabs["cch"].Visible = false;
-                    ccl.SelectedPage = ccl.Pages["cge"];
-                    this.ceo.Enabled = false;
+                    TabCentralizador.Visible = powersoftRibbonTab3.Visible = powersoftRibbonTab2.Visible = powersoftRibbonTab4.Visible = powersoftRibbonTab1.Visible = false;
+                    powersoftRibbonTab6.Visible = true;
+                    powersoftRibbon1.SelectedTab = TabReportes;
+                    powersoftRibbon1.RibbonTabs["cch"].Visible = false;
+                    powersoftNavigator2.SelectedPage = powersoftNavigator2.Pages["cge"];
+                    this.powersoftContextMenuItem9.Enabled = false;
                     break;
 
                 default:

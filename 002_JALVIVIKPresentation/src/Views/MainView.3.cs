@@ -24,7 +24,7 @@ using Powersoft.Controls.Workspace;
 
 using JALVIVIK.Models;
 using JALVIVIK.Models.DataModels;
-using CP.Core.Interfaces;
+using JALVIVIK.Core.Interfaces;
 using JALVIVIK.Infrastructure;
 using CP.Localization;
 using JALVIVIK.Infrastructure.EAggregator;
@@ -36,78 +36,78 @@ namespace JALVIVIK.Presentation.Views{
     
     public partial class MainView : PowersoftForm, IMainView{
         /// <summary>
-        /// Switches ccd between bar and Outlook modes and resizes ccc's first panel to match.
+        /// Switches powersoftNavigator1 between bar and Outlook modes and resizes powersoftSplitContainer1's first panel to match.
         /// Layout of both is suspended so the mode, minimum size and splitter changes apply
         /// together.
         /// </summary>
         private void OnToggleNavigatorMode(object sender, EventArgs e){
-            ccc.SuspendLayout();
-            ccd.SuspendLayout();
-            if (ccd.NavigatorMode == NavigatorMode.BarMode){
-                ccc.FixedPanel = FixedPanel.Panel1;
-                ccc.IsSplitterFixed = true;
-                // The width is saved before the mode changes, because the change alters ccd's
-                // size. For example, a bar width of 220 is kept in cbb and restored as the
+            powersoftSplitContainer1.SuspendLayout();
+            powersoftNavigator1.SuspendLayout();
+            if (powersoftNavigator1.NavigatorMode == NavigatorMode.BarMode){
+                powersoftSplitContainer1.FixedPanel = FixedPanel.Panel1;
+                powersoftSplitContainer1.IsSplitterFixed = true;
+                // The width is saved before the mode changes, because the change alters powersoftNavigator1's
+                // size. For example, a bar width of 220 is kept in _viewId and restored as the
                 // splitter distance when switching back.
-                this.cbb = ccd.Width;
-                this.ccd.NavigatorMode = NavigatorMode.OutlookMode;
+                this._viewId = powersoftNavigator1.Width;
+                this.powersoftNavigator1.NavigatorMode = NavigatorMode.OutlookMode;
                 // PreferredSize is read only after the new mode is set, so it reflects that mode.
                 // Using it as both minimum and splitter distance pins the first panel to exactly
                 // that width, and the fixed splitter stops it from being dragged.
-                int num = this.ccd.PreferredSize.Width;
-                this.ccc.Panel1MinSize = num;
-                this.ccc.SplitterDistance = num;
-                this.cce.TypeRestricted = PaletteNavButtonSpecStyle.ListText;
+                int num = this.powersoftNavigator1.PreferredSize.Width;
+                this.powersoftSplitContainer1.Panel1MinSize = num;
+                this.powersoftSplitContainer1.SplitterDistance = num;
+                this.buttonSpecNavigator1.TypeRestricted = PaletteNavButtonSpecStyle.ListText;
             }else{
-                this.ccd.NavigatorMode = NavigatorMode.BarMode;
-                this.ccc.FixedPanel = FixedPanel.None;
-                this.ccc.IsSplitterFixed = false;
-                // The minimum is set to 100 before SplitterDistance is restored from cbb, so the
+                this.powersoftNavigator1.NavigatorMode = NavigatorMode.BarMode;
+                this.powersoftSplitContainer1.FixedPanel = FixedPanel.None;
+                this.powersoftSplitContainer1.IsSplitterFixed = false;
+                // The minimum is set to 100 before SplitterDistance is restored from _viewId, so the
                 // restored distance is checked against the bar-mode minimum rather than the
                 // Outlook one.
-                this.ccc.Panel1MinSize = 100;
-                this.ccc.SplitterDistance = this.cbb;
-                this.cce.TypeRestricted = PaletteNavButtonSpecStyle.GroupText;
+                this.powersoftSplitContainer1.Panel1MinSize = 100;
+                this.powersoftSplitContainer1.SplitterDistance = this._viewId;
+                this.buttonSpecNavigator1.TypeRestricted = PaletteNavButtonSpecStyle.GroupText;
             }
-            this.ccc.ResumeLayout();
-            this.ccd.ResumeLayout();
+            this.powersoftSplitContainer1.ResumeLayout();
+            this.powersoftNavigator1.ResumeLayout();
         }
         
         /// <summary>
-        /// Builds a preview view and hands it to the cbo delegate; when cbo is null the view is
+        /// Builds a preview view and hands it to the _previewFiestaTrabajo delegate; when _previewFiestaTrabajo is null the view is
         /// created and never shown.
         /// </summary>
         private void OnPreview(object sender, EventArgs e){
             var preview = new PreviewView();
-            if (cbo != null){
-                this.cbo(preview);
+            if (_previewFiestaTrabajo != null){
+                this._previewFiestaTrabajo(preview);
             }
         }
         
         /// <summary>
-        /// Opens the course editor with no course passed to Edit, linking the new presenter to cbx
+        /// Opens the course editor with no course passed to Edit, linking the new presenter to _presenter
         /// through MainPresenter.
         /// </summary>
         private void OnEditCourse(object sender, EventArgs e){
-            new CoursePresenter(new CourseView()){ MainPresenter = this.cbx }.Edit(null);
+            new CoursePresenter(new CourseView()){ MainPresenter = this._presenter }.Edit(null);
         }
         
         /// <summary>
         /// Only focuses an existing student page for the selected course and never creates one, so
-        /// a page first appears after a mouse click. An empty cell is still added to cfg when it
+        /// a page first appears after a mouse click. An empty cell is still added to powersoftDockableWorkspace3 when it
         /// has no active cell.
         /// </summary>
         private void CourseNode_AfterSelect(object sender, TreeViewEventArgs e){
             if (e.Node.Tag is Curso){
                 string pageName = e.Node.Name;
-                PowersoftWorkspaceCell workspaceCell = cfg.ActiveCell ;
+                PowersoftWorkspaceCell workspaceCell = powersoftDockableWorkspace3.ActiveCell ;
                 if (workspaceCell == null){
                     workspaceCell = new PowersoftWorkspaceCell();
-                    cfg.Root.Children.Add( workspaceCell);
+                    powersoftDockableWorkspace3.Root.Children.Add( workspaceCell);
                 }
                 // Pages are matched by Name, which holds the node's Name set when the page was
                 // built.
-                PowersoftPage powersoftPage = cfg.AllPages().FirstOrDefault( d => d.Name == pageName) ;
+                PowersoftPage powersoftPage = powersoftDockableWorkspace3.AllPages().FirstOrDefault( d => d.Name == pageName) ;
                 if (powersoftPage != null){
                     workspaceCell.SelectedPage = powersoftPage;
                 }
@@ -122,13 +122,13 @@ namespace JALVIVIK.Presentation.Views{
             if (e.Node.Tag is Curso){
                 Curso curso = e.Node.Tag as Curso;
                 string pageName = e.Node.Name;
-                PowersoftWorkspaceCell workspaceCell = cfg.ActiveCell;
+                PowersoftWorkspaceCell workspaceCell = powersoftDockableWorkspace3.ActiveCell;
                 if (workspaceCell == null ){
                     workspaceCell = new PowersoftWorkspaceCell();
-                    cfg.Root.Children.Add( workspaceCell);
+                    powersoftDockableWorkspace3.Root.Children.Add( workspaceCell);
                 }
                 PowersoftPage powersoftPage = null;
-                powersoftPage = cfg.AllPages().FirstOrDefault( d => d.Name == pageName);
+                powersoftPage = powersoftDockableWorkspace3.AllPages().FirstOrDefault( d => d.Name == pageName);
                 if (powersoftPage != null ){
                     workspaceCell.SelectedPage = powersoftPage;
                 }else{
@@ -171,15 +171,15 @@ namespace JALVIVIK.Presentation.Views{
         }
         
         /// <summary>
-        /// Focuses an already open grade book page in cdr. Unlike the other AfterSelect handlers,
-        /// it does nothing when cdr has no active cell.
+        /// Focuses an already open grade book page in powersoftDockableWorkspace1. Unlike the other AfterSelect handlers,
+        /// it does nothing when powersoftDockableWorkspace1 has no active cell.
         /// </summary>
         private void NoteBookNode_AfterSelect(object sender, TreeViewEventArgs e){
-            if (e.Node.Tag is CursoMateria && this.cdr.ActiveCell != null){
+            if (e.Node.Tag is CursoMateria && this.powersoftDockableWorkspace1.ActiveCell != null){
                 string pageName = e.Node.Name;
-                PowersoftPage powersoftPage = this.cdr.AllPages().FirstOrDefault((PowersoftPage d) => d.Name == pageName);
+                PowersoftPage powersoftPage = this.powersoftDockableWorkspace1.AllPages().FirstOrDefault((PowersoftPage d) => d.Name == pageName);
                 if (powersoftPage != null ){
-                    this.cdr.ActiveCell.SelectedPage  = powersoftPage;
+                    this.powersoftDockableWorkspace1.ActiveCell.SelectedPage  = powersoftPage;
                 }
             }
         }
@@ -193,14 +193,14 @@ namespace JALVIVIK.Presentation.Views{
         private void NoteBookNode_MouseClick(object sender, TreeNodeMouseClickEventArgs e) {
             if (e.Node.Tag is CursoMateria){
                 TreeNode node = e.Node;
-                PowersoftWorkspaceCell workspaceCell = cdr.ActiveCell;
+                PowersoftWorkspaceCell workspaceCell = powersoftDockableWorkspace1.ActiveCell;
                 if (workspaceCell == null){
                     workspaceCell = new PowersoftWorkspaceCell();
-                    cdr.Root.Children.Add( workspaceCell);
+                    powersoftDockableWorkspace1.Root.Children.Add( workspaceCell);
                 }
                 CursoMateria cursoMateria = node.Tag as CursoMateria;
                 string pageName = node.Name;
-                PowersoftPage powersoftPage = cdr.AllPages().FirstOrDefault(d => d.Name == pageName);
+                PowersoftPage powersoftPage = powersoftDockableWorkspace1.AllPages().FirstOrDefault(d => d.Name == pageName);
                 if (powersoftPage != null){
                     workspaceCell.SelectedPage = powersoftPage ;
                 }else{
@@ -222,7 +222,7 @@ namespace JALVIVIK.Presentation.Views{
                         // Subject abbreviation "MAT", level "SEC", grade index 2 and parallel "B"
                         // give "MATERIA MAT - SEC " + Grados[2] + " B".
                         title = string.Concat(new string[]{"MATERIA ",  cursoMateria.materia.abreviatura,  " - ", cursoMateria.curso.nivel.abreviatura.Substring( 0, 3),  " ",AppData.Grados[ cursoMateria.curso.grado],  " ",  cursoMateria.curso.paralelo});
-                        var tipoCuadernoControl = new NoteBookControl(this.cbd){ CursoMateria =cursoMateria };
+                        var tipoCuadernoControl = new NoteBookControl(this._serviceContainer){ CursoMateria =cursoMateria };
                         var tipoCuadernoPresenter = new NoteBookSyviToresenter(tipoCuadernoControl);
                         powersoftPage = this.CreatePage(title, tipoCuadernoControl, pageName, cursoMateria);
                         powersoftPage.Tag = tipoCuadernoPresenter;
@@ -271,34 +271,34 @@ namespace JALVIVIK.Presentation.Views{
                 return;
             }
             var powersoftPage = (PowersoftPage)buttonSpecAny.Tag;
-            // The tree whose node font is reset is chosen by the name of ccd's selected page, not
+            // The tree whose node font is reset is chosen by the name of powersoftNavigator1's selected page, not
             // by the type of page that was closed. The node is found by the page's TextDescription
             // across all levels, and First throws if no node has that name.
-            string name = this.ccd.SelectedPage.Name;
+            string name = this.powersoftNavigator1.SelectedPage.Name;
             if (name.Equals("Course")){
-                this.ccq.Nodes.Find( powersoftPage.TextDescription, true).First( ).NodeFont = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular);
+                this.materiasTreeViewRegistro.Nodes.Find( powersoftPage.TextDescription, true).First( ).NodeFont = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular);
             } else if (name.Equals("NoteBook")){
-                this.cdy.Nodes.Find( powersoftPage.TextDescription, true).First( ).NodeFont = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular);
+                this.materiasTreeViewAsistencia.Nodes.Find( powersoftPage.TextDescription, true).First( ).NodeFont = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular);
                 powersoftPage.Dispose();
             }else if (name.Equals("NoteBookInicial")){
-                this.cfi.Nodes.Find( powersoftPage.TextDescription, true).First( ).NodeFont = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular);
+                this.powersoftTreeView2.Nodes.Find( powersoftPage.TextDescription, true).First( ).NodeFont = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular);
             } else if (name.Equals("Course Teaching")){
-                this.ccp.Nodes.Find( powersoftPage.TextDescription, true).First( ).NodeFont = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular);
+                this.powersoftTreeView1.Nodes.Find( powersoftPage.TextDescription, true).First( ).NodeFont = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular);
             }
         }
         
         /// <summary>
-        /// Closes a page in cfg by name without a save prompt. Returns true if a page was found,
+        /// Closes a page in powersoftDockableWorkspace3 by name without a save prompt. Returns true if a page was found,
         /// removed from its cell and disposed, and false otherwise.
         /// </summary>
         public bool ClosePage2(string namePage){
             var result = false;
-            var powersoftPage = (from d in this.cfg.AllPages()
+            var powersoftPage = (from d in this.powersoftDockableWorkspace3.AllPages()
                 where d.Name == namePage
                 select d).FirstOrDefault();
             var flag = powersoftPage == null;
             if (!flag){
-                this.cfg.CellForPage(powersoftPage).Pages.Remove(powersoftPage);
+                this.powersoftDockableWorkspace3.CellForPage(powersoftPage).Pages.Remove(powersoftPage);
                 powersoftPage.Dispose();
                 result = true;
             }
@@ -324,17 +324,17 @@ namespace JALVIVIK.Presentation.Views{
                     {
                         if (dialogResult == DialogResult.No)
                         {
-                            // Choosing No calls cjy with the page before the page is removed
+                            // Choosing No calls DescartarPagina with the page before the page is removed
                             // below.
-                            cjy(page);
+                            DescartarPagina(page);
                         }
                     }
                     else
                     {
-                        // Choosing Yes saves the book structure through AppBook and then calls dog
+                        // Choosing Yes saves the book structure through AppBook and then calls SavePage
                         // with the page, both before the page is removed below.
                         AppBook.SaveBookStructure();
-                        dog( page);
+                        SavePage( page);
                     }
                 }
                 else
@@ -343,8 +343,8 @@ namespace JALVIVIK.Presentation.Views{
                 }
             }
             // The presenter type in Tag decides which workspace the page is removed from: grade
-            // book presenters use cdr, attendance uses cdz, centralizer presenters use cfr,
-            // CuadroHonor uses cge, and anything else, such as student lists, uses cfg.
+            // book presenters use powersoftDockableWorkspace1, attendance uses powersoftDockableWorkspace2, centralizer presenters use powersoftDockableWorkspace4,
+            // CuadroHonor uses powersoftDockableWorkspace5, and anything else, such as student lists, uses powersoftDockableWorkspace3.
             if (!(page.Tag is NoteBookSyviToresenter) && !(page.Tag is NoteBookInicialSyviToresenter))
             {
                 // The attendance presenter is the only one disposed here, and it is disposed
@@ -352,7 +352,7 @@ namespace JALVIVIK.Presentation.Views{
                 if ( (page.Tag is AssistanceBookSyviToresenter))
                 {
                     (page.Tag as AssistanceBookSyviToresenter).Dispose();
-                    this.cdz.CellForPage(page).Pages.Remove(page);
+                    this.powersoftDockableWorkspace2.CellForPage(page).Pages.Remove(page);
                     page.Dispose();
                 }
                 else
@@ -362,22 +362,22 @@ namespace JALVIVIK.Presentation.Views{
                        
                         if (page.Tag is CuadroHonorSyviToresenter)
                         {
-                            this.cge.CellForPage(page).Pages.Remove(page);
+                            this.powersoftDockableWorkspace5.CellForPage(page).Pages.Remove(page);
                             page.Dispose();
                         }else{
-                            this.cfg.CellForPage(page).Pages.Remove(page);
+                            this.powersoftDockableWorkspace3.CellForPage(page).Pages.Remove(page);
                             page.Dispose();
                         }
                     }
                     else
                     {
-                        this.cfr.CellForPage(page).Pages.Remove(page);
+                        this.powersoftDockableWorkspace4.CellForPage(page).Pages.Remove(page);
                         page.Dispose();
                        
                     }
                 }
             }else{
-                this.cdr.CellForPage(page).Pages.Remove(page);
+                this.powersoftDockableWorkspace1.CellForPage(page).Pages.Remove(page);
                 page.Dispose();
             }
         }
@@ -483,20 +483,20 @@ namespace JALVIVIK.Presentation.Views{
         }
         
         /// <summary>
-        /// Opens or focuses an attendance page in cdz for a CursoMateria node, following the same
+        /// Opens or focuses an attendance page in powersoftDockableWorkspace2 for a CursoMateria node, following the same
         /// reuse-or-create steps as the grade book.
         /// </summary>
         private void AssistanceNode_MouseClick(object sender, TreeNodeMouseClickEventArgs e){
             if (e.Node.Tag is CursoMateria){
                 TreeNode node = e.Node;
-                PowersoftWorkspaceCell workspaceCell = cdz .ActiveCell;
+                PowersoftWorkspaceCell workspaceCell = powersoftDockableWorkspace2 .ActiveCell;
                 if (workspaceCell == null ){
                     workspaceCell = new PowersoftWorkspaceCell();
-                    this.cdz.Root.Children.Add (workspaceCell);
+                    this.powersoftDockableWorkspace2.Root.Children.Add (workspaceCell);
                 }
                 CursoMateria cursoMateria = node.Tag as CursoMateria;
                 string pageName = node.Name;
-                PowersoftPage powersoftPage = cdz .AllPages().FirstOrDefault( d => d.Name == pageName );
+                PowersoftPage powersoftPage = powersoftDockableWorkspace2 .AllPages().FirstOrDefault( d => d.Name == pageName );
                 if (powersoftPage != null){
                     workspaceCell.SelectedPage = powersoftPage;
                 }else{
@@ -510,7 +510,7 @@ namespace JALVIVIK.Presentation.Views{
                         title = string.Concat(new string[]{"MATERIA ",  cursoMateria.materia.abreviatura,  " - ", cursoMateria.curso.nivel.abreviatura.Substring(0, 3), " ",  AppData.Grados[ cursoMateria.curso.grado],  " ",  cursoMateria.curso.paralelo});
                     }
                     // One attendance control type serves all levels; only the title differs.
-                    var assistanceBookControl =new AssistanceBookControl( this.cbd){ CursoMateria = cursoMateria };
+                    var assistanceBookControl =new AssistanceBookControl( this._serviceContainer){ CursoMateria = cursoMateria };
                     var tipoAsistenciaPresenter = new AssistanceBookSyviToresenter(assistanceBookControl);
                     powersoftPage = this.CreatePage(title, assistanceBookControl, pageName, cursoMateria);
                     powersoftPage.Tag = tipoAsistenciaPresenter;
@@ -524,19 +524,19 @@ namespace JALVIVIK.Presentation.Views{
         }
         
         /// <summary>
-        /// Focus-only counterpart of AssistanceNode_MouseClick: it adds an empty cell to cdz when
+        /// Focus-only counterpart of AssistanceNode_MouseClick: it adds an empty cell to powersoftDockableWorkspace2 when
         /// none is active but never creates a page.
         /// </summary>
         private void AssistanceNode_AfterSelect(object sender, TreeViewEventArgs e){
             if (e.Node.Tag is CursoMateria){
                 TreeNode node = e.Node;
-                PowersoftWorkspaceCell workspaceCell = cdz.ActiveCell;
+                PowersoftWorkspaceCell workspaceCell = powersoftDockableWorkspace2.ActiveCell;
                 if (workspaceCell == null){
                     workspaceCell = new PowersoftWorkspaceCell();
-                    this.cdz.Root.Children.Add (workspaceCell);
+                    this.powersoftDockableWorkspace2.Root.Children.Add (workspaceCell);
                 }
                 string pageName = node.Name;
-                PowersoftPage powersoftPage = cdz.AllPages().FirstOrDefault( d => d.Name == pageName);
+                PowersoftPage powersoftPage = powersoftDockableWorkspace2.AllPages().FirstOrDefault( d => d.Name == pageName);
                 if (powersoftPage != null ){
                     workspaceCell.SelectedPage = powersoftPage;
                 }

@@ -16,7 +16,7 @@ using Powersoft.Controls.Navigator;
 using Powersoft.Controls.Ribbon;
 using Powersoft.Controls.Toolkit;
 using Powersoft.Controls.Workspace;
-using CP.Core.Interfaces;
+using JALVIVIK.Core.Interfaces;
 using JALVIVIK.Models.Implementation;
 using JALVIVIK.Models;
 using JALVIVIK.Models.Models;
@@ -25,7 +25,7 @@ using JALVIVIK.Packages.ListControl;
 using JALVIVIK.Presentation.Presenters;
 using JALVIVIK.Presentation.Views.ViewContracts;
 using System.Linq;
-using FlatStore;
+using LiteDB;
 using System.Collections.Generic;
 using JALVIVIK.Presentation.Properties;
 using System.Drawing.Imaging;
@@ -37,88 +37,88 @@ namespace JALVIVIK.Presentation.Views
 		#region Procedimientos Privados
 		/// <summary>
 		/// Walks every cell of the four tab containers in turn and stops at the first page whose
-		/// PageClose returns true, setting e.Cancel so the form stays open; pages of later
+		/// CloseRegistroPage returns true, setting e.Cancel so the form stays open; pages of later
 		/// containers are then left untouched.
 		/// </summary>
 		private void CierraPaginas(object sender, FormClosingEventArgs e)
 		{
-			this.pwTabsRegistro.SuspendLayout();
+			this.powersoftDockableWorkspace1.SuspendLayout();
 
-			var celda = this.pwTabsRegistro.FirstCell();
+			var celda = this.powersoftDockableWorkspace1.FirstCell();
 			while (celda != null)
 			{
 				// Iterating from the last index keeps the lower indices valid if closing a page
 				// removes it from the cell's collection.
 				for (var i = celda.Pages.Count - 1; i >= 0; i--)
 				{
-					if (PageClose(celda.Pages[i]))
+					if (CloseRegistroPage(celda.Pages[i]))
 					{
 						// Layout is resumed before the early return so the container is not left
 						// suspended.
-						this.pwTabsRegistro.ResumeLayout();
+						this.powersoftDockableWorkspace1.ResumeLayout();
 						e.Cancel = true;
 						return;
 					}
 				}
-				celda = this.pwTabsRegistro.NextCell(celda);
+				celda = this.powersoftDockableWorkspace1.NextCell(celda);
 			}
-			this.pwTabsRegistro.ResumeLayout();
+			this.powersoftDockableWorkspace1.ResumeLayout();
 
-			this.pwTabsAsistencia.SuspendLayout();
+			this.powersoftDockableWorkspace2.SuspendLayout();
 
-			celda = this.pwTabsAsistencia.FirstCell();
+			celda = this.powersoftDockableWorkspace2.FirstCell();
 			while (celda != null)
 			{
 				for (var i = celda.Pages.Count - 1; i >= 0; i--)
 				{
-					if (PageClose(celda.Pages[i]))
+					if (CloseRegistroPage(celda.Pages[i]))
 					{
-						this.pwTabsAsistencia.ResumeLayout();
+						this.powersoftDockableWorkspace2.ResumeLayout();
 						e.Cancel = true;
 						return;
 					}
 				}
-				celda = this.pwTabsAsistencia.NextCell(celda);
+				celda = this.powersoftDockableWorkspace2.NextCell(celda);
 			}
-			this.pwTabsAsistencia.ResumeLayout();
+			this.powersoftDockableWorkspace2.ResumeLayout();
 
-			this.pwTabsBoleta.SuspendLayout();
+			this.powersoftDockableWorkspace3.SuspendLayout();
 
-			celda = this.pwTabsBoleta.FirstCell();
+			celda = this.powersoftDockableWorkspace3.FirstCell();
 			while (celda != null)
 			{
 				for (var i = celda.Pages.Count - 1; i >= 0; i--)
 				{
-					if (PageClose(celda.Pages[i]))
+					if (CloseRegistroPage(celda.Pages[i]))
 					{
-						this.pwTabsBoleta.ResumeLayout();
+						this.powersoftDockableWorkspace3.ResumeLayout();
 						e.Cancel = true;
 						return;
 					}
 					
 				}
-				celda = this.pwTabsBoleta.NextCell(celda);
+				celda = this.powersoftDockableWorkspace3.NextCell(celda);
 			}
-			this.pwTabsBoleta.ResumeLayout();
+			this.powersoftDockableWorkspace3.ResumeLayout();
 
-			this.pwTabsBoleta1.SuspendLayout();
+			this.powersoftDockableWorkspace4.SuspendLayout();
 
-			celda = this.pwTabsBoleta1.FirstCell();
+			celda = this.powersoftDockableWorkspace4.FirstCell();
 			while (celda != null)
 			{
 				for (var i = celda.Pages.Count - 1; i >= 0; i--)
 				{
-					if (PageClose(celda.Pages[i]))
+					if (CloseRegistroPage(celda.Pages[i]))
 					{
-						this.pwTabsBoleta1.ResumeLayout();
+						this.powersoftDockableWorkspace4.ResumeLayout();
 						e.Cancel = true;
 						return;
 					}
 
 				}
-				celda = this.pwTabsBoleta1.NextCell(celda);
+				celda = this.powersoftDockableWorkspace4.NextCell(celda);
 			}
-			this.pwTabsBoleta1.ResumeLayout();
+			this.powersoftDockableWorkspace4.ResumeLayout();
 		}
 
 		/// <summary>
@@ -206,8 +206,8 @@ namespace JALVIVIK.Presentation.Views
 			{
 				if (File.Exists(this.PathFile))
 				{
-					this.waitWindows2.Show(this);
-					this.waitWindows2.Message = Resources.LoadingData;
+					this.wf.Show(this);
+					this.wf.Message = Resources.LoadingData;
 
 					string password = null;
 
@@ -234,7 +234,7 @@ namespace JALVIVIK.Presentation.Views
 					AppBook.LoadBookStructure();
 					AppBook.LoadAllDataTables();
 					
-					this.waitWindows2.Close();
+					this.wf.Close();
 					return true;
 				}
 				else
@@ -245,7 +245,7 @@ namespace JALVIVIK.Presentation.Views
 					PathDefinitions.RecentFiles.Remove(this.PathFile);
 					this.LoadRecentDocuments();
 					this.LoadRecentDocumentsRibbon();
-					this.waitWindows2.Close();
+					this.wf.Close();
 					return false;
 				}
 			}
@@ -253,7 +253,7 @@ namespace JALVIVIK.Presentation.Views
 			{
 				// Any exception from the loads closes the wait window first, so it is not left on
 				// screen behind the error message.
-				this.waitWindows2.Close();
+				this.wf.Close();
 				PowersoftMessageBox.Show(this, e.Message, Resources.OpenDatabase, MessageBoxButtons.OK, MessageBoxIcon.Stop);
 				return false;
 			}
@@ -324,18 +324,18 @@ namespace JALVIVIK.Presentation.Views
 		}
 
 		/// <summary>
-		/// Rebuilds the start-page list from the recent files, stopping at Maxvalorrecent entries;
+		/// Rebuilds the start-page list from the recent files, stopping at _recentSize entries;
 		/// each row shows the file name, its folder and the file's creation time in long date
 		/// format.
 		/// </summary>
 		private void LoadRecentDocuments()
 		{
 			int i = 0;
-			this.listControlItempaths.Clear();
+			this.listControl1.Clear();
 			for (; i < PathDefinitions.RecentFiles.Count; i++)
 			{
-				// With Maxvalorrecent at 5 and eight recent files, only indices 0 to 4 are shown.
-				if (i >= Maxvalorrecent)
+				// With _recentSize at 5 and eight recent files, only indices 0 to 4 are shown.
+				if (i >= _recentSize)
 				{
 					break;
 				}
@@ -343,28 +343,28 @@ namespace JALVIVIK.Presentation.Views
 				string file = Path.GetFileName(PathDefinitions.RecentFiles[i]);
 				string path = Path.GetDirectoryName(PathDefinitions.RecentFiles[i]);
 				DateTime date = fi.CreationTime;
-				this.listControlItempaths.Add(file, path, date.ToString("D"), this.ivimagenes.Images[0]);
+				this.listControl1.Add(file, path, date.ToString("D"), this.imageList1.Images[0]);
 			}
 		}
 
 		/// <summary>
-		/// Rebuilds the ribbon's recent menu under the same Maxvalorrecent cap. Each item's text is
+		/// Rebuilds the ribbon's recent menu under the same _recentSize cap. Each item's text is
 		/// the full path, which LoadDataBaseRecentDocument reads back when it is clicked.
 		/// </summary>
 		private void LoadRecentDocumentsRibbon()
 		{
-			this.ribbon.RibbonAppButton.AppButtonRecentDocs.Clear();
+			this.powersoftRibbon1.RibbonAppButton.AppButtonRecentDocs.Clear();
 			PowersoftRibbonRecentDoc doc = null;
 			for (int i = 0; i < PathDefinitions.RecentFiles.Count; i++)
 			{
-				if (i >= Maxvalorrecent)
+				if (i >= _recentSize)
 				{
 					break;
 				}
 				doc = new PowersoftRibbonRecentDoc();
 				doc.Click += new EventHandler(this.LoadDataBaseRecentDocument);
 				doc.Text = PathDefinitions.RecentFiles[i];
-				this.ribbon.RibbonAppButton.AppButtonRecentDocs.Add(doc);
+				this.powersoftRibbon1.RibbonAppButton.AppButtonRecentDocs.Add(doc);
 			}
 		}
 		#endregion
@@ -412,7 +412,7 @@ namespace JALVIVIK.Presentation.Views
 				this.CloseAllPages();
 				AppBook.Init();
 
-				FlatDatabase db = new FlatDatabase(saveFileDialog1.FileName);
+				LiteDatabase db = new LiteDatabase(saveFileDialog1.FileName);
 				try {
 					//Agregar imagen 
 					Bitmap source = Resources.ESCUDO_OFICIAL;
@@ -483,10 +483,10 @@ namespace JALVIVIK.Presentation.Views
 				// attached, and the navigator then switches to the page named by
 				// Resources.TabAssitence.
 				var view = new CoursesView();
-				var presenter = new CoursesPresenter(view) { MainPresenter = mainpresenter};
+				var presenter = new CoursesPresenter(view) { MainPresenter = _presenter};
 				presenter.Edit();
 
-				this.pwNavigatorMain.SelectedPage = this.pwNavigatorMain.Pages[Resources.TabAssitence];
+				this.powersoftNavigator1.SelectedPage = this.powersoftNavigator1.Pages[Resources.TabAssitence];
 			}
 		}
 
@@ -531,31 +531,31 @@ namespace JALVIVIK.Presentation.Views
 
 		/// <summary>
 		/// Saves only the active page of the container that belongs to the selected navigator page.
-		/// The mapping is TabCronogram to pwTabsRegistro, TabCristianPracticing to
-		/// pwTabsAsistencia, TabAssitence to pwTabsBoleta and TabStudents to pwTabsBoleta1; any
+		/// The mapping is TabCronogram to powersoftDockableWorkspace1, TabCristianPracticing to
+		/// powersoftDockableWorkspace2, TabAssitence to powersoftDockableWorkspace3 and TabStudents to powersoftDockableWorkspace4; any
 		/// other page name saves nothing.
 		/// </summary>
 		private void OnSaveClick(object sender, EventArgs e)
 		{
-			string tabpagename = this.pwNavigatorMain.SelectedPage.Name;
+			string tabpagename = this.powersoftNavigator1.SelectedPage.Name;
 
 			if (tabpagename.Equals(Resources.TabCronogram))
 			{
-				SavePage(this.pwTabsRegistro.ActivePage);
+				SavePage(this.powersoftDockableWorkspace1.ActivePage);
 			}
 			if (tabpagename.Equals(Resources.TabCristianPracticing))
 			{
-				SavePage(this.pwTabsAsistencia.ActivePage);
+				SavePage(this.powersoftDockableWorkspace2.ActivePage);
 			}
 
 			if (tabpagename.Equals(Resources.TabAssitence))
 			{
-				SavePage(this.pwTabsBoleta.ActivePage);
+				SavePage(this.powersoftDockableWorkspace3.ActivePage);
 			}
 
 			if (tabpagename.Equals(Resources.TabStudents))
 			{
-				SavePage(this.pwTabsBoleta1.ActivePage);
+				SavePage(this.powersoftDockableWorkspace4.ActivePage);
 			}
 		}
 
@@ -565,13 +565,13 @@ namespace JALVIVIK.Presentation.Views
 		/// </summary>
 		private void OnSaveAllClick(object sender, EventArgs e)
 		{
-			string tabpagename = this.pwNavigatorMain.SelectedPage.Name;
+			string tabpagename = this.powersoftNavigator1.SelectedPage.Name;
 
 			if (tabpagename.Equals(Resources.TabCronogram))
 			{
-				this.pwTabsRegistro.SuspendLayout();
+				this.powersoftDockableWorkspace1.SuspendLayout();
 
-				var celda = this.pwTabsRegistro.FirstCell();
+				var celda = this.powersoftDockableWorkspace1.FirstCell();
 				while (celda != null)
 				{
 					for (var i = celda.Pages.Count - 1; i >= 0; i--)
@@ -581,15 +581,15 @@ namespace JALVIVIK.Presentation.Views
 						}
 							
 					}
-					celda = this.pwTabsRegistro.NextCell(celda);
+					celda = this.powersoftDockableWorkspace1.NextCell(celda);
 				}
-				this.pwTabsRegistro.ResumeLayout();
+				this.powersoftDockableWorkspace1.ResumeLayout();
 			}
 			if (tabpagename.Equals(Resources.TabCristianPracticing))
 			{
-				this.pwTabsAsistencia.SuspendLayout();
+				this.powersoftDockableWorkspace2.SuspendLayout();
 
-				var celda = this.pwTabsAsistencia.FirstCell();
+				var celda = this.powersoftDockableWorkspace2.FirstCell();
 				while (celda != null)
 				{
 					for (var i = celda.Pages.Count - 1; i >= 0; i--)
@@ -598,16 +598,16 @@ namespace JALVIVIK.Presentation.Views
 							SavePage(celda.Pages[i]);
 						}
 					}
-					celda = this.pwTabsAsistencia.NextCell(celda);
+					celda = this.powersoftDockableWorkspace2.NextCell(celda);
 				}
-				this.pwTabsAsistencia.ResumeLayout();
+				this.powersoftDockableWorkspace2.ResumeLayout();
 			}
 
 			if (tabpagename.Equals(Resources.TabAssitence))
 			{
-				this.pwTabsBoleta.SuspendLayout();
+				this.powersoftDockableWorkspace3.SuspendLayout();
 
-				var celda = this.pwTabsBoleta.FirstCell();
+				var celda = this.powersoftDockableWorkspace3.FirstCell();
 				while (celda != null)
 				{
 					for (var i = celda.Pages.Count - 1; i >= 0; i--)
@@ -616,16 +616,16 @@ namespace JALVIVIK.Presentation.Views
 							SavePage(celda.Pages[i]);
 						}
 					}
-					celda = this.pwTabsBoleta.NextCell(celda);
+					celda = this.powersoftDockableWorkspace3.NextCell(celda);
 				}
-				this.pwTabsBoleta.ResumeLayout();
+				this.powersoftDockableWorkspace3.ResumeLayout();
 			}
 
 			if (tabpagename.Equals(Resources.TabStudents))
 			{
-				this.pwTabsBoleta1.SuspendLayout();
+				this.powersoftDockableWorkspace4.SuspendLayout();
 
-				var celda = this.pwTabsBoleta1.FirstCell();
+				var celda = this.powersoftDockableWorkspace4.FirstCell();
 				while (celda != null)
 				{
 					for (var i = celda.Pages.Count - 1; i >= 0; i--)
@@ -634,9 +634,9 @@ namespace JALVIVIK.Presentation.Views
 							SavePage(celda.Pages[i]);
 						}
 					}
-					celda = this.pwTabsBoleta1.NextCell(celda);
+					celda = this.powersoftDockableWorkspace4.NextCell(celda);
 				}
-				this.pwTabsBoleta1.ResumeLayout();
+				this.powersoftDockableWorkspace4.ResumeLayout();
 			}
 			// The book structure is saved and the confirmation is shown whichever navigator page
 			// is selected, even if no container matched.
@@ -699,13 +699,13 @@ namespace JALVIVIK.Presentation.Views
 		/// </summary>
 		private void ButtonsTabSave(bool enabled)
 		{
-			this.barButtonItem1.Enabled = enabled;
-			this.barButtonItem2.Enabled = enabled;
-			this.barButtonItem4.Enabled = enabled;
-			this.barButtonItem10.Enabled = enabled;
-			this.barButtonItem11.Enabled = enabled;
-			this.barButtonItem9.Enabled = enabled;
-			this.barBookInfo.Text = enabled ? this.PathFile : Resources.notOpenDatabase;
+			this.powersoftContextMenuItem3.Enabled = enabled;
+			this.powersoftContextMenuItem4.Enabled = enabled;
+			this.powersoftRibbonQATButton1.Enabled = enabled;
+			this.powersoftRibbonQATButton2.Enabled = enabled;
+			this.powersoftContextMenuItem10.Enabled = enabled;
+			this.powersoftContextMenuItem11.Enabled = enabled;
+			this.toolStripStatusLabel1.Text = enabled ? this.PathFile : Resources.notOpenDatabase;
 		}
 		/// <summary>
 		/// Sixteen positional flags, each setting one ribbon button's Enabled state, so callers
@@ -716,61 +716,61 @@ namespace JALVIVIK.Presentation.Views
 			bool printLista, bool print, bool boletin, bool exportPdf, bool exportExcel, bool exportListaXlsx,
 			bool expoferiaImport,  bool importProm, bool estadistica)
 		{
-			this.ribbtsave .Enabled = save;
-			this.bartsectionSave.Enabled = criterio;
-			this.ribbtimportScoreCriteria.Enabled = importCriterio;
-			this.ribbtquantityControl.Enabled = cantidad;
-			this.ribbttextScoreExtra.Enabled = extra;
-			this.ribbytapplyRankScore.Enabled = rango;
-			this.ribbyapplyRublicScore.Enabled = utiles;
-			this.ribbtmostrarlist.Enabled = printLista;
+			this.powersoftRibbonGroupButton38 .Enabled = save;
+			this.powersoftRibbonGroupButton29.Enabled = criterio;
+			this.powersoftRibbonGroupButton30.Enabled = importCriterio;
+			this.powersoftRibbonGroupButton43.Enabled = cantidad;
+			this.powersoftRibbonGroupButton31.Enabled = extra;
+			this.powersoftRibbonGroupButton26.Enabled = rango;
+			this.powersoftRibbonGroupButton27.Enabled = utiles;
+			this.powersoftRibbonGroupButton37.Enabled = printLista;
 
-			this.ribbtPrint.Enabled = print;
+			this.powersoftRibbonGroupButton1.Enabled = print;
 
-			this.ribbtBoletin.Enabled = boletin;
-			this.iexportformmail.Enabled = exportPdf;
-			this.iexportformexcel.Enabled = exportExcel;
-			this.barButtonItem46.Enabled = exportListaXlsx;
-			this.barButtonItem47.Enabled = expoferiaImport;
-			this.ribbtimportpromedio.Enabled = importProm;
-			this.ribbtStatistics.Enabled = estadistica;
+			this.powersoftRibbonGroupButton13.Enabled = boletin;
+			this.powersoftRibbonGroupButton17.Enabled = exportPdf;
+			this.powersoftRibbonGroupButton33.Enabled = exportExcel;
+			this.powersoftRibbonGroupButton42.Enabled = exportListaXlsx;
+			this.powersoftRibbonGroupButton46.Enabled = expoferiaImport;
+			this.powersoftRibbonGroupButton51.Enabled = importProm;
+			this.powersoftRibbonGroupButton50.Enabled = estadistica;
 		}
 
 		private void ButtonsTabTools(bool inicialNote, bool inicialCritAsis, bool inicialRange, bool inicialUtiles, bool inicialExtra) {
-			this.barButtonItem3.Enabled = inicialNote;
-			this.barButtonItem5.Enabled = inicialCritAsis;
-			this.barBcoeficiente.Enabled = inicialRange;
-			this.barButtonItem7.Enabled = inicialUtiles;
-			this.barButItemAddBulkScore.Enabled = inicialExtra;
+			this.powersoftRibbonGroupButton39.Enabled = inicialNote;
+			this.powersoftRibbonGroupButton22.Enabled = inicialCritAsis;
+			this.powersoftRibbonGroupButton12.Enabled = inicialRange;
+			this.powersoftRibbonGroupButton18.Enabled = inicialUtiles;
+			this.powersoftRibbonGroupButton34.Enabled = inicialExtra;
 		}
 
 		private void ButtonsPage(bool pDelet, bool pRename, bool pProperties, bool pAttendance, bool pCollapseAll,
 			bool pCalendary, bool pDeletPrepare, bool pRenamePrepare, bool pPropertiesPrepare, bool promDimension, bool assitance)
 		{
-			this.ribbtBorrarg.Enabled = pDelet;
-			this.ribbtRenombrarg.Enabled = pRename;
-			this.ribbtPropiedadesg.Enabled = pProperties;
-			this.barButtonItem45.Enabled = pAttendance;
-			this.barButItemCollapsedAll.Enabled = pCollapseAll;
-			this.ribbtCalendario.Enabled = pCalendary;
-			this.ribbtBorrarp.Enabled = pDeletPrepare;
-			this.ribbtRenombrarp.Enabled = pRenamePrepare;
-			this.ribbtPropiedadesp.Enabled = pPropertiesPrepare;
-			this.ribbtPromediosDim.Enabled = promDimension;
-			this.ribbentDayAssitenceA.Enabled = assitance;
+			this.powersoftRibbonGroupButton40.Enabled = pDelet;
+			this.powersoftRibbonGroupButton23.Enabled = pRename;
+			this.powersoftRibbonGroupButton35.Enabled = pProperties;
+			this.powersoftRibbonGroupButton36.Enabled = pAttendance;
+			this.powersoftRibbonGroupButton47.Enabled = pCollapseAll;
+			this.powersoftRibbonGroupButton49.Enabled = pCalendary;
+			this.powersoftRibbonGroupButton2.Enabled = pDeletPrepare;
+			this.powersoftRibbonGroupButton8.Enabled = pRenamePrepare;
+			this.powersoftRibbonGroupButton21.Enabled = pPropertiesPrepare;
+			this.powersoftRibbonGroupButton25.Enabled = promDimension;
+			this.powersoftRibbonGroupButton45.Enabled = assitance;
 		}
 
 		private void ButtonsFormatTab(bool instruccions, bool moral, bool values, bool behavior,
 			bool backColor, bool fontType, bool gridColors, bool alignment)
 		{
-			this.ribbtInstructions.Enabled = instruccions;
-			this.barButtonItemMoral.Enabled = moral;
-			this.barButtonItemValores.Enabled = values;
-			this.barButtonItemBehaviour.Enabled = behavior;
-			this.ribbtrfcolor.Enabled = backColor;
-			this.ribbtfontstyle.Enabled = fontType;
-			this.ribbtgridcolor.Enabled = gridColors;
-			this.ribbtHorizontalAlign.Enabled = alignment;
+			this.powersoftRibbonGroupButton41.Enabled = instruccions;
+			this.powersoftRibbonGroupButton14.Enabled = moral;
+			this.powersoftRibbonGroupButton16.Enabled = values;
+			this.powersoftRibbonGroupButton28.Enabled = behavior;
+			this.powersoftRibbonGroupButton15.Enabled = backColor;
+			this.powersoftRibbonGroupButton24.Enabled = fontType;
+			this.powersoftRibbonGroupButton20.Enabled = gridColors;
+			this.powersoftRibbonGroupButton44.Enabled = alignment;
 		}
 
 		/// <summary>
@@ -781,8 +781,8 @@ namespace JALVIVIK.Presentation.Views
 		{
 			if (e.NewPage != null)
 			{
-				var tn = this.pwnavRegistro.Nodes.Find(e.NewPage.TextDescription, true); 
-                this.pwnavRegistro.SelectedNode = tn.First();
+				var tn = this.materiasTreeViewRegistro.Nodes.Find(e.NewPage.TextDescription, true); 
+                this.materiasTreeViewRegistro.SelectedNode = tn.First();
 				// The button refresh is chosen from ActivePageRegistro's Tag rather than from
 				// e.NewPage.
 				if (this.ActivePageRegistro.Tag is NoteBookSyviToresenter)

@@ -10,26 +10,13 @@
  */
 using JALVIVIK.Controllers;
 using CP.Core;
-using CP.Core.Interfaces;
+using JALVIVIK.Core.Interfaces;
 using CP.Localization;
 using JALVIVIK.Models;
 using JALVIVIK.Models.DataModels;
 using JALVIVIK.Packages.NUpdate;
-using JALVIVIK.Presentation.Controllers;
-using JALVIVIK.Presentation.Contracts;
 using JALVIVIK.Presentation.Presenters;
-using JALVIVIK.Presentation.Presenters.AssistanceBook;
-using JALVIVIK.Presentation.Presenters.CentralizerBook;
-using JALVIVIK.Presentation.Presenters.NoteBook;
-using JALVIVIK.Presentation.Presenters.Settings;
-using JALVIVIK.Presentation.Presenters.Subjects;
-using JALVIVIK.Presentation.Presenters.Verify;
-using JALVIVIK.Presentation.StudentNavigator;
-using JALVIVIK.Presentation.Views.Assistance;
-using JALVIVIK.Presentation.Views.CentralizerBook;
-using JALVIVIK.Presentation.Views.ListaUtilesEscolares;
 using JALVIVIK.Presentation.Views.ViewContracts;
-using JALVIVIK.Presentation.Views.Verificar;
 using Microsoft.VisualBasic.FileIO;
 using Powersoft.Controls.Navigator;
 using Powersoft.Controls.Ribbon;
@@ -53,7 +40,6 @@ namespace JALVIVIK.Presentation.Views
     /// <summary>
     /// Formulario principal que contiene el árbol de cursos y paralelos y el área de trabajo de la aplicación
     /// </summary>
-    [Export(typeof(IHost))]
     public partial class MainView : PowersoftForm, IMainView
     {
         #region Private Methods
@@ -73,8 +59,8 @@ namespace JALVIVIK.Presentation.Views
             // throws.
             if (e.NewPage != null)
             {
-                var nodes = tvwAsistencia.Nodes.Find(e.NewPage.TextDescription, true);
-                tvwAsistencia.SelectedNode = nodes.First();
+                var nodes = materiasTreeViewAsistencia.Nodes.Find(e.NewPage.TextDescription, true);
+                materiasTreeViewAsistencia.SelectedNode = nodes.First();
 
                 // Every page in the attendance workspace is expected to carry an
                 // AssistanceBookSyviToresenter in Tag; with any other Tag the as-cast gives null
@@ -83,12 +69,12 @@ namespace JALVIVIK.Presentation.Views
                 a.UpdateButtons();
                 // The five flags here and in the empty-workspace branch differ only in the first
                 // three, which are on while an attendance page is open and off when none is.
-                MainToolWorkspace(true, true, true, true, true);
+                ButtonsTabTools(true, true, true, true, true);
 
             }
             else
             {
-                MainToolWorkspace(false, false, false, true, true);
+                ButtonsTabTools(false, false, false, true, true);
             }
         }
 
@@ -105,18 +91,18 @@ namespace JALVIVIK.Presentation.Views
             {
                 // Same node resync as in the attendance handler, this time against the student
                 // tree.
-                var nodes = tvwEstudiantes.Nodes.Find(e.NewPage.TextDescription, true);
-                tvwEstudiantes.SelectedNode = nodes.First();
+                var nodes = powersoftTreeView1.Nodes.Find(e.NewPage.TextDescription, true);
+                powersoftTreeView1.SelectedNode = nodes.First();
 
                 var a = ActivePageEstudiante.Tag as StudentSyviToresenter;
                 a.UpdateButtons();
                 // With a student page open all eleven flags are on; with none open, only the
                 // eighth stays on.
-                MainToolWorkspace(true, true, true, true, true, true, true, true, true, true, true);
+                ButtonsPage(true, true, true, true, true, true, true, true, true, true, true);
             }
             else
             {
-                MainToolWorkspace(false, false, false, false, false, false, false, true, false, false, false);
+                ButtonsPage(false, false, false, false, false, false, false, true, false, false, false);
             }
         }
 
@@ -133,21 +119,21 @@ namespace JALVIVIK.Presentation.Views
             // level when the page is created in the mouse-click handler.
             if (e.NewPage != null)
             {
-                var nodes = tvwCentralizadores.Nodes.Find(e.NewPage.TextDescription, true);
-                tvwCentralizadores.SelectedNode = nodes.First();
+                var nodes = powersoftTreeView2.Nodes.Find(e.NewPage.TextDescription, true);
+                powersoftTreeView2.SelectedNode = nodes.First();
 
                 // A CentralizerBookSyviToresenter page turns all eight flags on. An
                 // initial-level page turns the first two off and keeps the rest on.
                 if (ActivePageCentralizador.Tag is CentralizerBookSyviToresenter)
                 {
-                    MainToolWorkspace(true, true, true, true, true, true, true, true);
+                    ButtonsFormatTab(true, true, true, true, true, true, true, true);
 
                     var control = ActivePageCentralizador.Tag as CentralizerBookSyviToresenter;
                     control.UpdateButtons();
                 }
                 else
                 {
-                    MainToolWorkspace(false, false, true, true, true, true, true, true);
+                    ButtonsFormatTab(false, false, true, true, true, true, true, true);
                     // Any Tag that is not a CentralizerBookSyviToresenter is assumed to be a
                     // CentralizerBookInicialPresenter; any other type gives null here.
                     var control = ActivePageCentralizador.Tag as CentralizerBookInicialPresenter;
@@ -158,7 +144,7 @@ namespace JALVIVIK.Presentation.Views
             else
             {
                 // With no centralizer page open, every flag is off.
-                MainToolWorkspace(false, false, false, false, false, false, false, false);
+                ButtonsFormatTab(false, false, false, false, false, false, false, false);
             }
         }
 
@@ -173,8 +159,8 @@ namespace JALVIVIK.Presentation.Views
             // the grades workspace returns true, the presentation workspace has already been fully
             // scanned and resumed, the grades workspace is resumed, and the method returns without
             // touching the student or centralizer workspaces.
-            tbrpPresentacion.SuspendLayout();
-            var page = tbrpPresentacion.FirstCell();
+            powersoftDockableWorkspace2.SuspendLayout();
+            var page = powersoftDockableWorkspace2.FirstCell();
             while (page != null)
             {
                 for (int i = page.Pages.Count - 1; i >= 0; i--)
@@ -183,78 +169,78 @@ namespace JALVIVIK.Presentation.Views
                     // stays paired with a ResumeLayout.
                     if (this.IsVisibleOrUpdated(page.Pages[i]))
                     {
-                        tbrpPresentacion.ResumeLayout();
+                        powersoftDockableWorkspace2.ResumeLayout();
                         return;
                     }
                 }
 
                 // NextCell returns null after the last cell, which ends the walk over this
                 // workspace.
-                page = tbrpPresentacion.NextCell(page);
+                page = powersoftDockableWorkspace2.NextCell(page);
             }
-            tbrpPresentacion.ResumeLayout();
+            powersoftDockableWorkspace2.ResumeLayout();
 
             // This workspace is reached only when no page in the presentation workspace returned
             // true.
-            this.tbrpCalificaciones.SuspendLayout();
-            page = tbrpCalificaciones.FirstCell();
+            this.powersoftDockableWorkspace1.SuspendLayout();
+            page = powersoftDockableWorkspace1.FirstCell();
             while (page != null)
             {
                 for (int i = page.Pages.Count - 1; i >= 0; i--)
                 {
                     if (this.IsVisibleOrUpdated(page.Pages[i]))
                     {
-                        tbrpCalificaciones.ResumeLayout();
+                        powersoftDockableWorkspace1.ResumeLayout();
                         return;
                     }
                 }
 
-                page = tbrpCalificaciones.NextCell(page);
+                page = powersoftDockableWorkspace1.NextCell(page);
             }
-            tbrpCalificaciones.ResumeLayout();
+            powersoftDockableWorkspace1.ResumeLayout();
 
             // This workspace is reached only when neither earlier workspace had a page that
             // returned true.
-            this.tbrpEstudiantes.SuspendLayout();
-            page = tbrpEstudiantes.FirstCell();
+            this.powersoftDockableWorkspace3.SuspendLayout();
+            page = powersoftDockableWorkspace3.FirstCell();
             while (page != null)
             {
                 for (int i = page.Pages.Count - 1; i >= 0; i--)
                 {
                     if (this.IsVisibleOrUpdated(page.Pages[i]))
                     {
-                        tbrpEstudiantes.ResumeLayout();
+                        powersoftDockableWorkspace3.ResumeLayout();
                         return;
                     }
                 }
 
-                page = tbrpEstudiantes.NextCell(page);
+                page = powersoftDockableWorkspace3.NextCell(page);
             }
-            tbrpEstudiantes.ResumeLayout();
+            powersoftDockableWorkspace3.ResumeLayout();
 
             // This is the last workspace scanned; it is reached only if all three earlier ones
             // returned nothing.
-            this.tbrpCentralizador.SuspendLayout();
-            page = tbrpCentralizador.FirstCell();
+            this.powersoftDockableWorkspace4.SuspendLayout();
+            page = powersoftDockableWorkspace4.FirstCell();
             while (page != null)
             {
                 for (int i = page.Pages.Count - 1; i >= 0; i--)
                 {
                     if (this.IsVisibleOrUpdated(page.Pages[i]))
                     {
-                        tbrpCentralizador.ResumeLayout();
+                        powersoftDockableWorkspace4.ResumeLayout();
                         return;
                     }
                 }
 
-                page = tbrpCentralizador.NextCell(page);
+                page = powersoftDockableWorkspace4.NextCell(page);
             }
             // Reached only when no page in any of the four workspaces returned true. Only in that
             // case is the ribbon tab at index 4 hidden afterwards.
-            tbrpCentralizador.ResumeLayout();
+            powersoftDockableWorkspace4.ResumeLayout();
 
             //Se oculta la pestaña asistencia ya que al actualizar los botones de la cinta en caso de no tener ningun boton despues de la actualización no se muestra
-            ribbon.RibbonTabs[4].Visible = false;
+            powersoftRibbon1.RibbonTabs[4].Visible = false;
         }
 
         /// <summary>
@@ -265,7 +251,7 @@ namespace JALVIVIK.Presentation.Views
         private void OnPortadaCommandClick(object sender, EventArgs e)
         {
             // Reuses the tray-menu handler and passes it a null sender and null event arguments.
-            TrayContextClicked(null, null);
+            OnOpenClick(null, null);
         }
 
         /// <summary>
@@ -276,7 +262,7 @@ namespace JALVIVIK.Presentation.Views
         private void OnBoletaCommandClick(object sender, EventArgs e)
         {
             // Reuses the second tray-menu handler, again with a null sender and null arguments.
-            TrayContextClicked1(null, null);
+            OnNewDocumentClick(null, null);
         }
 
         /// <summary>
@@ -335,10 +321,10 @@ namespace JALVIVIK.Presentation.Views
         /// <param name="e"></param>
         private void OnImportarRegistroClick(object sender, EventArgs e)
         {
-            // The view is built here and passed to whoever handles _importRegistroView; with no
+            // The view is built here and passed to whoever handles _printPreview; with no
             // handler attached, the click does nothing.
             IPreviewView previewView = new PreviewView();
-            _importRegistroView?.Invoke(previewView);
+            _printPreview?.Invoke(previewView);
         }
 
         /// <summary>
@@ -373,6 +359,22 @@ namespace JALVIVIK.Presentation.Views
             }
 
             presenter.Edit();
+        }
+
+        /// <summary>
+        /// Checks the update feed when the window loads; OnCheckforUpdateEvent then shows the
+        /// install button when a newer version is found.
+        /// </summary>
+        private void FormUpdate(object sender, EventArgs e)
+        {
+            try
+            {
+                AutoUpdater.CheckForUpdateEvent += OnCheckforUpdateEvent;
+                AutoUpdater.Start("https://updates.example/update/update2.xml");
+            }
+            catch (Exception)
+            {
+            }
         }
 
         /// <summary>
@@ -438,15 +440,15 @@ namespace JALVIVIK.Presentation.Views
                 // available. When the check fails, the button keeps its previous visibility.
                 if (args.Error == null)
                 {
-                    btnActualizarBarra.Visible = args.IsUpdateAvailable;
+                    buttonSpecAny1.Visible = args.IsUpdateAvailable;
                     if (!args.IsUpdateAvailable)
                     {
-                        btnActualizarBarra.Visible = false;
+                        buttonSpecAny1.Visible = false;
                         
                     }
                     else
                     {
-                        btnActualizarBarra.Visible = true;
+                        buttonSpecAny1.Visible = true;
                         
                     }
                 }
@@ -470,16 +472,16 @@ namespace JALVIVIK.Presentation.Views
         private void OnTvwItemSelected(object sender, TreeViewEventArgs e)
         {
             //Gestiona los problemas de selección incorrecta cuando el usuario cambia de pestaña.
-            if (e.Node.Tag is Curso && tbrpCentralizador.ActiveCell != null)
+            if (e.Node.Tag is Curso && powersoftDockableWorkspace4.ActiveCell != null)
             {
                 // Selecting a course node only switches to a page that already exists, and only
                 // when the centralizer workspace has an active cell. Pages are never created here;
                 // that happens in the mouse-click handler below.
                 var predicate = new Func<PowersoftPage, bool>(pi => pi.TextDescription == e.Node.Name);
-                var page = tbrpCentralizador.AllPages().FirstOrDefault(predicate);
+                var page = powersoftDockableWorkspace4.AllPages().FirstOrDefault(predicate);
                 if (page != null)
                 {
-                    tbrpCentralizador.ActiveCell.SelectedPage = page;
+                    powersoftDockableWorkspace4.ActiveCell.SelectedPage = page;
                 }
             }
         }
@@ -495,19 +497,19 @@ namespace JALVIVIK.Presentation.Views
             // page gets a control and presenter that match the course level.
             if (e.Node.Tag is Curso)
             {
-                var workSpaceCell = tbrpCentralizador.ActiveCell;
+                var workSpaceCell = powersoftDockableWorkspace4.ActiveCell;
                 if (workSpaceCell == null)
                 {
                     // With no active cell, a new cell is added under the workspace root so that
                     // the page has a place to go.
                     workSpaceCell = new PowersoftWorkspaceCell();
-                    tbrpCentralizador.Root.Children.Add(workSpaceCell);
+                    powersoftDockableWorkspace4.Root.Children.Add(workSpaceCell);
                 }
 
                 // The page lookup covers every cell, so a page already open in another cell is
                 // selected instead of being duplicated.
                 var predicate = new Func<PowersoftPage, bool>(pi => pi.TextDescription == e.Node.Name);
-                var page = tbrpCentralizador.AllPages().FirstOrDefault(predicate);
+                var page = powersoftDockableWorkspace4.AllPages().FirstOrDefault(predicate);
                 if (page != null)
                 {
                     workSpaceCell.SelectedPage = page;
@@ -531,7 +533,7 @@ namespace JALVIVIK.Presentation.Views
                         // every other level gets the standard ones.
                         if (curso.nivel.abreviatura.Equals("I"))
                         {
-                            CentralizerBookInicialControl centralizadorControl = new CentralizerBookInicialControl(registerBookPanel) { Curso = curso };
+                            CentralizerBookInicialControl centralizadorControl = new CentralizerBookInicialControl(_serviceContainer) { Curso = curso };
                             CentralizerBookInicialPresenter presenter = new CentralizerBookInicialPresenter(centralizadorControl);
                             page = CreatePage(sheetName, centralizadorControl, e.Node.Name, curso);
                             // Tag and Name are set before the page is added and selected, so the
@@ -545,7 +547,7 @@ namespace JALVIVIK.Presentation.Views
                         }
                         else
                         {
-                            CentralizerBookControl centralizadorControl = new CentralizerBookControl(registerBookPanel) { Curso = e.Node.Tag as Curso };
+                            CentralizerBookControl centralizadorControl = new CentralizerBookControl(_serviceContainer) { Curso = e.Node.Tag as Curso };
                             CentralizerBookSyviToresenter presenter = new CentralizerBookSyviToresenter(centralizadorControl);
                             page = CreatePage(sheetName, centralizadorControl, e.Node.Name, curso);
                             page.Tag = presenter;
@@ -574,10 +576,10 @@ namespace JALVIVIK.Presentation.Views
         /// <param name="e"></param>
         private void OnImportarDatosSieClick(object sender, EventArgs e)
         {
-            // The view is built here and passed to _importarSieView; nothing happens when no
+            // The view is built here and passed to _printMostrarNotasAcumuladoAporte; nothing happens when no
             // handler is attached.
             IImportBoletinView importBoletinView = new ImportBoletinView();
-            _importarSieView?.Invoke(importBoletinView);
+            _printMostrarNotasAcumuladoAporte?.Invoke(importBoletinView);
         }
 
         /// <summary>
@@ -587,10 +589,10 @@ namespace JALVIVIK.Presentation.Views
         /// <param name="e"></param>
         private void OnSelectBrowserClick(object sender, EventArgs e)
         {
-            // Passes a new preview view to OnClickExtractData; nothing happens when no handler is
+            // Passes a new preview view to _printPreviewAcumuladoAporte; nothing happens when no handler is
             // attached.
             IPreviewView previewView = new PreviewView();
-            OnClickExtractData?.Invoke(previewView);
+            _printPreviewAcumuladoAporte?.Invoke(previewView);
         }
 
         /// <summary>
@@ -693,15 +695,15 @@ namespace JALVIVIK.Presentation.Views
             // TextDescription matches the node Name is reused; otherwise a new one is created.
             if (e.Node.Tag is Nivel)
             {
-                var workSpaceCell = tbrpCuadroHonor.ActiveCell;
+                var workSpaceCell = powersoftDockableWorkspace5.ActiveCell;
                 if (workSpaceCell == null)
                 {
                     workSpaceCell = new PowersoftWorkspaceCell();
-                    tbrpCuadroHonor.Root.Children.Add(workSpaceCell);
+                    powersoftDockableWorkspace5.Root.Children.Add(workSpaceCell);
                 }
 
                 var predicate = new Func<PowersoftPage, bool>(pi => pi.TextDescription == e.Node.Name);
-                var page = tbrpCuadroHonor.AllPages().FirstOrDefault(predicate);
+                var page = powersoftDockableWorkspace5.AllPages().FirstOrDefault(predicate);
                 if (page != null)
                 {
                     workSpaceCell.SelectedPage = page;
@@ -794,10 +796,10 @@ namespace JALVIVIK.Presentation.Views
         /// <param name="e"></param>
         private void OnCuadroHonorReporteParalelo(object sender, EventArgs e)
         {
-            // Each honor-roll report gets a new preview view, which CountryActiveTask fills with
+            // Each honor-roll report gets a new preview view, which _presenter fills with
             // the by-parallel report.
             var pdf = new PreviewView();
-            CountryActiveTask.CuadroHonorPreviewReporteParalelo(pdf);
+            _presenter.CuadroHonorPreviewReporteParalelo(pdf);
         }
 
         /// <summary>
@@ -807,9 +809,9 @@ namespace JALVIVIK.Presentation.Views
         /// <param name="e"></param>
         private void OnCuadroHonorReporteGrado(object sender, EventArgs e)
         {
-            // Same as the by-parallel report, but asks CountryActiveTask for the by-grade report.
+            // Same as the by-parallel report, but asks _presenter for the by-grade report.
             var pdf = new PreviewView();
-            CountryActiveTask.CuadroHonorPreviewReporteGrado(pdf);
+            _presenter.CuadroHonorPreviewReporteGrado(pdf);
         }
 
         /// <summary>
@@ -821,7 +823,7 @@ namespace JALVIVIK.Presentation.Views
         {
             // Same pattern again, this time for the whole-school report.
             var pdf = new PreviewView();
-            CountryActiveTask.CuadroHonorPreviewReporteGeneral(pdf);
+            _presenter.CuadroHonorPreviewReporteGeneral(pdf);
         }
 
         /// <summary>
@@ -833,8 +835,8 @@ namespace JALVIVIK.Presentation.Views
         {
             // Casting the decimal control value to int truncates toward zero; for example, 3.7
             // becomes 3. The result is the number of top students the reports show.
-            int cantidad = (int)nudEstadisticaCantidad.Value;
-            CountryActiveTask.CuadroHonorChangeCantidadReporte(cantidad);
+            int cantidad = (int)powersoftRibbonGroupNumericUpDown1.Value;
+            _presenter.CuadroHonorChangeCantidadReporte(cantidad);
         }
 
         /// <summary>
@@ -894,7 +896,7 @@ namespace JALVIVIK.Presentation.Views
                     {
                         // Closes the student page keyed by the Name of the node selected in the
                         // student tree.
-                        ClosePage2(tvwEstudiantes.SelectedNode.Name);
+                        ClosePage2(powersoftTreeView1.SelectedNode.Name);
                     }
 
                     if (result)
@@ -902,7 +904,7 @@ namespace JALVIVIK.Presentation.Views
                         // Only a successful delete saves the book structure and rebuilds the
                         // trees, so the trees are built from the saved structure.
                         AppBook.SaveBookStructure();
-                        CountryActiveTask.BuildTreeViews();
+                        _presenter.BuildTreeViews();
                     }
                 }
             }
@@ -928,7 +930,7 @@ namespace JALVIVIK.Presentation.Views
                 view.Curso = SelectedNode as Curso;
 
                 SubjectsPresenter presenter = new SubjectsPresenter(view);
-                presenter.MainPresenter = CountryActiveTask;
+                presenter.MainPresenter = _presenter;
                 presenter.EventAggregator = EventAggregator;
                 presenter.Edit();
             }
@@ -1013,10 +1015,15 @@ namespace JALVIVIK.Presentation.Views
         /// <param name="e"></param>
         private void OnEditarAsistenciaMesActual(object sender, EventArgs e)
         {
-            // Passes a new edit view to _editarAsistenciasView; nothing happens when no handler is
+            // Passes a new edit view to _assistanceEdit; nothing happens when no handler is
             // attached.
             JALVIVIK.Presentation.Views.ViewContracts.IAssistanceEditView pdf = new AssistanceEditView();
-            _editarAsistenciasView?.Invoke(pdf);
+            _assistanceEdit?.Invoke(pdf);
+        }
+
+        private async void AssistanceExpoWebSiged(object sender, EventArgs e)
+        {
+            await ExportAllDataAssistance();
         }
 
         /// <summary>
@@ -1036,7 +1043,7 @@ namespace JALVIVIK.Presentation.Views
 
             VerificarRudeTodosCursosView verificarRude = new VerificarRudeTodosCursosView();
 
-            verificarRude.MainPresenter = CountryActiveTask;
+            verificarRude.MainPresenter = _presenter;
             verificarRude.Rudeinfo = rude;
             verificarRude.EventAggregator = EventAggregator;
             verificarRude.Show();
@@ -1049,10 +1056,10 @@ namespace JALVIVIK.Presentation.Views
         /// <param name="e"></param>
         private void OnVistaPrevia(object sender, EventArgs e)
         {
-            // Passes a new preview view to _vistaPreviaView; nothing happens when no handler is
+            // Passes a new preview view to _printPreviewAcumuladoQ2; nothing happens when no handler is
             // attached.
             IPreviewView pdf = new PreviewView();
-            _vistaPreviaView?.Invoke(pdf);
+            _printPreviewAcumuladoQ2?.Invoke(pdf);
         }
 
         /// <summary>
@@ -1062,8 +1069,8 @@ namespace JALVIVIK.Presentation.Views
         /// <param name="e"></param>
         private void OnUndoCambios(object sender, EventArgs e)
         {
-            // Undo is delegated entirely to whoever handles _undoView.
-            _undoView?.Invoke();
+            // Undo is delegated entirely to whoever handles _eventsAndesStudents.
+            _eventsAndesStudents?.Invoke();
         }
 
         /// <summary>
@@ -1073,9 +1080,9 @@ namespace JALVIVIK.Presentation.Views
         /// <param name="e"></param>
         private void OnCopiarRangoTrimestre(object sender, EventArgs e)
         {
-            // Passes a new range view to _rangoView; nothing happens when no handler is attached.
+            // Passes a new range view to _importantDate; nothing happens when no handler is attached.
             IRangoView rango = new RangoView();
-            _rangoView?.Invoke(rango);
+            _importantDate?.Invoke(rango);
         }
 
         /// <summary>
@@ -1107,14 +1114,14 @@ namespace JALVIVIK.Presentation.Views
         {
             // The login dialog is modal. Only after OK are the user, password and chosen browser
             // kept in fields; _usuario is later read by the data-extraction command.
-            // ManageSigedView is then raised with those values if a handler is attached.
+            // _studentsEnlace is then raised with those values if a handler is attached.
             LoginSiged loginSiged = new LoginSiged(Profile);
             if (loginSiged.ShowDialog() == DialogResult.OK)
             {
                 _usuario = loginSiged.txtUser.Text;
                 _contraseña = loginSiged.txtPassword.Text;
-                _browserSeleccionado = loginSiged.cboBrowser.SelectedItem as Browser;
-                ManageSigedView?.Invoke(_usuario, _contraseña, _browserSeleccionado);
+                _browser = loginSiged.cboBrowser.SelectedItem as Browser;
+                _studentsEnlace?.Invoke(_usuario, _contraseña, _browser);
             }
         }
 
@@ -1130,17 +1137,17 @@ namespace JALVIVIK.Presentation.Views
             // opens a non-modal editor over AppBook.DbBook.
             if (e.Control && e.KeyCode == Keys.G)
             {
-                btnGuardar.PerformClick();
+                powersoftRibbonQATButton1.PerformClick();
             }
 
-            if (e.Control && e.KeyCode == Keys.Z && btnDeshacer.Enabled)
+            if (e.Control && e.KeyCode == Keys.Z && powersoftRibbonQATButton3.Enabled)
             {
-                btnDeshacer.PerformClick();
+                powersoftRibbonQATButton3.PerformClick();
             }
 
-            if (e.Control && e.KeyCode == Keys.Y && btnRehacer.Enabled)
+            if (e.Control && e.KeyCode == Keys.Y && powersoftRibbonQATButton4.Enabled)
             {
-                btnRehacer.PerformClick();
+                powersoftRibbonQATButton4.PerformClick();
             }
 
             if (e.Control && e.Shift && e.KeyCode == Keys.O)
@@ -1165,7 +1172,7 @@ namespace JALVIVIK.Presentation.Views
             {
                 var curso = SelectedNode as CursoMateria;
 
-                switch (navPrincipal.SelectedPage.Name)
+                switch (powersoftNavigator1.SelectedPage.Name)
                 {
                     case "Registro":
                         // Level "I" courses use the initial-level grades presenter; all others use
@@ -1194,7 +1201,7 @@ namespace JALVIVIK.Presentation.Views
                 // curso is null when the selected item is not a Curso. Only the "Centralizador"
                 // case reads it.
                 var curso = SelectedNode as Curso;
-                switch (navPrincipal.SelectedPage.Name)
+                switch (powersoftNavigator1.SelectedPage.Name)
                 {
                     case "Estudiante":
                         var studentControl = ActivePageEstudiante.Tag as StudentSyviToresenter;

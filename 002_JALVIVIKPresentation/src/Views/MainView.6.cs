@@ -3,16 +3,16 @@
  * attendance and grade workbooks, and drives the school calendar. Most handlers read the active
  * page fields (ActivePageRegistro, ActivePageAsistencia, ActivePageEstudiante,
  * ActivePageCentralizador), take the presenter kept in that page's Tag, cast it, and forward the
- * call; SelectedNode and the page selected in ccd decide which cast applies. The two export
- * routines walk every course-subject returned by cbl.GetAll(), skip tables already handled,
+ * call; SelectedNode and the page selected in powersoftNavigator1 decide which cast applies. The two export
+ * routines walk every course-subject returned by _cursoMateriaRepository.GetAll(), skip tables already handled,
  * collect one ExcelReportData per sheet, save the workbook in the temp folder and start Excel on
- * it. The calendar part loads locked, yearly recurring appointments into civ and lets the teacher
+ * it. The calendar part loads locked, yearly recurring appointments into calendarView1 and lets the teacher
  * add, view and remove appointments there.
  */
 using System.Collections.Generic;
 using System;
 using System.Linq;
-using CP.Core.Interfaces;
+using JALVIVIK.Core.Interfaces;
 using JALVIVIK.Controllers;
 using JALVIVIK.Presentation.Presenters;
 using JALVIVIK.Presentation.Views.ViewContracts;
@@ -23,7 +23,7 @@ namespace JALVIVIK.Presentation.Views
     {
         /// <summary>
         /// Sends Redo to the presenter behind the visible page. The selected node and the name of
-        /// ccd's selected page together pick both the page field and the presenter type to cast its
+        /// powersoftNavigator1's selected page together pick both the page field and the presenter type to cast its
         /// Tag to.
         /// </summary>
         void PowersoftContextMenuRedo(object sender, EventArgs e)
@@ -35,7 +35,7 @@ namespace JALVIVIK.Presentation.Views
                 JALVIVIK.Models.DataModels.CursoMateria item = SelectedNode as JALVIVIK.Models.DataModels.CursoMateria;
                 // Page names not listed here fall through both switches, so Redo is a no-op on
                 // them.
-                switch (ccd.SelectedPage.Name)
+                switch (powersoftNavigator1.SelectedPage.Name)
                 {
                     case "pagBookNote":
                         // Level abbreviation "I" means the grade page's Tag holds a
@@ -62,7 +62,7 @@ namespace JALVIVIK.Presentation.Views
                 // reads item, but the centralizer case reads item.nivel, so that case needs a
                 // Curso node.
                 JALVIVIK.Models.DataModels.Curso item = SelectedNode as JALVIVIK.Models.DataModels.Curso;
-                switch (ccd.SelectedPage.Name)
+                switch (powersoftNavigator1.SelectedPage.Name)
                 {
                     case "pagStudents":
                         ((StudentSyviToresenter)((ActivePageEstudiante).Tag)).Redo();
@@ -219,27 +219,27 @@ namespace JALVIVIK.Presentation.Views
         }
         
         /// <summary>
-        /// These four handlers all simulate a click on cei, so whatever cei's Click handler does
+        /// These four handlers all simulate a click on powersoftContextMenuItem4, so whatever powersoftContextMenuItem4's Click handler does
         /// runs for add/remove row and add/remove column alike.
         /// </summary>
         void PowersoftMainAddRow(object sender, EventArgs e)
         {
-            cei.PerformClick();
+            powersoftContextMenuItem4.PerformClick();
         }
 
         void PowersoftMainRemoveRow(object sender, EventArgs e)
         {
-            cei.PerformClick();
+            powersoftContextMenuItem4.PerformClick();
         }
 
         void PowersoftMainAddColumn(object sender, EventArgs e)
         {
-            cei.PerformClick();
+            powersoftContextMenuItem4.PerformClick();
         }
 
         void PowersoftMainRemoveColumn(object sender, EventArgs e)
         {
-            cei.PerformClick();
+            powersoftContextMenuItem4.PerformClick();
         }
 
         /// <summary>
@@ -293,7 +293,7 @@ namespace JALVIVIK.Presentation.Views
                 
                 List<JALVIVIK.Controllers.Models.ExcelReportData> reportsData = new List<JALVIVIK.Controllers.Models.ExcelReportData>();
                 
-                List<JALVIVIK.Models.DataModels.CursoMateria> all = cbl.GetAll();
+                List<JALVIVIK.Models.DataModels.CursoMateria> all = _cursoMateriaRepository.GetAll();
                 
                 string nameTable = string.Empty;
                 string tituloReporte = string.Empty;
@@ -373,7 +373,7 @@ namespace JALVIVIK.Presentation.Views
                                 Table = table.XlTableDraftAttendance(dtInicio, dtFinal, true)
                             };
                             
-                            // Sheets are added in the order of cbl.GetAll(), then month by month,
+                            // Sheets are added in the order of _cursoMateriaRepository.GetAll(), then month by month,
                             // and the generator receives them in that order.
                             reportsData.Add(datos);
                         }
@@ -538,7 +538,7 @@ namespace JALVIVIK.Presentation.Views
                 
                 List<JALVIVIK.Controllers.Models.ExcelReportData> reportsData = new List<JALVIVIK.Controllers.Models.ExcelReportData>();
                 
-                List<JALVIVIK.Models.DataModels.CursoMateria> all = cbl.GetAll();
+                List<JALVIVIK.Models.DataModels.CursoMateria> all = _cursoMateriaRepository.GetAll();
                 
                 string nameTable = string.Empty;
                 string tituloReporte = string.Empty;
@@ -641,17 +641,17 @@ namespace JALVIVIK.Presentation.Views
         }
 
         /// <summary>
-        /// Both fair commands are forwarded to cbx; the import hands it a new view to show.
+        /// Both fair commands are forwarded to _presenter; the import hands it a new view to show.
         /// </summary>
         void PowersoftContextMenuExportExpoFeriaExcel(object sender, EventArgs e)
         {
-            cbx.ExportarExpoFeriaExcel();
+            _presenter.ExportarExpoFeriaExcel();
         }
 
         void PowersoftContextMenuImportExpoferia(object sender, EventArgs e)
         {
             IImportExpoferiaView view = new ImportExpoferiaView();
-            cbx.ImportExpoferia(view);
+            _presenter.ImportExpoferia(view);
         }
         
         /// <summary>
@@ -696,35 +696,35 @@ namespace JALVIVIK.Presentation.Views
         }
 
         /// <summary>
-        /// Each menu entry sets one eCalendarView value on civ: Day, Week, Month or Year.
+        /// Each menu entry sets one eCalendarView value on calendarView1: Day, Week, Month or Year.
         /// </summary>
         void PowersoftMainMenuDayView(object sender, EventArgs e)
         {
-            this.civ.SelectedView = DevComponents.DotNetBar.Schedule.eCalendarView.Day;
+            this.calendarView1.SelectedView = DevComponents.DotNetBar.Schedule.eCalendarView.Day;
         }
 
         void PowersoftMainMenuWorkWeekView(object sender, EventArgs e)
         {
-            this.civ.SelectedView = DevComponents.DotNetBar.Schedule.eCalendarView.Week;
+            this.calendarView1.SelectedView = DevComponents.DotNetBar.Schedule.eCalendarView.Week;
         }
 
         void PowersoftMainMenuWeekView(object sender, EventArgs e)
         {
-            this.civ.SelectedView = DevComponents.DotNetBar.Schedule.eCalendarView.Month;
+            this.calendarView1.SelectedView = DevComponents.DotNetBar.Schedule.eCalendarView.Month;
         }
 
         void PowersoftMainMenuMonthView(object sender, EventArgs e)
         {
-            this.civ.SelectedView = DevComponents.DotNetBar.Schedule.eCalendarView.Year;
+            this.calendarView1.SelectedView = DevComponents.DotNetBar.Schedule.eCalendarView.Year;
         }
 
         /// <summary>
-        /// Only the start of the picked range is used, so civ jumps to that date whatever the
+        /// Only the start of the picked range is used, so calendarView1 jumps to that date whatever the
         /// length of the range.
         /// </summary>
         void MonthCalendar1DateRangeSelected(object sender, System.Windows.Forms.DateRangeEventArgs e)
         {
-            this.civ.ShowDate(e.Start);
+            this.calendarView1.ShowDate(e.Start);
         }
         
         /// <summary>
@@ -775,11 +775,11 @@ namespace JALVIVIK.Presentation.Views
             appointment.Recurrence.Yearly.RepeatOnMonth = dt.Month;
             appointment.Recurrence.Yearly.RepeatOnDayOfMonth = dt.Day;
 
-            civ.CalendarModel.Appointments.Add(appointment);
+            calendarView1.CalendarModel.Appointments.Add(appointment);
         }
 
         /// <summary>
-        /// Builds a repeating appointment with the default color and adds it to civ before
+        /// Builds a repeating appointment with the default color and adds it to calendarView1 before
         /// returning it. The daily pattern with all days allowed and an interval of 7 makes it
         /// repeat every seventh day from the start; the series stops at a fixed end date.
         /// </summary>
@@ -801,7 +801,7 @@ namespace JALVIVIK.Presentation.Views
                     appointment.Recurrence.RangeLimitType = DevComponents.Schedule.Model.eRecurrenceRangeLimitType.EndDate;
                     appointment.Recurrence.RangeEndDate = new DateTime(2026, 12, 31);
             
-            civ.CalendarModel.Appointments.Add(appointment);
+            calendarView1.CalendarModel.Appointments.Add(appointment);
             
             return appointment;
         }
@@ -820,7 +820,7 @@ namespace JALVIVIK.Presentation.Views
             appointment.Tooltip = tooltip;
             appointment.CategoryColor = DevComponents.Schedule.Model.Appointment.CategoryDefault;
             
-            civ.CalendarModel.Appointments.Add(appointment);
+            calendarView1.CalendarModel.Appointments.Add(appointment);
             return appointment;
         }
 
@@ -853,11 +853,11 @@ namespace JALVIVIK.Presentation.Views
 
         void PowersoftMainMenuUbicarHoy(object sender, EventArgs e)
         {
-            this.civ.ShowDate(System.DateTime.Today);
+            this.calendarView1.ShowDate(System.DateTime.Today);
         }
 
         /// <summary>
-        /// Without a selection in civ, the new appointment starts at 8:00 today and lasts 40
+        /// Without a selection in calendarView1, the new appointment starts at 8:00 today and lasts 40
         /// minutes.
         /// </summary>
         void PowersoftMainMenuAddApppointment(object sender, EventArgs e)
@@ -867,10 +867,10 @@ namespace JALVIVIK.Presentation.Views
             
             // Both selection ends must have a value; when they do, the selected range replaces the
             // default times before the dialog opens.
-            if(this.civ.DateSelectionStart!= null && this.civ.DateSelectionEnd != null)
+            if(this.calendarView1.DateSelectionStart!= null && this.calendarView1.DateSelectionEnd != null)
             {
-                startDate = this.civ.DateSelectionStart.Value;
-                endDate = this.civ.DateSelectionEnd.Value;
+                startDate = this.calendarView1.DateSelectionStart.Value;
+                endDate = this.calendarView1.DateSelectionEnd.Value;
             }
 
             INewAppointmentView newAppointment = new NewAppointmentView();
@@ -889,7 +889,7 @@ namespace JALVIVIK.Presentation.Views
                     newAppointment.StartDate, 
                     newAppointment.EndDate
                 );
-                this.civ.EnsureVisible(appt);
+                this.calendarView1.EnsureVisible(appt);
             }
         }
 
@@ -899,9 +899,9 @@ namespace JALVIVIK.Presentation.Views
         /// </summary>
         void PowersoftMainMenuVerApppointment(object sender, EventArgs e)
         {
-            if(this.civ.SelectedAppointments.Count > 0)
+            if(this.calendarView1.SelectedAppointments.Count > 0)
             {
-                var view = this.civ.SelectedAppointments.First();
+                var view = this.calendarView1.SelectedAppointments.First();
                 
                 if(view != null)
                 {
@@ -919,25 +919,25 @@ namespace JALVIVIK.Presentation.Views
         }
 
         /// <summary>
-        /// Removes only the first selected appointment from civ's model; other selected ones stay.
+        /// Removes only the first selected appointment from calendarView1's model; other selected ones stay.
         /// </summary>
         void PowersoftMainMenuRemoveApppointment(object sender, EventArgs e)
         {
-            if(this.civ.SelectedAppointments.Count > 0)
+            if(this.calendarView1.SelectedAppointments.Count > 0)
             {
-                var view = this.civ.SelectedAppointments.First();
+                var view = this.calendarView1.SelectedAppointments.First();
                 
                 if(view != null)
                 {
-                    this.civ.CalendarModel.Appointments.Remove(view.Appointment);
+                    this.calendarView1.CalendarModel.Appointments.Remove(view.Appointment);
                 }
             }
         }
         
         /// <summary>
-        /// Adds a cja entry for one course-subject, showing the subject abbreviation with the grade
+        /// Adds a powersoftContextMenuItems4 entry for one course-subject, showing the subject abbreviation with the grade
         /// name, parallel and level as extra text. The course-subject is kept in Tag so that
-        /// GoRouteMainMenuItemClicked can get at it.
+        /// OnCalendarItemPopupOpening can get at it.
         /// </summary>
         void LoadItemCursoMateria(JALVIVIK.Models.DataModels.CursoMateria cursoMateria)
         {
@@ -946,9 +946,9 @@ namespace JALVIVIK.Presentation.Views
             menu.Text = cursoMateria.materia.abreviatura;
             menu.ExtraText = JALVIVIK.Models.AppData.Grados[cursoMateria.curso.grado] + " " + cursoMateria.curso.paralelo + "\n" + cursoMateria.curso.nivel.abreviatura;
             menu.Tag = cursoMateria;
-            menu.Click += new System.EventHandler(this.GoRouteMainMenuItemClicked);
+            menu.Click += new System.EventHandler(this.OnCalendarItemPopupOpening);
 
-            this.cja.Items.Add(menu);
+            this.powersoftContextMenuItems4.Items.Add(menu);
         }
     }
 }

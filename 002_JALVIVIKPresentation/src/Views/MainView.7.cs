@@ -8,7 +8,7 @@
  */
 namespace JALVIVIK.Presentation.Views
 {
-  using CP.Core.Interfaces;
+  using JALVIVIK.Core.Interfaces;
   using JALVIVIK.Infrastructure;
   using JALVIVIK.Models;
   using JALVIVIK.Models.DataModels;
@@ -28,7 +28,6 @@ namespace JALVIVIK.Presentation.Views
   /// <summary>
   /// Main view of the application
   /// </summary>
-  [Export(typeof(IHost))]
   public partial class MainView : PowersoftForm, IMainView
   {
     /// <summary>
@@ -50,25 +49,25 @@ namespace JALVIVIK.Presentation.Views
           // selection.
           DateTime toDay = DateTime.Today.AddHours(8);
           DateTime toDayNext = toDay.AddMinutes(40);
-          DateTime? dtStart = this.civ.DateSelectionStart;
+          DateTime? dtStart = this.calendarView1.DateSelectionStart;
           // The selection replaces the default only when both start and end are set; with only a
           // start, the 08:00 to 08:40 slot is kept.
           if (dtStart != null)
           {
-            dtStart = this.civ.DateSelectionEnd;
+            dtStart = this.calendarView1.DateSelectionEnd;
             if (dtStart != null)
             {
-              dtStart = this.civ.DateSelectionStart;
+              dtStart = this.calendarView1.DateSelectionStart;
               toDay = dtStart.Value;
-              dtStart = this.civ.DateSelectionEnd;
+              dtStart = this.calendarView1.DateSelectionEnd;
               toDayNext = dtStart.Value;
             }
           }
 
           // creates an appointment
-          Appointment Apt = AddAppointment(cm.materia.abreviatura, AppData.Grados[cm.curso.grado] + " - " + cm.curso.paralelo + " - " + cm.curso.nivel.abreviatura, cm.materia.abreviatura + " - " + AppData.Grados[cm.curso.grado] + " - " + cm.curso.paralelo + " - " + cm.curso.nivel.abreviatura, toDay, toDayNext);
+          Appointment Apt = CreateAppointment(cm.materia.abreviatura, AppData.Grados[cm.curso.grado] + " - " + cm.curso.paralelo + " - " + cm.curso.nivel.abreviatura, cm.materia.abreviatura + " - " + AppData.Grados[cm.curso.grado] + " - " + cm.curso.paralelo + " - " + cm.curso.nivel.abreviatura, toDay, toDayNext);
           // Brings the new appointment into view in the calendar.
-          this.civ.EnsureVisible(Apt);
+          this.calendarView1.EnsureVisible(Apt);
         }
       }
     }
@@ -145,11 +144,11 @@ namespace JALVIVIK.Presentation.Views
 
     protected override void Dispose(bool disposing)
     {
-      // cbz is released only on explicit disposal and only if it exists, while base disposal runs
+      // components is released only on explicit disposal and only if it exists, while base disposal runs
       // in every case.
-      if (disposing && (this.cbz != null))
+      if (disposing && (this.components != null))
       {
-        this.cbz.Dispose();
+        this.components.Dispose();
       }
 
       base.Dispose(disposing);

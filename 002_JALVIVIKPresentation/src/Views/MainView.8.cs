@@ -22,1791 +22,1766 @@ namespace JALVIVIK.Presentation.Views {
     using Powersoft.Controls.Docking;
     using Powersoft.Controls.Workspace;
     using System.ComponentModel.Composition;
-    using CP.Core.Interfaces;
+    using JALVIVIK.Core.Interfaces;
     using JALVIVIK.Presentation.Views.ViewContracts;
-    using JALVIVIK.Presentation.Enums;
-    using JALVIVIK.Presentation.Reportes;
     using System.Data.OleDb;
-    using CP.Core.Models;
-    using JALVIVIK.Models.Core;
     using Powersoft.Controls.Navigator;
-    using Powersoft.Core;
-    using CP.CoreServices.Services;
     using JALVIVIK.Models;
-    using CP.CoreServices.Constant;
     using JALVIVIK.Packages.ListControl;
-    using Powersoft.Components.Xtra;
-    using Powersoft.Components.Schedule;
     using DevComponents.DotNetBar.Schedule;
-    using CP.CoreServices.Categoria;
-    using CP.Controls.BaseForm;
-    using CP.Core.Utility;
-    using JALVIVIK.Presentation.Utility.Messages.Views.Main;
-    using CP.Core.Utility.Handle;
-    using CP.Localization.Utility.Forms;
 
-    [Export(typeof(IHost))]
     public partial class MainView : PowersoftForm, IMainView, IBaseView, IServiceProvider, IHost {
         /// <summary>
         /// Assigns every UI field of the form, so any field read before this runs is still null. A
-        /// second call would add a second cfj, ccb and cca to Controls and subscribe every handler
+        /// second call would add a second panel1, statusStrip1 and powersoftRibbon1 to Controls and subscribe every handler
         /// again, because nothing here removes the first set. Each BeginInit or SuspendLayout
         /// opened below is closed near the end; a new container control needs both halves, or its
         /// layout stays suspended.
         /// </summary>
-        private void ckf() {
-            // cbz is passed only to the ImageList ccj and the NotifyIcon cie. A component built
-            // with a container adds itself to that container, so disposing cbz disposes both.
+        private void InitializeComponent() {
+            // components is passed only to the ImageList imageList1 and the NotifyIcon notifyIcon1. A component built
+            // with a container adds itself to that container, so disposing components disposes both.
             // Every other object here is owned through the control tree or through the ribbon
             // collections it is added to.
-            cbz = new Container();
+            components = new Container();
             // Reads the resources embedded for the MainView type. It is used three times below:
-            // for ccj's image stream, for the tray icon cie and for the form icon. Every key goes
+            // for imageList1's image stream, for the tray icon notifyIcon1 and for the form icon. Every key goes
             // through ad.he, so each resulting key must match an embedded resource name exactly.
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainView));
             // treeNode4 must exist before treeNode5, because treeNode5's constructor takes it as
             // its only child. Their Name, Tag and Text values are set much later, just before the
-            // pair is added to cfy; this is the only tree content created anywhere in this method.
+            // pair is added to powersoftTreeView3; this is the only tree content created anywhere in this method.
             TreeNode treeNode4 = new TreeNode(ad.he(-952767306));
             TreeNode treeNode5 = new TreeNode(ad.he(-952767268), new TreeNode[] {treeNode4});
             // From here to the suspend block, objects are only constructed: nothing is parented or
             // configured yet, so this order does not decide any display order. The AddRange calls
             // further down decide that. A field only needs to be constructed here before the first
             // line that sets one of its properties.
-            cca = new PowersoftRibbon();
-            // cfh is a button spec that sits on the ribbon itself rather than inside a tab. ces,
-            // cet, cho and chp become the quick-access toolbar buttons, in the order given to
+            powersoftRibbon1 = new PowersoftRibbon();
+            // buttonSpecAny1 is a button spec that sits on the ribbon itself rather than inside a tab. powersoftRibbonQATButton1,
+            // powersoftRibbonQATButton2, powersoftRibbonQATButton3 and powersoftRibbonQATButton4 become the quick-access toolbar buttons, in the order given to
             // QATButtons.
-            cfh = new ButtonSpecAny();
-            ces = new PowersoftRibbonQATButton();
-            cet = new PowersoftRibbonQATButton();
-            cho = new PowersoftRibbonQATButton();
-            chp = new PowersoftRibbonQATButton();
-            // cee through cen form the application-button menu. ceg and cej are separators, and
-            // cji, cjn and cjt are item collections that later become the submenus of cep, ceq and
-            // cer.
-            cee = new PowersoftContextMenuItem();
-            cef = new PowersoftContextMenuItem();
-            ceg = new PowersoftContextMenuSeparator();
-            ceh = new PowersoftContextMenuItem();
-            cei = new PowersoftContextMenuItem();
-            cej = new PowersoftContextMenuSeparator();
-            cek = new PowersoftContextMenuItem();
-            cep = new PowersoftContextMenuItem();
+            buttonSpecAny1 = new ButtonSpecAny();
+            powersoftRibbonQATButton1 = new PowersoftRibbonQATButton();
+            powersoftRibbonQATButton2 = new PowersoftRibbonQATButton();
+            powersoftRibbonQATButton3 = new PowersoftRibbonQATButton();
+            powersoftRibbonQATButton4 = new PowersoftRibbonQATButton();
+            // powersoftContextMenuItem1 through powersoftContextMenuItem8 form the application-button menu. powersoftContextMenuSeparator1 and powersoftContextMenuSeparator2 are separators, and
+            // powersoftContextMenuItems5, powersoftContextMenuItems6 and powersoftContextMenuItems7 are item collections that later become the submenus of powersoftContextMenuItem10, powersoftContextMenuItem11 and
+            // powersoftContextMenuItem12.
+            powersoftContextMenuItem1 = new PowersoftContextMenuItem();
+            powersoftContextMenuItem2 = new PowersoftContextMenuItem();
+            powersoftContextMenuSeparator1 = new PowersoftContextMenuSeparator();
+            powersoftContextMenuItem3 = new PowersoftContextMenuItem();
+            powersoftContextMenuItem4 = new PowersoftContextMenuItem();
+            powersoftContextMenuSeparator2 = new PowersoftContextMenuSeparator();
+            powersoftContextMenuItem5 = new PowersoftContextMenuItem();
+            powersoftContextMenuItem10 = new PowersoftContextMenuItem();
             // Each of the three submenu collections is built the same way: one
             // PowersoftContextMenuItems holding a PowersoftContextMenuHeading followed by plain
-            // items. cji is paired with cjj, cjn with cjo, and cjt with cju.
-            cji = new PowersoftContextMenuItems();
-            cjj = new PowersoftContextMenuHeading();
-            cjk = new PowersoftContextMenuItem();
-            cjl = new PowersoftContextMenuItem();
-            cjm = new PowersoftContextMenuItem();
-            ceq = new PowersoftContextMenuItem();
-            cjn = new PowersoftContextMenuItems();
-            cjo = new PowersoftContextMenuHeading();
-            cjp = new PowersoftContextMenuItem();
-            cjq = new PowersoftContextMenuItem();
-            cjr = new PowersoftContextMenuItem();
-            cer = new PowersoftContextMenuItem();
-            cjt = new PowersoftContextMenuItems();
-            cju = new PowersoftContextMenuHeading();
-            cjv = new PowersoftContextMenuItem();
-            cjw = new PowersoftContextMenuItem();
-            ceo = new PowersoftContextMenuItem();
-            cel = new PowersoftContextMenuItem();
-            cem = new PowersoftContextMenuItem();
-            cen = new PowersoftContextMenuItem();
+            // items. powersoftContextMenuItems5 is paired with powersoftContextMenuHeading3, powersoftContextMenuItems6 with powersoftContextMenuHeading4, and powersoftContextMenuItems7 with powersoftContextMenuHeading5.
+            powersoftContextMenuItems5 = new PowersoftContextMenuItems();
+            powersoftContextMenuHeading3 = new PowersoftContextMenuHeading();
+            powersoftContextMenuItem21 = new PowersoftContextMenuItem();
+            powersoftContextMenuItem22 = new PowersoftContextMenuItem();
+            powersoftContextMenuItem23 = new PowersoftContextMenuItem();
+            powersoftContextMenuItem11 = new PowersoftContextMenuItem();
+            powersoftContextMenuItems6 = new PowersoftContextMenuItems();
+            powersoftContextMenuHeading4 = new PowersoftContextMenuHeading();
+            powersoftContextMenuItem24 = new PowersoftContextMenuItem();
+            powersoftContextMenuItem25 = new PowersoftContextMenuItem();
+            powersoftContextMenuItem26 = new PowersoftContextMenuItem();
+            powersoftContextMenuItem12 = new PowersoftContextMenuItem();
+            powersoftContextMenuItems7 = new PowersoftContextMenuItems();
+            powersoftContextMenuHeading5 = new PowersoftContextMenuHeading();
+            powersoftContextMenuItem27 = new PowersoftContextMenuItem();
+            powersoftContextMenuItem28 = new PowersoftContextMenuItem();
+            powersoftContextMenuItem9 = new PowersoftContextMenuItem();
+            powersoftContextMenuItem6 = new PowersoftContextMenuItem();
+            powersoftContextMenuItem7 = new PowersoftContextMenuItem();
+            powersoftContextMenuItem8 = new PowersoftContextMenuItem();
             // Ribbon objects nest three levels deep: a tab holds groups, a group holds containers
             // (GroupTriple or GroupLines), and a container holds buttons, labels or a numeric box.
             // The nesting is set only by the Groups.AddRange and Items.AddRange calls below, not
             // by the construction order.
-            cci = new PowersoftRibbonTab();
-            ccu = new PowersoftRibbonGroup();
-            ccv = new PowersoftRibbonGroupTriple();
-            cif = new PowersoftRibbonGroupButton();
-            chk = new PowersoftRibbonGroupButton();
-            chl = new PowersoftRibbonGroupButton();
-            cil = new PowersoftRibbonGroupTriple();
-            cim = new PowersoftRibbonGroupButton();
-            chm = new PowersoftRibbonGroupTriple();
-            chn = new PowersoftRibbonGroupButton();
-            chg = new PowersoftRibbonGroupTriple();
-            chh = new PowersoftRibbonGroupButton();
-            chi = new PowersoftRibbonGroupButton();
-            ccw = new PowersoftRibbonGroup();
-            ccx = new PowersoftRibbonGroupTriple();
-            cid = new PowersoftRibbonGroupButton();
-            ccy = new PowersoftRibbonGroupButton();
-            cfd = new PowersoftRibbonGroup();
-            cfe = new PowersoftRibbonGroupTriple();
-            cff = new PowersoftRibbonGroupButton();
-            cft = new PowersoftRibbonGroupButton();
-            cht = new PowersoftRibbonGroupTriple();
-            chu = new PowersoftRibbonGroupButton();
-            cik = new PowersoftRibbonGroupButton();
-            cip = new PowersoftRibbonGroup();
-            ciq = new PowersoftRibbonGroupTriple();
-            cir = new PowersoftRibbonGroupButton();
-            cjs = new PowersoftRibbonGroupButton();
-            cjf = new PowersoftRibbonGroup();
-            cjg = new PowersoftRibbonGroupTriple();
-            cjh = new PowersoftRibbonGroupButton();
-            cea = new PowersoftRibbonTab();
-            cgx = new PowersoftRibbonGroup();
-            cgy = new PowersoftRibbonGroupTriple();
-            cig = new PowersoftRibbonGroupButton();
-            cgz = new PowersoftRibbonGroupButton();
-            ceb = new PowersoftRibbonGroup();
-            cec = new PowersoftRibbonGroupTriple();
-            ced = new PowersoftRibbonGroupButton();
-            cfu = new PowersoftRibbonGroup();
-            cfv = new PowersoftRibbonGroupTriple();
-            cfw = new PowersoftRibbonGroupButton();
-            // cgt, chx, ciz and cgi are drop-down menus. Each is later attached to a DropDown-type
+            powersoftRibbonTab1 = new PowersoftRibbonTab();
+            powersoftRibbonGroup2 = new PowersoftRibbonGroup();
+            powersoftRibbonGroupTriple1 = new PowersoftRibbonGroupTriple();
+            powersoftRibbonGroupButton38 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroupButton29 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroupButton30 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroupTriple26 = new PowersoftRibbonGroupTriple();
+            powersoftRibbonGroupButton43 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroupTriple21 = new PowersoftRibbonGroupTriple();
+            powersoftRibbonGroupButton31 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroupTriple20 = new PowersoftRibbonGroupTriple();
+            powersoftRibbonGroupButton26 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroupButton27 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroup3 = new PowersoftRibbonGroup();
+            powersoftRibbonGroupTriple2 = new PowersoftRibbonGroupTriple();
+            powersoftRibbonGroupButton37 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroupButton1 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroup10 = new PowersoftRibbonGroup();
+            powersoftRibbonGroupTriple10 = new PowersoftRibbonGroupTriple();
+            powersoftRibbonGroupButton13 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroupButton17 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroupTriple23 = new PowersoftRibbonGroupTriple();
+            powersoftRibbonGroupButton33 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroupButton42 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroup20 = new PowersoftRibbonGroup();
+            powersoftRibbonGroupTriple27 = new PowersoftRibbonGroupTriple();
+            powersoftRibbonGroupButton46 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroupButton51 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroup21 = new PowersoftRibbonGroup();
+            powersoftRibbonGroupTriple30 = new PowersoftRibbonGroupTriple();
+            powersoftRibbonGroupButton50 = new PowersoftRibbonGroupButton();
+            powersoftRibbonTab4 = new PowersoftRibbonTab();
+            powersoftRibbonGroup17 = new PowersoftRibbonGroup();
+            powersoftRibbonGroupTriple17 = new PowersoftRibbonGroupTriple();
+            powersoftRibbonGroupButton39 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroupButton22 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroup9 = new PowersoftRibbonGroup();
+            powersoftRibbonGroupTriple9 = new PowersoftRibbonGroupTriple();
+            powersoftRibbonGroupButton12 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroup13 = new PowersoftRibbonGroup();
+            powersoftRibbonGroupTriple13 = new PowersoftRibbonGroupTriple();
+            powersoftRibbonGroupButton18 = new PowersoftRibbonGroupButton();
+            // powersoftContextMenu2, powersoftContextMenu3, powersoftContextMenu4 and powersoftContextMenu1 are drop-down menus. Each is later attached to a DropDown-type
             // ribbon button through its PowersoftContextMenu property.
-            cgt = new PowersoftContextMenu();
-            cgu = new PowersoftContextMenuItems();
-            cgv = new PowersoftContextMenuItem();
-            cgw = new PowersoftContextMenuItem();
-            chv = new PowersoftRibbonGroupButton();
-            chx = new PowersoftContextMenu();
-            chy = new PowersoftContextMenuItems();
-            chz = new PowersoftContextMenuItem();
-            cia = new PowersoftContextMenuItem();
-            ccr = new PowersoftRibbonTab();
-            cct = new PowersoftRibbonGroup();
-            cih = new PowersoftRibbonGroupTriple();
-            cii = new PowersoftRibbonGroupButton();
-            cha = new PowersoftRibbonGroupTriple();
-            chb = new PowersoftRibbonGroupButton();
-            chw = new PowersoftRibbonGroupButton();
-            cic = new PowersoftRibbonGroupButton();
-            cis = new PowersoftRibbonGroupTriple();
-            cit = new PowersoftRibbonGroupButton();
-            cje = new PowersoftRibbonGroupButton();
-            ccz = new PowersoftRibbonGroup();
-            cda = new PowersoftRibbonGroupTriple();
-            cdb = new PowersoftRibbonGroupButton();
-            cdo = new PowersoftRibbonGroup();
-            cdp = new PowersoftRibbonGroupTriple();
-            cdq = new PowersoftRibbonGroupButton();
-            cgr = new PowersoftRibbonGroupTriple();
-            cgs = new PowersoftRibbonGroupButton();
-            chd = new PowersoftRibbonGroup();
-            che = new PowersoftRibbonGroupTriple();
-            chf = new PowersoftRibbonGroupButton();
-            cio = new PowersoftRibbonGroupButton();
-            chq = new PowersoftRibbonGroup();
-            chr = new PowersoftRibbonGroupTriple();
-            chs = new PowersoftRibbonGroupButton();
-            ccs = new PowersoftRibbonTab();
-            cdc = new PowersoftRibbonGroup();
-            cdd = new PowersoftRibbonGroupTriple();
-            cds = new PowersoftRibbonGroupButton();
-            ciz = new PowersoftContextMenu();
-            cja = new PowersoftContextMenuItems();
-            cjd = new PowersoftContextMenuHeading();
-            cjb = new PowersoftContextMenuItem();
-            cjc = new PowersoftContextMenuHeading();
-            cdt = new PowersoftRibbonGroupLines();
-            cdu = new PowersoftRibbonGroupButton();
-            cdv = new PowersoftRibbonGroupButton();
-            cix = new PowersoftRibbonGroupTriple();
-            ciy = new PowersoftRibbonGroupButton();
-            cde = new PowersoftRibbonGroup();
-            cdf = new PowersoftRibbonGroupTriple();
-            cdg = new PowersoftRibbonGroupButton();
-            cdh = new PowersoftRibbonGroup();
-            cdi = new PowersoftRibbonGroupTriple();
-            cdj = new PowersoftRibbonGroupButton();
-            cdk = new PowersoftRibbonGroupButton();
-            cdl = new PowersoftRibbonGroupButton();
-            cdm = new PowersoftRibbonGroupTriple();
-            cdn = new PowersoftRibbonGroupButton();
-            cfk = new PowersoftRibbonTab();
-            cfl = new PowersoftRibbonGroup();
-            cib = new PowersoftRibbonGroupTriple();
-            cij = new PowersoftRibbonGroupButton();
-            cfm = new PowersoftRibbonGroupTriple();
-            cfn = new PowersoftRibbonGroupButton();
-            cfs = new PowersoftRibbonGroupButton();
-            chj = new PowersoftRibbonGroupButton();
-            cfo = new PowersoftRibbonGroup();
-            cfp = new PowersoftRibbonGroupTriple();
-            cfq = new PowersoftRibbonGroupButton();
-            chc = new PowersoftRibbonGroupButton();
-            cgf = new PowersoftRibbonGroup();
-            cgg = new PowersoftRibbonGroupTriple();
-            cgh = new PowersoftRibbonGroupButton();
-            cin = new PowersoftRibbonGroupButton();
-            cga = new PowersoftRibbonTab();
-            cgb = new PowersoftRibbonGroup();
-            cgc = new PowersoftRibbonGroupTriple();
-            cgd = new PowersoftRibbonGroupButton();
-            cgi = new PowersoftContextMenu();
-            cgj = new PowersoftContextMenuItems();
-            cgk = new PowersoftContextMenuItem();
-            cgl = new PowersoftContextMenuItem();
-            cgm = new PowersoftContextMenuItem();
-            cgn = new PowersoftRibbonGroup();
-            cgo = new PowersoftRibbonGroupLines();
-            cgp = new PowersoftRibbonGroupLabel();
-            cgq = new PowersoftRibbonGroupNumericUpDown();
+            powersoftContextMenu2 = new PowersoftContextMenu();
+            powersoftContextMenuItems2 = new PowersoftContextMenuItems();
+            powersoftContextMenuItem16 = new PowersoftContextMenuItem();
+            powersoftContextMenuItem17 = new PowersoftContextMenuItem();
+            powersoftRibbonGroupButton34 = new PowersoftRibbonGroupButton();
+            powersoftContextMenu3 = new PowersoftContextMenu();
+            powersoftContextMenuItems3 = new PowersoftContextMenuItems();
+            powersoftContextMenuItem18 = new PowersoftContextMenuItem();
+            powersoftContextMenuItem19 = new PowersoftContextMenuItem();
+            powersoftRibbonTab2 = new PowersoftRibbonTab();
+            powersoftRibbonGroup1 = new PowersoftRibbonGroup();
+            powersoftRibbonGroupTriple25 = new PowersoftRibbonGroupTriple();
+            powersoftRibbonGroupButton40 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroupTriple18 = new PowersoftRibbonGroupTriple();
+            powersoftRibbonGroupButton23 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroupButton35 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroupButton36 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroupTriple28 = new PowersoftRibbonGroupTriple();
+            powersoftRibbonGroupButton47 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroupButton49 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroup4 = new PowersoftRibbonGroup();
+            powersoftRibbonGroupTriple3 = new PowersoftRibbonGroupTriple();
+            powersoftRibbonGroupButton2 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroup8 = new PowersoftRibbonGroup();
+            powersoftRibbonGroupTriple8 = new PowersoftRibbonGroupTriple();
+            powersoftRibbonGroupButton8 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroupTriple16 = new PowersoftRibbonGroupTriple();
+            powersoftRibbonGroupButton21 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroup18 = new PowersoftRibbonGroup();
+            powersoftRibbonGroupTriple19 = new PowersoftRibbonGroupTriple();
+            powersoftRibbonGroupButton25 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroupButton45 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroup19 = new PowersoftRibbonGroup();
+            powersoftRibbonGroupTriple22 = new PowersoftRibbonGroupTriple();
+            powersoftRibbonGroupButton32 = new PowersoftRibbonGroupButton();
+            powersoftRibbonTab3 = new PowersoftRibbonTab();
+            powersoftRibbonGroup5 = new PowersoftRibbonGroup();
+            powersoftRibbonGroupTriple4 = new PowersoftRibbonGroupTriple();
+            powersoftRibbonGroupButton9 = new PowersoftRibbonGroupButton();
+            powersoftContextMenu4 = new PowersoftContextMenu();
+            powersoftContextMenuItems4 = new PowersoftContextMenuItems();
+            powersoftContextMenuHeading2 = new PowersoftContextMenuHeading();
+            powersoftContextMenuItem20 = new PowersoftContextMenuItem();
+            powersoftContextMenuHeading1 = new PowersoftContextMenuHeading();
+            powersoftRibbonGroupLines1 = new PowersoftRibbonGroupLines();
+            powersoftRibbonGroupButton10 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroupButton11 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroupTriple29 = new PowersoftRibbonGroupTriple();
+            powersoftRibbonGroupButton48 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroup6 = new PowersoftRibbonGroup();
+            powersoftRibbonGroupTriple5 = new PowersoftRibbonGroupTriple();
+            powersoftRibbonGroupButton3 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroup7 = new PowersoftRibbonGroup();
+            powersoftRibbonGroupTriple6 = new PowersoftRibbonGroupTriple();
+            powersoftRibbonGroupButton4 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroupButton5 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroupButton6 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroupTriple7 = new PowersoftRibbonGroupTriple();
+            powersoftRibbonGroupButton7 = new PowersoftRibbonGroupButton();
+            powersoftRibbonTab5 = new PowersoftRibbonTab();
+            powersoftRibbonGroup11 = new PowersoftRibbonGroup();
+            powersoftRibbonGroupTriple24 = new PowersoftRibbonGroupTriple();
+            powersoftRibbonGroupButton41 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroupTriple11 = new PowersoftRibbonGroupTriple();
+            powersoftRibbonGroupButton14 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroupButton16 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroupButton28 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroup12 = new PowersoftRibbonGroup();
+            powersoftRibbonGroupTriple12 = new PowersoftRibbonGroupTriple();
+            powersoftRibbonGroupButton15 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroupButton24 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroup15 = new PowersoftRibbonGroup();
+            powersoftRibbonGroupTriple15 = new PowersoftRibbonGroupTriple();
+            powersoftRibbonGroupButton20 = new PowersoftRibbonGroupButton();
+            powersoftRibbonGroupButton44 = new PowersoftRibbonGroupButton();
+            powersoftRibbonTab6 = new PowersoftRibbonTab();
+            powersoftRibbonGroup14 = new PowersoftRibbonGroup();
+            powersoftRibbonGroupTriple14 = new PowersoftRibbonGroupTriple();
+            powersoftRibbonGroupButton19 = new PowersoftRibbonGroupButton();
+            powersoftContextMenu1 = new PowersoftContextMenu();
+            powersoftContextMenuItems1 = new PowersoftContextMenuItems();
+            powersoftContextMenuItem13 = new PowersoftContextMenuItem();
+            powersoftContextMenuItem14 = new PowersoftContextMenuItem();
+            powersoftContextMenuItem15 = new PowersoftContextMenuItem();
+            powersoftRibbonGroup16 = new PowersoftRibbonGroup();
+            powersoftRibbonGroupLines2 = new PowersoftRibbonGroupLines();
+            powersoftRibbonGroupLabel1 = new PowersoftRibbonGroupLabel();
+            powersoftRibbonGroupNumericUpDown1 = new PowersoftRibbonGroupNumericUpDown();
             // From here on come the body controls: the status strip and its label, the split
             // container, the two navigators with their pages, the tree views, the MonthCalendar,
-            // the five workspaces, the calendar view and date navigator, the start panel ceu with
-            // its children, the host panel cfj and the tray icon.
-            ccb = new StatusStrip();
-            cck = new ToolStripStatusLabel();
-            ccc = new PowersoftSplitContainer();
-            ccd = new PowersoftNavigator();
-            cce = new ButtonSpecNavigator();
-            ccf = new PowersoftPage();
-            ccq = new PowersoftTreeView();
-            // ccj is shared by all five tree views below. Which picture each tree shows is chosen
+            // the five workspaces, the calendar view and date navigator, the start panel powersoftPanel1 with
+            // its children, the host panel panel1 and the tray icon.
+            statusStrip1 = new StatusStrip();
+            toolStripStatusLabel1 = new ToolStripStatusLabel();
+            powersoftSplitContainer1 = new PowersoftSplitContainer();
+            powersoftNavigator1 = new PowersoftNavigator();
+            buttonSpecNavigator1 = new ButtonSpecNavigator();
+            powersoftPage1 = new PowersoftPage();
+            materiasTreeViewRegistro = new PowersoftTreeView();
+            // imageList1 is shared by all five tree views below. Which picture each tree shows is chosen
             // only by the ImageIndex values set on each tree.
-            ccj = new ImageList(cbz);
-            cdw = new PowersoftPage();
-            cdy = new PowersoftTreeView();
-            ccg = new PowersoftPage();
-            ccp = new PowersoftTreeView();
-            cch = new PowersoftPage();
-            ciu = new MonthCalendar();
-            cfb = new PowersoftPage();
-            cfi = new PowersoftTreeView();
-            cfx = new PowersoftPage();
-            cfy = new PowersoftTreeView();
-            // ccl is the right-hand navigator. Its six pages ccm, cdx, ccn, cco, cfc and cfz line
-            // up position by position with the six left pages of ccd.
-            ccl = new PowersoftNavigator();
-            ccm = new PowersoftPage();
-            cdr = new PowersoftDockableWorkspace();
-            cdx = new PowersoftPage();
-            cdz = new PowersoftDockableWorkspace();
-            ccn = new PowersoftPage();
-            cfg = new PowersoftDockableWorkspace();
-            cco = new PowersoftPage();
-            civ = new CalendarView();
-            ciw = new DateNavigator();
-            cfc = new PowersoftPage();
-            cfr = new PowersoftDockableWorkspace();
-            cfz = new PowersoftPage();
-            cge = new PowersoftDockableWorkspace();
-            // ceu is a second full-size panel that shares cfj with the split container ccc; see
-            // the z-order note at cfj below.
-            ceu = new PowersoftPanel();
-            cev = new JALVIVIK.Packages.ListControl.ListControl();
-            cew = new PowersoftLabel();
-            cex = new PowersoftLabel();
-            cey = new PowersoftButton();
-            cez = new PowersoftButton();
-            cfa = new PowersoftButton();
-            cfj = new Panel();
-            // The tray icon is created with cbz, so it is released when cbz is disposed, not when
+            imageList1 = new ImageList(components);
+            powersoftPage7 = new PowersoftPage();
+            materiasTreeViewAsistencia = new PowersoftTreeView();
+            powersoftPage2 = new PowersoftPage();
+            powersoftTreeView1 = new PowersoftTreeView();
+            powersoftPage3 = new PowersoftPage();
+            monthCalendar1 = new MonthCalendar();
+            powersoftPage9 = new PowersoftPage();
+            powersoftTreeView2 = new PowersoftTreeView();
+            powersoftPage11 = new PowersoftPage();
+            powersoftTreeView3 = new PowersoftTreeView();
+            // powersoftNavigator2 is the right-hand navigator. Its six pages powersoftPage4, powersoftPage8, powersoftPage5, powersoftPage6, powersoftPage10 and powersoftPage12 line
+            // up position by position with the six left pages of powersoftNavigator1.
+            powersoftNavigator2 = new PowersoftNavigator();
+            powersoftPage4 = new PowersoftPage();
+            powersoftDockableWorkspace1 = new PowersoftDockableWorkspace();
+            powersoftPage8 = new PowersoftPage();
+            powersoftDockableWorkspace2 = new PowersoftDockableWorkspace();
+            powersoftPage5 = new PowersoftPage();
+            powersoftDockableWorkspace3 = new PowersoftDockableWorkspace();
+            powersoftPage6 = new PowersoftPage();
+            calendarView1 = new CalendarView();
+            dateNavigator1 = new DateNavigator();
+            powersoftPage10 = new PowersoftPage();
+            powersoftDockableWorkspace4 = new PowersoftDockableWorkspace();
+            powersoftPage12 = new PowersoftPage();
+            powersoftDockableWorkspace5 = new PowersoftDockableWorkspace();
+            // powersoftPanel1 is a second full-size panel that shares panel1 with the split container powersoftSplitContainer1; see
+            // the z-order note at panel1 below.
+            powersoftPanel1 = new PowersoftPanel();
+            listControl1 = new JALVIVIK.Packages.ListControl.ListControl();
+            powersoftLabel1 = new PowersoftLabel();
+            powersoftLabel2 = new PowersoftLabel();
+            powersoftButton1 = new PowersoftButton();
+            powersoftButton2 = new PowersoftButton();
+            powersoftButton3 = new PowersoftButton();
+            panel1 = new Panel();
+            // The tray icon is created with components, so it is released when components is disposed, not when
             // the form's controls are.
-            cie = new NotifyIcon(cbz);
-            ((ISupportInitialize)(cca)).BeginInit();
+            notifyIcon1 = new NotifyIcon(components);
+            ((ISupportInitialize)(powersoftRibbon1)).BeginInit();
             // The suspend phase switches every component that later receives children or many
             // properties into an initializing or suspended state, so layout runs once at the end
-            // instead of after each setting. The navigator ccd and the five workspaces get
+            // instead of after each setting. The navigator powersoftNavigator1 and the five workspaces get
             // BeginInit only, while the pages and panels also get SuspendLayout. This asymmetry is
             // mirrored exactly in the resume phase.
-            ccb.SuspendLayout();
-            ((ISupportInitialize)(ccc)).BeginInit();
-            ((ISupportInitialize)(ccc.Panel1)).BeginInit();
-            ccc.Panel1.SuspendLayout();
-            ((ISupportInitialize)(ccc.Panel2)).BeginInit();
-            ccc.Panel2.SuspendLayout();
-            ccc.SuspendLayout();
-            ((ISupportInitialize)(ccd)).BeginInit();
-            ((ISupportInitialize)(ccf)).BeginInit();
-            ccf.SuspendLayout();
-            ((ISupportInitialize)(cdw)).BeginInit();
-            cdw.SuspendLayout();
-            ((ISupportInitialize)(ccg)).BeginInit();
-            ccg.SuspendLayout();
-            ((ISupportInitialize)(cch)).BeginInit();
-            cch.SuspendLayout();
-            ((ISupportInitialize)(cfb)).BeginInit();
-            cfb.SuspendLayout();
-            ((ISupportInitialize)(cfx)).BeginInit();
-            cfx.SuspendLayout();
-            ((ISupportInitialize)(ccl)).BeginInit();
-            ccl.SuspendLayout();
-            ((ISupportInitialize)(ccm)).BeginInit();
-            ccm.SuspendLayout();
-            ((ISupportInitialize)(cdr)).BeginInit();
-            ((ISupportInitialize)(cdx)).BeginInit();
-            cdx.SuspendLayout();
-            ((ISupportInitialize)(cdz)).BeginInit();
-            ((ISupportInitialize)(ccn)).BeginInit();
-            ccn.SuspendLayout();
-            ((ISupportInitialize)(cfg)).BeginInit();
-            ((ISupportInitialize)(cco)).BeginInit();
-            cco.SuspendLayout();
-            ((ISupportInitialize)(cfc)).BeginInit();
-            cfc.SuspendLayout();
-            ((ISupportInitialize)(cfr)).BeginInit();
-            ((ISupportInitialize)(cfz)).BeginInit();
-            cfz.SuspendLayout();
-            ((ISupportInitialize)(cge)).BeginInit();
-            ((ISupportInitialize)(ceu)).BeginInit();
-            ceu.SuspendLayout();
-            cfj.SuspendLayout();
+            statusStrip1.SuspendLayout();
+            ((ISupportInitialize)(powersoftSplitContainer1)).BeginInit();
+            ((ISupportInitialize)(powersoftSplitContainer1.Panel1)).BeginInit();
+            powersoftSplitContainer1.Panel1.SuspendLayout();
+            ((ISupportInitialize)(powersoftSplitContainer1.Panel2)).BeginInit();
+            powersoftSplitContainer1.Panel2.SuspendLayout();
+            powersoftSplitContainer1.SuspendLayout();
+            ((ISupportInitialize)(powersoftNavigator1)).BeginInit();
+            ((ISupportInitialize)(powersoftPage1)).BeginInit();
+            powersoftPage1.SuspendLayout();
+            ((ISupportInitialize)(powersoftPage7)).BeginInit();
+            powersoftPage7.SuspendLayout();
+            ((ISupportInitialize)(powersoftPage2)).BeginInit();
+            powersoftPage2.SuspendLayout();
+            ((ISupportInitialize)(powersoftPage3)).BeginInit();
+            powersoftPage3.SuspendLayout();
+            ((ISupportInitialize)(powersoftPage9)).BeginInit();
+            powersoftPage9.SuspendLayout();
+            ((ISupportInitialize)(powersoftPage11)).BeginInit();
+            powersoftPage11.SuspendLayout();
+            ((ISupportInitialize)(powersoftNavigator2)).BeginInit();
+            powersoftNavigator2.SuspendLayout();
+            ((ISupportInitialize)(powersoftPage4)).BeginInit();
+            powersoftPage4.SuspendLayout();
+            ((ISupportInitialize)(powersoftDockableWorkspace1)).BeginInit();
+            ((ISupportInitialize)(powersoftPage8)).BeginInit();
+            powersoftPage8.SuspendLayout();
+            ((ISupportInitialize)(powersoftDockableWorkspace2)).BeginInit();
+            ((ISupportInitialize)(powersoftPage5)).BeginInit();
+            powersoftPage5.SuspendLayout();
+            ((ISupportInitialize)(powersoftDockableWorkspace3)).BeginInit();
+            ((ISupportInitialize)(powersoftPage6)).BeginInit();
+            powersoftPage6.SuspendLayout();
+            ((ISupportInitialize)(powersoftPage10)).BeginInit();
+            powersoftPage10.SuspendLayout();
+            ((ISupportInitialize)(powersoftDockableWorkspace4)).BeginInit();
+            ((ISupportInitialize)(powersoftPage12)).BeginInit();
+            powersoftPage12.SuspendLayout();
+            ((ISupportInitialize)(powersoftDockableWorkspace5)).BeginInit();
+            ((ISupportInitialize)(powersoftPanel1)).BeginInit();
+            powersoftPanel1.SuspendLayout();
+            panel1.SuspendLayout();
             // The form suspends itself last, so its own layout waits until every child has been
             // configured; it is resumed last, with a PerformLayout.
             SuspendLayout();
             // 
-            // cca
+            // powersoftRibbon1
             // 
-            cca.AllowFormIntegrate = false;
-            // cfh is the ribbon's only button spec. It is hidden when configured below, so the
-            // ribbon shows no extra button until code sets cfh.Visible.
-            cca.ButtonSpecs.AddRange(new ButtonSpecAny[] {
-            cfh});
-            cca.ImeMode = ImeMode.NoControl;
-            cca.InDesignHelperMode = true;
-            cca.Name = ad.he(-952767285);
-            // Quick-access order is ces, cet, cho, chp. cet is hidden and cho and chp start
-            // disabled, so at startup only ces is clickable.
-            cca.QATButtons.AddRange(new Component[] {
-            ces,
-            cet,
-            cho,
-            chp});
+            powersoftRibbon1.AllowFormIntegrate = false;
+            // buttonSpecAny1 is the ribbon's only button spec. It is hidden when configured below, so the
+            // ribbon shows no extra button until code sets buttonSpecAny1.Visible.
+            powersoftRibbon1.ButtonSpecs.AddRange(new ButtonSpecAny[] {
+            buttonSpecAny1});
+            powersoftRibbon1.ImeMode = ImeMode.NoControl;
+            powersoftRibbon1.InDesignHelperMode = true;
+            powersoftRibbon1.Name = ad.he(-952767285);
+            // Quick-access order is powersoftRibbonQATButton1, powersoftRibbonQATButton2, powersoftRibbonQATButton3, powersoftRibbonQATButton4. powersoftRibbonQATButton2 is hidden and powersoftRibbonQATButton3 and powersoftRibbonQATButton4 start
+            // disabled, so at startup only powersoftRibbonQATButton1 is clickable.
+            powersoftRibbon1.QATButtons.AddRange(new Component[] {
+            powersoftRibbonQATButton1,
+            powersoftRibbonQATButton2,
+            powersoftRibbonQATButton3,
+            powersoftRibbonQATButton4});
             // 
-            // cca.RibbonAppButton
+            // powersoftRibbon1.RibbonAppButton
             // 
-            cca.RibbonAppButton.AppButtonBaseColorDark = Color.FromArgb(((int)(((byte)(252)))), ((int)(((byte)(161)))), ((int)(((byte)(18)))));
-            cca.RibbonAppButton.AppButtonBaseColorLight = Color.FromArgb(((int)(((byte)(251)))), ((int)(((byte)(212)))), ((int)(((byte)(46)))));
-            // Menu order, top to bottom: cee, cef, separator, ceh, cei, separator, cek, then the
-            // three submenus cep, ceq and cer, then ceo, cel, cem and cen. ceh and cei share the
-            // same image and the same ad.he text value, but ceh is hidden; the visible entry
-            // therefore runs cei's handler ckj, not ceh's cki.
-            cca.RibbonAppButton.AppButtonMenuItems.AddRange(new PowersoftContextMenuItemBase[] {
-            cee,
-            cef,
-            ceg,
-            ceh,
-            cei,
-            cej,
-            cek,
-            cep,
-            ceq,
-            cer,
-            ceo,
-            cel,
-            cem,
-            cen});
+            powersoftRibbon1.RibbonAppButton.AppButtonBaseColorDark = Color.FromArgb(((int)(((byte)(252)))), ((int)(((byte)(161)))), ((int)(((byte)(18)))));
+            powersoftRibbon1.RibbonAppButton.AppButtonBaseColorLight = Color.FromArgb(((int)(((byte)(251)))), ((int)(((byte)(212)))), ((int)(((byte)(46)))));
+            // Menu order, top to bottom: powersoftContextMenuItem1, powersoftContextMenuItem2, separator, powersoftContextMenuItem3, powersoftContextMenuItem4, separator, powersoftContextMenuItem5, then the
+            // three submenus powersoftContextMenuItem10, powersoftContextMenuItem11 and powersoftContextMenuItem12, then powersoftContextMenuItem9, powersoftContextMenuItem6, powersoftContextMenuItem7 and powersoftContextMenuItem8. powersoftContextMenuItem3 and powersoftContextMenuItem4 share the
+            // same image and the same ad.he text value, but powersoftContextMenuItem3 is hidden; the visible entry
+            // therefore runs powersoftContextMenuItem4's handler OnSaveAllClick, not powersoftContextMenuItem3's OnSaveClick.
+            powersoftRibbon1.RibbonAppButton.AppButtonMenuItems.AddRange(new PowersoftContextMenuItemBase[] {
+            powersoftContextMenuItem1,
+            powersoftContextMenuItem2,
+            powersoftContextMenuSeparator1,
+            powersoftContextMenuItem3,
+            powersoftContextMenuItem4,
+            powersoftContextMenuSeparator2,
+            powersoftContextMenuItem5,
+            powersoftContextMenuItem10,
+            powersoftContextMenuItem11,
+            powersoftContextMenuItem12,
+            powersoftContextMenuItem9,
+            powersoftContextMenuItem6,
+            powersoftContextMenuItem7,
+            powersoftContextMenuItem8});
             // Minimum size of the recent-documents area of the application menu: 300 by 250
             // pixels.
-            cca.RibbonAppButton.AppButtonMinRecentSize = new Size(300, 250);
-            cca.RibbonAppButton.AppButtonText = ad.he(-952767239);
+            powersoftRibbon1.RibbonAppButton.AppButtonMinRecentSize = new Size(300, 250);
+            powersoftRibbon1.RibbonAppButton.AppButtonText = ad.he(-952767239);
             // Each built-in ribbon caption, such as the Minimize command or the color picker
             // headings, is replaced through an ad.he call, the same way as every other visible
             // text in this method.
-            cca.RibbonStrings.CustomizeQuickAccessToolbar = ad.he(-952767241);
-            cca.RibbonStrings.Minimize = ad.he(-952767179);
-            cca.RibbonStrings.MoreColors = ad.he(-952767137);
-            cca.RibbonStrings.RecentColors = ad.he(-952767162);
-            cca.RibbonStrings.RecentDocuments = ad.he(-952767121);
-            cca.RibbonStrings.ShowAboveRibbon = ad.he(-952767094);
-            cca.RibbonStrings.ShowBelowRibbon = ad.he(-952767059);
-            cca.RibbonStrings.ShowQATAboveRibbon = ad.he(-952767040);
-            cca.RibbonStrings.ShowQATBelowRibbon = ad.he(-952766915);
-            cca.RibbonStrings.StandardColors = ad.he(-952766857);
-            cca.RibbonStrings.ThemeColors = ad.he(-952766832);
-            // Tab order is cci, cea, ccr, ccs, cfk, cga. The selected tab is set to the first one,
-            // cci, so the window opens on that tab.
-            cca.RibbonTabs.AddRange(new PowersoftRibbonTab[] {
-            cci,
-            cea,
-            ccr,
-            ccs,
-            cfk,
-            cga});
-            cca.SelectedContext = null;
-            cca.SelectedTab = cci;
-            // The ribbon is 1291 by 115. The 115 matches the y position of the host panel cfj, and
+            powersoftRibbon1.RibbonStrings.CustomizeQuickAccessToolbar = ad.he(-952767241);
+            powersoftRibbon1.RibbonStrings.Minimize = ad.he(-952767179);
+            powersoftRibbon1.RibbonStrings.MoreColors = ad.he(-952767137);
+            powersoftRibbon1.RibbonStrings.RecentColors = ad.he(-952767162);
+            powersoftRibbon1.RibbonStrings.RecentDocuments = ad.he(-952767121);
+            powersoftRibbon1.RibbonStrings.ShowAboveRibbon = ad.he(-952767094);
+            powersoftRibbon1.RibbonStrings.ShowBelowRibbon = ad.he(-952767059);
+            powersoftRibbon1.RibbonStrings.ShowQATAboveRibbon = ad.he(-952767040);
+            powersoftRibbon1.RibbonStrings.ShowQATBelowRibbon = ad.he(-952766915);
+            powersoftRibbon1.RibbonStrings.StandardColors = ad.he(-952766857);
+            powersoftRibbon1.RibbonStrings.ThemeColors = ad.he(-952766832);
+            // Tab order is powersoftRibbonTab1, powersoftRibbonTab4, powersoftRibbonTab2, powersoftRibbonTab3, powersoftRibbonTab5, powersoftRibbonTab6. The selected tab is set to the first one,
+            // powersoftRibbonTab1, so the window opens on that tab.
+            powersoftRibbon1.RibbonTabs.AddRange(new PowersoftRibbonTab[] {
+            powersoftRibbonTab1,
+            powersoftRibbonTab4,
+            powersoftRibbonTab2,
+            powersoftRibbonTab3,
+            powersoftRibbonTab5,
+            powersoftRibbonTab6});
+            powersoftRibbon1.SelectedContext = null;
+            powersoftRibbon1.SelectedTab = powersoftRibbonTab1;
+            // The ribbon is 1291 by 115. The 115 matches the y position of the host panel panel1, and
             // 1291 is the client width of the form.
-            cca.Size = new Size(1291, 115);
-            cca.TabIndex = 0;
+            powersoftRibbon1.Size = new Size(1291, 115);
+            powersoftRibbon1.TabIndex = 0;
             // 
-            // cfh
+            // buttonSpecAny1
             // 
-            cfh.Checked = ButtonCheckState.Unchecked;
-            // cfh is hidden at the end of this block. While hidden it cannot be clicked, so its
-            // handler ckx is reached only after code makes it visible.
-            cfh.Image = Properties.Resources.cloud_download16;
-            cfh.Text = ad.he(-952766792);
-            cfh.UniqueName = ad.he(-952766809);
-            cfh.Visible = false;
-            cfh.Click += new EventHandler(ckx);
+            buttonSpecAny1.Checked = ButtonCheckState.Unchecked;
+            // buttonSpecAny1 is hidden at the end of this block. While hidden it cannot be clicked, so its
+            // handler OnActualizarBarraClick is reached only after code makes it visible.
+            buttonSpecAny1.Image = Properties.Resources.cloud_download16;
+            buttonSpecAny1.Text = ad.he(-952766792);
+            buttonSpecAny1.UniqueName = ad.he(-952766809);
+            buttonSpecAny1.Visible = false;
+            buttonSpecAny1.Click += new EventHandler(OnActualizarBarraClick);
             // 
-            // ces
+            // powersoftRibbonQATButton1
             // 
-            ces.Image = Properties.Resources.save16;
-            ces.Text = ad.he(-952766722);
-            ces.ToolTipTitle = ad.he(-952766750);
-            ces.Click += new EventHandler(ckp);
+            powersoftRibbonQATButton1.Image = Properties.Resources.save16;
+            powersoftRibbonQATButton1.Text = ad.he(-952766722);
+            powersoftRibbonQATButton1.ToolTipTitle = ad.he(-952766750);
+            powersoftRibbonQATButton1.Click += new EventHandler(ribsaveSheetALl_Click);
             // 
-            // cet
+            // powersoftRibbonQATButton2
             // 
-            cet.Image = Properties.Resources.save16;
-            // cet uses the same ad.he value for both its text and its tooltip. That same value is
-            // also used as TextLine1 on the save buttons cif, cig, cii and cij. cet stays hidden,
-            // and its handler is cko.
-            cet.Text = ad.he(-952783766);
-            cet.ToolTipTitle = ad.he(-952783766);
-            cet.Visible = false;
-            cet.Click += new EventHandler(cko);
+            powersoftRibbonQATButton2.Image = Properties.Resources.save16;
+            // powersoftRibbonQATButton2 uses the same ad.he value for both its text and its tooltip. That same value is
+            // also used as TextLine1 on the save buttons powersoftRibbonGroupButton38, powersoftRibbonGroupButton39, powersoftRibbonGroupButton40 and powersoftRibbonGroupButton41. powersoftRibbonQATButton2 stays hidden,
+            // and its handler is downsaveFiles_DownClick.
+            powersoftRibbonQATButton2.Text = ad.he(-952783766);
+            powersoftRibbonQATButton2.ToolTipTitle = ad.he(-952783766);
+            powersoftRibbonQATButton2.Visible = false;
+            powersoftRibbonQATButton2.Click += new EventHandler(downsaveFiles_DownClick);
             // 
-            // cho
+            // powersoftRibbonQATButton3
             // 
-            cho.Enabled = false;
-            cho.Image = Properties.Resources.undo16;
-            cho.ToolTipTitle = ad.he(-952766699);
-            cho.Click += new EventHandler(clt);
+            powersoftRibbonQATButton3.Enabled = false;
+            powersoftRibbonQATButton3.Image = Properties.Resources.undo16;
+            powersoftRibbonQATButton3.ToolTipTitle = ad.he(-952766699);
+            powersoftRibbonQATButton3.Click += new EventHandler(OnClickUndoCambios);
             // 
-            // chp
+            // powersoftRibbonQATButton4
             // 
-            chp.Enabled = false;
-            chp.Image = Properties.Resources.redo16;
-            chp.ToolTipTitle = ad.he(-952766716);
-            chp.Click += new EventHandler(clu);
+            powersoftRibbonQATButton4.Enabled = false;
+            powersoftRibbonQATButton4.Image = Properties.Resources.redo16;
+            powersoftRibbonQATButton4.ToolTipTitle = ad.he(-952766716);
+            powersoftRibbonQATButton4.Click += new EventHandler(PowersoftContextMenuRedo);
             // 
-            // cee
+            // powersoftContextMenuItem1
             // 
-            cee.Image = Properties.Resources.address_book_new;
-            cee.Text = ad.he(-952766670);
-            cee.Click += new EventHandler(ckg);
+            powersoftContextMenuItem1.Image = Properties.Resources.address_book_new;
+            powersoftContextMenuItem1.Text = ad.he(-952766670);
+            powersoftContextMenuItem1.Click += new EventHandler(OnNewDocumentClick);
             // 
-            // cef
+            // powersoftContextMenuItem2
             // 
-            cef.Image = Properties.Resources.folder_open;
-            cef.Text = ad.he(-952766632);
-            cef.Click += new EventHandler(ckh);
+            powersoftContextMenuItem2.Image = Properties.Resources.folder_open;
+            powersoftContextMenuItem2.Text = ad.he(-952766632);
+            powersoftContextMenuItem2.Click += new EventHandler(OnOpenClick);
             // 
-            // ceh
+            // powersoftContextMenuItem3
             // 
-            ceh.Image = Properties.Resources.menu_storage_floppy;
-            // This entry is hidden; its twin cei directly below carries the same text and image
+            powersoftContextMenuItem3.Image = Properties.Resources.menu_storage_floppy;
+            // This entry is hidden; its twin powersoftContextMenuItem4 directly below carries the same text and image
             // and is the one users see.
-            ceh.Text = ad.he(-952766642);
-            ceh.Visible = false;
-            ceh.Click += new EventHandler(cki);
+            powersoftContextMenuItem3.Text = ad.he(-952766642);
+            powersoftContextMenuItem3.Visible = false;
+            powersoftContextMenuItem3.Click += new EventHandler(OnSaveClick);
             // 
-            // cei
+            // powersoftContextMenuItem4
             // 
-            cei.Image = Properties.Resources.menu_storage_floppy;
-            cei.Text = ad.he(-952766642);
-            cei.Click += new EventHandler(ckj);
+            powersoftContextMenuItem4.Image = Properties.Resources.menu_storage_floppy;
+            powersoftContextMenuItem4.Text = ad.he(-952766642);
+            powersoftContextMenuItem4.Click += new EventHandler(OnSaveAllClick);
             // 
-            // cek
+            // powersoftContextMenuItem5
             // 
-            cek.Image = Properties.Resources.application_tools;
-            // cek calls ckk.
-            cek.Text = ad.he(-952766595);
-            cek.Click += new EventHandler(ckk);
+            powersoftContextMenuItem5.Image = Properties.Resources.application_tools;
+            // powersoftContextMenuItem5 calls OnSettingsClick.
+            powersoftContextMenuItem5.Text = ad.he(-952766595);
+            powersoftContextMenuItem5.Click += new EventHandler(OnSettingsClick);
             // 
-            // cep
+            // powersoftContextMenuItem10
             // 
-            cep.Image = Properties.Resources.datasheet_export;
-            // cep has no Click handler of its own. Its actions come only from the entries of its
-            // split submenu cji.
-            cep.Items.AddRange(new PowersoftContextMenuItemBase[] {
-            cji});
-            cep.SplitSubMenu = true;
-            cep.Text = ad.he(-952766611);
+            powersoftContextMenuItem10.Image = Properties.Resources.datasheet_export;
+            // powersoftContextMenuItem10 has no Click handler of its own. Its actions come only from the entries of its
+            // split submenu powersoftContextMenuItems5.
+            powersoftContextMenuItem10.Items.AddRange(new PowersoftContextMenuItemBase[] {
+            powersoftContextMenuItems5});
+            powersoftContextMenuItem10.SplitSubMenu = true;
+            powersoftContextMenuItem10.Text = ad.he(-952766611);
             // 
-            // cji
+            // powersoftContextMenuItems5
             // 
-            cji.Items.AddRange(new PowersoftContextMenuItemBase[] {
-            cjj,
-            cjk,
-            cjl,
-            cjm});
+            powersoftContextMenuItems5.Items.AddRange(new PowersoftContextMenuItemBase[] {
+            powersoftContextMenuHeading3,
+            powersoftContextMenuItem21,
+            powersoftContextMenuItem22,
+            powersoftContextMenuItem23});
             // 
-            // cjj
+            // powersoftContextMenuHeading3
             // 
-            cjj.ExtraText = string.Empty;
-            cjj.Text = ad.he(-952766611);
+            powersoftContextMenuHeading3.ExtraText = string.Empty;
+            powersoftContextMenuHeading3.Text = ad.he(-952766611);
             // 
-            // cjk
+            // powersoftContextMenuItem21
             // 
-            cjk.Text = ad.he(-952766588);
-            // First export choice calls cmi; the matching import choice cjp calls cml. The second
-            // and third pairs follow the same pattern: cmj and cmm, then cmk and cmn.
-            cjk.Click += new EventHandler(cmi);
+            powersoftContextMenuItem21.Text = ad.he(-952766588);
+            // First export choice calls PowersoftContextMenuExportListasEstudiantesFirstPeriod; the matching import choice powersoftContextMenuItem24 calls PowersoftContextMenuExportListasCalificacionesFirstPeriod. The second
+            // and third pairs follow the same pattern: PowersoftContextMenuExportListasEstudiantesSecondPeriod and PowersoftContextMenuExportListasCalificacionesSecondPeriod, then PowersoftContextMenuExportListasEstudiantesThirdPeriod and PowersoftContextMenuExportListasCalificacionesThirdPeriod.
+            powersoftContextMenuItem21.Click += new EventHandler(PowersoftContextMenuExportListasEstudiantesFirstPeriod);
             // 
-            // cjl
+            // powersoftContextMenuItem22
             // 
-            cjl.Text = ad.he(-952766549);
-            cjl.Click += new EventHandler(cmj);
+            powersoftContextMenuItem22.Text = ad.he(-952766549);
+            powersoftContextMenuItem22.Click += new EventHandler(PowersoftContextMenuExportListasEstudiantesSecondPeriod);
             // 
-            // cjm
+            // powersoftContextMenuItem23
             // 
-            cjm.Text = ad.he(-952766509);
-            cjm.Click += new EventHandler(cmk);
+            powersoftContextMenuItem23.Text = ad.he(-952766509);
+            powersoftContextMenuItem23.Click += new EventHandler(PowersoftContextMenuExportListasEstudiantesThirdPeriod);
             // 
-            // ceq
+            // powersoftContextMenuItem11
             // 
-            ceq.Image = Properties.Resources.datasheet_import;
-            // ceq mirrors cep. It has no Click handler, its submenu cjn repeats the heading text
-            // as ceq's own text, and its three entries call cml, cmm and cmn.
-            ceq.Items.AddRange(new PowersoftContextMenuItemBase[] {
-            cjn});
-            ceq.SplitSubMenu = true;
-            ceq.Text = ad.he(-952766470);
+            powersoftContextMenuItem11.Image = Properties.Resources.datasheet_import;
+            // powersoftContextMenuItem11 mirrors powersoftContextMenuItem10. It has no Click handler, its submenu powersoftContextMenuItems6 repeats the heading text
+            // as powersoftContextMenuItem11's own text, and its three entries call PowersoftContextMenuExportListasCalificacionesFirstPeriod, PowersoftContextMenuExportListasCalificacionesSecondPeriod and PowersoftContextMenuExportListasCalificacionesThirdPeriod.
+            powersoftContextMenuItem11.Items.AddRange(new PowersoftContextMenuItemBase[] {
+            powersoftContextMenuItems6});
+            powersoftContextMenuItem11.SplitSubMenu = true;
+            powersoftContextMenuItem11.Text = ad.he(-952766470);
             // 
-            // cjn
+            // powersoftContextMenuItems6
             // 
-            cjn.Items.AddRange(new PowersoftContextMenuItemBase[] {
-            cjo,
-            cjp,
-            cjq,
-            cjr});
+            powersoftContextMenuItems6.Items.AddRange(new PowersoftContextMenuItemBase[] {
+            powersoftContextMenuHeading4,
+            powersoftContextMenuItem24,
+            powersoftContextMenuItem25,
+            powersoftContextMenuItem26});
             // 
-            // cjo
+            // powersoftContextMenuHeading4
             // 
-            cjo.ExtraText = string.Empty;
-            cjo.Text = ad.he(-952766470);
+            powersoftContextMenuHeading4.ExtraText = string.Empty;
+            powersoftContextMenuHeading4.Text = ad.he(-952766470);
             // 
-            // cjp
+            // powersoftContextMenuItem24
             // 
-            cjp.Text = ad.he(-952766588);
-            cjp.Click += new EventHandler(cml);
+            powersoftContextMenuItem24.Text = ad.he(-952766588);
+            powersoftContextMenuItem24.Click += new EventHandler(PowersoftContextMenuExportListasCalificacionesFirstPeriod);
             // 
-            // cjq
+            // powersoftContextMenuItem25
             // 
-            cjq.Text = ad.he(-952766549);
-            cjq.Click += new EventHandler(cmm);
+            powersoftContextMenuItem25.Text = ad.he(-952766549);
+            powersoftContextMenuItem25.Click += new EventHandler(PowersoftContextMenuExportListasCalificacionesSecondPeriod);
             // 
-            // cjr
+            // powersoftContextMenuItem26
             // 
-            cjr.Text = ad.he(-952766509);
-            cjr.Click += new EventHandler(cmn);
+            powersoftContextMenuItem26.Text = ad.he(-952766509);
+            powersoftContextMenuItem26.Click += new EventHandler(PowersoftContextMenuExportListasCalificacionesThirdPeriod);
             // 
-            // cer
+            // powersoftContextMenuItem12
             // 
-            cer.Image = Properties.Resources.microsoft_word_icon;
-            // cer's submenu cjt has a heading and two entries, cjv and cjw, which call cne and
-            // cnf; cer itself has no handler.
-            cer.Items.AddRange(new PowersoftContextMenuItemBase[] {
-            cjt});
-            cer.SplitSubMenu = true;
-            cer.Text = ad.he(-952823788);
+            powersoftContextMenuItem12.Image = Properties.Resources.microsoft_word_icon;
+            // powersoftContextMenuItem12's submenu powersoftContextMenuItems7 has a heading and two entries, powersoftContextMenuItem27 and powersoftContextMenuItem28; the first calls
+            // OnIndicadoresEducacionInicial, the second's handler is in no file. powersoftContextMenuItem12 itself has no handler.
+            powersoftContextMenuItem12.Items.AddRange(new PowersoftContextMenuItemBase[] {
+            powersoftContextMenuItems7});
+            powersoftContextMenuItem12.SplitSubMenu = true;
+            powersoftContextMenuItem12.Text = ad.he(-952823788);
             // 
-            // cjt
+            // powersoftContextMenuItems7
             // 
-            cjt.Items.AddRange(new PowersoftContextMenuItemBase[] {
-            cju,
-            cjv,
-            cjw});
+            powersoftContextMenuItems7.Items.AddRange(new PowersoftContextMenuItemBase[] {
+            powersoftContextMenuHeading5,
+            powersoftContextMenuItem27,
+            powersoftContextMenuItem28});
             // 
-            // cju
+            // powersoftContextMenuHeading5
             // 
-            cju.ExtraText = string.Empty;
-            cju.Text = ad.he(-952823788);
+            powersoftContextMenuHeading5.ExtraText = string.Empty;
+            powersoftContextMenuHeading5.Text = ad.he(-952823788);
             // 
-            // cjv
+            // powersoftContextMenuItem27
             // 
-            cjv.Text = ad.he(-952767385);
-            cjv.Click += new EventHandler(cne);
+            powersoftContextMenuItem27.Text = ad.he(-952767385);
+            powersoftContextMenuItem27.Click += new EventHandler(OnIndicadoresEducacionInicial);
             // 
-            // cjw
+            // powersoftContextMenuItem28
             // 
-            cjw.Text = ad.he(-952823750);
-            cjw.Click += new EventHandler(cnf);
+            powersoftContextMenuItem28.Text = ad.he(-952823750);
             // 
-            // ceo
+            // powersoftContextMenuItem9
             // 
-            ceo.Image = Properties.Resources.home_delete2;
-            ceo.Text = ad.he(-952823718);
-            ceo.Click += new EventHandler(cli);
+            powersoftContextMenuItem9.Image = Properties.Resources.home_delete2;
+            powersoftContextMenuItem9.Text = ad.he(-952823718);
+            powersoftContextMenuItem9.Click += new EventHandler(OnEliminarCurso);
             // 
-            // cel
+            // powersoftContextMenuItem6
             // 
-            cel.Image = Properties.Resources.info;
-            cel.Text = ad.he(-952823686);
-            cel.Click += new EventHandler(ckl);
+            powersoftContextMenuItem6.Image = Properties.Resources.info;
+            powersoftContextMenuItem6.Text = ad.he(-952823686);
+            powersoftContextMenuItem6.Click += new EventHandler(OnAboutClick);
             // 
-            // cem
+            // powersoftContextMenuItem7
             // 
-            cem.Image = Properties.Resources.internet_download;
-            cem.Text = ad.he(-952823698);
-            cem.Click += new EventHandler(ckm);
+            powersoftContextMenuItem7.Image = Properties.Resources.internet_download;
+            powersoftContextMenuItem7.Text = ad.he(-952823698);
+            powersoftContextMenuItem7.Click += new EventHandler(UpdateSoftClick);
             // 
-            // cen
+            // powersoftContextMenuItem8
             // 
-            cen.Image = Properties.Resources.close_window;
-            cen.Text = ad.he(-952823667);
-            cen.Click += new EventHandler(ckn);
+            powersoftContextMenuItem8.Image = Properties.Resources.close_window;
+            powersoftContextMenuItem8.Text = ad.he(-952823667);
+            powersoftContextMenuItem8.Click += new EventHandler(ExitToolStripMenuItemClick);
             // 
-            // cci
+            // powersoftRibbonTab1
             // 
-            cci.Groups.AddRange(new PowersoftRibbonGroup[] {
-            ccu,
-            ccw,
-            cfd,
-            cip,
-            cjf});
-            cci.Text = ad.he(-952823622);
+            powersoftRibbonTab1.Groups.AddRange(new PowersoftRibbonGroup[] {
+            powersoftRibbonGroup2,
+            powersoftRibbonGroup3,
+            powersoftRibbonGroup10,
+            powersoftRibbonGroup20,
+            powersoftRibbonGroup21});
+            powersoftRibbonTab1.Text = ad.he(-952823622);
             // 
-            // ccu
+            // powersoftRibbonGroup2
             // 
-            ccu.Items.AddRange(new PowersoftRibbonGroupContainer[] {
-            ccv,
-            cil,
-            chm,
-            chg});
-            ccu.TextLine1 = ad.he(-952823639);
+            powersoftRibbonGroup2.Items.AddRange(new PowersoftRibbonGroupContainer[] {
+            powersoftRibbonGroupTriple1,
+            powersoftRibbonGroupTriple26,
+            powersoftRibbonGroupTriple21,
+            powersoftRibbonGroupTriple20});
+            powersoftRibbonGroup2.TextLine1 = ad.he(-952823639);
             // 
-            // ccv
+            // powersoftRibbonGroupTriple1
             // 
-            ccv.Items.AddRange(new PowersoftRibbonGroupItem[] {
-            cif,
-            chk,
-            chl});
+            powersoftRibbonGroupTriple1.Items.AddRange(new PowersoftRibbonGroupItem[] {
+            powersoftRibbonGroupButton38,
+            powersoftRibbonGroupButton29,
+            powersoftRibbonGroupButton30});
             // 
-            // cif
+            // powersoftRibbonGroupButton38
             // 
-            cif.ImageLarge = Properties.Resources.menu_storage_floppy;
-            // Only some buttons on this tab set a KeyTip: cif, chk, chl, chn, chh, chi, cid, ccy,
-            // cff and cft. The others can only be reached by mouse or by the default key handling
+            powersoftRibbonGroupButton38.ImageLarge = Properties.Resources.menu_storage_floppy;
+            // Only some buttons on this tab set a KeyTip: powersoftRibbonGroupButton38, powersoftRibbonGroupButton29, powersoftRibbonGroupButton30, powersoftRibbonGroupButton31, powersoftRibbonGroupButton26, powersoftRibbonGroupButton27, powersoftRibbonGroupButton37, powersoftRibbonGroupButton1,
+            // powersoftRibbonGroupButton13 and powersoftRibbonGroupButton17. The others can only be reached by mouse or by the default key handling
             // of the ribbon.
-            cif.KeyTip = ad.he(-952794427);
-            cif.TextLine1 = ad.he(-952783766);
-            cif.TextLine2 = ad.he(-952823642);
-            cif.Click += new EventHandler(cmc);
+            powersoftRibbonGroupButton38.KeyTip = ad.he(-952794427);
+            powersoftRibbonGroupButton38.TextLine1 = ad.he(-952783766);
+            powersoftRibbonGroupButton38.TextLine2 = ad.he(-952823642);
+            powersoftRibbonGroupButton38.Click += new EventHandler(PowersoftMainAddRow);
             // 
-            // chk
+            // powersoftRibbonGroupButton29
             // 
-            chk.ImageLarge = Properties.Resources.account_book_add2;
-            chk.KeyTip = ad.he(-952794403);
-            chk.TextLine1 = ad.he(-952794365);
-            chk.Click += new EventHandler(ckc);
+            powersoftRibbonGroupButton29.ImageLarge = Properties.Resources.account_book_add2;
+            powersoftRibbonGroupButton29.KeyTip = ad.he(-952794403);
+            powersoftRibbonGroupButton29.TextLine1 = ad.he(-952794365);
+            powersoftRibbonGroupButton29.Click += new EventHandler(EditCriterios_Click);
             // 
-            // chl
+            // powersoftRibbonGroupButton30
             // 
-            chl.ImageLarge = Properties.Resources.account_book_import;
-            // chl and chh use the same KeyTip value; chh is hidden below.
-            chl.KeyTip = ad.he(-952823595);
-            chl.TextLine1 = ad.he(-952764700);
-            chl.TextLine2 = ad.he(-952823603);
-            chl.Click += new EventHandler(ckd);
+            powersoftRibbonGroupButton30.ImageLarge = Properties.Resources.account_book_import;
+            // powersoftRibbonGroupButton30 and powersoftRibbonGroupButton26 use the same KeyTip value; powersoftRibbonGroupButton26 is hidden below.
+            powersoftRibbonGroupButton30.KeyTip = ad.he(-952823595);
+            powersoftRibbonGroupButton30.TextLine1 = ad.he(-952764700);
+            powersoftRibbonGroupButton30.TextLine2 = ad.he(-952823603);
+            powersoftRibbonGroupButton30.Click += new EventHandler(ImportCriterios_Click);
             // 
-            // cil
+            // powersoftRibbonGroupTriple26
             // 
-            cil.Items.AddRange(new PowersoftRibbonGroupItem[] {
-            cim});
+            powersoftRibbonGroupTriple26.Items.AddRange(new PowersoftRibbonGroupItem[] {
+            powersoftRibbonGroupButton43});
             // 
-            // cim
+            // powersoftRibbonGroupButton43
             // 
-            cim.ImageLarge = Properties.Resources.account_book_ok2;
-            // cim is the only item in triple cil and it is hidden, so cil shows nothing and cmh is
-            // reached only after cim is made visible.
-            cim.TextLine1 = ad.he(-952762591);
-            cim.TextLine2 = ad.he(-952823553);
-            cim.Visible = false;
-            cim.Click += new EventHandler(cmh);
+            powersoftRibbonGroupButton43.ImageLarge = Properties.Resources.account_book_ok2;
+            // powersoftRibbonGroupButton43 is the only item in triple powersoftRibbonGroupTriple26 and it is hidden, so powersoftRibbonGroupTriple26 shows nothing and PowersoftMainEditCriteriosCantidad is
+            // reached only after powersoftRibbonGroupButton43 is made visible.
+            powersoftRibbonGroupButton43.TextLine1 = ad.he(-952762591);
+            powersoftRibbonGroupButton43.TextLine2 = ad.he(-952823553);
+            powersoftRibbonGroupButton43.Visible = false;
+            powersoftRibbonGroupButton43.Click += new EventHandler(PowersoftMainEditCriteriosCantidad);
             // 
-            // chm
+            // powersoftRibbonGroupTriple21
             // 
-            chm.Items.AddRange(new PowersoftRibbonGroupItem[] {
-            chn});
+            powersoftRibbonGroupTriple21.Items.AddRange(new PowersoftRibbonGroupItem[] {
+            powersoftRibbonGroupButton31});
             // 
-            // chn
+            // powersoftRibbonGroupButton31
             // 
-            chn.ImageLarge = Properties.Resources.cells_column_insert;
-            chn.KeyTip = ad.he(-952794419);
-            chn.TextLine1 = ad.he(-952823582);
-            chn.TextLine2 = ad.he(-952823543);
-            chn.Click += new EventHandler(cke);
+            powersoftRibbonGroupButton31.ImageLarge = Properties.Resources.cells_column_insert;
+            powersoftRibbonGroupButton31.KeyTip = ad.he(-952794419);
+            powersoftRibbonGroupButton31.TextLine1 = ad.he(-952823582);
+            powersoftRibbonGroupButton31.TextLine2 = ad.he(-952823543);
+            powersoftRibbonGroupButton31.Click += new EventHandler(PuntosExtras_Click);
             // 
-            // chg
+            // powersoftRibbonGroupTriple20
             // 
-            chg.Items.AddRange(new PowersoftRibbonGroupItem[] {
-            chh,
-            chi});
+            powersoftRibbonGroupTriple20.Items.AddRange(new PowersoftRibbonGroupItem[] {
+            powersoftRibbonGroupButton26,
+            powersoftRibbonGroupButton27});
             // 
-            // chh
+            // powersoftRibbonGroupButton26
             // 
-            chh.ImageLarge = Properties.Resources.book_open_edit;
-            chh.KeyTip = ad.he(-952823595);
-            chh.TextLine1 = ad.he(-952823491);
-            chh.Visible = false;
-            chh.Click += new EventHandler(clq);
+            powersoftRibbonGroupButton26.ImageLarge = Properties.Resources.book_open_edit;
+            powersoftRibbonGroupButton26.KeyTip = ad.he(-952823595);
+            powersoftRibbonGroupButton26.TextLine1 = ad.he(-952823491);
+            powersoftRibbonGroupButton26.Visible = false;
+            powersoftRibbonGroupButton26.Click += new EventHandler(OnCopiarRangoTrimestre);
             // 
-            // chi
+            // powersoftRibbonGroupButton27
             // 
-            chi.ImageLarge = Properties.Resources.list_numbers;
-            // chi calls clr. Its TextLine1 value is reused on cik further down this tab.
-            chi.KeyTip = ad.he(-952788066);
-            chi.TextLine1 = ad.he(-952823505);
-            chi.TextLine2 = ad.he(-952823458);
-            chi.Click += new EventHandler(clr);
+            powersoftRibbonGroupButton27.ImageLarge = Properties.Resources.list_numbers;
+            // powersoftRibbonGroupButton27 calls OnClickCarpetaUtilesEscolares. Its TextLine1 value is reused on powersoftRibbonGroupButton42 further down this tab.
+            powersoftRibbonGroupButton27.KeyTip = ad.he(-952788066);
+            powersoftRibbonGroupButton27.TextLine1 = ad.he(-952823505);
+            powersoftRibbonGroupButton27.TextLine2 = ad.he(-952823458);
+            powersoftRibbonGroupButton27.Click += new EventHandler(OnClickCarpetaUtilesEscolares);
             // 
-            // ccw
+            // powersoftRibbonGroup3
             // 
-            ccw.Items.AddRange(new PowersoftRibbonGroupContainer[] {
-            ccx});
-            ccw.TextLine1 = ad.he(-952823477);
+            powersoftRibbonGroup3.Items.AddRange(new PowersoftRibbonGroupContainer[] {
+            powersoftRibbonGroupTriple2});
+            powersoftRibbonGroup3.TextLine1 = ad.he(-952823477);
             // 
-            // ccx
+            // powersoftRibbonGroupTriple2
             // 
-            ccx.Items.AddRange(new PowersoftRibbonGroupItem[] {
-            cid,
-            ccy});
+            powersoftRibbonGroupTriple2.Items.AddRange(new PowersoftRibbonGroupItem[] {
+            powersoftRibbonGroupButton37,
+            powersoftRibbonGroupButton1});
             // 
-            // cid
+            // powersoftRibbonGroupButton37
             // 
-            cid.ImageLarge = Properties.Resources.printer;
-            cid.KeyTip = ad.he(-952823430);
-            cid.TextLine1 = ad.he(-952823477);
-            cid.TextLine2 = ad.he(-952823437);
-            cid.Click += new EventHandler(cmb);
+            powersoftRibbonGroupButton37.ImageLarge = Properties.Resources.printer;
+            powersoftRibbonGroupButton37.KeyTip = ad.he(-952823430);
+            powersoftRibbonGroupButton37.TextLine1 = ad.he(-952823477);
+            powersoftRibbonGroupButton37.TextLine2 = ad.he(-952823437);
+            powersoftRibbonGroupButton37.Click += new EventHandler(PowersoftContextMenuPrintListUtilsInicial);
             // 
-            // ccy
+            // powersoftRibbonGroupButton1
             // 
-            ccy.ImageLarge = Properties.Resources.printer;
-            ccy.KeyTip = ad.he(-952823399);
-            ccy.TextLine1 = ad.he(-952823477);
-            ccy.TextLine2 = ad.he(-952823407);
-            ccy.Click += new EventHandler(ckt);
+            powersoftRibbonGroupButton1.ImageLarge = Properties.Resources.printer;
+            powersoftRibbonGroupButton1.KeyTip = ad.he(-952823399);
+            powersoftRibbonGroupButton1.TextLine1 = ad.he(-952823477);
+            powersoftRibbonGroupButton1.TextLine2 = ad.he(-952823407);
+            powersoftRibbonGroupButton1.Click += new EventHandler(OnPdfRegistroClick);
             // 
-            // cfd
+            // powersoftRibbonGroup10
             // 
-            cfd.Items.AddRange(new PowersoftRibbonGroupContainer[] {
-            cfe,
-            cht});
-            cfd.TextLine1 = ad.he(-952775324);
+            powersoftRibbonGroup10.Items.AddRange(new PowersoftRibbonGroupContainer[] {
+            powersoftRibbonGroupTriple10,
+            powersoftRibbonGroupTriple23});
+            powersoftRibbonGroup10.TextLine1 = ad.he(-952775324);
             // 
-            // cfe
+            // powersoftRibbonGroupTriple10
             // 
-            cfe.Items.AddRange(new PowersoftRibbonGroupItem[] {
-            cff,
-            cft});
+            powersoftRibbonGroupTriple10.Items.AddRange(new PowersoftRibbonGroupItem[] {
+            powersoftRibbonGroupButton13,
+            powersoftRibbonGroupButton17});
             // 
-            // cff
+            // powersoftRibbonGroupButton13
             // 
-            cff.ImageLarge = Properties.Resources.export_to_excel;
-            cff.KeyTip = ad.he(-952823424);
-            cff.TextLine1 = ad.he(-952823367);
-            cff.Click += new EventHandler(ckv);
+            powersoftRibbonGroupButton13.ImageLarge = Properties.Resources.export_to_excel;
+            powersoftRibbonGroupButton13.KeyTip = ad.he(-952823424);
+            powersoftRibbonGroupButton13.TextLine1 = ad.he(-952823367);
+            powersoftRibbonGroupButton13.Click += new EventHandler(OnExportarBoletinExcelClick);
             // 
-            // cft
+            // powersoftRibbonGroupButton17
             // 
-            cft.ImageLarge = Properties.Resources.export_pdf;
-            cft.KeyTip = ad.he(-952823381);
-            cft.TextLine1 = ad.he(-952823388);
-            cft.TextLine2 = ad.he(-952823340);
-            cft.Click += new EventHandler(clb);
+            powersoftRibbonGroupButton17.ImageLarge = Properties.Resources.export_pdf;
+            powersoftRibbonGroupButton17.KeyTip = ad.he(-952823381);
+            powersoftRibbonGroupButton17.TextLine1 = ad.he(-952823388);
+            powersoftRibbonGroupButton17.TextLine2 = ad.he(-952823340);
+            powersoftRibbonGroupButton17.Click += new EventHandler(OnExportarCalificacionPdfClick);
             // 
-            // cht
+            // powersoftRibbonGroupTriple23
             // 
-            cht.Items.AddRange(new PowersoftRibbonGroupItem[] {
-            chu,
-            cik});
+            powersoftRibbonGroupTriple23.Items.AddRange(new PowersoftRibbonGroupItem[] {
+            powersoftRibbonGroupButton33,
+            powersoftRibbonGroupButton42});
             // 
-            // chu
+            // powersoftRibbonGroupButton33
             // 
-            chu.ImageLarge = Properties.Resources.export_to_excel;
-            chu.TextLine1 = ad.he(-952823388);
-            chu.TextLine2 = ad.he(-952823340);
-            chu.Click += new EventHandler(clw);
+            powersoftRibbonGroupButton33.ImageLarge = Properties.Resources.export_to_excel;
+            powersoftRibbonGroupButton33.TextLine1 = ad.he(-952823388);
+            powersoftRibbonGroupButton33.TextLine2 = ad.he(-952823340);
+            powersoftRibbonGroupButton33.Click += new EventHandler(PowersoftContextExportGradeExcelMenu);
             // 
-            // cik
+            // powersoftRibbonGroupButton42
             // 
-            cik.ImageLarge = Properties.Resources.export_to_excel;
-            cik.TextLine1 = ad.he(-952823505);
-            cik.TextLine2 = ad.he(-952823301);
-            cik.Click += new EventHandler(cmg);
+            powersoftRibbonGroupButton42.ImageLarge = Properties.Resources.export_to_excel;
+            powersoftRibbonGroupButton42.TextLine1 = ad.he(-952823505);
+            powersoftRibbonGroupButton42.TextLine2 = ad.he(-952823301);
+            powersoftRibbonGroupButton42.Click += new EventHandler(PowersoftMainMenuExportListUtilsExcelInicial);
             // 
-            // cip
+            // powersoftRibbonGroup20
             // 
-            cip.Items.AddRange(new PowersoftRibbonGroupContainer[] {
-            ciq});
-            cip.TextLine1 = ad.he(-952764700);
+            powersoftRibbonGroup20.Items.AddRange(new PowersoftRibbonGroupContainer[] {
+            powersoftRibbonGroupTriple27});
+            powersoftRibbonGroup20.TextLine1 = ad.he(-952764700);
             // 
-            // ciq
+            // powersoftRibbonGroupTriple27
             // 
-            ciq.Items.AddRange(new PowersoftRibbonGroupItem[] {
-            cir,
-            cjs});
+            powersoftRibbonGroupTriple27.Items.AddRange(new PowersoftRibbonGroupItem[] {
+            powersoftRibbonGroupButton46,
+            powersoftRibbonGroupButton51});
             // 
-            // cir
+            // powersoftRibbonGroupButton46
             // 
-            cir.ImageLarge = Properties.Resources.import_from_excel;
-            cir.TextLine1 = ad.he(-952823320);
-            cir.TextLine2 = ad.he(-952792128);
-            cir.Click += new EventHandler(cmp);
+            powersoftRibbonGroupButton46.ImageLarge = Properties.Resources.import_from_excel;
+            powersoftRibbonGroupButton46.TextLine1 = ad.he(-952823320);
+            powersoftRibbonGroupButton46.TextLine2 = ad.he(-952792128);
+            powersoftRibbonGroupButton46.Click += new EventHandler(PowersoftContextMenuImportExpoferia);
             // 
-            // cjs
+            // powersoftRibbonGroupButton51
             // 
-            cjs.ImageLarge = Properties.Resources.import_from_excel;
-            cjs.TextLine1 = ad.he(-952823272);
-            cjs.TextLine2 = ad.he(-952768945);
-            cjs.Click += new EventHandler(cmq);
+            powersoftRibbonGroupButton51.ImageLarge = Properties.Resources.import_from_excel;
+            powersoftRibbonGroupButton51.TextLine1 = ad.he(-952823272);
+            powersoftRibbonGroupButton51.TextLine2 = ad.he(-952768945);
+            powersoftRibbonGroupButton51.Click += new EventHandler(PowersoftContextMenuImportarPromedioDimensiones);
             // 
-            // cjf
+            // powersoftRibbonGroup21
             // 
-            cjf.Items.AddRange(new PowersoftRibbonGroupContainer[] {
-            cjg});
-            cjf.TextLine1 = ad.he(-952823286);
+            powersoftRibbonGroup21.Items.AddRange(new PowersoftRibbonGroupContainer[] {
+            powersoftRibbonGroupTriple30});
+            powersoftRibbonGroup21.TextLine1 = ad.he(-952823286);
             // 
-            // cjg
+            // powersoftRibbonGroupTriple30
             // 
-            cjg.Items.AddRange(new PowersoftRibbonGroupItem[] {
-            cjh});
+            powersoftRibbonGroupTriple30.Items.AddRange(new PowersoftRibbonGroupItem[] {
+            powersoftRibbonGroupButton50});
             // 
-            // cjh
+            // powersoftRibbonGroupButton50
             // 
-            cjh.ImageLarge = Properties.Resources.chart_pie_3d;
-            // cjh is the only button of the last group cjf on this tab and calls cnd.
-            cjh.TextLine1 = ad.he(-952823239);
-            cjh.Click += new EventHandler(cnd);
+            powersoftRibbonGroupButton50.ImageLarge = Properties.Resources.chart_pie_3d;
+            // powersoftRibbonGroupButton50 is the only button of the last group powersoftRibbonGroup21 on this tab and calls OnExportExcelRegistro.
+            powersoftRibbonGroupButton50.TextLine1 = ad.he(-952823239);
+            powersoftRibbonGroupButton50.Click += new EventHandler(OnExportExcelRegistro);
             // 
-            // cea
+            // powersoftRibbonTab4
             // 
-            cea.Groups.AddRange(new PowersoftRibbonGroup[] {
-            cgx,
-            ceb,
-            cfu});
-            cea.Text = ad.he(-952781522);
+            powersoftRibbonTab4.Groups.AddRange(new PowersoftRibbonGroup[] {
+            powersoftRibbonGroup17,
+            powersoftRibbonGroup9,
+            powersoftRibbonGroup13});
+            powersoftRibbonTab4.Text = ad.he(-952781522);
             // 
-            // cgx
+            // powersoftRibbonGroup17
             // 
-            cgx.Items.AddRange(new PowersoftRibbonGroupContainer[] {
-            cgy});
-            cgx.TextLine1 = ad.he(-952823639);
+            powersoftRibbonGroup17.Items.AddRange(new PowersoftRibbonGroupContainer[] {
+            powersoftRibbonGroupTriple17});
+            powersoftRibbonGroup17.TextLine1 = ad.he(-952823639);
             // 
-            // cgy
+            // powersoftRibbonGroupTriple17
             // 
-            cgy.Items.AddRange(new PowersoftRibbonGroupItem[] {
-            cig,
-            cgz});
+            powersoftRibbonGroupTriple17.Items.AddRange(new PowersoftRibbonGroupItem[] {
+            powersoftRibbonGroupButton39,
+            powersoftRibbonGroupButton22});
             // 
-            // cig
+            // powersoftRibbonGroupButton39
             // 
-            cig.ImageLarge = Properties.Resources.menu_storage_floppy;
-            cig.TextLine1 = ad.he(-952783766);
-            cig.TextLine2 = ad.he(-952823642);
-            cig.Click += new EventHandler(cmd);
+            powersoftRibbonGroupButton39.ImageLarge = Properties.Resources.menu_storage_floppy;
+            powersoftRibbonGroupButton39.TextLine1 = ad.he(-952783766);
+            powersoftRibbonGroupButton39.TextLine2 = ad.he(-952823642);
+            powersoftRibbonGroupButton39.Click += new EventHandler(PowersoftMainRemoveRow);
             // 
-            // cgz
+            // powersoftRibbonGroupButton22
             // 
-            cgz.ImageLarge = Properties.Resources.calendar_add2;
-            cgz.TextLine1 = ad.he(-952823253);
-            cgz.TextLine2 = ad.he(-952823207);
-            cgz.Click += new EventHandler(clm);
+            powersoftRibbonGroupButton22.ImageLarge = Properties.Resources.calendar_add2;
+            powersoftRibbonGroupButton22.TextLine1 = ad.he(-952823253);
+            powersoftRibbonGroupButton22.TextLine2 = ad.he(-952823207);
+            powersoftRibbonGroupButton22.Click += new EventHandler(OnEditarAsistenciaMesActual);
             // 
-            // ceb
+            // powersoftRibbonGroup9
             // 
-            ceb.Items.AddRange(new PowersoftRibbonGroupContainer[] {
-            cec});
-            ceb.TextLine1 = ad.he(-952823477);
+            powersoftRibbonGroup9.Items.AddRange(new PowersoftRibbonGroupContainer[] {
+            powersoftRibbonGroupTriple9});
+            powersoftRibbonGroup9.TextLine1 = ad.he(-952823477);
             // 
-            // cec
+            // powersoftRibbonGroupTriple9
             // 
-            cec.Items.AddRange(new PowersoftRibbonGroupItem[] {
-            ced});
+            powersoftRibbonGroupTriple9.Items.AddRange(new PowersoftRibbonGroupItem[] {
+            powersoftRibbonGroupButton12});
             // 
-            // ced
+            // powersoftRibbonGroupButton12
             // 
-            ced.ImageLarge = Properties.Resources.printer;
-            ced.TextLine1 = ad.he(-952823477);
-            ced.TextLine2 = ad.he(-952823407);
-            ced.Click += new EventHandler(cku);
+            powersoftRibbonGroupButton12.ImageLarge = Properties.Resources.printer;
+            powersoftRibbonGroupButton12.TextLine1 = ad.he(-952823477);
+            powersoftRibbonGroupButton12.TextLine2 = ad.he(-952823407);
+            powersoftRibbonGroupButton12.Click += new EventHandler(OnImportarRegistroClick);
             // 
-            // cfu
+            // powersoftRibbonGroup13
             // 
-            cfu.Items.AddRange(new PowersoftRibbonGroupContainer[] {
-            cfv});
-            cfu.TextLine1 = ad.he(-952775324);
+            powersoftRibbonGroup13.Items.AddRange(new PowersoftRibbonGroupContainer[] {
+            powersoftRibbonGroupTriple13});
+            powersoftRibbonGroup13.TextLine1 = ad.he(-952775324);
             // 
-            // cfv
+            // powersoftRibbonGroupTriple13
             // 
-            cfv.Items.AddRange(new PowersoftRibbonGroupItem[] {
-            cfw,
-            chv});
+            powersoftRibbonGroupTriple13.Items.AddRange(new PowersoftRibbonGroupItem[] {
+            powersoftRibbonGroupButton18,
+            powersoftRibbonGroupButton34});
             // 
-            // cfw
+            // powersoftRibbonGroupButton18
             // 
-            cfw.ButtonType = GroupButtonType.DropDown;
+            powersoftRibbonGroupButton18.ButtonType = GroupButtonType.DropDown;
             // A DropDown-type button has no Click handler here; its work is done by the entries of
-            // the menu given in PowersoftContextMenu. For cfw that is cgt, whose entries cgv and
-            // cgw call clk and cll.
-            cfw.ImageLarge = Properties.Resources.export_pdf;
-            cfw.PowersoftContextMenu = cgt;
-            cfw.TextLine1 = ad.he(-952823388);
-            cfw.TextLine2 = ad.he(-952823224);
+            // the menu given in PowersoftContextMenu. For powersoftRibbonGroupButton18 that is powersoftContextMenu2, whose entries powersoftContextMenuItem16 and
+            // powersoftContextMenuItem17 call OnExportarAsistenciaPdfPI and OnExportarAsistenciaPdf.
+            powersoftRibbonGroupButton18.ImageLarge = Properties.Resources.export_pdf;
+            powersoftRibbonGroupButton18.PowersoftContextMenu = powersoftContextMenu2;
+            powersoftRibbonGroupButton18.TextLine1 = ad.he(-952823388);
+            powersoftRibbonGroupButton18.TextLine2 = ad.he(-952823224);
             // 
-            // cgt
+            // powersoftContextMenu2
             // 
-            cgt.Items.AddRange(new PowersoftContextMenuItemBase[] {
-            cgu});
+            powersoftContextMenu2.Items.AddRange(new PowersoftContextMenuItemBase[] {
+            powersoftContextMenuItems2});
             // 
-            // cgu
+            // powersoftContextMenuItems2
             // 
-            cgu.Items.AddRange(new PowersoftContextMenuItemBase[] {
-            cgv,
-            cgw});
+            powersoftContextMenuItems2.Items.AddRange(new PowersoftContextMenuItemBase[] {
+            powersoftContextMenuItem16,
+            powersoftContextMenuItem17});
             // 
-            // cgv
+            // powersoftContextMenuItem16
             // 
-            cgv.Text = ad.he(-952823172);
-            cgv.Click += new EventHandler(clk);
+            powersoftContextMenuItem16.Text = ad.he(-952823172);
+            powersoftContextMenuItem16.Click += new EventHandler(OnExportarAsistenciaPdfPI);
             // 
-            // cgw
+            // powersoftContextMenuItem17
             // 
-            cgw.Text = ad.he(-952823141);
-            cgw.Click += new EventHandler(cll);
+            powersoftContextMenuItem17.Text = ad.he(-952823141);
+            powersoftContextMenuItem17.Click += new EventHandler(OnExportarAsistenciaPdf);
             // 
-            // chv
+            // powersoftRibbonGroupButton34
             // 
-            chv.ButtonType = GroupButtonType.DropDown;
-            // chv is built the same way as cfw but with the chx menu. Its entries chz and cia
-            // reuse cgv's and cgw's text values and call clz and cly.
-            chv.ImageLarge = Properties.Resources.export_to_excel;
-            chv.PowersoftContextMenu = chx;
-            chv.TextLine1 = ad.he(-952823388);
-            chv.TextLine2 = ad.he(-952823224);
+            powersoftRibbonGroupButton34.ButtonType = GroupButtonType.DropDown;
+            // powersoftRibbonGroupButton34 is built the same way as powersoftRibbonGroupButton18 but with the powersoftContextMenu3 menu. Its entries powersoftContextMenuItem18 and powersoftContextMenuItem19
+            // reuse powersoftContextMenuItem16's and powersoftContextMenuItem17's text values and call PowersoftContextExportAsistenciaExcelPI and PowersoftContextMenuExportAsistenciaExcel.
+            powersoftRibbonGroupButton34.ImageLarge = Properties.Resources.export_to_excel;
+            powersoftRibbonGroupButton34.PowersoftContextMenu = powersoftContextMenu3;
+            powersoftRibbonGroupButton34.TextLine1 = ad.he(-952823388);
+            powersoftRibbonGroupButton34.TextLine2 = ad.he(-952823224);
             // 
-            // chx
+            // powersoftContextMenu3
             // 
-            chx.Items.AddRange(new PowersoftContextMenuItemBase[] {
-            chy});
+            powersoftContextMenu3.Items.AddRange(new PowersoftContextMenuItemBase[] {
+            powersoftContextMenuItems3});
             // 
-            // chy
+            // powersoftContextMenuItems3
             // 
-            chy.Items.AddRange(new PowersoftContextMenuItemBase[] {
-            chz,
-            cia});
+            powersoftContextMenuItems3.Items.AddRange(new PowersoftContextMenuItemBase[] {
+            powersoftContextMenuItem18,
+            powersoftContextMenuItem19});
             // 
-            // chz
+            // powersoftContextMenuItem18
             // 
-            chz.Text = ad.he(-952823172);
-            chz.Click += new EventHandler(clz);
+            powersoftContextMenuItem18.Text = ad.he(-952823172);
+            powersoftContextMenuItem18.Click += new EventHandler(PowersoftContextExportAsistenciaExcelPI);
             // 
-            // cia
+            // powersoftContextMenuItem19
             // 
-            cia.Text = ad.he(-952823141);
-            cia.Click += new EventHandler(cly);
+            powersoftContextMenuItem19.Text = ad.he(-952823141);
+            powersoftContextMenuItem19.Click += new EventHandler(PowersoftContextMenuExportAsistenciaExcel);
             // 
-            // ccr
+            // powersoftRibbonTab2
             // 
-            ccr.Groups.AddRange(new PowersoftRibbonGroup[] {
-            cct,
-            ccz,
-            cdo,
-            chd,
-            chq});
-            ccr.Text = ad.he(-952823166);
+            powersoftRibbonTab2.Groups.AddRange(new PowersoftRibbonGroup[] {
+            powersoftRibbonGroup1,
+            powersoftRibbonGroup4,
+            powersoftRibbonGroup8,
+            powersoftRibbonGroup18,
+            powersoftRibbonGroup19});
+            powersoftRibbonTab2.Text = ad.he(-952823166);
             // 
-            // cct
+            // powersoftRibbonGroup1
             // 
-            cct.Items.AddRange(new PowersoftRibbonGroupContainer[] {
-            cih,
-            cha,
-            cis});
-            cct.TextLine1 = ad.he(-952823118);
+            powersoftRibbonGroup1.Items.AddRange(new PowersoftRibbonGroupContainer[] {
+            powersoftRibbonGroupTriple25,
+            powersoftRibbonGroupTriple18,
+            powersoftRibbonGroupTriple28});
+            powersoftRibbonGroup1.TextLine1 = ad.he(-952823118);
             // 
-            // cih
+            // powersoftRibbonGroupTriple25
             // 
-            cih.Items.AddRange(new PowersoftRibbonGroupItem[] {
-            cii});
+            powersoftRibbonGroupTriple25.Items.AddRange(new PowersoftRibbonGroupItem[] {
+            powersoftRibbonGroupButton40});
             // 
-            // cii
+            // powersoftRibbonGroupButton40
             // 
-            cii.ImageLarge = Properties.Resources.menu_storage_floppy;
-            cii.TextLine1 = ad.he(-952783766);
-            cii.TextLine2 = ad.he(-952823642);
-            cii.Click += new EventHandler(cme);
+            powersoftRibbonGroupButton40.ImageLarge = Properties.Resources.menu_storage_floppy;
+            powersoftRibbonGroupButton40.TextLine1 = ad.he(-952783766);
+            powersoftRibbonGroupButton40.TextLine2 = ad.he(-952823642);
+            powersoftRibbonGroupButton40.Click += new EventHandler(PowersoftMainAddColumn);
             // 
-            // cha
+            // powersoftRibbonGroupTriple18
             // 
-            cha.Items.AddRange(new PowersoftRibbonGroupItem[] {
-            chb,
-            chw,
-            cic});
+            powersoftRibbonGroupTriple18.Items.AddRange(new PowersoftRibbonGroupItem[] {
+            powersoftRibbonGroupButton23,
+            powersoftRibbonGroupButton35,
+            powersoftRibbonGroupButton36});
             // 
-            // chb
+            // powersoftRibbonGroupButton23
             // 
-            chb.ImageLarge = Properties.Resources.LOGO_PRINODOR_1__03;
-            // chb calls cln. chw calls clx and cic calls cma; cic reuses the same import caption
-            // value used by chl, cfn and the cip group.
-            chb.TextLine1 = ad.he(-952823078);
-            chb.TextLine2 = ad.he(-952794937);
-            chb.Click += new EventHandler(cln);
+            powersoftRibbonGroupButton23.ImageLarge = Properties.Resources.LOGO_PRINODOR_1__03;
+            // powersoftRibbonGroupButton23 calls AssistanceExpoWebSiged. powersoftRibbonGroupButton35 calls PowersoftContextMenuAssignStudents and powersoftRibbonGroupButton36 calls PowersoftContextMenuImportData; powersoftRibbonGroupButton36 reuses the same import caption
+            // value used by powersoftRibbonGroupButton30, powersoftRibbonGroupButton14 and the powersoftRibbonGroup20 group.
+            powersoftRibbonGroupButton23.TextLine1 = ad.he(-952823078);
+            powersoftRibbonGroupButton23.TextLine2 = ad.he(-952794937);
+            powersoftRibbonGroupButton23.Click += new EventHandler(AssistanceExpoWebSiged);
             // 
-            // chw
+            // powersoftRibbonGroupButton35
             // 
-            chw.ImageLarge = Properties.Resources.employees_option;
-            chw.TextLine1 = ad.he(-952823090);
-            chw.TextLine2 = ad.he(-952823044);
-            chw.Click += new EventHandler(clx);
+            powersoftRibbonGroupButton35.ImageLarge = Properties.Resources.employees_option;
+            powersoftRibbonGroupButton35.TextLine1 = ad.he(-952823090);
+            powersoftRibbonGroupButton35.TextLine2 = ad.he(-952823044);
+            powersoftRibbonGroupButton35.Click += new EventHandler(PowersoftContextMenuAssignStudents);
             // 
-            // cic
+            // powersoftRibbonGroupButton36
             // 
-            cic.ImageLarge = Properties.Resources.clipboard_import;
-            cic.TextLine1 = ad.he(-952764700);
-            cic.TextLine2 = ad.he(-952823068);
-            cic.Click += new EventHandler(cma);
+            powersoftRibbonGroupButton36.ImageLarge = Properties.Resources.clipboard_import;
+            powersoftRibbonGroupButton36.TextLine1 = ad.he(-952764700);
+            powersoftRibbonGroupButton36.TextLine2 = ad.he(-952823068);
+            powersoftRibbonGroupButton36.Click += new EventHandler(PowersoftContextMenuImportData);
             // 
-            // cis
+            // powersoftRibbonGroupTriple28
             // 
-            cis.Items.AddRange(new PowersoftRibbonGroupItem[] {
-            cit,
-            cje});
+            powersoftRibbonGroupTriple28.Items.AddRange(new PowersoftRibbonGroupItem[] {
+            powersoftRibbonGroupButton47,
+            powersoftRibbonGroupButton49});
             // 
-            // cit
+            // powersoftRibbonGroupButton47
             // 
-            cit.ImageLarge = Properties.Resources.employee_man_update;
-            // cit and cje, the last two buttons of cct, call cmr and cnc.
-            cit.TextLine1 = ad.he(-952823017);
-            cit.Click += new EventHandler(cmr);
+            powersoftRibbonGroupButton47.ImageLarge = Properties.Resources.employee_man_update;
+            // powersoftRibbonGroupButton47 and powersoftRibbonGroupButton49, the last two buttons of powersoftRibbonGroup1, call PowersoftContextMenuStudentTransfer and OnImportSigedEstudiante.
+            powersoftRibbonGroupButton47.TextLine1 = ad.he(-952823017);
+            powersoftRibbonGroupButton47.Click += new EventHandler(PowersoftContextMenuStudentTransfer);
             // 
-            // cje
+            // powersoftRibbonGroupButton49
             // 
-            cje.ImageLarge = Properties.Resources.import_pdf;
-            cje.TextLine1 = ad.he(-952822984);
-            cje.TextLine2 = ad.he(-952822995);
-            cje.Click += new EventHandler(cnc);
+            powersoftRibbonGroupButton49.ImageLarge = Properties.Resources.import_pdf;
+            powersoftRibbonGroupButton49.TextLine1 = ad.he(-952822984);
+            powersoftRibbonGroupButton49.TextLine2 = ad.he(-952822995);
+            powersoftRibbonGroupButton49.Click += new EventHandler(OnImportSigedEstudiante);
             // 
-            // ccz
+            // powersoftRibbonGroup4
             // 
-            ccz.Items.AddRange(new PowersoftRibbonGroupContainer[] {
-            cda});
-            ccz.TextLine1 = ad.he(-952823477);
+            powersoftRibbonGroup4.Items.AddRange(new PowersoftRibbonGroupContainer[] {
+            powersoftRibbonGroupTriple3});
+            powersoftRibbonGroup4.TextLine1 = ad.he(-952823477);
             // 
-            // cda
+            // powersoftRibbonGroupTriple3
             // 
-            cda.Items.AddRange(new PowersoftRibbonGroupItem[] {
-            cdb});
+            powersoftRibbonGroupTriple3.Items.AddRange(new PowersoftRibbonGroupItem[] {
+            powersoftRibbonGroupButton2});
             // 
-            // cdb
+            // powersoftRibbonGroupButton2
             // 
-            cdb.ImageLarge = Properties.Resources.printer;
-            cdb.TextLine1 = ad.he(-952823477);
-            cdb.TextLine2 = ad.he(-952823407);
-            // The print button cdb is wired to cjz. cjz is also wired to the cdy tree's selection
-            // and double-click events and to the cfg workspace's ActivePageChanged event, because
-            // C# picks a compatible overload, or one method taking a base EventArgs parameter, for
-            // each delegate type. Changing cjz therefore affects all of these controls.
-            cdb.Click += new EventHandler(cjz);
+            powersoftRibbonGroupButton2.ImageLarge = Properties.Resources.printer;
+            powersoftRibbonGroupButton2.TextLine1 = ad.he(-952823477);
+            powersoftRibbonGroupButton2.TextLine2 = ad.he(-952823407);
+            powersoftRibbonGroupButton2.Click += new EventHandler(OnPreview);
             // 
-            // cdo
+            // powersoftRibbonGroup8
             // 
-            cdo.Items.AddRange(new PowersoftRibbonGroupContainer[] {
-            cdp,
-            cgr});
-            cdo.TextLine1 = ad.he(-952822954);
+            powersoftRibbonGroup8.Items.AddRange(new PowersoftRibbonGroupContainer[] {
+            powersoftRibbonGroupTriple8,
+            powersoftRibbonGroupTriple16});
+            powersoftRibbonGroup8.TextLine1 = ad.he(-952822954);
             // 
-            // cdp
+            // powersoftRibbonGroupTriple8
             // 
-            cdp.Items.AddRange(new PowersoftRibbonGroupItem[] {
-            cdq});
+            powersoftRibbonGroupTriple8.Items.AddRange(new PowersoftRibbonGroupItem[] {
+            powersoftRibbonGroupButton8});
             // 
-            // cdq
+            // powersoftRibbonGroupButton8
             // 
-            cdq.ImageLarge = Properties.Resources.organization_vendor;
-            cdq.TextLine1 = ad.he(-952765089);
-            cdq.TextLine2 = ad.he(-952822919);
-            // cdq's Click is wired to cka, the same name used for the cfi tree events and the cfr
-            // workspace's ActivePageChanged event.
-            cdq.Click += new EventHandler(cka);
+            powersoftRibbonGroupButton8.ImageLarge = Properties.Resources.organization_vendor;
+            powersoftRibbonGroupButton8.TextLine1 = ad.he(-952765089);
+            powersoftRibbonGroupButton8.TextLine2 = ad.he(-952822919);
+            powersoftRibbonGroupButton8.Click += new EventHandler(OnEditCourse);
             // 
-            // cgr
+            // powersoftRibbonGroupTriple16
             // 
-            cgr.Items.AddRange(new PowersoftRibbonGroupItem[] {
-            cgs});
+            powersoftRibbonGroupTriple16.Items.AddRange(new PowersoftRibbonGroupItem[] {
+            powersoftRibbonGroupButton21});
             // 
-            // cgs
+            // powersoftRibbonGroupButton21
             // 
-            cgs.ImageLarge = Properties.Resources.book;
-            cgs.TextLine1 = ad.he(-952823090);
-            cgs.TextLine2 = ad.he(-952822923);
-            // cgs calls clj. Its TextLine1 value is the same one chw uses.
-            cgs.Click += new EventHandler(clj);
+            powersoftRibbonGroupButton21.ImageLarge = Properties.Resources.book;
+            powersoftRibbonGroupButton21.TextLine1 = ad.he(-952823090);
+            powersoftRibbonGroupButton21.TextLine2 = ad.he(-952822923);
+            // powersoftRibbonGroupButton21 calls OnGestionarAsignaturas. Its TextLine1 value is the same one powersoftRibbonGroupButton35 uses.
+            powersoftRibbonGroupButton21.Click += new EventHandler(OnGestionarAsignaturas);
             // 
-            // chd
+            // powersoftRibbonGroup18
             // 
-            chd.Items.AddRange(new PowersoftRibbonGroupContainer[] {
-            che});
-            chd.TextLine1 = ad.he(-952775324);
+            powersoftRibbonGroup18.Items.AddRange(new PowersoftRibbonGroupContainer[] {
+            powersoftRibbonGroupTriple19});
+            powersoftRibbonGroup18.TextLine1 = ad.he(-952775324);
             // 
-            // che
+            // powersoftRibbonGroupTriple19
             // 
-            che.Items.AddRange(new PowersoftRibbonGroupItem[] {
-            chf,
-            cio});
+            powersoftRibbonGroupTriple19.Items.AddRange(new PowersoftRibbonGroupItem[] {
+            powersoftRibbonGroupButton25,
+            powersoftRibbonGroupButton45});
             // 
-            // chf
+            // powersoftRibbonGroupButton25
             // 
-            chf.ImageLarge = Properties.Resources.export_to_excel;
-            // chf and cio are both export buttons with a spreadsheet image and call clp and cmo.
-            // cio's text pair matches cir on the first tab.
-            chf.TextLine1 = ad.he(-952823166);
-            chf.Click += new EventHandler(clp);
+            powersoftRibbonGroupButton25.ImageLarge = Properties.Resources.export_to_excel;
+            // powersoftRibbonGroupButton25 and powersoftRibbonGroupButton45 are both export buttons with a spreadsheet image and call OnUndoCambios and PowersoftContextMenuExportExpoFeriaExcel.
+            // powersoftRibbonGroupButton45's text pair matches powersoftRibbonGroupButton46 on the first tab.
+            powersoftRibbonGroupButton25.TextLine1 = ad.he(-952823166);
+            powersoftRibbonGroupButton25.Click += new EventHandler(OnUndoCambios);
             // 
-            // cio
+            // powersoftRibbonGroupButton45
             // 
-            cio.ImageLarge = Properties.Resources.export_to_excel;
-            cio.TextLine1 = ad.he(-952823320);
-            cio.TextLine2 = ad.he(-952792128);
-            cio.Click += new EventHandler(cmo);
+            powersoftRibbonGroupButton45.ImageLarge = Properties.Resources.export_to_excel;
+            powersoftRibbonGroupButton45.TextLine1 = ad.he(-952823320);
+            powersoftRibbonGroupButton45.TextLine2 = ad.he(-952792128);
+            powersoftRibbonGroupButton45.Click += new EventHandler(PowersoftContextMenuExportExpoFeriaExcel);
             // 
-            // chq
+            // powersoftRibbonGroup19
             // 
-            chq.Items.AddRange(new PowersoftRibbonGroupContainer[] {
-            chr});
-            chq.TextLine1 = ad.he(-952822940);
+            powersoftRibbonGroup19.Items.AddRange(new PowersoftRibbonGroupContainer[] {
+            powersoftRibbonGroupTriple22});
+            powersoftRibbonGroup19.TextLine1 = ad.he(-952822940);
             // 
-            // chr
+            // powersoftRibbonGroupTriple22
             // 
-            chr.Items.AddRange(new PowersoftRibbonGroupItem[] {
-            chs});
+            powersoftRibbonGroupTriple22.Items.AddRange(new PowersoftRibbonGroupItem[] {
+            powersoftRibbonGroupButton32});
             // 
-            // chs
+            // powersoftRibbonGroupButton32
             // 
-            chs.ImageLarge = Properties.Resources.table_field;
-            chs.TextLine1 = ad.he(-952822896);
-            chs.TextLine2 = ad.he(-952822899);
-            // chs is the only button in group chq and calls clv.
-            chs.Click += new EventHandler(clv);
+            powersoftRibbonGroupButton32.ImageLarge = Properties.Resources.table_field;
+            powersoftRibbonGroupButton32.TextLine1 = ad.he(-952822896);
+            powersoftRibbonGroupButton32.TextLine2 = ad.he(-952822899);
+            // powersoftRibbonGroupButton32 is the only button in group powersoftRibbonGroup19 and calls PowersoftContextChooseMenuColums.
+            powersoftRibbonGroupButton32.Click += new EventHandler(PowersoftContextChooseMenuColums);
             // 
-            // ccs
+            // powersoftRibbonTab3
             // 
-            ccs.Groups.AddRange(new PowersoftRibbonGroup[] {
-            cdc,
-            cde,
-            cdh});
-            ccs.Text = ad.he(-952822852);
+            powersoftRibbonTab3.Groups.AddRange(new PowersoftRibbonGroup[] {
+            powersoftRibbonGroup5,
+            powersoftRibbonGroup6,
+            powersoftRibbonGroup7});
+            powersoftRibbonTab3.Text = ad.he(-952822852);
             // 
-            // cdc
+            // powersoftRibbonGroup5
             // 
-            cdc.Items.AddRange(new PowersoftRibbonGroupContainer[] {
-            cdd,
-            cdt,
-            cix});
-            cdc.TextLine1 = ad.he(-952823639);
+            powersoftRibbonGroup5.Items.AddRange(new PowersoftRibbonGroupContainer[] {
+            powersoftRibbonGroupTriple4,
+            powersoftRibbonGroupLines1,
+            powersoftRibbonGroupTriple29});
+            powersoftRibbonGroup5.TextLine1 = ad.he(-952823639);
             // 
-            // cdd
+            // powersoftRibbonGroupTriple4
             // 
-            cdd.Items.AddRange(new PowersoftRibbonGroupItem[] {
-            cds});
+            powersoftRibbonGroupTriple4.Items.AddRange(new PowersoftRibbonGroupItem[] {
+            powersoftRibbonGroupButton9});
             // 
-            // cds
+            // powersoftRibbonGroupButton9
             // 
-            cds.ButtonType = GroupButtonType.DropDown;
-            // cds is a drop-down button whose menu ciz holds a single item collection, cja. Inside
-            // cja, the one clickable entry cjb sits between the two headings cjd and cjc and calls
-            // cmy.
-            cds.ImageLarge = Properties.Resources.calendar_add21;
-            cds.PowersoftContextMenu = ciz;
-            cds.TextLine1 = ad.he(-952765089);
+            powersoftRibbonGroupButton9.ButtonType = GroupButtonType.DropDown;
+            // powersoftRibbonGroupButton9 is a drop-down button whose menu powersoftContextMenu4 holds a single item collection, powersoftContextMenuItems4. Inside
+            // powersoftContextMenuItems4, the one clickable entry powersoftContextMenuItem20 sits between the two headings powersoftContextMenuHeading2 and powersoftContextMenuHeading1 and calls
+            // PowersoftMainMenuAddApppointment.
+            powersoftRibbonGroupButton9.ImageLarge = Properties.Resources.calendar_add21;
+            powersoftRibbonGroupButton9.PowersoftContextMenu = powersoftContextMenu4;
+            powersoftRibbonGroupButton9.TextLine1 = ad.he(-952765089);
             // 
-            // ciz
+            // powersoftContextMenu4
             // 
-            ciz.Items.AddRange(new PowersoftContextMenuItemBase[] {
-            cja});
+            powersoftContextMenu4.Items.AddRange(new PowersoftContextMenuItemBase[] {
+            powersoftContextMenuItems4});
             // 
-            // cja
+            // powersoftContextMenuItems4
             // 
-            cja.Items.AddRange(new PowersoftContextMenuItemBase[] {
-            cjd,
-            cjb,
-            cjc});
-            // With StandardStyle off, cja draws with the library's non-standard item style rather
+            powersoftContextMenuItems4.Items.AddRange(new PowersoftContextMenuItemBase[] {
+            powersoftContextMenuHeading2,
+            powersoftContextMenuItem20,
+            powersoftContextMenuHeading1});
+            // With StandardStyle off, powersoftContextMenuItems4 draws with the library's non-standard item style rather
             // than its default look.
-            cja.StandardStyle = false;
+            powersoftContextMenuItems4.StandardStyle = false;
             // 
-            // cjd
+            // powersoftContextMenuHeading2
             // 
-            cjd.ExtraText = string.Empty;
-            cjd.Text = ad.he(-952822870);
+            powersoftContextMenuHeading2.ExtraText = string.Empty;
+            powersoftContextMenuHeading2.Text = ad.he(-952822870);
             // 
-            // cjb
+            // powersoftContextMenuItem20
             // 
-            cjb.Text = ad.he(-952822824);
-            cjb.Click += new EventHandler(cmy);
+            powersoftContextMenuItem20.Text = ad.he(-952822824);
+            powersoftContextMenuItem20.Click += new EventHandler(PowersoftMainMenuAddApppointment);
             // 
-            // cjc
+            // powersoftContextMenuHeading1
             // 
-            cjc.ExtraText = string.Empty;
-            cjc.Text = ad.he(-952822835);
+            powersoftContextMenuHeading1.ExtraText = string.Empty;
+            powersoftContextMenuHeading1.Text = ad.he(-952822835);
             // 
-            // cdt
+            // powersoftRibbonGroupLines1
             // 
-            cdt.Items.AddRange(new PowersoftRibbonGroupItem[] {
-            cdu,
-            cdv});
+            powersoftRibbonGroupLines1.Items.AddRange(new PowersoftRibbonGroupItem[] {
+            powersoftRibbonGroupButton10,
+            powersoftRibbonGroupButton11});
             // 
-            // cdu
+            // powersoftRibbonGroupButton10
             // 
-            cdu.ImageLarge = Properties.Resources.account_book_edit;
-            cdu.ImageSmall = Properties.Resources.calendar_info;
-            cdu.TextLine1 = ad.he(-952822788);
-            // cdu calls cmz, cdv calls cna and ciy calls cmx.
-            cdu.Click += new EventHandler(cmz);
+            powersoftRibbonGroupButton10.ImageLarge = Properties.Resources.account_book_edit;
+            powersoftRibbonGroupButton10.ImageSmall = Properties.Resources.calendar_info;
+            powersoftRibbonGroupButton10.TextLine1 = ad.he(-952822788);
+            // powersoftRibbonGroupButton10 calls PowersoftMainMenuVerApppointment, powersoftRibbonGroupButton11 calls PowersoftMainMenuRemoveApppointment and powersoftRibbonGroupButton48 calls PowersoftMainMenuUbicarHoy.
+            powersoftRibbonGroupButton10.Click += new EventHandler(PowersoftMainMenuVerApppointment);
             // 
-            // cdv
+            // powersoftRibbonGroupButton11
             // 
-            cdv.ImageSmall = Properties.Resources.calendar_delete21;
-            cdv.TextLine1 = ad.he(-952772603);
-            cdv.Click += new EventHandler(cna);
+            powersoftRibbonGroupButton11.ImageSmall = Properties.Resources.calendar_delete21;
+            powersoftRibbonGroupButton11.TextLine1 = ad.he(-952772603);
+            powersoftRibbonGroupButton11.Click += new EventHandler(PowersoftMainMenuRemoveApppointment);
             // 
-            // cix
+            // powersoftRibbonGroupTriple29
             // 
-            cix.Items.AddRange(new PowersoftRibbonGroupItem[] {
-            ciy});
+            powersoftRibbonGroupTriple29.Items.AddRange(new PowersoftRibbonGroupItem[] {
+            powersoftRibbonGroupButton48});
             // 
-            // ciy
+            // powersoftRibbonGroupButton48
             // 
-            ciy.ImageLarge = Properties.Resources.calendar2;
-            ciy.TextLine1 = ad.he(-952822807);
-            ciy.Click += new EventHandler(cmx);
+            powersoftRibbonGroupButton48.ImageLarge = Properties.Resources.calendar2;
+            powersoftRibbonGroupButton48.TextLine1 = ad.he(-952822807);
+            powersoftRibbonGroupButton48.Click += new EventHandler(PowersoftMainMenuUbicarHoy);
             // 
-            // cde
+            // powersoftRibbonGroup6
             // 
-            cde.Items.AddRange(new PowersoftRibbonGroupContainer[] {
-            cdf});
-            // The whole print group cde is hidden, so cdg and its handler cmw cannot be reached
-            // from the ribbon until cde is shown.
-            cde.TextLine1 = ad.he(-952823477);
-            cde.Visible = false;
+            powersoftRibbonGroup6.Items.AddRange(new PowersoftRibbonGroupContainer[] {
+            powersoftRibbonGroupTriple5});
+            // The whole print group powersoftRibbonGroup6 is hidden, so powersoftRibbonGroupButton3 and its handler MonthCalendar1DoubleClick cannot be reached
+            // from the ribbon until powersoftRibbonGroup6 is shown.
+            powersoftRibbonGroup6.TextLine1 = ad.he(-952823477);
+            powersoftRibbonGroup6.Visible = false;
             // 
-            // cdf
+            // powersoftRibbonGroupTriple5
             // 
-            cdf.Items.AddRange(new PowersoftRibbonGroupItem[] {
-            cdg});
+            powersoftRibbonGroupTriple5.Items.AddRange(new PowersoftRibbonGroupItem[] {
+            powersoftRibbonGroupButton3});
             // 
-            // cdg
+            // powersoftRibbonGroupButton3
             // 
-            cdg.ImageLarge = Properties.Resources.printer;
-            cdg.TextLine1 = ad.he(-952823477);
-            cdg.Click += new EventHandler(cmw);
+            powersoftRibbonGroupButton3.ImageLarge = Properties.Resources.printer;
+            powersoftRibbonGroupButton3.TextLine1 = ad.he(-952823477);
+            powersoftRibbonGroupButton3.Click += new EventHandler(MonthCalendar1DoubleClick);
             // 
-            // cdh
+            // powersoftRibbonGroup7
             // 
-            cdh.Items.AddRange(new PowersoftRibbonGroupContainer[] {
-            cdi,
-            cdm});
-            // The view group cdh has four buttons. cdj, cdk and cdl call cms, cmt and cmu, and cdn
-            // in its own triple calls cmv; cdl and cdn share the same image.
-            cdh.TextLine1 = ad.he(-952822813);
+            powersoftRibbonGroup7.Items.AddRange(new PowersoftRibbonGroupContainer[] {
+            powersoftRibbonGroupTriple6,
+            powersoftRibbonGroupTriple7});
+            // The view group powersoftRibbonGroup7 has four buttons. powersoftRibbonGroupButton4, powersoftRibbonGroupButton5 and powersoftRibbonGroupButton6 call PowersoftMainMenuDayView, PowersoftMainMenuWorkWeekView and PowersoftMainMenuWeekView, and powersoftRibbonGroupButton7
+            // in its own triple calls PowersoftMainMenuMonthView; powersoftRibbonGroupButton6 and powersoftRibbonGroupButton7 share the same image.
+            powersoftRibbonGroup7.TextLine1 = ad.he(-952822813);
             // 
-            // cdi
+            // powersoftRibbonGroupTriple6
             // 
-            cdi.Items.AddRange(new PowersoftRibbonGroupItem[] {
-            cdj,
-            cdk,
-            cdl});
+            powersoftRibbonGroupTriple6.Items.AddRange(new PowersoftRibbonGroupItem[] {
+            powersoftRibbonGroupButton4,
+            powersoftRibbonGroupButton5,
+            powersoftRibbonGroupButton6});
             // 
-            // cdj
+            // powersoftRibbonGroupButton4
             // 
-            cdj.ImageLarge = Properties.Resources.calendar_selection_day1;
-            cdj.TextLine1 = ad.he(-952822774);
-            cdj.Click += new EventHandler(cms);
+            powersoftRibbonGroupButton4.ImageLarge = Properties.Resources.calendar_selection_day1;
+            powersoftRibbonGroupButton4.TextLine1 = ad.he(-952822774);
+            powersoftRibbonGroupButton4.Click += new EventHandler(PowersoftMainMenuDayView);
             // 
-            // cdk
+            // powersoftRibbonGroupButton5
             // 
-            cdk.ImageLarge = Properties.Resources.calendar_selection_week;
-            cdk.TextLine1 = ad.he(-952822780);
-            cdk.Click += new EventHandler(cmt);
+            powersoftRibbonGroupButton5.ImageLarge = Properties.Resources.calendar_selection_week;
+            powersoftRibbonGroupButton5.TextLine1 = ad.he(-952822780);
+            powersoftRibbonGroupButton5.Click += new EventHandler(PowersoftMainMenuWorkWeekView);
             // 
-            // cdl
+            // powersoftRibbonGroupButton6
             // 
-            cdl.ImageLarge = Properties.Resources.calendar_selection_year;
-            cdl.TextLine1 = ad.he(-952822735);
-            cdl.Click += new EventHandler(cmu);
+            powersoftRibbonGroupButton6.ImageLarge = Properties.Resources.calendar_selection_year;
+            powersoftRibbonGroupButton6.TextLine1 = ad.he(-952822735);
+            powersoftRibbonGroupButton6.Click += new EventHandler(PowersoftMainMenuWeekView);
             // 
-            // cdm
+            // powersoftRibbonGroupTriple7
             // 
-            cdm.Items.AddRange(new PowersoftRibbonGroupItem[] {
-            cdn});
+            powersoftRibbonGroupTriple7.Items.AddRange(new PowersoftRibbonGroupItem[] {
+            powersoftRibbonGroupButton7});
             // 
-            // cdn
+            // powersoftRibbonGroupButton7
             // 
-            cdn.ImageLarge = Properties.Resources.calendar_selection_year;
-            cdn.TextLine1 = ad.he(-952822741);
-            cdn.Click += new EventHandler(cmv);
+            powersoftRibbonGroupButton7.ImageLarge = Properties.Resources.calendar_selection_year;
+            powersoftRibbonGroupButton7.TextLine1 = ad.he(-952822741);
+            powersoftRibbonGroupButton7.Click += new EventHandler(PowersoftMainMenuMonthView);
             // 
-            // cfk
+            // powersoftRibbonTab5
             // 
-            cfk.Groups.AddRange(new PowersoftRibbonGroup[] {
-            cfl,
-            cfo,
-            cgf});
-            cfk.Text = ad.he(-952773573);
+            powersoftRibbonTab5.Groups.AddRange(new PowersoftRibbonGroup[] {
+            powersoftRibbonGroup11,
+            powersoftRibbonGroup12,
+            powersoftRibbonGroup15});
+            powersoftRibbonTab5.Text = ad.he(-952773573);
             // 
-            // cfl
+            // powersoftRibbonGroup11
             // 
-            cfl.Items.AddRange(new PowersoftRibbonGroupContainer[] {
-            cib,
-            cfm});
-            cfl.TextLine1 = ad.he(-952823639);
+            powersoftRibbonGroup11.Items.AddRange(new PowersoftRibbonGroupContainer[] {
+            powersoftRibbonGroupTriple24,
+            powersoftRibbonGroupTriple11});
+            powersoftRibbonGroup11.TextLine1 = ad.he(-952823639);
             // 
-            // cib
+            // powersoftRibbonGroupTriple24
             // 
-            cib.Items.AddRange(new PowersoftRibbonGroupItem[] {
-            cij});
+            powersoftRibbonGroupTriple24.Items.AddRange(new PowersoftRibbonGroupItem[] {
+            powersoftRibbonGroupButton41});
             // 
-            // cij
+            // powersoftRibbonGroupButton41
             // 
-            cij.ImageLarge = Properties.Resources.menu_storage_floppy;
-            cij.TextLine1 = ad.he(-952783766);
-            cij.TextLine2 = ad.he(-952823642);
-            cij.Click += new EventHandler(cmf);
+            powersoftRibbonGroupButton41.ImageLarge = Properties.Resources.menu_storage_floppy;
+            powersoftRibbonGroupButton41.TextLine1 = ad.he(-952783766);
+            powersoftRibbonGroupButton41.TextLine2 = ad.he(-952823642);
+            powersoftRibbonGroupButton41.Click += new EventHandler(PowersoftMainRemoveColumn);
             // 
-            // cfm
+            // powersoftRibbonGroupTriple11
             // 
-            cfm.Items.AddRange(new PowersoftRibbonGroupItem[] {
-            cfn,
-            cfs,
-            chj});
+            powersoftRibbonGroupTriple11.Items.AddRange(new PowersoftRibbonGroupItem[] {
+            powersoftRibbonGroupButton14,
+            powersoftRibbonGroupButton16,
+            powersoftRibbonGroupButton28});
             // 
-            // cfn
+            // powersoftRibbonGroupButton14
             // 
-            cfn.ImageLarge = Properties.Resources.import_from_excel;
-            cfn.TextLine1 = ad.he(-952764700);
-            cfn.TextLine2 = ad.he(-952822747);
-            // cfn calls cky. cfs and chj reuse chb's image and TextLine2 value and call cla and
-            // cls.
-            cfn.Click += new EventHandler(cky);
+            powersoftRibbonGroupButton14.ImageLarge = Properties.Resources.import_from_excel;
+            powersoftRibbonGroupButton14.TextLine1 = ad.he(-952764700);
+            powersoftRibbonGroupButton14.TextLine2 = ad.he(-952822747);
+            // powersoftRibbonGroupButton14 calls OnImportarDatosSieClick. powersoftRibbonGroupButton16 and powersoftRibbonGroupButton28 reuse powersoftRibbonGroupButton23's image and TextLine2 value and call OnOpenExtractDataFileClick and
+            // OnClickLoginSiged.
+            powersoftRibbonGroupButton14.Click += new EventHandler(OnImportarDatosSieClick);
             // 
-            // cfs
+            // powersoftRibbonGroupButton16
             // 
-            cfs.ImageLarge = Properties.Resources.LOGO_PRINODOR_1__03;
-            cfs.TextLine1 = ad.he(-952822699);
-            cfs.TextLine2 = ad.he(-952794937);
-            cfs.Click += new EventHandler(cla);
+            powersoftRibbonGroupButton16.ImageLarge = Properties.Resources.LOGO_PRINODOR_1__03;
+            powersoftRibbonGroupButton16.TextLine1 = ad.he(-952822699);
+            powersoftRibbonGroupButton16.TextLine2 = ad.he(-952794937);
+            powersoftRibbonGroupButton16.Click += new EventHandler(OnOpenExtractDataFileClick);
             // 
-            // chj
+            // powersoftRibbonGroupButton28
             // 
-            chj.ImageLarge = Properties.Resources.LOGO_PRINODOR_1__03;
-            chj.TextLine1 = ad.he(-952822664);
-            chj.TextLine2 = ad.he(-952794937);
-            chj.Click += new EventHandler(cls);
+            powersoftRibbonGroupButton28.ImageLarge = Properties.Resources.LOGO_PRINODOR_1__03;
+            powersoftRibbonGroupButton28.TextLine1 = ad.he(-952822664);
+            powersoftRibbonGroupButton28.TextLine2 = ad.he(-952794937);
+            powersoftRibbonGroupButton28.Click += new EventHandler(OnClickLoginSiged);
             // 
-            // cfo
+            // powersoftRibbonGroup12
             // 
-            cfo.Items.AddRange(new PowersoftRibbonGroupContainer[] {
-            cfp});
-            cfo.TextLine1 = ad.he(-952823477);
+            powersoftRibbonGroup12.Items.AddRange(new PowersoftRibbonGroupContainer[] {
+            powersoftRibbonGroupTriple12});
+            powersoftRibbonGroup12.TextLine1 = ad.he(-952823477);
             // 
-            // cfp
+            // powersoftRibbonGroupTriple12
             // 
-            cfp.Items.AddRange(new PowersoftRibbonGroupItem[] {
-            cfq,
-            chc});
+            powersoftRibbonGroupTriple12.Items.AddRange(new PowersoftRibbonGroupItem[] {
+            powersoftRibbonGroupButton15,
+            powersoftRibbonGroupButton24});
             // 
-            // cfq
+            // powersoftRibbonGroupButton15
             // 
-            cfq.ImageLarge = Properties.Resources.printer;
-            cfq.TextLine1 = ad.he(-952823477);
-            cfq.TextLine2 = ad.he(-952823407);
-            // cfq calls ckz, and chc, with its own check-print image, calls clo.
-            cfq.Click += new EventHandler(ckz);
+            powersoftRibbonGroupButton15.ImageLarge = Properties.Resources.printer;
+            powersoftRibbonGroupButton15.TextLine1 = ad.he(-952823477);
+            powersoftRibbonGroupButton15.TextLine2 = ad.he(-952823407);
+            // powersoftRibbonGroupButton15 calls OnSelectBrowserClick, and powersoftRibbonGroupButton24, with its own check-print image, calls OnVistaPrevia.
+            powersoftRibbonGroupButton15.Click += new EventHandler(OnSelectBrowserClick);
             // 
-            // chc
+            // powersoftRibbonGroupButton24
             // 
-            chc.ImageLarge = Properties.Resources.check_print;
-            chc.TextLine1 = ad.he(-952822687);
-            chc.TextLine2 = ad.he(-952822639);
-            chc.Click += new EventHandler(clo);
+            powersoftRibbonGroupButton24.ImageLarge = Properties.Resources.check_print;
+            powersoftRibbonGroupButton24.TextLine1 = ad.he(-952822687);
+            powersoftRibbonGroupButton24.TextLine2 = ad.he(-952822639);
+            powersoftRibbonGroupButton24.Click += new EventHandler(OnVistaPrevia);
             // 
-            // cgf
+            // powersoftRibbonGroup15
             // 
-            cgf.Items.AddRange(new PowersoftRibbonGroupContainer[] {
-            cgg});
-            cgf.TextLine1 = ad.he(-952775324);
+            powersoftRibbonGroup15.Items.AddRange(new PowersoftRibbonGroupContainer[] {
+            powersoftRibbonGroupTriple15});
+            powersoftRibbonGroup15.TextLine1 = ad.he(-952775324);
             // 
-            // cgg
+            // powersoftRibbonGroupTriple15
             // 
-            cgg.Items.AddRange(new PowersoftRibbonGroupItem[] {
-            cgh,
-            cin});
+            powersoftRibbonGroupTriple15.Items.AddRange(new PowersoftRibbonGroupItem[] {
+            powersoftRibbonGroupButton20,
+            powersoftRibbonGroupButton44});
             // 
-            // cgh
+            // powersoftRibbonGroupButton20
             // 
-            cgh.ImageLarge = Properties.Resources.export_to_excel;
-            // cgh and cin use the same two text values. Only their images, a spreadsheet image and
-            // a PDF image, and their handlers clc and cld tell them apart.
-            cgh.TextLine1 = ad.he(-952773573);
-            cgh.TextLine2 = ad.he(-952822653);
-            cgh.Click += new EventHandler(clc);
+            powersoftRibbonGroupButton20.ImageLarge = Properties.Resources.export_to_excel;
+            // powersoftRibbonGroupButton20 and powersoftRibbonGroupButton44 use the same two text values. Only their images, a spreadsheet image and
+            // a PDF image, and their handlers OnExportarCentralizadorExcel and OnExportarCentralizadorPdf tell them apart.
+            powersoftRibbonGroupButton20.TextLine1 = ad.he(-952773573);
+            powersoftRibbonGroupButton20.TextLine2 = ad.he(-952822653);
+            powersoftRibbonGroupButton20.Click += new EventHandler(OnExportarCentralizadorExcel);
             // 
-            // cin
+            // powersoftRibbonGroupButton44
             // 
-            cin.ImageLarge = Properties.Resources.export_pdf;
-            cin.TextLine1 = ad.he(-952773573);
-            cin.TextLine2 = ad.he(-952822653);
-            cin.Click += new EventHandler(cld);
+            powersoftRibbonGroupButton44.ImageLarge = Properties.Resources.export_pdf;
+            powersoftRibbonGroupButton44.TextLine1 = ad.he(-952773573);
+            powersoftRibbonGroupButton44.TextLine2 = ad.he(-952822653);
+            powersoftRibbonGroupButton44.Click += new EventHandler(OnExportarCentralizadorPdf);
             // 
-            // cga
+            // powersoftRibbonTab6
             // 
-            cga.Groups.AddRange(new PowersoftRibbonGroup[] {
-            cgb,
-            cgn});
-            cga.Text = ad.he(-952822594);
+            powersoftRibbonTab6.Groups.AddRange(new PowersoftRibbonGroup[] {
+            powersoftRibbonGroup14,
+            powersoftRibbonGroup16});
+            powersoftRibbonTab6.Text = ad.he(-952822594);
             // 
-            // cgb
+            // powersoftRibbonGroup14
             // 
-            cgb.Items.AddRange(new PowersoftRibbonGroupContainer[] {
-            cgc});
-            cgb.TextLine1 = ad.he(-952823477);
+            powersoftRibbonGroup14.Items.AddRange(new PowersoftRibbonGroupContainer[] {
+            powersoftRibbonGroupTriple14});
+            powersoftRibbonGroup14.TextLine1 = ad.he(-952823477);
             // 
-            // cgc
+            // powersoftRibbonGroupTriple14
             // 
-            cgc.Items.AddRange(new PowersoftRibbonGroupItem[] {
-            cgd});
+            powersoftRibbonGroupTriple14.Items.AddRange(new PowersoftRibbonGroupItem[] {
+            powersoftRibbonGroupButton19});
             // 
-            // cgd
+            // powersoftRibbonGroupButton19
             // 
-            cgd.ButtonType = GroupButtonType.DropDown;
-            cgd.ImageLarge = Properties.Resources.printer;
-            cgd.PowersoftContextMenu = cgi;
-            cgd.TextLine1 = ad.he(-952823477);
+            powersoftRibbonGroupButton19.ButtonType = GroupButtonType.DropDown;
+            powersoftRibbonGroupButton19.ImageLarge = Properties.Resources.printer;
+            powersoftRibbonGroupButton19.PowersoftContextMenu = powersoftContextMenu1;
+            powersoftRibbonGroupButton19.TextLine1 = ad.he(-952823477);
             // 
-            // cgi
+            // powersoftContextMenu1
             // 
-            cgi.Items.AddRange(new PowersoftContextMenuItemBase[] {
-            cgj});
+            powersoftContextMenu1.Items.AddRange(new PowersoftContextMenuItemBase[] {
+            powersoftContextMenuItems1});
             // 
-            // cgj
+            // powersoftContextMenuItems1
             // 
-            cgj.Items.AddRange(new PowersoftContextMenuItemBase[] {
-            cgk,
-            cgl,
-            cgm});
+            powersoftContextMenuItems1.Items.AddRange(new PowersoftContextMenuItemBase[] {
+            powersoftContextMenuItem13,
+            powersoftContextMenuItem14,
+            powersoftContextMenuItem15});
             // 
-            // cgk
+            // powersoftContextMenuItem13
             // 
-            cgk.Text = ad.he(-952822611);
-            cgk.Click += new EventHandler(cle);
+            powersoftContextMenuItem13.Text = ad.he(-952822611);
+            powersoftContextMenuItem13.Click += new EventHandler(OnCuadroHonorReporteParalelo);
             // 
-            // cgl
+            // powersoftContextMenuItem14
             // 
-            cgl.Text = ad.he(-952822575);
-            cgl.Click += new EventHandler(clf);
+            powersoftContextMenuItem14.Text = ad.he(-952822575);
+            powersoftContextMenuItem14.Click += new EventHandler(OnCuadroHonorReporteGrado);
             // 
-            // cgm
+            // powersoftContextMenuItem15
             // 
-            cgm.Text = ad.he(-952822590);
-            cgm.Click += new EventHandler(clg);
+            powersoftContextMenuItem15.Text = ad.he(-952822590);
+            powersoftContextMenuItem15.Click += new EventHandler(OnCuadroHonorReporteGeneral);
             // 
-            // cgn
+            // powersoftRibbonGroup16
             // 
-            cgn.Items.AddRange(new PowersoftRibbonGroupContainer[] {
-            cgo});
-            cgn.TextLine1 = ad.he(-952823639);
+            powersoftRibbonGroup16.Items.AddRange(new PowersoftRibbonGroupContainer[] {
+            powersoftRibbonGroupLines2});
+            powersoftRibbonGroup16.TextLine1 = ad.he(-952823639);
             // 
-            // cgo
+            // powersoftRibbonGroupLines2
             // 
-            cgo.Items.AddRange(new PowersoftRibbonGroupItem[] {
-            cgp,
-            cgq});
+            powersoftRibbonGroupLines2.Items.AddRange(new PowersoftRibbonGroupItem[] {
+            powersoftRibbonGroupLabel1,
+            powersoftRibbonGroupNumericUpDown1});
             // 
-            // cgp
+            // powersoftRibbonGroupLabel1
             // 
-            cgp.TextLine1 = ad.he(-952822544);
+            powersoftRibbonGroupLabel1.TextLine1 = ad.he(-952822544);
             // 
-            // cgq
+            // powersoftRibbonGroupNumericUpDown1
             // 
-            cgq.Maximum = new decimal(new int[] {
+            powersoftRibbonGroupNumericUpDown1.Maximum = new decimal(new int[] {
             20,
             0,
             0,
             0});
             // Equal minimum and maximum widths pin the box at 80 pixels wide.
-            cgq.MaximumSize = new Size(80, 0);
-            cgq.MinimumSize = new Size(80, 0);
-            cgq.TextAlign = HorizontalAlignment.Center;
-            cgq.Value = new decimal(new int[] {
+            powersoftRibbonGroupNumericUpDown1.MaximumSize = new Size(80, 0);
+            powersoftRibbonGroupNumericUpDown1.MinimumSize = new Size(80, 0);
+            powersoftRibbonGroupNumericUpDown1.TextAlign = HorizontalAlignment.Center;
+            powersoftRibbonGroupNumericUpDown1.Value = new decimal(new int[] {
             5,
             0,
             0,
             0});
-            // Each change of the box's value calls clh.
-            cgq.ValueChanged += new EventHandler(clh);
+            // Each change of the box's value calls OnCuadroHonorValor.
+            powersoftRibbonGroupNumericUpDown1.ValueChanged += new EventHandler(OnCuadroHonorValor);
             // 
-            // ccb
+            // statusStrip1
             // 
-            ccb.Font = new Font(ad.he(-952779901), 9F);
-            ccb.Items.AddRange(new ToolStripItem[] {
-            cck});
+            statusStrip1.Font = new Font(ad.he(-952779901), 9F);
+            statusStrip1.Items.AddRange(new ToolStripItem[] {
+            toolStripStatusLabel1});
             // The strip's y position of 667 equals the client height 689 minus the strip's own
             // height of 22.
-            ccb.Location = new Point(0, 667);
-            ccb.Name = ad.he(-952822501);
-            ccb.RenderMode = ToolStripRenderMode.ManagerRenderMode;
-            ccb.Size = new Size(1291, 22);
-            ccb.TabIndex = 1;
-            ccb.Text = ad.he(-952822519);
+            statusStrip1.Location = new Point(0, 667);
+            statusStrip1.Name = ad.he(-952822501);
+            statusStrip1.RenderMode = ToolStripRenderMode.ManagerRenderMode;
+            statusStrip1.Size = new Size(1291, 22);
+            statusStrip1.TabIndex = 1;
+            statusStrip1.Text = ad.he(-952822519);
             // 
-            // cck
+            // toolStripStatusLabel1
             // 
-            cck.Name = ad.he(-952822468);
-            cck.Size = new Size(16, 17);
-            cck.Text = ad.he(-952822496);
+            toolStripStatusLabel1.Name = ad.he(-952822468);
+            toolStripStatusLabel1.Size = new Size(16, 17);
+            toolStripStatusLabel1.Text = ad.he(-952822496);
             // 
-            // ccc
+            // powersoftSplitContainer1
             // 
-            ccc.Cursor = Cursors.Default;
-            ccc.Dock = DockStyle.Fill;
-            ccc.Location = new Point(0, 0);
-            ccc.Name = ad.he(-952822438);
+            powersoftSplitContainer1.Cursor = Cursors.Default;
+            powersoftSplitContainer1.Dock = DockStyle.Fill;
+            powersoftSplitContainer1.Location = new Point(0, 0);
+            powersoftSplitContainer1.Name = ad.he(-952822438);
             // 
-            // ccc.Panel1
+            // powersoftSplitContainer1.Panel1
             // 
-            ccc.Panel1.Controls.Add(ccd);
+            powersoftSplitContainer1.Panel1.Controls.Add(powersoftNavigator1);
             // 
-            // ccc.Panel2
+            // powersoftSplitContainer1.Panel2
             // 
-            ccc.Panel2.Controls.Add(ccl);
-            // Panel1 gets 237 pixels, which is also ccd's width. ccl is 1049 wide, so 1291 − 237 −
+            powersoftSplitContainer1.Panel2.Controls.Add(powersoftNavigator2);
+            // Panel1 gets 237 pixels, which is also powersoftNavigator1's width. powersoftNavigator2 is 1049 wide, so 1291 − 237 −
             // 1049 = 5 pixels are left for the splitter bar.
-            ccc.Size = new Size(1291, 552);
-            ccc.SplitterDistance = 237;
-            ccc.TabIndex = 2;
+            powersoftSplitContainer1.Size = new Size(1291, 552);
+            powersoftSplitContainer1.SplitterDistance = 237;
+            powersoftSplitContainer1.TabIndex = 2;
             // 
-            // ccd
+            // powersoftNavigator1
             // 
-            ccd.Button.ButtonDisplayLogic = ButtonDisplayLogic.None;
-            ccd.Button.ButtonSpecs.AddRange(new ButtonSpecNavigator[] {
-            cce});
-            ccd.Button.CloseButtonDisplay = ButtonDisplay.Hide;
-            ccd.Dock = DockStyle.Fill;
-            ccd.Header.HeaderValuesPrimary.MapImage = MapPowersoftPageImage.None;
-            ccd.Location = new Point(0, 0);
-            ccd.Name = ad.he(-952822463);
+            powersoftNavigator1.Button.ButtonDisplayLogic = ButtonDisplayLogic.None;
+            powersoftNavigator1.Button.ButtonSpecs.AddRange(new ButtonSpecNavigator[] {
+            buttonSpecNavigator1});
+            powersoftNavigator1.Button.CloseButtonDisplay = ButtonDisplay.Hide;
+            powersoftNavigator1.Dock = DockStyle.Fill;
+            powersoftNavigator1.Header.HeaderValuesPrimary.MapImage = MapPowersoftPageImage.None;
+            powersoftNavigator1.Location = new Point(0, 0);
+            powersoftNavigator1.Name = ad.he(-952822463);
             // In OutlookFull mode each of the six pages appears as a stacked selector. The order
-            // ccf, cdw, ccg, cch, cfb, cfx matches the right navigator's ccm, cdx, ccn, cco, cfc,
-            // cfz, and the pairs share images and caption values; adding a page to one side only
+            // powersoftPage1, powersoftPage7, powersoftPage2, powersoftPage3, powersoftPage9, powersoftPage11 matches the right navigator's powersoftPage4, powersoftPage8, powersoftPage5, powersoftPage6, powersoftPage10,
+            // powersoftPage12, and the pairs share images and caption values; adding a page to one side only
             // would break this position-by-position match.
-            ccd.NavigatorMode = NavigatorMode.OutlookFull;
-            ccd.Pages.AddRange(new PowersoftPage[] {
-            ccf,
-            cdw,
-            ccg,
-            cch,
-            cfb,
-            cfx});
-            ccd.SelectedIndex = 0;
-            ccd.Size = new Size(237, 552);
-            ccd.TabIndex = 0;
-            ccd.Text = ad.he(-952772026);
-            // Changing the selected left page calls cjx.
-            ccd.SelectedPageChanged += new EventHandler(cjx);
+            powersoftNavigator1.NavigatorMode = NavigatorMode.OutlookFull;
+            powersoftNavigator1.Pages.AddRange(new PowersoftPage[] {
+            powersoftPage1,
+            powersoftPage7,
+            powersoftPage2,
+            powersoftPage3,
+            powersoftPage9,
+            powersoftPage11});
+            powersoftNavigator1.SelectedIndex = 0;
+            powersoftNavigator1.Size = new Size(237, 552);
+            powersoftNavigator1.TabIndex = 0;
+            powersoftNavigator1.Text = ad.he(-952772026);
+            // Changing the selected left page calls NavigatorMenu_SelectedIndexChanged.
+            powersoftNavigator1.SelectedPageChanged += new EventHandler(NavigatorMenu_SelectedIndexChanged);
             // 
-            // cce
+            // buttonSpecNavigator1
             // 
-            cce.Type = PaletteButtonSpecStyle.ArrowLeft;
-            cce.TypeRestricted = PaletteNavButtonSpecStyle.OutlookMinimize;
-            cce.UniqueName = ad.he(-952822414);
-            cce.Click += new EventHandler(cjy);
+            buttonSpecNavigator1.Type = PaletteButtonSpecStyle.ArrowLeft;
+            buttonSpecNavigator1.TypeRestricted = PaletteNavButtonSpecStyle.OutlookMinimize;
+            buttonSpecNavigator1.UniqueName = ad.he(-952822414);
+            buttonSpecNavigator1.Click += new EventHandler(OnToggleNavigatorMode);
             // 
-            // ccf
+            // powersoftPage1
             // 
-            ccf.AutoHiddenSlideSize = new Size(200, 200);
-            ccf.Controls.Add(ccq);
-            ccf.Flags = 65534;
-            ccf.ImageMedium = Properties.Resources.address_book_open_list;
-            ccf.ImageSmall = Properties.Resources.address_book_open_list;
-            ccf.LastVisibleSet = true;
-            ccf.MinimumSize = new Size(200, 250);
-            ccf.Name = ad.he(-952769698);
-            ccf.Size = new Size(235, 295);
-            ccf.Text = ad.he(-952822391);
-            ccf.TextDescription = ad.he(-952822337);
-            ccf.TextTitle = ad.he(-952783992);
-            ccf.ToolTipTitle = ad.he(-952771968);
-            ccf.UniqueName = ad.he(-952822311);
+            powersoftPage1.AutoHiddenSlideSize = new Size(200, 200);
+            powersoftPage1.Controls.Add(materiasTreeViewRegistro);
+            powersoftPage1.Flags = 65534;
+            powersoftPage1.ImageMedium = Properties.Resources.address_book_open_list;
+            powersoftPage1.ImageSmall = Properties.Resources.address_book_open_list;
+            powersoftPage1.LastVisibleSet = true;
+            powersoftPage1.MinimumSize = new Size(200, 250);
+            powersoftPage1.Name = ad.he(-952769698);
+            powersoftPage1.Size = new Size(235, 295);
+            powersoftPage1.Text = ad.he(-952822391);
+            powersoftPage1.TextDescription = ad.he(-952822337);
+            powersoftPage1.TextTitle = ad.he(-952783992);
+            powersoftPage1.ToolTipTitle = ad.he(-952771968);
+            powersoftPage1.UniqueName = ad.he(-952822311);
             // 
-            // ccq
+            // materiasTreeViewRegistro
             // 
-            ccq.Dock = DockStyle.Fill;
-            ccq.HideSelection = false;
+            materiasTreeViewRegistro.Dock = DockStyle.Fill;
+            materiasTreeViewRegistro.HideSelection = false;
             // The ImageIndex and SelectedImageIndex of a TreeView apply to every node that does
-            // not set its own. ccq uses image 3 of ccj, while the other four trees use image 2.
-            ccq.ImageIndex = 3;
-            ccq.ImageList = ccj;
-            ccq.Location = new Point(0, 0);
-            ccq.Name = ad.he(-952822288);
-            ccq.SelectedImageIndex = 3;
-            ccq.Size = new Size(235, 295);
-            ccq.TabIndex = 1;
-            // AfterSelect and NodeMouseDoubleClick both go to cjy. Double-clicking a node that is
-            // not yet selected first selects it, so one double-click can reach cjy twice.
-            ccq.AfterSelect += new TreeViewEventHandler(cjy);
-            ccq.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(cjy);
+            // not set its own. materiasTreeViewRegistro uses image 3 of imageList1, while the other four trees use image 2.
+            materiasTreeViewRegistro.ImageIndex = 3;
+            materiasTreeViewRegistro.ImageList = imageList1;
+            materiasTreeViewRegistro.Location = new Point(0, 0);
+            materiasTreeViewRegistro.Name = ad.he(-952822288);
+            materiasTreeViewRegistro.SelectedImageIndex = 3;
+            materiasTreeViewRegistro.Size = new Size(235, 295);
+            materiasTreeViewRegistro.TabIndex = 1;
+            // Double-clicking a node that is not yet selected first selects it, so one double-click
+            // reaches both handlers.
+            materiasTreeViewRegistro.AfterSelect += new TreeViewEventHandler(NoteBookNode_AfterSelect);
+            materiasTreeViewRegistro.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(NoteBookNode_MouseClick);
             // 
-            // ccj
+            // imageList1
             // 
-            ccj.ImageStream = ((ImageListStreamer)(resources.GetObject(ad.he(-952822302))));
-            ccj.TransparentColor = Color.Transparent;
-            ccj.Images.SetKeyName(0, ad.he(-952822260));
-            ccj.Images.SetKeyName(1, ad.he(-952822223));
-            ccj.Images.SetKeyName(2, ad.he(-952822181));
-            ccj.Images.SetKeyName(3, ad.he(-952822202));
-            ccj.Images.SetKeyName(4, ad.he(-952822167));
-            ccj.Images.SetKeyName(5, ad.he(-952822126));
+            imageList1.ImageStream = ((ImageListStreamer)(resources.GetObject(ad.he(-952822302))));
+            // The image stream's resource is missing: six blank placeholder images stand in for its images.
+            imageList1.Images.AddRange(new Image[] { new Bitmap(16, 16), new Bitmap(16, 16), new Bitmap(16, 16), new Bitmap(16, 16), new Bitmap(16, 16), new Bitmap(16, 16) });
+            imageList1.TransparentColor = Color.Transparent;
+            imageList1.Images.SetKeyName(0, ad.he(-952822260));
+            imageList1.Images.SetKeyName(1, ad.he(-952822223));
+            imageList1.Images.SetKeyName(2, ad.he(-952822181));
+            imageList1.Images.SetKeyName(3, ad.he(-952822202));
+            imageList1.Images.SetKeyName(4, ad.he(-952822167));
+            imageList1.Images.SetKeyName(5, ad.he(-952822126));
             // 
-            // cdw
+            // powersoftPage7
             // 
-            cdw.AutoHiddenSlideSize = new Size(200, 200);
-            cdw.Controls.Add(cdy);
-            cdw.Flags = 65534;
-            cdw.ImageMedium = Properties.Resources.calendar_group24;
-            cdw.ImageSmall = Properties.Resources.calendar_group24;
-            cdw.LastVisibleSet = true;
-            cdw.MinimumSize = new Size(50, 50);
-            cdw.Name = ad.he(-952769727);
-            cdw.Size = new Size(235, 295);
-            cdw.Text = ad.he(-952783319);
-            cdw.TextDescription = ad.he(-952822142);
-            cdw.TextTitle = ad.he(-952783319);
-            cdw.ToolTipTitle = ad.he(-952771968);
-            cdw.UniqueName = ad.he(-952822097);
+            powersoftPage7.AutoHiddenSlideSize = new Size(200, 200);
+            powersoftPage7.Controls.Add(materiasTreeViewAsistencia);
+            powersoftPage7.Flags = 65534;
+            powersoftPage7.ImageMedium = Properties.Resources.calendar_group24;
+            powersoftPage7.ImageSmall = Properties.Resources.calendar_group24;
+            powersoftPage7.LastVisibleSet = true;
+            powersoftPage7.MinimumSize = new Size(50, 50);
+            powersoftPage7.Name = ad.he(-952769727);
+            powersoftPage7.Size = new Size(235, 295);
+            powersoftPage7.Text = ad.he(-952783319);
+            powersoftPage7.TextDescription = ad.he(-952822142);
+            powersoftPage7.TextTitle = ad.he(-952783319);
+            powersoftPage7.ToolTipTitle = ad.he(-952771968);
+            powersoftPage7.UniqueName = ad.he(-952822097);
             // 
-            // cdy
+            // materiasTreeViewAsistencia
             // 
-            cdy.Dock = DockStyle.Fill;
-            cdy.HideSelection = false;
-            cdy.ImageIndex = 2;
-            cdy.ImageList = ccj;
-            cdy.Location = new Point(0, 0);
-            cdy.Name = ad.he(-952822074);
-            cdy.SelectedImageIndex = 2;
-            cdy.Size = new Size(235, 295);
-            cdy.TabIndex = 2;
-            // cdy sends both its events to cjz, the handler name also used by cdb and cfg.
-            cdy.AfterSelect += new TreeViewEventHandler(cjz);
-            cdy.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(cjz);
+            materiasTreeViewAsistencia.Dock = DockStyle.Fill;
+            materiasTreeViewAsistencia.HideSelection = false;
+            materiasTreeViewAsistencia.ImageIndex = 2;
+            materiasTreeViewAsistencia.ImageList = imageList1;
+            materiasTreeViewAsistencia.Location = new Point(0, 0);
+            materiasTreeViewAsistencia.Name = ad.he(-952822074);
+            materiasTreeViewAsistencia.SelectedImageIndex = 2;
+            materiasTreeViewAsistencia.Size = new Size(235, 295);
+            materiasTreeViewAsistencia.TabIndex = 2;
+            materiasTreeViewAsistencia.AfterSelect += new TreeViewEventHandler(AssistanceNode_AfterSelect);
+            materiasTreeViewAsistencia.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(AssistanceNode_MouseClick);
             // 
-            // ccg
+            // powersoftPage2
             // 
-            ccg.AutoHiddenSlideSize = new Size(200, 200);
-            ccg.Controls.Add(ccp);
-            ccg.Flags = 65534;
-            ccg.ImageMedium = Properties.Resources.employees_list24;
-            ccg.ImageSmall = Properties.Resources.employees_list24;
-            ccg.LastVisibleSet = true;
-            ccg.MinimumSize = new Size(50, 50);
-            ccg.Name = ad.he(-952769674);
-            ccg.Size = new Size(229, 295);
-            ccg.Text = ad.he(-952822038);
-            ccg.TextDescription = ad.he(-952821988);
-            ccg.TextTitle = ad.he(-952822038);
-            ccg.ToolTipTitle = ad.he(-952771968);
-            ccg.UniqueName = ad.he(-952821957);
+            powersoftPage2.AutoHiddenSlideSize = new Size(200, 200);
+            powersoftPage2.Controls.Add(powersoftTreeView1);
+            powersoftPage2.Flags = 65534;
+            powersoftPage2.ImageMedium = Properties.Resources.employees_list24;
+            powersoftPage2.ImageSmall = Properties.Resources.employees_list24;
+            powersoftPage2.LastVisibleSet = true;
+            powersoftPage2.MinimumSize = new Size(50, 50);
+            powersoftPage2.Name = ad.he(-952769674);
+            powersoftPage2.Size = new Size(229, 295);
+            powersoftPage2.Text = ad.he(-952822038);
+            powersoftPage2.TextDescription = ad.he(-952821988);
+            powersoftPage2.TextTitle = ad.he(-952822038);
+            powersoftPage2.ToolTipTitle = ad.he(-952771968);
+            powersoftPage2.UniqueName = ad.he(-952821957);
             // 
-            // ccp
+            // powersoftTreeView1
             // 
-            ccp.Dock = DockStyle.Fill;
-            ccp.HideSelection = false;
-            ccp.ImageIndex = 2;
-            ccp.ImageList = ccj;
-            ccp.Location = new Point(0, 0);
-            ccp.Name = ad.he(-952821934);
-            ccp.SelectedImageIndex = 2;
-            ccp.Size = new Size(229, 295);
-            ccp.TabIndex = 0;
-            // ccp sends both its events to cjx, the same handler name used for page changes, the
-            // calendar, the list, the form and the workspace cdr.
-            ccp.AfterSelect += new TreeViewEventHandler(cjx);
-            ccp.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(cjx);
+            powersoftTreeView1.Dock = DockStyle.Fill;
+            powersoftTreeView1.HideSelection = false;
+            powersoftTreeView1.ImageIndex = 2;
+            powersoftTreeView1.ImageList = imageList1;
+            powersoftTreeView1.Location = new Point(0, 0);
+            powersoftTreeView1.Name = ad.he(-952821934);
+            powersoftTreeView1.SelectedImageIndex = 2;
+            powersoftTreeView1.Size = new Size(229, 295);
+            powersoftTreeView1.TabIndex = 0;
+            powersoftTreeView1.AfterSelect += new TreeViewEventHandler(CourseNode_AfterSelect);
+            powersoftTreeView1.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(CourseNode_MouseClick);
             // 
-            // cch
+            // powersoftPage3
             // 
-            cch.AutoHiddenSlideSize = new Size(200, 200);
-            cch.Controls.Add(ciu);
-            cch.Flags = 65534;
-            cch.ImageMedium = Properties.Resources.calendar_selection;
-            cch.ImageSmall = Properties.Resources.calendar24;
-            cch.LastVisibleSet = true;
-            cch.MinimumSize = new Size(50, 50);
-            cch.Name = ad.he(-952769626);
-            cch.Size = new Size(235, 295);
-            cch.Text = ad.he(-952821945);
-            cch.TextDescription = ad.he(-952822852);
-            cch.TextTitle = ad.he(-952822852);
-            cch.ToolTipTitle = ad.he(-952821898);
-            cch.UniqueName = ad.he(-952821824);
-            // The left calendar page cch starts hidden, while its right-hand partner cco stays
+            powersoftPage3.AutoHiddenSlideSize = new Size(200, 200);
+            powersoftPage3.Controls.Add(monthCalendar1);
+            powersoftPage3.Flags = 65534;
+            powersoftPage3.ImageMedium = Properties.Resources.calendar_selection;
+            powersoftPage3.ImageSmall = Properties.Resources.calendar24;
+            powersoftPage3.LastVisibleSet = true;
+            powersoftPage3.MinimumSize = new Size(50, 50);
+            powersoftPage3.Name = ad.he(-952769626);
+            powersoftPage3.Size = new Size(235, 295);
+            powersoftPage3.Text = ad.he(-952821945);
+            powersoftPage3.TextDescription = ad.he(-952822852);
+            powersoftPage3.TextTitle = ad.he(-952822852);
+            powersoftPage3.ToolTipTitle = ad.he(-952821898);
+            powersoftPage3.UniqueName = ad.he(-952821824);
+            // The left calendar page powersoftPage3 starts hidden, while its right-hand partner powersoftPage6 stays
             // visible, so the left navigator shows five pages at startup.
-            cch.Visible = false;
+            powersoftPage3.Visible = false;
             // 
-            // ciu
+            // monthCalendar1
             // 
-            ciu.CalendarDimensions = new Size(1, 2);
-            ciu.Dock = DockStyle.Top;
-            ciu.Location = new Point(0, 0);
-            ciu.Name = ad.he(-952821785);
-            ciu.ShowToday = false;
-            ciu.TabIndex = 0;
-            // Picking a date calls cjx.
-            ciu.DateSelected += new DateRangeEventHandler(cjx);
+            monthCalendar1.CalendarDimensions = new Size(1, 2);
+            monthCalendar1.Dock = DockStyle.Top;
+            monthCalendar1.Location = new Point(0, 0);
+            monthCalendar1.Name = ad.he(-952821785);
+            monthCalendar1.ShowToday = false;
+            monthCalendar1.TabIndex = 0;
+            // Picking a date calls MonthCalendar1DateRangeSelected.
+            monthCalendar1.DateSelected += new DateRangeEventHandler(MonthCalendar1DateRangeSelected);
             // 
-            // cfb
+            // powersoftPage9
             // 
-            cfb.AutoHiddenSlideSize = new Size(200, 200);
-            cfb.Controls.Add(cfi);
-            cfb.Flags = 65534;
-            cfb.ImageMedium = Properties.Resources.sheet_cross_reference24;
-            cfb.ImageSmall = Properties.Resources.sheet_cross_reference24;
-            cfb.LastVisibleSet = true;
-            cfb.MinimumSize = new Size(50, 50);
-            cfb.Name = ad.he(-952769636);
-            cfb.Size = new Size(229, 287);
-            cfb.Text = ad.he(-952821749);
-            cfb.TextDescription = ad.he(-952821711);
-            cfb.TextTitle = ad.he(-952821749);
-            cfb.ToolTipTitle = ad.he(-952771968);
-            cfb.UniqueName = ad.he(-952821668);
+            powersoftPage9.AutoHiddenSlideSize = new Size(200, 200);
+            powersoftPage9.Controls.Add(powersoftTreeView2);
+            powersoftPage9.Flags = 65534;
+            powersoftPage9.ImageMedium = Properties.Resources.sheet_cross_reference24;
+            powersoftPage9.ImageSmall = Properties.Resources.sheet_cross_reference24;
+            powersoftPage9.LastVisibleSet = true;
+            powersoftPage9.MinimumSize = new Size(50, 50);
+            powersoftPage9.Name = ad.he(-952769636);
+            powersoftPage9.Size = new Size(229, 287);
+            powersoftPage9.Text = ad.he(-952821749);
+            powersoftPage9.TextDescription = ad.he(-952821711);
+            powersoftPage9.TextTitle = ad.he(-952821749);
+            powersoftPage9.ToolTipTitle = ad.he(-952771968);
+            powersoftPage9.UniqueName = ad.he(-952821668);
             // 
-            // cfi
+            // powersoftTreeView2
             // 
-            cfi.Dock = DockStyle.Fill;
-            cfi.HideSelection = false;
-            cfi.ImageIndex = 2;
-            cfi.ImageList = ccj;
-            cfi.Location = new Point(0, 0);
-            cfi.Name = ad.he(-952821645);
-            cfi.SelectedImageIndex = 2;
-            cfi.Size = new Size(229, 287);
-            cfi.TabIndex = 1;
-            // cfi sends both events to cka.
-            cfi.AfterSelect += new TreeViewEventHandler(cka);
-            cfi.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(cka);
+            powersoftTreeView2.Dock = DockStyle.Fill;
+            powersoftTreeView2.HideSelection = false;
+            powersoftTreeView2.ImageIndex = 2;
+            powersoftTreeView2.ImageList = imageList1;
+            powersoftTreeView2.Location = new Point(0, 0);
+            powersoftTreeView2.Name = ad.he(-952821645);
+            powersoftTreeView2.SelectedImageIndex = 2;
+            powersoftTreeView2.Size = new Size(229, 287);
+            powersoftTreeView2.TabIndex = 1;
+            powersoftTreeView2.AfterSelect += new TreeViewEventHandler(OnTvwItemSelected);
+            powersoftTreeView2.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(OnTvwItemSelected);
             // 
-            // cfx
+            // powersoftPage11
             // 
-            cfx.AutoHiddenSlideSize = new Size(200, 200);
-            cfx.Controls.Add(cfy);
-            cfx.Flags = 65534;
-            cfx.ImageMedium = Properties.Resources.report_table;
-            cfx.ImageSmall = Properties.Resources.report_table;
-            cfx.LastVisibleSet = true;
-            cfx.MinimumSize = new Size(50, 50);
-            cfx.Name = ad.he(-952769591);
-            cfx.Size = new Size(229, 295);
-            cfx.Text = ad.he(-952822594);
-            cfx.TextDescription = ad.he(-952821606);
-            cfx.TextTitle = ad.he(-952822594);
-            cfx.ToolTipTitle = ad.he(-952771968);
-            cfx.UniqueName = ad.he(-952821629);
+            powersoftPage11.AutoHiddenSlideSize = new Size(200, 200);
+            powersoftPage11.Controls.Add(powersoftTreeView3);
+            powersoftPage11.Flags = 65534;
+            powersoftPage11.ImageMedium = Properties.Resources.report_table;
+            powersoftPage11.ImageSmall = Properties.Resources.report_table;
+            powersoftPage11.LastVisibleSet = true;
+            powersoftPage11.MinimumSize = new Size(50, 50);
+            powersoftPage11.Name = ad.he(-952769591);
+            powersoftPage11.Size = new Size(229, 295);
+            powersoftPage11.Text = ad.he(-952822594);
+            powersoftPage11.TextDescription = ad.he(-952821606);
+            powersoftPage11.TextTitle = ad.he(-952822594);
+            powersoftPage11.ToolTipTitle = ad.he(-952771968);
+            powersoftPage11.UniqueName = ad.he(-952821629);
             // 
-            // cfy
+            // powersoftTreeView3
             // 
-            cfy.Dock = DockStyle.Fill;
-            cfy.HideSelection = false;
-            cfy.ImageIndex = 2;
-            cfy.ImageList = ccj;
-            cfy.Location = new Point(0, 0);
-            cfy.Name = ad.he(-952821542);
+            powersoftTreeView3.Dock = DockStyle.Fill;
+            powersoftTreeView3.HideSelection = false;
+            powersoftTreeView3.ImageIndex = 2;
+            powersoftTreeView3.ImageList = imageList1;
+            powersoftTreeView3.Location = new Point(0, 0);
+            powersoftTreeView3.Name = ad.he(-952821542);
             // treeNode4 is the only node here with a Tag, set from ad.he. Its Text and treeNode5's
             // Text repeat the values passed to their constructors, so both nodes keep the same
             // captions.
@@ -1815,399 +1790,398 @@ namespace JALVIVIK.Presentation.Views {
             treeNode4.Text = ad.he(-952767306);
             treeNode5.Name = ad.he(-952821523);
             treeNode5.Text = ad.he(-952767268);
-            cfy.Nodes.AddRange(new TreeNode[] {
+            powersoftTreeView3.Nodes.AddRange(new TreeNode[] {
             treeNode5});
-            cfy.SelectedImageIndex = 2;
-            cfy.Size = new Size(229, 295);
-            cfy.TabIndex = 3;
-            // cfy listens only for NodeMouseDoubleClick, so selecting a node by single click or
-            // keyboard does not reach ckb. Only a double-click does.
-            cfy.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(ckb);
+            powersoftTreeView3.SelectedImageIndex = 2;
+            powersoftTreeView3.Size = new Size(229, 295);
+            powersoftTreeView3.TabIndex = 3;
+            // powersoftTreeView3 listens only for NodeMouseDoubleClick, so selecting a node by single click or
+            // keyboard does not reach OnTvwCuadroHonorItemSelected. Only a double-click does.
+            powersoftTreeView3.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(OnTvwCuadroHonorItemSelected);
             // 
-            // ccl
+            // powersoftNavigator2
             // 
-            ccl.Button.ButtonDisplayLogic = ButtonDisplayLogic.None;
-            ccl.Button.CloseButtonDisplay = ButtonDisplay.Hide;
-            ccl.Dock = DockStyle.Fill;
-            ccl.Header.HeaderVisibleSecondary = false;
-            ccl.Location = new Point(0, 0);
-            ccl.Name = ad.he(-952821473);
-            ccl.NavigatorMode = NavigatorMode.Panel;
-            ccl.Pages.AddRange(new PowersoftPage[] {
-            ccm,
-            cdx,
-            ccn,
-            cco,
-            cfc,
-            cfz});
-            ccl.SelectedIndex = 0;
-            ccl.Size = new Size(1049, 552);
+            powersoftNavigator2.Button.ButtonDisplayLogic = ButtonDisplayLogic.None;
+            powersoftNavigator2.Button.CloseButtonDisplay = ButtonDisplay.Hide;
+            powersoftNavigator2.Dock = DockStyle.Fill;
+            powersoftNavigator2.Header.HeaderVisibleSecondary = false;
+            powersoftNavigator2.Location = new Point(0, 0);
+            powersoftNavigator2.Name = ad.he(-952821473);
+            powersoftNavigator2.NavigatorMode = NavigatorMode.Panel;
+            powersoftNavigator2.Pages.AddRange(new PowersoftPage[] {
+            powersoftPage4,
+            powersoftPage8,
+            powersoftPage5,
+            powersoftPage6,
+            powersoftPage10,
+            powersoftPage12});
+            powersoftNavigator2.SelectedIndex = 0;
+            powersoftNavigator2.Size = new Size(1049, 552);
             // The page image in the primary header is aligned to the far side of the header.
-            ccl.StateCommon.HeaderGroup.HeaderPrimary.Content.Image.ImageH = PaletteRelativeAlign.Far;
-            ccl.TabIndex = 1;
-            ccl.Text = ad.he(-952821502);
+            powersoftNavigator2.StateCommon.HeaderGroup.HeaderPrimary.Content.Image.ImageH = PaletteRelativeAlign.Far;
+            powersoftNavigator2.TabIndex = 1;
+            powersoftNavigator2.Text = ad.he(-952821502);
             // 
-            // ccm
+            // powersoftPage4
             // 
-            ccm.AutoHiddenSlideSize = new Size(200, 200);
-            ccm.Controls.Add(cdr);
-            ccm.Flags = 65534;
-            ccm.ImageMedium = Properties.Resources.address_book_open_list;
-            ccm.LastVisibleSet = true;
-            ccm.MinimumSize = new Size(50, 50);
-            ccm.Name = ad.he(-952769540);
-            ccm.Size = new Size(1047, 520);
-            ccm.Text = ad.he(-952783992);
-            ccm.TextDescription = ad.he(-952821455);
-            ccm.TextTitle = ad.he(-952783992);
-            ccm.ToolTipTitle = ad.he(-952771968);
-            ccm.UniqueName = ad.he(-952821422);
+            powersoftPage4.AutoHiddenSlideSize = new Size(200, 200);
+            powersoftPage4.Controls.Add(powersoftDockableWorkspace1);
+            powersoftPage4.Flags = 65534;
+            powersoftPage4.ImageMedium = Properties.Resources.address_book_open_list;
+            powersoftPage4.LastVisibleSet = true;
+            powersoftPage4.MinimumSize = new Size(50, 50);
+            powersoftPage4.Name = ad.he(-952769540);
+            powersoftPage4.Size = new Size(1047, 520);
+            powersoftPage4.Text = ad.he(-952783992);
+            powersoftPage4.TextDescription = ad.he(-952821455);
+            powersoftPage4.TextTitle = ad.he(-952783992);
+            powersoftPage4.ToolTipTitle = ad.he(-952771968);
+            powersoftPage4.UniqueName = ad.he(-952821422);
             // 
-            // cdr
+            // powersoftDockableWorkspace1
             // 
-            cdr.AutoHiddenHost = false;
+            powersoftDockableWorkspace1.AutoHiddenHost = false;
             // With these compact flags, the workspace drops cells and sequences that become empty
             // and promotes a lone leaf. Closing the last page in a cell therefore removes the cell
             // instead of leaving a blank area, which holds for all five workspaces.
-            cdr.CompactFlags = Powersoft.Controls.Workspace.CompactFlags.RemoveEmptyCells | Powersoft.Controls.Workspace.CompactFlags.RemoveEmptySequences | Powersoft.Controls.Workspace.CompactFlags.PromoteLeafs;
-            cdr.Dock = DockStyle.Fill;
-            cdr.Location = new Point(0, 0);
-            cdr.Name = ad.he(-952821399);
+            powersoftDockableWorkspace1.CompactFlags = Powersoft.Controls.Workspace.CompactFlags.RemoveEmptyCells | Powersoft.Controls.Workspace.CompactFlags.RemoveEmptySequences | Powersoft.Controls.Workspace.CompactFlags.PromoteLeafs;
+            powersoftDockableWorkspace1.Dock = DockStyle.Fill;
+            powersoftDockableWorkspace1.Location = new Point(0, 0);
+            powersoftDockableWorkspace1.Name = ad.he(-952821399);
             // Each of the five workspaces gives its root the same UniqueName value and points
             // Root.WorkspaceControl back at itself. The names do not collide because each root
             // belongs to a different workspace.
-            cdr.Root.UniqueName = ad.he(-952821359);
-            cdr.Root.WorkspaceControl = cdr;
-            cdr.ShowMaximizeButton = false;
-            cdr.Size = new Size(1047, 520);
-            cdr.TabIndex = 0;
-            cdr.TabStop = true;
-            // The workspaces' ActivePageChanged events go to different handler names: cdr to cjx,
-            // cdz to cjy, cfg to cjz and cfr to cka, while cge has none. Each name is shared with
-            // one of the left trees: cjx with ccp, cjy with ccq, cjz with cdy and cka with cfi.
-            cdr.ActivePageChanged += new EventHandler<ActivePageChangedEventArgs>(cjx);
+            powersoftDockableWorkspace1.Root.UniqueName = ad.he(-952821359);
+            powersoftDockableWorkspace1.Root.WorkspaceControl = powersoftDockableWorkspace1;
+            powersoftDockableWorkspace1.ShowMaximizeButton = false;
+            powersoftDockableWorkspace1.Size = new Size(1047, 520);
+            powersoftDockableWorkspace1.TabIndex = 0;
+            powersoftDockableWorkspace1.TabStop = true;
+            // The ActivePageChanged events of powersoftDockableWorkspace1 to 4 each have a handler;
+            // powersoftDockableWorkspace5 has none.
+            powersoftDockableWorkspace1.ActivePageChanged += new EventHandler<ActivePageChangedEventArgs>(pwTabsRegistro_ActivePageChanged);
             // 
-            // cdx
+            // powersoftPage8
             // 
-            cdx.AutoHiddenSlideSize = new Size(200, 200);
-            cdx.Controls.Add(cdz);
-            cdx.Flags = 65534;
-            cdx.ImageMedium = Properties.Resources.calendar_group24;
-            cdx.LastVisibleSet = true;
-            cdx.MinimumSize = new Size(50, 50);
-            cdx.Name = ad.he(-952769563);
-            cdx.Size = new Size(1047, 520);
-            cdx.Text = ad.he(-952783319);
-            cdx.TextDescription = ad.he(-952791766);
-            cdx.TextTitle = ad.he(-952783319);
-            cdx.ToolTipTitle = ad.he(-952771968);
-            cdx.UniqueName = ad.he(-952821336);
+            powersoftPage8.AutoHiddenSlideSize = new Size(200, 200);
+            powersoftPage8.Controls.Add(powersoftDockableWorkspace2);
+            powersoftPage8.Flags = 65534;
+            powersoftPage8.ImageMedium = Properties.Resources.calendar_group24;
+            powersoftPage8.LastVisibleSet = true;
+            powersoftPage8.MinimumSize = new Size(50, 50);
+            powersoftPage8.Name = ad.he(-952769563);
+            powersoftPage8.Size = new Size(1047, 520);
+            powersoftPage8.Text = ad.he(-952783319);
+            powersoftPage8.TextDescription = ad.he(-952791766);
+            powersoftPage8.TextTitle = ad.he(-952783319);
+            powersoftPage8.ToolTipTitle = ad.he(-952771968);
+            powersoftPage8.UniqueName = ad.he(-952821336);
             // 
-            // cdz
+            // powersoftDockableWorkspace2
             // 
-            cdz.AutoHiddenHost = false;
-            cdz.CompactFlags = Powersoft.Controls.Workspace.CompactFlags.RemoveEmptyCells | Powersoft.Controls.Workspace.CompactFlags.RemoveEmptySequences | Powersoft.Controls.Workspace.CompactFlags.PromoteLeafs;
-            cdz.Dock = DockStyle.Fill;
-            cdz.Location = new Point(0, 0);
-            cdz.Name = ad.he(-952821297);
-            cdz.Root.UniqueName = ad.he(-952821359);
-            cdz.Root.WorkspaceControl = cdz;
-            cdz.ShowMaximizeButton = false;
-            cdz.Size = new Size(1047, 520);
-            cdz.TabIndex = 2;
-            cdz.TabStop = true;
-            cdz.ActivePageChanged += new EventHandler<ActivePageChangedEventArgs>(cjy);
+            powersoftDockableWorkspace2.AutoHiddenHost = false;
+            powersoftDockableWorkspace2.CompactFlags = Powersoft.Controls.Workspace.CompactFlags.RemoveEmptyCells | Powersoft.Controls.Workspace.CompactFlags.RemoveEmptySequences | Powersoft.Controls.Workspace.CompactFlags.PromoteLeafs;
+            powersoftDockableWorkspace2.Dock = DockStyle.Fill;
+            powersoftDockableWorkspace2.Location = new Point(0, 0);
+            powersoftDockableWorkspace2.Name = ad.he(-952821297);
+            powersoftDockableWorkspace2.Root.UniqueName = ad.he(-952821359);
+            powersoftDockableWorkspace2.Root.WorkspaceControl = powersoftDockableWorkspace2;
+            powersoftDockableWorkspace2.ShowMaximizeButton = false;
+            powersoftDockableWorkspace2.Size = new Size(1047, 520);
+            powersoftDockableWorkspace2.TabIndex = 2;
+            powersoftDockableWorkspace2.TabStop = true;
+            powersoftDockableWorkspace2.ActivePageChanged += new EventHandler<ActivePageChangedEventArgs>(OnActivePageAsistenciaChanged);
             // 
-            // ccn
+            // powersoftPage5
             // 
-            ccn.AutoHiddenSlideSize = new Size(200, 200);
-            ccn.Controls.Add(cfg);
-            ccn.Flags = 65534;
-            ccn.ImageMedium = Properties.Resources.employees_list24;
-            ccn.LastVisibleSet = true;
-            ccn.MinimumSize = new Size(50, 50);
-            ccn.Name = ad.he(-952769536);
-            ccn.Size = new Size(1053, 520);
-            ccn.Text = ad.he(-952821271);
-            ccn.TextDescription = ad.he(-952821988);
-            ccn.TextTitle = ad.he(-952821271);
-            ccn.ToolTipTitle = ad.he(-952771968);
-            ccn.UniqueName = ad.he(-952821221);
+            powersoftPage5.AutoHiddenSlideSize = new Size(200, 200);
+            powersoftPage5.Controls.Add(powersoftDockableWorkspace3);
+            powersoftPage5.Flags = 65534;
+            powersoftPage5.ImageMedium = Properties.Resources.employees_list24;
+            powersoftPage5.LastVisibleSet = true;
+            powersoftPage5.MinimumSize = new Size(50, 50);
+            powersoftPage5.Name = ad.he(-952769536);
+            powersoftPage5.Size = new Size(1053, 520);
+            powersoftPage5.Text = ad.he(-952821271);
+            powersoftPage5.TextDescription = ad.he(-952821988);
+            powersoftPage5.TextTitle = ad.he(-952821271);
+            powersoftPage5.ToolTipTitle = ad.he(-952771968);
+            powersoftPage5.UniqueName = ad.he(-952821221);
             // 
-            // cfg
+            // powersoftDockableWorkspace3
             // 
-            cfg.AutoHiddenHost = false;
-            cfg.CompactFlags = Powersoft.Controls.Workspace.CompactFlags.RemoveEmptyCells | Powersoft.Controls.Workspace.CompactFlags.RemoveEmptySequences | Powersoft.Controls.Workspace.CompactFlags.PromoteLeafs;
-            cfg.Dock = DockStyle.Fill;
-            cfg.Location = new Point(0, 0);
-            cfg.Name = ad.he(-952821198);
-            cfg.Root.UniqueName = ad.he(-952821359);
-            cfg.Root.WorkspaceControl = cfg;
-            cfg.ShowMaximizeButton = false;
-            cfg.Size = new Size(1053, 520);
-            cfg.TabIndex = 2;
-            cfg.TabStop = true;
-            cfg.ActivePageChanged += new EventHandler<ActivePageChangedEventArgs>(cjz);
+            powersoftDockableWorkspace3.AutoHiddenHost = false;
+            powersoftDockableWorkspace3.CompactFlags = Powersoft.Controls.Workspace.CompactFlags.RemoveEmptyCells | Powersoft.Controls.Workspace.CompactFlags.RemoveEmptySequences | Powersoft.Controls.Workspace.CompactFlags.PromoteLeafs;
+            powersoftDockableWorkspace3.Dock = DockStyle.Fill;
+            powersoftDockableWorkspace3.Location = new Point(0, 0);
+            powersoftDockableWorkspace3.Name = ad.he(-952821198);
+            powersoftDockableWorkspace3.Root.UniqueName = ad.he(-952821359);
+            powersoftDockableWorkspace3.Root.WorkspaceControl = powersoftDockableWorkspace3;
+            powersoftDockableWorkspace3.ShowMaximizeButton = false;
+            powersoftDockableWorkspace3.Size = new Size(1053, 520);
+            powersoftDockableWorkspace3.TabIndex = 2;
+            powersoftDockableWorkspace3.TabStop = true;
+            powersoftDockableWorkspace3.ActivePageChanged += new EventHandler<ActivePageChangedEventArgs>(OnActivePageEstudianteChanged);
             // 
-            // cco
+            // powersoftPage6
             // 
-            cco.AutoHiddenSlideSize = new Size(200, 200);
-            // civ is added before ciw, which puts civ in front in z-order, and docking is laid out
-            // from the back. ciw docks to the top first with its 30 pixels, and civ then fills the
+            powersoftPage6.AutoHiddenSlideSize = new Size(200, 200);
+            // calendarView1 is added before dateNavigator1, which puts calendarView1 in front in z-order, and docking is laid out
+            // from the back. dateNavigator1 docks to the top first with its 30 pixels, and calendarView1 then fills the
             // remaining 520 − 30 = 490, matching its Location y of 30 and its height.
-            cco.Controls.Add(civ);
-            cco.Controls.Add(ciw);
-            cco.Flags = 65534;
-            cco.ImageMedium = Properties.Resources.calendar_selection;
-            cco.LastVisibleSet = true;
-            cco.MinimumSize = new Size(50, 50);
-            cco.Name = ad.he(-952769492);
-            cco.Size = new Size(1047, 520);
-            cco.Text = ad.he(-952821156);
-            cco.TextDescription = ad.he(-952821171);
-            cco.TextTitle = ad.he(-952821156);
-            cco.ToolTipTitle = ad.he(-952771968);
-            cco.UniqueName = ad.he(-952821130);
+            powersoftPage6.Controls.Add(calendarView1);
+            powersoftPage6.Controls.Add(dateNavigator1);
+            powersoftPage6.Flags = 65534;
+            powersoftPage6.ImageMedium = Properties.Resources.calendar_selection;
+            powersoftPage6.LastVisibleSet = true;
+            powersoftPage6.MinimumSize = new Size(50, 50);
+            powersoftPage6.Name = ad.he(-952769492);
+            powersoftPage6.Size = new Size(1047, 520);
+            powersoftPage6.Text = ad.he(-952821156);
+            powersoftPage6.TextDescription = ad.he(-952821171);
+            powersoftPage6.TextTitle = ad.he(-952821156);
+            powersoftPage6.ToolTipTitle = ad.he(-952771968);
+            powersoftPage6.UniqueName = ad.he(-952821130);
             // 
-            // civ
+            // calendarView1
             // 
-            civ.AutoScrollMinSize = new Size(252, 980);
-            civ.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            civ.ContainerSyviTorocessDialogKey = true;
-            civ.Dock = DockStyle.Fill;
-            civ.HighlightCurrentDay = true;
-            civ.Is24HourFormat = true;
-            civ.LabelTimeSlots = true;
-            civ.Location = new Point(0, 30);
-            civ.MultiUserTabHeight = 19;
-            civ.Name = ad.he(-952821107);
-            civ.SelectedView = eCalendarView.Day;
-            civ.Size = new Size(1047, 490);
-            civ.TabIndex = 4;
-            civ.Text = ad.he(-952822852);
-            civ.TimeIndicator.BorderColor = Color.Empty;
-            civ.TimeIndicator.IndicatorArea = eTimeIndicatorArea.All;
-            civ.TimeIndicator.Tag = null;
-            civ.TimeIndicator.Visibility = eTimeIndicatorVisibility.AllResources;
+            calendarView1.AutoScrollMinSize = new Size(252, 980);
+            calendarView1.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            calendarView1.ContainerSyviTorocessDialogKey = true;
+            calendarView1.Dock = DockStyle.Fill;
+            calendarView1.HighlightCurrentDay = true;
+            calendarView1.Is24HourFormat = true;
+            calendarView1.LabelTimeSlots = true;
+            calendarView1.Location = new Point(0, 30);
+            calendarView1.MultiUserTabHeight = 19;
+            calendarView1.Name = ad.he(-952821107);
+            calendarView1.SelectedView = eCalendarView.Day;
+            calendarView1.Size = new Size(1047, 490);
+            calendarView1.TabIndex = 4;
+            calendarView1.Text = ad.he(-952822852);
+            calendarView1.TimeIndicator.BorderColor = Color.Empty;
+            calendarView1.TimeIndicator.IndicatorArea = eTimeIndicatorArea.All;
+            calendarView1.TimeIndicator.Tag = null;
+            calendarView1.TimeIndicator.Visibility = eTimeIndicatorVisibility.AllResources;
             // Slots of 20 minutes split every hour into 60 / 20 = 3 rows. LabelTimeSlots and
             // Is24HourFormat print a 24-hour time beside each row.
-            civ.TimeSlotDuration = 20;
-            // Double-clicking an appointment in the calendar calls cjx.
-            civ.ItemDoubleClick += new MouseEventHandler(cjx);
+            calendarView1.TimeSlotDuration = 20;
+            // Double-clicking an appointment in the calendar calls AppointmentDoubleClick.
+            calendarView1.ItemDoubleClick += new MouseEventHandler(AppointmentDoubleClick);
             // 
-            // ciw
+            // dateNavigator1
             // 
-            ciw.CalendarView = civ;
-            ciw.CanvasColor = SystemColors.Control;
-            ciw.DisabledBackColor = Color.Empty;
-            ciw.Dock = DockStyle.Top;
-            ciw.Location = new Point(0, 0);
-            ciw.Name = ad.he(-952821072);
-            ciw.Size = new Size(1047, 30);
-            ciw.Style.BackColor1.Color = Color.FromArgb(((int)(((byte)(227)))), ((int)(((byte)(239)))), ((int)(((byte)(255)))));
-            ciw.TabIndex = 0;
-            ciw.Text = ad.he(-952821084);
+            dateNavigator1.CalendarView = calendarView1;
+            dateNavigator1.CanvasColor = SystemColors.Control;
+            dateNavigator1.DisabledBackColor = Color.Empty;
+            dateNavigator1.Dock = DockStyle.Top;
+            dateNavigator1.Location = new Point(0, 0);
+            dateNavigator1.Name = ad.he(-952821072);
+            dateNavigator1.Size = new Size(1047, 30);
+            dateNavigator1.Style.BackColor1.Color = Color.FromArgb(((int)(((byte)(227)))), ((int)(((byte)(239)))), ((int)(((byte)(255)))));
+            dateNavigator1.TabIndex = 0;
+            dateNavigator1.Text = ad.he(-952821084);
             // 
-            // cfc
+            // powersoftPage10
             // 
-            cfc.AutoHiddenSlideSize = new Size(200, 200);
-            cfc.Controls.Add(cfr);
-            cfc.Flags = 65534;
-            cfc.ImageMedium = Properties.Resources.sheet_cross_reference24;
-            cfc.LastVisibleSet = true;
-            cfc.MinimumSize = new Size(50, 50);
-            cfc.Name = ad.he(-952769449);
-            cfc.Size = new Size(1047, 520);
-            cfc.Text = ad.he(-952821749);
-            cfc.TextDescription = ad.he(-952821047);
-            cfc.TextTitle = ad.he(-952821749);
-            cfc.ToolTipTitle = ad.he(-952771968);
-            cfc.UniqueName = ad.he(-952821014);
+            powersoftPage10.AutoHiddenSlideSize = new Size(200, 200);
+            powersoftPage10.Controls.Add(powersoftDockableWorkspace4);
+            powersoftPage10.Flags = 65534;
+            powersoftPage10.ImageMedium = Properties.Resources.sheet_cross_reference24;
+            powersoftPage10.LastVisibleSet = true;
+            powersoftPage10.MinimumSize = new Size(50, 50);
+            powersoftPage10.Name = ad.he(-952769449);
+            powersoftPage10.Size = new Size(1047, 520);
+            powersoftPage10.Text = ad.he(-952821749);
+            powersoftPage10.TextDescription = ad.he(-952821047);
+            powersoftPage10.TextTitle = ad.he(-952821749);
+            powersoftPage10.ToolTipTitle = ad.he(-952771968);
+            powersoftPage10.UniqueName = ad.he(-952821014);
             // 
-            // cfr
+            // powersoftDockableWorkspace4
             // 
-            cfr.AutoHiddenHost = false;
-            cfr.CompactFlags = Powersoft.Controls.Workspace.CompactFlags.RemoveEmptyCells | Powersoft.Controls.Workspace.CompactFlags.RemoveEmptySequences | Powersoft.Controls.Workspace.CompactFlags.PromoteLeafs;
-            cfr.Dock = DockStyle.Fill;
-            cfr.Location = new Point(0, 0);
-            cfr.Name = ad.he(-952820991);
-            cfr.Root.UniqueName = ad.he(-952821359);
-            cfr.Root.WorkspaceControl = cfr;
-            cfr.ShowMaximizeButton = false;
-            cfr.Size = new Size(1047, 520);
-            cfr.TabIndex = 4;
-            cfr.TabStop = true;
-            cfr.ActivePageChanged += new EventHandler<ActivePageChangedEventArgs>(cka);
+            powersoftDockableWorkspace4.AutoHiddenHost = false;
+            powersoftDockableWorkspace4.CompactFlags = Powersoft.Controls.Workspace.CompactFlags.RemoveEmptyCells | Powersoft.Controls.Workspace.CompactFlags.RemoveEmptySequences | Powersoft.Controls.Workspace.CompactFlags.PromoteLeafs;
+            powersoftDockableWorkspace4.Dock = DockStyle.Fill;
+            powersoftDockableWorkspace4.Location = new Point(0, 0);
+            powersoftDockableWorkspace4.Name = ad.he(-952820991);
+            powersoftDockableWorkspace4.Root.UniqueName = ad.he(-952821359);
+            powersoftDockableWorkspace4.Root.WorkspaceControl = powersoftDockableWorkspace4;
+            powersoftDockableWorkspace4.ShowMaximizeButton = false;
+            powersoftDockableWorkspace4.Size = new Size(1047, 520);
+            powersoftDockableWorkspace4.TabIndex = 4;
+            powersoftDockableWorkspace4.TabStop = true;
+            powersoftDockableWorkspace4.ActivePageChanged += new EventHandler<ActivePageChangedEventArgs>(OnActivePageCentralizadorChanged);
             // 
-            // cfz
+            // powersoftPage12
             // 
-            cfz.AutoHiddenSlideSize = new Size(200, 200);
-            cfz.Controls.Add(cge);
-            cfz.Flags = 65534;
-            cfz.LastVisibleSet = true;
-            cfz.MinimumSize = new Size(50, 50);
-            cfz.Name = ad.he(-952769419);
-            cfz.Size = new Size(1053, 520);
-            cfz.Text = ad.he(-952822594);
-            cfz.TextDescription = ad.he(-952820946);
-            cfz.TextTitle = ad.he(-952822594);
-            cfz.ToolTipTitle = ad.he(-952771968);
-            cfz.UniqueName = ad.he(-952820914);
+            powersoftPage12.AutoHiddenSlideSize = new Size(200, 200);
+            powersoftPage12.Controls.Add(powersoftDockableWorkspace5);
+            powersoftPage12.Flags = 65534;
+            powersoftPage12.LastVisibleSet = true;
+            powersoftPage12.MinimumSize = new Size(50, 50);
+            powersoftPage12.Name = ad.he(-952769419);
+            powersoftPage12.Size = new Size(1053, 520);
+            powersoftPage12.Text = ad.he(-952822594);
+            powersoftPage12.TextDescription = ad.he(-952820946);
+            powersoftPage12.TextTitle = ad.he(-952822594);
+            powersoftPage12.ToolTipTitle = ad.he(-952771968);
+            powersoftPage12.UniqueName = ad.he(-952820914);
             // 
-            // cge
+            // powersoftDockableWorkspace5
             // 
-            cge.AutoHiddenHost = false;
-            cge.CompactFlags = Powersoft.Controls.Workspace.CompactFlags.RemoveEmptyCells | Powersoft.Controls.Workspace.CompactFlags.RemoveEmptySequences | Powersoft.Controls.Workspace.CompactFlags.PromoteLeafs;
-            cge.Dock = DockStyle.Fill;
-            cge.Location = new Point(0, 0);
-            cge.Name = ad.he(-952820891);
-            cge.Root.UniqueName = ad.he(-952821359);
-            cge.Root.WorkspaceControl = cge;
-            cge.ShowMaximizeButton = false;
-            cge.Size = new Size(1053, 520);
-            cge.TabIndex = 2;
-            cge.TabStop = true;
+            powersoftDockableWorkspace5.AutoHiddenHost = false;
+            powersoftDockableWorkspace5.CompactFlags = Powersoft.Controls.Workspace.CompactFlags.RemoveEmptyCells | Powersoft.Controls.Workspace.CompactFlags.RemoveEmptySequences | Powersoft.Controls.Workspace.CompactFlags.PromoteLeafs;
+            powersoftDockableWorkspace5.Dock = DockStyle.Fill;
+            powersoftDockableWorkspace5.Location = new Point(0, 0);
+            powersoftDockableWorkspace5.Name = ad.he(-952820891);
+            powersoftDockableWorkspace5.Root.UniqueName = ad.he(-952821359);
+            powersoftDockableWorkspace5.Root.WorkspaceControl = powersoftDockableWorkspace5;
+            powersoftDockableWorkspace5.ShowMaximizeButton = false;
+            powersoftDockableWorkspace5.Size = new Size(1053, 520);
+            powersoftDockableWorkspace5.TabIndex = 2;
+            powersoftDockableWorkspace5.TabStop = true;
             // 
-            // ceu
+            // powersoftPanel1
             // 
-            ceu.Controls.Add(cev);
-            ceu.Controls.Add(cew);
-            ceu.Controls.Add(cex);
-            ceu.Controls.Add(cey);
-            ceu.Controls.Add(cez);
-            ceu.Controls.Add(cfa);
-            ceu.Dock = DockStyle.Fill;
-            ceu.Location = new Point(0, 0);
-            ceu.Name = ad.he(-952820851);
-            ceu.Size = new Size(1291, 552);
-            ceu.TabIndex = 1;
+            powersoftPanel1.Controls.Add(listControl1);
+            powersoftPanel1.Controls.Add(powersoftLabel1);
+            powersoftPanel1.Controls.Add(powersoftLabel2);
+            powersoftPanel1.Controls.Add(powersoftButton1);
+            powersoftPanel1.Controls.Add(powersoftButton2);
+            powersoftPanel1.Controls.Add(powersoftButton3);
+            powersoftPanel1.Dock = DockStyle.Fill;
+            powersoftPanel1.Location = new Point(0, 0);
+            powersoftPanel1.Name = ad.he(-952820851);
+            powersoftPanel1.Size = new Size(1291, 552);
+            powersoftPanel1.TabIndex = 1;
             // 
-            // cev
+            // listControl1
             // 
-            cev.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom)
+            listControl1.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom)
             | AnchorStyles.Left)
             | AnchorStyles.Right)));
-            cev.BackColor = SystemColors.GradientActiveCaption;
-            cev.Location = new Point(37, 92);
-            cev.Margin = new Padding(0);
-            cev.Name = ad.he(-952765373);
-            cev.Size = new Size(853, 410);
-            cev.TabIndex = 5;
-            // Clicking an item in the list calls cjx.
-            cev.ItemClick += new JALVIVIK.Packages.ListControl.ListControl.ItemClickEventHandler(cjx);
+            listControl1.BackColor = SystemColors.GradientActiveCaption;
+            listControl1.Location = new Point(37, 92);
+            listControl1.Margin = new Padding(0);
+            listControl1.Name = ad.he(-952765373);
+            listControl1.Size = new Size(853, 410);
+            listControl1.TabIndex = 5;
+            // Clicking an item in the list calls lstpath_DoubleClickControlItem.
+            listControl1.ItemClick += new JALVIVIK.Packages.ListControl.ListControl.ItemClickEventHandler(lstpath_DoubleClickControlItem);
             // 
-            // cew
+            // powersoftLabel1
             // 
-            cew.Location = new Point(37, 63);
-            cew.Name = ad.he(-952765324);
-            cew.Size = new Size(168, 26);
-            cew.StateCommon.ShortText.Font = new Font(ad.he(-952779901), 12F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-            cew.TabIndex = 4;
-            cew.Values.Text = ad.he(-952765339);
+            powersoftLabel1.Location = new Point(37, 63);
+            powersoftLabel1.Name = ad.he(-952765324);
+            powersoftLabel1.Size = new Size(168, 26);
+            powersoftLabel1.StateCommon.ShortText.Font = new Font(ad.he(-952779901), 12F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            powersoftLabel1.TabIndex = 4;
+            powersoftLabel1.Values.Text = ad.he(-952765339);
             // 
-            // cex
+            // powersoftLabel2
             // 
-            cex.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
-            // The right column starts at x 953. The label cex sits at y 64 above the buttons,
+            powersoftLabel2.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
+            // The right column starts at x 953. The label powersoftLabel2 sits at y 64 above the buttons,
             // which stack at y 96, 177 and 258: steps of 81 pixels, one 75-pixel button plus a
             // 6-pixel gap. TabIndex runs 0, 1, 2 from the top button down.
-            cex.Location = new Point(953, 64);
-            cex.Name = ad.he(-952765297);
-            cex.Size = new Size(78, 26);
-            cex.StateCommon.ShortText.Font = new Font(ad.he(-952779901), 12F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-            cex.TabIndex = 3;
-            cex.Values.Text = ad.he(-952765250);
+            powersoftLabel2.Location = new Point(953, 64);
+            powersoftLabel2.Name = ad.he(-952765297);
+            powersoftLabel2.Size = new Size(78, 26);
+            powersoftLabel2.StateCommon.ShortText.Font = new Font(ad.he(-952779901), 12F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            powersoftLabel2.TabIndex = 3;
+            powersoftLabel2.Values.Text = ad.he(-952765250);
             // 
-            // cey
+            // powersoftButton1
             // 
-            cey.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
+            powersoftButton1.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
             // AutoSize is on for each large button, so its size can grow beyond 270 by 75 to fit
             // its image, short text and extra text.
-            cey.AutoSize = true;
-            cey.Location = new Point(953, 258);
-            cey.Name = ad.he(-952765268);
-            cey.Size = new Size(270, 75);
-            cey.StateCommon.Content.AdjacentGap = 10;
-            cey.StateCommon.Content.Image.Effect = PaletteImageEffect.Light;
-            cey.StateCommon.Content.Image.ImageH = PaletteRelativeAlign.Near;
-            cey.StateCommon.Content.Image.ImageV = PaletteRelativeAlign.Center;
-            cey.StateCommon.Content.LongText.TextH = PaletteRelativeAlign.Near;
-            cey.StateCommon.Content.LongText.TextV = PaletteRelativeAlign.Far;
-            cey.StateCommon.Content.Padding = new Padding(10);
-            cey.StateCommon.Content.ShortText.Font = new Font(ad.he(-952779901), 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-            cey.StateCommon.Content.ShortText.TextH = PaletteRelativeAlign.Near;
-            cey.StateCommon.Content.ShortText.TextV = PaletteRelativeAlign.Center;
-            cey.TabIndex = 2;
-            cey.Values.ExtraText = ad.he(-952765217);
-            cey.Values.Image = Properties.Resources.computer_help;
-            cey.Values.Text = ad.he(-952765212);
-            // The three start buttons call, top to bottom, ckq for cfa, ckr for cez and cks for
-            // cey.
-            cey.Click += new EventHandler(cks);
+            powersoftButton1.AutoSize = true;
+            powersoftButton1.Location = new Point(953, 258);
+            powersoftButton1.Name = ad.he(-952765268);
+            powersoftButton1.Size = new Size(270, 75);
+            powersoftButton1.StateCommon.Content.AdjacentGap = 10;
+            powersoftButton1.StateCommon.Content.Image.Effect = PaletteImageEffect.Light;
+            powersoftButton1.StateCommon.Content.Image.ImageH = PaletteRelativeAlign.Near;
+            powersoftButton1.StateCommon.Content.Image.ImageV = PaletteRelativeAlign.Center;
+            powersoftButton1.StateCommon.Content.LongText.TextH = PaletteRelativeAlign.Near;
+            powersoftButton1.StateCommon.Content.LongText.TextV = PaletteRelativeAlign.Far;
+            powersoftButton1.StateCommon.Content.Padding = new Padding(10);
+            powersoftButton1.StateCommon.Content.ShortText.Font = new Font(ad.he(-952779901), 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            powersoftButton1.StateCommon.Content.ShortText.TextH = PaletteRelativeAlign.Near;
+            powersoftButton1.StateCommon.Content.ShortText.TextV = PaletteRelativeAlign.Center;
+            powersoftButton1.TabIndex = 2;
+            powersoftButton1.Values.ExtraText = ad.he(-952765217);
+            powersoftButton1.Values.Image = Properties.Resources.computer_help;
+            powersoftButton1.Values.Text = ad.he(-952765212);
+            // The three start buttons call, top to bottom, OnPortadaCommandClick for powersoftButton3, OnBoletaCommandClick for powersoftButton2 and OnSigedCommandClick for
+            // powersoftButton1.
+            powersoftButton1.Click += new EventHandler(OnSigedCommandClick);
             // 
-            // cez
+            // powersoftButton2
             // 
-            cez.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
-            cez.AutoSize = true;
-            cez.Location = new Point(953, 177);
-            cez.Name = ad.he(-952765176);
-            cez.Size = new Size(270, 75);
-            cez.StateCommon.Content.AdjacentGap = 10;
-            cez.StateCommon.Content.Image.Effect = PaletteImageEffect.Light;
-            cez.StateCommon.Content.Image.ImageH = PaletteRelativeAlign.Near;
-            cez.StateCommon.Content.Image.ImageV = PaletteRelativeAlign.Center;
-            cez.StateCommon.Content.LongText.TextH = PaletteRelativeAlign.Near;
-            cez.StateCommon.Content.LongText.TextV = PaletteRelativeAlign.Far;
-            cez.StateCommon.Content.Padding = new Padding(10);
-            cez.StateCommon.Content.ShortText.Font = new Font(ad.he(-952779901), 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-            cez.StateCommon.Content.ShortText.TextH = PaletteRelativeAlign.Near;
-            cez.StateCommon.Content.ShortText.TextV = PaletteRelativeAlign.Center;
-            cez.TabIndex = 1;
-            cez.Values.ExtraText = ad.he(-952765179);
-            cez.Values.Image = Properties.Resources.address_book_new;
-            cez.Values.Text = ad.he(-952765089);
-            cez.Click += new EventHandler(ckr);
+            powersoftButton2.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
+            powersoftButton2.AutoSize = true;
+            powersoftButton2.Location = new Point(953, 177);
+            powersoftButton2.Name = ad.he(-952765176);
+            powersoftButton2.Size = new Size(270, 75);
+            powersoftButton2.StateCommon.Content.AdjacentGap = 10;
+            powersoftButton2.StateCommon.Content.Image.Effect = PaletteImageEffect.Light;
+            powersoftButton2.StateCommon.Content.Image.ImageH = PaletteRelativeAlign.Near;
+            powersoftButton2.StateCommon.Content.Image.ImageV = PaletteRelativeAlign.Center;
+            powersoftButton2.StateCommon.Content.LongText.TextH = PaletteRelativeAlign.Near;
+            powersoftButton2.StateCommon.Content.LongText.TextV = PaletteRelativeAlign.Far;
+            powersoftButton2.StateCommon.Content.Padding = new Padding(10);
+            powersoftButton2.StateCommon.Content.ShortText.Font = new Font(ad.he(-952779901), 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            powersoftButton2.StateCommon.Content.ShortText.TextH = PaletteRelativeAlign.Near;
+            powersoftButton2.StateCommon.Content.ShortText.TextV = PaletteRelativeAlign.Center;
+            powersoftButton2.TabIndex = 1;
+            powersoftButton2.Values.ExtraText = ad.he(-952765179);
+            powersoftButton2.Values.Image = Properties.Resources.address_book_new;
+            powersoftButton2.Values.Text = ad.he(-952765089);
+            powersoftButton2.Click += new EventHandler(OnBoletaCommandClick);
             // 
-            // cfa
+            // powersoftButton3
             // 
-            cfa.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
-            cfa.AutoSize = true;
-            cfa.Location = new Point(953, 96);
-            cfa.Name = ad.he(-952765109);
-            cfa.Size = new Size(270, 75);
-            cfa.StateCommon.Content.AdjacentGap = 10;
-            cfa.StateCommon.Content.Image.Effect = PaletteImageEffect.Light;
-            cfa.StateCommon.Content.Image.ImageH = PaletteRelativeAlign.Near;
-            cfa.StateCommon.Content.Image.ImageV = PaletteRelativeAlign.Center;
-            cfa.StateCommon.Content.LongText.TextH = PaletteRelativeAlign.Near;
-            cfa.StateCommon.Content.LongText.TextV = PaletteRelativeAlign.Far;
-            cfa.StateCommon.Content.Padding = new Padding(10);
-            cfa.StateCommon.Content.ShortText.Font = new Font(ad.he(-952779901), 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-            cfa.StateCommon.Content.ShortText.TextH = PaletteRelativeAlign.Near;
-            cfa.StateCommon.Content.ShortText.TextV = PaletteRelativeAlign.Center;
-            cfa.TabIndex = 0;
-            cfa.Values.ExtraText = ad.he(-952765063);
-            cfa.Values.Image = Properties.Resources.folder_open;
-            cfa.Values.Text = ad.he(-952765037);
-            cfa.Click += new EventHandler(ckq);
+            powersoftButton3.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
+            powersoftButton3.AutoSize = true;
+            powersoftButton3.Location = new Point(953, 96);
+            powersoftButton3.Name = ad.he(-952765109);
+            powersoftButton3.Size = new Size(270, 75);
+            powersoftButton3.StateCommon.Content.AdjacentGap = 10;
+            powersoftButton3.StateCommon.Content.Image.Effect = PaletteImageEffect.Light;
+            powersoftButton3.StateCommon.Content.Image.ImageH = PaletteRelativeAlign.Near;
+            powersoftButton3.StateCommon.Content.Image.ImageV = PaletteRelativeAlign.Center;
+            powersoftButton3.StateCommon.Content.LongText.TextH = PaletteRelativeAlign.Near;
+            powersoftButton3.StateCommon.Content.LongText.TextV = PaletteRelativeAlign.Far;
+            powersoftButton3.StateCommon.Content.Padding = new Padding(10);
+            powersoftButton3.StateCommon.Content.ShortText.Font = new Font(ad.he(-952779901), 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            powersoftButton3.StateCommon.Content.ShortText.TextH = PaletteRelativeAlign.Near;
+            powersoftButton3.StateCommon.Content.ShortText.TextV = PaletteRelativeAlign.Center;
+            powersoftButton3.TabIndex = 0;
+            powersoftButton3.Values.ExtraText = ad.he(-952765063);
+            powersoftButton3.Values.Image = Properties.Resources.folder_open;
+            powersoftButton3.Values.Text = ad.he(-952765037);
+            powersoftButton3.Click += new EventHandler(OnPortadaCommandClick);
             // 
-            // cfj
+            // panel1
             // 
-            cfj.Controls.Add(ceu);
-            cfj.Controls.Add(ccc);
-            cfj.Dock = DockStyle.Fill;
-            // cfj starts at y 115, the ribbon's height. Its height of 552, plus the ribbon's 115
+            panel1.Controls.Add(powersoftPanel1);
+            panel1.Controls.Add(powersoftSplitContainer1);
+            panel1.Dock = DockStyle.Fill;
+            // panel1 starts at y 115, the ribbon's height. Its height of 552, plus the ribbon's 115
             // and the status strip's 22, gives the client height of 689.
-            cfj.Location = new Point(0, 115);
-            cfj.Name = ad.he(-952820805);
-            cfj.Size = new Size(1291, 552);
-            cfj.TabIndex = 2;
+            panel1.Location = new Point(0, 115);
+            panel1.Name = ad.he(-952820805);
+            panel1.Size = new Size(1291, 552);
+            panel1.TabIndex = 2;
             // 
-            // cie
+            // notifyIcon1
             // 
-            cie.Icon = ((Icon)(resources.GetObject(ad.he(-952820824))));
-            cie.Text = ad.he(-952820770);
-            cie.Visible = true;
+            notifyIcon1.Icon = ((Icon)(resources.GetObject(ad.he(-952820824))));
+            notifyIcon1.Text = ad.he(-952820770);
+            notifyIcon1.Visible = true;
             // 
             // MainView
             // 
@@ -2215,72 +2189,70 @@ namespace JALVIVIK.Presentation.Views {
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(1291, 689);
             // Docking is laid out from the back of the z-order, which here is the last control
-            // added. The ribbon cca therefore takes its top strip first, the status strip ccb
-            // takes the bottom, and the Fill panel cfj gets what is left.
-            Controls.Add(cfj);
-            Controls.Add(ccb);
-            Controls.Add(cca);
+            // added. The ribbon powersoftRibbon1 therefore takes its top strip first, the status strip statusStrip1
+            // takes the bottom, and the Fill panel panel1 gets what is left.
+            Controls.Add(panel1);
+            Controls.Add(statusStrip1);
+            Controls.Add(powersoftRibbon1);
             Icon = ((Icon)(resources.GetObject(ad.he(-952784220))));
-            // With KeyPreview on, the form's KeyDown handler cjx sees each key before the focused
+            // With KeyPreview on, the form's KeyDown handler sees each key before the focused
             // control does.
             KeyPreview = true;
             Name = ad.he(-952820795);
             StateCommon.Header.Content.LongText.TextV = PaletteRelativeAlign.Center;
             StateCommon.Header.Content.ShortText.TextH = PaletteRelativeAlign.Center;
             Text = ad.he(-952820748);
-            // FormClosing, FormClosed and KeyDown all go to the name cjx, each resolved for its
-            // own delegate type; Load goes to ckw.
-            FormClosing += new FormClosingEventHandler(cjx);
-            FormClosed += new FormClosedEventHandler(cjx);
-            Load += new EventHandler(ckw);
-            KeyDown += new KeyEventHandler(cjx);
-            ((ISupportInitialize)(cca)).EndInit();
-            ccb.ResumeLayout(false);
-            ccb.PerformLayout();
-            ((ISupportInitialize)(ccc.Panel1)).EndInit();
-            ccc.Panel1.ResumeLayout(false);
-            ((ISupportInitialize)(ccc.Panel2)).EndInit();
-            ccc.Panel2.ResumeLayout(false);
-            ((ISupportInitialize)(ccc)).EndInit();
-            ccc.ResumeLayout(false);
-            ((ISupportInitialize)(ccd)).EndInit();
-            ((ISupportInitialize)(ccf)).EndInit();
-            ccf.ResumeLayout(false);
-            ((ISupportInitialize)(cdw)).EndInit();
-            cdw.ResumeLayout(false);
-            ((ISupportInitialize)(ccg)).EndInit();
-            ccg.ResumeLayout(false);
-            ((ISupportInitialize)(cch)).EndInit();
-            cch.ResumeLayout(false);
-            ((ISupportInitialize)(cfb)).EndInit();
-            cfb.ResumeLayout(false);
-            ((ISupportInitialize)(cfx)).EndInit();
-            cfx.ResumeLayout(false);
-            ((ISupportInitialize)(ccl)).EndInit();
-            ccl.ResumeLayout(false);
-            ((ISupportInitialize)(ccm)).EndInit();
-            ccm.ResumeLayout(false);
-            ((ISupportInitialize)(cdr)).EndInit();
-            ((ISupportInitialize)(cdx)).EndInit();
-            cdx.ResumeLayout(false);
-            ((ISupportInitialize)(cdz)).EndInit();
-            ((ISupportInitialize)(ccn)).EndInit();
-            ccn.ResumeLayout(false);
-            ((ISupportInitialize)(cfg)).EndInit();
-            ((ISupportInitialize)(cco)).EndInit();
-            cco.ResumeLayout(false);
-            ((ISupportInitialize)(cfc)).EndInit();
-            cfc.ResumeLayout(false);
-            ((ISupportInitialize)(cfr)).EndInit();
-            ((ISupportInitialize)(cfz)).EndInit();
-            cfz.ResumeLayout(false);
-            ((ISupportInitialize)(cge)).EndInit();
-            ((ISupportInitialize)(ceu)).EndInit();
-            ceu.ResumeLayout(false);
-            ceu.PerformLayout();
-            cfj.ResumeLayout(false);
-            // The form is resumed last. PerformLayout then runs one docking pass over cca, ccb and
-            // cfj with all children already in place.
+            FormClosing += new FormClosingEventHandler(CierraPaginas);
+            FormClosed += new FormClosedEventHandler(OnMainViewClosed);
+            Load += new EventHandler(FormUpdate);
+            KeyDown += new KeyEventHandler(OnMainViewKeyDown);
+            ((ISupportInitialize)(powersoftRibbon1)).EndInit();
+            statusStrip1.ResumeLayout(false);
+            statusStrip1.PerformLayout();
+            ((ISupportInitialize)(powersoftSplitContainer1.Panel1)).EndInit();
+            powersoftSplitContainer1.Panel1.ResumeLayout(false);
+            ((ISupportInitialize)(powersoftSplitContainer1.Panel2)).EndInit();
+            powersoftSplitContainer1.Panel2.ResumeLayout(false);
+            ((ISupportInitialize)(powersoftSplitContainer1)).EndInit();
+            powersoftSplitContainer1.ResumeLayout(false);
+            ((ISupportInitialize)(powersoftNavigator1)).EndInit();
+            ((ISupportInitialize)(powersoftPage1)).EndInit();
+            powersoftPage1.ResumeLayout(false);
+            ((ISupportInitialize)(powersoftPage7)).EndInit();
+            powersoftPage7.ResumeLayout(false);
+            ((ISupportInitialize)(powersoftPage2)).EndInit();
+            powersoftPage2.ResumeLayout(false);
+            ((ISupportInitialize)(powersoftPage3)).EndInit();
+            powersoftPage3.ResumeLayout(false);
+            ((ISupportInitialize)(powersoftPage9)).EndInit();
+            powersoftPage9.ResumeLayout(false);
+            ((ISupportInitialize)(powersoftPage11)).EndInit();
+            powersoftPage11.ResumeLayout(false);
+            ((ISupportInitialize)(powersoftNavigator2)).EndInit();
+            powersoftNavigator2.ResumeLayout(false);
+            ((ISupportInitialize)(powersoftPage4)).EndInit();
+            powersoftPage4.ResumeLayout(false);
+            ((ISupportInitialize)(powersoftDockableWorkspace1)).EndInit();
+            ((ISupportInitialize)(powersoftPage8)).EndInit();
+            powersoftPage8.ResumeLayout(false);
+            ((ISupportInitialize)(powersoftDockableWorkspace2)).EndInit();
+            ((ISupportInitialize)(powersoftPage5)).EndInit();
+            powersoftPage5.ResumeLayout(false);
+            ((ISupportInitialize)(powersoftDockableWorkspace3)).EndInit();
+            ((ISupportInitialize)(powersoftPage6)).EndInit();
+            powersoftPage6.ResumeLayout(false);
+            ((ISupportInitialize)(powersoftPage10)).EndInit();
+            powersoftPage10.ResumeLayout(false);
+            ((ISupportInitialize)(powersoftDockableWorkspace4)).EndInit();
+            ((ISupportInitialize)(powersoftPage12)).EndInit();
+            powersoftPage12.ResumeLayout(false);
+            ((ISupportInitialize)(powersoftDockableWorkspace5)).EndInit();
+            ((ISupportInitialize)(powersoftPanel1)).EndInit();
+            powersoftPanel1.ResumeLayout(false);
+            powersoftPanel1.PerformLayout();
+            panel1.ResumeLayout(false);
+            // The form is resumed last. PerformLayout then runs one docking pass over powersoftRibbon1, statusStrip1 and
+            // panel1 with all children already in place.
             ResumeLayout(false);
             PerformLayout();
         }

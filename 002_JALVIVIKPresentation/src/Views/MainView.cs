@@ -1,16 +1,14 @@
 /*
  * Acts as the application's main window and is exported to MEF as IHost. Its constructor chains a
  * ServiceContainer onto the injected services, registers a message service built around this form,
- * reads the shared services back, builds the designer controls and the presenter, registers two
- * observers with SubjectCommand and takes three repositories from RepositoryFactory. The imported
- * path then sets the first tool state: a non-empty path leads to ExportingMenuItemsStateChanged,
+ * reads the shared services back, builds the designer controls and the presenter, registers the
+ * undo and redo buttons with SubjectCommand and takes three repositories from RepositoryFactory. The
+ * imported path then sets the first tool state: a non-empty path is opened by RefreshListSyviToath,
  * otherwise every ribbon tab is switched off. Two write-only properties rebuild the class record
  * tree and the attendance tree from a list of CursoMateria. Each tree is grouped first by level
  * abbreviation and then by course or subject, and the level decides which.
  */
-using CP.Controls;
-using CP.Core.Interaces;
-using CP.Core.Interfaces;
+using JALVIVIK.Core.Interfaces;
 using JALVIVIK.Infrastructure;
 using JALVIVIK.Infrastructure.EAggregator;
 using JALVIVIK.Models;
@@ -18,9 +16,6 @@ using JALVIVIK.Models.DataModels;
 using JALVIVIK.Models.Interfaces;
 using JALVIVIK.Packages.Configuration;
 using JALVIVIK.Packages.ListControl;
-using JALVIVIK.Packages.Print;
-using JALVIVIK.Packages.PrintDataControl;
-using JALVIVIK.Packages.Properties;
 using JALVIVIK.Packages.Wait;
 using JALVIVIK.Presentation.Commands;
 using JALVIVIK.Presentation.Commands.SubjectCommand;
@@ -186,7 +181,7 @@ namespace JALVIVIK.Presentation.Views
     private PowersoftRibbonQATButton powersoftRibbonQATButton1;
     private PowersoftRibbonQATButton powersoftRibbonQATButton2;
     private PowersoftPanel powersoftPanel1;
-    private ListControl listControl1;
+    private JALVIVIK.Packages.ListControl.ListControl listControl1;
     private PowersoftLabel powersoftLabel1;
     private PowersoftLabel powersoftLabel2;
     private PowersoftButton powersoftButton1;
@@ -346,12 +341,12 @@ namespace JALVIVIK.Presentation.Views
       this.ContextMenuHelper();
       _presenter = new MainPresenter(this);
 
-      // Registers two observers so that SubjectCommand can call back LoadInstitutions and
-      // LoadMaterias on this form, each under its own handler name. The registration is tied to
+      // Registers the quick-access undo and redo buttons, so that the open page enables them
+      // through SubjectCommand.UpdateClient("Undo"/"Redo", ...). The registration is tied to
       // the instance resolved above, so assigning SubjectCommand later does not move these
       // observers.
-      SubjectCommand.RegisterClient(new ObserverCommand(LoadInstitutions, "InstitutionCommandHandler"));
-      SubjectCommand.RegisterClient(new ObserverCommand(LoadMaterias, "MainCommandHandler"));
+      SubjectCommand.RegisterClient(new ObserverCommand(powersoftRibbonQATButton3, "Undo"));
+      SubjectCommand.RegisterClient(new ObserverCommand(powersoftRibbonQATButton4, "Redo"));
       // Repositories are fetched after the presenter and the observers are set up. As readonly
       // fields they can be assigned only here.
       _cursoMateriaRepository = RepositoryFactory.GetCursoMateriaRepository();
@@ -369,18 +364,18 @@ namespace JALVIVIK.Presentation.Views
       // disabled state, while any other text, even whitespace, takes the first branch.
       if (!String.IsNullOrEmpty(PathFile))
       {
-        ExportingMenuItemsStateChanged();
+        RefreshListSyviToath();
       }
       else
       {
-        RegistroMenuItemsStateChanged(false);
+        ButtonsTabSave(false);
         // Every flag passed to the tab methods is false. The counts here (16 for the record tab, 5
         // for attendance, 11 for grades, 8 for reports) must match the parameter lists of these
         // methods.
         ButtonsTabRegistro(false, false, false, false, false, false, false, false, false, false, false, false, false, false, false, false);
-        ButtonsTabAsistencia(false, false, false, false, false);
-        ButtonsTabNotas(false, false, false, false, false, false, false, false, false, false, false);
-        ButtonsTabInformes(false, false, false, false, false, false, false, false);
+        ButtonsTabTools(false, false, false, false, false);
+        ButtonsPage(false, false, false, false, false, false, false, false, false, false, false);
+        ButtonsFormatTab(false, false, false, false, false, false, false, false);
 
       }
     }
@@ -435,11 +430,12 @@ namespace JALVIVIK.Presentation.Views
       set
       {
         this.materiasTreeViewRegistro.Nodes.Clear();
+        this.ContextMenuHelper();
         foreach (CursoMateria item in value)
         {
-          // Called once for every item before that item's nodes are built, including items whose
-          // group node already exists.
-          this.ButtonsTabRegistro(item);
+          // Each course-subject also becomes an entry of the calendar's "add from course" menu,
+          // added before that item's nodes are built.
+          this.LoadItemCursoMateria(item);
           // The first item of each level creates the level node, keyed and labelled by the
           // abbreviation and tagged with the level object. Every later lookup in this pass then
           // finds it, so the indexing below never sees a missing level node.

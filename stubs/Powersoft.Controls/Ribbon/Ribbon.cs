@@ -62,6 +62,8 @@ namespace Powersoft.Controls.Ribbon
             }
         }
 
+        public bool Visible { get => View.Visible; set => View.Visible = value; }
+
         internal GroupBox View { get; }
 
         internal void Rebuild()
@@ -195,6 +197,8 @@ namespace Powersoft.Controls.Ribbon
         public string ToolTipTitle { get => _toolTipTitle; set { _toolTipTitle = value ?? string.Empty; Update(); } }
 
         public bool Enabled { get => Item.Enabled; set => Item.Enabled = value; }
+
+        public void PerformClick() => Item.PerformClick();
 
         public bool Visible { get => Item.Available; set => Item.SetShown(value); }
 
