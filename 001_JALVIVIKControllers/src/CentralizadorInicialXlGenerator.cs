@@ -41,7 +41,7 @@ namespace JALVIVIK.Controllers
                 // template means changing these addresses.
                 Worksheet.Cells["E9"].Value = string.Format("{0} {1}", Strings.SieCode, _reportData.CodigoSie); 
                 Worksheet.Cells["D12"].Value = string.Format("{0} {1}", Strings.DistrictAddress, _reportData.DireccionDistrital); 
-                Worksheet.Cells["G10"].Value = string.Format("A{0}o {1}", Strings.Period, DateTime.Now.Year);
+                Worksheet.Cells["G10"].Value = string.Format("{0} {1}", Strings.Period, DateTime.Now.Year);
                 Worksheet.Cells["A4"].Value = _reportData.TituloReporte;
                 Worksheet.Cells["B5"].Value = _reportData.Nivel;
                 Worksheet.Cells["D5"].Value = _reportData.Grado;
@@ -95,7 +95,7 @@ namespace JALVIVIK.Controllers
                 var lugar = Worksheet.Names["Lugar"];
                 // The place cell holds a formula, so the date shown is whatever TODAY() returns
                 // when the sheet is opened, not when it was generated.
-                Worksheet.Cells[lugar.Start.Row, lugar.Start.Column].Formula = string.Format("=\"{0} \"&TODAY()&\"{1}\"", _reportData.Lugar, Strings.CheckDate1);
+                Worksheet.Cells[lugar.Start.Row, lugar.Start.Column].Formula = string.Format("\"{0} \"&TEXT(TODAY(),\"dd/mm/yyyy\")&\"{1}\"", _reportData.Lugar, Strings.CheckDate1);
                 // Both footer cells are found through workbook names, so they stay correct after
                 // rows were inserted above them.
                 var firma = Worksheet.Names["FirmaProfesor"];

@@ -25,6 +25,28 @@ namespace JALVIVIK.Controllers
         {
         }
 
+        /// <summary>
+        /// School, report and teacher lines go in the first rows of column A, above the captions
+        /// of row 10, with Logo2 beside them.
+        /// </summary>
+        protected override void CreateHeader()
+        {
+            if (Package.File != null)
+            {
+                Worksheet.Cells["A1"].Value = _reportData.UnidadEducativa;
+                Worksheet.Cells["A2"].Value = string.Format("{0} {1}", Strings.SieCode, _reportData.CodigoSie);
+                Worksheet.Cells["A3"].Value = string.Format("{0} {1}", Strings.DistrictAddress, _reportData.DireccionDistrital);
+                Worksheet.Cells["A4"].Value = _reportData.TituloReporte;
+                Worksheet.Cells["A5"].Value = _reportData.Nivel;
+                Worksheet.Cells["A6"].Value = _reportData.Grado;
+                Worksheet.Cells["A7"].Value = _reportData.Profesor;
+                Worksheet.Cells["A8"].Value = _reportData.Idc;
+                ExcelPicture logo = Worksheet.Drawings.AddPicture("Logo2", System.Drawing.Image.FromStream(_reportData.Logo2));
+                logo.SetSize(70, 70);
+                logo.SetPosition(0, 0, 5, 200);
+            }
+        }
+
         protected override void CreateColumns()
         {
             if (Package.File != null)
@@ -98,7 +120,7 @@ namespace JALVIVIK.Controllers
                 var lugar = Worksheet.Names["Lugar"];
                 // TODAY() is evaluated when the workbook is opened, so the date changes each time
                 // the sheet is viewed.
-                Worksheet.Cells[lugar.Start.Row, lugar.Start.Column].Formula = string.Format("=\"{0} \"&TODAY()&\"{1}\"", _reportData.Lugar, Strings.CheckDate1);
+                Worksheet.Cells[lugar.Start.Row, lugar.Start.Column].Formula = string.Format("\"{0} \"&TEXT(TODAY(),\"dd/mm/yyyy\")&\"{1}\"", _reportData.Lugar, Strings.CheckDate1);
                 var firma = Worksheet.Names["FirmaProfesor"];
                 Worksheet.Cells[firma.Start.Row, firma.Start.Column].Value = _reportData.Profesor;
             }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using JALVIVIK.Controllers.Models;
 using JALVIVIK.Models.Models;
-using JALVIVIK.Packages.Data;
 using QuestPDF.Drawing;
 using QuestPDF.Infrastructure;
 using QuestPDF.Fluent;
@@ -39,29 +38,23 @@ namespace JALVIVIK.Controllers
             {
                 container.Page(page =>
                 {
-                    // The 50 point margin and the 100 point header and footer are fixed and ignore
-                    // the configured margins.
-                    page.Margin(50);
+                    // Every centralizer gets the page size and margins of the shared settings, and
+                    // its own header, table and footer.
+                    page.Size(_pageSize);
+                    page.MarginTop(Page.Margins.Top, Unit.Centimetre);
+                    page.MarginBottom(Page.Margins.Bottom, Unit.Centimetre);
+                    page.MarginLeft(Page.Margins.Left, Unit.Centimetre);
+                    page.MarginRight(Page.Margins.Right, Unit.Centimetre);
 
-                    page.Header()
-                        .Height(100)
-                        .Background(Colors.Grey.Lighten1)
-                        .AlignCenter()
-                        .AlignMiddle()
-                        .Text("Tarea 1");
+                    page.Header().Component(new Header2Component(
+                        centraliz.Logo1, centraliz.Logo2, centraliz.Distrito,
+                        centraliz.UnidadEducativa, centraliz.CodigoSie,
+                        centraliz.Titulo, centraliz.Nivel, centraliz.Campo,
+                        centraliz.Area, centraliz.Grado, centraliz.Profesor, centraliz.Idc));
 
-                    page.Content()
-                        .Background(Colors.Grey.Lighten3)
-                        .AlignCenter()
-                        .AlignMiddle()
-                        .Text("Tarea 2");
+                    page.Content().Component(new BodyComponent(centraliz.TableDatos, centraliz.LugarFecha, centraliz.Profesor));
 
-                    page.Footer()
-                        .Height(100)
-                        .Background(Colors.Grey.Lighten1)
-                        .AlignCenter()
-                        .AlignMiddle()
-                        .Text("Tarea 3");
+                    page.Footer().Component(new FooterComponent(centraliz.PiePagina));
                 });
             }
         }

@@ -53,7 +53,7 @@ namespace JALVIVIK.Controllers
                         ExcelWorksheet worksheet = this.Package.Workbook.Worksheets.Add(rd.NameSheet, plantilla);
                         this.Worksheets.Add(worksheet.Name, worksheet);
                         this.__BuildWorksheetSecundariaData(worksheet, rd);
-                        this.__BuildWorksheetInicialHeader(worksheet, rd);
+                        this.__BuildWorksheetSecundariaHeader(worksheet, rd);
                         this.__BuildWorksheetInicialData(worksheet, rd);
                         this.__BuildWorksheetInicialFooter2(worksheet, rd);
                     }
@@ -188,7 +188,7 @@ namespace JALVIVIK.Controllers
             // The cell at the start of "FirstName" gets a formula that joins the quoted place with
             // today's date as DD/MM/YYYY. Because NOW() is used, the date is recalculated whenever
             // the workbook is opened.
-            worksheet.Cells[NameEND.Start.Row, NameEND.Start.Column].Formula = $"\"{reportData.Lugar}\" & TEXT(NOW(); \"DD/MM/YYYY\")";
+            worksheet.Cells[NameEND.Start.Row, NameEND.Start.Column].Formula = $"\"{reportData.Lugar}\" & TEXT(NOW(), \"DD/MM/YYYY\")";
             // The teacher's name goes into the first cell of the "Profesor" named range, which the
             // template must define.
             var Profe = worksheet.Names["Profesor"];

@@ -28,6 +28,20 @@ namespace JALVIVIK.Controllers
     public static class DataTableExtensions
     {
         /// <summary>
+        /// Columns of a grade table and properties of its columns that the Expoferia and clipboard
+        /// imports read and write: the student's key and full name, the dimension total columns
+        /// ("DIMENSION" + dimension), the dimension and score a criterion column carries, and the
+        /// marks of an imported column.
+        /// </summary>
+        public const string IdColumnName = "IdEstudiante";
+        public const string RealNameColumnName = "Apellidos";
+        public const string ExpresionColumnName = "DIMENSION";
+        public const string ExpresionDimensionPropertyName = "TableName";
+        public const string FactorPropertyName = "Value";
+        public const string FullPercentPropertyName = "FullPercent";
+        public const string ExportExcelPropertyName = "ExportExcel";
+
+        /// <summary>
         /// Formatea los valores numericos con dos decimales de presición <see cref="string.Empty"/> si el valor es igual a cero
         /// </summary>
         /// <param name="i">Valor que puede ser de tipo <see cref="int"/>, <see cref="float"/> y <see cref="decimal"/></param>
@@ -2002,7 +2016,7 @@ namespace JALVIVIK.Controllers
 
         /// <summary>
         /// Builds a blank attendance sheet. It has number and name columns and, when create is
-        /// true, one text column per weekday produced by start.EachDay(end). Each student then gets
+        /// true, one text column per weekday produced by start.Range(end). Each student then gets
         /// one row with only the number and name filled.
         /// </summary>
         public static XlTable XlTableDraftAttendance(this DataTable dt, DateTime start, DateTime end, bool create)
@@ -2014,7 +2028,7 @@ namespace JALVIVIK.Controllers
 
             if (create)
             {
-                foreach (DateTime date in start.EachDay(end))
+                foreach (DateTime date in start.Range(end))
                 {
                     // Saturdays are skipped through continue and Sundays through the inner test,
                     // so only Monday to Friday produce columns.

@@ -69,6 +69,37 @@ namespace JALVIVIK.Controllers
         private string Mobile => mobile;
         private string RmName => rmName;
 
+        /// <summary>
+        /// Margins are in the page settings' centimetres. The eight texts fill the header's eight
+        /// slots; the header is built and measured once, here.
+        /// </summary>
+        public DefaultStartPageHandler(Document document, float leftMargin, float topMargin, float rightMargin, float bottomMargin,
+            byte[] logo1, byte[] logo2, string distrito, string unidadEducativa, string nivel, string grado, string area,
+            string profesor, string idc, string titulo)
+        {
+            this.document = document;
+            this.leftMargin = leftMargin;
+            this.topMargin = topMargin;
+            this.rightMargin = rightMargin;
+            this.bottomMargin = bottomMargin;
+            headingFont = PdfFontFactory.CreateFont(iText.IO.Font.Constants.StandardFonts.HELVETICA_BOLD);
+            contentFont = PdfFontFactory.CreateFont(iText.IO.Font.Constants.StandardFonts.HELVETICA);
+            headerColumns = new float[] { 12, 25, 26, 25, 12 };
+            clientInfoColumns = new float[] { 15, 35, 15, 35 };
+            image = new Image(iText.IO.Image.ImageDataFactory.Create(logo1));
+            watermark = new Image(iText.IO.Image.ImageDataFactory.Create(logo2));
+            officeName = unidadEducativa;
+            ackNo = idc;
+            rmName = titulo;
+            branch = distrito;
+            website = nivel;
+            email = profesor;
+            mobile = grado;
+            bank = area;
+            header = NewHeader();
+            headerHeight = GetHeight(header);
+        }
+
         public float GetHeaderHeight()
         {
             return headerHeight;

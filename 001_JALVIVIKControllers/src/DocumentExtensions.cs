@@ -102,6 +102,22 @@ namespace JALVIVIK.Controllers
             return container.DefaultTextStyle(TextStyle.Default.FontColor(color));
         }
 
+        /// <summary>
+        /// The colour as "#RRGGBB", the form QuestPDF takes colours in.
+        /// </summary>
+        public static string ToHex(this System.Drawing.Color color)
+        {
+            return string.Format("#{0:X2}{1:X2}{2:X2}", color.R, color.G, color.B);
+        }
+
+        /// <summary>
+        /// One padding for all four sides: the mean of the four.
+        /// </summary>
+        public static float ToSpacing(this SharpPadding padding)
+        {
+            return (padding.Top + padding.Right + padding.Bottom + padding.Left) / 4f;
+        }
+
         public static void HandleAligment(this TextDescriptor text, string aligment)
         {
             switch (aligment)
@@ -110,10 +126,10 @@ namespace JALVIVIK.Controllers
                     text.AlignLeft();
                     return;
                 case "RIGHT":
-                    text.AlignCenter();
+                    text.AlignRight();
                     return;
                 case "LEFT":
-                    text.AlignRight();
+                    text.AlignLeft();
                     return;
                 default:
                     text.AlignLeft();

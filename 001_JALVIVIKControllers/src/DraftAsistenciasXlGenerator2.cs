@@ -1,9 +1,9 @@
 using JALVIVIK.Controllers.Models;
 using JALVIVIK.Controllers.Tables;
 using JALVIVIK.Infrastructure;
-using JALVIVIK.Packages.Data;
 using OfficeOpenXml;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace JALVIVIK.Controllers
 {
@@ -69,6 +69,24 @@ namespace JALVIVIK.Controllers
             }
         }
 
+        /// <summary>
+        /// Merges the month cells of row 11 over the day columns of each month, in the order the
+        /// months first appear; the day columns start at column 4.
+        /// </summary>
+        private void AppendClassColumns(ExcelWorksheet s, ExcelReportData excelReportData)
+        {
+            var colspans = excelReportData.Table.Columns.Where(x => !string.IsNullOrEmpty(x.Category))
+                .GroupBy(x => x.Category)
+                .Select(x => x.Count()).ToArray();
+            var start = 3;
+            foreach (var colspan in colspans)
+            {
+                s.Cells[11, start + 1, 11, colspan + start].Merge = true;
+                s.Cells[11, start + 1, 11, colspan + start].Style.HorizontalAlignment = OfficeOpenXml.Style.ExcelHorizontalAlignment.Center;
+                start = colspan + start;
+            }
+        }
+
         private void AppendClassRows(ExcelWorksheet s, ExcelReportData excelReportData)
         {
             XlRow row = null;
@@ -86,17 +104,15 @@ namespace JALVIVIK.Controllers
                     //color fondo en las filas
                     if (row.Index % 2 != 0)
                     {
-                        // Shading sits at Index + 11 while values go to Index + 13, so the shaded
-                        // rows are offset two rows above their data.
-                        s.Cells[row.Index + 11, 1, row.Index + 11, range.End.Column].Style.Fill.PatternType = OfficeOpenXml.Style.ExcelFillStyle.Solid;
-                        s.Cells[row.Index + 11, 1, row.Index + 11, range.End.Column].Style.Fill.BackgroundColor.SetColor(0, 217, 217, 217);
+                        s.Cells[row.Index + 13, 1, row.Index + 13, range.End.Column].Style.Fill.PatternType = OfficeOpenXml.Style.ExcelFillStyle.Solid;
+                        s.Cells[row.Index + 13, 1, row.Index + 13, range.End.Column].Style.Fill.BackgroundColor.SetColor(0, 217, 217, 217);
                     }
                     foreach (XlColumn xlColumn in excelReportData.Table.Columns)
                     {
-                        // After "Nom_Alumno", b shifts every later column one to the right,
+                        // After the name column, b shifts every later column one to the right,
                         // leaving one sheet column free after the name.
                         s.Cells[row.Index + 13, xlColumn.Index + 1 + b].Value = row[xlColumn.Index].Value;
-                        if (xlColumn.Name.Equals("Nom_Alumno"))
+                        if (xlColumn.Name.Equals("EST_NOMBRES"))
                         {
                             b = 1;
                         }
@@ -129,9 +145,7 @@ namespace JALVIVIK.Controllers
         private void TitleAtendance(ExcelWorksheet s, ExcelReportData excelReportData)
         {
             var range1 = s.Names["TitleExcel"];
-            // Written as Formula rather than Value, so the text is stored in the formula slot of
-            // the named title cell.
-            s.Cells[range1.Start.Row, range1.Start.Column].Formula = "Reporte de Asistencias del " + excelReportData.Lugar + " extemporáneas";
+            s.Cells[range1.Start.Row, range1.Start.Column].Value = "Reporte de Asistencias del " + excelReportData.Lugar + " extemporáneas";
 
             var range2 = s.Names["ProfesorReport"];
             s.Cells[range2.Start.Row, range2.Start.Column].Value = excelReportData.Profesor;

@@ -137,6 +137,38 @@ namespace JALVIVIK.Controllers
 
 
         /// <summary>
+        /// Regular layout: the school, report and course lines go in the first rows of column A
+        /// and the column captions on row 11, just above the body.
+        /// </summary>
+        private void CreateHearder(ExcelWorksheet sheet, ExcelReportData excelReport)
+        {
+            CreateHeader(sheet, excelReport, 11);
+        }
+
+        /// <summary>
+        /// Special layout: the same lines, with the captions one row lower, above its body.
+        /// </summary>
+        private void CreateHeaderEspecial(ExcelWorksheet sheet, ExcelReportData excelReport)
+        {
+            CreateHeader(sheet, excelReport, 12);
+        }
+
+        private void CreateHeader(ExcelWorksheet sheet, ExcelReportData excelReport, int captionRow)
+        {
+            sheet.Cells["A1"].Value = excelReport.UnidadEducativa;
+            sheet.Cells["A2"].Value = "SIE: " + excelReport.CodigoSie;
+            sheet.Cells["A3"].Value = "DISTRITO EDUCATIVO: " + excelReport.DireccionDistrital;
+            sheet.Cells["A4"].Value = excelReport.TituloReporte;
+            sheet.Cells["A5"].Value = excelReport.Nivel;
+            sheet.Cells["A6"].Value = excelReport.Grado;
+            sheet.Cells["A7"].Value = excelReport.Area;
+            foreach (XlColumn column in excelReport.Table.Columns)
+            {
+                sheet.Cells[captionRow, column.Index + 1].Value = column.Caption;
+            }
+        }
+
+        /// <summary>
         /// Special layout: data starts one row lower than in the regular layout, and cells holding
         /// zero are left blank.
         /// </summary>

@@ -38,6 +38,7 @@ namespace JALVIVIK.Controllers
             InitializeWorksheets();
             ApplyDefaultStyles();
             CreateContent();
+            RelinkCopiedNames();
 
             FinalizeFormatting();
             return Package.GetAsByteArray();
@@ -80,6 +81,23 @@ namespace JALVIVIK.Controllers
             if (templatePath == null)
                 foreach (var worksheet in Worksheets.Values)
                     worksheet.Cells.AutoFitColumns();
+        }
+
+        /// <summary>
+        /// A sheet copied from a template sheet keeps the template's defined names, but EPPlus 4.5
+        /// writes their addresses with the template's sheet name, which is deleted once the copies
+        /// are made; each name is pointed back at its own sheet so the workbook opens clean.
+        /// </summary>
+        private void RelinkCopiedNames()
+        {
+            foreach (var worksheet in Package.Workbook.Worksheets)
+                foreach (var name in worksheet.Names.ToList())
+                {
+                    if (name.Address.StartsWith("'" + worksheet.Name + "'!") || name.Address.StartsWith(worksheet.Name + "!"))
+                        continue;
+                    worksheet.Names.Remove(name.Name);
+                    worksheet.Names.Add(name.Name, worksheet.Cells[name.Start.Row, name.Start.Column, name.End.Row, name.End.Column]);
+                }
         }
 
         /// <summary>

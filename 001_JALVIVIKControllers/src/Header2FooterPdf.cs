@@ -44,6 +44,38 @@ namespace JALVIVIK.Controllers
         private readonly string validUntil;
         private readonly string reportTitle;
         private readonly string footerText;
+        /// <summary>
+        /// The eleven texts fill the header's and footer's eleven slots; both are built and
+        /// measured once, here.
+        /// </summary>
+        public Header2FooterPdf(Document document, Margins margins, byte[] logo1, byte[] logo2, string distrito, string unidadEducativa,
+            string codigoSie, string titulo, string piePagina, string profesor, string idc, string nivel, string grado, string campo, string area)
+        {
+            this.document = document;
+            this.margins = margins;
+            titleFont = PdfFontFactory.CreateFont(iText.IO.Font.Constants.StandardFonts.HELVETICA_BOLD);
+            textFont = PdfFontFactory.CreateFont(iText.IO.Font.Constants.StandardFonts.HELVETICA);
+            headerColumns = new float[] { 15, 70, 15 };
+            infoColumns = new float[] { 20, 30, 20, 30 };
+            leftLogo = new Image(ImageDataFactory.Create(logo1));
+            rightLogo = new Image(ImageDataFactory.Create(logo2));
+            stateRegistration = distrito;
+            headerCaption = unidadEducativa;
+            cnpj = codigoSie;
+            reportTitle = titulo;
+            footerText = piePagina;
+            clientName = profesor;
+            validationKey = idc;
+            productionDate = nivel;
+            issueTime = grado;
+            userName = campo;
+            validUntil = area;
+            headerTable = BuildHeader();
+            headerHeight = MeasureHeight(headerTable);
+            footerParagraph = BuildFooter();
+            footerHeight = MeasureHeight(footerParagraph);
+        }
+
         private Image GetLeftLogo() { return leftLogo; }
         private Image GetRightLogo() { return rightLogo; }
         private string GetStateRegistration() { return stateRegistration; }

@@ -11,7 +11,6 @@ using iText.Layout;
 using iText.Layout.Borders;
 using iText.Layout.Element;
 using iText.Layout.Properties;
-using JALVIVIK.Models.ParametersModels;
 
 namespace JALVIVIK.Controllers
 {

@@ -65,6 +65,31 @@ namespace JALVIVIK.Controllers
         private readonly string _fileTypeDes;
         private readonly string _subTitleDes;
 
+        /// <summary>
+        /// Level, grade and area are the three values Recompose changes per sheet; the other texts
+        /// stay for the whole document. The footer is built and measured once.
+        /// </summary>
+        public HeaderFooterPdf(Document doc, Margins margins, byte[] logo1, byte[] logo2, string distrito, string unidadEducativa,
+            string titulo, string piePagina, string profesor, string idc, string nivel, string grado, string area)
+        {
+            _doc = doc;
+            pgMargins = margins;
+            boldFont = PdfFontFactory.CreateFont(StandardFonts.HELVETICA_BOLD);
+            regularFont = PdfFontFactory.CreateFont(StandardFonts.HELVETICA);
+            firstHeaderTableWidths = new float[] { 12, 25, 26, 25, 12 };
+            _leftImage = new Image(ImageDataFactory.Create(logo1));
+            _rightImage = new Image(ImageDataFactory.Create(logo2));
+            _reporterName = unidadEducativa;
+            _satisfactoryStandardText = distrito;
+            _titleDes = titulo;
+            _fileType = piePagina;
+            _fileTypeDes = profesor;
+            _subTitleDes = idc;
+            defaultFooter = createDefaultFooter();
+            _footerTableHeight = getElementHeight(defaultFooter);
+            Recompose(nivel, grado, area);
+        }
+
         private iText.Layout.Element.Image getLeftImage()
         {
             return _leftImage;

@@ -26,6 +26,19 @@ namespace JALVIVIK.Controllers
         private CursoMateria cursoMateria;
         private string lpParcial;
 
+        public HeaderNotasInicialPdf(byte[] logo, byte[] logo2, Profesor profesor, UnidadEducativa unidad, CursoMateria curso, string titulo)
+        {
+            fuente = PdfFontFactory.CreateFont(iText.IO.Font.Constants.StandardFonts.HELVETICA_BOLD);
+            veranda = PdfFontFactory.CreateFont(iText.IO.Font.Constants.StandardFonts.HELVETICA);
+            anchocolumnasencabezado = new float[] { 12, 25, 26, 25, 12 };
+            anchocolumnasencabezado2 = new float[] { 20, 30, 20, 30 };
+            imagen = new iText.Layout.Element.Image(iText.IO.Image.ImageDataFactory.Create(logo));
+            imagen2 = new iText.Layout.Element.Image(iText.IO.Image.ImageDataFactory.Create(logo2));
+            profesorEmisor = profesor;
+            institucion = unidad;
+            SetData(curso, titulo);
+        }
+
         public void SetData(CursoMateria lpCurso, string lpPeriodo)
         {
             cursoMateria = lpCurso;

@@ -27,5 +27,23 @@ namespace JALVIVIK.Controllers
         {
 
         }
+
+        /// <summary>
+        /// The signatures block that closes a printed list: a rule over the teacher's and the
+        /// director's title, side by side.
+        /// </summary>
+        public Table AgregarFooter()
+        {
+            var table = new Table(UnitValue.CreatePercentArray(new float[] { 50f, 50f })).UseAllAvailableWidth();
+            foreach (var firma in new[] { "PROFESOR(A)", "DIRECTOR(A)" })
+            {
+                table.AddCell(new Cell()
+                    .Add(new Paragraph("____________________________").SetFont(arialNormal).SetFontSize(8))
+                    .Add(new Paragraph(firma).SetFont(arialBold).SetFontSize(8))
+                    .SetTextAlignment(TextAlignment.CENTER)
+                    .SetBorder(iText.Layout.Borders.Border.NO_BORDER));
+            }
+            return table;
+        }
     }
 }

@@ -93,6 +93,15 @@ namespace JALVIVIK.Controllers
 
 		protected abstract void AddContent();
 
+		/// <summary>
+		/// Writes the report's metadata and content; disposing the generator closes the file.
+		/// </summary>
+		public void GeneratePdf()
+		{
+			AddMetadata();
+			AddContent();
+		}
+
 		public virtual void OnEndPage(PdfPage page)
 		{
 			if (EndPageHandler == null) return;

@@ -113,20 +113,20 @@ namespace JALVIVIK.Controllers
                 worksheet.Cells[r, 4].Value = 0;
                 // Example for row 12: =IF(C12>D12/2,"M","H") gives "M" when C12 = 3 and D12 = 4,
                 // because 3 > 2.
-                worksheet.Cells[r, 5].Formula = String.Format("=IF(C{0}>D{1}/2,\"M\",\"H\")", r, r);
+                worksheet.Cells[r, 5].Formula = String.Format("IF(C{0}>D{1}/2,\"M\",\"H\")", r, r);
                 worksheet.Cells[r, 6].Value = 0;
                 worksheet.Cells[r, 7].Value = 0;
-                worksheet.Cells[r, 8].Formula = String.Format("=IF(F{0}>G{1}/2,\"M\",\"H\")", r, r);
+                worksheet.Cells[r, 8].Formula = String.Format("IF(F{0}>G{1}/2,\"M\",\"H\")", r, r);
                 worksheet.Cells[r, 9].Value = 0;
                 worksheet.Cells[r, 10].Value = 0;
-                worksheet.Cells[r, 11].Formula = String.Format("=IF(I{0}>J{1}/2,\"M\",\"H\")", r, r);
+                worksheet.Cells[r, 11].Formula = String.Format("IF(I{0}>J{1}/2,\"M\",\"H\")", r, r);
                 worksheet.Cells[r, 12].Value = 0;
                 worksheet.Cells[r, 13].Value = 0;
-                worksheet.Cells[r, 14].Formula = String.Format("=IF(L{0}>M{1}/2,\"M\",\"H\")", r, r);
+                worksheet.Cells[r, 14].Formula = String.Format("IF(L{0}>M{1}/2,\"M\",\"H\")", r, r);
                 worksheet.Cells[r, 15].Value = 0;
                 // Column P yields "M" when O exceeds half of the summed counts, an empty string
                 // when O is zero, and "H" otherwise.
-                worksheet.Cells[r, 16].Formula = String.Format("=IF(O{0}>((C{1}+D{2}+F{3}+G{4}+I{0}+J{0}+L{0}+M{0}+P{0})/2),\"M\",(IF((5*O{0})=0,\"\",\"H\")))", r, r, r, r, r);
+                worksheet.Cells[r, 16].Formula = String.Format("IF(O{0}>((C{1}+D{2}+F{3}+G{4}+I{0}+J{0}+L{0}+M{0}+P{0})/2),\"M\",(IF((5*O{0})=0,\"\",\"H\")))", r, r, r, r, r);
 
                 worksheet.Row(fila.Index + 11).Height = 14;
             }
@@ -146,7 +146,7 @@ namespace JALVIVIK.Controllers
             var name = worksheet.Names["Lugar_y_Fecha"];
             // The formula joins item.Lugar as a quoted literal with values read from the Metadatos
             // and meses sheets, producing text of the form place, value, "de" month "de" value.
-            worksheet.Cells[name.Start.Row, name.Start.Column].Formula = "= \"" + item.Lugar + "\" & \", \" & " + "Metadatos!C297" + " & \", de \" & meses!J24 & \" de \" &" + "Metadatos!C297";
+            worksheet.Cells[name.Start.Row, name.Start.Column].Formula = "\"" + item.Lugar + "\" & \", \" & " + "Metadatos!C297" + " & \", de \" & meses!J24 & \" de \" &" + "Metadatos!C297";
         }
     }
 }

@@ -94,6 +94,14 @@ namespace JALVIVIK.Controllers
             CloseDocument();
         }
 
+        /// <summary>
+        /// The attendance statistics of the register, from its CuadroAsistencia.
+        /// </summary>
+        private iText.Layout.Element.Table StatisticalTable()
+        {
+            return new StatisticalTablePart(model.CuadroAsistencia).Compose();
+        }
+
         private void SetMetadata(PdfDocument pdf)
         {
             var info = pdf.GetDocumentInfo();

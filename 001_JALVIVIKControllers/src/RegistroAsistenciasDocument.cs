@@ -60,11 +60,11 @@ namespace JALVIVIK.Controllers
                     page.MarginLeft(Model.Page.Margins.Left, Unit.Inch);
                     page.MarginRight(Model.Page.Margins.Right, Unit.Inch);                    
                     page.Header()
-                        .Component(new HeaderComponent(Model.Logo1, Model.Logo2, Model.Distrito, Model.UnidadEducativa, Model.Titulo, Model.Nivel, Model.Campo, Model.Area, Model.Grado, Model.Profesor, Model.Idc));
-                    // Each page gets only its own sheet's table and statistics. The header and
-                    // footer take their values from the shared model.
+                        .Component(new HeaderComponent(Model.Logo1, Model.Logo2, Model.Distrito, Model.UnidadEducativa, Model.Titulo, item.Nivel, item.Area, item.Grado, Model.Profesor, Model.Idc));
+                    // Each page gets only its own sheet's level, grade, area, table and statistics;
+                    // the rest of the header and the footer come from the shared model.
                     page.Content()
-                        .Component(new BodyComponent(item.TableDatos, item.Cuadro ,Model.LugarFecha, Model.Profesor));
+                        .Component(new BodyAttendanceComponent(item.TableDatos, Model.LugarFecha, Model.Profesor, item.Cuadro));
                     page.Footer().Component(new FooterComponent(Model.PiePagina));
                 });
             }

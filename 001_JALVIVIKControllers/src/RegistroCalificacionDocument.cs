@@ -308,7 +308,7 @@ namespace JALVIVIK.Controllers
 
                 // Header cells are laid out in the order given, and the ColSpan and RowSpan values
                 // must tile the defined columns exactly, or cells spill into the wrong places.
-                table.Cell().ColumnSpan(headerCell.ColSpan).RowSpan(headerCell.RowSpan).Element(ComposeCell(QuestPDF.Infrastructure.Color.FromARGB((byte)_model.TableDatos.HeaderCellsBackgroundColor.A, (byte)_model.TableDatos.HeaderCellsBackgroundColor.R, (byte)_model.TableDatos.HeaderCellsBackgroundColor.G, (byte)_model.TableDatos.HeaderCellsBackgroundColor.B), headerCell.Style)).Text(headerCell.Value);
+                table.Cell().ColumnSpan(headerCell.ColSpan).RowSpan(headerCell.RowSpan).Element(ComposeCell(QuestPDF.Infrastructure.Color.FromARGB((byte)headerCell.Style.BackgroundColor.A, (byte)headerCell.Style.BackgroundColor.R, (byte)headerCell.Style.BackgroundColor.G, (byte)headerCell.Style.BackgroundColor.B), headerCell.Style)).Text(headerCell.Value);
             }
         }
 
@@ -358,12 +358,12 @@ namespace JALVIVIK.Controllers
             return container =>
             {
                 var result = container
-                    .Border(_model.TableDatos.Border)
+                    .Border(style.BorderWidth.Right)
                     .Background(backgroundColor);
 
                 // Bold is the only style option applied to a cell; other options in the style have
                 // no effect here.
-                if (style.Bold)
+                if (style.IsBold)
                     result = result.DefaultTextStyle(TextStyle.Default.Bold());
 
                 return result;

@@ -48,26 +48,29 @@ namespace JALVIVIK.Controllers
                     page.Margin(0);
 
                     page.Header()
-                        .Element(header => new HeaderPartDocument(
-                            Model.Logo1.ToArray(), 
-                            Model.Logo2.ToArray(), 
+                        .Element(header => new HeaderComponent(
+                            Model.Logo1, 
+                            Model.Logo2, 
                             Model.Distrito, 
                             Model.UnidadEducativa, 
                             Model.Titulo, 
-                            Model.PiePagina, 
-                            Model.Profesor, 
-                            Model.Idc, 
                             cuadro.Nivel, 
+                            cuadro.Area, 
                             cuadro.Grado, 
-                            cuadro.Area).Compose(header));
+                            Model.Profesor, 
+                            Model.Idc).Compose(header));
 
                     page.Content()
-                        .Element(content => new TablePartDocument(cuadro.TableDatos).Compose(content));
+                        .Element(content => new TableComponent(cuadro.TableDatos).Compose(content));
 
                     page.Footer()
                         .Element(footer => footer
                             .PaddingTop(5)
-                            .Element(sign => new SignPartDocument(Model.LugarFecha, Model.Profesor).Compose(sign)));
+                            .Column(sign =>
+                            {
+                                sign.Item().Component(new PlaceDateComponent(Model.LugarFecha));
+                                sign.Item().Component(new SignComponent(Model.Profesor));
+                            }));
                 });
             }
         }

@@ -31,9 +31,13 @@ namespace JALVIVIK.Controllers
         {
             table.ColumnsDefinition(columns =>
             {
+                columns.RelativeColumn(2);
+                for (int i = 0; i < 5; i++) columns.RelativeColumn();
             });
             table.Header(cells =>
             {
+                foreach (var title in new[] { string.Empty, "Asistencia", "Licencia", "Falta", "Atraso", "Días trab." })
+                    cells.Cell().DefaultHeaderCellStyle().Text(title).Bold();
             });
             // Each row is a bold label followed by five model values in the order Asis, Lice,
             // Falta, Atra, DT; all three rows keep this order so values line up by position.

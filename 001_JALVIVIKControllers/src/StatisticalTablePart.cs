@@ -29,5 +29,37 @@ namespace JALVIVIK.Controllers
             // regular and bold text keep matching metrics.
             boldFont = PdfFontFactory.CreateRegisteredFont(StandardFonts.HELVETICA, string.Empty, PdfFontFactory.EmbeddingStrategy.PREFER_EMBEDDED, FontStyles.BOLD);
         }
+
+        /// <summary>
+        /// The attendance statistics box: a row of column titles, then the totals, the averages
+        /// and the percentages, each under its title.
+        /// </summary>
+        public Table Compose()
+        {
+            var table = new Table(UnitValue.CreatePercentArray(new float[] { 25, 15, 15, 15, 15, 15 }))
+                .SetWidth(UnitValue.CreatePercentValue(60))
+                .SetHorizontalAlignment(HorizontalAlignment.RIGHT)
+                .SetMarginTop(5);
+            string[][] rows =
+            {
+                new[] { string.Empty, "Asistencia", "Licencia", "Falta", "Atraso", "Días trab." },
+                new[] { "Sumatoria", model.GetSumAsis(), model.GetSumLice(), model.GetSumFalta(), model.GetSumAtra(), model.GetSumDT() },
+                new[] { "Promedio Acumulado", model.GetPromAsis(), model.GetPromLice(), model.GetPromFalta(), model.GetPromAtra(), model.GetPromDT() },
+                new[] { "% Acumulado", model.GetPerAsis(), model.GetPerLice(), model.GetPerFalta(), model.GetPerAtra(), model.GetPerDT() }
+            };
+            for (int i = 0; i < rows.Length; i++)
+            {
+                for (int j = 0; j < rows[i].Length; j++)
+                {
+                    var cell = new Cell().Add(new Paragraph(rows[i][j]))
+                        .SetFont(i == 0 || j == 0 ? boldFont : font).SetFontSize(7)
+                        .SetTextAlignment(j == 0 ? TextAlignment.LEFT : TextAlignment.RIGHT)
+                        .SetBorder(new SolidBorder(0.5f));
+                    if (i == 0) cell.SetBackgroundColor(Gray);
+                    table.AddCell(cell);
+                }
+            }
+            return table;
+        }
     }
 }

@@ -58,7 +58,7 @@ namespace JALVIVIK.Controllers
                         )
                         .Text(text =>
                         {
-                            text.Align(style.Aligment);
+                            text.HandleAligment(style.Aligment);
                             // The cast to int truncates the font size, so a size of 8.5 renders as
                             // 8.
                             text.Span(dataRow[column.Index].Value.ToString())

@@ -31,9 +31,9 @@ namespace JALVIVIK.Models
                 var name_est = AppBook.GetNameTableEstudiante(curso);
                 var name_relation = AppBook.GetNameRelationEstudianteAntropometrica(curso);
                 AppCreate.AddRelationID(name_relation, name_est, name);
-                // Year is derived from the student's loggingYearFormat, so it must be set after
-                // the student relation is created.
-                AppBook.DbBook.Tables[name].Columns["Year"].Expression = "=Parent(" + name_relation + ")." + "loggingYearFormat";
+                // Year is the student's age (Edad), so it must be set after the student relation
+                // is created.
+                AppBook.DbBook.Tables[name].Columns["Year"].Expression = "Parent(" + name_relation + ")." + "Edad";
             }
         }
 
@@ -137,8 +137,8 @@ namespace JALVIVIK.Models
                 AppBook.CreateRelation(name_relation, name_note, "IdEstudiante", name_centra, "IdEstudiante");
                 // The summary's Total and Promedio are read from the linked initial-grade row,
                 // since this grade table is the parent.
-                AppBook.DbBook.Tables[name_centra].Columns["Total"].Expression = "=Parent(" + name_relation + ")." + "TotalTemas";
-                AppBook.DbBook.Tables[name_centra].Columns["Promedio"].Expression = "=Parent(" + name_relation + ")." + "Promedio";
+                AppBook.DbBook.Tables[name_centra].Columns["Total"].Expression = "Parent(" + name_relation + ")." + "TotalTemas";
+                AppBook.DbBook.Tables[name_centra].Columns["Promedio"].Expression = "Parent(" + name_relation + ")." + "Promedio";
             }
         }
 
@@ -150,7 +150,7 @@ namespace JALVIVIK.Models
             AppBook.CreateRelation(relation, name_centra, "IdEstudiante", name_anual, "IdEstudiante");
             // The yearly column is named Promedio plus the period number, for example Promedio2,
             // and must already exist in the yearly table.
-            AppBook.DbBook.Tables[name_anual].Columns["Promedio" + periodo.ToString()].Expression = "=Parent(" + relation + ")." + "Promedio";
+            AppBook.DbBook.Tables[name_anual].Columns["Promedio" + periodo.ToString()].Expression = "Parent(" + relation + ")." + "Promedio";
         }
 
         /// <summary>
@@ -290,17 +290,16 @@ namespace JALVIVIK.Models
                 // those indices.
                 if (AppData.Parametros.NotasMinimas[1].Enabled == true)
                 {
-                    // With a minimum score enabled, a student with at least one child grade gets
-                    // that grade average if it reaches the minimum; otherwise the literal relation
-                    // name is put in the else branch. A student with no child grades gets null.
-                    // The same pattern is used for periods 2 and 3 and in
-                    // AddRelationCalificacionCentralizador.
-                    AppBook.DbBook.Tables[name_boletin].Columns[colunm].Expression = string.Format(@"=IIF(Count(Child({0}).Nota)>0, IIF(Avg(Child({1}).Nota)>={2}, Avg(Child({3}).Nota), {4}), null)", name_relation, name_relation, AppData.Parametros.NotasMinimas[1].Score, AppData.Parametros.NotasMinimas[1].Score, name_relation);
+                    // With a minimum score enabled, a grade below the minimum is raised to it; a
+                    // student without a grade (0) keeps 0. The grade table is the relation's
+                    // parent, so the grade is read through Parent. The same pattern is used for
+                    // periods 2 and 3 and in AddRelationCalificacionCentralizador.
+                    AppBook.DbBook.Tables[name_boletin].Columns[colunm].Expression = string.Format(@"IIF(Parent({0}).Nota > 0 And Parent({0}).Nota < {1}, {1}, Parent({0}).Nota)", name_relation, AppData.Parametros.NotasMinimas[1].Score);
 
                 }
                 else
                 {
-                    AppBook.DbBook.Tables[name_boletin].Columns[colunm].Expression = "=Parent(" + name_relation + ").Nota)";
+                    AppBook.DbBook.Tables[name_boletin].Columns[colunm].Expression = "Parent(" + name_relation + ").Nota";
                 }
 
 
@@ -311,11 +310,11 @@ namespace JALVIVIK.Models
 
                 if (AppData.Parametros.NotasMinimas[2].Enabled == true)
                 {
-                    AppBook.DbBook.Tables[name_boletin].Columns[colunm].Expression = string.Format(@"=IIF(Count(Child({0}).Nota)>0, IIF(Avg(Child({1}).Nota)>={2}, Avg(Child({3}).Nota), {4}), null)", name_relation, name_relation, AppData.Parametros.NotasMinimas[2].Score, AppData.Parametros.NotasMinimas[2].Score, name_relation);
+                    AppBook.DbBook.Tables[name_boletin].Columns[colunm].Expression = string.Format(@"IIF(Parent({0}).Nota > 0 And Parent({0}).Nota < {1}, {1}, Parent({0}).Nota)", name_relation, AppData.Parametros.NotasMinimas[2].Score);
                 }
                 else
                 {
-                    AppBook.DbBook.Tables[name_boletin].Columns[colunm].Expression = "=Parent(" + name_relation + ").Nota)";
+                    AppBook.DbBook.Tables[name_boletin].Columns[colunm].Expression = "Parent(" + name_relation + ").Nota";
                 }
 
                 name_note = AppBook.GetNameTableCalificacion(cm, 3);
@@ -325,11 +324,11 @@ namespace JALVIVIK.Models
 
                 if (AppData.Parametros.NotasMinimas[3].Enabled == true)
                 {
-                    AppBook.DbBook.Tables[name_boletin].Columns[colunm].Expression = string.Format(@"=IIF(Count(Child({0}).Nota)>0, IIF(Avg(Child({1}).Nota)>={2}, Avg(Child({3}).Nota), {4}), null)", name_relation, name_relation, AppData.Parametros.NotasMinimas[3].Score, AppData.Parametros.NotasMinimas[3].Score, name_relation);
+                    AppBook.DbBook.Tables[name_boletin].Columns[colunm].Expression = string.Format(@"IIF(Parent({0}).Nota > 0 And Parent({0}).Nota < {1}, {1}, Parent({0}).Nota)", name_relation, AppData.Parametros.NotasMinimas[3].Score);
                 }
                 else
                 {
-                    AppBook.DbBook.Tables[name_boletin].Columns[colunm].Expression = "=Parent(" + name_relation + ").Nota)";
+                    AppBook.DbBook.Tables[name_boletin].Columns[colunm].Expression = "Parent(" + name_relation + ").Nota";
                 }
 
                 // Students are copied only after all relations and expressions are set, so the new
@@ -377,17 +376,18 @@ namespace JALVIVIK.Models
 
         /// <summary>
         /// Makes table1 the parent and table2 the child on IdEstudiante, then mirrors the parent's
-        /// Codigo, Apellidos, Nombres and Orden into table2 as computed columns. table2 must
-        /// already have those four columns.
+        /// Codigo, Nombres and Orden into table2 as computed columns, and its Apellidos followed by
+        /// its Nombres into table2's Apellidos, the name the grids show. table2 must already have
+        /// those four columns.
         /// </summary>
         public static void AddRelationID(string nameRelation, string table1, string table2)
         {
             AppBook.CreateRelation(nameRelation, table1, "IdEstudiante", table2, "IdEstudiante");
 
-            AppBook.DbBook.Tables[table2].Columns["Codigo"].Expression = "=Parent(" + nameRelation + ")." + "Codigo";
-            AppBook.DbBook.Tables[table2].Columns["Apellidos"].Expression = "=Parent(" + nameRelation + ")." + "Apellidos";
-            AppBook.DbBook.Tables[table2].Columns["Nombres"].Expression = "=Parent(" + nameRelation + ")." + "Nombres";
-            AppBook.DbBook.Tables[table2].Columns["Orden"].Expression = "=Parent(" + nameRelation + ")." + "Orden";
+            AppBook.DbBook.Tables[table2].Columns["Codigo"].Expression = "Parent(" + nameRelation + ")." + "Codigo";
+            AppBook.DbBook.Tables[table2].Columns["Apellidos"].Expression = "Parent(" + nameRelation + ")." + "Apellidos + ' ' + Parent(" + nameRelation + ").Nombres";
+            AppBook.DbBook.Tables[table2].Columns["Nombres"].Expression = "Parent(" + nameRelation + ")." + "Nombres";
+            AppBook.DbBook.Tables[table2].Columns["Orden"].Expression = "Parent(" + nameRelation + ")." + "Orden";
         }
 
         public static void AddRelationBoletin(string nameRelation, string table1, string table2, string periodo)
@@ -414,16 +414,17 @@ namespace JALVIVIK.Models
 
                 if (AppData.Parametros.NotasMinimas[periodo].Enabled == true)
                 {
-                    AppBook.DbBook.Tables[name_centra].Columns[column].Expression = string.Format(@"=IIF(Count(Child({0}).Nota)>0, IIF(Avg(Child({1}).Nota)>={2}, Avg(Child({3}).Nota), {4}), null)", name_relation, name_relation, AppData.Parametros.NotasMinimas[periodo].Score, AppData.Parametros.NotasMinimas[periodo].Score, name_relation);
+                    AppBook.DbBook.Tables[name_centra].Columns[column].Expression = string.Format(@"IIF(Parent({0}).Nota > 0 And Parent({0}).Nota < {1}, {1}, Parent({0}).Nota)", name_relation, AppData.Parametros.NotasMinimas[periodo].Score);
                 }
                 else
                 {
-                    AppBook.DbBook.Tables[name_centra].Columns[column].Expression = "=Parent(" + name_relation + ").Nota)";
+                    AppBook.DbBook.Tables[name_centra].Columns[column].Expression = "Parent(" + name_relation + ").Nota";
                 }
 
                 // The marker is added only once, together with the relation, so a repeat call
                 // never hits a duplicate key in ExtendedProperties.
                 AppBook.DbBook.Tables[name_centra].Columns[column].ExtendedProperties.Add(AppData.XDataName.IsAnualBehavior, "Hidden");
+                AppBook.DbBook.Tables[name_centra].Columns[column].ExtendedProperties[AppData.XDataName.ReadOnly] = "true";
             }
         }
 
@@ -477,7 +478,7 @@ namespace JALVIVIK.Models
 
                 // The column pulls Porcentaje from the attendance row linked through nameRelation,
                 // so that relation must exist before the column is added.
-                columnAsistencia.Expression = "=Parent(" + nameRelation + ")." + "Porcentaje";
+                columnAsistencia.Expression = "Parent(" + nameRelation + ")." + "Porcentaje";
 
                 tbl.Columns.Add(columnAsistencia);
 
@@ -525,7 +526,7 @@ namespace JALVIVIK.Models
                 string name = colur + periodo;
                 // Each yearly column is named subject plus period, for example "MAT" in period 2
                 // becomes "MAT2", and reads the same subject column from that period's summary.
-                AppBook.DbBook.Tables[tblAnual].Columns[name].Expression = "=Parent(" + nameRelation + ")." + colur;
+                AppBook.DbBook.Tables[tblAnual].Columns[name].Expression = "Parent(" + nameRelation + ")." + colur;
             }
         }
 
@@ -567,14 +568,16 @@ namespace JALVIVIK.Models
                     }
                 }
 
+                tblC.SetView();
+
                 // ordinal stays 0 when no subject column already existed, which is always the case
                 // on the first call, so Total is only rebuilt on a later call when some subject
                 // column was found.
                 if (ordinal != 0)
                 {
-                    string[] fila = tblC.Columns.Cast<DataColumn>().Where(dc => dc.ExtendedProperties.ContainsKey("XDataMask") && dc.ExtendedProperties["XDataMask"].ToString().EndsWith("Behavior") && dc.ExtendedProperties.ContainsKey("EditFormat") && dc.ExtendedProperties["EditFormat"].ToString() == AppData.XDataName.Score).Select(dc => dc.ColumnName).ToArray();
-                    // Total is the rounded mean of the score columns, for example (7+8+9)/3 = 8.
-                    tblC.Columns["Total"].Expression = "=Round(Sum(" + string.Join("+", fila) + ")/" + fila.Count();
+                    string[] fila = tblC.Columns.Cast<DataColumn>().Where(dc => dc.ExtendedProperties.ContainsKey(AppData.XDataName.IsMateria)).Select(dc => dc.ColumnName).ToArray();
+                    // Total is the rounded mean of the subject columns, for example (7+8+9)/3 = 8.
+                    tblC.Columns["Total"].Expression = AppTable.RoundedMean(string.Join("+", fila), fila.Count());
                 }
             }
         }
@@ -630,18 +633,20 @@ namespace JALVIVIK.Models
                             // so it must already exist before the column gets its expression.
                             string relation = AppBook.GetNameRelationCentralizadorAnual(curso, miPeriodo.id);
 
-                            columna.Expression = "=Parent(" + relation + ")." + materia;
+                            columna.Expression = "Parent(" + relation + ")." + materia;
                         }
                     }
                 }
 
+                tblA.SetView();
+
                 // Unlike AddColumnCentralizador, new columns also raise ordinal, so TotalAnual is
-                // rebuilt whenever any yearly column exists or was added. It averages the columns
-                // marked IsAnualBehavior whose XDataMask ends in "Behavior".
+                // rebuilt whenever any yearly column exists or was added. It is the rounded mean of
+                // the columns marked IsAnualBehavior, the subject's period columns.
                 if (ordinal != 0)
                 {
-                    string[] fila = tblA.Columns.Cast<DataColumn>().Where(dc => dc.ExtendedProperties.ContainsKey("XDataMask") && dc.ExtendedProperties["XDataMask"].ToString().EndsWith("Behavior") && dc.ExtendedProperties.ContainsKey("IsAnualBehavior")).Select(dc => dc.ColumnName).ToArray();
-                    tblA.Columns["TotalAnual"].Expression = "=Round(Sum(" + string.Join("+", fila) + ")/" + fila.Count();
+                    string[] fila = tblA.Columns.Cast<DataColumn>().Where(dc => dc.ExtendedProperties.ContainsKey("IsAnualBehavior")).Select(dc => dc.ColumnName).ToArray();
+                    tblA.Columns["TotalAnual"].Expression = AppTable.RoundedMean(string.Join("+", fila), fila.Count());
                 }
             }
         }
@@ -683,7 +688,7 @@ namespace JALVIVIK.Models
                 AppBook.CreateRelation(name_relation, name_subcriterio, "IdEstudiante", name_note, "IdEstudiante");
                 // The grade column for this criterion takes the given dimension column from the
                 // parent subcriterion row.
-                AppBook.DbBook.Tables[name_note].Columns[column].Expression = "=Parent(" + name_relation + ")." + dimension;
+                AppBook.DbBook.Tables[name_note].Columns[column].Expression = "Parent(" + name_relation + ")." + dimension;
             }
         }
     }

@@ -258,15 +258,27 @@ namespace JALVIVIK.Models
         public static Dictionary<string, string> RangosValoracion => _rangosValoracion;
 
         /// <summary>
-        /// Keys and values of the ExtendedProperties that AppCreate sets on the grade columns.
+        /// Keys and values of the ExtendedProperties that AppTable and AppCreate set on the
+        /// columns of the book's tables. The grids and the reports read Visible, Width, ReadOnly,
+        /// Alignment, FilterAutoScan, DirectionVertical and GroupFirst (the header a column is
+        /// grouped under); Value is a dimension's score on the grade sheet's columns.
         /// </summary>
         public static class XDataName
         {
             public const string XDataMask = "XDataMask";
             public const string XDataColumn = "XDataColumn";
-            public const string Visibility = "Visibility";
-            public const string Normal = "Normal";
-            public const string Hidden = "Hidden";
+            public const string Visibility = "Visible";
+            public const string Normal = "true";
+            public const string Hidden = "false";
+            public const string Width = "Width";
+            public const string ReadOnly = "ReadOnly";
+            public const string Alignment = "Alignment";
+            public const string Left = "Left";
+            public const string Center = "Center";
+            public const string FilterAutoScan = "FilterAutoScan";
+            public const string DirectionVertical = "DirectionVertical";
+            public const string GroupFirst = "GroupFirst";
+            public const string Value = "Value";
             public const string IsMateria = "IsMateria";
             public const string IsAssistance = "IsAssistance";
             public const string IsAnualBehavior = "IsAnualBehavior";

@@ -2,6 +2,7 @@ using JALVIVIK.Models.DataModels;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 
 
 namespace JALVIVIK.Models
@@ -15,45 +16,125 @@ namespace JALVIVIK.Models
     /// </summary>
     public static class AppTable
     {
+        /// <summary>
+        /// The key of every table of a course, and the columns AppCreate.AddRelationID fills from
+        /// the student table that the grids hide.
+        /// </summary>
+        const string Key = "IdEstudiante";
+        static readonly string[] Mirrors = { Key, "Codigo", "Nombres", "Orden" };
+
+        /// <summary>
+        /// Writes the settings the book's grids and reports read from each column's
+        /// ExtendedProperties (the keys of AppData.XDataName), keeping any already there: visible
+        /// unless named in hidden, read-only when computed, text left-aligned and filterable,
+        /// numbers centred.
+        /// </summary>
+        internal static void SetView(this DataTable dt, params string[] hidden)
+        {
+            foreach (DataColumn column in dt.Columns)
+            {
+                bool text = column.DataType == typeof(string);
+                column.SetDefault(AppData.XDataName.Visibility, Array.IndexOf(hidden, column.ColumnName) < 0 ? AppData.XDataName.Normal : AppData.XDataName.Hidden);
+                column.SetDefault(AppData.XDataName.ReadOnly, column.ReadOnly || column.Expression.Length > 0 ? "true" : "false");
+                column.SetDefault(AppData.XDataName.Width, column.ColumnName == "Apellidos" ? "220" : text ? "100" : "30");
+                column.SetDefault(AppData.XDataName.Alignment, text ? AppData.XDataName.Left : AppData.XDataName.Center);
+                column.SetDefault(AppData.XDataName.FilterAutoScan, text ? "true" : "false");
+            }
+        }
+
+        static void SetDefault(this DataColumn column, string key, string value)
+        {
+            if (!column.ExtendedProperties.ContainsKey(key))
+            {
+                column.ExtendedProperties.Add(key, value);
+            }
+        }
+
+        /// <summary>
+        /// Marks a column of a dimension's group, which the grade grid heads and sums: the
+        /// dimension, its score and the vertical header text.
+        /// </summary>
+        static void Dimension(this DataColumn column, string dimension)
+        {
+            column.ExtendedProperties.Add(AppData.XDataName.GroupFirst, dimension);
+            column.ExtendedProperties.Add(AppData.XDataName.Value, Puntaje(dimension));
+            column.ExtendedProperties.Add(AppData.XDataName.DirectionVertical, "true");
+        }
+
+        /// <summary>
+        /// The score of the configured dimension whose description starts with the name, as
+        /// "SER" for Ser.
+        /// </summary>
+        static string Puntaje(string dimension)
+        {
+            return AppData.Dimensiones.First(d => d.descripcion.StartsWith(dimension, StringComparison.OrdinalIgnoreCase)).puntaje.ToString();
+        }
+
+        /// <summary>
+        /// Expression of an integer sum's mean over count, rounded half up. The expression
+        /// language has no Floor or Round and takes % on integers only, so floor((2 sum + count) /
+        /// (2 count)) is written with %.
+        /// </summary>
+        internal static string RoundedMean(string sum, int count)
+        {
+            string p = "(2 * (" + sum + ") + " + count + ")";
+            return "(" + p + " - " + p + " % " + (2 * count) + ") / " + (2 * count);
+        }
+
+        /// <summary>
+        /// Expression of a grade's valuation out of 100 on the scale of AppData.RangosValoracion:
+        /// up to 50 ED, up to 68 DA, up to 84 DO, above DP.
+        /// </summary>
+        static string Valoracion(string grade)
+        {
+            return "IIF(" + grade + " <= 50, 'ED', IIF(" + grade + " <= 68, 'DA', IIF(" + grade + " <= 84, 'DO', 'DP')))";
+        }
 
         #region Estudiante
         /// <summary>
-        /// Student data grid with one row per student, keyed by cedulaEstudiante. The table must
+        /// Student data grid with one row per student, keyed by IdEstudiante. The table must
         /// have no columns and no constraints yet, because the key constraint is looked up by
         /// position right after it is created.
         /// </summary>
         public static void GetTableStudent(this DataTable dt)
         {
-            DataColumn dataColumn = dt.Columns.Add("cedulaEstudiante", typeof(string));
-            dataColumn.Caption = "Cedula";
+            DataColumn dataColumn = dt.Columns.Add("IdEstudiante", typeof(string));
+            dataColumn.Caption = "Id";
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("requerido", "false");
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("Requerido", "");
 
-            // Setting PrimaryKey creates a UniqueConstraint on cedulaEstudiante, so adding a
-            // second row with the same cedula throws ConstraintException.
+            // Setting PrimaryKey creates a UniqueConstraint on IdEstudiante, so adding a
+            // second row with the same id throws ConstraintException.
             dt.PrimaryKey = new DataColumn[] { dataColumn };
             // Index 0 is the constraint just created only because the table had no constraints
             // before. On a reused table this would rename a different constraint. The name comes
             // out as, for example, "EstudianteKey1" for a table named "Estudiante".
             dt.Constraints[0].ConstraintName = dt.TableName + "Key1";
 
-            dataColumn = dt.Columns.Add("nombreEstudiante", typeof(string));
-            dataColumn.Caption = "Nombre";
+            dataColumn = dt.Columns.Add("Nombres", typeof(string));
+            dataColumn.Caption = "Nombres";
             dataColumn.ExtendedProperties.Add("caja", "");
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("patron", "NOMBRE");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            dataColumn = dt.Columns.Add("apellidoEstudiante", typeof(string));
-            dataColumn.Caption = "apellidoEstudiante";
+            dataColumn = dt.Columns.Add("Paterno", typeof(string));
+            dataColumn.Caption = "Paterno";
+            dataColumn = dt.Columns.Add("Materno", typeof(string));
+            dataColumn.Caption = "Materno";
+
+            // The surnames the course's other tables show, from the two the student grid keeps.
+            dataColumn = dt.Columns.Add("Apellidos", typeof(string));
+            dataColumn.Caption = "Apellidos";
+            dataColumn.Expression = "Trim(IsNull(Paterno, '') + ' ' + IsNull(Materno, ''))";
             dataColumn.ExtendedProperties.Add("caja", "");
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("patron", "APELLIDO");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            dataColumn = dt.Columns.Add("indicacionatencionesp", typeof(string));
+            dataColumn = dt.Columns.Add("nombre_apoderado", typeof(string));
             dataColumn.Caption = "Representante";
             dataColumn.ExtendedProperties.Add("caja", "");
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
@@ -74,7 +155,7 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("patron", "CORREO ELECTRONICO");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            dataColumn = dt.Columns.Add("direccion", typeof(string));
+            dataColumn = dt.Columns.Add("direccion_apoderado", typeof(string));
             dataColumn.Caption = "Direccion";
             dataColumn.ExtendedProperties.Add("caja", "");
             dataColumn.ExtendedProperties.Add("tabla", "Nota");
@@ -91,7 +172,7 @@ namespace JALVIVIK.Models
 
             // This is a DateTime column, so values that cannot be converted to a date are rejected
             // when they are assigned to the row.
-            dataColumn = dt.Columns.Add("nacimientoFecha", typeof(DateTime));
+            dataColumn = dt.Columns.Add("nacimiento", typeof(DateTime));
             dataColumn.Caption = "Fecha de Nacim";
             dataColumn.ExtendedProperties.Add("caja", "");
             dataColumn.ExtendedProperties.Add("patron", "FECHA");
@@ -99,7 +180,7 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("requerido", "");
 
             // Integer column. Text typed into it must convert to int or the assignment fails.
-            dataColumn = dt.Columns.Add("edad", typeof(int));
+            dataColumn = dt.Columns.Add("Edad", typeof(int));
             dataColumn.Caption = "Edad";
             dataColumn.ExtendedProperties.Add("caja", "");
             dataColumn.ExtendedProperties.Add("numerico", "");
@@ -108,14 +189,14 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("Requerido", "");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            dataColumn = dt.Columns.Add("sexo", typeof(string));
+            dataColumn = dt.Columns.Add("genero", typeof(string));
             dataColumn.Caption = "Sexo";
             dataColumn.ExtendedProperties.Add("caja", "");
             dataColumn.ExtendedProperties.Add("tabla", "Nota");
             dataColumn.ExtendedProperties.Add("patron", "FECHA");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            dataColumn = dt.Columns.Add("parentesco", typeof(string));
+            dataColumn = dt.Columns.Add("parentesco_apoderado", typeof(string));
             dataColumn.Caption = "Correo-e";
             dataColumn.ExtendedProperties.Add("caja", "");
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
@@ -123,16 +204,16 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("Campo", "Representante");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            dataColumn = dt.Columns.Add("codigoInterno", typeof(string));
-            dataColumn.Caption = "Codigo Interno";
+            dataColumn = dt.Columns.Add("ci", typeof(string));
+            dataColumn.Caption = "C.I.";
             dataColumn.ExtendedProperties.Add("caja", "");
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("patron", "CEDULA");
             dataColumn.ExtendedProperties.Add("Campo", "Representante");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            dataColumn = dt.Columns.Add("codigoEstudiante", typeof(string));
-            dataColumn.Caption = "Lugar de Nacim";
+            dataColumn = dt.Columns.Add("Codigo", typeof(string));
+            dataColumn.Caption = "RUDE";
             dataColumn.ExtendedProperties.Add("caja", "");
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("patron", "LUGAR");
@@ -162,32 +243,51 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("patron", "");
 
+            // The list number the course's other tables sort by, the full name and notes the
+            // student screen writes, the enrolment state and the guardian's details the Estudiante
+            // conversion reads.
+            dataColumn = dt.Columns.Add("Orden", typeof(int));
+            dataColumn.Caption = "Nro.";
+            dataColumn = dt.Columns.Add("NombresCompletos", typeof(string));
+            dataColumn.Caption = "Apellidos y Nombres";
+            dataColumn = dt.Columns.Add("Observaciones", typeof(string));
+            dataColumn.Caption = "Observaciones";
+            dataColumn = dt.Columns.Add("estado", typeof(string));
+            dataColumn.Caption = "Estado";
+            dataColumn = dt.Columns.Add("ocupacion_apoderado", typeof(string));
+            dataColumn.Caption = "Ocupacion";
+            dataColumn = dt.Columns.Add("celular_apoderado", typeof(string));
+            dataColumn.Caption = "Celular Apoderado";
+
+            dt.SetView(Key);
         }
         #endregion
 
         #region Nota
         /// <summary>
-        /// Grade grid per student. Several attendance columns are computed from the counts, and the
+        /// Grade grid per student: for each dimension (Ser, Saber, Hacer) a first criterion column and
+        /// its DIMENSION column, the rounded mean of the dimension's criteria; Promedio adds up the
+        /// dimensions and Nota is the period's grade the report card and the summary read. The
         /// formula depends on AppData.Parametros.tipoCalificacion. That flag is read only while the
         /// columns are built, so changing it later has no effect until the table is rebuilt.
         /// </summary>
         public static void GetTableNote(this DataTable dt)
         {
-            DataColumn dataColumn = dt.Columns.Add("cedulaEstudiante", typeof(string));
+            DataColumn dataColumn = dt.Columns.Add("IdEstudiante", typeof(string));
             dataColumn.Caption = "Cedula";
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "");
             dataColumn.ExtendedProperties.Add("requerido", "false");
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
 
-            // The single-column key allows one row per cedula in this grid.
+            // The single-column key allows one row per student in this grid.
             dt.PrimaryKey = new DataColumn[] { dataColumn };
             dt.Constraints[0].ConstraintName = dt.TableName + "Key1";
 
-            dataColumn = dt.Columns.Add("nombreEstudiante", typeof(string));
+            dataColumn = dt.Columns.Add("Apellidos", typeof(string));
             dataColumn.Caption = "Nombre y Apellido";
             // ReadOnly makes any edit of this value throw ReadOnlyException once the row belongs
-            // to the table, so names have to arrive with the loaded data.
+            // to the table; AppCreate.AddRelationID fills it from the student table.
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("caja", "");
             dataColumn.ExtendedProperties.Add("numerico", "");
@@ -197,8 +297,9 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("bloqueo", "");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            dataColumn = dt.Columns.Add("inasistencias", typeof(int));
+            dataColumn = dt.Columns.Add("Ser1", typeof(int));
             dataColumn.Caption = "Cal";
+            dataColumn.Dimension("Ser");
             // DefaultValue 0 fills new rows so the integer formulas below never start from an
             // empty count.
             dataColumn.DefaultValue = 0;
@@ -208,8 +309,9 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("Requerido", "");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            dataColumn = dt.Columns.Add("retardos", typeof(int));
+            dataColumn = dt.Columns.Add("DIMENSIONSer", typeof(int));
             dataColumn.Caption = "Dim";
+            dataColumn.Dimension("Ser");
             dataColumn.DefaultValue = 0;
             dataColumn.ExtendedProperties.Add("Campo", "calificacion");
             dataColumn.ExtendedProperties.Add("tabla", "Nota");
@@ -224,20 +326,18 @@ namespace JALVIVIK.Models
             // DefaultValue no longer applies.
             if (AppData.Parametros.tipoCalificacion)
             {
-                // The value is the count divided by 5, rounded down, plus one when the fractional
-                // part is exactly 0.5 and the second count equals 4. Otherwise it is just the
-                // floor.
-                dataColumn.Expression = "Iif(((asistencia / 5)  - (Floor((asistencia / 5) ) )) = 0.5 And retardo = 4, Floor((asistencia / 5))  + 1, Floor((asistencia / 5) )) ";
+                // The criteria's mean is scaled by the dimension's score, then rounded half up.
+                dataColumn.Expression = RoundedMean("Ser1 * " + Puntaje("Ser"), 1);
             }
             else
             {
-                // Without the flag, the value is the plain floor of a fifth. For example, 12 gives
-                // Floor(2.4) = 2 and 4 gives 0.
-                dataColumn.Expression = "Floor(inasistencia / 5) ";
+                // Without the flag, the value is the criteria's mean rounded half up.
+                dataColumn.Expression = RoundedMean("Ser1", 1);
             }
             
-            dataColumn = dt.Columns.Add("asistencia", typeof(int));
+            dataColumn = dt.Columns.Add("Saber1", typeof(int));
             dataColumn.Caption = "Cal";
+            dataColumn.Dimension("Saber");
             dataColumn.DefaultValue = 0;
             dataColumn.ExtendedProperties.Add("Campo", "calificacion");
             dataColumn.ExtendedProperties.Add("tabla", "Nota");
@@ -245,8 +345,9 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("Requerido", "");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            dataColumn = dt.Columns.Add("tardias", typeof(int));
+            dataColumn = dt.Columns.Add("DIMENSIONSaber", typeof(int));
             dataColumn.Caption = "Dim";
+            dataColumn.Dimension("Saber");
             dataColumn.DefaultValue = 0;
             dataColumn.ExtendedProperties.Add("Campo", "calificacion");
             dataColumn.ExtendedProperties.Add("tabla", "Nota");
@@ -257,20 +358,20 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("bloqueo", "");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            // The same two formulas are repeated for the tardias column, with tardia as the second
-            // operand of the rounding rule.
+            // The same two formulas are repeated for the Saber dimension.
             if (AppData.Parametros.tipoCalificacion)
             {
-                dataColumn.Expression = "Iif(((asistencia / 5)  - (Floor((asistencia / 5) ) )) = 0.5 And tardia = 4, Floor((asistencia / 5))  + 1, Floor((asistencia / 5) )) ";
+                dataColumn.Expression = RoundedMean("Saber1 * " + Puntaje("Saber"), 1);
             }
             else
             {
-                // For example, asistencia 17 gives Floor(3.4) = 3.
-                dataColumn.Expression = "Floor(asistencia / 5) ";
+                // For example, Saber1 17 gives 17.
+                dataColumn.Expression = RoundedMean("Saber1", 1);
             }
 
-            dataColumn = dt.Columns.Add("inasistenciaa", typeof(int));
+            dataColumn = dt.Columns.Add("Hacer1", typeof(int));
             dataColumn.Caption = "Cal";
+            dataColumn.Dimension("Hacer");
             dataColumn.DefaultValue = 0;
             dataColumn.ExtendedProperties.Add("Campo", "calificacion");
             dataColumn.ExtendedProperties.Add("tabla", "Nota");
@@ -278,8 +379,9 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("Requerido", "");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            dataColumn = dt.Columns.Add("retardoo", typeof(int));
+            dataColumn = dt.Columns.Add("DIMENSIONHacer", typeof(int));
             dataColumn.Caption = "Dim";
+            dataColumn.Dimension("Hacer");
             dataColumn.DefaultValue = 0;
             dataColumn.ExtendedProperties.Add("Campo", "calificacion");
             dataColumn.ExtendedProperties.Add("tabla", "Nota");
@@ -290,27 +392,29 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("bloqueo", "");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            // This third variant bases the rounding on inasistencia, with retardo as the value
-            // compared against 4.
+            // The third variant is for the Hacer dimension.
             if (AppData.Parametros.tipoCalificacion)
             {
-                dataColumn.Expression = "Iif(((inasistencia / 5)  - (Floor((inasistencia / 5) ) )) = 0.5 And retardo = 4, Floor((inasistencia / 5))  + 1, Floor((inasistencia / 5) )) ";
+                dataColumn.Expression = RoundedMean("Hacer1 * " + Puntaje("Hacer"), 1);
             }
             else
             {
-                dataColumn.Expression = "Floor(inasistencia / 5) ";
+                dataColumn.Expression = RoundedMean("Hacer1", 1);
             }
 
-            dataColumn = dt.Columns.Add("inasistenciap", typeof(int));
-            dataColumn.Caption = "Final";
+            dataColumn = dt.Columns.Add("Promedio", typeof(int));
+            dataColumn.Caption = "Promedio";
             dataColumn.DefaultValue = 0;
             dataColumn.ExtendedProperties.Add("tabla", "Nota");
             dataColumn.ExtendedProperties.Add("Lista", "ASISTENCIA");
             dataColumn.ExtendedProperties.Add("Requerido", "");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            dataColumn = dt.Columns.Add("retardop", typeof(int));
-            dataColumn.Caption = "Final";
+            // The dimensions' scores add up to the period's grade out of 100.
+            dataColumn.Expression = "DIMENSIONSer + DIMENSIONSaber + DIMENSIONHacer";
+
+            dataColumn = dt.Columns.Add("Nota", typeof(int));
+            dataColumn.Caption = "Nota";
             dataColumn.DefaultValue = 0;
             dataColumn.ExtendedProperties.Add("tabla", "Nota");
             dataColumn.ExtendedProperties.Add("Lista", "");
@@ -320,15 +424,13 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("bloqueo", "");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            // This sums retardof over the child rows of the relation named NotaPeriodo. That
-            // relation must exist on this table before the value can be evaluated. With no child
-            // rows, Sum yields no value rather than 0.
-            dataColumn.Expression = "Sum(Child(NotaPeriodo).retardof) ";
+            // Nota is the grade the report card and the summary read from this table.
+            dataColumn.Expression = "Promedio";
 
-            // Every table ends with the same three read-only descriptor columns: nombreArea,
-            // nombrAreaCurricular and dimension.
-            dataColumn = dt.Columns.Add("nombreArea", typeof(string));
-            dataColumn.Caption = "nombreArea";
+            // Every table ends with the same three read-only columns AppCreate.AddRelationID fills
+            // from the student table: Codigo, Nombres and Orden.
+            dataColumn = dt.Columns.Add("Codigo", typeof(string));
+            dataColumn.Caption = "Codigo";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "false");
@@ -336,8 +438,8 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
 
-            dataColumn = dt.Columns.Add("nombrAreaCurricular", typeof(string));
-            dataColumn.Caption = "nombrAreaCurricular";
+            dataColumn = dt.Columns.Add("Nombres", typeof(string));
+            dataColumn.Caption = "Nombres";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "false");
@@ -345,25 +447,27 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
 
-            dataColumn = dt.Columns.Add("dimension", typeof(string));
-            dataColumn.Caption = "dimension";
+            dataColumn = dt.Columns.Add("Orden", typeof(int));
+            dataColumn.Caption = "Nro.";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "false");
             dataColumn.ExtendedProperties.Add("patron", "");
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
+
+            dt.SetView(Mirrors);
         }
         #endregion
 
         #region Asistencia
         /// <summary>
-        /// Attendance grid per student, with plain integer counts. Nothing in this table is
-        /// computed.
+        /// Attendance grid per student: the attendance screen inserts the class days after the
+        /// name and counts them into the six totals that follow. Nothing in this table is computed.
         /// </summary>
         public static void GetTableAttendance(this DataTable dt)
         {
-            DataColumn dataColumn = dt.Columns.Add("cedulaEstudiante", typeof(string));
+            DataColumn dataColumn = dt.Columns.Add("IdEstudiante", typeof(string));
             dataColumn.Caption = "Cedula";
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "");
@@ -373,7 +477,7 @@ namespace JALVIVIK.Models
             dt.PrimaryKey = new DataColumn[] { dataColumn };
             dt.Constraints[0].ConstraintName = dt.TableName + "Key1";
 
-            dataColumn = dt.Columns.Add("nombreEstudiante", typeof(string));
+            dataColumn = dt.Columns.Add("Apellidos", typeof(string));
             dataColumn.Caption = "Nombre y Apellido";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("caja", "");
@@ -386,8 +490,8 @@ namespace JALVIVIK.Models
 
             // All the count columns default to 0, so an untouched row shows zeros instead of empty
             // cells.
-            dataColumn = dt.Columns.Add("inasistenciap", typeof(int));
-            dataColumn.Caption = "inasistenciap";
+            dataColumn = dt.Columns.Add("Asistencia", typeof(int));
+            dataColumn.Caption = "Asistencia";
             dataColumn.DefaultValue = 0;
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("tabla", "Nota");
@@ -395,8 +499,8 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("Requerido", "");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            dataColumn = dt.Columns.Add("retardop", typeof(int));
-            dataColumn.Caption = "Tardias";
+            dataColumn = dt.Columns.Add("Atraso", typeof(int));
+            dataColumn.Caption = "Atrasos";
             dataColumn.DefaultValue = 0;
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("tabla", "Nota");
@@ -404,7 +508,7 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("Requerido", "");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            dataColumn = dt.Columns.Add("faltap", typeof(int));
+            dataColumn = dt.Columns.Add("Falta", typeof(int));
             dataColumn.Caption = "Falta";
             dataColumn.DefaultValue = 0;
             dataColumn.ExtendedProperties.Add("numerico", "");
@@ -413,8 +517,8 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("Requerido", "");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            dataColumn = dt.Columns.Add("permisop", typeof(int));
-            dataColumn.Caption = "permisop";
+            dataColumn = dt.Columns.Add("Permiso", typeof(int));
+            dataColumn.Caption = "Permiso";
             dataColumn.DefaultValue = 0;
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("tabla", "Nota");
@@ -422,8 +526,8 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("Requerido", "");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            dataColumn = dt.Columns.Add("justificacionp", typeof(int));
-            dataColumn.Caption = "Justific";
+            dataColumn = dt.Columns.Add("DiasTrabajados", typeof(int));
+            dataColumn.Caption = "Dias";
             dataColumn.DefaultValue = 0;
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("tabla", "Nota");
@@ -432,8 +536,8 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("Requerido", "");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            dataColumn = dt.Columns.Add("totalp", typeof(int));
-            dataColumn.Caption = "Total";
+            dataColumn = dt.Columns.Add("Porcentaje", typeof(int));
+            dataColumn.Caption = "%";
             dataColumn.DefaultValue = 0;
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "");
@@ -442,8 +546,8 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("tabla", "Nota");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            dataColumn = dt.Columns.Add("nombreArea", typeof(string));
-            dataColumn.Caption = "nombreArea";
+            dataColumn = dt.Columns.Add("Codigo", typeof(string));
+            dataColumn.Caption = "Codigo";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "false");
@@ -451,8 +555,8 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
 
-            dataColumn = dt.Columns.Add("nombrAreaCurricular", typeof(string));
-            dataColumn.Caption = "nombrAreaCurricular";
+            dataColumn = dt.Columns.Add("Nombres", typeof(string));
+            dataColumn.Caption = "Nombres";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "false");
@@ -460,14 +564,16 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
 
-            dataColumn = dt.Columns.Add("dimension", typeof(string));
-            dataColumn.Caption = "dimension";
+            dataColumn = dt.Columns.Add("Orden", typeof(int));
+            dataColumn.Caption = "Nro.";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "false");
             dataColumn.ExtendedProperties.Add("patron", "");
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
+
+            dt.SetView(Mirrors);
         }
         #endregion
 
@@ -478,7 +584,7 @@ namespace JALVIVIK.Models
         /// </summary>
         public static void GetTableNoteInicial(this DataTable dt)
         {
-            DataColumn dataColumn = dt.Columns.Add("cedulaEstudiante", typeof(string));
+            DataColumn dataColumn = dt.Columns.Add("IdEstudiante", typeof(string));
             dataColumn.Caption = "Cedula";
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "");
@@ -488,7 +594,7 @@ namespace JALVIVIK.Models
             dt.PrimaryKey = new DataColumn[] { dataColumn };
             dt.Constraints[0].ConstraintName = dt.TableName + "Key1";
 
-            dataColumn = dt.Columns.Add("nombreEstudiante", typeof(string));
+            dataColumn = dt.Columns.Add("Apellidos", typeof(string));
             dataColumn.Caption = "Nombre y Apellido";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("caja", "");
@@ -565,11 +671,10 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("Requerido", "");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            // This inasistenciap is a string, while the same name is an int in the grade and
-            // attendance grids. Code that moves rows between these tables has to convert the
-            // value.
-            dataColumn = dt.Columns.Add("inasistenciap", typeof(string));
-            dataColumn.Caption = "Inasistencia";
+            // TotalTemas and Promedio are what the period's summary shows for the student; they are
+            // text, like the marks.
+            dataColumn = dt.Columns.Add("TotalTemas", typeof(string));
+            dataColumn.Caption = "Total Temas";
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Seccion", "");
             dataColumn.ExtendedProperties.Add("tabla", "Nota");
@@ -577,8 +682,8 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("bloqueo", "");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            dataColumn = dt.Columns.Add("retardop", typeof(string));
-            dataColumn.Caption = "Atraso";
+            dataColumn = dt.Columns.Add("Promedio", typeof(string));
+            dataColumn.Caption = "Promedio";
             dataColumn.ExtendedProperties.Add("Requerido", "false");
             dataColumn.ExtendedProperties.Add("patron", "CEDULA");
             dataColumn.ExtendedProperties.Add("Area", "");
@@ -587,8 +692,8 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("bloqueo", "");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            dataColumn = dt.Columns.Add("nombreArea", typeof(string));
-            dataColumn.Caption = "nombreArea";
+            dataColumn = dt.Columns.Add("Codigo", typeof(string));
+            dataColumn.Caption = "Codigo";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "false");
@@ -596,8 +701,8 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
 
-            dataColumn = dt.Columns.Add("nombrAreaCurricular", typeof(string));
-            dataColumn.Caption = "nombrAreaCurricular";
+            dataColumn = dt.Columns.Add("Nombres", typeof(string));
+            dataColumn.Caption = "Nombres";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "false");
@@ -605,8 +710,8 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
 
-            dataColumn = dt.Columns.Add("dimension", typeof(string));
-            dataColumn.Caption = "dimension";
+            dataColumn = dt.Columns.Add("Orden", typeof(int));
+            dataColumn.Caption = "Nro.";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "false");
@@ -614,17 +719,19 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
 
+            dt.SetView(Mirrors);
         }
         #endregion
 
         #region Nota historico
         /// <summary>
-        /// Report card grid. Each row holds the current-year and transfer-year scores and their
-        /// total.
+        /// Report card grid. Each row holds the grade of each of the three periods, which
+        /// AppCreate.TableBoletin reads from the period's grade table, their rounded mean and the
+        /// mean's valuation (ED, DA, DO, DP).
         /// </summary>
         public static void GetTableBoletin(this DataTable dt)
         {
-            DataColumn dataColumn = dt.Columns.Add("cedulaEstudiante", typeof(string));
+            DataColumn dataColumn = dt.Columns.Add("IdEstudiante", typeof(string));
             dataColumn.Caption = "Cedula";
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "");
@@ -634,7 +741,7 @@ namespace JALVIVIK.Models
             dt.PrimaryKey = new DataColumn[] { dataColumn };
             dt.Constraints[0].ConstraintName = dt.TableName + "Key1";
 
-            dataColumn = dt.Columns.Add("nombreEstudiante", typeof(string));
+            dataColumn = dt.Columns.Add("Apellidos", typeof(string));
             dataColumn.Caption = "Nombre y Apellido";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("caja", "");
@@ -644,8 +751,8 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
 
-            dataColumn = dt.Columns.Add("nombreArea", typeof(string));
-            dataColumn.Caption = "nombreArea";
+            dataColumn = dt.Columns.Add("Codigo", typeof(string));
+            dataColumn.Caption = "Codigo";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("Campo", "calificacion");
             dataColumn.ExtendedProperties.Add("caja", "");
@@ -655,8 +762,8 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            dataColumn = dt.Columns.Add("nombrAreaCurricular", typeof(string));
-            dataColumn.Caption = "nombrAreaCurricular";
+            dataColumn = dt.Columns.Add("Nombres", typeof(string));
+            dataColumn.Caption = "Nombres";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("Campo", "calificacion");
             dataColumn.ExtendedProperties.Add("caja", "");
@@ -666,8 +773,8 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            dataColumn = dt.Columns.Add("dimension", typeof(string));
-            dataColumn.Caption = "dimension";
+            dataColumn = dt.Columns.Add("Orden", typeof(int));
+            dataColumn.Caption = "Nro.";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("Campo", "calificacion");
             dataColumn.ExtendedProperties.Add("caja", "");
@@ -678,8 +785,9 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("requerido", "");
             dataColumn.ExtendedProperties.Add("bloqueo", "");
 
-            dataColumn = dt.Columns.Add("puntajeactual", typeof(int));
-            dataColumn.Caption = "Año Actual";
+            dataColumn = dt.Columns.Add("Periodo1", typeof(int));
+            dataColumn.Caption = "1er Trim.";
+            dataColumn.ReadOnly = true;
             dataColumn.DefaultValue = 0;
             dataColumn.ExtendedProperties.Add("caja", "");
             dataColumn.ExtendedProperties.Add("Campo", "calificacion");
@@ -687,13 +795,14 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("Requerido", "false");
             dataColumn.ExtendedProperties.Add("patron", "NUMCORT");
             dataColumn.ExtendedProperties.Add("numerico", "");
-            // "Serie" holds a per-column value for the editor. On puntajetraslado it is
+            // "Serie" holds a per-column value for the editor. On Periodo3 it is
             // colon-separated, with "item1" first and then three labels.
             dataColumn.ExtendedProperties.Add("Serie", "p");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            dataColumn = dt.Columns.Add("leyendaactual", typeof(int));
-            dataColumn.Caption = "Año Actual";
+            dataColumn = dt.Columns.Add("Periodo2", typeof(int));
+            dataColumn.Caption = "2do Trim.";
+            dataColumn.ReadOnly = true;
             dataColumn.DefaultValue = 0;
             dataColumn.ExtendedProperties.Add("caja", "");
             dataColumn.ExtendedProperties.Add("Campo", "calificacion");
@@ -704,8 +813,9 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("Serie", "matematica");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            dataColumn = dt.Columns.Add("puntajetraslado", typeof(int));
-            dataColumn.Caption = "Año Traslado";
+            dataColumn = dt.Columns.Add("Periodo3", typeof(int));
+            dataColumn.Caption = "3er Trim.";
+            dataColumn.ReadOnly = true;
             dataColumn.DefaultValue = 0;
             dataColumn.ExtendedProperties.Add("caja", "");
             dataColumn.ExtendedProperties.Add("Campo", "calificacion");
@@ -716,10 +826,10 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("Serie", "item1:Satisfactorio:Regular:Deficiente");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            // This Total is computed from the two score columns, which both default to 0, so a new
-            // row totals 0.
-            dataColumn = dt.Columns.Add("Total", typeof(int));
-            dataColumn.Caption = "Puntaje Total";
+            // Promedio is computed from the three period columns, so a student without grades
+            // averages 0.
+            dataColumn = dt.Columns.Add("Promedio", typeof(int));
+            dataColumn.Caption = "Promedio";
             dataColumn.DefaultValue = 0;
             dataColumn.ExtendedProperties.Add("caja", "");
             dataColumn.ExtendedProperties.Add("Campo", "calificacion");
@@ -731,13 +841,13 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("requerido", "");
             dataColumn.ExtendedProperties.Add("bloqueo", "");
 
-            // Example: puntajeactual 15 and puntajetraslado 12 give Total 27. If either value is
-            // null, Total is null too.
-            dataColumn.Expression = "puntajeactual + puntajetraslado";
+            // Example: 70, 75 and 81 give 75.33, rounded to 75. If a period is null, Promedio is
+            // null too.
+            dataColumn.Expression = RoundedMean("Periodo1 + Periodo2 + Periodo3", 3);
 
 
             dataColumn = dt.Columns.Add("leyenda", typeof(string));
-            dataColumn.Caption = "Año Traslado";
+            dataColumn.Caption = "Valoración";
             dataColumn.DefaultValue = string.Empty;
             dataColumn.ExtendedProperties.Add("caja", "");
             dataColumn.ExtendedProperties.Add("tabla", "Nota");
@@ -747,8 +857,10 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            // This column uses the same sum as Total, passed to LETRA.
-            dataColumn.Expression = "LETRA( puntajeactual + puntajetraslado )";
+            // The valuation of Promedio on the scale of AppData.RangosValoracion.
+            dataColumn.Expression = Valoracion("Promedio");
+
+            dt.SetView(Mirrors);
         }
         #endregion
 
@@ -761,7 +873,7 @@ namespace JALVIVIK.Models
         {
             var areas = new List<string>();
 
-            DataColumn dataColumn = dt.Columns.Add("cedulaEstudiante", typeof(string));
+            DataColumn dataColumn = dt.Columns.Add("IdEstudiante", typeof(string));
             dataColumn.Caption = "Cedula";
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "");
@@ -771,7 +883,7 @@ namespace JALVIVIK.Models
             dt.PrimaryKey = new DataColumn[] { dataColumn };
             dt.Constraints[0].ConstraintName = dt.TableName + "Key1";
 
-            dataColumn = dt.Columns.Add("nombreEstudiante", typeof(string));
+            dataColumn = dt.Columns.Add("Apellidos", typeof(string));
             dataColumn.Caption = "Nombre y Apellido";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("caja", "");
@@ -783,19 +895,20 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("requerido", "");
 
             // Each subject's abbreviation becomes a column name. Two subjects whose abbreviations
-            // match once the accents are removed throw DuplicateNameException.
+            // match once "MP" and "MC" are removed throw DuplicateNameException.
             foreach (var item in materias)
             {
-                // Only "á" and "é" are removed, and nothing else changes. For example,
-                // "Matemáticas" becomes "Matemticas". The result is also used bare in the Total
+                // "MP" and "MC" are removed, as AppCreate names and looks up the subject columns;
+                // for example, "MPMAT" becomes "MAT". The result is also used bare in the Total
                 // expression, so it must not contain spaces, hyphens or other characters the
                 // expression parser would read as operators.
-                string nombreColumna = item.abreviatura.Replace("á", string.Empty).Replace("é", string.Empty);
+                string nombreColumna = item.abreviatura.Replace("MP", string.Empty).Replace("MC", string.Empty);
 
                 dataColumn = dt.Columns.Add(nombreColumna, typeof(int));
                 dataColumn.Caption = item.area;
                 dataColumn.DefaultValue = 0;
                 dataColumn.ExtendedProperties.Add("Campo", item.campo);
+                dataColumn.ExtendedProperties.Add(AppData.XDataName.IsMateria, AppData.XDataName.Hidden);
                 dataColumn.ExtendedProperties.Add("tabla", "Nota");
                 dataColumn.ExtendedProperties.Add("Requerido", "");
                 dataColumn.ExtendedProperties.Add("patron", "DESCRIPCION");
@@ -821,8 +934,8 @@ namespace JALVIVIK.Models
             // subject is required.
             dataColumn.Expression = "(" + string.Join("+", areas.ToArray()) + ")" + "/" + areas.Count;
 
-            dataColumn = dt.Columns.Add("nombreArea", typeof(string));
-            dataColumn.Caption = "nombreArea";
+            dataColumn = dt.Columns.Add("Codigo", typeof(string));
+            dataColumn.Caption = "Codigo";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "false");
@@ -830,8 +943,8 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
 
-            dataColumn = dt.Columns.Add("nombrAreaCurricular", typeof(string));
-            dataColumn.Caption = "nombrAreaCurricular";
+            dataColumn = dt.Columns.Add("Nombres", typeof(string));
+            dataColumn.Caption = "Nombres";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "false");
@@ -839,32 +952,34 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
 
-            dataColumn = dt.Columns.Add("dimension", typeof(string));
-            dataColumn.Caption = "dimension";
+            dataColumn = dt.Columns.Add("Orden", typeof(int));
+            dataColumn.Caption = "Nro.";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "false");
             dataColumn.ExtendedProperties.Add("patron", "");
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
+
+            dt.SetView(Mirrors);
         }
         #endregion
 
         #region Nota Anual
         /// <summary>
         /// Yearly averages grid, with one column per subject and period. Each subject gets a
-        /// "p"-prefixed average, and a Total averages every period cell. The period ids are taken
+        /// "p"-prefixed average, and a TotalAnual averages every period cell. The period ids are taken
         /// as given and never checked for uniqueness.
         /// </summary>
         public static void GetTableAnual(this DataTable dt, IList<Materia> materias, IList<Periodo> periodos)
         {
             DataColumn dataColumn;
             // fd holds the period columns of the current subject only. numeros gathers the period
-            // columns of all subjects for the overall Total.
+            // columns of all subjects for the overall TotalAnual.
             var fd = new List<string>();
             var numeros = new List<string>();
 
-            dataColumn = dt.Columns.Add("cedulaEstudiante", typeof(string));
+            dataColumn = dt.Columns.Add("IdEstudiante", typeof(string));
             dataColumn.Caption = "Cedula";
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "");
@@ -874,7 +989,7 @@ namespace JALVIVIK.Models
             dt.PrimaryKey = new DataColumn[] { dataColumn };
             dt.Constraints[0].ConstraintName = dt.TableName + "Key1";
 
-            dataColumn = dt.Columns.Add("nombreEstudiante", typeof(string));
+            dataColumn = dt.Columns.Add("Apellidos", typeof(string));
             dataColumn.Caption = "Nombre y Apellido";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("caja", "");
@@ -887,7 +1002,7 @@ namespace JALVIVIK.Models
 
             foreach (var materia in materias)
             {
-                string col = materia.abreviatura.Replace("á", string.Empty).Replace("é", string.Empty);
+                string col = materia.abreviatura.Replace("MP", string.Empty).Replace("MC", string.Empty);
 
                 // Clearing fd for each subject keeps every average limited to that subject's own
                 // periods.
@@ -909,6 +1024,7 @@ namespace JALVIVIK.Models
                     dataColumn.ExtendedProperties.Add("patron", "CEDULA");
                     dataColumn.ExtendedProperties.Add("numerico", "");
                     dataColumn.ExtendedProperties.Add("Serie", periodo.id.ToString());
+                    dataColumn.ExtendedProperties.Add(AppData.XDataName.IsAnualBehavior, AppData.XDataName.Hidden);
                     dataColumn.ExtendedProperties.Add("requerido", "");
 
                     numeros.Add($"{col}{periodo.id}");
@@ -934,7 +1050,7 @@ namespace JALVIVIK.Models
                 dataColumn.Expression = "(" + string.Join("+", fd.ToArray()) + ")" + "/" + fd.Count;
             }
 
-            dataColumn = dt.Columns.Add("Total", typeof(decimal));
+            dataColumn = dt.Columns.Add("TotalAnual", typeof(decimal));
             dataColumn.Caption = "Total";
             dataColumn.DefaultValue = 0;
             dataColumn.ExtendedProperties.Add("numerico", "");
@@ -950,8 +1066,8 @@ namespace JALVIVIK.Models
             // subject has the same number of periods.
             dataColumn.Expression = "(" + string.Join("+", numeros.ToArray()) + ")" + "/" + numeros.Count;
 
-            dataColumn = dt.Columns.Add("nombreArea", typeof(string));
-            dataColumn.Caption = "nombreArea";
+            dataColumn = dt.Columns.Add("Codigo", typeof(string));
+            dataColumn.Caption = "Codigo";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "false");
@@ -959,8 +1075,8 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
 
-            dataColumn = dt.Columns.Add("nombrAreaCurricular", typeof(string));
-            dataColumn.Caption = "nombrAreaCurricular";
+            dataColumn = dt.Columns.Add("Nombres", typeof(string));
+            dataColumn.Caption = "Nombres";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "false");
@@ -968,25 +1084,27 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
 
-            dataColumn = dt.Columns.Add("dimension", typeof(string));
-            dataColumn.Caption = "dimension";
+            dataColumn = dt.Columns.Add("Orden", typeof(int));
+            dataColumn.Caption = "Nro.";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "false");
             dataColumn.ExtendedProperties.Add("patron", "");
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
+
+            dt.SetView(Mirrors);
         }
         #endregion
 
         #region Nota inicial anual
         /// <summary>
-        /// Yearly early-years grid, with text marks for three fixed areas. Nothing in it is
-        /// computed.
+        /// Yearly early-years grid, with the text mark of each of the three periods, which
+        /// AppCreate.AddRelationCentralizadorAnualInicial reads from the period's summary.
         /// </summary>
         public static void GetTableAnualInicial(this DataTable dt)
         {
-            DataColumn dataColumn = dt.Columns.Add("cedulaEstudiante", typeof(string));
+            DataColumn dataColumn = dt.Columns.Add("IdEstudiante", typeof(string));
             dataColumn.Caption = "Cedula";
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "");
@@ -996,7 +1114,7 @@ namespace JALVIVIK.Models
             dt.PrimaryKey = new DataColumn[] { dataColumn };
             dt.Constraints[0].ConstraintName = dt.TableName + "Key1";
 
-            dataColumn = dt.Columns.Add("nombreEstudiante", typeof(string));
+            dataColumn = dt.Columns.Add("Apellidos", typeof(string));
             dataColumn.Caption = "Nombre y Apellido";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("caja", "");
@@ -1007,8 +1125,9 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("bloqueo", "");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            dataColumn = dt.Columns.Add("matematica", typeof(string));
+            dataColumn = dt.Columns.Add("Promedio1", typeof(string));
             dataColumn.Caption = "Promedio";
+            dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("Requerido", "false");
             dataColumn.ExtendedProperties.Add("patron", "CEDULA");
@@ -1016,8 +1135,9 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            dataColumn = dt.Columns.Add("lenguage", typeof(string));
+            dataColumn = dt.Columns.Add("Promedio2", typeof(string));
             dataColumn.Caption = "Promedio";
+            dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("Requerido", "false");
             dataColumn.ExtendedProperties.Add("patron", "CEDULA");
@@ -1025,8 +1145,9 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            dataColumn = dt.Columns.Add("logica", typeof(string));
+            dataColumn = dt.Columns.Add("Promedio3", typeof(string));
             dataColumn.Caption = "Promedio";
+            dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("Requerido", "false");
             dataColumn.ExtendedProperties.Add("patron", "CEDULA");
@@ -1036,8 +1157,8 @@ namespace JALVIVIK.Models
 
 
 
-            dataColumn = dt.Columns.Add("nombreArea", typeof(string));
-            dataColumn.Caption = "nombreArea";
+            dataColumn = dt.Columns.Add("Codigo", typeof(string));
+            dataColumn.Caption = "Codigo";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("Campo", "calificacion");
             dataColumn.ExtendedProperties.Add("numerico", "");
@@ -1046,8 +1167,8 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
 
-            dataColumn = dt.Columns.Add("nombrAreaCurricular", typeof(string));
-            dataColumn.Caption = "nombrAreaCurricular";
+            dataColumn = dt.Columns.Add("Nombres", typeof(string));
+            dataColumn.Caption = "Nombres";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("Campo", "calificacion");
             dataColumn.ExtendedProperties.Add("numerico", "");
@@ -1056,8 +1177,8 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
 
-            dataColumn = dt.Columns.Add("dimension", typeof(string));
-            dataColumn.Caption = "dimension";
+            dataColumn = dt.Columns.Add("Orden", typeof(int));
+            dataColumn.Caption = "Nro.";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("Campo", "calificacion");
             dataColumn.ExtendedProperties.Add("numerico", "");
@@ -1065,17 +1186,19 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("patron", "");
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
+
+            dt.SetView(Mirrors);
         }
         #endregion
 
         #region Nota antropmetrica
         /// <summary>
-        /// Body-measurement grid. Each of the two weight and height pairs has a computed index
-        /// column.
+        /// Body-measurement grid: the student's age, then each of the two weight and height pairs
+        /// has a computed index column.
         /// </summary>
         public static void GetTableAntropometrica(this DataTable dt)
         {
-            DataColumn dataColumn = dt.Columns.Add("cedulaEstudiante", typeof(string));
+            DataColumn dataColumn = dt.Columns.Add("IdEstudiante", typeof(string));
             dataColumn.Caption = "Cedula";
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "");
@@ -1085,7 +1208,7 @@ namespace JALVIVIK.Models
             dt.PrimaryKey = new DataColumn[] { dataColumn };
             dt.Constraints[0].ConstraintName = dt.TableName + "Key1";
 
-            dataColumn = dt.Columns.Add("nombreEstudiante", typeof(string));
+            dataColumn = dt.Columns.Add("Apellidos", typeof(string));
             dataColumn.Caption = "Nombre y Apellido";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("caja", "");
@@ -1095,6 +1218,11 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("bloqueo", "");
             dataColumn.ExtendedProperties.Add("requerido", "");
+
+            // The student's age, which AppCreate.TableAntropometrica reads from the student table.
+            dataColumn = dt.Columns.Add("Year", typeof(int));
+            dataColumn.Caption = "Edad";
+            dataColumn.ReadOnly = true;
 
             // Environment.NewLine splits the caption across two lines in the header.
             dataColumn = dt.Columns.Add("fecha", typeof(DateTime));
@@ -1161,8 +1289,8 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("bloqueo", "");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            dataColumn = dt.Columns.Add("nombreArea", typeof(string));
-            dataColumn.Caption = "nombreArea";
+            dataColumn = dt.Columns.Add("Codigo", typeof(string));
+            dataColumn.Caption = "Codigo";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "false");
@@ -1170,8 +1298,8 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
 
-            dataColumn = dt.Columns.Add("nombrAreaCurricular", typeof(string));
-            dataColumn.Caption = "nombrAreaCurricular";
+            dataColumn = dt.Columns.Add("Nombres", typeof(string));
+            dataColumn.Caption = "Nombres";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "false");
@@ -1179,8 +1307,8 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
 
-            dataColumn = dt.Columns.Add("dimension", typeof(string));
-            dataColumn.Caption = "dimension";
+            dataColumn = dt.Columns.Add("Orden", typeof(int));
+            dataColumn.Caption = "Nro.";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "false");
@@ -1188,6 +1316,7 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
 
+            dt.SetView(Mirrors);
         }
         #endregion
 
@@ -1198,7 +1327,7 @@ namespace JALVIVIK.Models
         /// </summary>
         public static void GetTableListaUtiles(this DataTable dt)
         {
-            DataColumn dataColumn = dt.Columns.Add("cedulaEstudiante", typeof(string));
+            DataColumn dataColumn = dt.Columns.Add("IdEstudiante", typeof(string));
             dataColumn.Caption = "Cedula";
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "");
@@ -1208,7 +1337,7 @@ namespace JALVIVIK.Models
             dt.PrimaryKey = new DataColumn[] { dataColumn };
             dt.Constraints[0].ConstraintName = dt.TableName + "Key1";
 
-            dataColumn = dt.Columns.Add("nombreEstudiante", typeof(string));
+            dataColumn = dt.Columns.Add("Apellidos", typeof(string));
             dataColumn.Caption = "Nombre y Apellido";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("caja", "");
@@ -1278,8 +1407,8 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("tabla", "Nota");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            dataColumn = dt.Columns.Add("nombreArea", typeof(string));
-            dataColumn.Caption = "nombreArea";
+            dataColumn = dt.Columns.Add("Codigo", typeof(string));
+            dataColumn.Caption = "Codigo";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "false");
@@ -1287,8 +1416,8 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
 
-            dataColumn = dt.Columns.Add("nombrAreaCurricular", typeof(string));
-            dataColumn.Caption = "nombrAreaCurricular";
+            dataColumn = dt.Columns.Add("Nombres", typeof(string));
+            dataColumn.Caption = "Nombres";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "false");
@@ -1296,8 +1425,8 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
 
-            dataColumn = dt.Columns.Add("dimension", typeof(string));
-            dataColumn.Caption = "dimension";
+            dataColumn = dt.Columns.Add("Orden", typeof(int));
+            dataColumn.Caption = "Nro.";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "false");
@@ -1305,16 +1434,18 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
 
+            dt.SetView(Mirrors);
         }
         #endregion
 
         #region Nota centralizador inicial
         /// <summary>
-        /// Summary grid for early-years grades, holding two text columns per student.
+        /// Summary grid for early-years grades, holding two text columns per student that
+        /// AppCreate.AddRelationCalificacionCentralizadorInicial reads from the period's grades.
         /// </summary>
         public static void GetTableCentralizadorInicial(this DataTable dt)
         {
-            DataColumn dataColumn = dt.Columns.Add("cedulaEstudiante", typeof(string));
+            DataColumn dataColumn = dt.Columns.Add("IdEstudiante", typeof(string));
             dataColumn.Caption = "Cedula";
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "");
@@ -1324,7 +1455,7 @@ namespace JALVIVIK.Models
             dt.PrimaryKey = new DataColumn[] { dataColumn };
             dt.Constraints[0].ConstraintName = dt.TableName + "Key1";
 
-            dataColumn = dt.Columns.Add("nombreEstudiante", typeof(string));
+            dataColumn = dt.Columns.Add("Apellidos", typeof(string));
             dataColumn.Caption = "Nombre y Apellido";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("caja", "");
@@ -1335,8 +1466,9 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("bloqueo", "");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            dataColumn = dt.Columns.Add("inasistenciap", typeof(string));
-            dataColumn.Caption = "Cal";
+            dataColumn = dt.Columns.Add("Total", typeof(string));
+            dataColumn.Caption = "Total Temas";
+            dataColumn.ReadOnly = true;
             dataColumn.DefaultValue = string.Empty;
             dataColumn.ExtendedProperties.Add("tabla", "Nota");
             dataColumn.ExtendedProperties.Add("Seccion", "");
@@ -1345,8 +1477,9 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            dataColumn = dt.Columns.Add("retardop", typeof(string));
-            dataColumn.Caption = "Cal";
+            dataColumn = dt.Columns.Add("Promedio", typeof(string));
+            dataColumn.Caption = "Promedio";
+            dataColumn.ReadOnly = true;
             dataColumn.DefaultValue = string.Empty;
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("Requerido", "false");
@@ -1356,8 +1489,8 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("Area", "");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            dataColumn = dt.Columns.Add("nombreArea", typeof(string));
-            dataColumn.Caption = "nombreArea";
+            dataColumn = dt.Columns.Add("Codigo", typeof(string));
+            dataColumn.Caption = "Codigo";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("Campo", "calificacion");
             dataColumn.ExtendedProperties.Add("numerico", "");
@@ -1366,8 +1499,8 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
 
-            dataColumn = dt.Columns.Add("nombrAreaCurricular", typeof(string));
-            dataColumn.Caption = "nombrAreaCurricular";
+            dataColumn = dt.Columns.Add("Nombres", typeof(string));
+            dataColumn.Caption = "Nombres";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("Campo", "calificacion");
             dataColumn.ExtendedProperties.Add("numerico", "");
@@ -1376,8 +1509,8 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
 
-            dataColumn = dt.Columns.Add("dimension", typeof(string));
-            dataColumn.Caption = "dimension";
+            dataColumn = dt.Columns.Add("Orden", typeof(int));
+            dataColumn.Caption = "Nro.";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("Campo", "calificacion");
             dataColumn.ExtendedProperties.Add("numerico", "");
@@ -1385,21 +1518,23 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("patron", "");
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
+
+            dt.SetView(Mirrors);
         }
         #endregion
 
         #region Subcriterio
         /// <summary>
         /// Sub-criterion grid for one dimension. The entered value is stored in
-        /// "&lt;dimension&gt;p" and the computed value in "p&lt;dimension&gt;". For example,
-        /// dimension "logica" gives "logicap" and "plogica". Both dimension and puntaje are pasted
-        /// into names and expression text, so they must be plain identifiers.
+        /// "&lt;dimension&gt;p" and the value the grade table reads in "&lt;dimension&gt;". For
+        /// example, dimension "Ser" gives "Serp" and "Ser". Dimension is pasted into names and
+        /// expression text, so it must be a plain identifier.
         /// </summary>
         public static void GetTableSubcriterio(this DataTable dt, string dimension, string puntaje)
         {
             DataColumn dataColumn;
 
-            dataColumn = dt.Columns.Add("cedulaEstudiante", typeof(string));
+            dataColumn = dt.Columns.Add("IdEstudiante", typeof(string));
             dataColumn.Caption = "Cedula";
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "");
@@ -1409,7 +1544,7 @@ namespace JALVIVIK.Models
             dt.PrimaryKey = new DataColumn[] { dataColumn };
             dt.Constraints[0].ConstraintName = dt.TableName + "Key1";
 
-            dataColumn = dt.Columns.Add("nombreEstudiante", typeof(string));
+            dataColumn = dt.Columns.Add("Apellidos", typeof(string));
             dataColumn.Caption = "Nombre y Apellido";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("caja", "");
@@ -1425,13 +1560,12 @@ namespace JALVIVIK.Models
             dataColumn.DefaultValue = 0;
             dataColumn.ExtendedProperties.Add("Campo", dimension);
             dataColumn.ExtendedProperties.Add("tabla", "Nota");
-            // The puntaje value is stored as the list for the editor and is also used as the child
-            // column that gets aggregated.
+            // The puntaje value is stored as the list for the editor.
             dataColumn.ExtendedProperties.Add("Lista", puntaje);
             dataColumn.ExtendedProperties.Add("Requerido", "");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            dataColumn = dt.Columns.Add($"p{dimension}", typeof(int));
+            dataColumn = dt.Columns.Add(dimension, typeof(int));
             dataColumn.Caption = "Dim";
             dataColumn.DefaultValue = 0;
             dataColumn.ExtendedProperties.Add("Campo", dimension);
@@ -1443,22 +1577,12 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("bloqueo", "");
             dataColumn.ExtendedProperties.Add("requerido", "");
 
-            if (AppData.Parametros.tipoCalificacion)
-            {
-                // When the entered value is 0 the result stays 0. Otherwise it is the highest
-                // puntaje among the child rows of the relation named NotaIndicador, which must
-                // exist for the value to evaluate.
-                dataColumn.Expression = "Iif(" + dimension + "p = 0, 0, Max(Child(NotaIndicador)." + puntaje + "))";
-            }
-            else
-            {
-                // When the entered value is empty the result stays empty. Otherwise it takes the
-                // logica value of the last child row in NotaIndicador.
-                dataColumn.Expression = "Iif(" + dimension + "p = '', '', Last(Child(NotaIndicador).logica))";
-            }
+            // The sub-criteria's grade, which AppCreate.AddRelationSubcriterioCalificacion hands to
+            // the criterion column of the grade table.
+            dataColumn.Expression = dimension + "p";
 
-            dataColumn = dt.Columns.Add("nombreArea", typeof(string));
-            dataColumn.Caption = "nombreArea";
+            dataColumn = dt.Columns.Add("Codigo", typeof(string));
+            dataColumn.Caption = "Codigo";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "false");
@@ -1466,8 +1590,8 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
 
-            dataColumn = dt.Columns.Add("nombrAreaCurricular", typeof(string));
-            dataColumn.Caption = "nombrAreaCurricular";
+            dataColumn = dt.Columns.Add("Nombres", typeof(string));
+            dataColumn.Caption = "Nombres";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "false");
@@ -1475,33 +1599,35 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
 
-            dataColumn = dt.Columns.Add("dimension", typeof(string));
-            dataColumn.Caption = "dimension";
+            dataColumn = dt.Columns.Add("Orden", typeof(int));
+            dataColumn.Caption = "Nro.";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "false");
             dataColumn.ExtendedProperties.Add("patron", "");
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
+
+            dt.SetView(Mirrors);
         }
         #endregion
 
         #region Nota Materia
         /// <summary>
         /// Subject assignment grid, with one checkbox column per subject. This table sets no
-        /// primary key, so repeated cedulas are accepted.
+        /// primary key, so repeated student ids are accepted.
         /// </summary>
         public static void GetTableAsignacion(this DataTable dt, IList<Materia> materias)
         {
 
-            DataColumn dataColumn = dt.Columns.Add("cedulaEstudiante", typeof(string));
+            DataColumn dataColumn = dt.Columns.Add("IdEstudiante", typeof(string));
             dataColumn.Caption = "Cedula";
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "");
             dataColumn.ExtendedProperties.Add("requerido", "false");
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
 
-            DataColumn col = dt.Columns.Add("nombreEstudiante", typeof(string));
+            DataColumn col = dt.Columns.Add("Apellidos", typeof(string));
             col.Caption = "Nombre y Apellido";
             col.ReadOnly = true;
             col.ExtendedProperties.Add("caja", "");
@@ -1523,14 +1649,15 @@ namespace JALVIVIK.Models
                 dataColumn.Caption = materia.area;
                 dataColumn.DefaultValue = false;
                 dataColumn.ExtendedProperties.Add("grupodemateria", materia.abreviatura);
+                dataColumn.ExtendedProperties.Add("Materia", materia.id);
                 dataColumn.ExtendedProperties.Add("tabla", "Nota");
                 dataColumn.ExtendedProperties.Add("Requerido", "");
                 dataColumn.ExtendedProperties.Add("patron", "DESCRIPCION");
                 dataColumn.ExtendedProperties.Add("requerido", "");
             }
 
-            dataColumn = dt.Columns.Add("nombreArea", typeof(string));
-            dataColumn.Caption = "nombreArea";
+            dataColumn = dt.Columns.Add("Codigo", typeof(string));
+            dataColumn.Caption = "Codigo";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "false");
@@ -1538,8 +1665,8 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
 
-            dataColumn = dt.Columns.Add("nombrAreaCurricular", typeof(string));
-            dataColumn.Caption = "nombrAreaCurricular";
+            dataColumn = dt.Columns.Add("Nombres", typeof(string));
+            dataColumn.Caption = "Nombres";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "false");
@@ -1547,14 +1674,16 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
 
-            dataColumn = dt.Columns.Add("dimension", typeof(string));
-            dataColumn.Caption = "dimension";
+            dataColumn = dt.Columns.Add("Orden", typeof(int));
+            dataColumn.Caption = "Nro.";
             dataColumn.ReadOnly = true;
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Requerido", "false");
             dataColumn.ExtendedProperties.Add("patron", "");
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
+
+            dt.SetView(Mirrors);
         }
         #endregion
 

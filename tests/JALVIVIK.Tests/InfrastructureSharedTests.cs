@@ -165,7 +165,7 @@ namespace JALVIVIK.Tests
         public void StudentReadWithoutStateIsEnrolledForEveryReportCardDownload()
         {
             var table = new DataTable();
-            foreach (string column in new[] { "id", "rude", "ci", "paterno", "materno", "nombre", "genero", "celular", "estado",
+            foreach (string column in new[] { "IdEstudiante", "Codigo", "ci", "paterno", "materno", "Nombres", "genero", "celular", "estado",
                 "nombre_apoderado", "ocupacion_apoderado", "celular_apoderado", "parentesco_apoderado", "direccion_apoderado" })
             {
                 table.Columns.Add(column, typeof(string));

@@ -115,7 +115,7 @@ namespace JALVIVIK.Tests
             AppBook.LoadAllDataTables();
 
             DataRow row = AppBook.Get(name).Rows.Find("4455667");
-            Assert.Equal("ANA", row["nombreEstudiante"]);
+            Assert.Equal("ANA", row["Nombres"]);
         }
 
         [Fact]

@@ -158,7 +158,7 @@ namespace JALVIVIK.Controllers.Models
                 // Spanish names. A place of "Sucre" gives something like "SUCRE, LUNES, 03 DE
                 // MARZO DE 2025". If the setter is never called, the getter returns an empty
                 // string.
-                m_lugarFecha = (_strLugarFecha + ", " + DateTime.Now.ToString(@"dddd, MM \de MMMM \de yyyy", new CultureInfo(@"es-ES"))).ToUpper();
+                m_lugarFecha = (_strLugarFecha + ", " + DateTime.Now.ToString(@"dddd, dd \de MMMM \de yyyy", new CultureInfo(@"es-ES"))).ToUpper();
             }
         }
 

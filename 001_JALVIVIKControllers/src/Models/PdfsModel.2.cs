@@ -124,7 +124,7 @@ namespace JALVIVIK.Controllers.Models
                 // Appends the current date in Spanish and upper-cases the whole line. The date is
                 // fixed when this setter runs, so setting it before a date change keeps the
                 // earlier day.
-                m_lugarFecha = (_strLugarFecha + ", " + DateTime.Now.ToString(@"dddd, MM \de MMMM \de yyyy", new CultureInfo(@"es-ES"))).ToUpper();
+                m_lugarFecha = (_strLugarFecha + ", " + DateTime.Now.ToString(@"dddd, dd \de MMMM \de yyyy", new CultureInfo(@"es-ES"))).ToUpper();
             }
         }
 

@@ -22,6 +22,13 @@ namespace JALVIVIK.Controllers.Tables
             Bottom = bottom;
         }
 
+        /// <summary>
+        /// The same width on all four sides; no argument gives no border.
+        /// </summary>
+        public SharpBorder(float width = 0f) : this(width, width, width, width)
+        {
+        }
+
         public float Top { get => _top; set => _top = value; }
         public float Right { get => _right; set => _right = value; }
         public float Bottom { get => _bottom; set => _bottom = value; }

@@ -10,7 +10,7 @@ namespace JALVIVIK.Controllers.Tables
     {
         private SharpCellStyle _defaultHeaderCellStyle = new SharpCellStyle
         {
-            Aligment = ContentAlignment.MiddleCenter,
+            Aligment = "center",
             BackgroundColor = Color.White,
             IsBold = true,
             IsItalic = false,

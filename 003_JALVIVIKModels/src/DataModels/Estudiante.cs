@@ -123,12 +123,12 @@ namespace JALVIVIK.Models.DataModels
                 // Activo.
                 return new Estudiante
                 {
-                    id = dataRow.Field<string>("id"),
-                    rude = dataRow.Field<string>("rude"),
+                    id = dataRow.Field<string>("IdEstudiante"),
+                    rude = dataRow.Field<string>("Codigo"),
                     ci = dataRow.Field<string>("ci"),
                     paterno = dataRow.Field<string>("paterno"),
                     materno = dataRow.Field<string>("materno"),
-                    nombres = dataRow.Field<string>("nombre"),
+                    nombres = dataRow.Field<string>("Nombres"),
                     genero = dataRow.Field<string>("genero"),
                     celular = dataRow.Field<string>("celular"),
                     nacimiento = ( dataRow.Field<DateTime?>("nacimiento") == null ? (string)null : dataRow.Field<DateTime>("nacimiento").ToString("dd/MM/yyyy") ),

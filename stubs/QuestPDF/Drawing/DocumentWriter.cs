@@ -85,7 +85,7 @@ namespace QuestPDF.Drawing
 
         internal static void Write(IDocument document, Stream output)
         {
-            InstalledFontResolver.Install();
+            iText.StandIn.FontCatalog.Install();
             var model = new DocumentModel();
             document.Compose(model);
             if (model.Pages.Count == 0)

@@ -1,4 +1,5 @@
-// Stand-in helper for iText's font handling: a PDFsharp font resolver over the installed TrueType fonts.
+// Stand-in helper for the font handling of iText and QuestPDF: a PDFsharp font resolver over the installed TrueType fonts.
+// Both stand-ins build this one file in (QuestPDF.csproj links it).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -12,7 +13,8 @@ namespace iText.StandIn
     /// Finds the TrueType fonts in the system font folders, reads their family and style from the
     /// font's name table, and serves them to PDFsharp. Family names it doesn't hold (Arial,
     /// Helvetica, Calibri, Times, Courier ...) go to the nearest installed family: sans, serif,
-    /// monospace or narrow sans.
+    /// monospace or narrow sans. The copies in both stand-ins keep one set of tables in the
+    /// AppDomain, so the resolver set first also serves the fonts the other copy takes in.
     /// </summary>
     internal sealed class FontCatalog : IFontResolver
     {
@@ -23,20 +25,42 @@ namespace iText.StandIn
         private static readonly string[] MonoChoices = { "liberation mono", "courier new", "dejavu sans mono", "freemono" };
         private static readonly string[] NarrowChoices = { "liberation sans narrow", "arial narrow" };
 
-        private readonly object gate = new object();
-        private readonly Dictionary<string, Face[]> families = new Dictionary<string, Face[]>(StringComparer.OrdinalIgnoreCase);
-        private readonly Dictionary<string, byte[]> bytes = new Dictionary<string, byte[]>(StringComparer.Ordinal);
-        private readonly HashSet<string> seenFiles = new HashSet<string>(StringComparer.Ordinal);
-        private bool scanned;
+        private const string SharedTables = "StandIn.FontCatalog";
+
+        private readonly object gate;
+        /// <summary>Per family, the face in each slot (bold 1, italic 2): its path and score.</summary>
+        private readonly Dictionary<string, Tuple<string, int>[]> families;
+        private readonly Dictionary<string, byte[]> bytes;
+        private readonly HashSet<string> seenFiles;
+        private readonly bool[] scanned;
         private bool installed;
 
-        private sealed class Face
+        private FontCatalog()
         {
-            public string Path;
-            public int Score;
+            lock (typeof(GlobalFontSettings))
+            {
+                var tables = AppDomain.CurrentDomain.GetData(SharedTables) as object[];
+                if (tables == null)
+                {
+                    tables = new object[]
+                    {
+                        new Dictionary<string, Tuple<string, int>[]>(StringComparer.OrdinalIgnoreCase),
+                        new Dictionary<string, byte[]>(StringComparer.Ordinal), new HashSet<string>(StringComparer.Ordinal), new bool[1],
+                    };
+                    AppDomain.CurrentDomain.SetData(SharedTables, tables);
+                }
+                families = (Dictionary<string, Tuple<string, int>[]>)tables[0];
+                bytes = (Dictionary<string, byte[]>)tables[1];
+                seenFiles = (HashSet<string>)tables[2];
+                scanned = (bool[])tables[3];
+                gate = families;
+            }
         }
 
-        /// <summary>Makes PDFsharp use this resolver (or, when another is set already, fall back on it).</summary>
+        /// <summary>
+        /// Makes PDFsharp use this resolver, unless the other stand-in's copy of it is set already; when
+        /// another resolver is set, this one only falls back behind it.
+        /// </summary>
         internal static void Install()
         {
             var self = Instance;
@@ -44,15 +68,16 @@ namespace iText.StandIn
             {
                 if (self.installed) return;
                 self.installed = true;
-            }
-            self.EnsureScanned();
-            if (GlobalFontSettings.FontResolver == null)
-            {
-                GlobalFontSettings.FontResolver = self;
-            }
-            else if (!ReferenceEquals(GlobalFontSettings.FontResolver, self) && GlobalFontSettings.FallbackFontResolver == null)
-            {
-                GlobalFontSettings.FallbackFontResolver = self;
+                self.EnsureScanned();
+                var current = GlobalFontSettings.FontResolver;
+                if (current == null)
+                {
+                    GlobalFontSettings.FontResolver = self;
+                }
+                else if (current.GetType().FullName != typeof(FontCatalog).FullName && GlobalFontSettings.FallbackFontResolver == null)
+                {
+                    GlobalFontSettings.FallbackFontResolver = self;
+                }
             }
         }
 
@@ -78,7 +103,7 @@ namespace iText.StandIn
                         AddFile(file);
                     }
                 }
-                scanned = true;
+                scanned[0] = true;
                 return seenFiles.Count;
             }
         }
@@ -87,7 +112,7 @@ namespace iText.StandIn
         {
             lock (gate)
             {
-                if (scanned) return;
+                if (scanned[0]) return;
             }
             Scan();
         }
@@ -127,13 +152,13 @@ namespace iText.StandIn
                 int score = plain.Contains(sub.Trim()) ? 2 : 1;
                 if (!families.TryGetValue(family, out var faces))
                 {
-                    faces = new Face[4];
+                    faces = new Tuple<string, int>[4];
                     families[family] = faces;
                 }
                 int slot = (bold ? 1 : 0) + (italic ? 2 : 0);
-                if (faces[slot] == null || faces[slot].Score < score)
+                if (faces[slot] == null || faces[slot].Item2 < score)
                 {
-                    faces[slot] = new Face { Path = path, Score = score };
+                    faces[slot] = Tuple.Create(path, score);
                     bytes.Remove(path);
                 }
                 return true;
@@ -187,7 +212,7 @@ namespace iText.StandIn
                     if (face == null) continue;
                     bool simBold = isBold && (slot & 1) == 0;
                     bool simItalic = isItalic && (slot & 2) == 0;
-                    return new FontResolverInfo(face.Path, simBold, simItalic);
+                    return new FontResolverInfo(face.Item1, simBold, simItalic);
                 }
             }
             return null;
