@@ -70,6 +70,7 @@ namespace JALVIVIK.Controllers
                             {
                                 sign.Item().Component(new PlaceDateComponent(Model.LugarFecha));
                                 sign.Item().Component(new SignComponent(Model.Profesor));
+                                sign.Item().Component(new FooterComponent(Model.PiePagina));
                             }));
                 });
             }
