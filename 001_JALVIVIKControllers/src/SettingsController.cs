@@ -1,8 +1,11 @@
+using JALVIVIK.Models;
 using JALVIVIK.Models.DataModels;
 using JALVIVIK.Models.Models;
 using JALVIVIK.Models.Response;
+using JALVIVIK.Packages.Configuration;
 using Newtonsoft.Json;
 using System;
+using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Text;
@@ -16,8 +19,12 @@ namespace JALVIVIK.Controllers
     /// </summary>
     public class SettingsController
     {
+        // The hosts are read from the program's profile (section "Hosts"), so a run can point them elsewhere.
+        private static readonly IProfile Profile = new Xml(Path.Combine(Paths.AppDataPath, "configcp.xml"));
         private HttpClient httpClient;
-        private readonly string ROUTE_MS = "https://cp-api.example:7116/Webdriver";
+        private readonly string ROUTE_MS = Profile.GetValue("Hosts", "Api", "https://cp-api.example:7116") + "/Webdriver";
+        private readonly string SETTINGS_HOST = Profile.GetValue("Hosts", "Settings", "https://cp-settings.example:710");
+        private readonly string RELEASE_HOST = Profile.GetValue("Hosts", "DriverRelease", "https://chromedriver.storage.googleapis.com");
         private readonly string HEADER_NAME = "User-Agent";
 
         public SettingsController()
@@ -49,7 +56,7 @@ namespace JALVIVIK.Controllers
                     celular = profesor.celular.Trim()
                 }), Encoding.UTF8, "application/json");
 
-                var response = await httpClient.PostAsync("https://cp-settings.example:710/settings", jsonContent);
+                var response = await httpClient.PostAsync(SETTINGS_HOST + "/settings", jsonContent);
                 // Any 2xx status counts as saved; the response body is not read.
                 return response.IsSuccessStatusCode;
             }
@@ -86,7 +93,7 @@ namespace JALVIVIK.Controllers
                     }
                 }), Encoding.UTF8, "application/json");
 
-                var response = await httpClient.PostAsync("https://cp-settings.example:710/settings", jsonContent);
+                var response = await httpClient.PostAsync(SETTINGS_HOST + "/settings", jsonContent);
                 return response.IsSuccessStatusCode;
             }
             catch (Exception ex)
@@ -103,7 +110,7 @@ namespace JALVIVIK.Controllers
         {
             try
             {
-                var response = await httpClient.GetAsync("https://cp-api.example:7116/Webdriver/browsers");
+                var response = await httpClient.GetAsync(ROUTE_MS + "/browsers");
 
                 if (response.IsSuccessStatusCode)
                 {
@@ -130,7 +137,7 @@ namespace JALVIVIK.Controllers
         {
             try
             {
-                string url = $"https://chromedriver.storage.googleapis.com/LATEST_RELEASE_{browser}.{version}";
+                string url = $"{RELEASE_HOST}/LATEST_RELEASE_{browser}.{version}";
                 // These ServicePointManager settings apply process-wide, so they also affect every
                 // other connection opened afterwards.
                 ServicePointManager.Expect100Continue = true;
@@ -154,7 +161,7 @@ namespace JALVIVIK.Controllers
         {
             try
             {
-                string url = $"https://chromedriver.storage.googleapis.com/LATEST_RELEASE_{browser}.{version}";
+                string url = $"{RELEASE_HOST}/LATEST_RELEASE_{browser}.{version}";
                 ServicePointManager.Expect100Continue = true;
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
 
@@ -184,7 +191,7 @@ namespace JALVIVIK.Controllers
                     path = "Error"
                 }), Encoding.UTF8, "application/json");
 
-                var response = await httpClient.PostAsync("https://cp-api.example:7116/Webdriver", jsonContent);
+                var response = await httpClient.PostAsync(ROUTE_MS, jsonContent);
 
                 if (response.StatusCode == HttpStatusCode.Created)
                 {
