@@ -323,8 +323,9 @@ namespace Powersoft.Controls.Ribbon
             RibbonAppButton = new RibbonAppButton();
             RibbonAppButton.Changed += (s, e) => ApplyAppButton();
             _appMenu = new ContextMenuStrip();
-            _appMenu.Opening += (s, e) => FillAppMenu();
             _appButton = new ToolStripDropDownButton { DropDown = _appMenu, ShowDropDownArrow = false, Font = new Font(SystemFonts.MenuFont, FontStyle.Bold) };
+            // Filled before it opens: Mono neither shows nor opens an empty drop-down.
+            _appButton.DropDownOpening += (s, e) => FillAppMenu();
             _bar = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden };
             _body = new Panel { Dock = DockStyle.Fill };
             Controls.Add(_body);

@@ -150,6 +150,8 @@ namespace Powersoft.Controls.Ribbon
             if (dropDown)
             {
                 var button = new ToolStripDropDownButton();
+                // Filled before it opens: Mono neither shows nor opens an empty drop-down.
+                button.DropDownOpening += (s, e) => _contextMenu?.Refill();
                 if (_contextMenu != null)
                     button.DropDown = _contextMenu.Strip;
                 _item = button;

@@ -47,7 +47,6 @@ namespace Powersoft.Controls.Toolkit
         {
             _item.Click += (s, e) => PerformClick();
             Items = new PowersoftContextMenuCollection();
-            Items.Changed += (s, e) => Fill(_item.DropDownItems, Items);
         }
 
         public event EventHandler Click;
@@ -71,7 +70,12 @@ namespace Powersoft.Controls.Toolkit
 
         protected override void OnVisibleChanged() => _item.SetShown(Visible);
 
-        internal override void AddTo(ToolStripItemCollection items) => items.Add(_item);
+        /// <summary>The sub-menu is refilled too, so it shows the entries added since.</summary>
+        internal override void AddTo(ToolStripItemCollection items)
+        {
+            Fill(_item.DropDownItems, Items);
+            items.Add(_item);
+        }
     }
 
     public class PowersoftContextMenuHeading : PowersoftContextMenuItemBase
