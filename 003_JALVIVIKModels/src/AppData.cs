@@ -500,14 +500,12 @@ namespace JALVIVIK.Models
         };
 
         /// <summary>
-        /// Indexed by month id: 0 is blank and 1 means all months, so January is at 2 and November
-        /// at 12. This lines up with the Id values in Meses. There is no December entry, so index
-        /// 13 throws.
+        /// Indexed by calendar month (DateTime.Month): 0 is blank, January is at 1 and December
+        /// at 12. This lines up with the Id values in Meses.
         /// </summary>
         private static readonly string[] nameMeses = new string[]
         {
             string.Empty,
-            "TODOS LOS MESES",
             "ENERO",
             "FEBRERO",
             "MARZO",
@@ -518,17 +516,17 @@ namespace JALVIVIK.Models
             "AGOSTO",
             "SEPTIEMBRE",
             "OCTUBRE",
-            "NOVIEMBRE"
+            "NOVIEMBRE",
+            "DICIEMBRE"
         };
 
         /// <summary>
-        /// Short forms with the same index layout as NameMeses, index 2 = "ENE"; keep both arrays
+        /// Short forms with the same index layout as NameMeses, index 1 = "ENE"; keep both arrays
         /// the same length and order.
         /// </summary>
         private static readonly string[] abrevMeses = new string[]
         {
             string.Empty,
-            "TODOS LOS MESES",
             "ENE",
             "FEB",
             "MAR",
@@ -539,24 +537,25 @@ namespace JALVIVIK.Models
             "AGO",
             "SEP",
             "OCT",
-            "NOV"
+            "NOV",
+            "DIC"
         };
 
         #region Datasources
 
         private static readonly List<Mes> _meses = new List<Mes>()
         {
-            new Mes { Id = 2, Descripcion = "ENERO" },
-            new Mes { Id = 3, Descripcion = "FEBRERO" },
-            new Mes { Id = 4, Descripcion = "MARZO" },
-            new Mes { Id = 5, Descripcion = "ABRIL" },
-            new Mes { Id = 6, Descripcion = "MAYO" },
-            new Mes { Id = 7, Descripcion = "JUNIO" },
-            new Mes { Id = 8, Descripcion = "JULIO" },
-            new Mes { Id = 9, Descripcion = "AGOSTO" },
-            new Mes { Id = 10, Descripcion = "SEPTIEMBRE" },
-            new Mes { Id = 11, Descripcion = "OCTUBRE" },
-            new Mes { Id = 12, Descripcion = "NOVIEMBRE" }
+            new Mes { Id = 2, Descripcion = "FEBRERO" },
+            new Mes { Id = 3, Descripcion = "MARZO" },
+            new Mes { Id = 4, Descripcion = "ABRIL" },
+            new Mes { Id = 5, Descripcion = "MAYO" },
+            new Mes { Id = 6, Descripcion = "JUNIO" },
+            new Mes { Id = 7, Descripcion = "JULIO" },
+            new Mes { Id = 8, Descripcion = "AGOSTO" },
+            new Mes { Id = 9, Descripcion = "SEPTIEMBRE" },
+            new Mes { Id = 10, Descripcion = "OCTUBRE" },
+            new Mes { Id = 11, Descripcion = "NOVIEMBRE" },
+            new Mes { Id = 12, Descripcion = "DICIEMBRE" }
         };
 
         /// <summary>

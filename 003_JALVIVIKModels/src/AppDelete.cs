@@ -101,11 +101,11 @@ namespace JALVIVIK.Models
                 // again is harmless.
                 if (table.Constraints.Contains(nameRelation))
                 {
-                    // The link is removed first, and then the PERIODO_n column loses its computed
+                    // The link is removed first, and then the Periodo<n> column loses its computed
                     // expression so it no longer reads through it. Here n is the period number, so
-                    // period 2 uses "PERIODO_2".
+                    // period 2 uses "Periodo2", as AppCreate names it.
                     table.Constraints.Remove(nameRelation);
-                    table.Columns[string.Format("PERIODO_{0}", periodo)].Expression = string.Empty;
+                    table.Columns[string.Format("Periodo{0}", periodo)].Expression = string.Empty;
                 }
             }
         }

@@ -210,6 +210,41 @@ namespace JALVIVIK.Tests
             }
         }
 
+        /// <summary>
+        /// Attendance columns and titles look month names up by DateTime.Month; the export combos'
+        /// month ids are the same numbers, and name the attendance tables 2 to 12.
+        /// </summary>
+        [Fact]
+        public void MonthNamesFollowTheCalendarMonth()
+        {
+            var date = new DateTime(2026, 2, 10);
+            Assert.Equal("FEBRERO", AppData.NameMeses[date.Month]);
+            Assert.Equal("FEB10", AppData.AbrevMeses[date.Month] + date.Day);
+            Assert.Equal("DICIEMBRE", AppData.NameMeses[new DateTime(2026, 12, 1).Month]);
+            Assert.Equal(Enumerable.Range(2, 11), AppData.Meses.Select(m => m.Id));
+            Assert.All(AppData.Meses, m => Assert.Equal(AppData.NameMeses[m.Id], m.Descripcion));
+        }
+
+        /// <summary>
+        /// The reports load logos under many ids; a new book holds two. The Excel fillers read the
+        /// stream with Image.FromStream as it comes back.
+        /// </summary>
+        [Fact]
+        public void LogosTheBookNeverStoredComeBackBlank()
+        {
+            NewGradeBook();
+            var storage = RepositoryFactory.GetStorageRepository();
+
+            using (Image image = Image.FromStream(storage.DownloadImage("escudo_minedu.png")))
+            {
+                Assert.Equal(new Size(1, 1), image.Size);
+            }
+            using (Image image = Image.FromStream(storage.DownloadImage("IDLOGOMINISTERIO")))
+            {
+                Assert.Equal(new Size(8, 8), image.Size);
+            }
+        }
+
         [Fact]
         public void SecondarySubjectsFollowTheTechnicalTrack()
         {

@@ -1,3 +1,5 @@
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using LiteDB;
 using JALVIVIK.Models.DataModels;
@@ -35,15 +37,25 @@ namespace JALVIVIK.Models.Implementation
         }
 
         /// <summary>
-        /// Returns a new in-memory stream holding the image; it is still positioned at the end, so
-        /// callers must rewind before reading.
+        /// Returns a new in-memory stream holding the image, rewound to its start. An id the book
+        /// does not hold (or holds empty) gives a blank white PNG placeholder.
         /// </summary>
         public MemoryStream DownloadImage(string id)
         {
             using (var session = SessionProvider.SessionFactory.OpenSession())
             {
                 MemoryStream ms = new MemoryStream();
-                 session.Database.FileStorage.Download(id, ms);
+                // Ids match in any case; the chunks are read under the spelling that was stored.
+                var file = session.Database.FileStorage.FindById(id);
+                if (file != null)
+                    session.Database.FileStorage.Download(file.Id, ms);
+                if (ms.Length == 0)
+                    using (var blank = new Bitmap(1, 1))
+                    {
+                        blank.SetPixel(0, 0, Color.White);
+                        blank.Save(ms, ImageFormat.Png);
+                    }
+                ms.Position = 0;
                 return ms;
             }
         }
