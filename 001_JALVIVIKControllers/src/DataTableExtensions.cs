@@ -2050,13 +2050,13 @@ namespace JALVIVIK.Controllers
                 }
             }
 
-            // dt must have a DISPLAY_NAME column. Field<string> returns null for a DBNull name.
+            // dt is a course's student table; its NombresCompletos holds the full name. Field<string> returns null for a DBNull name.
             // Nro. is stored as an int, matching its declared type.
             foreach (DataRow it in dt.Rows)
             {
                 XlRow row = tabla.AddRow();
                 row["Nro."].Value = row.Index + 1;
-                row["EST_NOMBRES"].Value = it.Field<string>("DISPLAY_NAME");
+                row["EST_NOMBRES"].Value = it.Field<string>("NombresCompletos");
             }
 
             return tabla;
@@ -2076,7 +2076,7 @@ namespace JALVIVIK.Controllers
             {
                 XlRow row = tabla.AddRow();
                 row["Nro."].Value = row.Index + 1;
-                row["EST_NOMBRES"].Value = it.Field<string>("DISPLAY_NAME");
+                row["EST_NOMBRES"].Value = it.Field<string>("NombresCompletos");
             }
 
             return tabla;

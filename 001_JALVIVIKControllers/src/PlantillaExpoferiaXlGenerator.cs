@@ -37,9 +37,9 @@ namespace JALVIVIK.Controllers
 
                 foreach (var item in reportsData)
                 {
-                    // Contains is case-sensitive, so only level strings holding "NIVEL" in
-                    // capitals produce a sheet; a null Nivel throws.
-                    if (!item.Nivel.Contains("NIVEL"))
+                    // Only primary courses get a sheet, as in the other copy; Contains is
+                    // case-sensitive and a null Nivel throws.
+                    if (!item.Nivel.Contains("PRIMARIA"))
                         continue;
 
                     // The template is copied first so every new sheet inherits its layout, styles

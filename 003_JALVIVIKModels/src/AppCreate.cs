@@ -562,6 +562,8 @@ namespace JALVIVIK.Models
                         columna.ExtendedProperties.Add("XDataMask", miMateria.campo);
                         columna.ExtendedProperties.Add(AppData.XDataName.Visibility, AppData.XDataName.Normal);
                         columna.ExtendedProperties.Add(AppData.XDataName.IsMateria, AppData.XDataName.Hidden);
+                        // Marks a column added here for AppDelete.RemoveColumnCentralizador.
+                        columna.ExtendedProperties.Add("IdMateria", miMateria.id.ToString());
                         columna.ExtendedProperties.Add("Page", "90,Celeste");
                         tblC.Columns.Add(columna);
                         columna.SetOrdinal(ordinal + 1);
@@ -622,6 +624,7 @@ namespace JALVIVIK.Models
                             columna.ExtendedProperties.Add(AppData.XDataName.IsMateria, AppData.XDataName.Hidden);
                             columna.ExtendedProperties.Add("Page", "60,Dorado");
                             columna.ExtendedProperties.Add(AppData.XDataName.IsAnualBehavior, AppData.XDataName.Hidden);
+                            columna.ExtendedProperties.Add("IdMateria", miMateria.id.ToString());
 
                             tblA.Columns.Add(columna);
                             // ordinal is raised before SetOrdinal, so each new column lands right

@@ -18,11 +18,11 @@ namespace JALVIVIK.Models
                 foreach (DataColumn column in table.Columns)
                 {
                     // A column counts as orphaned when it carries an "IdMateria" extended property
-                    // whose value matches no id in materias. Only the first such column is
-                    // handled, because of the break, so several dropped subjects need several
-                    // calls.
+                    // (the subject's id as text, from AppCreate.AddColumnAnual) whose value matches
+                    // no id in materias. Only the first such column is handled, because of the
+                    // break, so several dropped subjects need several calls.
                     if (column.ExtendedProperties.ContainsKey("IdMateria") &&
-                        materias.FirstOrDefault((m) => m.id.Equals(column.ExtendedProperties["IdMateria"])) == null)
+                        materias.FirstOrDefault((m) => m.id.ToString().Equals(column.ExtendedProperties["IdMateria"])) == null)
                     {
                         // Drops the last character of the orphan column's name to get the prefix
                         // shared by its per-period columns. For example, "XYZ3" gives "XYZ", and
@@ -34,18 +34,12 @@ namespace JALVIVIK.Models
                 // If no orphan column was found, the table is left as it is.
                 if (!string.IsNullOrEmpty(primarColumnName))
                 {
-                    // The list includes PROMEDIO_GENERAL itself if its name contains "PROMEDIO",
-                    // so the divisor counts every matching column that is left.
-                    List<string> names = table.Columns.Cast<DataColumn>().Where((d) =>
-                        d.ColumnName.Contains("PROMEDIO")).Select((c) => c.ColumnName).ToList();
-                    // Only a name equal to the prefix followed by "0" is taken out of the average
-                    // list.
-                    names.RemoveAll((n) => n.Equals(primarColumnName + "0"));
-                    // The average is rebuilt from the remaining PROMEDIO columns before any column
-                    // is removed. DataTable refuses to remove a column that an expression still
-                    // refers to, so this order matters. With names A and B the text becomes
-                    // "IIF(A<>0 AND B)/2", and the divisor is the count of remaining names.
-                    table.Columns["PROMEDIO_GENERAL"].Expression = "IIF(" + string.Join("<>0 AND ", names) + ")/" + names.Count();
+                    // TotalAnual is rebuilt, as AppCreate.AddColumnAnual builds it, from the period
+                    // columns of the other subjects before any column is removed. DataTable
+                    // refuses to remove a column that an expression still refers to.
+                    List<string> names = table.Columns.Cast<DataColumn>().Where((d) => d.ExtendedProperties.ContainsKey(AppData.XDataName.IsAnualBehavior)
+                        && !periodos.Any((p) => d.ColumnName == primarColumnName + p.id)).Select((c) => c.ColumnName).ToList();
+                    table.Columns["TotalAnual"].Expression = AppTable.RoundedMean(string.Join("+", names), names.Count);
                     foreach (Periodo periodo in periodos)
                     {
                         // Each period column is removed only if it exists, so periods the sheet
@@ -69,7 +63,7 @@ namespace JALVIVIK.Models
                 foreach (DataColumn column in table.Columns)
                 {
                     if (column.ExtendedProperties.ContainsKey("IdMateria") &&
-                        materias.FirstOrDefault((m) => m.id.Equals(column.ExtendedProperties["IdMateria"])) == null)
+                        materias.FirstOrDefault((m) => m.id.ToString().Equals(column.ExtendedProperties["IdMateria"])) == null)
                     {
                         // In this sheet a subject has a single column, so its full name is removed
                         // rather than a prefix.
@@ -79,12 +73,11 @@ namespace JALVIVIK.Models
                 }
                 if (!string.IsNullOrEmpty(primarColumnName))
                 {
-                    List<string> names = table.Columns.Cast<DataColumn>().Where((d) =>
-                        d.ColumnName.Contains("PROMEDIO")).Select((c) => c.ColumnName).ToList();
-                    names.Remove(primarColumnName);
-                    // The expression is reset before the Remove call below, because a column still
-                    // used in the PROMEDIO_GENERAL expression cannot be removed.
-                    table.Columns["PROMEDIO_GENERAL"].Expression = "IIF(" + string.Join("<>0 AND ", names) + ")/" + names.Count();
+                    List<string> names = table.Columns.Cast<DataColumn>().Where((d) => d.ExtendedProperties.ContainsKey(AppData.XDataName.IsMateria)
+                        && d.ColumnName != primarColumnName).Select((c) => c.ColumnName).ToList();
+                    // Total is reset, as AppCreate.AddColumnCentralizador builds it, before the
+                    // Remove call below, because a column still used in its expression cannot be removed.
+                    table.Columns["Total"].Expression = AppTable.RoundedMean(string.Join("+", names), names.Count);
                     table.Columns.Remove(primarColumnName);
                 }
             }
@@ -124,10 +117,11 @@ namespace JALVIVIK.Models
                     // "AB(C)" gives "ABC".
                     string primaryColumn = cm.materia.abreviatura.Replace("(", string.Empty).Replace(")", string.Empty);
                     table.Columns[primaryColumn].Expression = string.Empty;
-                    // The same column under AppBook.DbBook also loses its "expression" extended
-                    // property and becomes writable. After the link is removed the value can then
-                    // be edited directly.
-                    AppBook.DbBook.Tables[nameTable].Columns[primaryColumn].ExtendedProperties.Remove("expression");
+                    // The same column under AppBook.DbBook also loses the marker
+                    // AppCreate.AddRelationCalificacionCentralizador set with the link and becomes
+                    // writable. After the link is removed the value can then be edited directly.
+                    AppBook.DbBook.Tables[nameTable].Columns[primaryColumn].ExtendedProperties.Remove(AppData.XDataName.IsAnualBehavior);
+                    AppBook.DbBook.Tables[nameTable].Columns[primaryColumn].ExtendedProperties[AppData.XDataName.ReadOnly] = "false";
                     AppBook.DbBook.Tables[nameTable].Columns[primaryColumn].ReadOnly = false;
                 }
             }

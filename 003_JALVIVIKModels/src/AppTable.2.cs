@@ -197,7 +197,7 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("requerido", "");
 
             dataColumn = dt.Columns.Add("parentesco_apoderado", typeof(string));
-            dataColumn.Caption = "Correo-e";
+            dataColumn.Caption = "Parentesco";
             dataColumn.ExtendedProperties.Add("caja", "");
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("patron", "CORREO ELECTRONICO");

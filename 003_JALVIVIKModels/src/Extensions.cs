@@ -71,6 +71,14 @@ namespace JALVIVIK.Models
 
             List<Browser> _browsers = new List<Browser>();
 
+            // Without the registry's list (not Windows), Chrome is the one browser offered: its
+            // driver finds the installed Chrome or Chromium by itself.
+            if (browsers == null)
+            {
+                _browsers.Add(new Browser { Name = "Chrome", Version = "Desconocida" });
+                return _browsers;
+            }
+
             foreach (var browserName in browsers.GetSubKeyNames())
             {
                 b = new Browser();

@@ -412,7 +412,7 @@ namespace JALVIVIK.Tests
         private static DataTable Students()
         {
             var table = new DataTable("ntitem");
-            table.Columns.Add("DISPLAY_NAME", typeof(string));
+            table.Columns.Add("NombresCompletos", typeof(string));
             foreach (var name in new[] { "CHOQUE MAMANI LUIS", "FLORES QUISPE ROSA", "LIMA CRUZ TEO", "PAZ SOLIZ ELSA" })
                 table.Rows.Add(name);
             return table;

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using JALVIVIK.Models.RPAFramework.Models;
 using JALVIVIK.Models.RPAFramework;
+using JALVIVIK.Models.RPAFramework.Workflow;
+using JALVIVIK.Models.Enums;
 using System.Windows.Forms;
 using JALVIVIK.Models.DataModels;
 using System.Threading;
@@ -49,7 +51,11 @@ namespace JALVIVIK.Presentation.Automation
         {
             await Task.Run(() =>
             {
-
+                using (var workflow = new EstudianteDownloadWorkflow(BrowserType.Chrome, Reporter, cancellationToken, _credential, _session, _course))
+                {
+                    workflow.Execute();
+                    _studentInscritos = workflow.GetInscritos();
+                }
             }, cancellationToken);
         }
     }
@@ -89,7 +95,10 @@ namespace JALVIVIK.Presentation.Automation
         {
             await Task.Run(() =>
             {
-
+                using (var workflow = new LibretaDownloadWorkflow(BrowserType.Chrome, DownloadFolder, Reporter, cancellationToken, _credential, _session, _course, _students))
+                {
+                    workflow.Execute();
+                }
             }, cancellationToken);
         }
     }
@@ -102,6 +111,14 @@ namespace JALVIVIK.Presentation.Automation
         public UploadCualitativo()
         {
         }
+
+        /// <summary>
+        /// No upload workflow exists to run: the form finishes at once.
+        /// </summary>
+        protected override Task ExecuteWorkflowAsync(CancellationToken cancellationToken)
+        {
+            return Task.CompletedTask;
+        }
     }
 
     /// <summary>
@@ -111,6 +128,14 @@ namespace JALVIVIK.Presentation.Automation
     {
         public UploadCuantitativo()
         {
+        }
+
+        /// <summary>
+        /// No upload workflow exists to run: the form finishes at once.
+        /// </summary>
+        protected override Task ExecuteWorkflowAsync(CancellationToken cancellationToken)
+        {
+            return Task.CompletedTask;
         }
     }
 }

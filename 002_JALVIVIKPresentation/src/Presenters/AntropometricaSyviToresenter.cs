@@ -24,8 +24,6 @@ using iText.Layout.Element;
 using iText.Layout.Borders;
 using System.Collections.Generic;
 using iText.Layout.Properties;
-using JALVIVIK.Presentation.Views.Dialogs;
-using JALVIVIK.Presentation.Presenters.Dialogs;
 using JALVIVIK.Controllers;
 using System.IO;
 using iText.Kernel.Font;
@@ -99,18 +97,18 @@ namespace JALVIVIK.Presentation.Presenters
                 GridColumn column = _view.Columns[item.ColumnName];
                 // Each missing setting has its own default: auto-scan off, vertical header on,
                 // visible, width 30 and not read-only.
-                column.FilterAutoScan = (item.ExtendedProperties["filter_auto_scan"] != null) ? bool.Parse(item.ExtendedProperties["filter_auto_scan"].ToString()) : false;
-                column.DirectionVertical = (item.ExtendedProperties["direction_vertical"] == null) ? true : bool.Parse(item.ExtendedProperties["direction_vertical"].ToString());
-                column.Visible = (item.ExtendedProperties["column_visible"] == null) ? true : bool.Parse(item.ExtendedProperties["column_visible"].ToString());
+                column.FilterAutoScan = (item.ExtendedProperties["FilterAutoScan"] != null) ? bool.Parse(item.ExtendedProperties["FilterAutoScan"].ToString()) : false;
+                column.DirectionVertical = (item.ExtendedProperties["DirectionVertical"] == null) ? true : bool.Parse(item.ExtendedProperties["DirectionVertical"].ToString());
+                column.Visible = (item.ExtendedProperties["Visible"] == null) ? true : bool.Parse(item.ExtendedProperties["Visible"].ToString());
                 column.HeaderText = item.Caption;
-                column.Width = (item.ExtendedProperties["column_width"] == null ? 30 : int.Parse(item.ExtendedProperties["column_width"].ToString()));
+                column.Width = (item.ExtendedProperties["Width"] == null ? 30 : int.Parse(item.ExtendedProperties["Width"].ToString()));
                 column.DataType = item.DataType;
-                column.ReadOnly = (item.ExtendedProperties["column_read_only"] != null && bool.Parse(item.ExtendedProperties["column_read_only"].ToString()));
+                column.ReadOnly = (item.ExtendedProperties["ReadOnly"] != null && bool.Parse(item.ExtendedProperties["ReadOnly"].ToString()));
 
 
-                // Every column needs a text_alignment entry, because its value is read without a
+                // Every column needs a Alignment entry, because its value is read without a
                 // null check; any value other than center or right falls back to left.
-                switch (item.ExtendedProperties["text_alignment"].ToString().ToLower())
+                switch (item.ExtendedProperties["Alignment"].ToString().ToLower())
                 {
                     case "center":
                         column.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleCenter;
@@ -144,14 +142,14 @@ namespace JALVIVIK.Presentation.Presenters
                 // For example, ordinals 4, 5 and 6 under one parent create the header at 4 with
                 // end 3, then raise the end to 4, 5 and 6. The count therefore assumes those
                 // columns sit next to each other.
-                if (item.ExtendedProperties["column_parent"] != null)
+                if (item.ExtendedProperties["GroupFirst"] != null)
                 {
-                    header = _view.GroupHeaders[item.ExtendedProperties["column_parent"].ToString()];
+                    header = _view.GroupHeaders[item.ExtendedProperties["GroupFirst"].ToString()];
                     if(header == null)
                     {
                         header = new ColumnGroupHeader();
-                        header.HeaderText = item.ExtendedProperties["column_parent"].ToString();
-                        header.Name = item.ExtendedProperties["column_parent"].ToString();
+                        header.HeaderText = item.ExtendedProperties["GroupFirst"].ToString();
+                        header.Name = item.ExtendedProperties["GroupFirst"].ToString();
                         header.StartDisplayIndex = item.Ordinal;
                         // Starts one before the start so that the increment below, which runs for
                         // the creating column too, lands the end on that column.
@@ -201,7 +199,7 @@ namespace JALVIVIK.Presentation.Presenters
 
                 // Only a successful insert shows the success message; any failure shows the
                 // exception text instead.
-                _view.MessageService.ShowMessage(Resources.Localization.Resources.DialogMsgNotasSaveSuccessfully);
+                _view.MessageService.ShowMessage(Properties.Localization.DataSaved);
             }
             catch (Exception ex)
             {
@@ -235,14 +233,14 @@ namespace JALVIVIK.Presentation.Presenters
         {
             if (String.IsNullOrEmpty(AppData.Parametros.profesor.nombre))
             {
-                _view.MessageService.ShowError(Resources.Localization.Resources.GITPendienteSelecionarUnidadEducativa);
+                _view.MessageService.ShowError(Properties.Localization.TeacherNameRequired);
                 return String.Empty;
             }
 
             // The sort stays on the table's DefaultView after this call; ToTable copies the rows
             // in that order into a separate table, so the loop below never touches the edited
             // data.
-            _NotesTable.DefaultView.Sort = "apellido_paterno,apellido_materno,nombre";
+            _NotesTable.DefaultView.Sort = "Orden";
             DataTable dt = _NotesTable.DefaultView.ToTable("table_print");
 
             String pdfPath;
@@ -263,8 +261,8 @@ namespace JALVIVIK.Presentation.Presenters
 
             // Both images are fetched before the try block, so a failed download escapes this
             // method instead of producing the empty-string result.
-            MemoryStream topContent = _storageRepository.DownloadImage("logotipo"),
-                bottomContent = _storageRepository.DownloadImage("firma1");
+            MemoryStream topContent = _storageRepository.DownloadImage("idLogoAnterior"),
+                bottomContent = _storageRepository.DownloadImage("idLogoMinisterio");
 
             String tituloReporte = "Asistencia por parciales";
 
@@ -412,8 +410,8 @@ namespace JALVIVIK.Presentation.Presenters
                             
                                 // Only center and left are applied; any other alignment value
                                 // keeps iText's default. Like DataComplete, this reads
-                                // text_alignment without a null check.
-                                switch (col.ExtendedProperties["text_alignment"].ToString().ToLower())
+                                // Alignment without a null check.
+                                switch (col.ExtendedProperties["Alignment"].ToString().ToLower())
                                 {
                                     case "center":
                                         cell.SetTextAlignment(TextAlignment.CENTER);

@@ -4,7 +4,7 @@
  * shared dtMaterias: one row per student with name fields and one bool column per subject, ticked
  * when the student already has a row in that subject's first-period grade table. Save then walks
  * those subject columns and syncs each one into the subject's three attendance tables, three grade
- * tables and report-card table, adding or removing rows by Cedula. Save reads dtMaterias, so it
+ * tables and report-card table, adding or removing rows by student id. Save reads dtMaterias, so it
  * depends on LoadData having built it when the presenter was created.
  */
 using JALVIVIK.Models;
@@ -22,7 +22,7 @@ namespace JALVIVIK.Presentation.Presenters
         #region Field
 
         private readonly IAssignStudents view;
-        private Models.Interfaces.ICursoMateriaRepository repository;
+        private JALVIVIK.Models.Interfaces.ICursoMateriaRepository repository;
         /// <summary>
         /// One row per student, with name columns plus one bool column per workshop subject; it
         /// stays null when the student table is missing or no subject qualifies.
@@ -78,13 +78,11 @@ namespace JALVIVIK.Presentation.Presenters
                     {
                         DataRow a = dtMaterias.NewRow();
 
-                        a.SetField("Cedula", item.Field<string>("Cedula"));
-                        // "Apellido" receives the paternal surname, the same value written to
-                        // "Paterno".
-                        a.SetField("Apellido", item.Field<string>("Paterno"));
-                        a.SetField("Paterno", item.Field<string>("Paterno"));
-                        a.SetField("Materno", item.Field<string>("Materno"));
-                        a.SetField("Nombre", item.Field<string>("Nombre"));
+                        a.SetField("IdEstudiante", item.Field<string>("IdEstudiante"));
+                        a.SetField("Apellidos", item.Field<string>("Apellidos"));
+                        a.SetField("Codigo", item.Field<string>("Codigo"));
+                        a.SetField("Orden", item.Field<int?>("Orden"));
+                        a.SetField("Nombres", item.Field<string>("Nombres"));
 
                         foreach (Materia itemMateria in materias)
                         {
@@ -92,7 +90,7 @@ namespace JALVIVIK.Presentation.Presenters
                             // removed, e.g. "TpX_1BI" becomes "TpX"; SetField throws if no column
                             // has that name.
                             string column = itemMateria.abreviatura.Replace("_1BI", string.Empty).Replace("_1er_T", string.Empty);
-                            a.SetField(column, GetAssignMateriaByStudent(item.Field<string>("Cedula"), itemMateria));
+                            a.SetField(column, GetAssignMateriaByStudent(item.Field<string>("IdEstudiante"), itemMateria));
                         }
 
                         dtMaterias.Rows.Add(a);
@@ -159,7 +157,7 @@ namespace JALVIVIK.Presentation.Presenters
 
         /// <summary>
         /// Report-card sync. A ticked student gets a new row with only the first column set to the
-        /// Cedula, and an unticked one loses its row. Because the key is checked first, repeated
+        /// student id, and an unticked one loses its row. Because the key is checked first, repeated
         /// saves neither duplicate nor fail.
         /// </summary>
         private void CreateBoletin(CursoMateria cursoMateria, string columName)
@@ -170,16 +168,16 @@ namespace JALVIVIK.Presentation.Presenters
             {
                 if (item.Field<bool>(columName))
                 {
-                    if (dtBoletin.Rows.Find(item.Field<string>("Cedula")) == null)
+                    if (dtBoletin.Rows.Find(item.Field<string>("IdEstudiante")) == null)
                     {
-                        dtBoletin.Rows.Add(item.Field<string>("Cedula"));
+                        dtBoletin.Rows.Add(item.Field<string>("IdEstudiante"));
                     }
                 }
                 else
                 {
-                    if (dtBoletin.Rows.Find(item.Field<string>("Cedula")) != null)
+                    if (dtBoletin.Rows.Find(item.Field<string>("IdEstudiante")) != null)
                     {
-                        DataRow oRow = dtBoletin.Rows.Find(item.Field<string>("Cedula"));
+                        DataRow oRow = dtBoletin.Rows.Find(item.Field<string>("IdEstudiante"));
                         dtBoletin.Rows.Remove(oRow);
                     }
                 }
@@ -198,16 +196,16 @@ namespace JALVIVIK.Presentation.Presenters
             {
                 if (item.Field<bool>(columName))
                 {
-                    if (dtBoletin.Rows.Find(item.Field<string>("Cedula")) == null)
+                    if (dtBoletin.Rows.Find(item.Field<string>("IdEstudiante")) == null)
                     {
-                        dtBoletin.Rows.Add(item.Field<string>("Cedula"));
+                        dtBoletin.Rows.Add(item.Field<string>("IdEstudiante"));
                     }
                 }
                 else
                 {
-                    if (dtBoletin.Rows.Find(item.Field<string>("Cedula")) != null)
+                    if (dtBoletin.Rows.Find(item.Field<string>("IdEstudiante")) != null)
                     {
-                        DataRow oRow = dtBoletin.Rows.Find(item.Field<string>("Cedula"));
+                        DataRow oRow = dtBoletin.Rows.Find(item.Field<string>("IdEstudiante"));
                         dtBoletin.Rows.Remove(oRow);
                     }
                 }
@@ -225,16 +223,16 @@ namespace JALVIVIK.Presentation.Presenters
             {
                 if (item.Field<bool>(columName))
                 {
-                    if (dtBoletin.Rows.Find(item.Field<string>("Cedula")) == null)
+                    if (dtBoletin.Rows.Find(item.Field<string>("IdEstudiante")) == null)
                     {
-                        dtBoletin.Rows.Add(item.Field<string>("Cedula"));
+                        dtBoletin.Rows.Add(item.Field<string>("IdEstudiante"));
                     }
                 }
                 else
                 {
-                    if (dtBoletin.Rows.Find(item.Field<string>("Cedula")) != null)
+                    if (dtBoletin.Rows.Find(item.Field<string>("IdEstudiante")) != null)
                     {
-                        DataRow oRow = dtBoletin.Rows.Find(item.Field<string>("Cedula"));
+                        DataRow oRow = dtBoletin.Rows.Find(item.Field<string>("IdEstudiante"));
                         dtBoletin.Rows.Remove(oRow);
                     }
                 }

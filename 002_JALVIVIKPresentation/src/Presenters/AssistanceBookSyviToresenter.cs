@@ -3,8 +3,8 @@
  * AssistanceSyviToresenter that does the per-page work. Book-wide commands such as save and
  * discard go to every such page, while undo, redo, PDF preview, column editing and button refresh
  * go only to the selected page. The constructor picks month pages or period pages from the level
- * abbreviation and the AreaTecnica flag. For "EGB Elemental Superior", saving also stores the
- * course's three auxiliary attendance tables as XML through the note table repository.
+ * abbreviation and the AreaTecnica flag. For the primary level, saving also stores the course's
+ * three auxiliary attendance tables as XML through the note table repository.
  */
 using JALVIVIK.Models.DataModels;
 using JALVIVIK.Models.Interfaces;
@@ -16,6 +16,7 @@ namespace JALVIVIK.Presentation.Presenters
 {
     using Presentation.Views.ViewContracts;
     using System.Linq;
+    using Models = global::JALVIVIK.Models;
 
     internal class AssistanceBookSyviToresenter : IDisposable
     {
@@ -26,11 +27,16 @@ namespace JALVIVIK.Presentation.Presenters
         private readonly INoteTableRepository noteTableRepository;
 
         /// <summary>
-        /// Month captions handed to the view when month pages are used.
+        /// Name of the view that drives this presenter, set by the view in SetController.
+        /// </summary>
+        public string Name;
+
+        /// <summary>
+        /// Month captions handed to the view when month pages are used; the view numbers them from
+        /// 2, the calendar month of Febrero, as the month attendance tables are.
         /// </summary>
         private readonly string[] months = new string[]
         {
-            "Enero",
             "Febrero",
             "Marzo",
             "Abril",
@@ -40,7 +46,8 @@ namespace JALVIVIK.Presentation.Presenters
             "Agosto",
             "Septiembre",
             "Octubre",
-            "Noviembre"
+            "Noviembre",
+            "Diciembre"
         };
 
         #endregion Field
@@ -53,9 +60,10 @@ namespace JALVIVIK.Presentation.Presenters
             this.view.SetController(this);
             this.noteTableRepository = Models.RepositoryFactory.GetNoteTableRepository();
 
-            // Month pages are used only for these two levels and only when the subject is not
-            // technical. Every other case gets the period list from AppData.
-            if (this.view.CursoMateria.curso.nivel.abreviatura.Equals("I Ciclo") || view.CursoMateria.curso.nivel.abreviatura.Equals("EGB Elemental Superior"))
+            // Month pages are used only for the initial and primary levels and only when the
+            // subject is not technical, as the pages load their tables. Every other case gets the
+            // period list from AppData.
+            if (this.view.CursoMateria.curso.nivel.abreviatura.Equals(Models.AppData.NivelInicial) || view.CursoMateria.curso.nivel.abreviatura.Equals(Models.AppData.NivelPrimaria))
             {
 
                 if (!this.view.CursoMateria.AreaTecnica)
@@ -106,8 +114,8 @@ namespace JALVIVIK.Presentation.Presenters
                 }
             }
 
-            // Only this level has auxiliary tables, saved here for periods 1 to 3.
-            if (this.view.CursoMateria.curso.nivel.abreviatura.Equals("EGB Elemental Superior"))
+            // Only the primary level has auxiliary tables, saved here for periods 1 to 3.
+            if (this.view.CursoMateria.curso.nivel.abreviatura.Equals(Models.AppData.NivelPrimaria))
             {
                 this.SaveDataAuxiliar(1);
                 this.SaveDataAuxiliar(2);

@@ -1,8 +1,8 @@
 /*
  * Drives the dialog that builds a list of attendance dates from a date range and a set of checked
  * weekdays. The constructor binds itself to the view and fills the weekday choices from the view's
- * level: Monday to Friday for the two INICIAL levels, Monday to Saturday for ADULTOS, and nothing
- * for any other level. Edit pushes the current dates and range into the view and opens it.
+ * level: Monday to Friday for the initial and primary levels, Monday to Saturday for secondary,
+ * and nothing for any other level. Edit pushes the current dates and range into the view and opens it.
  * AddDates then walks that range and appends the missing dates to the view's bound list. SaveData
  * closes the view and raises ChangedColumns so that subscribers can rebuild their date columns.
  */
@@ -26,8 +26,8 @@ namespace JALVIVIK.Presentation.Presenters
         {
             this.view = view;
             this.view.SetController(this);
-            if (this.view.Nivel.Equals("INICIAL EN F.")
-                || this.view.Nivel.Equals("INICIAL EN P."))
+            if (this.view.Nivel.Equals(AppData.NivelInicial)
+                || this.view.Nivel.Equals(AppData.NivelPrimaria))
             {
                 this.view.DayWeeks = new List<Dia>
                 {
@@ -38,7 +38,7 @@ namespace JALVIVIK.Presentation.Presenters
                     new Dia { Day = DayOfWeek.Friday, Name = "Viernes" }
                 };
             }
-            else if (this.view.Nivel.Equals("ADULTOS"))
+            else if (this.view.Nivel.Equals("S"))
             {
                 this.view.DayWeeks = new List<Dia>
                 {

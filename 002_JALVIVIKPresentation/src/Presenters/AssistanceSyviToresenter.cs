@@ -548,6 +548,9 @@ namespace JALVIVIK.Presentation.Presenters
                             AppData.DefaultFilterFormatYearMonthDay, null);
                     e.ReadOnly = c.ExtendedProperties[AttributesName.ReadOnly] != null &&
                                  bool.Parse(c.ExtendedProperties[AttributesName.ReadOnly]!.ToString());
+                    // A holiday stays out of the totals, as when it was marked.
+                    if (c.ExtendedProperties[AttributesName.IsHoliday] != null)
+                        e.CellMergeMode = CellMergeMode.AlwaysMerged;
                     switch (c.ExtendedProperties[AttributesName.Alignment].ToString())
                     {
                         case ExtendedStyle.Center:
@@ -632,7 +635,6 @@ namespace JALVIVIK.Presentation.Presenters
             if (AppBook.Contains(nameTable))
             {
                 dtAsistencia = AppBook.Get(nameTable);
-                _view.Data = dtAsistencia;
 
                 // The grouping here is (Inicial or Primaria) and not AreaTecnica. A count of 11
                 // means only the fixed columns exist, so every weekday of the month is added from
@@ -648,7 +650,7 @@ namespace JALVIVIK.Presentation.Presenters
                     var start = new DateTime(DateTime.Now.Year, _view.Periodo, 1);
                     var days = DateTime.DaysInMonth(start.Year, start.Month);
                     var end = new DateTime(DateTime.Now.Year, _view.Periodo, days);
-                    foreach (var c in start.EachDay(end))
+                    foreach (var c in start.Range(end))
                     {
                         if (c.DayOfWeek == DayOfWeek.Saturday ||
                             c.DayOfWeek == DayOfWeek.Sunday) continue;
@@ -671,6 +673,9 @@ namespace JALVIVIK.Presentation.Presenters
                         f++;
                     }
                 }
+
+                // Bound once its day columns are in, so DataComplete sets them up as well.
+                _view.Data = dtAsistencia;
 
                 // Primary-level tables copy cell edits and column removals into the auxiliary
                 // per-period table; Dispose detaches both handlers.
@@ -747,13 +752,13 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         private void OnCalculateColumnsRow(DataRow row)
         {
-            // Counts the codes 1 to 4 across the whole row; the count of "2" is stored in Falta
-            // and the count of "3" in Permiso, the same columns GeneratePdf reads back as licence
-            // and absence totals.
-            var oTotal = row.ItemArray.Count(x => (string) x == "1");
-            var oTotalLicencia = row.ItemArray.Count(x => (string) x == "2");
-            var oTotalFalta = row.ItemArray.Count(x => (string) x == "3");
-            var atrasoCount = row.ItemArray.Count(x => (string) x == "4");
+            // Counts the codes 1 to 4 across the whole row's text cells (the totals are numbers);
+            // the count of "2" is stored in Falta and the count of "3" in Permiso, the same
+            // columns GeneratePdf reads back as licence and absence totals.
+            var oTotal = row.ItemArray.Count(x => x as string == "1");
+            var oTotalLicencia = row.ItemArray.Count(x => x as string == "2");
+            var oTotalFalta = row.ItemArray.Count(x => x as string == "3");
+            var atrasoCount = row.ItemArray.Count(x => x as string == "4");
             // Every column beyond the 11 fixed ones counts as a worked day, so 33 columns give 22.
             var diasTrabajados = row.ItemArray.Count() - 11;
 
@@ -1003,8 +1008,8 @@ namespace JALVIVIK.Presentation.Presenters
                 var dataPdf = new PdfReportData
                 {
                     Page = AppData.PageSettingsAttendance,
-                    Logo1 = _storageRepository.DownloadImage("gob.png"),
-                    Logo2 = _storageRepository.DownloadImage("sie.png"),
+                    Logo1 = _storageRepository.DownloadImage("idLogoAnterior"),
+                    Logo2 = _storageRepository.DownloadImage("idLogoMinisterio"),
                     Distrito = AppData.Parametros.unidad.distrito,
                     UnidadEducativa = AppData.Parametros.unidad.nombre,
                     Titulo = GetTitle(),
@@ -1109,6 +1114,16 @@ namespace JALVIVIK.Presentation.Presenters
         /// <param name="pos">Nombre de la columna siendo refereniada</param>
         public void RemoveHoliday(string pos)
         {
+            // Takes back what SetHoliday added: the description at the end of the caption and the
+            // two properties.
+            var column = dtAsistencia.Columns[pos]!;
+            if (column.ExtendedProperties[AttributesName.IsHoliday] == null)
+                return;
+            var suffix = "-" + column.ExtendedProperties[AttributesName.HolidayName];
+            if (column.Caption.EndsWith(suffix))
+                column.Caption = column.Caption.Substring(0, column.Caption.Length - suffix.Length);
+            column.ExtendedProperties.Remove(AttributesName.IsHoliday);
+            column.ExtendedProperties.Remove(AttributesName.HolidayName);
         }
 
         public void Dispose()

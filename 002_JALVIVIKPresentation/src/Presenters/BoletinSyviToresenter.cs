@@ -67,7 +67,7 @@ namespace JALVIVIK.Presentation.Presenters
                 };
 
                 this.noteTableRepository.Insert(noteTable);
-                this.view.MessageService.ShowMessage(messages.msgParametroGuardado);
+                this.view.MessageService.ShowMessage(Properties.Localization.DataSaved);
             }
             catch (Exception exception)
             {
@@ -100,7 +100,7 @@ namespace JALVIVIK.Presentation.Presenters
             // is shown an error and no file is written.
             if (string.IsNullOrEmpty(AppData.Parametros.profesor.nombre))
             {
-                this.view.MessageService.ShowError(messages.msgFirmaDirector);
+                this.view.MessageService.ShowError(Properties.Localization.TeacherNameRequired);
                 return string.Empty;
             }
 

@@ -102,13 +102,13 @@ namespace JALVIVIK.Presentation.Presenters
                     else
                         e.Tag = 0;
 
-                    // "R" centres the cell text. "L" and any other value align it middle-left.
-                    switch (c.ExtendedProperties["Position"].ToString())
+                    // "Center" centres the cell text. "Left" and any other value align it middle-left.
+                    switch (c.ExtendedProperties["Alignment"].ToString())
                     {
-                        case "L":
+                        case "Left":
                             e.CellStyles.Default.Alignment = Alignment.MiddleLeft;
                             break;
-                        case "R":
+                        case "Center":
                             e.CellStyles.Default.Alignment = Alignment.MiddleCenter;
                             break;
                         default:
@@ -220,7 +220,7 @@ namespace JALVIVIK.Presentation.Presenters
                 };
 
                 this.noteTableRepository.Insert(noteTable);
-                this.view.MessageService.ShowMessage(messages.msgParametroGuardado);
+                this.view.MessageService.ShowMessage(Properties.Localization.DataSaved);
             }
             catch (Exception exception)
             {
@@ -240,7 +240,7 @@ namespace JALVIVIK.Presentation.Presenters
         {
             if (string.IsNullOrEmpty(AppData.Parametros.profesor.nombre))
             {
-                this.view.MessageService.ShowError(messages.msgFirmaDirector);
+                this.view.MessageService.ShowError(Properties.Localization.TeacherNameRequired);
                 return string.Empty;
             }
             

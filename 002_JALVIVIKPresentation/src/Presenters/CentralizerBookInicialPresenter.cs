@@ -6,6 +6,7 @@
  */
 using System.Windows.Forms;
 using JALVIVIK.Controllers;
+using JALVIVIK.Models;
 using JALVIVIK.Models.DataModels;
 using JALVIVIK.Presentation.Views.ViewContracts;
 using Powersoft.Controls.Navigator;

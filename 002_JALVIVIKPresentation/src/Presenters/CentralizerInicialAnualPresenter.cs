@@ -231,9 +231,9 @@ namespace JALVIVIK.Presentation.Presenters
             // The timestamp down to the second gives each export its own file name.
             String tempPath = Path.Combine(Path.GetTempPath(), String.Format("Centralizador Anual Inicial de Calificacionesv2 {0}.pdf", DateTime.Now.ToString("yyMMdd_HHmmss")));
 
-            // Setting the sort on DefaultView also leaves dtmarks2's own view sorted by _AreaId.
+            // Setting the sort on DefaultView also leaves dtmarks2's own view sorted by list number.
             // ToTable copies the rows in that order into a separate table named "Datos".
-            dtmarks2.DefaultView.Sort = "_AreaId ASC";
+            dtmarks2.DefaultView.Sort = "Orden ASC";
             DataTable dt = dtmarks2.DefaultView.ToTable("Datos");
 
             // The report header comes from the global school and teacher parameters, and two logos

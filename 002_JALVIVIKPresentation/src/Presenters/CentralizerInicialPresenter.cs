@@ -14,7 +14,6 @@ using System.Collections.Generic;
 using System.Data;
 using JALVIVIK.Controllers;
 using JALVIVIK.Controllers.Models;
-using JALVIVIK.Controls.MessageService;
 using JALVIVIK.Infrastructure;
 using JALVIVIK.Infrastructure.Enums;
 using JALVIVIK.Infrastructure.WaitWindow;
@@ -22,7 +21,8 @@ using JALVIVIK.Models;
 using JALVIVIK.Models.DataModels;
 using JALVIVIK.Models.Interfaces;
 using JALVIVIK.Models.RPAFramework.Common;
-using JALVIVIK.Models.RPAFramework.PageRepository.NavigateTo;
+using JALVIVIK.Models.RPAFramework.PageRepository;
+using static JALVIVIK.Models.RPAFramework.PageRepository.NavigateTo;
 using JALVIVIK.Presentation.Views;
 using JALVIVIK.Presentation.Views.ViewContracts;
 using DevComponents.DotNetBar.SuperGrid;
@@ -144,7 +144,7 @@ namespace JALVIVIK.Presentation.Presenters
             var gridRow = this.view.Rows[index] as GridRow;
             // Rows.Find searches the primary key, so the student table must be keyed on the ci
             // value; when no student matches, the method returns without writing a file.
-            var estudiante = (Estudiante)AppBook.Get(AppBook.GetNameTableEstudiante(this.view.Curso)).Rows.Find(gridRow["ci"].Value);
+            var estudiante = (Estudiante)AppBook.Get(AppBook.GetNameTableEstudiante(this.view.Curso)).Rows.Find(gridRow["IdEstudiante"].Value);
             if (estudiante == null)
             {
                 return;
@@ -156,9 +156,9 @@ namespace JALVIVIK.Presentation.Presenters
             var table3 = GetTable(3);
 
             // The same ci value is the key in all three note tables and in the student table.
-            var rowGrado = table1.Rows.Find(gridRow["ci"].Value);
-            var rowArea = table2.Rows.Find(gridRow["ci"].Value);
-            var rowProfesor = table3.Rows.Find(gridRow["ci"].Value);
+            var rowGrado = table1.Rows.Find(gridRow["IdEstudiante"].Value);
+            var rowArea = table2.Rows.Find(gridRow["IdEstudiante"].Value);
+            var rowProfesor = table3.Rows.Find(gridRow["IdEstudiante"].Value);
 
             // A 45 mm top margin leaves space for the header that the END_PAGE handler draws; the
             // other three margins are 10 mm.
@@ -293,15 +293,15 @@ namespace JALVIVIK.Presentation.Presenters
                     cell = new Cell();
                     // Field<string> gives null for a DBNull note, and the ?? turns that into an
                     // empty cell.
-                    cell.Add(new Paragraph(rowGrado.Field<string>("nota") ?? string.Empty).SetTextAlignment(TextAlignment.JUSTIFIED)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
+                    cell.Add(new Paragraph(rowGrado.Field<string>("Promedio") ?? string.Empty).SetTextAlignment(TextAlignment.JUSTIFIED)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                     cell.SetFont(wd3).SetFontSize(8);
                     table5.AddCell(cell);
                     cell = new Cell();
-                    cell.Add(new Paragraph(rowArea.Field<string>("nota") ?? string.Empty).SetTextAlignment(TextAlignment.JUSTIFIED)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
+                    cell.Add(new Paragraph(rowArea.Field<string>("Promedio") ?? string.Empty).SetTextAlignment(TextAlignment.JUSTIFIED)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                     cell.SetFont(wd3).SetFontSize(8);
                     table5.AddCell(cell);
                     cell = new Cell();
-                    cell.Add(new Paragraph(rowProfesor.Field<string>("nota") ?? string.Empty).SetTextAlignment(TextAlignment.JUSTIFIED)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
+                    cell.Add(new Paragraph(rowProfesor.Field<string>("Promedio") ?? string.Empty).SetTextAlignment(TextAlignment.JUSTIFIED)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                     cell.SetFont(wd3).SetFontSize(8);
                     table5.AddCell(cell);
 
@@ -474,8 +474,8 @@ namespace JALVIVIK.Presentation.Presenters
             var fileName = $"libreta_{DateTime.Now.ToString("dd_MM_yyyy")}.pdf";
             var tempPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), fileName);
             // The sort stays on librefin.DefaultView after this method; ToTable copies the rows in
-            // surname, second surname, name order into a new table.
-            librefin.DefaultView.Sort = "paterno,materno,nombres";
+            // list-number order into a new table.
+            librefin.DefaultView.Sort = "Orden";
             var table = librefin.DefaultView.ToTable("tablaUsuarios");
             try
             {
@@ -557,10 +557,9 @@ namespace JALVIVIK.Presentation.Presenters
             try
             {
                 // Name pattern grade_parallel_abbr_count_estudiantes.pdf, e.g. grade 2, parallel
-                // B, abbreviation starting INI and 25 paths give 2_B_INI_25_estudiantes.pdf. The
-                // count includes paths skipped below, and an abbreviation shorter than three
-                // characters makes Substring throw.
-                var name = $"{view.Curso.grado}_{view.Curso.paralelo}_{view.Curso.nivel.abreviatura.Substring(0, 3)}_{archivosPath.Count}_estudiantes.pdf";
+                // B, level INICIAL and 25 paths give 2_B_INI_25_estudiantes.pdf. The
+                // count includes paths skipped below.
+                var name = $"{view.Curso.grado}_{view.Curso.paralelo}_{view.Curso.nivel.descripcion.Substring(0, 3)}_{archivosPath.Count}_estudiantes.pdf";
                 var company_folder_name = "ARCHIVOS DOCENTES";
 
 
@@ -609,7 +608,7 @@ namespace JALVIVIK.Presentation.Presenters
                 var table = AppBook.Get(AppBook.GetNameTableEstudiante(view.Curso));
                 // Folder name grade_parallel_abbr, matching the prefix of the file name MergePdf
                 // builds.
-                string nameCarpeta = view.Curso.grado + "_" + view.Curso.paralelo + "_" + view.Curso.nivel.abreviatura.Substring(0, 3);
+                string nameCarpeta = view.Curso.grado + "_" + view.Curso.paralelo + "_" + view.Curso.nivel.descripcion.Substring(0, 3);
                 var outputDir = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), $"Documentos {DateTime.Now.Year}", "ARCHIVOS DOCENTES", nameCarpeta);
                 UtilsFileInfo.OutputDir = new System.IO.DirectoryInfo(outputDir);
                 // The folder is cleared through UtilsFileInfo.DeleteFiles before any download, so
@@ -621,20 +620,20 @@ namespace JALVIVIK.Presentation.Presenters
                 DriverUtilities.folderDownload = outputDir;
                 DriverUtilities.browser = browser_id;
                 DriverUtilities.LaunchBrowser();
-                DriverUtilities.NavigateToURL("http://informacioneinf.sie.gob.bo/");
+                DriverUtilities.NavigateToURL(Constants.webpath_main);
 
                 // Uses the login data stored by DescargarLibretas.
                 AppLoginPage.Login(user, password);
 
                 // The role is only chosen when login lands on the role-selection page; it is
                 // picked by the unit's SIE code.
-                if (DriverUtilities.GetURL().Equals("http://informacioneinf.sie.gob.bo/login/PlataformaRD.aspx"))
+                if (DriverUtilities.GetURL().Equals(Constants.webpath_sesiones))
                 {
                     AppSessionPage.SelectRol(AppData.Parametros.unidad.sie);
                 }
                 // Each step works on the page left by the one before: unit, students, then shift,
                 // level, grade and parallel filters, then the table, so this order has to be kept.
-                DriverUtilities.NavigateToURL("http://informacioneinf.sie.gob.bo/sie/Principal.aspx");
+                DriverUtilities.NavigateToURL(Constants.webpath_academico_inscritos);
                 AppMenuPage.SelectUnidad();
                 AppMenuPage.SelectEstudiantes();
                 AppInfoEstudiantePage.SelectTurno(AppData.Parametros.unidad.turno);
@@ -644,11 +643,11 @@ namespace JALVIVIK.Presentation.Presenters
                 AppInfoEstudiantePage.SelectTable();
                 // The sorted copy sets the download order, which becomes the page order of the
                 // merged PDF.
-                librefin.DefaultView.Sort = "paterno,materno,nombres";
+                librefin.DefaultView.Sort = "Orden";
 
                 foreach (DataRow rwOriginal in librefin.DefaultView.ToTable("tablaUsuarios").Rows)
                 {
-                    var estudiante = (Estudiante)table.Rows.Find(rwOriginal.Field<string>("ci"));
+                    var estudiante = (Estudiante)table.Rows.Find(rwOriginal.Field<string>("IdEstudiante"));
                     // Only ACTIVO students are downloaded; an empty result means no file and
                     // nothing is added to the list.
                     if (estudiante.estado == StudentState.ACTIVO)
@@ -664,7 +663,7 @@ namespace JALVIVIK.Presentation.Presenters
             }
             catch (Exception ex)
             {
-                AppMenuPage.Clear();
+                NavigateTo.Clear();
                 DriverUtilities.Teardown();
                 throw new ApplicationException(ex.Message);
             }
@@ -677,7 +676,7 @@ namespace JALVIVIK.Presentation.Presenters
                 {
                     MergePdf(lista);
                 }
-                AppMenuPage.Clear();
+                NavigateTo.Clear();
                 DriverUtilities.Teardown();
             }
         }
@@ -715,15 +714,15 @@ namespace JALVIVIK.Presentation.Presenters
 
                 DriverUtilities.browser = browser_id;
                 DriverUtilities.LaunchBrowser();
-                DriverUtilities.NavigateToURL("http://informacioneinf.sie.gob.bo/");
+                DriverUtilities.NavigateToURL(Constants.webpath_main);
 
                 AppLoginPage.Login(user, password);
 
-                if (DriverUtilities.GetURL().Equals("http://informacioneinf.sie.gob.bo/login/PlataformaRD.aspx"))
+                if (DriverUtilities.GetURL().Equals(Constants.webpath_sesiones))
                 {
                     AppSessionPage.SelectRol(AppData.Parametros.unidad.sie);
                 }
-                DriverUtilities.NavigateToURL("http://informacioneinf.sie.gob.bo/sie/Principal.aspx");
+                DriverUtilities.NavigateToURL(Constants.webpath_academico_inscritos);
                 AppMenuPage.SelectUnidad();
                 AppMenuPage.SelectEstudiantes();
                 AppInfoEstudiantePage.SelectTurno(AppData.Parametros.unidad.turno);
@@ -732,7 +731,7 @@ namespace JALVIVIK.Presentation.Presenters
                 AppInfoEstudiantePage.SelectParalelo(view.Curso.paralelo);
                 AppInfoEstudiantePage.SelectTable();
 
-                librefin.DefaultView.Sort = "paterno,materno,nombres";
+                librefin.DefaultView.Sort = "Orden";
                 var datatabla = librefin.DefaultView.ToTable("tablaUsuarios");
 
                 // Walks librefin.Rows in their stored order, not in the sorted copy.
@@ -740,7 +739,7 @@ namespace JALVIVIK.Presentation.Presenters
                 {
                     // The student record is found by the same ci key used in the centralizer
                     // table.
-                    var estudiante = (Estudiante)table.Rows.Find(rwOriginal.Field<string>("ci"));
+                    var estudiante = (Estudiante)table.Rows.Find(rwOriginal.Field<string>("IdEstudiante"));
                     var value = GetRow_(rwOriginal);
                     if (estudiante.estado == StudentState.ACTIVO)
                     {
@@ -767,7 +766,7 @@ namespace JALVIVIK.Presentation.Presenters
             {
                 // Clean-up runs here and again in finally before the error goes up as an
                 // ApplicationException.
-                AppMenuPage.Clear();
+                NavigateTo.Clear();
                 DriverUtilities.Teardown();
                 throw new ApplicationException(ex.Message);
             }
@@ -775,7 +774,7 @@ namespace JALVIVIK.Presentation.Presenters
             {
 
 
-                AppMenuPage.Clear();
+                NavigateTo.Clear();
                 DriverUtilities.Teardown();
             }
         }
@@ -795,7 +794,7 @@ namespace JALVIVIK.Presentation.Presenters
                 Materno = row.Field<string>("materno"),
                 Nombres = row.Field<string>("nombres"),
                 Notas = new Dictionary<string, int>(),
-                Cualitativo = row.Field<string>("nota") ?? string.Empty
+                Cualitativo = row.Field<string>("Promedio") ?? string.Empty
             };
         }
 
@@ -822,7 +821,7 @@ namespace JALVIVIK.Presentation.Presenters
             var studentTable = AppBook.Get(AppBook.GetNameTableEstudiante(view.Curso));
             // ToTable below copies the rows in this sort order; the sort stays set on the shared
             // student table's DefaultView.
-            studentTable.DefaultView.Sort = "paterno,materno,nombres";
+            studentTable.DefaultView.Sort = "Orden";
 
 
 
@@ -890,9 +889,9 @@ namespace JALVIVIK.Presentation.Presenters
 
                         // Each student's P1 to P3 notes come from the three period tables, looked
                         // up by that student's ci.
-                        var gradoRow = gradoTable.Rows.Find(estudiante.Field<string>("ci"));
-                        var areaRow = areaTable.Rows.Find(estudiante.Field<string>("ci"));
-                        var profesorRow = profesorTable.Rows.Find(estudiante.Field<string>("ci"));
+                        var gradoRow = gradoTable.Rows.Find(estudiante.Field<string>("IdEstudiante"));
+                        var areaRow = areaTable.Rows.Find(estudiante.Field<string>("IdEstudiante"));
+                        var profesorRow = profesorTable.Rows.Find(estudiante.Field<string>("IdEstudiante"));
 
 
                         // A new grade table is built for each student, with the same cell order as
@@ -973,15 +972,15 @@ namespace JALVIVIK.Presentation.Presenters
                         cell.SetFont(wd3).SetFontSize(8);
                         table5.AddCell(cell);
                         cell = new Cell();
-                        cell.Add(new Paragraph(gradoRow.Field<string>("nota") ?? string.Empty).SetTextAlignment(TextAlignment.JUSTIFIED)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
+                        cell.Add(new Paragraph(gradoRow.Field<string>("Promedio") ?? string.Empty).SetTextAlignment(TextAlignment.JUSTIFIED)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                         cell.SetFont(wd3).SetFontSize(8);
                         table5.AddCell(cell);
                         cell = new Cell();
-                        cell.Add(new Paragraph(areaRow.Field<string>("nota") ?? string.Empty).SetTextAlignment(TextAlignment.JUSTIFIED)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
+                        cell.Add(new Paragraph(areaRow.Field<string>("Promedio") ?? string.Empty).SetTextAlignment(TextAlignment.JUSTIFIED)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                         cell.SetFont(wd3).SetFontSize(8);
                         table5.AddCell(cell);
                         cell = new Cell();
-                        cell.Add(new Paragraph(profesorRow.Field<string>("nota") ?? string.Empty).SetTextAlignment(TextAlignment.JUSTIFIED)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
+                        cell.Add(new Paragraph(profesorRow.Field<string>("Promedio") ?? string.Empty).SetTextAlignment(TextAlignment.JUSTIFIED)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                         cell.SetFont(wd3).SetFontSize(8);
                         table5.AddCell(cell);
 

@@ -108,7 +108,7 @@ namespace JALVIVIK.Presentation.Presenters
         public void PrintPreBookByStudent(IPreviewView view, int index)
         {
             GridRow gridRow = this.view.Rows[index] as GridRow;
-            Estudiante estudiante = (Estudiante)AppBook.Get(AppBook.GetNameTableEstudiante(this.view.Curso)).Rows.Find(gridRow["rude"].Value);
+            Estudiante estudiante = (Estudiante)AppBook.Get(AppBook.GetNameTableEstudiante(this.view.Curso)).Rows.Find(gridRow["IdEstudiante"].Value);
             // With no student record for this rude, no file is created and no preview is shown.
             if (estudiante == null) {
                 return;
@@ -118,9 +118,9 @@ namespace JALVIVIK.Presentation.Presenters
             DataTable table2 = GetDataTable(2);
             DataTable table3 = GetDataTable(3);
 
-            DataRow row1 = table1.Rows.Find(gridRow["rude"].Value);
-            DataRow row2 = table2.Rows.Find(gridRow["rude"].Value);
-            DataRow row3 = table3.Rows.Find(gridRow["rude"].Value);
+            DataRow row1 = table1.Rows.Find(gridRow["IdEstudiante"].Value);
+            DataRow row2 = table2.Rows.Find(gridRow["IdEstudiante"].Value);
+            DataRow row3 = table3.Rows.Find(gridRow["IdEstudiante"].Value);
 
             // As in PreBookPdf, the 45 mm value becomes the top margin under iText's (top, right,
             // bottom, left) order.
@@ -484,7 +484,7 @@ namespace JALVIVIK.Presentation.Presenters
             filePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), fileName);
 
             // The table is sorted by nco, and the PDF is built from that sorted copy.
-            this.dataTable.DefaultView.Sort = "nco";
+            this.dataTable.DefaultView.Sort = "Orden";
             DataTable table = this.dataTable.DefaultView.ToTable(false);
 
             try
@@ -557,11 +557,10 @@ namespace JALVIVIK.Presentation.Presenters
         {
             try
             {
-                // Name layout is grado_paralelo_first three letters of the level abbreviation_file
-                // count_.pdf. For example, grade 5, parallel A, abbreviation "SECUNDARIA" and 30
-                // files give "5_A_SEC_30_.pdf". The abbreviation must have at least three
-                // characters, or Substring throws, and the catch below discards that error.
-                var titulo = $"{view.Curso.grado}_{view.Curso.paralelo}_{view.Curso.nivel.abreviatura.Substring(0, 3)}_{archivos.Count}_.pdf";
+                // Name layout is grado_paralelo_first three letters of the level name_file
+                // count_.pdf. For example, grade 5, parallel A, level "SECUNDARIA" and 30
+                // files give "5_A_SEC_30_.pdf".
+                var titulo = $"{view.Curso.grado}_{view.Curso.paralelo}_{view.Curso.nivel.descripcion.Substring(0, 3)}_{archivos.Count}_.pdf";
                 var dirPersonal = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), $"_{DateTime.Now.Year}", "prelibretas");
                 UtilsFileInfo.OutputDir = new DirectoryInfo(dirPersonal);
 
@@ -600,7 +599,7 @@ namespace JALVIVIK.Presentation.Presenters
                 // merged PDF.
                 DataTable tableT = AppBook.Get(AppBook.GetNameTableEstudiante(view.Curso));
 
-                var curso = $"{view.Curso.nivel.abreviatura.Substring(0, 3)}_{view.Curso.grado}_{view.Curso.paralelo}";
+                var curso = $"{view.Curso.nivel.descripcion.Substring(0, 3)}_{view.Curso.grado}_{view.Curso.paralelo}";
                 queryFeatures = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), $"_{DateTime.Now.Year}", "prelibretas", curso);
                 UtilsFileInfo.OutputDir = new DirectoryInfo(queryFeatures);
                 UtilsFileInfo.DeleteFiles();
@@ -628,20 +627,20 @@ namespace JALVIVIK.Presentation.Presenters
 
                 // The portal filters cascade, so the order matters: shift, then level, then grade,
                 // then parallel, then the student table.
-                AppInfoEstudiantePage.SelectTurno(value: AppData.Parametros.unidad.turno);
-                AppInfoEstudiantePage.SelectNivel(value: view.Curso.nivel.abreviatura);
-                AppInfoEstudiantePage.SeletGrado(value: view.Curso.grado);
-                AppInfoEstudiantePage.SelectParalelo(value: view.Curso.paralelo);
+                AppInfoEstudiantePage.SelectTurno(AppData.Parametros.unidad.turno);
+                AppInfoEstudiantePage.SelectNivel(view.Curso.nivel.abreviatura);
+                AppInfoEstudiantePage.SeletGrado(view.Curso.grado);
+                AppInfoEstudiantePage.SelectParalelo(view.Curso.paralelo);
                 AppInfoEstudiantePage.SelectTable();
 
                 // Rows are sorted by nco, so report cards are downloaded in list order and the
                 // merged PDF follows that order.
-                this.dataTable.DefaultView.Sort = "nco";
+                this.dataTable.DefaultView.Sort = "Orden";
                 DataTable table = this.dataTable.DefaultView.ToTable(false);
 
                 foreach (DataRow row in table.Rows)
                 {
-                    Estudiante student = (Estudiante)tableT.Rows.Find(row.Field<int>("rude"));
+                    Estudiante student = (Estudiante)tableT.Rows.Find(row.Field<string>("IdEstudiante"));
 
                     // Only students whose state is INSCRITO get a report card. A download that
                     // returns an empty name is not added, so it is left out of the merge.
@@ -733,13 +732,13 @@ namespace JALVIVIK.Presentation.Presenters
                 AppMenuPage.SelectUnidad();
                 AppMenuPage.SelectEstudiantes();
 
-                AppInfoEstudiantePage.SelectTurno(value: AppData.Parametros.unidad.turno);
-                AppInfoEstudiantePage.SelectNivel(value: view.Curso.nivel.abreviatura);
-                AppInfoEstudiantePage.SeletGrado(value: view.Curso.grado);
-                AppInfoEstudiantePage.SelectParalelo(value: view.Curso.paralelo);
+                AppInfoEstudiantePage.SelectTurno(AppData.Parametros.unidad.turno);
+                AppInfoEstudiantePage.SelectNivel(view.Curso.nivel.abreviatura);
+                AppInfoEstudiantePage.SeletGrado(view.Curso.grado);
+                AppInfoEstudiantePage.SelectParalelo(view.Curso.paralelo);
                 AppInfoEstudiantePage.SelectTable();
 
-                this.dataTable.DefaultView.Sort = "nco";
+                this.dataTable.DefaultView.Sort = "Orden";
                 DataTable table = this.dataTable.DefaultView.ToTable(false);
                 // The subject list for the level must be loaded before SetNotas, since notes are
                 // entered per subject.
@@ -749,7 +748,7 @@ namespace JALVIVIK.Presentation.Presenters
                 // above.
                 foreach (DataRow row in this.dataTable.Rows)
                 {
-                    Estudiante estudiante = (Estudiante)tableT.Rows.Find(row.Field<int>("rude"));
+                    Estudiante estudiante = (Estudiante)tableT.Rows.Find(row.Field<string>("IdEstudiante"));
                     CentralizadorEx centralizadorEx = GetCentralizador(row);
 
                     if (estudiante.estado == Infrastructure.Enums.StudentState.INSCRITO)
@@ -850,7 +849,7 @@ namespace JALVIVIK.Presentation.Presenters
         public string PreBookPdf()
         {
             DataTable dataTableS = AppBook.Get(AppBook.GetNameTableEstudiante(view.Curso));
-            dataTableS.DefaultView.Sort = "nco";
+            dataTableS.DefaultView.Sort = "Orden";
 
             DataTable dataTable = dataTableS.DefaultView.ToTable();
 
@@ -925,9 +924,9 @@ namespace JALVIVIK.Presentation.Presenters
                         Estudiante student = (Estudiante)row;
                         // Each student is looked up by rude in all three term tables. A student
                         // missing from any of them gets a null row here.
-                        DataRow row1c = table1.Rows.Find(row["rude"]);
-                        DataRow row2c = table2.Rows.Find(row["rude"]);
-                        DataRow row3c = table3.Rows.Find(row["rude"]);
+                        DataRow row1c = table1.Rows.Find(row["IdEstudiante"]);
+                        DataRow row2c = table2.Rows.Find(row["IdEstudiante"]);
+                        DataRow row3c = table3.Rows.Find(row["IdEstudiante"]);
 
                         Table tblPFront = new Table(UnitValue.CreatePercentArray(columnasTit));
                         tblPFront.SetWidth(UnitValue.CreatePercentValue(100));

@@ -75,10 +75,10 @@ namespace JALVIVIK.Presentation.Presenters
                     iCursoRepository.Insert(current);
                     AppCreate.TableStudent(current);
 
-                    // Initial-level groups ("BI") get their own note, centralizer and yearly
+                    // Initial-level groups get their own note, centralizer and yearly
                     // tables and link their subjects first; all other levels share the
                     // subject-based centralizer path.
-                    if (current.nivel.abreviatura.Equals("BI"))
+                    if (current.nivel.abreviatura.Equals(Presentation.Constants.InicialAbreviatura))
                     {
                         LoadModuleSubject(current);
                         AppCreate.TableAntropometrica(current);
@@ -117,9 +117,9 @@ namespace JALVIVIK.Presentation.Presenters
                     }
                     else
                     {
-                        // "AU" groups get attendance tables and three auxiliary attendance tables.
+                        // Primary groups get attendance tables and three auxiliary attendance tables.
                         // They still fall through to the shared centralizer setup below.
-                        if (current.nivel.abreviatura.Equals("AU"))
+                        if (current.nivel.abreviatura.Equals(Presentation.Constants.PrimariAbreviatura))
                         {
                             AppCreate.TableAssistance(current, 2);
                             AppCreate.TableAssistance(current, 3);

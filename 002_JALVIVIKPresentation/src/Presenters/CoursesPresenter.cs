@@ -1,5 +1,6 @@
 namespace JALVIVIK.Presentation.Presenters
 {
+    using CP.Localization;
     using JALVIVIK.Models;
     using JALVIVIK.Models.DataModels;
     using JALVIVIK.Models.Interfaces;
@@ -9,6 +10,7 @@ namespace JALVIVIK.Presentation.Presenters
     using System.Collections.Generic;
     using System.Diagnostics;
     using System.Linq;
+    using Level = JALVIVIK.Presentation.Level;
 
     /// <summary>
     /// Creates many class groups at once, one for each ticked section (A to G) of every grade in
@@ -146,7 +148,7 @@ namespace JALVIVIK.Presentation.Presenters
 
                     // The per-group table setup follows the same branches and period numbers as
                     // the single-group add.
-                    if (current.nivel.abreviatura.Equals("BI"))
+                    if (current.nivel.abreviatura.Equals(Presentation.Constants.InicialAbreviatura))
                     {
                         LoadModuleSubject(current);
                         AppCreate.TableAntropometrica(current);
@@ -181,7 +183,7 @@ namespace JALVIVIK.Presentation.Presenters
                     }
                     else
                     {
-                        if (current.nivel.abreviatura.Equals("AU"))
+                        if (current.nivel.abreviatura.Equals(Presentation.Constants.PrimariAbreviatura))
                         {
                             AppCreate.TableAssistance(current, 2);
                             AppCreate.TableAssistance(current, 3);
@@ -309,7 +311,7 @@ namespace JALVIVIK.Presentation.Presenters
             return new CursoParalelo()
             {
                 Grado = c.Grado,
-                Nivel = levels.First(l => l.Equals(Level.INICIAL))
+                Nivel = levels.First(l => l.Id.Equals(Level.INICIAL))
             };
         }
 
@@ -318,7 +320,7 @@ namespace JALVIVIK.Presentation.Presenters
             return new CursoParalelo()
             {
                 Grado = c.Grado,
-                Nivel = levels.First(l => l.Equals(Level.PRIMARIA))
+                Nivel = levels.First(l => l.Id.Equals(Level.PRIMARIA))
             };
         }
 
@@ -327,7 +329,7 @@ namespace JALVIVIK.Presentation.Presenters
             return new CursoParalelo()
             {
                 Grado = c.Grado,
-                Nivel = levels.First(l => l.Equals(Level.BACHILLERATO))
+                Nivel = levels.First(l => l.Id.Equals(Level.BACHILLERATO))
             };
         }
     }

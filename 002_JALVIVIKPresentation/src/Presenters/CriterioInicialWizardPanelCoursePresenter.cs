@@ -23,8 +23,8 @@ namespace JALVIVIK.Presentation.Presenters
         {
             _view = view;
             _cursoRepository = RepositoryFactory.GetCursoRepository();
-            // Only courses whose ausente flag is false are offered.
-            _view.Cursos = _cursoRepository.GetAll().Where(c => c.ausente == false).ToList();
+            // Every course of the grade book is offered (a course holds no absence flag).
+            _view.Cursos = _cursoRepository.GetAll().ToList();
         }
     }
 }

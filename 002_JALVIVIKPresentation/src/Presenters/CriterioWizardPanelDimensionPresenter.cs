@@ -30,21 +30,21 @@ namespace JALVIVIK.Presentation.Presenters
             _dt = CS.Get(CS.GetNameTableCalificacion(cm, periodo.id));
 
             _criterios = new Dictionary<string, List<Criterio>>();
-            // Only columns tagged with a "Nota" extended property are criteria; columns whose name
-            // starts with "Calificar" are skipped even when tagged.
+            // Only columns tagged with an area (GroupFirst) are criteria; the area's DIMENSION
+            // column is skipped even though tagged.
             foreach (DataColumn col in _dt.Columns)
-                if (col.ExtendedProperties.ContainsKey("Nota") && !col.ColumnName.StartsWith("Calificar"))
+                if (col.ExtendedProperties.ContainsKey("GroupFirst") && !col.ColumnName.StartsWith("DIMENSION"))
                 {
-                    // Groups are keyed by the "Nota" value as a string; a group list is created
+                    // Groups are keyed by the GroupFirst value as a string; a group list is created
                     // the first time that value is seen.
-                    if (!_criterios.ContainsKey(col.ExtendedProperties["Nota"].ToString()))
+                    if (!_criterios.ContainsKey(col.ExtendedProperties["GroupFirst"].ToString()))
                     {
-                        _criterios.Add(col.ExtendedProperties["Nota"].ToString(), new List<Criterio>());
+                        _criterios.Add(col.ExtendedProperties["GroupFirst"].ToString(), new List<Criterio>());
                     }
 
                     // Caption becomes the description and the column name identifies the
                     // criterion; Index is always 0 and Dimension always null here.
-                    _criterios[col.ExtendedProperties["Nota"].ToString()].Add(new Criterio() { Descripcion = col.Caption, Index = 0, Name = col.ColumnName, Dimension = null });
+                    _criterios[col.ExtendedProperties["GroupFirst"].ToString()].Add(new Criterio() { Descripcion = col.Caption, Index = 0, Name = col.ColumnName, Dimension = null });
                 }
 
             _view.Criterios = _criterios;

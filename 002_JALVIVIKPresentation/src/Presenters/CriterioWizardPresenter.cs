@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using JALVIVIK.Infrastructure.Presentation;
 using JALVIVIK.Localization;
 using JALVIVIK.Presentation.Views.ViewContracts;
 using JALVIVIK.CoreServices;

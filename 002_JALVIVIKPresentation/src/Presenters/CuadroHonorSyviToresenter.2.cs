@@ -13,6 +13,7 @@ namespace JALVIVIK.Presentation.Presenters
     using System.IO;
     using System.Linq;
     using iText.Kernel.Colors;
+    using iText.Kernel.Events;
     using iText.Kernel.Font;
     using iText.Kernel.Geom;
     using iText.Kernel.Pdf;
@@ -117,21 +118,21 @@ namespace JALVIVIK.Presentation.Presenters
                     // notice.
                     foreach (DataRow item in AppBook.Get(dic.Key).Rows)
                     {
-                        if (estudiantes.Rows.Find(item.Field<int>("idestudiante")) != null)
+                        if (estudiantes.Rows.Find(item.Field<string>("IdEstudiante")) != null)
                         {
                             Estudiante est;
 
                             // The found row is cast to Estudiante, so the student table must hold
                             // rows of that type. Setting curso changes the shared row itself, and
                             // that course id is what later ties the student back to its course.
-                            est = (Estudiante)estudiantes.Rows.Find(item.Field<int>("idestudiante"));
+                            est = (Estudiante)estudiantes.Rows.Find(item.Field<string>("IdEstudiante"));
                             est.curso = curso.id;
 
                             datos.Add(new CentralizadorNotas()
                             {
                                 Estudiante = est,
                                 Periodo = dic.Value,
-                                Nota = item.Field<decimal>("nota"),
+                                Nota = item.Field<decimal>("Total"),
                             });
                         }
                     }
@@ -150,13 +151,12 @@ namespace JALVIVIK.Presentation.Presenters
                 // and section. Paralelos, grados and general are all derived from this list and
                 // nothing else.
                 this.centralizador = pivotTable.ToList(cursos);
-                // The students are grouped by section into one honor block each, and the blocks
-                // are ordered by Codigo. This default build uses the CuadroHonor2 constructor
-                // without an explicit count.
-                this.paralelos = this.centralizador.GroupBy(x => x.Paralelo, (key, g) => new CuadroHonor2(g)).OrderBy(x => x.Codigo).ToList();
+                // The students are grouped by section into one honor block each, holding the five
+                // best averages, and the blocks are ordered by their key.
+                this.paralelos = this.centralizador.GroupBy(x => x.Paralelo, (key, g) => new CuadroHonor2 { Key = key, Datos = g.OrderByDescending(b => b.Promedio).Take(5).ToList() }).OrderBy(x => x.Key).ToList();
                 this.view.Paralelos = this.paralelos;
 
-                this.grados = this.centralizador.GroupBy(x => x.Grado, (key, g) => new CuadroHonor2(g)).OrderBy(x => x.Codigo).ToList();
+                this.grados = this.centralizador.GroupBy(x => x.Grado, (key, g) => new CuadroHonor2 { Key = key, Datos = g.OrderByDescending(b => b.Promedio).Take(5).ToList() }).OrderBy(x => x.Key).ToList();
                 this.view.Grados = this.grados;
 
                 // The overall ranking starts at five places. Students with equal Promedio keep
@@ -173,12 +173,12 @@ namespace JALVIVIK.Presentation.Presenters
         public void Change_Cantidad(int cantidad)
         {
             // The blocks are rebuilt from the stored centralizador rather than reloaded, so the
-            // grades are not read again. autocount: false together with cantidad sets the number
-            // of places, instead of the default used in LoadDatos.
-            this.paralelos = this.centralizador.GroupBy(x => x.Paralelo, (key, g) => new CuadroHonor2(g, cantidad, autocount: false)).OrderBy(x => x.Codigo).ToList();
+            // grades are not read again. cantidad sets the number of places, instead of the five
+            // used in LoadDatos.
+            this.paralelos = this.centralizador.GroupBy(x => x.Paralelo, (key, g) => new CuadroHonor2 { Key = key, Datos = g.OrderByDescending(b => b.Promedio).Take(cantidad).ToList() }).OrderBy(x => x.Key).ToList();
             this.view.Paralelos = this.paralelos;
 
-            this.grados = this.centralizador.GroupBy(x => x.Grado, (key, g) => new CuadroHonor2(g, cantidad, autocount: false)).OrderBy(x => x.Codigo).ToList();
+            this.grados = this.centralizador.GroupBy(x => x.Grado, (key, g) => new CuadroHonor2 { Key = key, Datos = g.OrderByDescending(b => b.Promedio).Take(cantidad).ToList() }).OrderBy(x => x.Key).ToList();
             this.view.Grados = this.grados;
 
             // Take returns fewer rows when there are fewer students than cantidad, and an empty

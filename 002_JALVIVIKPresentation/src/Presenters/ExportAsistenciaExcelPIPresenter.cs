@@ -113,7 +113,7 @@ namespace JALVIVIK.Presentation.Presenters
 
                         excelBook.AddDataSchoolAttendance(AppData.Parametros.profesor, AppData.Parametros.unidad, _view.SelectMes.Id, cursoMatriculas);
 
-                        excelBook.AddLogoAsistencia(_repoSt.DownloadImage("logo/logo.png"));
+                        excelBook.AddLogoAsistencia(_repoSt.DownloadImage("idLogoMinisterio"));
                     }
 
                     // Saved once after the loop, so an exception on any class leaves no workbook
@@ -140,7 +140,7 @@ namespace JALVIVIK.Presentation.Presenters
                             excel.FillCuadroAtendance(totales);
                             excel.FillDataSchool(AppData.Parametros.profesor, AppData.Parametros.unidad,
                                 _view.SelectMes, curso);
-                            excel.Logo2(_repoSt.DownloadImage("logo/logo.png"));
+                            excel.Logo2(_repoSt.DownloadImage("idLogoMinisterio"));
                             excel.Save();
                         }
                     }
@@ -162,7 +162,7 @@ namespace JALVIVIK.Presentation.Presenters
         #region .aux
 
         /// <summary>
-        /// Fills the totals and returns the rows sorted by codigoUDE. Every row must hold a
+        /// Fills the totals and returns the rows sorted by Codigo. Every row must hold a
         /// non-null int in each counted column, or Field&lt;int&gt; throws. An empty table makes
         /// Average throw, which ends the whole export.
         /// </summary>
@@ -170,25 +170,25 @@ namespace JALVIVIK.Presentation.Presenters
         {
             var dt = AppBook.Get(path);
 
-            totales.SumAsistencia = dt.AsEnumerable().Sum(r => r.Field<int>("asistencia"));
-            totales.SumLicencia = dt.AsEnumerable().Sum(r => r.Field<int>("licencia"));
-            totales.SumFalta = dt.AsEnumerable().Sum(r => r.Field<int>("falta"));
-            totales.SumAtraso = dt.AsEnumerable().Sum(r => r.Field<int>("atraso"));
-            totales.SumDiasTrabajado = dt.AsEnumerable().Sum(r => r.Field<int>("trabajo"));
-            totales.PromAsistencia = dt.AsEnumerable().Average(r => r.Field<int>("asistencia"));
-            totales.PromLicencia = dt.AsEnumerable().Average(r => r.Field<int>("licencia"));
-            totales.PromFalta = dt.AsEnumerable().Average(r => r.Field<int>("falta"));
-            totales.PromAtraso = dt.AsEnumerable().Average(r => r.Field<int>("atraso"));
-            totales.PromDiasTrabajado = dt.AsEnumerable().Average(r => r.Field<int>("trabajo"));
+            totales.SumAsistencia = dt.AsEnumerable().Sum(r => r.Field<int>("Asistencia"));
+            totales.SumLicencia = dt.AsEnumerable().Sum(r => r.Field<int>("Falta"));
+            totales.SumFalta = dt.AsEnumerable().Sum(r => r.Field<int>("Permiso"));
+            totales.SumAtraso = dt.AsEnumerable().Sum(r => r.Field<int>("Atraso"));
+            totales.SumDiasTrabajado = dt.AsEnumerable().Sum(r => r.Field<int>("DiasTrabajados"));
+            totales.PromAsistencia = dt.AsEnumerable().Average(r => r.Field<int>("Asistencia"));
+            totales.PromLicencia = dt.AsEnumerable().Average(r => r.Field<int>("Falta"));
+            totales.PromFalta = dt.AsEnumerable().Average(r => r.Field<int>("Permiso"));
+            totales.PromAtraso = dt.AsEnumerable().Average(r => r.Field<int>("Atraso"));
+            totales.PromDiasTrabajado = dt.AsEnumerable().Average(r => r.Field<int>("DiasTrabajados"));
 
-            dt.DefaultView.Sort = "codigoUDE ASC";
+            dt.DefaultView.Sort = "Codigo ASC";
             // Sorting goes through the view and a copy, so the cached table is left in its
             // original order.
             return dt.DefaultView.ToTable("dt");
         }
 
         /// <summary>
-        /// Only columns tagged with a "Mes" extended property count as day columns; the caption
+        /// Only columns tagged with a "GroupFirst" (month) extended property count as day columns; the caption
         /// becomes the day label.
         /// </summary>
         List<FechaAsistencia> GetAttendanceFecha(string path)
@@ -197,14 +197,14 @@ namespace JALVIVIK.Presentation.Presenters
             var tb = AppBook.Get(path);
             foreach (DataColumn column in tb.Columns)
             {
-                if (column.ExtendedProperties.ContainsKey("Mes"))
+                if (column.ExtendedProperties.ContainsKey("GroupFirst"))
                 {
-                    // The parse result is discarded; the call only throws if the column's "name"
-                    // property is not in yyyy_MM_dd form, which stops the export.
-                    DateTime.ParseExact(column.ExtendedProperties["name"].ToString(), "yyyy_MM_dd", null);
+                    // The parse result is discarded; the call only throws if the column's "Fecha"
+                    // property is not in yyyy-MM-dd form, which stops the export.
+                    DateTime.ParseExact(column.ExtendedProperties["Fecha"].ToString(), AppData.DefaultFilterFormatYearMonthDay, null);
                     columnasFechas.Add(new FechaAsistencia()
                     {
-                        Mes = column.ExtendedProperties["Mes"].ToString(),
+                        Mes = column.ExtendedProperties["GroupFirst"].ToString(),
                         Dia = column.Caption,
                     });
                 }

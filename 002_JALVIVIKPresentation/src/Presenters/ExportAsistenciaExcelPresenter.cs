@@ -52,7 +52,7 @@ namespace JALVIVIK.Presentation.Presenters
             var fecha = DateTime.Now;
             // A period matches when today falls inclusively between its start and end; between
             // periods nothing is preselected and the previous choice stays.
-            var periodo = AppData.Periodos.FirstOrDefault(x => x.inicio <= fecha && fecha <= x.fin);
+            var periodo = AppData.Periodos.FirstOrDefault(x => x.fechaInicio <= fecha && fecha <= x.fechaFinal);
             if (periodo != null)
             {
                 _view.Periodo = periodo.id;
@@ -90,7 +90,7 @@ namespace JALVIVIK.Presentation.Presenters
 
                         excelBook.AddDataSchoolAttendance(AppData.Parametros.profesor, AppData.Parametros.unidad, _view.SelectPeriodo.id, cursoMateria);
 
-                        excelBook.AddLogoAsistencia(_repoSt.DownloadImage("logo/logo.png"));
+                        excelBook.AddLogoAsistencia(_repoSt.DownloadImage("idLogoMinisterio"));
                     }
 
                     // Saved only after every class succeeds; a failure on any class writes
@@ -117,7 +117,7 @@ namespace JALVIVIK.Presentation.Presenters
                             excel.FillCuadroAtendance(totales);
                             excel.FillDataSchool(AppData.Parametros.profesor, AppData.Parametros.unidad,
                                 _view.SelectPeriodo, cursoMateria);
-                            excel.Logo2(_repoSt.DownloadImage("logo/logo.png"));
+                            excel.Logo2(_repoSt.DownloadImage("idLogoMinisterio"));
                             excel.Save();
                         }
                     }
@@ -138,25 +138,25 @@ namespace JALVIVIK.Presentation.Presenters
         #region .aux
 
         /// <summary>
-        /// Same totals as the monthly export, but rows are ordered by codigoEstudiante. Null cells
+        /// Same totals as the monthly export, but rows are ordered by Codigo. Null cells
         /// make Field&lt;int&gt; throw, and an empty table makes Average throw.
         /// </summary>
         DataTable GetDatactendance(string path, ref CuadroAsistencia totales)
         {
             var dt = AppBook.Get(path);
 
-            totales.SumAsistencia = dt.AsEnumerable().Sum(r => r.Field<int>("asistencia"));
-            totales.SumLicencia = dt.AsEnumerable().Sum(r => r.Field<int>("licencia"));
-            totales.SumFalta = dt.AsEnumerable().Sum(r => r.Field<int>("falta"));
-            totales.SumAtraso = dt.AsEnumerable().Sum(r => r.Field<int>("atraso"));
-            totales.SumDiasTrabajado = dt.AsEnumerable().Sum(r => r.Field<int>("trabajo"));
-            totales.PromAsistencia = dt.AsEnumerable().Average(r => r.Field<int>("asistencia"));
-            totales.PromLicencia = dt.AsEnumerable().Average(r => r.Field<int>("licencia"));
-            totales.PromFalta = dt.AsEnumerable().Average(r => r.Field<int>("falta"));
-            totales.PromAtraso = dt.AsEnumerable().Average(r => r.Field<int>("atraso"));
-            totales.PromDiasTrabajado = dt.AsEnumerable().Average(r => r.Field<int>("trabajo"));
+            totales.SumAsistencia = dt.AsEnumerable().Sum(r => r.Field<int>("Asistencia"));
+            totales.SumLicencia = dt.AsEnumerable().Sum(r => r.Field<int>("Falta"));
+            totales.SumFalta = dt.AsEnumerable().Sum(r => r.Field<int>("Permiso"));
+            totales.SumAtraso = dt.AsEnumerable().Sum(r => r.Field<int>("Atraso"));
+            totales.SumDiasTrabajado = dt.AsEnumerable().Sum(r => r.Field<int>("DiasTrabajados"));
+            totales.PromAsistencia = dt.AsEnumerable().Average(r => r.Field<int>("Asistencia"));
+            totales.PromLicencia = dt.AsEnumerable().Average(r => r.Field<int>("Falta"));
+            totales.PromFalta = dt.AsEnumerable().Average(r => r.Field<int>("Permiso"));
+            totales.PromAtraso = dt.AsEnumerable().Average(r => r.Field<int>("Atraso"));
+            totales.PromDiasTrabajado = dt.AsEnumerable().Average(r => r.Field<int>("DiasTrabajados"));
 
-            dt.DefaultView.Sort = "codigoEstudiante ASC";
+            dt.DefaultView.Sort = "Codigo ASC";
             return dt.DefaultView.ToTable("dt");
         }
 
@@ -166,13 +166,13 @@ namespace JALVIVIK.Presentation.Presenters
             var tb = AppBook.Get(path);
             foreach (DataColumn column in tb.Columns)
             {
-                if (column.ExtendedProperties.ContainsKey("Mes"))
+                if (column.ExtendedProperties.ContainsKey("GroupFirst"))
                 {
                     // Result unused; this only validates the date name and throws on a bad one.
-                    DateTime.ParseExact(column.ExtendedProperties["name"].ToString(), "yyyy_MM_dd", null);
+                    DateTime.ParseExact(column.ExtendedProperties["Fecha"].ToString(), AppData.DefaultFilterFormatYearMonthDay, null);
                     columnasFechas.Add(new FechaAsistencia()
                     {
-                        Mes = column.ExtendedProperties["Mes"].ToString(),
+                        Mes = column.ExtendedProperties["GroupFirst"].ToString(),
                         Dia = column.Caption,
                     });
                 }

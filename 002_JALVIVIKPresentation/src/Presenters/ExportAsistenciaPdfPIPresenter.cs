@@ -73,8 +73,8 @@ namespace JALVIVIK.Presentation.Presenters
                         model = new PdfsModel
                         {
                             Page = AppData.PageSettingsAttendance,
-                            Logo1 = _storageRepository.DownloadImage("ETA"),
-                            Logo2 = _storageRepository.DownloadImage("MINEDU"),
+                            Logo1 = _storageRepository.DownloadImage("idLogoAnterior"),
+                            Logo2 = _storageRepository.DownloadImage("idLogoMinisterio"),
                             Distrito = AppData.Parametros.unidad.distrito,
                             UnidadEducativa = AppData.Parametros.unidad.nombre,
                             Titulo = "CUADRO DE ASISTENCIA " + AppData.NameMeses[_view.SelectedMes.Id],
@@ -104,9 +104,9 @@ namespace JALVIVIK.Presentation.Presenters
                 {
                     foreach (GridRow item in _view.Rows)
                     {
-                        // The direct cast to bool throws if the Seleccionar cell value is null,
+                        // The direct cast to bool throws if the Sel cell value is null,
                         // and the outer catch then ends the whole export with no folder opened.
-                        if ((bool)item.Cells["Seleccionar"].Value)
+                        if ((bool)item.Cells["Sel"].Value)
                         {
                             Curso curso = item.Tag as Curso;
                             filePath = GenerarRegistroIndividual(curso);
@@ -118,21 +118,21 @@ namespace JALVIVIK.Presentation.Presenters
                             {
                                 // On success the cell shows "Generar" and keeps the real path in
                                 // Tag; anything reading the path must use Tag, not Value.
-                                item.Cells["RutaArchivo"].Value = "Generar";
-                                item.Cells["RutaArchivo"].Tag = filePath;
+                                item.Cells["Pdf"].Value = "Generar";
+                                item.Cells["Pdf"].Tag = filePath;
                             }
                             else
                             {
-                                item.Cells["RutaArchivo"].Value = filePath;
-                                item.Cells["RutaArchivo"].Tag = null;
+                                item.Cells["Pdf"].Value = filePath;
+                                item.Cells["Pdf"].Tag = null;
                             }
                         }
                         else
                         {
                             // Unselected rows are cleared so results from an earlier export do not
                             // stay next to classes that were not produced this time.
-                            item.Cells["RutaArchivo"].Value = string.Empty;
-                            item.Cells["RutaArchivo"].Tag = null;
+                            item.Cells["Pdf"].Value = string.Empty;
+                            item.Cells["Pdf"].Tag = null;
                         }
                     }
                 }
@@ -153,7 +153,7 @@ namespace JALVIVIK.Presentation.Presenters
             foreach (var curso in cursos)
             {
                 string tbl_name = AppBook.GetNameTableAsistencia(curso, mes);
-                AppBook.Get(tbl_name).DefaultView.Sort = "id_estudiante ASC";
+                AppBook.Get(tbl_name).DefaultView.Sort = "IdEstudiante ASC";
                 // ToTable copies the sorted view, so rows reach the report ordered by
                 // id_estudiante; the sort stays set on the shared table's DefaultView afterwards.
                 System.Data.DataTable sd = AppBook.Get(tbl_name).DefaultView.ToTable("Local");                
@@ -165,17 +165,17 @@ namespace JALVIVIK.Presentation.Presenters
                     TableDatos = sd.GetTableAsistencia(),
                     Cuadro = new CuadroAsistencia
                     {
-                        SumAsistencia = sd.AsEnumerable().Sum(z => z.Field<int>("Asistencias")),
-                        SumLicencia = sd.AsEnumerable().Sum(z => z.Field<int>("Licencias")),
-                        SumFalta = sd.AsEnumerable().Sum(z => z.Field<int>("Faltas")),
-                        SumAtraso = sd.AsEnumerable().Sum(z => z.Field<int>("Atrasos")),
-                        SumDiasTrabajado = sd.AsEnumerable().Sum(z => z.Field<int>("Trabados")),
+                        SumAsistencia = sd.AsEnumerable().Sum(z => z.Field<int>("Asistencia")),
+                        SumLicencia = sd.AsEnumerable().Sum(z => z.Field<int>("Falta")),
+                        SumFalta = sd.AsEnumerable().Sum(z => z.Field<int>("Permiso")),
+                        SumAtraso = sd.AsEnumerable().Sum(z => z.Field<int>("Atraso")),
+                        SumDiasTrabajado = sd.AsEnumerable().Sum(z => z.Field<int>("DiasTrabajados")),
 
-                        PromAsistencia = sd.AsEnumerable().Average(z => z.Field<int>("Asistencias")),
-                        PromLicencia = sd.AsEnumerable().Average(z => z.Field<int>("Licencias")),
-                        PromFalta = sd.AsEnumerable().Average(z => z.Field<int>("Faltas")),
-                        PromAtraso = sd.AsEnumerable().Average(z => z.Field<int>("Atrasos")),
-                        PromDiasTrabajado = sd.AsEnumerable().Average(z => z.Field<int>("Trabados"))
+                        PromAsistencia = sd.AsEnumerable().Average(z => z.Field<int>("Asistencia")),
+                        PromLicencia = sd.AsEnumerable().Average(z => z.Field<int>("Falta")),
+                        PromFalta = sd.AsEnumerable().Average(z => z.Field<int>("Permiso")),
+                        PromAtraso = sd.AsEnumerable().Average(z => z.Field<int>("Atraso")),
+                        PromDiasTrabajado = sd.AsEnumerable().Average(z => z.Field<int>("DiasTrabajados"))
                     }
                 };
                 cuadros.Add(cuadro);
@@ -190,13 +190,13 @@ namespace JALVIVIK.Presentation.Presenters
                 // classes in the same month do not overwrite each other.
                 string filePath = UtilsFileInfo.GetFileInfo(String.Format("Registro Individual Asistencia - {0}{1} {2}.pdf", curso.nivel.abreviatura, curso.grado, curso.paralelo), true).FullName;
                 System.Data.DataTable dt = AppBook.Get(AppBook.GetNameTableAsistencia(curso, _view.SelectedMes.Id));
-                dt.DefaultView.Sort = "id_estudiante ASC";
+                dt.DefaultView.Sort = "IdEstudiante ASC";
                 System.Data.DataTable sdt = dt.DefaultView.ToTable("Local");
                 PdfReportData reportData = new PdfReportData
                 {
                     Page = AppData.PageSettingsAttendance,
-                    Logo1 = _storageRepository.DownloadImage("ETA"),
-                    Logo2 = _storageRepository.DownloadImage("MINEDU"),
+                    Logo1 = _storageRepository.DownloadImage("idLogoAnterior"),
+                    Logo2 = _storageRepository.DownloadImage("idLogoMinisterio"),
                     Distrito = AppData.Parametros.unidad.distrito,
                     UnidadEducativa = AppData.Parametros.unidad.nombre,
                     Titulo = "CUADRO DE ASISTENCIA " + AppData.NameMeses[_view.SelectedMes.Id],
@@ -209,17 +209,17 @@ namespace JALVIVIK.Presentation.Presenters
                     TableDatos = sdt.GetTableAsistencia(),
                     CuadroAsistencia = new CuadroAsistencia
                     {
-                        SumAsistencia = sdt.AsEnumerable().Sum(z => z.Field<int>("Asistencias")),
-                        SumLicencia = sdt.AsEnumerable().Sum(z => z.Field<int>("Licencias")),
-                        SumFalta = sdt.AsEnumerable().Sum(z => z.Field<int>("Faltas")),
-                        SumAtraso = sdt.AsEnumerable().Sum(z => z.Field<int>("Atrasos")),
-                        SumDiasTrabajado = sdt.AsEnumerable().Sum(z => z.Field<int>("Trabados")),
+                        SumAsistencia = sdt.AsEnumerable().Sum(z => z.Field<int>("Asistencia")),
+                        SumLicencia = sdt.AsEnumerable().Sum(z => z.Field<int>("Falta")),
+                        SumFalta = sdt.AsEnumerable().Sum(z => z.Field<int>("Permiso")),
+                        SumAtraso = sdt.AsEnumerable().Sum(z => z.Field<int>("Atraso")),
+                        SumDiasTrabajado = sdt.AsEnumerable().Sum(z => z.Field<int>("DiasTrabajados")),
 
-                        PromAsistencia = sdt.AsEnumerable().Average(z => z.Field<int>("Asistencias")),
-                        PromLicencia = sdt.AsEnumerable().Average(z => z.Field<int>("Licencias")),
-                        PromFalta = sdt.AsEnumerable().Average(z => z.Field<int>("Faltas")),
-                        PromAtraso = sdt.AsEnumerable().Average(z => z.Field<int>("Atrasos")),
-                        PromDiasTrabajado = sdt.AsEnumerable().Average(z => z.Field<int>("Trabados"))
+                        PromAsistencia = sdt.AsEnumerable().Average(z => z.Field<int>("Asistencia")),
+                        PromLicencia = sdt.AsEnumerable().Average(z => z.Field<int>("Falta")),
+                        PromFalta = sdt.AsEnumerable().Average(z => z.Field<int>("Permiso")),
+                        PromAtraso = sdt.AsEnumerable().Average(z => z.Field<int>("Atraso")),
+                        PromDiasTrabajado = sdt.AsEnumerable().Average(z => z.Field<int>("DiasTrabajados"))
                     }
                 };
 
@@ -241,7 +241,7 @@ namespace JALVIVIK.Presentation.Presenters
             {
                 // Errors are returned as text rather than thrown, so one failing class does not
                 // stop the loop over the other selected rows; the caller shows this text in the
-                // RutaArchivo cell.
+                // Pdf cell.
                 return ex.Message;
             }
         }

@@ -63,7 +63,7 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public void SelectedPeriodoActual()
         {
-            var periodoActual = AppData.Periodos.FirstOrDefault(p => p.fechaInicio <= DateTime.Today && p.fechaFin >= DateTime.Today);
+            var periodoActual = AppData.Periodos.FirstOrDefault(p => p.fechaInicio <= DateTime.Today && p.fechaFinal >= DateTime.Today);
             if (periodoActual != null)
             {
                 _view.Periodo = periodoActual.id;
@@ -96,8 +96,8 @@ namespace JALVIVIK.Presentation.Presenters
                         var pdfsModel = new PdfsModel
                         {
                             Page = AppData.PageSettingsAttendance,
-                            Logo1 = _storageRepository.DownloadImage("Logo1.png"),
-                            Logo2 = _storageRepository.DownloadImage("Logo2.png"),
+                            Logo1 = _storageRepository.DownloadImage("idLogoAnterior"),
+                            Logo2 = _storageRepository.DownloadImage("idLogoMinisterio"),
                             Distrito = AppData.Parametros.unidad.distrito,
                             UnidadEducativa = AppData.Parametros.unidad.nombre,
                             Titulo = "REGISTRO DE ASISTENCIAS " + AppData.PeriodosLiteral[_view.SelectPeriodo.id],
@@ -120,12 +120,12 @@ namespace JALVIVIK.Presentation.Presenters
                 }
                 else
                 {
-                    // Each row's Dir cell reports the outcome: Value shows Ok with the PDF path in
+                    // Each row's colPdf cell reports the outcome: Value shows Ok with the PDF path in
                     // Tag, shows the error text with a null Tag when rendering failed, or is
                     // cleared for unchecked rows.
                     foreach (var row in _view.Rows.Cast<GridRow>())
                     {
-                        if ((bool)row.Cells["Select"].Value)
+                        if ((bool)row.Cells["colCheck"].Value)
                         {
                             var curso = row.Tag as CursoMateria;
                             var temp = Convertir(curso);
@@ -134,19 +134,19 @@ namespace JALVIVIK.Presentation.Presenters
                             // apart.
                             if (File.Exists(temp))
                             {
-                                row.Cells["Dir"].Value = "Ok";
-                                row.Cells["Dir"].Tag = temp;
+                                row.Cells["colPdf"].Value = "Ok";
+                                row.Cells["colPdf"].Tag = temp;
                             }
                             else
                             {
-                                row.Cells["Dir"].Value = temp;
-                                row.Cells["Dir"].Tag = null;
+                                row.Cells["colPdf"].Value = temp;
+                                row.Cells["colPdf"].Tag = null;
                             }
                         }
                         else
                         {
-                            row.Cells["Dir"].Value = string.Empty;
-                            row.Cells["Dir"].Tag = null;
+                            row.Cells["colPdf"].Value = string.Empty;
+                            row.Cells["colPdf"].Tag = null;
                         }
                     }
                 }
@@ -173,7 +173,7 @@ namespace JALVIVIK.Presentation.Presenters
                 // The sort is set on the shared table's DefaultView and stays there after this
                 // call; ToTable then copies the rows in that order into a new table named
                 // Asistencia.
-                AppBook.Get(nameTable).DefaultView.Sort = "apellidoPaterno ASC, apellidoMaterno ASC, nombres ASC";
+                AppBook.Get(nameTable).DefaultView.Sort = "Apellidos ASC";
                 var dataDatosEstudiantesAsistencia = AppBook.Get(nameTable).DefaultView.ToTable("Asistencia");
 
                 // Grado joins grade and parallel with a quote mark, so grade 3 and parallel A give
@@ -187,14 +187,14 @@ namespace JALVIVIK.Presentation.Presenters
                     Cuadro = new CuadroAsistencia
                     {
                         SumAsistencia = dataDatosEstudiantesAsistencia.AsEnumerable().Sum(r => r.Field<int>("Asistencia")),
-                        SumLicencia = dataDatosEstudiantesAsistencia.AsEnumerable().Sum(r => r.Field<int>("Licencia")),
-                        SumFalta = dataDatosEstudiantesAsistencia.AsEnumerable().Sum(r => r.Field<int>("Falta")),
+                        SumLicencia = dataDatosEstudiantesAsistencia.AsEnumerable().Sum(r => r.Field<int>("Falta")),
+                        SumFalta = dataDatosEstudiantesAsistencia.AsEnumerable().Sum(r => r.Field<int>("Permiso")),
                         SumAtraso = dataDatosEstudiantesAsistencia.AsEnumerable().Sum(r => r.Field<int>("Atraso")),
                         SumDiasTrabajado = dataDatosEstudiantesAsistencia.AsEnumerable().Sum(r => r.Field<int>("DiasTrabajados")),
 
                         PromAsistencia = dataDatosEstudiantesAsistencia.AsEnumerable().Average(r => r.Field<int>("Asistencia")),
-                        PromLicencia = dataDatosEstudiantesAsistencia.AsEnumerable().Average(r => r.Field<int>("Licencia")),
-                        PromFalta = dataDatosEstudiantesAsistencia.AsEnumerable().Average(r => r.Field<int>("Falta")),
+                        PromLicencia = dataDatosEstudiantesAsistencia.AsEnumerable().Average(r => r.Field<int>("Falta")),
+                        PromFalta = dataDatosEstudiantesAsistencia.AsEnumerable().Average(r => r.Field<int>("Permiso")),
                         PromAtraso = dataDatosEstudiantesAsistencia.AsEnumerable().Average(r => r.Field<int>("Atraso")),
                         PromDiasTrabajado = dataDatosEstudiantesAsistencia.AsEnumerable().Average(r => r.Field<int>("DiasTrabajados"))
                     }
@@ -222,14 +222,14 @@ namespace JALVIVIK.Presentation.Presenters
 
                 // As in the list overload, this sort stays set on the shared table after the
                 // export.
-                table.DefaultView.Sort = "apellidoPaterno ASC, apellidoMaterno ASC, nombres ASC";
+                table.DefaultView.Sort = "Apellidos ASC";
                 var dataDatosEstudiantesAsistencia = table.DefaultView.ToTable("Asistencia");
 
                 var pdfData = new PdfReportData
                 {
                     Page = AppData.PageSettingsAttendance,
-                    Logo1 = _storageRepository.DownloadImage("Logo1.png"),
-                    Logo2 = _storageRepository.DownloadImage("Logo2.png"),
+                    Logo1 = _storageRepository.DownloadImage("idLogoAnterior"),
+                    Logo2 = _storageRepository.DownloadImage("idLogoMinisterio"),
                     Distrito = AppData.Parametros.unidad.distrito,
                     UnidadEducativa = AppData.Parametros.unidad.nombre,
                     Titulo = "REGISTRO DE ASISTENCIAS " + AppData.PeriodosLiteral[_view.SelectPeriodo.id],
@@ -243,14 +243,14 @@ namespace JALVIVIK.Presentation.Presenters
                     CuadroAsistencia = new CuadroAsistencia
                     {
                         SumAsistencia = dataDatosEstudiantesAsistencia.AsEnumerable().Sum(r => r.Field<int>("Asistencia")),
-                        SumLicencia = dataDatosEstudiantesAsistencia.AsEnumerable().Sum(r => r.Field<int>("Licencia")),
-                        SumFalta = dataDatosEstudiantesAsistencia.AsEnumerable().Sum(r => r.Field<int>("Falta")),
+                        SumLicencia = dataDatosEstudiantesAsistencia.AsEnumerable().Sum(r => r.Field<int>("Falta")),
+                        SumFalta = dataDatosEstudiantesAsistencia.AsEnumerable().Sum(r => r.Field<int>("Permiso")),
                         SumAtraso = dataDatosEstudiantesAsistencia.AsEnumerable().Sum(r => r.Field<int>("Atraso")),
                         SumDiasTrabajado = dataDatosEstudiantesAsistencia.AsEnumerable().Sum(r => r.Field<int>("DiasTrabajados")),
 
                         PromAsistencia = dataDatosEstudiantesAsistencia.AsEnumerable().Average(r => r.Field<int>("Asistencia")),
-                        PromLicencia = dataDatosEstudiantesAsistencia.AsEnumerable().Average(r => r.Field<int>("Licencia")),
-                        PromFalta = dataDatosEstudiantesAsistencia.AsEnumerable().Average(r => r.Field<int>("Falta")),
+                        PromLicencia = dataDatosEstudiantesAsistencia.AsEnumerable().Average(r => r.Field<int>("Falta")),
+                        PromFalta = dataDatosEstudiantesAsistencia.AsEnumerable().Average(r => r.Field<int>("Permiso")),
                         PromAtraso = dataDatosEstudiantesAsistencia.AsEnumerable().Average(r => r.Field<int>("Atraso")),
                         PromDiasTrabajado = dataDatosEstudiantesAsistencia.AsEnumerable().Average(r => r.Field<int>("DiasTrabajados"))
                     }

@@ -54,7 +54,7 @@ namespace JALVIVIK.Presentation.Presenters
 
         public void SelectedPeriodoActual()
         {
-            var periodoActual = AppData.Periodos.FirstOrDefault(p => p.fechaInicio <= DateTime.Today && p.fechaFin >= DateTime.Today);
+            var periodoActual = AppData.Periodos.FirstOrDefault(p => p.fechaInicio <= DateTime.Today && p.fechaFinal >= DateTime.Today);
             if (periodoActual != null)
             {
                 _view.Periodo = periodoActual.id;
@@ -77,7 +77,7 @@ namespace JALVIVIK.Presentation.Presenters
                 // the period selected in the view, which only decides which tables are read.
                 var currentPeriodo = 1;
 
-                var periodoActual = AppData.Periodos.FirstOrDefault(p => p.fechaInicio <= DateTime.Today && p.fechaFin >= DateTime.Today);
+                var periodoActual = AppData.Periodos.FirstOrDefault(p => p.fechaInicio <= DateTime.Today && p.fechaFinal >= DateTime.Today);
                 if (periodoActual != null)
                 {
                     currentPeriodo = periodoActual.id;

@@ -54,12 +54,12 @@ namespace JALVIVIK.Presentation.Presenters
         }
 
         /// <summary>
-        /// Picks the first period whose abbreviation is "AC"; if no period has it, the view keeps
-        /// whatever period it already had.
+        /// Picks the current period (today falls within its dates); if none is current, the view
+        /// keeps whatever period it already had.
         /// </summary>
         public void SelectedPeriodoActual()
         {
-            var p = AppData.Periodos.FirstOrDefault(a => a.abreviatura.Equals("AC"));
+            var p = AppData.Periodos.FirstOrDefault(a => a.estado);
             if (p != null)
             {
                 _view.Periodo = p.id;
@@ -98,14 +98,14 @@ namespace JALVIVIK.Presentation.Presenters
                             notebook.AddDataCriteriaInicial(GetTableCalificacionExcel(nameTable));
                             notebook.AddDataSchoolCalificacionInicial(AppData.Parametros.profesor,
                                 AppData.Parametros.unidad, _view.SelectPeriodo, value.curso);
-                            notebook.AddLogoCalificacionInicial(_storageRepo.DownloadImage("logo_ue_icono_05.jpeg"));
+                            notebook.AddLogoCalificacionInicial(_storageRepo.DownloadImage("idLogoMinisterio"));
                         }
                         else
                         {
                             var nameTable = AppBook.GetNameTableCalificacion(value, _view.SelectPeriodo.id);
                             notebook.AddCriteria(GetCriteria(nameTable));
-                            // The extra-points step runs only when the table has a "bono" column,
-                            // and always before the grade data is added.
+                            // The extra-points step runs only when the table has the extra-points
+                            // column, and always before the grade data is added.
                             if (IsColumnPointExtra(nameTable))
                             {
                                 notebook.AddExtra();
@@ -113,7 +113,7 @@ namespace JALVIVIK.Presentation.Presenters
                             notebook.AddDataCriterio(GetTableCalificacionExcel(nameTable));
                             notebook.AddDataSchoolCalificacion(AppData.Parametros.profesor, AppData.Parametros.unidad,
                                 _view.SelectPeriodo, value);
-                            notebook.AddLogoCalificacion(_storageRepo.DownloadImage("logo_ue_icono_05.jpeg"));
+                            notebook.AddLogoCalificacion(_storageRepo.DownloadImage("idLogoMinisterio"));
                         }
                     }
                     notebook.Save();
@@ -138,7 +138,7 @@ namespace JALVIVIK.Presentation.Presenters
                                 wok.FillDataNotes(GetTableCalificacionExcel(nameTable));
                                 wok.FillDataSchool(AppData.Parametros.profesor, AppData.Parametros.unidad,
                                     _view.SelectPeriodo, value);
-                                wok.Logo2(_storageRepo.DownloadImage("logo_ue_icono_05.jpeg"));
+                                wok.Logo2(_storageRepo.DownloadImage("idLogoMinisterio"));
                                 wok.Save();
                             }
                         }
@@ -160,7 +160,7 @@ namespace JALVIVIK.Presentation.Presenters
                                 wok.FillDataNotes(GetTableCalificacionExcel(nameTable));
                                 wok.FillDataSchool(AppData.Parametros.profesor, AppData.Parametros.unidad,
                                     _view.SelectPeriodo, value);
-                                wok.Logo2(_storageRepo.DownloadImage("logo_ue_icono_05.jpeg"));
+                                wok.Logo2(_storageRepo.DownloadImage("idLogoMinisterio"));
                                 wok.Save();
                             }
                         }
@@ -179,47 +179,46 @@ namespace JALVIVIK.Presentation.Presenters
 
         /// <summary>
         /// Setting Sort on the view and copying it with ToTable gives a new table named "excel"
-        /// whose rows are in ascending nameColumn order; the table must have a column called
-        /// nameColumn or setting Sort throws.
+        /// whose rows are in the students' order (Orden) in the course.
         /// </summary>
         private DataTable GetTableCalificacionExcel(string c)
         {
             var dt = AppBook.Get(c);
-            dt.DefaultView.Sort = "nameColumn ASC";
+            dt.DefaultView.Sort = "Orden ASC";
             return dt.DefaultView.ToTable("excel");
         }
 
         /// <summary>
         /// Reads the table straight from AppBook.DbBook rather than through AppBook.Get and reports
-        /// whether it has a "bono" column; an unknown table name yields null from Tables, and the
+        /// whether it has the extra-points column (PuntosExtras); an unknown table name yields null from Tables, and the
         /// Columns access then throws.
         /// </summary>
         private bool IsColumnPointExtra(string c)
         {
             var dataTable = AppBook.DbBook.Tables[c];
-            if (dataTable.Columns.Contains("bono"))
+            if (dataTable.Columns.Contains("PuntosExtras"))
                 return true;
             return false;
         }
 
         /// <summary>
-        /// Groups the table's columns by their "parent" extended property, in column order,
-        /// skipping columns without that property and those whose name starts with "C_X_". Each
+        /// Groups the table's columns by their area (the GroupFirst extended property), in column
+        /// order, skipping columns without it and the areas' totals (named DIMENSION...). Each
         /// criterion keeps the caption as Descripcion and the column name as Name, so columns A and
-        /// B with parent "P1" become one key "P1" holding two criteria.
+        /// B of area "Ser" become one key "Ser" holding two criteria.
         /// </summary>
         private Dictionary<string, List<Criterio>> GetCriteria(string c)
         {
             Dictionary<string, List<Criterio>> dics = new Dictionary<string, List<Criterio>>();
             foreach (DataColumn v in AppBook.Get(c).Columns)
             {
-                if (!v.ExtendedProperties.ContainsKey("parent")) continue;
-                if (v.ColumnName.StartsWith("C_X_")) continue;
-                if (!dics.ContainsKey(v.ExtendedProperties["parent"].ToString()))
+                if (!v.ExtendedProperties.ContainsKey("GroupFirst")) continue;
+                if (v.ColumnName.StartsWith("DIMENSION")) continue;
+                if (!dics.ContainsKey(v.ExtendedProperties["GroupFirst"].ToString()))
                 {
-                    dics.Add(v.ExtendedProperties["parent"].ToString(), new List<Criterio>());
+                    dics.Add(v.ExtendedProperties["GroupFirst"].ToString(), new List<Criterio>());
                 }
-                dics[v.ExtendedProperties["parent"].ToString()].Add(new Criterio
+                dics[v.ExtendedProperties["GroupFirst"].ToString()].Add(new Criterio
                 {
                     Descripcion = v.Caption,
                     Name = v.ColumnName
@@ -229,20 +228,19 @@ namespace JALVIVIK.Presentation.Presenters
         }
 
         /// <summary>
-        /// Same grouping as GetCriteria, except that columns whose name starts with "C_X_" are
-        /// kept.
+        /// Same grouping as GetCriteria, except that no column is left out by its name.
         /// </summary>
         private Dictionary<string, List<Criterio>> GetCriteriaInicial(string c)
         {
             Dictionary<string, List<Criterio>> dics = new Dictionary<string, List<Criterio>>();
             foreach (DataColumn v in AppBook.Get(c).Columns)
             {
-                if (!v.ExtendedProperties.ContainsKey("parent")) continue;
-                if (!dics.ContainsKey(v.ExtendedProperties["parent"].ToString()))
+                if (!v.ExtendedProperties.ContainsKey("GroupFirst")) continue;
+                if (!dics.ContainsKey(v.ExtendedProperties["GroupFirst"].ToString()))
                 {
-                    dics.Add(v.ExtendedProperties["parent"].ToString(), new List<Criterio>());
+                    dics.Add(v.ExtendedProperties["GroupFirst"].ToString(), new List<Criterio>());
                 }
-                dics[v.ExtendedProperties["parent"].ToString()].Add(new Criterio
+                dics[v.ExtendedProperties["GroupFirst"].ToString()].Add(new Criterio
                 {
                     Descripcion = v.Caption,
                     Name = v.ColumnName

@@ -55,11 +55,11 @@ namespace JALVIVIK.Presentation.Presenters
         }
 
         /// <summary>
-        /// Leaves the view's period unchanged when no period has the abbreviation "AC".
+        /// Selects the current period; leaves the view's period unchanged when none is current.
         /// </summary>
         public void SelectedPeriodoActual()
         {
-            var p = AppData.Periodos.FirstOrDefault(a => a.abreviatura.Equals("AC"));
+            var p = AppData.Periodos.FirstOrDefault(a => a.estado);
             if (p != null)
             {
                 _view.Periodo = p.id;
@@ -87,8 +87,8 @@ namespace JALVIVIK.Presentation.Presenters
                         var pdfModel = new PdfsModel
                         {
                             Page = AppData.PageSettingsNote,
-                            Logo1 = _storageRepo.DownloadImage("logo_ue_icono_06.jpeg"),
-                            Logo2 = _storageRepo.DownloadImage("logo_ue_icono_05.jpeg"),
+                            Logo1 = _storageRepo.DownloadImage("idLogoAnterior"),
+                            Logo2 = _storageRepo.DownloadImage("idLogoMinisterio"),
                             Distrito = AppData.Parametros.unidad.distrito,
                             UnidadEducativa = AppData.Parametros.unidad.nombre,
                             Titulo = "CUADROS DE CALIFICACIONES " + AppData.PeriodosLiteral[_view.SelectPeriodo.id],
@@ -119,11 +119,11 @@ namespace JALVIVIK.Presentation.Presenters
                 else
                 {
                     // Per-file mode walks the grid rows rather than the selection list. A row is
-                    // exported when its "exportar" cell holds true, and its CursoMateria comes
+                    // exported when its check cell (Column1) holds true, and its CursoMateria comes
                     // from the row Tag.
                     foreach (GridRow row in _view.Rows)
                     {
-                        if ((bool)row.Cells["exportar"].Value)
+                        if ((bool)row.Cells["Column1"].Value)
                         {
                             var cm = row.Tag as CursoMateria;
                             string state;
@@ -141,21 +141,21 @@ namespace JALVIVIK.Presentation.Presenters
                             // null Tag, and the loop goes on to the next row.
                             if (File.Exists(state))
                             {
-                                row.Cells["state"].Value = "OK";
-                                row.Cells["state"].Tag = state;
+                                row.Cells["Column5"].Value = "OK";
+                                row.Cells["Column5"].Tag = state;
                             }
                             else
                             {
-                                row.Cells["state"].Value = state;
-                                ((GridElement)row.Cells["state"]).Tag = null;
+                                row.Cells["Column5"].Value = state;
+                                ((GridElement)row.Cells["Column5"]).Tag = null;
                             }
                         }
                         else
                         {
                             // Unchecked rows get their status and Tag cleared, so results from an
                             // earlier run do not stay visible.
-                            row.Cells["state"].Value = string.Empty;
-                            ((GridElement)row.Cells["state"]).Tag = null;
+                            row.Cells["Column5"].Value = string.Empty;
+                            ((GridElement)row.Cells["Column5"]).Tag = null;
                         }
                     }
                 }
@@ -181,8 +181,8 @@ namespace JALVIVIK.Presentation.Presenters
                     var nameTable = AppBook.GetNameTableCalificacion(value.curso, periodo);
                     var tableOrdered = AppBook.Get(nameTable);
                     // Setting Sort on the view and then calling ToTable yields a copy named
-                    // "excel" with rows in ascending nameColumn order.
-                    tableOrdered.DefaultView.Sort = "nameColumn ASC";
+                    // "excel" with rows in the students' order (Orden).
+                    tableOrdered.DefaultView.Sort = "Orden ASC";
                     var tableNota = tableOrdered.DefaultView.ToTable("excel");
                     var cuadroModel = new CuadroModel
                     {
@@ -197,7 +197,7 @@ namespace JALVIVIK.Presentation.Presenters
                 {
                     var nameTable = AppBook.GetNameTableCalificacion(value, periodo);
                     var tableOrdered = AppBook.Get(nameTable);
-                    tableOrdered.DefaultView.Sort = "nameColumn ASC";
+                    tableOrdered.DefaultView.Sort = "Orden ASC";
                     var tableNota = tableOrdered.DefaultView.ToTable("excel");
                     var cuadroModel = new CuadroModel
                     {
@@ -227,15 +227,15 @@ namespace JALVIVIK.Presentation.Presenters
                     string.Format("calificacion_nivel_{0}_{1}_{2}.pdf", AppData.Nivel[cm.nivel.abreviatura],
                         AppData.Grados[cm.grado], cm.paralelo), true).FullName;
                 var tableOrdered = AppBook.Get(AppBook.GetNameTableCalificacion(cm, _view.SelectPeriodo.id));
-                tableOrdered.DefaultView.Sort = "nameColumn ASC";
+                tableOrdered.DefaultView.Sort = "Orden ASC";
                 var tableNota = tableOrdered.DefaultView.ToTable("excel");
                 // Both logos are downloaded again for each file; Area stays null and Grado uses
                 // the course's ToString.
                 PdfReportData model = new PdfReportData
                 {
                     Page = AppData.PageSettingsNote,
-                    Logo1 = _storageRepo.DownloadImage("logo_ue_icono_06.jpeg"),
-                    Logo2 = _storageRepo.DownloadImage("logo_ue_icono_05.jpeg"),
+                    Logo1 = _storageRepo.DownloadImage("idLogoAnterior"),
+                    Logo2 = _storageRepo.DownloadImage("idLogoMinisterio"),
                     Distrito = AppData.Parametros.unidad.distrito,
                     UnidadEducativa = AppData.Parametros.unidad.nombre,
                     Titulo = "CUADRO DE CALIFICACIONES " + AppData.PeriodosLiteral[_view.SelectPeriodo.id],
@@ -280,7 +280,7 @@ namespace JALVIVIK.Presentation.Presenters
                         AppData.Grados[cm.curso.grado], cm.curso.paralelo, cm.materia.abreviatura.Replace(':', ' ')),
                     true).FullName;
                 var tableOrdered = AppBook.Get(AppBook.GetNameTableCalificacion(cm, _view.SelectPeriodo.id));
-                tableOrdered.DefaultView.Sort = "nameColumn ASC";
+                tableOrdered.DefaultView.Sort = "Orden ASC";
                 var tableNota = tableOrdered.DefaultView.ToTable("excel");
                 // Grado is built here from grade, " / PARALELO " and parallel, so grade 4 and
                 // parallel "A" give "4 / PARALELO A", unlike the course ToString used for Inicial
@@ -288,8 +288,8 @@ namespace JALVIVIK.Presentation.Presenters
                 PdfReportData model = new PdfReportData
                 {
                     Page = AppData.PageSettingsNote,
-                    Logo1 = _storageRepo.DownloadImage("logo_ue_icono_06.jpeg"),
-                    Logo2 = _storageRepo.DownloadImage("logo_ue_icono_05.jpeg"),
+                    Logo1 = _storageRepo.DownloadImage("idLogoAnterior"),
+                    Logo2 = _storageRepo.DownloadImage("idLogoMinisterio"),
                     Distrito = AppData.Parametros.unidad.distrito,
                     UnidadEducativa = AppData.Parametros.unidad.nombre,
                     Titulo = "CUADRO DE CALIFICACIONES " + AppData.PeriodosLiteral[_view.SelectPeriodo.id],

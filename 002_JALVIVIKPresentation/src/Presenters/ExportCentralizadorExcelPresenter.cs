@@ -53,11 +53,11 @@ namespace JALVIVIK.Presentation.Presenters
         }
 
         /// <summary>
-        /// Keeps the current period when no period has the abbreviation "AC".
+        /// Keeps the view's period when today falls in no period.
         /// </summary>
         public void SelectedPeriodoActual()
         {
-            var p = AppData.Periodos.FirstOrDefault(a => a.abreviatura.Equals("AC"));
+            var p = AppData.Periodos.FirstOrDefault(a => a.estado);
             if (p != null)
             {
                 _view.Periodo = p.id;
@@ -101,7 +101,7 @@ namespace JALVIVIK.Presentation.Presenters
                     // Curso taken from the row Tag.
                     foreach (GridRow row in _view.Rows)
                     {
-                        if ((bool)row.Cells["exportar"].Value)
+                        if ((bool)row.Cells["colSeleccion"].Value)
                         {
                             var cm = row.Tag as Curso;
                             string state;
@@ -118,21 +118,21 @@ namespace JALVIVIK.Presentation.Presenters
                             // shown in the status cell with a null Tag, and the loop carries on.
                             if (File.Exists(state))
                             {
-                                row.Cells["state"].Value = "OK";
-                                row.Cells["state"].Tag = state;
+                                row.Cells["colEstado"].Value = "OK";
+                                row.Cells["colEstado"].Tag = state;
                             }
                             else
                             {
-                                row.Cells["state"].Value = state;
-                                row.Cells["state"].Tag = null;
+                                row.Cells["colEstado"].Value = state;
+                                row.Cells["colEstado"].Tag = null;
                             }
                         }
                         else
                         {
                             // Unchecked rows are reset so earlier statuses and paths are not left
                             // behind.
-                            row.Cells["state"].Value = string.Empty;
-                            row.Cells["state"].Tag = null;
+                            row.Cells["colEstado"].Value = string.Empty;
+                            row.Cells["colEstado"].Tag = null;
                         }
                     }
                 }
@@ -159,8 +159,8 @@ namespace JALVIVIK.Presentation.Presenters
                 var nameTable = AppBook.GetNameTableCentralizador(v, _view.SelectPeriodo.id);
                 var tableOrdered = AppBook.Get(nameTable);
                 // Setting Sort on the view and copying with ToTable gives a new table named
-                // "excel" ordered by nameColumn ascending.
-                tableOrdered.DefaultView.Sort = "nameColumn ASC";
+                // "excel" ordered by the name column (Apellidos) ascending.
+                tableOrdered.DefaultView.Sort = "Apellidos ASC";
                 var tableNota = tableOrdered.DefaultView.ToTable("excel");
                 var model = new ExcelReportData
                 {
@@ -206,7 +206,7 @@ namespace JALVIVIK.Presentation.Presenters
                             AppData.Grados[cm.grado], cm.paralelo), true)
                     .FullName;
                 var tableOrdered = AppBook.Get(AppBook.GetNameTableCentralizador(cm, _view.SelectPeriodo.id));
-                tableOrdered.DefaultView.Sort = "nameColumn ASC";
+                tableOrdered.DefaultView.Sort = "Apellidos ASC";
                 var tableNota = tableOrdered.DefaultView.ToTable("excel");
                 ExcelReportData model = new ExcelReportData
                 {
@@ -247,7 +247,7 @@ namespace JALVIVIK.Presentation.Presenters
                         true)
                     .FullName;
                 var tableOrdered = AppBook.Get(AppBook.GetNameTableCentralizador(cm, _view.SelectPeriodo.id));
-                tableOrdered.DefaultView.Sort = "nameColumn ASC";
+                tableOrdered.DefaultView.Sort = "Apellidos ASC";
                 var tableNota = tableOrdered.DefaultView.ToTable("excel");
                 ExcelReportData model = new ExcelReportData
                 {

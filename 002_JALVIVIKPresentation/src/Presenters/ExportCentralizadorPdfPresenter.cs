@@ -50,7 +50,7 @@ namespace JALVIVIK.Presentation.Presenters
 
         public void SelectedPeriodoActual()
         {
-            var periodo = AppData.Periodos.FirstOrDefault(x => x.actual);
+            var periodo = AppData.Periodos.FirstOrDefault(x => x.estado);
             if (periodo != null)
             {
                 view.Periodo = periodo.id;
@@ -102,9 +102,9 @@ namespace JALVIVIK.Presentation.Presenters
                 {
                     foreach (GridRow row in view.Rows)
                     {
-                        // The cast assumes the Exportar cell always holds a bool. A null value
+                        // The cast assumes the select cell always holds a bool. A null value
                         // would throw and abort the export of all remaining rows.
-                        if ((bool)row.Cells["Exportar"].Value)
+                        if ((bool)row.Cells["select"].Value)
                         {
                             var curso = row.Tag as Curso;
                             // Courses of level "I" use the inicial layout; every other level uses
@@ -123,21 +123,21 @@ namespace JALVIVIK.Presentation.Presenters
                             // shows its message in the row.
                             if (File.Exists(fileName))
                             {
-                                row.Cells["Descripcion"].Value = "Exportado";
-                                row.Cells["Descripcion"].Tag = fileName;
+                                row.Cells["estado"].Value = "Exportado";
+                                row.Cells["estado"].Tag = fileName;
                             }
                             else
                             {
-                                row.Cells["Descripcion"].Value = fileName;
-                                row.Cells["Descripcion"].Tag = null;
+                                row.Cells["estado"].Value = fileName;
+                                row.Cells["estado"].Tag = null;
                             }
                         }
                         else
                         {
                             // Clears the status of rows that were not exported, so no result from
                             // an earlier run is left behind.
-                            row.Cells["Descripcion"].Value = string.Empty;
-                            row.Cells["Descripcion"].Tag = null;
+                            row.Cells["estado"].Value = string.Empty;
+                            row.Cells["estado"].Tag = null;
                         }
                     }
                 }
@@ -160,9 +160,9 @@ namespace JALVIVIK.Presentation.Presenters
             foreach (var curso in courses)
             {
                 var nameTable = AppBook.GetNameTableCentralizador(curso, view.SelectPeriodo.id);
-                // Students are ordered by descending "Promedio Final Q1". Setting the sort on
+                // Students are ordered by descending "Total" (the average). Setting the sort on
                 // DefaultView also leaves it set on the shared table in AppBook.
-                AppBook.Get(nameTable).DefaultView.Sort = "Promedio Final Q1 desc";
+                AppBook.Get(nameTable).DefaultView.Sort = "Total desc";
                 // ToTable takes a sorted copy, so the report rows follow the sort without
                 // reordering the book's own rows.
                 var tabla = AppBook.Get(nameTable).DefaultView.ToTable("table1");
@@ -215,7 +215,7 @@ namespace JALVIVIK.Presentation.Presenters
                 string pdfPath = UtilsFileInfo.GetFileInfo(string.Format(@"{0} A {1} {2} NOTAS.pdf", AppData.Nivel[curso.nivel.abreviatura], AppData.Grados[curso.grado], curso.paralelo), true).FullName;
                 var nameTable = AppBook.GetNameTableCentralizador(curso, view.SelectPeriodo.id);
                 var table = AppBook.Get(nameTable);
-                table.DefaultView.Sort = "Promedio Final Q1 desc";
+                table.DefaultView.Sort = "Total desc";
                 var tabla = table.DefaultView.ToTable("table1");
 
                 var data = new PdfReportData()
@@ -271,7 +271,7 @@ namespace JALVIVIK.Presentation.Presenters
                 string pdfPath = UtilsFileInfo.GetFileInfo(string.Format(@"{0} A {1} {2} NOTAS.pdf", AppData.Nivel[curso.nivel.abreviatura], AppData.Grados[curso.grado], curso.paralelo), true).FullName;
                 var nameTable = AppBook.GetNameTableCentralizador(curso, view.SelectPeriodo.id);
                 var table = AppBook.Get(nameTable);
-                table.DefaultView.Sort = "Promedio Final Q1 desc";
+                table.DefaultView.Sort = "Total desc";
                 var tabla = table.DefaultView.ToTable("table1");
 
                 var data = new PdfReportData()

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
-using System.Windows;
+using System.Windows.Forms;
 using JALVIVIK.Presentation.Views.ViewContracts;
 
 namespace JALVIVIK.Presentation.Presenters
@@ -86,7 +86,7 @@ namespace JALVIVIK.Presentation.Presenters
             bool flag = true;
             foreach (DataColumn dataColumn in this.table.Columns)
             {
-                if (dataColumn.ExtendedProperties.Contains(DataTableExtensions.ExportExcelPropertyName))
+                if (dataColumn.ExtendedProperties.Contains(Constants.Header))
                 {
                     flag = false;
                     break;

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using DataTableExtensions = JALVIVIK.Controllers.DataTableExtensions;
 
 namespace JALVIVIK.Presentation.Presenters
 {
@@ -113,7 +114,7 @@ namespace JALVIVIK.Presentation.Presenters
                 var dato = item.FirstOrDefault(x => x.NombreCompleto.Trim().Equals(datos.Field<string>(DataTableExtensions.RealNameColumnName).Trim()));
                 if (dato != null)
                 {
-                    dato.Id = datos.Field<int>(DataTableExtensions.IdColumnName);
+                    dato.Id = datos.Field<string>(DataTableExtensions.IdColumnName);
                 }
             }
         }

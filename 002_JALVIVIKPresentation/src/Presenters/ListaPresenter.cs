@@ -16,7 +16,7 @@ namespace JALVIVIK.Presentation.Presenters
             this.view.Save += Save;
         }
 
-        public event Action ChangedColumns;
+        public event Action<string> ChangedColumns;
 
         private Dictionary<string, List<Material>> columns;
         public Dictionary<string, List<Material>> Columns
@@ -47,7 +47,8 @@ namespace JALVIVIK.Presentation.Presenters
         public void Edit()
         {
             // The view gets these references, not copies, so edits made in the view show up in
-            // Columns, DeleteGroups and Nota without Save copying anything back.
+            // Columns and DeleteGroups without Save copying anything back; the edited note is
+            // handed to the listeners.
             view.Listas = Columns;
             view.Grupos = DeleteGroups;
             view.Nota = Nota;
@@ -61,7 +62,7 @@ namespace JALVIVIK.Presentation.Presenters
             // between the check and the call is not guarded; listeners run only after the view has
             // closed.
             if (ChangedColumns != null)
-                ChangedColumns();
+                ChangedColumns(view.Nota);
         }
     }
 }

@@ -210,8 +210,8 @@ namespace JALVIVIK.Presentation.Presenters
                 column.ExtendedProperties.Add("cant", _utilEscolar.Cantidad.ToString());
                 column.ExtendedProperties.Add("desc", _utilEscolar.Descripcion);
                 column.ExtendedProperties.Add("grp", _utilEscolar.Categoria);
-                column.ExtendedProperties.Add("aln", "center");
-                column.ExtendedProperties.Add("vis", "true");
+                column.ExtendedProperties.Add("Alignment", "center");
+                column.ExtendedProperties.Add("Visible", "true");
                 // The column is added at the end and then moved; SetOrdinal shifts the columns
                 // from the target position onward right by one.
                 _dataTable.Columns.Add(column);
@@ -409,23 +409,23 @@ namespace JALVIVIK.Presentation.Presenters
                 {
                     // Defaults when a property is absent: filtering off, vertical header on,
                     // visible, width 30, editable.
-                    gridColumn.FilterAutoScan = column.ExtendedProperties["act"] != null &&
-                                                bool.Parse(column.ExtendedProperties["act"].ToString());
-                    gridColumn.DirectionVertical = column.ExtendedProperties["dir"] == null ||
-                                                   bool.Parse(column.ExtendedProperties["dir"].ToString());
-                    gridColumn.Visible = column.ExtendedProperties["vis"] == null ||
-                                         bool.Parse(column.ExtendedProperties["vis"].ToString());
+                    gridColumn.FilterAutoScan = column.ExtendedProperties["FilterAutoScan"] != null &&
+                                                bool.Parse(column.ExtendedProperties["FilterAutoScan"].ToString());
+                    gridColumn.DirectionVertical = column.ExtendedProperties["DirectionVertical"] == null ||
+                                                   bool.Parse(column.ExtendedProperties["DirectionVertical"].ToString());
+                    gridColumn.Visible = column.ExtendedProperties["Visible"] == null ||
+                                         bool.Parse(column.ExtendedProperties["Visible"].ToString());
                     gridColumn.HeaderText = column.Caption;
-                    gridColumn.Width = column.ExtendedProperties["width"] == null
+                    gridColumn.Width = column.ExtendedProperties["Width"] == null
                         ? 30
-                        : int.Parse(column.ExtendedProperties["width"].ToString());
+                        : int.Parse(column.ExtendedProperties["Width"].ToString());
                     gridColumn.DataType = column.DataType;
                     gridColumn.Tag = column.ColumnName[0];
-                    gridColumn.ReadOnly = column.ExtendedProperties["ronly"] != null &&
-                                          bool.Parse(column.ExtendedProperties["ronly"].ToString());
-                    // Every column must carry "aln", since it is read without a null check; "left"
+                    gridColumn.ReadOnly = column.ExtendedProperties["ReadOnly"] != null &&
+                                          bool.Parse(column.ExtendedProperties["ReadOnly"].ToString());
+                    // Every column must carry "Alignment", since it is read without a null check; "left"
                     // aligns left and any other value centers.
-                    switch (column.ExtendedProperties["aln"].ToString().ToLower())
+                    switch (column.ExtendedProperties["Alignment"].ToString().ToLower())
                     {
                         case "left":
                             gridColumn.CellStyles.Default.Alignment = Style.Alignment.MiddleLeft;
@@ -652,8 +652,8 @@ namespace JALVIVIK.Presentation.Presenters
                         newDataColumn.ExtendedProperties.Add("cant", material.Cantidad.ToString());
                         newDataColumn.ExtendedProperties.Add("desc", material.Descripcion);
                         newDataColumn.ExtendedProperties.Add("grp", keyValuePair.Key);
-                        newDataColumn.ExtendedProperties.Add("aln", "center");
-                        newDataColumn.ExtendedProperties.Add("vis", "true");
+                        newDataColumn.ExtendedProperties.Add("Alignment", "center");
+                        newDataColumn.ExtendedProperties.Add("Visible", "true");
                         _dataTable.Columns.Add(newDataColumn);
                         ordinal++;
                         newDataColumn.SetOrdinal(ordinal);
@@ -694,7 +694,7 @@ namespace JALVIVIK.Presentation.Presenters
 
             // The sort is set on DefaultView, which stays sorted afterwards. ToTable returns a
             // sorted copy named "print", so the "brd" marks below are added to the copy only.
-            _dataTable.DefaultView.Sort = "nro ASC, apell ASC";
+            _dataTable.DefaultView.Sort = "Orden ASC";
             var dataTable = _dataTable.DefaultView.ToTable("print");
 
             // Each category's last column in the copy is marked with "brd".
@@ -717,8 +717,8 @@ namespace JALVIVIK.Presentation.Presenters
             string fileName = $"ListaUtiles-{DateTime.Now.ToString("dd-MM-yyyy-HH.mm.ss")}.pdf";
             string strPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), fileName);
 
-            var logoMemory = _repostory.DownloadImage("edit_circle.jpg");
-            var backgoundMemory = _repostory.DownloadImage("hoja_cuadritos.jpg");
+            var logoMemory = _repostory.DownloadImage("idLogoAnterior");
+            var backgoundMemory = _repostory.DownloadImage("idLogoMinisterio");
 
             string exception = "";
             try
@@ -976,7 +976,7 @@ namespace JALVIVIK.Presentation.Presenters
                 excel.FillData(_dataTable);
                 excel.FillDataSchool(AppData.Parametros.profesor, AppData.Parametros.unidad,
                     _listaUtiles.CursoMateria.curso);
-                excel.Logo2(_repostory.DownloadImage("hoja_cuadritos.jpg"));
+                excel.Logo2(_repostory.DownloadImage("idLogoMinisterio"));
                 excel.Save();
                 excel.OpenFile();
             }

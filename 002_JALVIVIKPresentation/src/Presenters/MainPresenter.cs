@@ -80,9 +80,10 @@ namespace JALVIVIK.Presentation.Presenters
             try
             {
                 // With no record loaded yet, a new one is stamped with the running program's
-                // version. A loaded record keeps the version it was read with.
+                // version, under the id the grade book's structure is read back with. A loaded
+                // record keeps the version it was read with.
                 if (_NoteBook == null)
-                    _NoteBook = new NoteBook() { Version = Program.VERSION };
+                    _NoteBook = new NoteBook() { Id = AppBook.DbBook.DataSetName, Version = Program.VERSION };
                 using (StringWriter textWriter = new StringWriter())
                 {
                     // Only the schema is refreshed here; the record's Data is left untouched.
@@ -104,7 +105,7 @@ namespace JALVIVIK.Presentation.Presenters
             try
             {
                 if (_NoteBook == null)
-                    _NoteBook = new NoteBook() { Version = Program.VERSION };
+                    _NoteBook = new NoteBook() { Id = AppBook.DbBook.DataSetName, Version = Program.VERSION };
                 using (StringWriter textWriter = new StringWriter())
                 {
                     // Rows and schema go into the same record, so LoadTables can rebuild the table
@@ -182,9 +183,8 @@ namespace JALVIVIK.Presentation.Presenters
             // without a message.
             if (_View.SelectedNode is CursoMateria && _View.ActivePageRegistro.Tag is NoteBookInicialSyviToresenter)
             {
-                // string.Equals is ordinal and case-sensitive, so only a level abbreviation of
-                // exactly "J" opens the range editor.
-                if ((_View.SelectedNode as CursoMateria).curso.nivel.abreviatura.Equals("J"))
+                // Only an initial-level course opens the range editor.
+                if ((_View.SelectedNode as CursoMateria).curso.nivel.abreviatura.Equals(NivelEnum.INI.ToString()))
                     (_View.ActivePageRegistro.Tag as NoteBookInicialSyviToresenter).EditRangoValoracion(view);
             }
         }

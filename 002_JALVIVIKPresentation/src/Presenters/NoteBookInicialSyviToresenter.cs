@@ -5,10 +5,8 @@
  * other actions look only at the selected page's Tag at call time. Actions that do not apply to
  * that kind of tab do nothing, or return an empty string where a string is expected.
  */
-using JALVIVIK.Controls.AddEditViews;
 using JALVIVIK.Models;
 using JALVIVIK.Presentation.Views;
-using JALVIVIK.Presentation.Views.AddEditViews;
 using JALVIVIK.Presentation.Views.ViewContracts;
 using System.Windows.Forms;
 

@@ -10,6 +10,7 @@ using JALVIVIK.Controllers.Models;
 using JALVIVIK.Models;
 using JALVIVIK.Models.DataModels;
 using JALVIVIK.Models.Interfaces;
+using JALVIVIK.Models.Models;
 using JALVIVIK.Presentation.Models;
 using JALVIVIK.Presentation.UnreAction;
 using JALVIVIK.Presentation.Views.ViewContracts;
@@ -45,7 +46,7 @@ namespace JALVIVIK.Presentation.Presenters
         private DataTable dataTable;
         private IList<Materia> materias;
         private RegistroInicial registroInicial;
-        private IList<Rango> rangos;
+        private List<Rango> rangos;
 
         private CriterioInicial selectedCriterioInicial;
         private NoteBookInicialSyviToresenter _BookPresenter;
@@ -60,7 +61,7 @@ namespace JALVIVIK.Presentation.Presenters
             _rangoRepository = RepositoryFactory.GetRangoRepository();
             materias = _materiaRepository.GetByNivel(_view.CursoMateria.curso.nivel.id);
             registroInicial = _registroInicialRepository.Get(_view.CursoMateria.curso.id, _view.Periodo.id);
-            rangos = _rangoRepository.GetAll(_view.CursoMateria.curso.id, _view.Periodo.id);
+            rangos = _rangoRepository.GetAll(_view.CursoMateria.curso.id, _view.Periodo.id).ToList();
             // The rating lists must be ready before the data is loaded, because list-valued
             // columns offer these ratings.
             UpdateRangosValoraciones();
@@ -691,6 +692,70 @@ namespace JALVIVIK.Presentation.Presenters
                 _view.MessageError(ex.Message, AppMessages.CreatePdfMessage);
                 return string.Empty;
             }
+        }
+
+        /// <summary>
+        /// Stores the grade table's rows as XML in the grade book's NoteTable of the same name,
+        /// from where the book reloads them; the columns go with the book's structure.
+        /// </summary>
+        public void SaveData2()
+        {
+            try
+            {
+                using (var stream = new StringWriter())
+                {
+                    dataTable.WriteXml(stream);
+                    var info = Infrastructure.Util.GetTypeTable(dataTable.TableName);
+                    RepositoryFactory.GetNoteTableRepository().Insert(new NoteTable
+                    {
+                        Id = dataTable.TableName,
+                        Level = info.Item1,
+                        Type = info.Item2,
+                        Data = stream.ToString()
+                    });
+                }
+                dataTable.AcceptChanges();
+                _view.MessageService.ShowMessage(AppMessages.UpdateSuccess);
+            }
+            catch (Exception ex)
+            {
+                _view.MessageService.ShowMessage(ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Puts the rows back as they were at the last save.
+        /// </summary>
+        public void RemoveData2()
+        {
+            dataTable?.RejectChanges();
+        }
+
+        /// <summary>
+        /// Writes and opens the statistics workbook of the course: students by gender from the
+        /// student table, and students by the valoración of their average (ED, DA, DO, DP).
+        /// </summary>
+        public void ExportExcelStatistics()
+        {
+            var estudiantes = AppBook.Get(AppBook.GetNameTableEstudiante(_view.CursoMateria.curso));
+            var promedios = dataTable.AsEnumerable().Select(r => r.Field<string>(AppProperties.MOCULTURA)).ToList();
+            var datos = new EstadisticaDatos
+            {
+                TotalInscritos = estudiantes.Rows.Count,
+                TotalFemeninos = estudiantes.AsEnumerable().Count(c => c.Field<string>(Constants.Genero) == "0"),
+                TotalMasculinos = estudiantes.AsEnumerable().Count(c => c.Field<string>(Constants.Genero) == "1"),
+                EnDesarrollo = promedios.Count(v => v == "ED"),
+                DesarrolloAceptable = promedios.Count(v => v == "DA"),
+                DesarrolloOptimo = promedios.Count(v => v == "DO"),
+                DesarrolloPleno = promedios.Count(v => v == "DP")
+            };
+
+            var estadisticaExcel = new EstadisticaExcel();
+            estadisticaExcel.LlenarDatos(AppData.Parametros.profesor, AppData.Parametros.unidad, _view.CursoMateria, _view.Periodo.id);
+            estadisticaExcel.LlenarEstadistica(datos);
+            estadisticaExcel.Logo2(_storageRepository.DownloadImage(AppProperties.Logo2Name));
+            estadisticaExcel.Save();
+            estadisticaExcel.OpenFile();
         }
 
         public void UpdateButtons()

@@ -15,7 +15,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using JALVIVIK.Models;
-using JALVIVIK.Models.Sql;
 using JALVIVIK.Models.DataModels;
 using System.Drawing;
 using JALVIVIK.Models.Events;
@@ -52,7 +51,7 @@ namespace JALVIVIK.Presentation.Presenters
 
         /// <summary>
         /// Loaded once in the constructor. Criterion columns are matched to entries here by
-        /// comparing the column's TableName or name with descripcion.
+        /// comparing the column's GroupFirst or name with descripcion.
         /// </summary>
         private readonly IList<Dimension> listDimension;
         /// <summary>
@@ -113,7 +112,7 @@ namespace JALVIVIK.Presentation.Presenters
             // SetOrdinal at index moves the column there and shifts the column previously at that
             // index one place to the right.
             column.SetOrdinal(index);
-            ActualizarColumnasSumarCalificacion(((Hashtable)column.ExtendedProperties)["TableName"].ToString(), null);
+            ActualizarColumnasSumarCalificacion(((Hashtable)column.ExtendedProperties)["GroupFirst"].ToString(), null);
             notesControl.DataUpdate();
         }
 
@@ -126,7 +125,7 @@ namespace JALVIVIK.Presentation.Presenters
         {
             if (dataBook.Columns.Contains(column.ColumnName))
             {
-                ActualizarColumnasSumarCalificacion(((Hashtable)column.ExtendedProperties)["TableName"].ToString(), column.ColumnName);
+                ActualizarColumnasSumarCalificacion(((Hashtable)column.ExtendedProperties)["GroupFirst"].ToString(), column.ColumnName);
                 dataBook.Columns.Remove(column);
                 // The grid keeps its own column collection keyed by name, so it must be trimmed
                 // separately from the DataTable.
@@ -154,7 +153,7 @@ namespace JALVIVIK.Presentation.Presenters
                 {
                     dataBook.Columns.Add(cc.Column);
                     cc.Column.SetOrdinal(cc.Index);
-                    ActualizarColumnasSumarCalificacion(((Hashtable)cc.Column.ExtendedProperties)["TableName"].ToString(), null);
+                    ActualizarColumnasSumarCalificacion(((Hashtable)cc.Column.ExtendedProperties)["GroupFirst"].ToString(), null);
                 }
             }
             notesControl.DataUpdate();
@@ -176,7 +175,7 @@ namespace JALVIVIK.Presentation.Presenters
                 }
                 else
                 {
-                    ActualizarColumnasSumarCalificacion(((Hashtable)cc.Column.ExtendedProperties)["TableName"].ToString(), cc.Name);
+                    ActualizarColumnasSumarCalificacion(((Hashtable)cc.Column.ExtendedProperties)["GroupFirst"].ToString(), cc.Name);
                     dataBook.Columns.Remove(cc.Column);
                     GridColumn workColumn = notesControl.Columns[cc.Name];
                     notesControl.Columns.Remove(workColumn);
@@ -303,8 +302,8 @@ namespace JALVIVIK.Presentation.Presenters
                     // FilterAutoScan, VerticalColumn and ReadOnly default to false when absent.
                     // Visibility defaults to true and Width defaults to 30.
                     gridColumn.FilterAutoScan = ((Hashtable)column.ExtendedProperties)["FilterAutoScan"] != null && bool.Parse(((Hashtable)column.ExtendedProperties)["FilterAutoScan"].ToString());
-                    gridColumn.DirectionVertical = ((Hashtable)column.ExtendedProperties)["VerticalColumn"] != null && bool.Parse(((Hashtable)column.ExtendedProperties)["VerticalColumn"].ToString());
-                    gridColumn.Visible = ((Hashtable)column.ExtendedProperties)["Visibility"] == null || bool.Parse(((Hashtable)column.ExtendedProperties)["Visibility"].ToString());
+                    gridColumn.DirectionVertical = ((Hashtable)column.ExtendedProperties)["DirectionVertical"] != null && bool.Parse(((Hashtable)column.ExtendedProperties)["DirectionVertical"].ToString());
+                    gridColumn.Visible = ((Hashtable)column.ExtendedProperties)["Visible"] == null || bool.Parse(((Hashtable)column.ExtendedProperties)["Visible"].ToString());
                     gridColumn.HeaderText = column.Caption;
                     gridColumn.Width = ((Hashtable)column.ExtendedProperties)["Width"] == null ? 30 : int.Parse(((Hashtable)column.ExtendedProperties)["Width"].ToString());
                     gridColumn.DataType = column.DataType;
@@ -316,7 +315,7 @@ namespace JALVIVIK.Presentation.Presenters
                     // Every column must carry a Text property, since ToString is called on it
                     // directly. Only "Center" changes alignment; "Left" and any other text both
                     // give MiddleLeft.
-                    switch (((Hashtable)column.ExtendedProperties)["Text"].ToString())
+                    switch (((Hashtable)column.ExtendedProperties)["Alignment"].ToString())
                     {
                         case "Left":
                             gridColumn.CellStyles.Default.Alignment = Alignment.MiddleLeft;
@@ -353,16 +352,16 @@ namespace JALVIVIK.Presentation.Presenters
                 // Consecutive columns of one area share a header. For example, Ser1 at ordinal 5
                 // creates the header with Start 5 and End 4, the increment makes End 5, and Ser2
                 // at 6 makes End 6.
-                if (((Hashtable)column.ExtendedProperties)["TableName"] != null)
+                if (((Hashtable)column.ExtendedProperties)["GroupFirst"] != null)
                 {
-                    groupHeader = notesControl.GroupHeaders[((Hashtable)column.ExtendedProperties)["TableName"].ToString()];
+                    groupHeader = notesControl.GroupHeaders[((Hashtable)column.ExtendedProperties)["GroupFirst"].ToString()];
                     if (groupHeader == null)
                     {
-                        // Header text is the TableName followed by the first column's Value.
+                        // Header text is the GroupFirst followed by the first column's Value.
                         groupHeader = new ColumnGroupHeader
                         {
-                            HeaderText = $"{((Hashtable)column.ExtendedProperties)["TableName"]} {((Hashtable)column.ExtendedProperties)["Value"]}",
-                            Name = ((Hashtable)column.ExtendedProperties)["TableName"].ToString(),
+                            HeaderText = $"{((Hashtable)column.ExtendedProperties)["GroupFirst"]} {((Hashtable)column.ExtendedProperties)["Value"]}",
+                            Name = ((Hashtable)column.ExtendedProperties)["GroupFirst"].ToString(),
                             StartDisplayIndex = column.Ordinal,
                             EndDisplayIndex = column.Ordinal - 1
                         };
@@ -382,7 +381,7 @@ namespace JALVIVIK.Presentation.Presenters
 
         /// <summary>
         /// Prepares the criteria editor: one list per dimension description, filled from every
-        /// criterion column, meaning columns with a TableName that are not DIMENSION totals. The
+        /// criterion column, meaning columns with a GroupFirst that are not DIMENSION totals. The
         /// editor edits the criterios dictionary in place, and AddEditCriterios applies the result
         /// when ChangedColumns fires.
         /// </summary>
@@ -393,17 +392,18 @@ namespace JALVIVIK.Presentation.Presenters
 
             view.EnableButtonImport = true;
 
-            foreach (Dimension d in listDimension)
+            // One list per area (the GroupFirst of its DIMENSION column: Ser, Saber, Hacer).
+            foreach (DataColumn column in dataBook.Columns.Cast<DataColumn>().Where(c => c.ColumnName.StartsWith("DIMENSION")))
             {
-                criterios.Add(d.descripcion, new List<Criterio>());
+                criterios.Add(((Hashtable)column.ExtendedProperties)["GroupFirst"].ToString(), new List<Criterio>());
             }
             foreach (DataColumn column in dataBook.Columns)
             {
-                if (((Hashtable)column.ExtendedProperties).ContainsKey("TableName") && !column.ColumnName.StartsWith("DIMENSION"))
+                if (((Hashtable)column.ExtendedProperties).ContainsKey("GroupFirst") && !column.ColumnName.StartsWith("DIMENSION"))
                 {
-                    // The column's TableName must equal some dimension's descripcion, or this
+                    // The column's GroupFirst must name one of the areas above, or this
                     // dictionary lookup throws KeyNotFoundException.
-                    criterios[((Hashtable)column.ExtendedProperties)["TableName"].ToString()].Add(new Criterio
+                    criterios[((Hashtable)column.ExtendedProperties)["GroupFirst"].ToString()].Add(new Criterio
                     {
                         Descripcion = column.Caption,
                         Index = 0,
@@ -443,13 +443,13 @@ namespace JALVIVIK.Presentation.Presenters
                             Caption = criterio.Descripcion,
                             DefaultValue = 0
                         };
-                        column.ExtendedProperties.Add("TableName", key.Key);
-                        column.ExtendedProperties.Add("Text", "Center");
+                        column.ExtendedProperties.Add("GroupFirst", key.Key);
+                        column.ExtendedProperties.Add("Alignment", "Center");
                         // The column's Value copies the puntaje of the first dimension whose
                         // description starts with the area key. First throws if there is none.
-                        column.ExtendedProperties.Add("Value", listDimension.First(d => d.descripcion.StartsWith(key.Key)).puntaje.ToString());
-                        column.ExtendedProperties.Add("Visibility", "true");
-                        column.ExtendedProperties.Add("VerticalColumn", "true");
+                        column.ExtendedProperties.Add("Value", listDimension.First(d => d.descripcion.StartsWith(key.Key, StringComparison.OrdinalIgnoreCase)).puntaje.ToString());
+                        column.ExtendedProperties.Add("Visible", "true");
+                        column.ExtendedProperties.Add("DirectionVertical", "true");
                         dataBook.Columns.Add(column);
                         // Inserting at the DIMENSION column's ordinal pushes that total one place
                         // right, so each new criterion lands directly before its area total.
@@ -520,8 +520,8 @@ namespace JALVIVIK.Presentation.Presenters
         }
 
         /// <summary>
-        /// Adds the extra-points column just before Promedio and appends "+EXTRAS" to Promedio's
-        /// expression. RemovePuntosExtras later strips exactly that text.
+        /// Adds the extra-points column just before Promedio and appends "+PuntosExtras" to
+        /// Promedio's expression. RemovePuntosExtras later strips exactly that text.
         /// </summary>
         private void AddPuntosExtras()
         {
@@ -530,34 +530,34 @@ namespace JALVIVIK.Presentation.Presenters
                 Caption = "PE",
                 DefaultValue = 0
             };
-            column.ExtendedProperties.Add("Text", "Center");
+            column.ExtendedProperties.Add("Alignment", "Center");
             column.ExtendedProperties.Add("Value", "3");
-            column.ExtendedProperties.Add("VerticalColumn", "true");
+            column.ExtendedProperties.Add("DirectionVertical", "true");
             column.ExtendedProperties.Add("Width", "30");
-            column.ExtendedProperties.Add("Visibility", "true");
+            column.ExtendedProperties.Add("Visible", "true");
             dataBook.Columns.Add(column);
             // Setting the new column to Promedio's ordinal shifts Promedio one place right,
             // leaving the extra-points column immediately to its left.
             column.SetOrdinal(dataBook.Columns["Promedio"].Ordinal);
             //Cambiar count de la expresion promedio
             string exp = dataBook.Columns["Promedio"].Expression;
-            dataBook.Columns["Promedio"].Expression = exp + "+EXTRAS";
+            dataBook.Columns["Promedio"].Expression = exp + "+PuntosExtras";
 
             CellChangeValue();
             notesControl.DataUpdate();
         }
 
         /// <summary>
-        /// The expression is reverted before removal. The grid column is still found under the
-        /// original name "PuntosExtras", because only the DataColumn was renamed with the "##"
-        /// prefix.
+        /// The expression is reverted before the column is renamed and removed. The grid column
+        /// is still found under the original name "PuntosExtras", because only the DataColumn
+        /// was renamed with the "##" prefix.
         /// </summary>
         private void RemovePuntosExtras()
         {
             DataColumn column = dataBook.Columns["PuntosExtras"];
-            column.ColumnName = "##" + column.ColumnName;
             string exp = dataBook.Columns["Promedio"].Expression;
-            dataBook.Columns["Promedio"].Expression = exp.Replace("+EXTRAS", string.Empty);
+            dataBook.Columns["Promedio"].Expression = exp.Replace("+PuntosExtras", string.Empty);
+            column.ColumnName = "##" + column.ColumnName;
             dataBook.Columns.Remove(column);
             GridColumn gridColumn = notesControl.Columns["PuntosExtras"];
             notesControl.Columns.Remove(gridColumn);
@@ -566,7 +566,7 @@ namespace JALVIVIK.Presentation.Presenters
 
         /// <summary>
         /// Opens the criterion dialog for a new criterion next to the column at index. The area
-        /// comes from that column's TableName; selectedCriterio.Dimension stays null if the column
+        /// comes from that column's GroupFirst; selectedCriterio.Dimension stays null if the column
         /// has none.
         /// </summary>
         public void AddCriterio(ICriterioView view, int index)
@@ -581,9 +581,9 @@ namespace JALVIVIK.Presentation.Presenters
             var presenter = new CriterioPresenter(view);
             DataColumn workColumn = dataBook.Columns[index];
             Dimension dimension = null;
-            if (((Hashtable)workColumn.ExtendedProperties)["TableName"] != null)
+            if (((Hashtable)workColumn.ExtendedProperties)["GroupFirst"] != null)
             {
-                dimension = listDimension.FirstOrDefault(d => d.descripcion.StartsWith(((Hashtable)workColumn.ExtendedProperties)["TableName"].ToString()));
+                dimension = listDimension.FirstOrDefault(d => d.descripcion.StartsWith(((Hashtable)workColumn.ExtendedProperties)["GroupFirst"].ToString(), StringComparison.OrdinalIgnoreCase));
             }
 
             selectedCriterio = new Criterio { Index = index, Dimension = dimension };
@@ -596,11 +596,11 @@ namespace JALVIVIK.Presentation.Presenters
 
         /// <summary>
         /// Save handler for AddCriterio. It relies on selectedCriterio.Dimension having been
-        /// resolved, since its descripcion prefixes the new column name.
+        /// resolved, since its area prefixes the new column name.
         /// </summary>
         private void NewCriterio()
         {
-            string dimension = selectedCriterio.Dimension.descripcion;
+            string dimension = Area(selectedCriterio.Dimension);
             // Collects the numeric suffixes of the area's columns. For example, Ser1, Ser2 and
             // Ser3 give {1, 2, 3}, and the new column is Ser4. A non-numeric suffix makes
             // int.Parse throw, and with no such columns Max throws.
@@ -614,15 +614,15 @@ namespace JALVIVIK.Presentation.Presenters
                     Caption = selectedCriterio.Descripcion,
                     DefaultValue = 0
                 };
-                column.ExtendedProperties.Add("TableName", dimension);
-                column.ExtendedProperties.Add("Text", "Center");
+                column.ExtendedProperties.Add("GroupFirst", dimension);
+                column.ExtendedProperties.Add("Alignment", "Center");
                 column.ExtendedProperties.Add("Value", selectedCriterio.Dimension.puntaje.ToString());
-                column.ExtendedProperties.Add("Visibility", "true");
-                column.ExtendedProperties.Add("VerticalColumn", "true");
+                column.ExtendedProperties.Add("Visible", "true");
+                column.ExtendedProperties.Add("DirectionVertical", "true");
 
                 dataBook.Columns.Add(column);
                 // Agregar a continuacion de la columa index 
-                if (dataBook.Columns[selectedCriterio.Index].ExtendedProperties["TableName"] != null && dataBook.Columns[selectedCriterio.Index].ExtendedProperties["TableName"].ToString().Equals(dimension))
+                if (dataBook.Columns[selectedCriterio.Index].ExtendedProperties["GroupFirst"] != null && dataBook.Columns[selectedCriterio.Index].ExtendedProperties["GroupFirst"].ToString().Equals(dimension))
                 {
                     column.SetOrdinal(selectedCriterio.Index);
                 }
@@ -644,8 +644,8 @@ namespace JALVIVIK.Presentation.Presenters
         }
 
         /// <summary>
-        /// Opens the dialog to rename an existing criterion. The area is the first dimension whose
-        /// description is a prefix of the column name, for example "Ser" for Ser3.
+        /// Opens the dialog to rename an existing criterion. Its dimension is the first one whose
+        /// description starts with the column's area, for example SER for Ser3.
         /// </summary>
         public void EditCriterio(ICriterioView view, string name)
         {
@@ -655,7 +655,7 @@ namespace JALVIVIK.Presentation.Presenters
             {
                 Name = name,
                 Descripcion = workColumn.Caption,
-                Dimension = listDimension.FirstOrDefault(d => name.StartsWith(d.descripcion))
+                Dimension = listDimension.FirstOrDefault(d => d.descripcion.StartsWith(((Hashtable)workColumn.ExtendedProperties)["GroupFirst"].ToString(), StringComparison.OrdinalIgnoreCase))
             };
             presenter.Criterio = selectedCriterio;
 
@@ -681,6 +681,17 @@ namespace JALVIVIK.Presentation.Presenters
         }
 
         /// <summary>
+        /// The area of a dimension: the GroupFirst of the DIMENSION column its description starts
+        /// with, as Hacer for HACER/DECIDIR.
+        /// </summary>
+        private string Area(Dimension dimension)
+        {
+            return dataBook.Columns.Cast<DataColumn>().Where(c => c.ColumnName.StartsWith("DIMENSION"))
+                .Select(c => ((Hashtable)c.ExtendedProperties)["GroupFirst"].ToString())
+                .First(g => dimension.descripcion.StartsWith(g, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>
         /// Deletes one criterion column with undo. Its value in each row is snapshotted first, so
         /// undo can rebuild the column with the same scores in the same row order.
         /// </summary>
@@ -694,9 +705,9 @@ namespace JALVIVIK.Presentation.Presenters
 
             DataColumn workColumn = dataBook.Columns[name];
             // The column must leave the area expression before Remove, or the DataTable rejects
-            // the removal. The column also needs a TableName, or ToString on the missing value
+            // the removal. The column also needs a GroupFirst, or ToString on the missing value
             // throws.
-            ActualizarColumnasSumarCalificacion(((Hashtable)workColumn.ExtendedProperties)["TableName"].ToString(), workColumn.ColumnName);
+            ActualizarColumnasSumarCalificacion(((Hashtable)workColumn.ExtendedProperties)["GroupFirst"].ToString(), workColumn.ColumnName);
             int index = workColumn.Ordinal;
             dataBook.Columns.Remove(workColumn);
 
@@ -738,7 +749,7 @@ namespace JALVIVIK.Presentation.Presenters
                     DataColumn workColumn = dataBook.Columns[name];
                     cValue.Column = workColumn;
                     cValue.Index = workColumn.Ordinal;
-                    ActualizarColumnasSumarCalificacion(((Hashtable)workColumn.ExtendedProperties)["TableName"].ToString(), workColumn.ColumnName);
+                    ActualizarColumnasSumarCalificacion(((Hashtable)workColumn.ExtendedProperties)["GroupFirst"].ToString(), workColumn.ColumnName);
                     dataBook.Columns.Remove(workColumn);
 
                     list.Add(cValue);
@@ -782,15 +793,15 @@ namespace JALVIVIK.Presentation.Presenters
             // Obtener columna calificación a modificar
             DataColumn calificacionColumn = dataBook.Columns[$"DIMENSION{nameTable}"];
             // With tipoCalificacion set, the average is scaled by the DIMENSION column's Value.
-            // For example, Ser1 and Ser2 with Value V give "iif(2 > 0, (Ser1 + Ser2) * V / 2 +
-            // 0.5, 0.0)". Otherwise the result is "iif(2 > 0, (Ser1 + Ser2) / 2 + 0.5, 0.0)".
+            // Either way it is rounded half up (AppTable.RoundedMean): Ser1 and Ser2 at 40 and 30
+            // give 35, at 40 and 31 give 36.
             if (AppData.Parametros.tipoCalificacion)
             {
-                calificacionColumn.Expression = string.Format("iif({1} > 0, ({0}) * {2} / {1} + 0.5, 0.0)", string.Join(" + ", columnsSum), columnsSum.Count(), ((Hashtable)calificacionColumn.ExtendedProperties)["Value"]);
+                calificacionColumn.Expression = string.Format("iif({1} > 0, {0}, 0)", AppTable.RoundedMean($"({string.Join(" + ", columnsSum)}) * {((Hashtable)calificacionColumn.ExtendedProperties)["Value"]}", columnsSum.Count()), columnsSum.Count());
             }
             else
             {
-                calificacionColumn.Expression = string.Format("iif({1} > 0, ({0}) / {1} + 0.5, 0.0)", string.Join(" + ", columnsSum), columnsSum.Count());
+                calificacionColumn.Expression = string.Format("iif({1} > 0, {0}, 0)", AppTable.RoundedMean(string.Join(" + ", columnsSum), columnsSum.Count()), columnsSum.Count());
             }
         }
 
@@ -811,11 +822,11 @@ namespace JALVIVIK.Presentation.Presenters
             DataColumn calificacionColumn = dataBook.Columns[$"DIMENSION{nameTable}"];
             if (AppData.Parametros.tipoCalificacion)
             {
-                calificacionColumn.Expression = string.Format("iif({1} > 0, ({0}) * {2} / {1} + 0.5, 0.0)", string.Join(" + ", columnsSum), columnsSum.Count(), ((Hashtable)calificacionColumn.ExtendedProperties)["Value"]);
+                calificacionColumn.Expression = string.Format("iif({1} > 0, {0}, 0)", AppTable.RoundedMean($"({string.Join(" + ", columnsSum)}) * {((Hashtable)calificacionColumn.ExtendedProperties)["Value"]}", columnsSum.Count()), columnsSum.Count());
             }
             else
             {
-                calificacionColumn.Expression = string.Format("iif({1} > 0, ({0}) / {1} + 0.5, 0.0)", string.Join(" + ", columnsSum), columnsSum.Count());
+                calificacionColumn.Expression = string.Format("iif({1} > 0, {0}, 0)", AppTable.RoundedMean(string.Join(" + ", columnsSum), columnsSum.Count()), columnsSum.Count());
             }
         }
 
@@ -923,11 +934,11 @@ namespace JALVIVIK.Presentation.Presenters
                                 Caption = criterio.Descripcion,
                                 DefaultValue = 0
                             };
-                            column.ExtendedProperties.Add("TableName", key.Key);
-                            column.ExtendedProperties.Add("Text", "Center");
-                            column.ExtendedProperties.Add("Value", listDimension.First(d => d.descripcion.StartsWith(key.Key)).puntaje.ToString());
-                            column.ExtendedProperties.Add("Visibility", "true");
-                            column.ExtendedProperties.Add("VerticalColumn", "true");
+                            column.ExtendedProperties.Add("GroupFirst", key.Key);
+                            column.ExtendedProperties.Add("Alignment", "Center");
+                            column.ExtendedProperties.Add("Value", listDimension.First(d => d.descripcion.StartsWith(key.Key, StringComparison.OrdinalIgnoreCase)).puntaje.ToString());
+                            column.ExtendedProperties.Add("Visible", "true");
+                            column.ExtendedProperties.Add("DirectionVertical", "true");
                             dataBook.Columns.Add(column);
                             int index = dataBook.Columns[$"DIMENSION{key.Key}"].Ordinal;
                             column.SetOrdinal(index);
@@ -969,11 +980,11 @@ namespace JALVIVIK.Presentation.Presenters
             //Obtener columnas ya creadas
             foreach (DataColumn column in dataBook.Columns)
             {
-                if (((Hashtable)column.ExtendedProperties).ContainsKey("TableName") && !column.ColumnName.StartsWith("DIMENSION"))
+                if (((Hashtable)column.ExtendedProperties).ContainsKey("GroupFirst") && !column.ColumnName.StartsWith("DIMENSION"))
                 {
-                    string key = ((Hashtable)column.ExtendedProperties)["TableName"].ToString();
+                    string key = ((Hashtable)column.ExtendedProperties)["GroupFirst"].ToString();
                     // Only Ser, Saber and Hacer columns are counted; columns of any other
-                    // TableName are ignored.
+                    // GroupFirst are ignored.
                     if (key == "Ser")
                     {
                         criterio.SerOld += 1;
@@ -1066,11 +1077,11 @@ namespace JALVIVIK.Presentation.Presenters
                 Caption = string.Empty,
                 DefaultValue = 0
             };
-            column.ExtendedProperties.Add("TableName", name);
-            column.ExtendedProperties.Add("Text", "Center");
+            column.ExtendedProperties.Add("GroupFirst", name);
+            column.ExtendedProperties.Add("Alignment", "Center");
             column.ExtendedProperties.Add("Value", value);
-            column.ExtendedProperties.Add("Visibility", "true");
-            column.ExtendedProperties.Add("VerticalColumn", "true");
+            column.ExtendedProperties.Add("Visible", "true");
+            column.ExtendedProperties.Add("DirectionVertical", "true");
             dataBook.Columns.Add(column);
             column.SetOrdinal(dataBook.Columns["DIMENSION" + name].Ordinal);
         }
@@ -1168,7 +1179,7 @@ namespace JALVIVIK.Presentation.Presenters
 
             // Setting Sort on DefaultView also changes the sort the bound table exposes. ToTable
             // copies the rows in that order.
-            dataBook.DefaultView.Sort = "APELLIDO PATERNO ASC";
+            dataBook.DefaultView.Sort = "Orden ASC";
             DataTable tableReport = dataBook.DefaultView.ToTable("Table_Boletin");
 
             try
@@ -1176,8 +1187,8 @@ namespace JALVIVIK.Presentation.Presenters
                 var documentData = new PdfReportData
                 {
                     Page = AppData.PageSettingsNote,
-                    Logo1 = storages.DownloadImage("logo1"),
-                    Logo2 = storages.DownloadImage("logo2"),
+                    Logo1 = storages.DownloadImage("idLogoAnterior"),
+                    Logo2 = storages.DownloadImage("idLogoMinisterio"),
                     Distrito = AppData.Parametros.unidad.distrito,
                     UnidadEducativa = AppData.Parametros.unidad.nombre,
                     Titulo = "BOLETIN DE CALIFICACIONES " + AppData.PeriodosLiteral[notesControl.Periodo.id],
@@ -1219,30 +1230,30 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public void ExportarBorradorExcel()
         {
-            if (notesControl.CursoMateria.curso.nivel.abreviatura.Equals("PRIMA"))
+            if (notesControl.CursoMateria.curso.nivel.abreviatura.Equals(Constants.PrimariAbreviatura))
             {
                 BorradorPrimariaExcel.InitializeExcel();
                 BorradorPrimariaExcel.LlenarDatos(AppData.Parametros.profesor, AppData.Parametros.unidad, notesControl.CursoMateria, notesControl.Periodo.id);
                 BorradorPrimariaExcel.LlenarEstudiantes(GetStudents());
-                BorradorPrimariaExcel.Logo1(storages.DownloadImage("logo2"));
-                BorradorPrimariaExcel.Logo2(storages.DownloadImage("logo2"));
+                BorradorPrimariaExcel.Logo1(storages.DownloadImage("idLogoMinisterio"));
+                BorradorPrimariaExcel.Logo2(storages.DownloadImage("idLogoMinisterio"));
                 BorradorPrimariaExcel.Save();
                 BorradorPrimariaExcel.OpenFile();
             }
-            else if (notesControl.CursoMateria.curso.nivel.abreviatura.Equals("SECUN"))
+            else if (notesControl.CursoMateria.curso.nivel.abreviatura.Equals("S"))
             {
                 BorradorSecundariaExcel.InitializeExcel();
                 BorradorSecundariaExcel.LlenarDatos(AppData.Parametros.profesor, AppData.Parametros.unidad, notesControl.CursoMateria, notesControl.Periodo.id);
                 BorradorSecundariaExcel.LlenarEstudiantes(GetStudents());
-                BorradorSecundariaExcel.Logo1(storages.DownloadImage("logo2"));
-                BorradorSecundariaExcel.Logo2(storages.DownloadImage("logo2"));
+                BorradorSecundariaExcel.Logo1(storages.DownloadImage("idLogoMinisterio"));
+                BorradorSecundariaExcel.Logo2(storages.DownloadImage("idLogoMinisterio"));
                 BorradorSecundariaExcel.Save();
                 BorradorSecundariaExcel.OpenFile();
             }
         }
 
         /// <summary>
-        /// Returns the course's students ordered by paternal surname, converting each row with
+        /// Returns the course's students in their order in the course, converting each row with
         /// Estudiante's explicit conversion. The list is empty when the book has no student table.
         /// </summary>
         private List<Estudiante> GetStudents()
@@ -1252,7 +1263,7 @@ namespace JALVIVIK.Presentation.Presenters
             if (AppBook.Contains(nombreTabla))
             {
                 DataTable dt = AppBook.Get(nombreTabla);
-                dt.DefaultView.Sort = "APELLIDO PATERNO ASC";
+                dt.DefaultView.Sort = "Orden ASC";
 				foreach (DataRow dr in dt.DefaultView.ToTable("Table_Boletin").Rows)
 				{
 					Estudiante estudiante = (Estudiante)dr;
@@ -1270,9 +1281,9 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public void AddTableSubcriterio(string nameColumn)
         {
-            // nameTable receives the column's Value, and name receives its TableName.
+            // nameTable receives the column's Value, and name receives its GroupFirst.
             string nameTable = ((Hashtable)dataBook.Columns[nameColumn].ExtendedProperties)["Value"].ToString();
-            string name = ((Hashtable)dataBook.Columns[nameColumn].ExtendedProperties)["TableName"].ToString();
+            string name = ((Hashtable)dataBook.Columns[nameColumn].ExtendedProperties)["GroupFirst"].ToString();
             ((Hashtable)dataBook.Columns[nameColumn].ExtendedProperties).Add("SubCriterio", "true");
             ((Hashtable)dataBook.Columns[nameColumn].ExtendedProperties).Add("ReadOnly", "true");
 
@@ -1321,26 +1332,26 @@ namespace JALVIVIK.Presentation.Presenters
             // total.
             datos.TotalFemeninos = tableEstudiante.AsEnumerable().Count(c => int.TryParse(c.Field<string>("GENERO"), out int genero) && genero == 0);
             datos.TotalMasculinos = tableEstudiante.AsEnumerable().Count(c => int.TryParse(c.Field<string>("GENERO"), out int genero) && genero == 1);
-            datos.Traslado = tableEstudiante.AsEnumerable().Count(c => bool.TryParse(c.Field<string>("TRASLADO"), out bool traslado) && traslado);
-            datos.Abandono = tableEstudiante.AsEnumerable().Count(c => bool.TryParse(c.Field<string>("ABANDONO"), out bool abandono) && abandono);
-            datos.NoIncorporados = tableEstudiante.AsEnumerable().Count(c => bool.TryParse(c.Field<string>("NO INCORPORADO"), out bool incorporado) && incorporado);
-            // These tests use string.Contains on the comma-separated literal, so each is a
-            // substring match of the CALIFICATIVO text against that list. The lists overlap, so a
-            // row can count in more than one category; for example, "10" counts as both Reprobados
-            // and EnDesarrollo.
-            datos.Aprobados = dataBook.AsEnumerable().Count(c => c.Field<string>("CALIFICATIVO") != null && "30,40,50,60,31,41,51,61".Contains(c.Field<string>("CALIFICATIVO")));
-            datos.Reprobados = dataBook.AsEnumerable().Count(c => c.Field<string>("CALIFICATIVO") != null && "0,10,20,21,11".Contains(c.Field<string>("CALIFICATIVO")));
-            datos.EnDesarrollo = dataBook.AsEnumerable().Count(c => c.Field<string>("CALIFICATIVO") != null && "10,11".Contains(c.Field<string>("CALIFICATIVO")));
-            datos.DesarrolloAceptable = dataBook.AsEnumerable().Count(c => c.Field<string>("CALIFICATIVO") != null && "30,31,40,41".Contains(c.Field<string>("CALIFICATIVO")));
-            datos.DesarrolloOptimo = dataBook.AsEnumerable().Count(c => c.Field<string>("CALIFICATIVO") != null && "50,51,60,61".Contains(c.Field<string>("CALIFICATIVO")));
-            datos.DesarrolloPleno = dataBook.AsEnumerable().Count(c => c.Field<string>("ESTADO") != null && "PLENO".Contains(c.Field<string>("ESTADO")));
+            // A student's estado tells a transfer, a dropout or a student not incorporated.
+            datos.Traslado = tableEstudiante.AsEnumerable().Count(c => (c.Field<string>(Constants.Estado) ?? string.Empty).Contains("TRASLADO"));
+            datos.Abandono = tableEstudiante.AsEnumerable().Count(c => (c.Field<string>(Constants.Estado) ?? string.Empty).Contains("ABANDONO"));
+            datos.NoIncorporados = tableEstudiante.AsEnumerable().Count(c => (c.Field<string>(Constants.Estado) ?? string.Empty).Contains("NO INCORPORADO"));
+            // The period's grade (Nota) on the scale of AppData.RangosValoracion: up to 50 ED,
+            // which fails, up to 68 DA, up to 84 DO, above that DP.
+            var notas = dataBook.AsEnumerable().Select(c => c.Field<int>("Nota")).ToList();
+            datos.Aprobados = notas.Count(n => n > 50);
+            datos.Reprobados = notas.Count(n => n <= 50);
+            datos.EnDesarrollo = notas.Count(n => n <= 50);
+            datos.DesarrolloAceptable = notas.Count(n => n > 50 && n <= 68);
+            datos.DesarrolloOptimo = notas.Count(n => n > 68 && n <= 84);
+            datos.DesarrolloPleno = notas.Count(n => n > 84);
 
 
             var estadisticaExcel = new EstadisticaExcel();
 
             estadisticaExcel.LlenarDatos(AppData.Parametros.profesor, AppData.Parametros.unidad, notesControl.CursoMateria, notesControl.Periodo.id);
             estadisticaExcel.LlenarEstadistica(datos);
-            estadisticaExcel.Logo2(storages.DownloadImage("logo2"));
+            estadisticaExcel.Logo2(storages.DownloadImage("idLogoMinisterio"));
             estadisticaExcel.Save();
             estadisticaExcel.OpenFile();
         }
@@ -1359,7 +1370,7 @@ namespace JALVIVIK.Presentation.Presenters
                 var cursoMateria = notesControl.CursoMateria;
                 
                 // Validar que sea nivel primaria
-                if (!cursoMateria.curso.nivel.abreviatura.Equals("PRIMA"))
+                if (!cursoMateria.curso.nivel.abreviatura.Equals(Constants.PrimariAbreviatura))
                 {
                     notesControl.MessageError("La importación de promedios solo está disponible para nivel Primaria.", "Importar Promedio Dimensiones");
                     return;
@@ -1453,15 +1464,15 @@ namespace JALVIVIK.Presentation.Presenters
                 notesControl.Columns.Remove(notesControl.Columns["DISCIPLINA"]);
             }
 
-            // Columns are walked in ordinal order. The first column carrying each TableName
+            // Columns are walked in ordinal order. The first column carrying each GroupFirst
             // becomes that area's target, and later ones are listed for removal. Columns captioned
             // Autoevaluacion are skipped.
             foreach (DataColumn column in dataBook.Columns)
             {
-                if (((Hashtable)column.ExtendedProperties).Contains("TableName") && 
+                if (((Hashtable)column.ExtendedProperties).Contains("GroupFirst") && 
                     !column.Caption.Equals("Autoevaluacion"))
                 {
-                    string dimension = ((Hashtable)column.ExtendedProperties)["TableName"].ToString();
+                    string dimension = ((Hashtable)column.ExtendedProperties)["GroupFirst"].ToString();
                     
                     // La primera columna de cada dimensión recibe la calificación
                     if (!subcriterios.ContainsKey(dimension))

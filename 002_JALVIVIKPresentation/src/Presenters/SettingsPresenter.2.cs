@@ -620,7 +620,8 @@ namespace JALVIVIK.Presentation.Presenters
             }
 
             this.view.NotasMinimas = this.parametroOld.NotasMinimas;
-            this.view.Logotipo = this.repositoryStorage.DownloadImage("LogoUnidadEducativa");
+            // A new grade book has no logo of its school yet.
+            this.view.Logotipo = this.repositoryStorage.ExistImage("LogoUnidadEducativa") ? this.repositoryStorage.DownloadImage("LogoUnidadEducativa") : null;
             this.view.Lugar = this.parametroOld.unidad.Lugar;
             this.view.UseNewReport = this.parametroOld.UseNewReportPdf;
         }

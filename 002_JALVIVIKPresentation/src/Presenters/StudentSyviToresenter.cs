@@ -9,28 +9,17 @@
  */
 using JALVIVIK.Controllers;
 using JALVIVIK.Controllers.Models;
-using CP.Ecriture.Clasificador;
 using JALVIVIK.Infrastructure;
 using JALVIVIK.Infrastructure.WaitWindow;
 using JALVIVIK.Models;
-using JALVIVIK.Models.FiliationHeaderModule;
-using JALVIVIK.Models.Inscription;
-using JALVIVIK.Models.Inscription.Inscription_2023.Test;
-using JALVIVIK.Models.Inscription.Utiles;
 using JALVIVIK.Models.Interfaces;
 using JALVIVIK.Models.RPAFramework;
 using JALVIVIK.Models.RPAFramework.Common;
 using JALVIVIK.Models.RPAFramework.Models;
 using JALVIVIK.Models.RPAFramework.PageRepository;
-using JALVIVIK.Models.Template;
-using JALVIVIK.Presentation.Collections.Model;
-using JALVIVIK.Presentation.Helpers;
 using JALVIVIK.Presentation.Views;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.SuperGrid.Style;
-using Press;
-using PressControls.DataForm;
-using Reporting.WordProcessor;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -456,14 +445,13 @@ namespace JALVIVIK.Presentation.Presenters
             var filter = courseCode + string.Join(string.Empty, iniciales);
             // The LIKE filter doubles single quotes, as DataTable expressions require, and the
             // trailing '*' matches any code that starts with the prefix.
-            DataRow[] filterRows = dataStudent.Select("ID LIKE '" + filter.Replace("'", "''") + "*'");
+            DataRow[] filterRows = dataStudent.Select(Student.Column.Id + " LIKE '" + filter.Replace("'", "''") + "*'");
             if (filterRows.Count() == 0)
             {
                 return courseCode + string.Join(string.Empty, iniciales) + "001";
             }
-            // The sequence number is read by parsing the ID text from its fifth character to the
-            // end.
-            int[] array = filterRows.Select(x => Convert.ToInt32(x.Field<string>("ID").Substring(4))).ToArray();
+            // The sequence number is read by parsing the ID text after the prefix and initials.
+            int[] array = filterRows.Select(x => Convert.ToInt32(x.Field<string>(Student.Column.Id).Substring(filter.Length))).ToArray();
             return string.Format("{0}{1}{2}", courseCode, string.Join(string.Empty, iniciales), (array.Max() + 1).ToString("000"));
         }
 
@@ -1223,8 +1211,8 @@ namespace JALVIVIK.Presentation.Presenters
         #region Exportar plantilla Excel Expoferia
 
         /// <summary>
-        /// Builds one sheet for every course in the repository whose level abbreviation is exactly
-        /// "PRIMARIA", not only for the current course. It saves them into a dated .xlsx in the
+        /// Builds one sheet for every primary course in the repository, not only for the current
+        /// course. It saves them into a dated .xlsx in the
         /// temp folder. Nothing is written or opened when no course matches, and both logos are
         /// downloaded again for each course.
         /// </summary>
@@ -1240,7 +1228,7 @@ namespace JALVIVIK.Presentation.Presenters
             title = "LISTA DE ESTUDIANTES PARA EXPOFERIA";
             foreach (var curso in cursos)
             {
-                if (curso.nivel.abreviatura.Equals("PRIMARIA"))
+                if (curso.nivel.abreviatura.Equals(Constants.PrimariAbreviatura))
                 {
                     // AppBook.Get must find each primary course's student table. Its DefaultView
                     // sort is changed just as in GeneratePdf.
@@ -1467,8 +1455,9 @@ namespace JALVIVIK.Presentation.Presenters
             if (view.SelectedRows.Count() > 0)
             {
                 var stview = new StudentTransferView();
-                // The source course label is the grade, a space, a double quote and the parallel.
-                stview.SourceCourse = view.Curso.grado + " \"" + view.Curso.paralelo;
+                // The source course label is written as the dialog writes its course nodes, so
+                // the source course is left out of the list.
+                stview.SourceCourse = "" + view.Curso.grado + " \" \" " + view.Curso.paralelo;
                 // The presenter is created for its effect on the dialog view; the local is not
                 // used afterwards.
                 var sttpresenter = new StudentTransferPresenter(stview);
@@ -1553,14 +1542,14 @@ namespace JALVIVIK.Presentation.Presenters
             string courseCode = string.Format("{0}{1}{2}", curso.nivel.abreviatura[0],
                    JALVIVIK.Models.AppData.Grados2[curso.grado], curso.paralelo);
             var filter = courseCode + string.Join(string.Empty, iniciales);
-            // Quotes are doubled for the DataTable filter, and the number is parsed from the ID's
-            // fifth character onward, as in getCodigoSaga.
-            DataRow[] filterRows = AppBook.DbBook.Tables[namebook].Select("ID LIKE '" + filter.Replace("'", "''") + "*'");
+            // Quotes are doubled for the DataTable filter, and the number is parsed from the ID
+            // after the prefix and initials, as in getCodigoSaga.
+            DataRow[] filterRows = AppBook.DbBook.Tables[namebook].Select(Student.Column.Id + " LIKE '" + filter.Replace("'", "''") + "*'");
             if (filterRows.Count() == 0)
             {
                 return courseCode + string.Join(string.Empty, iniciales) + "001";
             }
-            int[] array = filterRows.Select(x => Convert.ToInt32(x.Field<string>("ID").Substring(4))).ToArray();
+            int[] array = filterRows.Select(x => Convert.ToInt32(x.Field<string>(Student.Column.Id).Substring(filter.Length))).ToArray();
             return string.Format("{0}{1}{2}", courseCode, string.Join(string.Empty, iniciales), (array.Max() + 1).ToString("000"));
         }
 

@@ -1010,7 +1010,7 @@ namespace JALVIVIK.Presentation.Presenters
 			string text2 = Path.Combine(Path.GetTempPath(), text);
 			// Setting the sort on DefaultView changes the table's own default view, and ToTable
 			// copies the rows in that order into a new table named Calificaciones.
-			table.DefaultView.Sort = "Estudiante asc";
+			table.DefaultView.Sort = "Orden asc";
 			DataTable tableGrid = table.DefaultView.ToTable("Calificaciones");
 			string result;
 			try
@@ -1032,8 +1032,8 @@ namespace JALVIVIK.Presentation.Presenters
 				}
 				PdfReportData pdfReportData = new PdfReportData();
 				pdfReportData.Page = AppData.PageSettingsNote;
-				pdfReportData.Logo1 = storageRepository.DownloadImage("ImageLogoAE.jpg");
-				pdfReportData.Logo2 = storageRepository.DownloadImage("ImageLogoME.jpg");
+				pdfReportData.Logo1 = storageRepository.DownloadImage("idLogoAnterior");
+				pdfReportData.Logo2 = storageRepository.DownloadImage("idLogoMinisterio");
 				pdfReportData.Distrito = AppData.Parametros.unidad.distrito;
 				pdfReportData.UnidadEducativa = AppData.Parametros.unidad.nombre;
 				pdfReportData.Titulo = dimension + " " + AppData.PeriodosLiteral[view.Periodo.id] + " " + view.Criterio + " - SUBCRITERIOS";
@@ -1078,8 +1078,8 @@ namespace JALVIVIK.Presentation.Presenters
 				BorradorPrimariaExcel.InitializeExcel();
 				BorradorPrimariaExcel.LlenarDatos(AppData.Parametros.profesor, AppData.Parametros.unidad, view.CursoMateria, view.Periodo.id);
 				BorradorPrimariaExcel.LlenarEstudiantes(GetEstudiantes());
-				BorradorPrimariaExcel.Logo1(storageRepository.DownloadImage("ImageLogoME.jpg"));
-				BorradorPrimariaExcel.Logo2(storageRepository.DownloadImage("ImageLogoME.jpg"));
+				BorradorPrimariaExcel.Logo1(storageRepository.DownloadImage("idLogoMinisterio"));
+				BorradorPrimariaExcel.Logo2(storageRepository.DownloadImage("idLogoMinisterio"));
 				BorradorPrimariaExcel.Save();
 				BorradorPrimariaExcel.OpenFile();
 				return;
@@ -1089,8 +1089,8 @@ namespace JALVIVIK.Presentation.Presenters
 				BorradorSecundariaExcel.InitializeExcel();
 				BorradorSecundariaExcel.LlenarDatos(AppData.Parametros.profesor, AppData.Parametros.unidad, view.CursoMateria, view.Periodo.id);
 				BorradorSecundariaExcel.LlenarEstudiantes(GetEstudiantes());
-				BorradorSecundariaExcel.Logo1(storageRepository.DownloadImage("ImageLogoME.jpg"));
-				BorradorSecundariaExcel.Logo2(storageRepository.DownloadImage("ImageLogoME.jpg"));
+				BorradorSecundariaExcel.Logo1(storageRepository.DownloadImage("idLogoMinisterio"));
+				BorradorSecundariaExcel.Logo2(storageRepository.DownloadImage("idLogoMinisterio"));
 				BorradorSecundariaExcel.Save();
 				BorradorSecundariaExcel.OpenFile();
 			}
@@ -1107,7 +1107,7 @@ namespace JALVIVIK.Presentation.Presenters
 			if (AppBook.Contains(nameTableEstudiante))
 			{
 				DataTable dataTable = AppBook.Get(nameTableEstudiante);
-				dataTable.DefaultView.Sort = "Estudiante asc";
+				dataTable.DefaultView.Sort = "Orden asc";
 				foreach (DataRow row in dataTable.DefaultView.ToTable("Calificaciones").Rows)
 				{
 					Estudiante item = (Estudiante)row;

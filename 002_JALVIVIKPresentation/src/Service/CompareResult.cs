@@ -4,6 +4,7 @@
  * exception passed in.
  */
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using System;
 namespace JALVIVIK.Presentation.Service
@@ -52,13 +53,12 @@ namespace JALVIVIK.Presentation.Service
         }
 
         /// <summary>
-        /// Puts each warning on its own line; the result is an empty string when the has check
-        /// fails.
+        /// Puts each warning on its own line; the result is an empty string when there is none.
         /// </summary>
         public string GetWarnings() 
         {
             StringBuilder warnings = new StringBuilder();
-            if (Warnings.has()) 
+            if (Warnings.Any()) 
             {
                 foreach (var item in Warnings)
                 {

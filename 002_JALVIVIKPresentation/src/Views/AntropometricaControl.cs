@@ -76,15 +76,9 @@ namespace JALVIVIK.Presentation.Views
             // survives later rebinds.
             if (gridControl1.PrimaryGrid.SortColumns.Count == 0)
             {
-                // All three columns must exist in the bound data, otherwise the indexer returns
-                // null and setting the direction fails.
-                GridColumn[] columns = new GridColumn[]{
-            gridControl1.PrimaryGrid.Columns["Estado"],
-                gridControl1.PrimaryGrid.Columns["Apellido.Nombre"],
-                gridControl1.PrimaryGrid.Columns["NombreMateria"]};
-                gridControl1.PrimaryGrid.Columns["Estado"].SortDirection = SortDirection.Ascending;
-                gridControl1.PrimaryGrid.Columns["Apellido.Nombre"].SortDirection = SortDirection.Ascending;
-                gridControl1.PrimaryGrid.Columns["NombreMateria"].SortDirection = SortDirection.Ascending;
+                // Students in their order in the course.
+                GridColumn[] columns = new GridColumn[]{ gridControl1.PrimaryGrid.Columns["Orden"] };
+                gridControl1.PrimaryGrid.Columns["Orden"].SortDirection = SortDirection.Ascending;
 
                 gridControl1.PrimaryGrid.AddSort(columns, SortDirection.Ascending);
             }
@@ -124,8 +118,8 @@ namespace JALVIVIK.Presentation.Views
 
         public void UpdateButtons()
         {
-            SubjectCommand.UpdateClient("btnUndo", _unre.CanUndo);
-            SubjectCommand.UpdateClient("btnRedo", _unre.CanRedo);
+            SubjectCommand.UpdateClient("Undo", _unre.CanUndo);
+            SubjectCommand.UpdateClient("Redo", _unre.CanRedo);
         }
 
         private void EventosGrid_BeginEdit(object sender, GridEditEventArgs e)

@@ -81,17 +81,17 @@ namespace JALVIVIK.Presentation.Views
         }
         public void AddSort()
         {
-            // The default sort by state, name and subject is added only when no sort is set, so
+            // The default sort by surnames, names and code is added only when no sort is set, so
             // the user's sort is kept after rebinding.
             if (superGridControl1.PrimaryGrid.SortColumns.Count == 0)
             {
                 GridColumn[] columns = new GridColumn[]{
-            superGridControl1.PrimaryGrid.Columns["Estado"],
-                superGridControl1.PrimaryGrid.Columns["Apellido.Nombre"],
-                superGridControl1.PrimaryGrid.Columns["NombreMateria"]};
-                superGridControl1.PrimaryGrid.Columns["Estado"].SortDirection = SortDirection.Ascending;
-                superGridControl1.PrimaryGrid.Columns["Apellido.Nombre"].SortDirection = SortDirection.Ascending;
-                superGridControl1.PrimaryGrid.Columns["NombreMateria"].SortDirection = SortDirection.Ascending;
+            superGridControl1.PrimaryGrid.Columns["Apellidos"],
+                superGridControl1.PrimaryGrid.Columns["Nombres"],
+                superGridControl1.PrimaryGrid.Columns["Codigo"]};
+                superGridControl1.PrimaryGrid.Columns["Apellidos"].SortDirection = SortDirection.Ascending;
+                superGridControl1.PrimaryGrid.Columns["Nombres"].SortDirection = SortDirection.Ascending;
+                superGridControl1.PrimaryGrid.Columns["Codigo"].SortDirection = SortDirection.Ascending;
 
                 superGridControl1.PrimaryGrid.AddSort(columns, SortDirection.Ascending);
             }

@@ -8,12 +8,8 @@ using JALVIVIK.Infrastructure;
 using JALVIVIK.Infrastructure.EAggregator;
 using JALVIVIK.Models;
 using JALVIVIK.Models.DataModels;
-using JALVIVIK.Models.JsonModels;
 using JALVIVIK.Packages;
-using JALVIVIK.Packages.Data;
 using JALVIVIK.Presentation.Presenters;
-using JALVIVIK.Presentation.Services;
-using JALVIVIK.Presentation.Theme;
 using JALVIVIK.Presentation.Views.ViewContracts;
 using Powersoft.Controls.Navigator;
 
@@ -103,7 +99,7 @@ namespace JALVIVIK.Presentation.Views
                     this.Pages.Add(page);
                 }
 
-                var periodo = AppData.Periodos.FirstOrDefault(p => p.Active);
+                var periodo = AppData.Periodos.FirstOrDefault(p => p.estado);
                 if (periodo == null)
                 {
                     this.powersoftNavigator1.SelectedIndex = 0;

@@ -1,7 +1,7 @@
 /*
- * Shows a SuperGrid bound to a DataTable with one row per student, date columns holding one-letter
- * attendance codes, and six Calc_ total columns. Every path that changes cells (an edit ending, a
- * paste, an erase, data binding) ends by recomputing the Calc_ cells of that row or of every row.
+ * Shows a SuperGrid bound to a DataTable with one row per student, date columns holding one-digit
+ * attendance codes (1 to 4), and six total columns. Every path that changes cells (an edit ending,
+ * a paste, an erase, data binding) ends by recomputing the totals of that row or of every row.
  * Most of these paths then tell the presenter through CellChangeValue. Edits and pastes are
  * recorded in an ActionManager so Undo and Redo can replay them, and the cursorVisible flag keeps
  * replayed changes from being recorded again. Column header right clicks open a menu whose date
@@ -11,14 +11,11 @@
 namespace JALVIVIK.Presentation.Views
 {
     using JALVIVIK.Core;
-    using JALVIVIK.Core.AppData;
     using JALVIVIK.Core.SuperGrid;
-    using JALVIVIK.Diagnostics;
     using JALVIVIK.Infrastructure;
     using JALVIVIK.Infrastructure.EAggregator;
     using JALVIVIK.Localization;
     using JALVIVIK.Models;
-    using JALVIVIK.Models.AppData;
     using JALVIVIK.Models.DataModels;
     using JALVIVIK.Packages.Unre;
     using JALVIVIK.Presentation;
@@ -46,12 +43,12 @@ namespace JALVIVIK.Presentation.Views
         /// </summary>
         private ActionManager actionManager = new ActionManager();
         private readonly string[] calculatedFields = new string[] {
-            "Calc_Faltas",
-            "Calc_Retardo",
-            "Calc_Justificados",
-            "Calc_Participaciones",
-            "Calc_Clases",
-            "Calc_Calificacion"
+            "Asistencia",
+            "Falta",
+            "Permiso",
+            "Atraso",
+            "DiasTrabajados",
+            "Porcentaje"
         };
         private AssistanceSyviToresenter controller;
         /// <summary>
@@ -184,16 +181,16 @@ namespace JALVIVIK.Presentation.Views
 
         /// <summary>
         /// Only adds a sort when none exists, so repeated calls do not stack sorts; rows are
-        /// ordered by Calc_Faltas, then Calc_Retardo, then ESTUD_ID, all ascending.
+        /// ordered by Asistencia, then Falta, then IdEstudiante, all ascending.
         /// </summary>
         public void AddSort()
         {
             if (superGridControl1.PrimaryGrid.SortColumns.Count == 0)
             {
-                GridColumn[] columns = { superGridControl1.PrimaryGrid.Columns["Calc_Faltas"], superGridControl1.PrimaryGrid.Columns["Calc_Retardo"], superGridControl1.PrimaryGrid.Columns["ESTUD_ID"] };
-                superGridControl1.PrimaryGrid.Columns["Calc_Faltas"].SortDirection = SortDirection.Ascending;
-                superGridControl1.PrimaryGrid.Columns["Calc_Retardo"].SortDirection = SortDirection.Ascending;
-                superGridControl1.PrimaryGrid.Columns["ESTUD_ID"].SortDirection = SortDirection.Ascending;
+                GridColumn[] columns = { superGridControl1.PrimaryGrid.Columns["Asistencia"], superGridControl1.PrimaryGrid.Columns["Falta"], superGridControl1.PrimaryGrid.Columns["IdEstudiante"] };
+                superGridControl1.PrimaryGrid.Columns["Asistencia"].SortDirection = SortDirection.Ascending;
+                superGridControl1.PrimaryGrid.Columns["Falta"].SortDirection = SortDirection.Ascending;
+                superGridControl1.PrimaryGrid.Columns["IdEstudiante"].SortDirection = SortDirection.Ascending;
                 superGridControl1.PrimaryGrid.AddSort(columns, SortDirection.Ascending);
             }
         }
@@ -257,8 +254,8 @@ namespace JALVIVIK.Presentation.Views
         /// </summary>
         public void UpdateButtons()
         {
-            this.SubjectCommand.UpdateClient(CommandName.EditUndo, this.actionManager.CanUndo);
-            this.SubjectCommand.UpdateClient(CommandName.EditRedo, this.actionManager.CanRedo);
+            this.SubjectCommand.UpdateClient("Undo", this.actionManager.CanUndo);
+            this.SubjectCommand.UpdateClient("Redo", this.actionManager.CanRedo);
         }
 
         /// <summary>
@@ -269,28 +266,29 @@ namespace JALVIVIK.Presentation.Views
         private void RecalculateSum2(GridCell gridCell)
         {
             var gridRow = superGridControl1.PrimaryGrid.Rows[gridCell.RowIndex] as GridRow;
-            // Only cells whose column has CellMergeMode.None are counted; holiday columns are
-            // switched to AlwaysMerged in editarFeriadoToolStripMenuItem_Click, so they drop out
-            // of every total including Calc_Clases.
-            var faltasCondition = gridRow.Cells.Where(x => x.GridColumn.CellMergeMode == CellMergeMode.None).Select(x => x.Value?.ToString());
+            // Only class-date cells (a DateTime in the column's Tag) whose column has
+            // CellMergeMode.None are counted; holiday columns are switched to AlwaysMerged in
+            // editarFeriadoToolStripMenuItem_Click, so they drop out of every total including
+            // DiasTrabajados.
+            var faltasCondition = gridRow.Cells.Where(x => x.GridColumn.Tag is DateTime && x.GridColumn.CellMergeMode == CellMergeMode.None).Select(x => x.Value?.ToString());
 
-            var countFaltasCondition = gridRow.CountColumnsWithValue("P", faltasCondition);
-            var countRetardoCondition = gridRow.CountColumnsWithValue("T", faltasCondition);
-            var countJustificadoCondition = gridRow.CountColumnsWithValue("J", faltasCondition);
-            var countParticipaciones = gridRow.CountColumnsWithValue("X", faltasCondition);
+            var countFaltasCondition = gridRow.CountColumnsWithValue("1", faltasCondition);
+            var countRetardoCondition = gridRow.CountColumnsWithValue("2", faltasCondition);
+            var countJustificadoCondition = gridRow.CountColumnsWithValue("3", faltasCondition);
+            var countParticipaciones = gridRow.CountColumnsWithValue("4", faltasCondition);
             var countClases = faltasCondition.Count();
 
             //columns
-            gridRow["Calc_Faltas"].Value = countFaltasCondition;
-            gridRow["Calc_Retardo"].Value = countRetardoCondition;
-            gridRow["Calc_Justificados"].Value = countJustificadoCondition;
-            gridRow["Calc_Participaciones"].Value = countParticipaciones;
-            gridRow["Calc_Clases"].Value = countClases;
+            gridRow["Asistencia"].Value = countFaltasCondition;
+            gridRow["Falta"].Value = countRetardoCondition;
+            gridRow["Permiso"].Value = countJustificadoCondition;
+            gridRow["Atraso"].Value = countParticipaciones;
+            gridRow["DiasTrabajados"].Value = countClases;
 
-            // P, X and T codes are summed before the X credit is taken off; for P=2, T=1, X=4 this
-            // sum is 7.
+            // Codes 1, 4 and 2 are summed before the code-4 credit is taken off; for 1=2, 2=1, 4=4
+            // this sum is 7.
             var countInasistenciasCondition = countFaltasCondition + countParticipaciones + countRetardoCondition;
-            // The division is on integers before the decimal cast, so 4 X codes give 1, 2 give 0
+            // The division is on integers before the decimal cast, so 4 codes 4 give 1, 2 give 0
             // and 6 give 2; in the example inasistencias becomes 7 - 1 = 6.
             var dividiendo = (decimal)(countParticipaciones / 3);
             decimal inasistencias = 0;
@@ -307,10 +305,10 @@ namespace JALVIVIK.Presentation.Views
                 inasistencias = countInasistenciasCondition - Math.Truncate(dividiendo);
             }
 
-            // Reached with 0 only when the row has no P, T or X code, and the grade is then 0.
+            // Reached with 0 only when the row has no code 1, 2 or 4, and the percentage is then 0.
             if (inasistencias < 1)
             {
-                gridRow["Calc_Calificacion"].Value = 0;
+                gridRow["Porcentaje"].Value = 0;
             }
             else
             {
@@ -318,11 +316,11 @@ namespace JALVIVIK.Presentation.Views
                 // = 30 and the second gives 30 * 10 / 100 = 3; both round halves away from zero.
                 if (JALVIVIK.Models.AppData.Parametros.tipoCalificacion)
                 {
-                    gridRow["Calc_Calificacion"].Value = Math.Round(100 * inasistencias / countClases, 0, MidpointRounding.AwayFromZero);
+                    gridRow["Porcentaje"].Value = Math.Round(100 * inasistencias / countClases, 0, MidpointRounding.AwayFromZero);
                 }
                 else
                 {
-                    gridRow["Calc_Calificacion"].Value = Math.Round(100 * inasistencias / countClases * 10 / 100, 0, MidpointRounding.AwayFromZero);
+                    gridRow["Porcentaje"].Value = Math.Round(100 * inasistencias / countClases * 10 / 100, 0, MidpointRounding.AwayFromZero);
                 }
 
             }
@@ -334,20 +332,20 @@ namespace JALVIVIK.Presentation.Views
         private void RecalculateSum(object sender, GridEditEventArgs e)
         {
             var gridRow = superGridControl1.PrimaryGrid.Rows[e.GridCell.RowIndex] as GridRow;
-            var faltasCondition = gridRow.Cells.Where(x => x.GridColumn.CellMergeMode == CellMergeMode.None).Select(x => x.Value?.ToString());
+            var faltasCondition = gridRow.Cells.Where(x => x.GridColumn.Tag is DateTime && x.GridColumn.CellMergeMode == CellMergeMode.None).Select(x => x.Value?.ToString());
 
-            var countFaltasCondition = gridRow.CountColumnsWithValue("P", faltasCondition);
-            var countRetardoCondition = gridRow.CountColumnsWithValue("T", faltasCondition);
-            var countJustificadoCondition = gridRow.CountColumnsWithValue("J", faltasCondition);
-            var countParticipaciones = gridRow.CountColumnsWithValue("X", faltasCondition);
+            var countFaltasCondition = gridRow.CountColumnsWithValue("1", faltasCondition);
+            var countRetardoCondition = gridRow.CountColumnsWithValue("2", faltasCondition);
+            var countJustificadoCondition = gridRow.CountColumnsWithValue("3", faltasCondition);
+            var countParticipaciones = gridRow.CountColumnsWithValue("4", faltasCondition);
             var countClases = faltasCondition.Count();
 
             //columns
-            gridRow["Calc_Faltas"].Value = countFaltasCondition;
-            gridRow["Calc_Retardo"].Value = countRetardoCondition;
-            gridRow["Calc_Justificados"].Value = countJustificadoCondition;
-            gridRow["Calc_Participaciones"].Value = countParticipaciones;
-            gridRow["Calc_Clases"].Value = countClases;
+            gridRow["Asistencia"].Value = countFaltasCondition;
+            gridRow["Falta"].Value = countRetardoCondition;
+            gridRow["Permiso"].Value = countJustificadoCondition;
+            gridRow["Atraso"].Value = countParticipaciones;
+            gridRow["DiasTrabajados"].Value = countClases;
 
             var countInasistenciasCondition = countFaltasCondition + countParticipaciones + countRetardoCondition;
             var dividiendo = (decimal)(countParticipaciones / 3);
@@ -367,17 +365,17 @@ namespace JALVIVIK.Presentation.Views
 
             if (inasistencias < 1)
             {
-                gridRow["Calc_Calificacion"].Value = 0;
+                gridRow["Porcentaje"].Value = 0;
             }
             else
             {
                 if (JALVIVIK.Models.AppData.Parametros.tipoCalificacion)
                 {
-                    gridRow["Calc_Calificacion"].Value = Math.Round(100 * inasistencias / countClases, 0, MidpointRounding.AwayFromZero);
+                    gridRow["Porcentaje"].Value = Math.Round(100 * inasistencias / countClases, 0, MidpointRounding.AwayFromZero);
                 }
                 else
                 {
-                    gridRow["Calc_Calificacion"].Value = Math.Round(100 * inasistencias / countClases * 10 / 100, 0, MidpointRounding.AwayFromZero);
+                    gridRow["Porcentaje"].Value = Math.Round(100 * inasistencias / countClases * 10 / 100, 0, MidpointRounding.AwayFromZero);
                 }
 
             }
@@ -457,9 +455,9 @@ namespace JALVIVIK.Presentation.Views
         }
 
         /// <summary>
-        /// Pastes tab separated text starting at the active cell. For "P\tT\r\nJ\r\n" with the
-        /// active cell at row 3, column 4, it sets row 3 columns 4 and 5 to P and T, row 4 column 4
-        /// to J, and stops at the trailing empty line.
+        /// Pastes tab separated text starting at the active cell. For "1\t2\r\n3\r\n" with the
+        /// active cell at row 3, column 4, it sets row 3 columns 4 and 5 to 1 and 2, row 4 column 4
+        /// to 3, and stops at the trailing empty line.
         /// </summary>
         public void Paste2()
         {
@@ -570,20 +568,20 @@ namespace JALVIVIK.Presentation.Views
         {
             foreach (GridRow gridRow in superGridControl1.PrimaryGrid.Rows)
             {
-                var faltasCondition = gridRow.Cells.Where(x => x.GridColumn.CellMergeMode == CellMergeMode.None).Select(x => x.Value?.ToString());
+                var faltasCondition = gridRow.Cells.Where(x => x.GridColumn.Tag is DateTime && x.GridColumn.CellMergeMode == CellMergeMode.None).Select(x => x.Value?.ToString());
 
-                var countFaltasCondition = gridRow.CountColumnsWithValue("P", faltasCondition);
-                var countRetardoCondition = gridRow.CountColumnsWithValue("T", faltasCondition);
-                var countJustificadoCondition = gridRow.CountColumnsWithValue("J", faltasCondition);
-                var countParticipaciones = gridRow.CountColumnsWithValue("X", faltasCondition);
+                var countFaltasCondition = gridRow.CountColumnsWithValue("1", faltasCondition);
+                var countRetardoCondition = gridRow.CountColumnsWithValue("2", faltasCondition);
+                var countJustificadoCondition = gridRow.CountColumnsWithValue("3", faltasCondition);
+                var countParticipaciones = gridRow.CountColumnsWithValue("4", faltasCondition);
                 var countClases = faltasCondition.Count();
 
                 //columns
-                gridRow["Calc_Faltas"].Value = countFaltasCondition;
-                gridRow["Calc_Retardo"].Value = countRetardoCondition;
-                gridRow["Calc_Justificados"].Value = countJustificadoCondition;
-                gridRow["Calc_Participaciones"].Value = countParticipaciones;
-                gridRow["Calc_Clases"].Value = countClases;
+                gridRow["Asistencia"].Value = countFaltasCondition;
+                gridRow["Falta"].Value = countRetardoCondition;
+                gridRow["Permiso"].Value = countJustificadoCondition;
+                gridRow["Atraso"].Value = countParticipaciones;
+                gridRow["DiasTrabajados"].Value = countClases;
 
                 var countInasistenciasCondition = countFaltasCondition + countParticipaciones + countRetardoCondition;
                 var dividiendo = (decimal)(countParticipaciones / 3);
@@ -603,17 +601,17 @@ namespace JALVIVIK.Presentation.Views
 
                 if (inasistencias < 1)
                 {
-                    gridRow["Calc_Calificacion"].Value = 0;
+                    gridRow["Porcentaje"].Value = 0;
                 }
                 else
                 {
                     if (JALVIVIK.Models.AppData.Parametros.tipoCalificacion)
                     {
-                        gridRow["Calc_Calificacion"].Value = Math.Round(100 * inasistencias / countClases, 0, MidpointRounding.AwayFromZero);
+                        gridRow["Porcentaje"].Value = Math.Round(100 * inasistencias / countClases, 0, MidpointRounding.AwayFromZero);
                     }
                     else
                     {
-                        gridRow["Calc_Calificacion"].Value = Math.Round(100 * inasistencias / countClases * 10 / 100, 0, MidpointRounding.AwayFromZero);
+                        gridRow["Porcentaje"].Value = Math.Round(100 * inasistencias / countClases * 10 / 100, 0, MidpointRounding.AwayFromZero);
                     }
 
                 }
@@ -700,21 +698,21 @@ namespace JALVIVIK.Presentation.Views
             if (this.superGridControl1.PrimaryGrid.SelectedColumnCount == 1)
             {
                 GridColumn gridColumn = this.superGridControl1.GetSelectedColumns().First() as GridColumn;
-                // ESTUD_ID has its own refusal message, while the name and Calc_ columns share
+                // IdEstudiante has its own refusal message, while the name and total columns share
                 // another, and every other name is treated as a date column.
                 switch (gridColumn.Name)
                 {
-                    case "ESTUD_ID":
+                    case "IdEstudiante":
                         this.MessageError(CampusLocalization.Messages.Msg0006, CampusLocalization.Advice);
                         return;
 
-                    case "ESTUD_NOMBRE":
-                    case "Calc_Faltas":
-                    case "Calc_Retardo":
-                    case "Calc_Clases":
-                    case "Calc_Justificados":
-                    case "Calc_Participaciones":
-                    case "Calc_Calificacion":
+                    case "Apellidos":
+                    case "Asistencia":
+                    case "Falta":
+                    case "DiasTrabajados":
+                    case "Permiso":
+                    case "Atraso":
+                    case "Porcentaje":
                         this.MessageError(CampusLocalization.Messages.Msg0007, CampusLocalization.Advice);
                         return;
 
@@ -773,17 +771,17 @@ namespace JALVIVIK.Presentation.Views
                         return;
                     }
                     GridColumn gridColumn = e.GridColumn;
-                    // ESTUD_ID is matched exactly while the others match by Contains, so any
+                    // IdEstudiante is matched exactly while the others match by Contains, so any
                     // column whose name includes one of these texts also gets its delete, edit and
                     // holiday items disabled.
-                    if (gridColumn.Name.Equals("ESTUD_ID") ||
-                        gridColumn.Name.Contains("ESTUD_NOMBRE") ||
-                        gridColumn.Name.Contains("Calc_Faltas") ||
-                        gridColumn.Name.Contains("Calc_Retardo") ||
-                        gridColumn.Name.Contains("Calc_Justificados") ||
-                        gridColumn.Name.Contains("Calc_Participaciones") ||
-                        gridColumn.Name.Contains("Calc_Clases") ||
-                        gridColumn.Name.Contains("Calc_Calificacion"))
+                    if (gridColumn.Name.Equals("IdEstudiante") ||
+                        gridColumn.Name.Contains("Apellidos") ||
+                        gridColumn.Name.Contains("Asistencia") ||
+                        gridColumn.Name.Contains("Falta") ||
+                        gridColumn.Name.Contains("Permiso") ||
+                        gridColumn.Name.Contains("Atraso") ||
+                        gridColumn.Name.Contains("DiasTrabajados") ||
+                        gridColumn.Name.Contains("Porcentaje"))
                     {
                         this.colmenu_item_delete_more.Enabled = false;
                         this.colmenu_item_delete.Enabled = false;
@@ -814,7 +812,7 @@ namespace JALVIVIK.Presentation.Views
 
         /// <summary>
         /// Only non-empty cells in columns whose Tag is a DateTime are cleared, so ID, name and
-        /// Calc_ cells stay intact; all rows are then recomputed.
+        /// total cells stay intact; all rows are then recomputed.
         /// </summary>
         private void EraseData()
         {
@@ -838,7 +836,7 @@ namespace JALVIVIK.Presentation.Views
         }
 
         /// <summary>
-        /// Same selection rule as EraseData, but writes "P" into every selected date cell before
+        /// Same selection rule as EraseData, but writes "1" into every selected date cell before
         /// recomputing all rows.
         /// </summary>
         private void btnErasePlus_Click(object sender, EventArgs e)
@@ -847,7 +845,7 @@ namespace JALVIVIK.Presentation.Views
             {
                 if (!(gridCell.IsEmptyCell) && gridCell.GridColumn.Tag is DateTime)
                 {
-                    gridCell.Value = "P";
+                    gridCell.Value = "1";
                 }
             }
             this.CalculateRows2();
@@ -864,6 +862,11 @@ namespace JALVIVIK.Presentation.Views
             {
                 IHolidayView holidayView = new HolidayView();
                 this.controller.SetHoliday(holidayView, gridColumn.Name);
+                // A cancelled dialog leaves the column as it was.
+                if (this.wholeTable.Columns[gridColumn.Name].ExtendedProperties["iferiado"] is null)
+                {
+                    return;
+                }
                 gridColumn.HeaderStyles.Default.Background = new Background(Color.LightSalmon, Color.Salmon);
                 gridColumn.HeaderStyles.MouseOver.Background = new Background(Color.Salmon, Color.LightSalmon);
                 // AlwaysMerged takes the column out of the cells the totals count, which only look
@@ -872,10 +875,13 @@ namespace JALVIVIK.Presentation.Views
             }
             else
             {
-                // The presenter removes the holiday and the column becomes editable again.
+                // The presenter removes the holiday; the column becomes editable again and counts
+                // in the totals once more.
                 this.controller.RemoveHoliday(gridColumn.Name);
                 gridColumn.ReadOnly = false;
+                gridColumn.CellMergeMode = CellMergeMode.None;
             }
+            this.CalculateRows2();
         }
 
         /// <summary>
@@ -895,7 +901,7 @@ namespace JALVIVIK.Presentation.Views
         /// <summary>
         /// Designer setup: it docks the grid, freezes the first two columns, and enables column and
         /// row filtering. It wires BeginEdit to capture the old value and EndEdit to
-        /// RecalculateSum, and it builds the cell menu (copy, paste, erase, erase plus P) and the
+        /// RecalculateSum, and it builds the cell menu (copy, paste, erase, erase plus 1) and the
         /// column menu (add, edit, delete date, holiday).
         /// </summary>
         private void InitializeComponent()
@@ -996,7 +1002,7 @@ namespace JALVIVIK.Presentation.Views
             //
             this.oTRONombramientoToolStripMenuItem.Name = "oTRONombramientoToolStripMenuItem";
             this.oTRONombramientoToolStripMenuItem.Size = new System.Drawing.Size(165, 22);
-            this.oTRONombramientoToolStripMenuItem.Text = "Borrar + \"P\"";
+            this.oTRONombramientoToolStripMenuItem.Text = "Borrar + \"1\"";
             this.oTRONombramientoToolStripMenuItem.Click += new System.EventHandler(this.btnErasePlus_Click);
             //
             // colmenu_items
@@ -1027,12 +1033,12 @@ namespace JALVIVIK.Presentation.Views
             //
             // colmenu_item_delete_more_1
             //
-            this.colmenu_item_delete_more_1.Visible = false;
+            this.colmenu_item_delete_more_1.Visible = true;
             //
             // colmenu_item_delete_more_2
             //
             this.colmenu_item_delete_more_2.Text = "Editar Columna";
-            this.colmenu_item_delete_more_2.Visible = false;
+            this.colmenu_item_delete_more_2.Visible = true;
             this.colmenu_item_delete_more_2.Click += new System.EventHandler(this.editarFeriadoToolStripMenuItem_Click);
             //
             // AssistanceControl

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Powersoft.Controls.Toolkit;
 using JALVIVIK.Presentation.Views.ViewContracts;
 using JALVIVIK.Presentation.Presenters;
-using JALVIVIK.Packages.Tools.Tools;
 using JALVIVIK.Models.DataModels;
 using System.ComponentModel;
 
@@ -159,7 +158,11 @@ namespace JALVIVIK.Presentation.Views
         {
             // Ticks are cleared only after the presenter has read them, so the save check stops
             // blocking once dates are added.
+            // Under Mono a grid that offers its new-row fails when rows reach its empty list, so
+            // the new-row is off while the dates are added.
+            this.dgvFechas.AllowUserToAddRows = false;
             this._controller.AddDates();
+            this.dgvFechas.AllowUserToAddRows = true;
             for (int i = 0; i < cltDias.Items.Count; i++)
             {
                 this.cltDias.SetItemChecked(i, false);

@@ -2,19 +2,14 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ResourceMessages;
 using Powersoft.Controls.Toolkit;
 using Powersoft.Controls.Workspace;
 using Powersoft.Controls.Docking;
 using Powersoft.Controls.Ribbon;
 using Powersoft.Controls.Navigator;
-using Powersoft.Components;
 using JALVIVIK.Presentation.Presenters;
 using JALVIVIK.Presentation.Views.ViewContracts;
 using JALVIVIK.Models.DataModels;
-using JALVIVIK.Models.ViewModels;
-using JALVIVIK.Controls.Controls;
-using JALVIVIK.Packages.Tools.Tools;
 using JALVIVIK.Localization;
 
 namespace JALVIVIK.Presentation.Views

@@ -2,7 +2,7 @@ using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.SuperGrid.Style;
 using JALVIVIK.Infrastructure;
 using JALVIVIK.Infrastructure.EAggregator;
-using JALVIVIK.Models.AppData;
+using static JALVIVIK.Models.AppData;
 using JALVIVIK.Models.DataModels;
 using JALVIVIK.Models.Events;
 using JALVIVIK.Presentation.Presenters;

@@ -9,7 +9,7 @@ namespace JALVIVIK.Presentation.Views
     using ViewContracts;
     using JALVIVIK.Models.DataModels;
     using System.Drawing;
-    using JALVIVIK.Models.AppData;
+    using static JALVIVIK.Models.AppData;
     using JALVIVIK.Presentation.Presenters;
 
     internal partial class CentralizerAnualControl : UserControl, ICentralizerAnualControl
@@ -78,11 +78,11 @@ namespace JALVIVIK.Presentation.Views
             // another column leaves that sort in place.
             if (superGridControl1.PrimaryGrid.SortColumns.Count == 0)
             {
-                // Sort priority follows array order: last name, then middle name, then first name.
-                GridColumn[] ls=new GridColumn[] { superGridControl1.PrimaryGrid.Columns["stdlastname"], superGridControl1.PrimaryGrid.Columns["stdmiddlename"], superGridControl1.PrimaryGrid.Columns["stdname"] };
-                superGridControl1.PrimaryGrid.Columns["stdlastname"].SortDirection = SortDirection.Ascending;
-                superGridControl1.PrimaryGrid.Columns["stdmiddlename"].SortDirection = SortDirection.Ascending;
-                superGridControl1.PrimaryGrid.Columns["stdname"].SortDirection = SortDirection.Ascending;
+                // Sort priority follows array order: list number, then full name, then first names.
+                GridColumn[] ls=new GridColumn[] { superGridControl1.PrimaryGrid.Columns["Orden"], superGridControl1.PrimaryGrid.Columns["Apellidos"], superGridControl1.PrimaryGrid.Columns["Nombres"] };
+                superGridControl1.PrimaryGrid.Columns["Orden"].SortDirection = SortDirection.Ascending;
+                superGridControl1.PrimaryGrid.Columns["Apellidos"].SortDirection = SortDirection.Ascending;
+                superGridControl1.PrimaryGrid.Columns["Nombres"].SortDirection = SortDirection.Ascending;
                 superGridControl1.PrimaryGrid.AddSort(ls, SortDirection.Ascending);
             }
 

@@ -8,9 +8,9 @@ namespace JALVIVIK.Presentation.Views
     using global::JALVIVIK.Infrastructure;
     using Presenters;
     using ViewContracts;
-    using Models.DataModels;
+    using JALVIVIK.Models.DataModels;
     using Powersoft.Controls.Navigator;
-    using JALVIVIK.Models.AppData;
+    using static JALVIVIK.Models.AppData;
     using System.Drawing;
 
     public class CentralizerBookControl : UserControl, ICentralizerBookControl, IServiceProvider
@@ -82,7 +82,7 @@ namespace JALVIVIK.Presentation.Views
                 powersoftPage2.StateSelected.Tab.Back.Color1 = Color.Orange;
                 powersoftNavigator1.Pages.Add(powersoftPage2);
 
-                Periodo principal = Parametros.Periodos.FirstOrDefault(o => o.principal);
+                Periodo principal = value.FirstOrDefault(o => o.estado);
                 if (principal == null)
                     powersoftNavigator1.SelectedIndex = 0;
                 else
@@ -109,8 +109,8 @@ namespace JALVIVIK.Presentation.Views
             // control and presenter stored in Tag.
             if (page.Controls.Count == 0)
             {
-                subjectCommand.UpdateClient("clientPeriod", false);
-                subjectCommand.UpdateClient("clientCompleted", false);
+                subjectCommand.UpdateClient("Undo", false);
+                subjectCommand.UpdateClient("Redo", false);
                 if (page.Name.Equals("Anual"))
                 {
                     var centralizerAnualControl = new CentralizerAnualControl
@@ -150,16 +150,16 @@ namespace JALVIVIK.Presentation.Views
             }
             else
             {
-                // Only period pages keep their own buttons; the yearly page turns the period and
-                // completed client commands off again.
+                // Only period pages keep their own buttons; the yearly page turns undo and redo
+                // off again.
                 if (page.Tag is CentralizerSyviToresenter)
                 {
                     ((CentralizerSyviToresenter)page.Tag).UpdateButtons();
                 }
                 else
                 {
-                    subjectCommand.UpdateClient("clientPeriod", false);
-                    subjectCommand.UpdateClient("clientCompleted", false);
+                    subjectCommand.UpdateClient("Undo", false);
+                    subjectCommand.UpdateClient("Redo", false);
 
                 }
             }

@@ -114,9 +114,9 @@ namespace JALVIVIK.Presentation.Views
                 anual.StateSelected.Tab.Back.Color1 = Color.Orange;
                 powersoftNavigator.Pages.Add(anual);
                 lPresentador.Add("ANUAL", null);
-                // The current period is the one whose url equals the current year. If there is
-                // none, the first tab is shown.
-                Periodo periodo = AppData.Periodos.FirstOrDefault(it => it.url == DateTime.Now.Year);
+                // The current period is the first one whose year (codigo) is the current year. If
+                // there is none, the first tab is shown.
+                Periodo periodo = AppData.Periodos.FirstOrDefault(it => it.codigo == DateTime.Now.Year);
                 if (periodo == null)
                 {
                     powersoftNavigator.SelectedIndex = 0;
@@ -148,10 +148,10 @@ namespace JALVIVIK.Presentation.Views
             // now.
             if (page.Controls.Count == 0)
             {
-                // Add and delete stay disabled while a new tab is built. Only a presenter on a tab
+                // Undo and redo stay disabled while a new tab is built. Only a presenter on a tab
                 // that was opened earlier may switch them back on.
-                SubjectCommand.UpdateClient(AppCommand.BtnAdd, false);
-                SubjectCommand.UpdateClient(AppCommand.BtnDelete, false);
+                SubjectCommand.UpdateClient("Undo", false);
+                SubjectCommand.UpdateClient("Redo", false);
                 if (page.Name.Equals("ANUAL"))
                 {
                     CentralizerInicialAnualControl control = new CentralizerInicialAnualControl() { Dock = DockStyle.Fill, Curso = Curso };
@@ -179,14 +179,14 @@ namespace JALVIVIK.Presentation.Views
                 // For a tab that was already opened, the presenter in Tag restores its own button
                 // state. Any other Tag, such as the annual presenter, leaves both buttons
                 // disabled.
-                if (page.Tag is CentralizerSyviToresenter)
+                if (page.Tag is CentralizerInicialPresenter)
                 {
-                    ((CentralizerSyviToresenter)page.Tag).UpdateButtons();
+                    ((CentralizerInicialPresenter)page.Tag).UpdateButtons();
                 }
                 else
                 {
-                    SubjectCommand.UpdateClient(AppCommand.BtnAdd, false);
-                    SubjectCommand.UpdateClient(AppCommand.BtnDelete, false);
+                    SubjectCommand.UpdateClient("Undo", false);
+                    SubjectCommand.UpdateClient("Redo", false);
                 }
 
             }

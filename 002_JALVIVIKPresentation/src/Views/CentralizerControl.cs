@@ -217,16 +217,16 @@ namespace JALVIVIK.Presentation.Views
             {
                 GridColumn[] summaryColumns = new GridColumn[]
                     {
-                        this.superGridControl1.PrimaryGrid.Columns["Estudiante"],
+                        this.superGridControl1.PrimaryGrid.Columns["Orden"],
                         this.superGridControl1.PrimaryGrid.Columns["Apellidos"],
-                        this.superGridControl1.PrimaryGrid.Columns["Nombre"]
+                        this.superGridControl1.PrimaryGrid.Columns["Nombres"]
                     };
 
                 // Each column's own direction is set as well as the grid sort, so the headers show
                 // the ascending arrow.
-                this.superGridControl1.PrimaryGrid.Columns["Estudiante"].SortDirection = DevComponents.DotNetBar.SuperGrid.SortDirection.Ascending;
+                this.superGridControl1.PrimaryGrid.Columns["Orden"].SortDirection = DevComponents.DotNetBar.SuperGrid.SortDirection.Ascending;
                 this.superGridControl1.PrimaryGrid.Columns["Apellidos"].SortDirection = DevComponents.DotNetBar.SuperGrid.SortDirection.Ascending;
-                this.superGridControl1.PrimaryGrid.Columns["Nombre"].SortDirection = DevComponents.DotNetBar.SuperGrid.SortDirection.Ascending;
+                this.superGridControl1.PrimaryGrid.Columns["Nombres"].SortDirection = DevComponents.DotNetBar.SuperGrid.SortDirection.Ascending;
                 this.superGridControl1.PrimaryGrid.AddSort(summaryColumns, DevComponents.DotNetBar.SuperGrid.SortDirection.Ascending);
             }
         }
@@ -638,9 +638,9 @@ namespace JALVIVIK.Presentation.Views
                     gridColumn.DataType = column.DataType;
                     gridColumn.ReadOnly = column.ExtendedProperties["ReadOnly"] != null && bool.Parse(column.ExtendedProperties["ReadOnly"].ToString());
                     gridColumn.Tag = 100;
-                    // Every data column must carry an "Align" extended property. Calling ToString
+                    // Every data column must carry an "Alignment" extended property. Calling ToString
                     // on a missing entry throws here.
-                    switch (column.ExtendedProperties["Align"].ToString())
+                    switch (column.ExtendedProperties["Alignment"].ToString())
                     {
                         case "Left":
                             gridColumn.CellStyles.Default.Alignment = Alignment.MiddleLeft;

@@ -9,7 +9,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using JALVIVIK.Models.DataModels;
-using JALVIVIK.Packages.Data;
 using JALVIVIK.Packages.Unre;
 using JALVIVIK.Infrastructure;
 
@@ -76,6 +75,8 @@ namespace JALVIVIK.Presentation.Views
             get { return curso; }
             set { curso = value; }
         }
+
+        public IMessageService MessageService { get; set; }
         public void SetController(CentralizerInicialAnualPresenter c)
         {
             presenter = c;
@@ -89,20 +90,19 @@ namespace JALVIVIK.Presentation.Views
         {
             if (_mainGrid.PrimaryGrid.SortColumns.Count == 0)
             {
-                // Array order is the sort priority: student name first, then subject tab, then
-                // teacher. For example, rows for one student are grouped together and ordered by
-                // tab inside that group.
+                // Array order is the sort priority: list number first, then full name, then
+                // first names.
                 var sortColumns = new[]
                                                    {
-                    _mainGrid.PrimaryGrid.Columns["APELLIDOS_NOMBRES"],
-                    _mainGrid.PrimaryGrid.Columns["DESCRIPCION_PESTANA"],
-                    _mainGrid.PrimaryGrid.Columns["APELLIDOS_DOCENTE"],                                          
+                    _mainGrid.PrimaryGrid.Columns["Orden"],
+                    _mainGrid.PrimaryGrid.Columns["Apellidos"],
+                    _mainGrid.PrimaryGrid.Columns["Nombres"],                                          
                 };
                 // Each column's own direction is set to match the direction passed to AddSort
                 // below.
-                _mainGrid.PrimaryGrid.Columns["APELLIDOS_NOMBRES"].SortDirection = SortDirection.Ascending;
-                _mainGrid.PrimaryGrid.Columns["DESCRIPCION_PESTANA"].SortDirection = SortDirection.Ascending;
-                _mainGrid.PrimaryGrid.Columns["APELLIDOS_DOCENTE"].SortDirection = SortDirection.Ascending;
+                _mainGrid.PrimaryGrid.Columns["Orden"].SortDirection = SortDirection.Ascending;
+                _mainGrid.PrimaryGrid.Columns["Apellidos"].SortDirection = SortDirection.Ascending;
+                _mainGrid.PrimaryGrid.Columns["Nombres"].SortDirection = SortDirection.Ascending;
 
                 _mainGrid.PrimaryGrid.AddSort(sortColumns, SortDirection.Ascending);
             }

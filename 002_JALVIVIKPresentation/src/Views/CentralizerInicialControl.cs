@@ -10,10 +10,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using JALVIVIK.Models.DataModels;
 using JALVIVIK.Packages.Unre;
-using JALVIVIK.Packages.Data;
 using JALVIVIK.Infrastructure;
 using JALVIVIK.Infrastructure.EAggregator;
-using SeldeVo24Classes;
+using Settings = SeldeVo24Classes.Settings;
 
 namespace JALVIVIK.Presentation.Views
 {
@@ -106,7 +105,7 @@ namespace JALVIVIK.Presentation.Views
         }
         /// <summary>
         /// Adds the default sort only if none exists, so a user's own sort survives a rebind. The
-        /// array order sets priority: student, then subject tab, then teacher.
+        /// array order sets priority: list number, then full name, then first names.
         /// </summary>
         public void AddSort()
         {
@@ -114,13 +113,13 @@ namespace JALVIVIK.Presentation.Views
             {
                 var sortColumns = new[]
                                                    {
-                    _mainGrid.PrimaryGrid.Columns["APELLIDOS_NOMBRES"],
-                    _mainGrid.PrimaryGrid.Columns["DESCRIPCION_PESTANA"],
-                    _mainGrid.PrimaryGrid.Columns["APELLIDOS_DOCENTE"],                                          
+                    _mainGrid.PrimaryGrid.Columns["Orden"],
+                    _mainGrid.PrimaryGrid.Columns["Apellidos"],
+                    _mainGrid.PrimaryGrid.Columns["Nombres"],                                          
                 };
-                _mainGrid.PrimaryGrid.Columns["APELLIDOS_NOMBRES"].SortDirection = SortDirection.Ascending;
-                _mainGrid.PrimaryGrid.Columns["DESCRIPCION_PESTANA"].SortDirection = SortDirection.Ascending;
-                _mainGrid.PrimaryGrid.Columns["APELLIDOS_DOCENTE"].SortDirection = SortDirection.Ascending;
+                _mainGrid.PrimaryGrid.Columns["Orden"].SortDirection = SortDirection.Ascending;
+                _mainGrid.PrimaryGrid.Columns["Apellidos"].SortDirection = SortDirection.Ascending;
+                _mainGrid.PrimaryGrid.Columns["Nombres"].SortDirection = SortDirection.Ascending;
 
                 _mainGrid.PrimaryGrid.AddSort(sortColumns, SortDirection.Ascending);
             }
@@ -165,8 +164,8 @@ namespace JALVIVIK.Presentation.Views
         /// </summary>
         public void UpdateButtons()
         {
-            SubjectCommand.UpdateClient(Settings.CMD_UNDO, actionManager.CanUndo);
-            SubjectCommand.UpdateClient(Settings.CMD_REDO, actionManager.CanRedo);
+            SubjectCommand.UpdateClient("Undo", actionManager.CanUndo);
+            SubjectCommand.UpdateClient("Redo", actionManager.CanRedo);
         }
 
         public void MessageError(string text, string caption)
@@ -210,30 +209,30 @@ namespace JALVIVIK.Presentation.Views
                 if (column.Tag == null)
                 // ReSharper restore UseNullPropagation
                 {
-                    // Missing keys fall back to defaults: filterable false, manualSort false,
-                    // visibility true, width 30, readOnly false. A value that is present must
+                    // Missing keys fall back to defaults: FilterAutoScan false, DirectionVertical
+                    // false, Visible true, Width 30, ReadOnly false. A value that is present must
                     // parse as a bool, or as an int for width, or Parse throws.
-                    column.FilterAutoScan = dataColumn.ExtendedProperties["filterable"] != null && bool.Parse(dataColumn.ExtendedProperties["filterable"].ToString());
+                    column.FilterAutoScan = dataColumn.ExtendedProperties["FilterAutoScan"] != null && bool.Parse(dataColumn.ExtendedProperties["FilterAutoScan"].ToString());
 
-                    column.DirectionVertical = dataColumn.ExtendedProperties["manualSort"] != null && bool.Parse(dataColumn.ExtendedProperties["manualSort"].ToString());
+                    column.DirectionVertical = dataColumn.ExtendedProperties["DirectionVertical"] != null && bool.Parse(dataColumn.ExtendedProperties["DirectionVertical"].ToString());
 
-                    column.Visible = dataColumn.ExtendedProperties["visibility"] == null || bool.Parse(dataColumn.ExtendedProperties["visibility"].ToString());
+                    column.Visible = dataColumn.ExtendedProperties["Visible"] == null || bool.Parse(dataColumn.ExtendedProperties["Visible"].ToString());
                     column.HeaderText = dataColumn.Caption;
-                    column.Width = dataColumn.ExtendedProperties["width"] == null ? 30 : int.Parse(dataColumn.ExtendedProperties["width"].ToString());
+                    column.Width = dataColumn.ExtendedProperties["Width"] == null ? 30 : int.Parse(dataColumn.ExtendedProperties["Width"].ToString());
                     column.DataType = dataColumn.DataType;
-                    column.ReadOnly = dataColumn.ExtendedProperties["readOnly"] != null && bool.Parse(dataColumn.ExtendedProperties["readOnly"].ToString());
+                    column.ReadOnly = dataColumn.ExtendedProperties["ReadOnly"] != null && bool.Parse(dataColumn.ExtendedProperties["ReadOnly"].ToString());
                     // Only the presence of the allowWrap key counts. Its value is never read.
                     if (dataColumn.ExtendedProperties.ContainsKey("allowWrap"))
                         column.CellStyles.Default.AllowWrap = DevComponents.DotNetBar.SuperGrid.Style.Tbool.True;
                     #region SET COLUMN ALIGNMENT
-                    // The alignment key is required. A missing key makes ToString throw on null.
+                    // The Alignment key is required. A missing key makes ToString throw on null.
                     // Values other than the two listed fall to the default case.
-                    switch (dataColumn.ExtendedProperties["alignment"].ToString())
+                    switch (dataColumn.ExtendedProperties["Alignment"].ToString())
                     {
-                        case "left":
+                        case "Left":
                             column.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleLeft;
                             break;
-                        case "right":
+                        case "Right":
                             column.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleCenter;
                             break;
                         default:

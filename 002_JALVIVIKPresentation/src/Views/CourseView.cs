@@ -30,7 +30,7 @@ namespace JALVIVIK.Presentation.Views
             set
             {
                 this.cmbLevel.ValueMember = "Id";
-                this.cmbLevel.DisplayMember = "Level";
+                this.cmbLevel.DisplayMember = "Descripcion";
                 // ValueMember and DisplayMember are set before DataSource, so the list is bound
                 // once with the right members.
                 this.cmbLevel.DataSource = value;
@@ -48,7 +48,7 @@ namespace JALVIVIK.Presentation.Views
                 // grade list replaces the old one.
                 this.cmbGrade.DataSource = null;
                 this.cmbGrade.ValueMember = "Id";
-                this.cmbGrade.DisplayMember = "Grade";
+                this.cmbGrade.DisplayMember = "Grado";
                 this.cmbGrade.DataSource = value;
                 // This resets the parallel to its first entry each time the grades are reloaded.
                 this.cmbParallel.SelectedIndex = 0;

@@ -249,57 +249,57 @@ namespace JALVIVIK.Presentation.Views
             // 
             // INICIAL
             // 
-            this.INICIAL.DataPropertyName = "INI_AU";
+            this.INICIAL.DataPropertyName = "ParaleloA";
             this.INICIAL.DefaultHeaderCellType = typeof(JALVIVIK.Packages.DataGridViewSelectAllColumnHeaderCell);
-            this.INICIAL.HeaderText = "INICIAL AUXILIAR";
+            this.INICIAL.HeaderText = "A";
             this.INICIAL.Name = "INICIAL";
             this.INICIAL.Width = 50;
             // 
             // nombre1
             // 
-            this.nombre1.DataPropertyName = "INI_1";
+            this.nombre1.DataPropertyName = "ParaleloB";
             this.nombre1.DefaultHeaderCellType = typeof(JALVIVIK.Packages.DataGridViewSelectAllColumnHeaderCell);
-            this.nombre1.HeaderText = "INICIAL 1";
+            this.nombre1.HeaderText = "B";
             this.nombre1.Name = "nombre1";
             this.nombre1.Width = 50;
             // 
             // nombre2
             // 
-            this.nombre2.DataPropertyName = "INI_2";
+            this.nombre2.DataPropertyName = "ParaleloC";
             this.nombre2.DefaultHeaderCellType = typeof(JALVIVIK.Packages.DataGridViewSelectAllColumnHeaderCell);
-            this.nombre2.HeaderText = "INICIAL 2";
+            this.nombre2.HeaderText = "C";
             this.nombre2.Name = "nombre2";
             this.nombre2.Width = 50;
             // 
             // nombre3
             // 
-            this.nombre3.DataPropertyName = "PRI_1";
+            this.nombre3.DataPropertyName = "ParaleloD";
             this.nombre3.DefaultHeaderCellType = typeof(JALVIVIK.Packages.DataGridViewSelectAllColumnHeaderCell);
-            this.nombre3.HeaderText = "PRIMERO";
+            this.nombre3.HeaderText = "D";
             this.nombre3.Name = "nombre3";
             this.nombre3.Width = 50;
             // 
             // nombre4
             // 
-            this.nombre4.DataPropertyName = "PRI_2";
+            this.nombre4.DataPropertyName = "ParaleloE";
             this.nombre4.DefaultHeaderCellType = typeof(JALVIVIK.Packages.DataGridViewSelectAllColumnHeaderCell);
-            this.nombre4.HeaderText = "SEGUNDO";
+            this.nombre4.HeaderText = "E";
             this.nombre4.Name = "nombre4";
             this.nombre4.Width = 50;
             // 
             // nombre5
             // 
-            this.nombre5.DataPropertyName = "PRI_3";
+            this.nombre5.DataPropertyName = "ParaleloF";
             this.nombre5.DefaultHeaderCellType = typeof(JALVIVIK.Packages.DataGridViewSelectAllColumnHeaderCell);
-            this.nombre5.HeaderText = "TERCERO";
+            this.nombre5.HeaderText = "F";
             this.nombre5.Name = "nombre5";
             this.nombre5.Width = 50;
             // 
             // nombre6
             // 
-            this.nombre6.DataPropertyName = "PRI_4";
+            this.nombre6.DataPropertyName = "ParaleloG";
             this.nombre6.DefaultHeaderCellType = typeof(JALVIVIK.Packages.DataGridViewSelectAllColumnHeaderCell);
-            this.nombre6.HeaderText = "CUARTO";
+            this.nombre6.HeaderText = "G";
             this.nombre6.Name = "nombre6";
             this.nombre6.Width = 50;
             // 
@@ -415,57 +415,57 @@ namespace JALVIVIK.Presentation.Views
             // 
             // Ipa
             // 
-            this.Ipa.DataPropertyName = "INI_AU";
+            this.Ipa.DataPropertyName = "ParaleloA";
             this.Ipa.DefaultHeaderCellType = typeof(JALVIVIK.Packages.DataGridViewSelectAllColumnHeaderCell);
-            this.Ipa.HeaderText = "INICIAL AUXILIAR";
+            this.Ipa.HeaderText = "A";
             this.Ipa.Name = "Ipa";
             this.Ipa.Width = 50;
             // 
             // Ipb
             // 
-            this.Ipb.DataPropertyName = "INI_1";
+            this.Ipb.DataPropertyName = "ParaleloB";
             this.Ipb.DefaultHeaderCellType = typeof(JALVIVIK.Packages.DataGridViewSelectAllColumnHeaderCell);
-            this.Ipb.HeaderText = "INICIAL 1";
+            this.Ipb.HeaderText = "B";
             this.Ipb.Name = "Ipb";
             this.Ipb.Width = 50;
             // 
             // Ipc
             // 
-            this.Ipc.DataPropertyName = "INI_2";
+            this.Ipc.DataPropertyName = "ParaleloC";
             this.Ipc.DefaultHeaderCellType = typeof(JALVIVIK.Packages.DataGridViewSelectAllColumnHeaderCell);
-            this.Ipc.HeaderText = "INICIAL 2";
+            this.Ipc.HeaderText = "C";
             this.Ipc.Name = "Ipc";
             this.Ipc.Width = 50;
             // 
             // Ipd
             // 
-            this.Ipd.DataPropertyName = "PRI_1";
+            this.Ipd.DataPropertyName = "ParaleloD";
             this.Ipd.DefaultHeaderCellType = typeof(JALVIVIK.Packages.DataGridViewSelectAllColumnHeaderCell);
-            this.Ipd.HeaderText = "PRIMERO";
+            this.Ipd.HeaderText = "D";
             this.Ipd.Name = "Ipd";
             this.Ipd.Width = 50;
             // 
             // Ipe
             // 
-            this.Ipe.DataPropertyName = "PRI_2";
+            this.Ipe.DataPropertyName = "ParaleloE";
             this.Ipe.DefaultHeaderCellType = typeof(JALVIVIK.Packages.DataGridViewSelectAllColumnHeaderCell);
-            this.Ipe.HeaderText = "SEGUNDO";
+            this.Ipe.HeaderText = "E";
             this.Ipe.Name = "Ipe";
             this.Ipe.Width = 50;
             // 
             // Ipf
             // 
-            this.Ipf.DataPropertyName = "PRI_3";
+            this.Ipf.DataPropertyName = "ParaleloF";
             this.Ipf.DefaultHeaderCellType = typeof(JALVIVIK.Packages.DataGridViewSelectAllColumnHeaderCell);
-            this.Ipf.HeaderText = "TERCERO";
+            this.Ipf.HeaderText = "F";
             this.Ipf.Name = "Ipf";
             this.Ipf.Width = 50;
             // 
             // Ipg
             // 
-            this.Ipg.DataPropertyName = "PRI_4";
+            this.Ipg.DataPropertyName = "ParaleloG";
             this.Ipg.DefaultHeaderCellType = typeof(JALVIVIK.Packages.DataGridViewSelectAllColumnHeaderCell);
-            this.Ipg.HeaderText = "CUARTO";
+            this.Ipg.HeaderText = "G";
             this.Ipg.Name = "Ipg";
             this.Ipg.Width = 50;
             // 
@@ -532,57 +532,57 @@ namespace JALVIVIK.Presentation.Views
             // 
             // Spa
             // 
-            this.Spa.DataPropertyName = "INI_AU";
+            this.Spa.DataPropertyName = "ParaleloA";
             this.Spa.DefaultHeaderCellType = typeof(JALVIVIK.Packages.DataGridViewSelectAllColumnHeaderCell);
-            this.Spa.HeaderText = "INICIAL AUXILIAR";
+            this.Spa.HeaderText = "A";
             this.Spa.Name = "Spa";
             this.Spa.Width = 50;
             // 
             // Spb
             // 
-            this.Spb.DataPropertyName = "INI_1";
+            this.Spb.DataPropertyName = "ParaleloB";
             this.Spb.DefaultHeaderCellType = typeof(JALVIVIK.Packages.DataGridViewSelectAllColumnHeaderCell);
-            this.Spb.HeaderText = "INICIAL 1";
+            this.Spb.HeaderText = "B";
             this.Spb.Name = "Spb";
             this.Spb.Width = 50;
             // 
             // Spc
             // 
-            this.Spc.DataPropertyName = "INI_2";
+            this.Spc.DataPropertyName = "ParaleloC";
             this.Spc.DefaultHeaderCellType = typeof(JALVIVIK.Packages.DataGridViewSelectAllColumnHeaderCell);
-            this.Spc.HeaderText = "INICIAL 2";
+            this.Spc.HeaderText = "C";
             this.Spc.Name = "Spc";
             this.Spc.Width = 50;
             // 
             // Spd
             // 
-            this.Spd.DataPropertyName = "PRI_1";
+            this.Spd.DataPropertyName = "ParaleloD";
             this.Spd.DefaultHeaderCellType = typeof(JALVIVIK.Packages.DataGridViewSelectAllColumnHeaderCell);
-            this.Spd.HeaderText = "PRIMERO";
+            this.Spd.HeaderText = "D";
             this.Spd.Name = "Spd";
             this.Spd.Width = 50;
             // 
             // Spe
             // 
-            this.Spe.DataPropertyName = "PRI_2";
+            this.Spe.DataPropertyName = "ParaleloE";
             this.Spe.DefaultHeaderCellType = typeof(JALVIVIK.Packages.DataGridViewSelectAllColumnHeaderCell);
-            this.Spe.HeaderText = "SEGUNDO";
+            this.Spe.HeaderText = "E";
             this.Spe.Name = "Spe";
             this.Spe.Width = 50;
             // 
             // Spf
             // 
-            this.Spf.DataPropertyName = "PRI_3";
+            this.Spf.DataPropertyName = "ParaleloF";
             this.Spf.DefaultHeaderCellType = typeof(JALVIVIK.Packages.DataGridViewSelectAllColumnHeaderCell);
-            this.Spf.HeaderText = "TERCERO";
+            this.Spf.HeaderText = "F";
             this.Spf.Name = "Spf";
             this.Spf.Width = 50;
             // 
             // Spg
             // 
-            this.Spg.DataPropertyName = "PRI_4";
+            this.Spg.DataPropertyName = "ParaleloG";
             this.Spg.DefaultHeaderCellType = typeof(JALVIVIK.Packages.DataGridViewSelectAllColumnHeaderCell);
-            this.Spg.HeaderText = "CUARTO";
+            this.Spg.HeaderText = "G";
             this.Spg.Name = "Spg";
             this.Spg.Width = 50;
             // 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using JALVIVIK.Presentation.Views.ViewContracts;
 using JALVIVIK.Models.DataModels;
@@ -61,6 +62,8 @@ namespace JALVIVIK.Presentation.Views
             }
         }
         public event Action Save;
+
+        public bool EnableButtonImport { set => this.greteButton.Enabled = value; }
         
         private void cancelButton_Click(object sender, EventArgs e)
         {
@@ -98,8 +101,9 @@ namespace JALVIVIK.Presentation.Views
             this.bLDataGridView1.DataSource = this._bindingList;
         }
         /// <summary>
-        /// New criteria get the category key plus the next number: with existing Numbers 1, 2 and 4
-        /// in category "S", the new name is "S5"; an empty category starts at 1.
+        /// New criteria get the category key plus the next number (the digits that end a name):
+        /// with existing names S1, S2 and S4 in category "S", the new name is "S5"; an empty
+        /// category starts at 1.
         /// </summary>
         private void saberCriteriosDecidir_AddingNew(object sender, AddingNewEventArgs e)
         {
@@ -107,7 +111,7 @@ namespace JALVIVIK.Presentation.Views
             
             int count = 1;
             if (this._criterios[ip.Text].Any())
-                count = this._criterios[ip.Text].Select(c => c.Number).ToArray().Max() + 1;
+                count = this._criterios[ip.Text].Select(c => int.TryParse(Regex.Match(c.Name, @"\d+$").Value, out int n) ? n : 0).ToArray().Max() + 1;
             e.NewObject = new Criterio { Descripcion = string.Empty, Name = ip.Category + count, Index = 0, Dimension = null};
         }
         /// <summary>

@@ -45,11 +45,11 @@ namespace JALVIVIK.Presentation.Views
                 // per property of the criterion.
                 dataGridView1.AutoGenerateColumns = false;
                 criterios = value;
-                // One list entry per subject key; the key must match a Materia id, or First
-                // throws. Materias has to be set before this property.
+                // One list entry per subject key; the key must match a Materia abbreviation, or
+                // First throws. Materias has to be set before this property.
                 foreach (var item in criterios)
                 {
-                    lists.Add(new ListBoxItem() { Text = Materias.First(p=> p.id==item.Key).area, Category= item.Key  });
+                    lists.Add(new ListBoxItem() { Text = Materias.First(p=> p.abreviatura==item.Key).area, Category= item.Key  });
                 }
                 // Binding the list fires SelectedIndexChanged, which fills the grid; setting index
                 // 0 throws on an empty dictionary.
@@ -133,7 +133,7 @@ namespace JALVIVIK.Presentation.Views
                 Descripcion = string.Empty,
                 Name = $"{key}{ilCount}",
                 Index = 0,
-                Materia = Materias.First(p => p.id == key)
+                Materia = Materias.First(p => p.abreviatura == key)
             };
         }
 

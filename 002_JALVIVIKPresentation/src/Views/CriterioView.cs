@@ -53,6 +53,8 @@ namespace JALVIVIK.Presentation.Views
 
         #region Public Properties
 
+        public bool EnableComboboxDimensiones { set => this.pCbxDimension.Enabled = value; }
+
         public IList<Dimension> Dimensiones
         {
             set

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using JALVIVIK.Models.DataModels;
 using JALVIVIK.Presentation.Presenters;
-using JALVIVIK.Presentation.Util;
 using JALVIVIK.Presentation.Views.ViewContracts;
 using Powersoft.Controls.Toolkit;
 using Powersoft.Controls.Navigator;

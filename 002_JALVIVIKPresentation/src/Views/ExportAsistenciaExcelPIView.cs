@@ -1,7 +1,6 @@
 #region
 
 using DevComponents.DotNetBar.SuperGrid;
-using Powersoft.Components;
 using Powersoft.Controls.Toolkit;
 using System;
 using System.Collections.Generic;
@@ -41,11 +40,11 @@ namespace JALVIVIK.Presentation.Views
         {
             InitializeComponent();
 
-            // ValueMember "ID" makes SelectedValue the month's ID, so the Mes setter selects a
-            // month by ID.
+            // ValueMember "Id" makes SelectedValue the month's Id, so the Mes setter selects a
+            // month by Id.
             cmbMes.DataSource = AppData.Meses;
-            cmbMes.ValueMember = "ID";
-            cmbMes.DisplayMember = "Presentar";
+            cmbMes.ValueMember = "Id";
+            cmbMes.DisplayMember = "Descripcion";
         }
 
         public bool SingleFile
@@ -64,8 +63,9 @@ namespace JALVIVIK.Presentation.Views
         /// </summary>
         public Mes SelectMes => cmbMes.SelectedItem as Mes;
         /// <summary>
-        /// Rows are appended, not replaced. Courses whose level abbreviation is "EG" are never
-        /// listed. Each row starts unticked, and its Tag holds the Curso so Selected can return it.
+        /// Rows are appended, not replaced. Secondary courses ("S"), which have no month tables,
+        /// are never listed. Each row starts unticked, and its Tag holds the Curso so Selected can
+        /// return it.
         /// </summary>
         public IList<Curso> Cursos
         {
@@ -73,7 +73,7 @@ namespace JALVIVIK.Presentation.Views
             {
                 foreach (Curso item in value)
                 {
-                    if (item.nivel.abreviatura != "EG")
+                    if (item.nivel.abreviatura != "S")
                     {
                         GridRow row = new GridRow(false, item.nivel.abreviatura, item.ToString(), "N/A", string.Empty)
                         {

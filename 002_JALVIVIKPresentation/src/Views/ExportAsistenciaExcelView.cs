@@ -73,10 +73,10 @@ internal class ExportAsistenciaExcelView : PowersoftForm, IExportAsistenciaExcel
             // the same rows twice.
             foreach (CursoMateria end in value)
             {
-                if (end.curso.nivel.abreviatura.Equals("ESCOLARIZADA") && end.AreaTecnica)
+                if (end.curso.nivel.abreviatura.Equals(AppData.NivelPrimaria) && end.AreaTecnica)
                 {
-                    // Only ESCOLARIZADA rows flagged AreaTecnica and every TÉCNICO BÁSICO row are
-                    // listed; any other level is skipped. The first cell starts unticked, and Tag
+                    // Only primary rows flagged AreaTecnica and every secondary row are listed, the
+                    // subjects that keep attendance per period; any other level is skipped. The first cell starts unticked, and Tag
                     // keeps the CursoMateria so Selected can return it.
                     GridRow gridRow = new GridRow(new object[5] { false, end.curso.nivel.abreviatura, end.curso.grado + "°" + end.curso.paralelo, end.materia.area, string.Empty })
                     {
@@ -84,7 +84,7 @@ internal class ExportAsistenciaExcelView : PowersoftForm, IExportAsistenciaExcel
                     };
                     gridCursoMateria.PrimaryGrid.Rows.Add(gridRow);
                 }
-                else if (end.curso.nivel.abreviatura.Equals("TÉCNICO BÁSICO"))
+                else if (end.curso.nivel.abreviatura.Equals("S"))
                 {
                     GridRow gridRow2 = new GridRow(new object[5] { false, end.curso.nivel.abreviatura, end.curso.grado + "°" + end.curso.paralelo, end.materia.area, string.Empty })
                     {
@@ -121,8 +121,8 @@ internal class ExportAsistenciaExcelView : PowersoftForm, IExportAsistenciaExcel
         // ValueMember and DisplayMember name properties of the bound Periodo items, so these
         // strings must match those property names.
         cbbPeriodo1.DataSource = AppData.Periodos;
-        cbbPeriodo1.ValueMember = "IdPeriodo";
-        cbbPeriodo1.DisplayMember = "detalles";
+        cbbPeriodo1.ValueMember = "id";
+        cbbPeriodo1.DisplayMember = "descripcion";
     }
 
     public void SetController(ExportAsistenciaExcelPresenter c)

@@ -44,8 +44,8 @@ namespace JALVIVIK.Presentation.Views
 		{
 			InitializeComponent();
 			cmbMeses.DataSource = AppData.Meses;
-			cmbMeses.ValueMember = "codigo";
-			cmbMeses.DisplayMember = "descripcion";
+			cmbMeses.ValueMember = "Id";
+			cmbMeses.DisplayMember = "Descripcion";
 		}
 
 		public void SetController(ExportAsistenciaPdfPIPresenter p)
@@ -97,9 +97,9 @@ namespace JALVIVIK.Presentation.Views
 			{
 				foreach (Curso item in value)
 				{
-					// Courses whose level abbreviation is "PA" are never listed, so they can never
-					// be selected or exported.
-					if (item.nivel.abreviatura != "PA")
+					// Secondary courses ("S"), which keep attendance per period and have no month
+					// tables, are never listed, so they can never be selected or exported.
+					if (item.nivel.abreviatura != "S")
 					{
 						// Cell order must match the column order set in InitializeComponent: Sel,
 						// Nivel, Curso, Hombres, Pdf. Index 0 holds the checkbox value read by

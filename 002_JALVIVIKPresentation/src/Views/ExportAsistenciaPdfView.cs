@@ -18,8 +18,8 @@ namespace JALVIVIK.Presentation.Views
         {
             InitializeComponent();
             this.cmb_periodo.DataSource = AppData.Periodos;
-            this.cmb_periodo.ValueMember = "Id";
-            this.cmb_periodo.DisplayMember = "Descripcion";
+            this.cmb_periodo.ValueMember = "id";
+            this.cmb_periodo.DisplayMember = "descripcion";
         }
 
         public bool SingleFile
@@ -47,9 +47,10 @@ namespace JALVIVIK.Presentation.Views
                 // twice.
                 foreach (CursoMateria cursoMateria in value)
                 {
-                    // EGB rows are kept only for technical-area subjects, while BGU rows are
-                    // always kept; any other level is dropped.
-                    if (cursoMateria.curso.nivel.abreviatura.Equals("EGB") && cursoMateria.AreaTecnica)
+                    // Primary rows are kept only for technical-area subjects, while secondary rows
+                    // are always kept, the subjects that keep attendance per period; any other
+                    // level is dropped.
+                    if (cursoMateria.curso.nivel.abreviatura.Equals(AppData.NivelPrimaria) && cursoMateria.AreaTecnica)
                     {
                         // Cell order must match the designer columns: check, level, course, area,
                         // then an empty PDF cell filled after export.
@@ -65,7 +66,7 @@ namespace JALVIVIK.Presentation.Views
 
                         this.grid_data.PrimaryGrid.Rows.Add(gridRow);
                     }
-                    else if (cursoMateria.curso.nivel.abreviatura.Equals("BGU"))
+                    else if (cursoMateria.curso.nivel.abreviatura.Equals("S"))
                     {
                         var gridRow = new GridRow(
                         false,

@@ -1,5 +1,6 @@
 namespace JALVIVIK.Presentation.Views
 {
+    using JALVIVIK.Models;
     using JALVIVIK.Models.DataModels;
     using JALVIVIK.Presentation.Views.ViewContracts;
     using DevComponents.DotNetBar.SuperGrid;
@@ -21,6 +22,8 @@ namespace JALVIVIK.Presentation.Views
         private Powersoft.Controls.Toolkit.PowersoftButton btnAceptar;
         private Powersoft.Controls.Toolkit.PowersoftButton btnCancelar;
         private System.Windows.Forms.CheckBox checkBox1;
+        private Powersoft.Controls.Toolkit.PowersoftComboBox cmbPeriodo;
+        private System.Windows.Forms.CheckBox chkPromedio;
         private DevComponents.DotNetBar.SuperGrid.GridColumn colSelected;
         private DevComponents.DotNetBar.SuperGrid.GridColumn colNivel;
         private DevComponents.DotNetBar.SuperGrid.GridColumn colGrado;
@@ -33,6 +36,9 @@ namespace JALVIVIK.Presentation.Views
         public ExportBoletinExcelView()
         {
             this.InitializeComponent();
+            cmbPeriodo.DataSource = AppData.Periodos;
+            cmbPeriodo.ValueMember = "id";
+            cmbPeriodo.DisplayMember = "descripcion";
         }
 
         #endregion
@@ -100,6 +106,26 @@ namespace JALVIVIK.Presentation.Views
                     }
                 }
             }
+        }
+
+        public Periodo SelectPeriodo
+        {
+            get { return cmbPeriodo.SelectedItem as Periodo; }
+        }
+
+        public int Periodo
+        {
+            // Selects the period whose id equals the value.
+            set { this.cmbPeriodo.SelectedValue = value; }
+        }
+
+        /// <summary>
+        /// Ticked: the dimension averages of the selected period are exported instead of the
+        /// report cards.
+        /// </summary>
+        public bool ExportWithAverage
+        {
+            get { return this.chkPromedio.Checked; }
         }
 
         public IList<CursoMateria> SelectedCursoMaterias
@@ -242,6 +268,8 @@ namespace JALVIVIK.Presentation.Views
             this.btnAceptar = new Powersoft.Controls.Toolkit.PowersoftButton();
             this.btnCancelar = new Powersoft.Controls.Toolkit.PowersoftButton();
             this.checkBox1 = new System.Windows.Forms.CheckBox();
+            this.cmbPeriodo = new Powersoft.Controls.Toolkit.PowersoftComboBox();
+            this.chkPromedio = new System.Windows.Forms.CheckBox();
             this.SuspendLayout();
             // superGridControl
             this.superGridControl.EnableFastScrolling = false;
@@ -325,11 +353,28 @@ namespace JALVIVIK.Presentation.Views
             this.checkBox1.Text = "Seleccionar/Deseleccionar todo";
             this.checkBox1.UseVisualStyleBackColor = true;
             this.checkBox1.Click += new System.EventHandler(this.checkBox1_Click);
+            // cmbPeriodo
+            this.cmbPeriodo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbPeriodo.DropDownWidth = 147;
+            this.cmbPeriodo.Location = new System.Drawing.Point(249, 396);
+            this.cmbPeriodo.Name = "cmbPeriodo";
+            this.cmbPeriodo.Size = new System.Drawing.Size(147, 21);
+            this.cmbPeriodo.TabIndex = 11;
+            // chkPromedio
+            this.chkPromedio.AutoSize = true;
+            this.chkPromedio.Location = new System.Drawing.Point(5, 421);
+            this.chkPromedio.Name = "chkPromedio";
+            this.chkPromedio.Size = new System.Drawing.Size(209, 17);
+            this.chkPromedio.TabIndex = 12;
+            this.chkPromedio.Text = "Exportar promedios por dimensión";
+            this.chkPromedio.UseVisualStyleBackColor = true;
             // ExportBoletinExcelView
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(874, 441);
             this.Controls.Add(this.checkBox1);
+            this.Controls.Add(this.cmbPeriodo);
+            this.Controls.Add(this.chkPromedio);
             this.Controls.Add(this.btnAceptar);
             this.Controls.Add(this.btnCancelar);
             this.Controls.Add(this.superGridControl);

@@ -36,11 +36,11 @@ namespace JALVIVIK.Presentation.Views
         public ExportCalificacionExcelView()
         {
             InitializeComponent();
-            // The data source holds Periodo items. Setting Periodo matches on crp_id, and the text
-            // shows per_nombre.
+            // The data source holds Periodo items. Setting Periodo matches on id, and the text
+            // shows descripcion.
             cbo_Periodo.DataSource = AppData.Periodos;
-            cbo_Periodo.ValueMember = "crp_id";
-            cbo_Periodo.DisplayMember = "per_nombre";
+            cbo_Periodo.ValueMember = "id";
+            cbo_Periodo.DisplayMember = "descripcion";
         }
 
         #endregion
@@ -55,7 +55,7 @@ namespace JALVIVIK.Presentation.Views
 
         public int Periodo
         {
-            // The value must equal some item's crp_id for the combo to select it.
+            // The value must equal some item's id for the combo to select it.
             set { cbo_Periodo.SelectedValue = value; }
         }
 

@@ -45,10 +45,10 @@ internal class ExportCalificacionPdfView : PowersoftForm, IExportCalificacionPdf
         InitializeComponent();
 
         // The combo lists AppData.Periodos, stores each item's Id as its value and shows its
-        // Codigo, so the Periodo setter selects by Id.
+        // descripcion, so the Periodo setter selects by Id.
         this.cboPeriodos.DataSource = AppData.Periodos;
         this.cboPeriodos.ValueMember = "Id";
-        this.cboPeriodos.DisplayMember = "Codigo";
+        this.cboPeriodos.DisplayMember = "descripcion";
     }
 
     #endregion

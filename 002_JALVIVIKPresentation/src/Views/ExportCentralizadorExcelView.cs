@@ -17,8 +17,8 @@ namespace JALVIVIK.Presentation.Views
         {
             InitializeComponent();
             cmbPeriodo.DataSource = AppData.Periodos;
-            cmbPeriodo.ValueMember = "idPeriodo";
-            cmbPeriodo.DisplayMember = "Descripcion";
+            cmbPeriodo.ValueMember = "id";
+            cmbPeriodo.DisplayMember = "descripcion";
         }
 
         public void SetController(ExportCentralizadorExcelPresenter c)
@@ -34,7 +34,7 @@ namespace JALVIVIK.Presentation.Views
 
         public int Periodo
         {
-            // Selects the period whose idPeriodo equals the value, per the ValueMember set in the
+            // Selects the period whose id equals the value, per the ValueMember set in the
             // constructor.
             set { this.cmbPeriodo.SelectedValue = value; }
         }

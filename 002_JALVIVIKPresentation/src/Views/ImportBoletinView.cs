@@ -1,11 +1,8 @@
 using System;
 using System.Windows.Forms;
 using Powersoft.Controls.Toolkit;
-using Powersoft.Components;
-using JALVIVIK.Presentation.Methods;
 using JALVIVIK.Presentation.Views.ViewContracts;
 using JALVIVIK.Infrastructure;
-using JALVIVIK.CoreServices.Localization;
 using JALVIVIK.Localization;
 using System.IO;
 using System.Collections.Generic;

@@ -288,145 +288,145 @@ namespace JALVIVIK.Presentation.Views
             // menuItemField1
             // 
             menuItemField1.CheckOnClick = true;
-            menuItemField1.Name = "menuItemField1";
+            menuItemField1.Name = "Nombres";
             menuItemField1.Size = new Size(206, 22);
-            menuItemField1.Text = "Field 1";
+            menuItemField1.Text = "Nombres";
             menuItemField1.Click += new EventHandler(contextMenuItem_Clicked);
             // 
             // menuItemField2
             // 
             menuItemField2.CheckOnClick = true;
-            menuItemField2.Name = "Field 2";
+            menuItemField2.Name = "Paterno";
             menuItemField2.Size = new Size(206, 22);
-            menuItemField2.Text = "Field 2";
+            menuItemField2.Text = "Paterno";
             menuItemField2.Click += new EventHandler(contextMenuItem_Clicked);
             // 
             // menuItemField3
             // 
             menuItemField3.CheckOnClick = true;
-            menuItemField3.Name = "menuItemField3";
+            menuItemField3.Name = "Materno";
             menuItemField3.Size = new Size(206, 22);
-            menuItemField3.Text = "Field 3";
+            menuItemField3.Text = "Materno";
             menuItemField3.Click += new EventHandler(contextMenuItem_Clicked);
             // 
             // menuItemField4
             // 
             menuItemField4.CheckOnClick = true;
-            menuItemField4.Name = "menuItemField4";
+            menuItemField4.Name = "nombre_apoderado";
             menuItemField4.Size = new Size(206, 22);
-            menuItemField4.Text = "Field 4";
+            menuItemField4.Text = "Representante";
             menuItemField4.Click += new EventHandler(contextMenuItem_Clicked);
             // 
             // menuItemField5
             // 
             menuItemField5.CheckOnClick = true;
-            menuItemField5.Name = "menuItemField5";
+            menuItemField5.Name = "celular";
             menuItemField5.Size = new Size(206, 22);
-            menuItemField5.Text = "Field 5";
+            menuItemField5.Text = "Telefono";
             menuItemField5.Click += new EventHandler(contextMenuItem_Clicked);
             // 
             // menuItemField6
             // 
             menuItemField6.CheckOnClick = true;
-            menuItemField6.Name = "menuItemField6";
+            menuItemField6.Name = "email";
             menuItemField6.Size = new Size(206, 22);
-            menuItemField6.Text = "Field 6";
+            menuItemField6.Text = "Correo-e";
             menuItemField6.Click += new EventHandler(contextMenuItem_Clicked);
             // 
             // menuItemField7
             // 
             menuItemField7.CheckOnClick = true;
-            menuItemField7.Name = "menuItemField7";
+            menuItemField7.Name = "direccion_apoderado";
             menuItemField7.Size = new Size(206, 22);
-            menuItemField7.Text = "Field 7";
+            menuItemField7.Text = "Direccion";
             menuItemField7.Click += new EventHandler(contextMenuItem_Clicked);
             // 
             // menuItemField8
             // 
             menuItemField8.CheckOnClick = true;
-            menuItemField8.Name = "menuItemField8";
+            menuItemField8.Name = "nacimientoLugar";
             menuItemField8.Size = new Size(206, 22);
-            menuItemField8.Text = "Field 8";
+            menuItemField8.Text = "Lugar de Nacim";
             menuItemField8.Click += new EventHandler(contextMenuItem_Clicked);
             // 
             // menuItemField9
             // 
             menuItemField9.CheckOnClick = true;
-            menuItemField9.Name = "menuItemField9";
+            menuItemField9.Name = "nacimiento";
             menuItemField9.Size = new Size(206, 22);
-            menuItemField9.Text = "Field 9";
+            menuItemField9.Text = "Fecha de Nacim";
             menuItemField9.Click += new EventHandler(contextMenuItem_Clicked);
             // 
             // menuItemField10
             // 
             menuItemField10.CheckOnClick = true;
-            menuItemField10.Name = "menuItemField10";
+            menuItemField10.Name = "Edad";
             menuItemField10.Size = new Size(206, 22);
-            menuItemField10.Text = "Field 10";
+            menuItemField10.Text = "Edad";
             menuItemField10.Click += new EventHandler(contextMenuItem_Clicked);
             // 
             // menuItemField11
             // 
             menuItemField11.CheckOnClick = true;
-            menuItemField11.Name = "menuItemField11";
+            menuItemField11.Name = "genero";
             menuItemField11.Size = new Size(206, 22);
-            menuItemField11.Text = "Field 11";
+            menuItemField11.Text = "Sexo";
             menuItemField11.Click += new EventHandler(contextMenuItem_Clicked);
             // 
             // menuItemField12
             // 
             menuItemField12.CheckOnClick = true;
-            menuItemField12.Name = "menuItemField12";
+            menuItemField12.Name = "parentesco_apoderado";
             menuItemField12.Size = new Size(206, 22);
-            menuItemField12.Text = "Field 12";
+            menuItemField12.Text = "Parentesco";
             menuItemField12.Click += new EventHandler(contextMenuItem_Clicked);
             // 
             // menuItemField13
             // 
             menuItemField13.CheckOnClick = true;
-            menuItemField13.Name = "menuItemField13";
+            menuItemField13.Name = "ci";
             menuItemField13.Size = new Size(206, 22);
-            menuItemField13.Text = "Field 13";
+            menuItemField13.Text = "C.I.";
             menuItemField13.Click += new EventHandler(contextMenuItem_Clicked);
             // 
             // menuItemField14
             // 
             menuItemField14.CheckOnClick = true;
-            menuItemField14.Name = "menuItemField14";
+            menuItemField14.Name = "Codigo";
             menuItemField14.Size = new Size(206, 22);
-            menuItemField14.Text = "Field 14";
+            menuItemField14.Text = "RUDE";
             menuItemField14.Click += new EventHandler(contextMenuItem_Clicked);
             // 
             // menuItemField15
             // 
             menuItemField15.CheckOnClick = true;
-            menuItemField15.Name = "menuItemField15";
+            menuItemField15.Name = "Observaciones";
             menuItemField15.Size = new Size(206, 22);
-            menuItemField15.Text = "Field 15";
+            menuItemField15.Text = "Observaciones";
             menuItemField15.Click += new EventHandler(contextMenuItem_Clicked);
             // 
             // menuItemField16
             // 
             menuItemField16.CheckOnClick = true;
-            menuItemField16.Name = "menuItemField16";
+            menuItemField16.Name = "estado";
             menuItemField16.Size = new Size(206, 22);
-            menuItemField16.Text = "Field 16";
+            menuItemField16.Text = "Estado";
             menuItemField16.Click += new EventHandler(contextMenuItem_Clicked);
             // 
             // menuItemField17
             // 
             menuItemField17.CheckOnClick = true;
-            menuItemField17.Name = "menuItemField17";
+            menuItemField17.Name = "ocupacion_apoderado";
             menuItemField17.Size = new Size(206, 22);
-            menuItemField17.Text = "Field 17";
+            menuItemField17.Text = "Ocupacion";
             menuItemField17.Click += new EventHandler(contextMenuItem_Clicked);
             // 
             // menuItemField18
             // 
             menuItemField18.CheckOnClick = true;
-            menuItemField18.Name = "menuItemField18";
+            menuItemField18.Name = "celular_apoderado";
             menuItemField18.Size = new Size(206, 22);
-            menuItemField18.Text = "Field 18";
+            menuItemField18.Text = "Celular Apoderado";
             menuItemField18.Click += new EventHandler(contextMenuItem_Clicked);
             // 
             // buttonClipboard

@@ -7,10 +7,8 @@
  * every record and hands the list to the LoadData callback, which must be set before import; the
  * dialog closes only when that callback returns true.
  */
-using JALVIVIK.Controllers.Unre;
 using JALVIVIK.Controls;
 using JALVIVIK.Controls.Unre.Siged;
-using JALVIVIK.Core.Templates;
 using JALVIVIK.Infrastructure;
 using JALVIVIK.Localization;
 using JALVIVIK.Localization.Unre;
@@ -242,7 +240,7 @@ namespace JALVIVIK.Presentation.Views
             // 
             // ItemNumero
             // 
-            ItemNumero.DataPropertyName = "Codigo";
+            ItemNumero.DataPropertyName = "No";
             ItemNumero.HeaderText = "Codigo";
             ItemNumero.Name = "Codigo";
             ItemNumero.Width = 52;
@@ -256,14 +254,14 @@ namespace JALVIVIK.Presentation.Views
             // 
             // ApPaterno
             // 
-            ApPaterno.DataPropertyName = "ApPaterno";
+            ApPaterno.DataPropertyName = "Paterno";
             ApPaterno.HeaderText = "ApPaterno";
             ApPaterno.Name = "ApPaterno";
             ApPaterno.Width = 71;
             // 
             // ApMaterno
             // 
-            ApMaterno.DataPropertyName = "ApMaterno";
+            ApMaterno.DataPropertyName = "Materno";
             ApMaterno.HeaderText = "ApMaterno";
             ApMaterno.Name = "ApMaterno";
             ApMaterno.Width = 77;
@@ -277,14 +275,14 @@ namespace JALVIVIK.Presentation.Views
             // 
             // NroCarnet
             // 
-            NroCarnet.DataPropertyName = "NroCarnet";
+            NroCarnet.DataPropertyName = "Carnet";
             NroCarnet.HeaderText = "Nro. Cedula de Identidad";
             NroCarnet.Name = "NroCarnet";
             NroCarnet.Width = 93;
             // 
             // Sexo
             // 
-            Sexo.DataPropertyName = "Sexo";
+            Sexo.DataPropertyName = "Genero";
             Sexo.HeaderText = "Sexo F/M";
             Sexo.Name = "Sexo";
             Sexo.Width = 74;
@@ -298,14 +296,14 @@ namespace JALVIVIK.Presentation.Views
             // 
             // PaisNacimiento
             // 
-            PaisNacimiento.DataPropertyName = "PaisNacimiento";
+            PaisNacimiento.DataPropertyName = "Pais";
             PaisNacimiento.HeaderText = "Pais Nacimiento";
             PaisNacimiento.Name = "PaisNacimiento";
             PaisNacimiento.Width = 57;
             // 
             // EstadoMatricula
             // 
-            EstadoMatricula.DataPropertyName = "EstadoMatricula";
+            EstadoMatricula.DataPropertyName = "Matricula";
             EstadoMatricula.HeaderText = "EstadoMatricula";
             EstadoMatricula.Name = "EstadoMatricula";
             EstadoMatricula.Width = 112;
@@ -627,7 +625,7 @@ namespace JALVIVIK.Presentation.Views
             }
 
 
-            if(!this.m_ListNames.Contains(m.Genero))
+            if(!this.m_ListGenero.Contains(m.Genero))
             {
                 return false;
             }

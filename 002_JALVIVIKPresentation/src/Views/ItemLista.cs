@@ -1,5 +1,5 @@
 /*
- * Holds a single string, Valor, which is set after construction.
+ * Holds a single string, Item, so a grid can bind a list of strings row by row.
  */
 namespace JALVIVIK.Presentation.Views
 {
@@ -11,6 +11,11 @@ namespace JALVIVIK.Presentation.Views
             
         }
 
-        public string Valor { get; set; }
+        public ItemLista(string item)
+        {
+            Item = item;
+        }
+
+        public string Item { get; set; }
     }
 }

@@ -15,7 +15,6 @@ using JALVIVIK.Infrastructure;
 using JALVIVIK.Infrastructure.EAggregator;
 using JALVIVIK.Presentation.Presenters;
 using JALVIVIK.Presentation.Views.ViewContracts;
-using JALVIVIK.Models.ReportModels;
 using Powersoft.Controls.Toolkit;
 using JALVIVIK.Models;
 using JALVIVIK.Presentation.UnreAction;
@@ -183,8 +182,8 @@ namespace JALVIVIK.Presentation.Views
         /// </summary>
         public void UpdateButtons()
         {
-            SubjectCommand.UpdateClient(CommandType.Undo, _Action.CanUndo);
-            SubjectCommand.UpdateClient(CommandType.Redo, _Action.CanRedo);
+            SubjectCommand.UpdateClient("Undo", _Action.CanUndo);
+            SubjectCommand.UpdateClient("Redo", _Action.CanRedo);
         }
 
         #endregion
@@ -211,7 +210,7 @@ namespace JALVIVIK.Presentation.Views
         }
 
         /// <summary>
-        /// Ordenar segun las categorias
+        /// Ordenar segun el orden de los estudiantes en el curso
         /// </summary>
         private void sortClass()
         {
@@ -219,15 +218,11 @@ namespace JALVIVIK.Presentation.Views
             // survives a rebind.
             if (superGridControl1.PrimaryGrid.SortColumns.Count == 0)
             {
-                GridColumn[] cols = { superGridControl1.PrimaryGrid.Columns["Coleccion"], 
-                                    superGridControl1.PrimaryGrid.Columns["Editorial"],
-                                    superGridControl1.PrimaryGrid.Columns["Nomprove"] };
+                GridColumn[] cols = { superGridControl1.PrimaryGrid.Columns["Orden"] };
 
                 // Each column's direction is set as well as passed to AddSort, so the header
                 // arrows match the sort that is applied.
-                superGridControl1.PrimaryGrid.Columns["Coleccion"].SortDirection = SortDirection.Ascending;
-                superGridControl1.PrimaryGrid.Columns["Editorial"].SortDirection = SortDirection.Ascending;
-                superGridControl1.PrimaryGrid.Columns["Nomprove"].SortDirection = SortDirection.Ascending;
+                superGridControl1.PrimaryGrid.Columns["Orden"].SortDirection = SortDirection.Ascending;
                 superGridControl1.PrimaryGrid.AddSort(cols, SortDirection.Ascending);
      
             }//end if

@@ -144,7 +144,8 @@ namespace JALVIVIK.Presentation.Views
             {
                 using (var client = new WebClient())
                 {
-                    using (var stream = client.OpenRead("http://192.168.0.17/"))
+                    // The host is read from the profile (section "Hosts"), so a run can point it elsewhere.
+                    using (var stream = client.OpenRead(this.profile.GetValue("Hosts", "Siged", "http://192.168.0.17/")))
                     {
                         client.Dispose();
                     }

@@ -233,7 +233,7 @@ namespace JALVIVIK.Presentation.Views
 
         /// <summary>
         /// Returns the Tag of the selected node in the tree that belongs to the current navigator
-        /// page. For powersoftRibbonGroupButton3 and powersoftRibbonGroup7 that is a Nivel for a level node or a Curso for a course node, as
+        /// page. For the student and centralizer sections that is a Nivel for a level node or a Curso for a course node, as
         /// set by the setters above. Calendar, reports and unknown pages give null, as does a tree
         /// with nothing selected.
         /// </summary>
@@ -241,22 +241,21 @@ namespace JALVIVIK.Presentation.Views
         {
             get
             {
-                var nameSelectedPage = powersoftNavigator1.SelectedPage.Name;
-                switch (nameSelectedPage)
+                switch (powersoftNavigator1.SelectedPage)
                 {
-                    case "cde":
+                    case var page when page == powersoftPage1:
                         var nodoSelectFiliacion = materiasTreeViewRegistro.SelectedNode;
                         return nodoSelectFiliacion == null ? null : nodoSelectFiliacion.Tag;
 
-                    case "cdf":
+                    case var page when page == powersoftPage7:
                         var nodoSelectAsistencia = materiasTreeViewAsistencia.SelectedNode;
                         return nodoSelectAsistencia == null ? null : nodoSelectAsistencia.Tag;
 
-                    case "cdg":
+                    case var page when page == powersoftPage2:
                         var nodoSelectCurso = powersoftTreeView1.SelectedNode;
                         return nodoSelectCurso == null ? null : nodoSelectCurso.Tag;
 
-                    case "cdh":
+                    case var page when page == powersoftPage9:
                         var nodoSelectCentralizador = powersoftTreeView2.SelectedNode;
                         return nodoSelectCentralizador == null ? null : nodoSelectCentralizador.Tag;
 
@@ -429,11 +428,11 @@ namespace JALVIVIK.Presentation.Views
                 ButtonsFormatTab(false, false, false, false, false, false, true, true);
                 powersoftSplitContainer1.BringToFront();
 
-                // The "cch" tab is looked up by name and may be missing, so it is touched only
+                // The module tab may be missing, so it is touched only
                 // after a null check.
-                if (powersoftRibbon1.RibbonTabs["cch"] != null)
+                if (ProvisionTab != null)
                 {
-                    powersoftRibbon1.RibbonTabs["cch"].Visible = true;
+                    ProvisionTab.Visible = true;
                 }
             }
             else
@@ -443,9 +442,9 @@ namespace JALVIVIK.Presentation.Views
                 ButtonsTabTools(false, false, false, false, false);
                 ButtonsPage(false, false, false, false, false, false, false, false, false, false, false);
                 ButtonsFormatTab(false, false, false, false, false, false, false, false);
-                if (powersoftRibbon1.RibbonTabs["cch"] != null)
+                if (ProvisionTab != null)
                 {
-                    powersoftRibbon1.RibbonTabs["cch"].Visible = false;
+                    ProvisionTab.Visible = false;
                 }
             }
         }
@@ -465,8 +464,7 @@ namespace JALVIVIK.Presentation.Views
         }
 
         /// <summary>
-        /// Returns the same page names ("cde", "cdf", "cdg", "cdh", "cdi", "cfa") that the section
-        /// switch and SelectedNode branch on.
+        /// Returns the Name of the selected navigator page.
         /// </summary>
         public string GetSelectedMenu()
         {
@@ -501,24 +499,22 @@ namespace JALVIVIK.Presentation.Views
 
         /// <summary>
         /// Runs on every navigator page change. Each case hides the other section tabs, shows and
-        /// selects its own, sets the "cch" tab's visibility, points powersoftNavigator2 at the matching detail page
+        /// selects its own, sets the module tab's visibility, points powersoftNavigator2 at the matching detail page
         /// and sets powersoftContextMenuItem9.
         /// </summary>
         private void NavigatorMenu_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string nombrePaginaActiva = powersoftNavigator1.SelectedPage.Name;
-
-            switch (nombrePaginaActiva)
+            switch (powersoftNavigator1.SelectedPage)
             {
-                case "cde":
+                case var page when page == powersoftPage1:
 
                     // The chained assignment hides five tabs in one statement before the section's
                     // own tab is shown, which is what keeps exactly one section tab visible.
                     TabReportes.Visible = TabCentralizador.Visible = powersoftRibbonTab3.Visible = powersoftRibbonTab2.Visible = powersoftRibbonTab4.Visible = false;
                     powersoftRibbonTab1.Visible = true;
                     powersoftRibbon1.SelectedTab = powersoftRibbonTab1;
-                    powersoftRibbon1.RibbonTabs["cch"].Visible = true;
-                    powersoftNavigator2.SelectedPage = powersoftNavigator2.Pages["cdl"];
+                    ProvisionTab.Visible = true;
+                    powersoftNavigator2.SelectedPage = powersoftPage4;
 
                     this.powersoftContextMenuItem9.Enabled = false;
 
@@ -546,13 +542,13 @@ namespace JALVIVIK.Presentation.Views
 
                     break;
 
-                case "cdf":
+                case var page when page == powersoftPage7:
 
                     TabReportes.Visible = TabCentralizador.Visible = powersoftRibbonTab3.Visible = powersoftRibbonTab2.Visible = powersoftRibbonTab1.Visible = false;
                     powersoftRibbonTab4.Visible = true;
                     powersoftRibbon1.SelectedTab = powersoftRibbonTab4;
-                    powersoftRibbon1.RibbonTabs["cch"].Visible = true;
-                    powersoftNavigator2.SelectedPage = powersoftNavigator2.Pages["cdm"];
+                    ProvisionTab.Visible = true;
+                    powersoftNavigator2.SelectedPage = powersoftPage8;
 
                     this.powersoftContextMenuItem9.Enabled = false;
 
@@ -569,15 +565,15 @@ namespace JALVIVIK.Presentation.Views
                     }
                     break;
 
-                case "cdg":
+                case var page when page == powersoftPage2:
 
                     TabReportes.Visible = TabCentralizador.Visible = powersoftRibbonTab3.Visible = powersoftRibbonTab4.Visible = powersoftRibbonTab1.Visible = false;
                     powersoftRibbonTab2.Visible = true;
                     powersoftRibbon1.SelectedTab = powersoftRibbonTab2;
-                    powersoftRibbon1.RibbonTabs["cch"].Visible = false;
-                    powersoftNavigator2.SelectedPage = powersoftNavigator2.Pages["ceh"];
+                    ProvisionTab.Visible = false;
+                    powersoftNavigator2.SelectedPage = powersoftPage5;
 
-                    // Student courses ("cdg") is the only section that enables powersoftContextMenuItem9. Every other
+                    // Student courses is the only section that enables powersoftContextMenuItem9. Every other
                     // case disables it.
                     this.powersoftContextMenuItem9.Enabled = true;
 
@@ -594,24 +590,24 @@ namespace JALVIVIK.Presentation.Views
 
                 // The calendar case has no active-page check, so powersoftRibbonQATButton3 and powersoftRibbonQATButton4 keep whatever state
                 // the previous section left.
-                case "cdi":
+                case var page when page == powersoftPage3:
 
                     TabReportes.Visible = TabCentralizador.Visible = powersoftRibbonTab2.Visible = powersoftRibbonTab4.Visible = powersoftRibbonTab1.Visible = false;
                     powersoftRibbonTab3.Visible = true;
                     powersoftRibbon1.SelectedTab = powersoftRibbonTab3;
-                    powersoftRibbon1.RibbonTabs["cch"].Visible = false;
-                    powersoftNavigator2.SelectedPage = powersoftNavigator2.Pages["cfq"];
+                    ProvisionTab.Visible = false;
+                    powersoftNavigator2.SelectedPage = powersoftPage6;
 
                     this.powersoftContextMenuItem9.Enabled = false;
                     break;
 
-                case "cdh":
+                case var page when page == powersoftPage9:
 
                     TabReportes.Visible = powersoftRibbonTab3.Visible = powersoftRibbonTab2.Visible = powersoftRibbonTab4.Visible = powersoftRibbonTab1.Visible = false;
                     powersoftRibbonTab5.Visible = true;
                     powersoftRibbon1.SelectedTab = powersoftRibbonTab5;
-                    powersoftRibbon1.RibbonTabs["cch"].Visible = false;
-                    powersoftNavigator2.SelectedPage = powersoftNavigator2.Pages["cfz"];
+                    ProvisionTab.Visible = false;
+                    powersoftNavigator2.SelectedPage = powersoftPage10;
 
                     this.powersoftContextMenuItem9.Enabled = false;
 
@@ -639,13 +635,13 @@ namespace JALVIVIK.Presentation.Views
                 // Reports set powersoftRibbonTab6 visible and then select it through TabReportes, which returns
                 // that same powersoftRibbonTab6 tab. No presenter refresh follows, so powersoftRibbonQATButton3 and powersoftRibbonQATButton4 keep their
                 // previous state.
-                case "cfa":
+                case var page when page == powersoftPage11:
 
                     TabCentralizador.Visible = powersoftRibbonTab3.Visible = powersoftRibbonTab2.Visible = powersoftRibbonTab4.Visible = powersoftRibbonTab1.Visible = false;
                     powersoftRibbonTab6.Visible = true;
                     powersoftRibbon1.SelectedTab = TabReportes;
-                    powersoftRibbon1.RibbonTabs["cch"].Visible = false;
-                    powersoftNavigator2.SelectedPage = powersoftNavigator2.Pages["cge"];
+                    ProvisionTab.Visible = false;
+                    powersoftNavigator2.SelectedPage = powersoftPage12;
                     this.powersoftContextMenuItem9.Enabled = false;
                     break;
 

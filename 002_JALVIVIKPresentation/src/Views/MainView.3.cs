@@ -132,11 +132,10 @@ namespace JALVIVIK.Presentation.Views{
                 if (powersoftPage != null ){
                     workspaceCell.SelectedPage = powersoftPage;
                 }else{
-                    // The title is the first three characters of the level abbreviation, the grade
-                    // label from AppData.Grados and the parallel. For level "SEC", grade index 2
-                    // and parallel "A" it reads "SEC " + Grados[2] + " A". Substring throws if the
-                    // abbreviation has fewer than three characters.
-                    string title = curso.nivel.abreviatura.Substring(0, 3) + " " + AppData.Grados[ curso.grado] + " " + curso.paralelo;
+                    // The title is the first three characters of the level name, the grade label
+                    // from AppData.Grados and the parallel. For level "SECUNDARIA", grade index 2
+                    // and parallel "A" it reads "SEC " + Grados[2] + " A".
+                    string title = curso.nivel.descripcion.Substring(0, 3) + " " + AppData.Grados[ curso.grado] + " " + curso.paralelo;
                     var control = new StudentControl{Command = SubjectCommand, MessageService =MessageService, Aggregator=EventAggregator, Curso = curso};
                     var coursePresenter = new StudentSyviToresenter(control);
                     // pageName is passed as the description, so TextDescription carries the node
@@ -205,10 +204,9 @@ namespace JALVIVIK.Presentation.Views{
                     workspaceCell.SelectedPage = powersoftPage ;
                 }else{
                     string title;
-                    // NivelEnum.INI.ToString() yields the member name "INI", so this compares the
-                    // level abbreviation with that name.
+                    // NivelEnum.INI.ToString() yields the initial level's abbreviation.
                     if (cursoMateria.curso.nivel.abreviatura.Equals(NivelEnum.INI.ToString( ))){
-                        title = cursoMateria.curso.nivel.abreviatura.Substring(0, 3) + " " + AppData.Grados[ cursoMateria.curso.grado] + " " + cursoMateria.curso.paralelo;
+                        title = cursoMateria.curso.nivel.descripcion.Substring(0, 3) + " " + AppData.Grados[ cursoMateria.curso.grado] + " " + cursoMateria.curso.paralelo;
                         var noteBookInicialControl = new NoteBookInicialControl{ CursoMateria=cursoMateria, SubjectCommand = this.SubjectCommand, MessageService= this.MessageService, EventAggregator= this.EventAggregator};
                         var tipoCuadernoInicialPresenter = new NoteBookInicialSyviToresenter(noteBookInicialControl);
                         powersoftPage = CreatePage(title, noteBookInicialControl, pageName, cursoMateria);
@@ -221,7 +219,7 @@ namespace JALVIVIK.Presentation.Views{
                     }else{
                         // Subject abbreviation "MAT", level "SEC", grade index 2 and parallel "B"
                         // give "MATERIA MAT - SEC " + Grados[2] + " B".
-                        title = string.Concat(new string[]{"MATERIA ",  cursoMateria.materia.abreviatura,  " - ", cursoMateria.curso.nivel.abreviatura.Substring( 0, 3),  " ",AppData.Grados[ cursoMateria.curso.grado],  " ",  cursoMateria.curso.paralelo});
+                        title = string.Concat(new string[]{"MATERIA ",  cursoMateria.materia.abreviatura,  " - ", cursoMateria.curso.nivel.descripcion.Substring( 0, 3),  " ",AppData.Grados[ cursoMateria.curso.grado],  " ",  cursoMateria.curso.paralelo});
                         var tipoCuadernoControl = new NoteBookControl(this._serviceContainer){ CursoMateria =cursoMateria };
                         var tipoCuadernoPresenter = new NoteBookSyviToresenter(tipoCuadernoControl);
                         powersoftPage = this.CreatePage(title, tipoCuadernoControl, pageName, cursoMateria);
@@ -271,18 +269,18 @@ namespace JALVIVIK.Presentation.Views{
                 return;
             }
             var powersoftPage = (PowersoftPage)buttonSpecAny.Tag;
-            // The tree whose node font is reset is chosen by the name of powersoftNavigator1's selected page, not
+            // The tree whose node font is reset is chosen by powersoftNavigator1's selected page, not
             // by the type of page that was closed. The node is found by the page's TextDescription
             // across all levels, and First throws if no node has that name.
-            string name = this.powersoftNavigator1.SelectedPage.Name;
-            if (name.Equals("Course")){
+            PowersoftPage section = this.powersoftNavigator1.SelectedPage;
+            if (section == powersoftPage1){
                 this.materiasTreeViewRegistro.Nodes.Find( powersoftPage.TextDescription, true).First( ).NodeFont = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular);
-            } else if (name.Equals("NoteBook")){
+            } else if (section == powersoftPage7){
                 this.materiasTreeViewAsistencia.Nodes.Find( powersoftPage.TextDescription, true).First( ).NodeFont = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular);
                 powersoftPage.Dispose();
-            }else if (name.Equals("NoteBookInicial")){
+            }else if (section == powersoftPage9){
                 this.powersoftTreeView2.Nodes.Find( powersoftPage.TextDescription, true).First( ).NodeFont = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular);
-            } else if (name.Equals("Course Teaching")){
+            } else if (section == powersoftPage2){
                 this.powersoftTreeView1.Nodes.Find( powersoftPage.TextDescription, true).First( ).NodeFont = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular);
             }
         }
@@ -505,9 +503,9 @@ namespace JALVIVIK.Presentation.Views{
                     // course-only title. Every other case adds the subject abbreviation, as the
                     // grade book title does.
                     if (cursoMateria.curso.nivel.abreviatura.Equals(NivelEnum.INI.ToString( )) ||(cursoMateria.curso.nivel.abreviatura.Equals(NivelEnum.SEC.ToString( )) && !cursoMateria.AreaTecnica)){
-                        title = cursoMateria.curso.nivel.abreviatura.Substring(0, 3) + " " + AppData.Grados[ cursoMateria.curso.grado] + " " + cursoMateria.curso.paralelo;
+                        title = cursoMateria.curso.nivel.descripcion.Substring(0, 3) + " " + AppData.Grados[ cursoMateria.curso.grado] + " " + cursoMateria.curso.paralelo;
                     }else{
-                        title = string.Concat(new string[]{"MATERIA ",  cursoMateria.materia.abreviatura,  " - ", cursoMateria.curso.nivel.abreviatura.Substring(0, 3), " ",  AppData.Grados[ cursoMateria.curso.grado],  " ",  cursoMateria.curso.paralelo});
+                        title = string.Concat(new string[]{"MATERIA ",  cursoMateria.materia.abreviatura,  " - ", cursoMateria.curso.nivel.descripcion.Substring(0, 3), " ",  AppData.Grados[ cursoMateria.curso.grado],  " ",  cursoMateria.curso.paralelo});
                     }
                     // One attendance control type serves all levels; only the title differs.
                     var assistanceBookControl =new AssistanceBookControl( this._serviceContainer){ CursoMateria = cursoMateria };

@@ -480,13 +480,12 @@ namespace JALVIVIK.Presentation.Views
 				RefreshListSyviToath();
 
 				// After the file is created, the course editor opens with the main presenter
-				// attached, and the navigator then switches to the page named by
-				// Resources.TabAssitence.
+				// attached, and the navigator then switches to the student section.
 				var view = new CoursesView();
 				var presenter = new CoursesPresenter(view) { MainPresenter = _presenter};
 				presenter.Edit();
 
-				this.powersoftNavigator1.SelectedPage = this.powersoftNavigator1.Pages[Resources.TabAssitence];
+				this.powersoftNavigator1.SelectedPage = powersoftPage2;
 			}
 		}
 
@@ -531,29 +530,29 @@ namespace JALVIVIK.Presentation.Views
 
 		/// <summary>
 		/// Saves only the active page of the container that belongs to the selected navigator page.
-		/// The mapping is TabCronogram to powersoftDockableWorkspace1, TabCristianPracticing to
-		/// powersoftDockableWorkspace2, TabAssitence to powersoftDockableWorkspace3 and TabStudents to powersoftDockableWorkspace4; any
-		/// other page name saves nothing.
+		/// The mapping is the grade section to powersoftDockableWorkspace1, attendance to
+		/// powersoftDockableWorkspace2, students to powersoftDockableWorkspace3 and the centralizer to powersoftDockableWorkspace4; any
+		/// other section saves nothing.
 		/// </summary>
 		private void OnSaveClick(object sender, EventArgs e)
 		{
-			string tabpagename = this.powersoftNavigator1.SelectedPage.Name;
+			PowersoftPage tabpage = this.powersoftNavigator1.SelectedPage;
 
-			if (tabpagename.Equals(Resources.TabCronogram))
+			if (tabpage == powersoftPage1)
 			{
 				SavePage(this.powersoftDockableWorkspace1.ActivePage);
 			}
-			if (tabpagename.Equals(Resources.TabCristianPracticing))
+			if (tabpage == powersoftPage7)
 			{
 				SavePage(this.powersoftDockableWorkspace2.ActivePage);
 			}
 
-			if (tabpagename.Equals(Resources.TabAssitence))
+			if (tabpage == powersoftPage2)
 			{
 				SavePage(this.powersoftDockableWorkspace3.ActivePage);
 			}
 
-			if (tabpagename.Equals(Resources.TabStudents))
+			if (tabpage == powersoftPage9)
 			{
 				SavePage(this.powersoftDockableWorkspace4.ActivePage);
 			}
@@ -565,9 +564,9 @@ namespace JALVIVIK.Presentation.Views
 		/// </summary>
 		private void OnSaveAllClick(object sender, EventArgs e)
 		{
-			string tabpagename = this.powersoftNavigator1.SelectedPage.Name;
+			PowersoftPage tabpage = this.powersoftNavigator1.SelectedPage;
 
-			if (tabpagename.Equals(Resources.TabCronogram))
+			if (tabpage == powersoftPage1)
 			{
 				this.powersoftDockableWorkspace1.SuspendLayout();
 
@@ -585,7 +584,7 @@ namespace JALVIVIK.Presentation.Views
 				}
 				this.powersoftDockableWorkspace1.ResumeLayout();
 			}
-			if (tabpagename.Equals(Resources.TabCristianPracticing))
+			if (tabpage == powersoftPage7)
 			{
 				this.powersoftDockableWorkspace2.SuspendLayout();
 
@@ -603,7 +602,7 @@ namespace JALVIVIK.Presentation.Views
 				this.powersoftDockableWorkspace2.ResumeLayout();
 			}
 
-			if (tabpagename.Equals(Resources.TabAssitence))
+			if (tabpage == powersoftPage2)
 			{
 				this.powersoftDockableWorkspace3.SuspendLayout();
 
@@ -621,7 +620,7 @@ namespace JALVIVIK.Presentation.Views
 				this.powersoftDockableWorkspace3.ResumeLayout();
 			}
 
-			if (tabpagename.Equals(Resources.TabStudents))
+			if (tabpage == powersoftPage9)
 			{
 				this.powersoftDockableWorkspace4.SuspendLayout();
 
@@ -649,9 +648,10 @@ namespace JALVIVIK.Presentation.Views
 			var view = new SettingsView();
 			view.EventAggregator = this.EventAggregator;
 			// LoadDatos is handed over as ReloadData so the settings presenter can refresh AppData
-			// after edits.
+			// after edits, and the main presenter saves the rebuilt tables' structure.
 			var presenter = new SettingsPresenter(view) { 
-				ReloadData = new Action(LoadDatos)
+				ReloadData = new Action(LoadDatos),
+				SaveStructure = _presenter.SaveStructure
 			};
 			presenter.Edit();
 		}

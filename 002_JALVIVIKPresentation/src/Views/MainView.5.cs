@@ -273,8 +273,9 @@ namespace JALVIVIK.Presentation.Views
         private void OnSigedCommandClick(object sender, EventArgs e)
         {
             // On .NET Framework, Process.Start with an address string goes through the shell, so
-            // the page opens in the user's default browser.
-            Process.Start("https://sie.minedu.gob.bo/");
+            // the page opens in the user's default browser. The address is read from the profile
+            // (section "Hosts"), so a run can point it elsewhere.
+            Process.Start(Profile.GetValue("Hosts", "SigedWeb", "https://sie.minedu.gob.bo/"));
         }
 
         /// <summary>
@@ -520,13 +521,11 @@ namespace JALVIVIK.Presentation.Views
                     {
                         var curso = e.Node.Tag as Curso;
 
-                        // The sheet name joins the first three characters of the level
-                        // abbreviation, the grade text from AppData.Grados and the parallel,
-                        // separated by underscores. For example, abbreviation "ABCD", grade text G
-                        // and parallel "A" give "ABC_G_A". Substring(0, 3) throws
-                        // ArgumentOutOfRangeException for an abbreviation shorter than three
-                        // characters.
-                        string sheetName = curso.nivel.abreviatura.Substring(0, 3) + "_" +
+                        // The sheet name joins the first three characters of the level name,
+                        // the grade text from AppData.Grados and the parallel, separated by
+                        // underscores. For example, level "PRIMARIA", grade text G and parallel
+                        // "A" give "PRI_G_A".
+                        string sheetName = curso.nivel.descripcion.Substring(0, 3) + "_" +
                             AppData.Grados[curso.grado] + "_" + curso.paralelo;
 
                         // Level "I" gets the initial-level centralizer control and presenter;
@@ -956,6 +955,7 @@ namespace JALVIVIK.Presentation.Views
                 // LoadDatos is passed as the reload callback so that the main view can refresh
                 // after the settings are saved.
                 settingsController.ReloadData = LoadDatos;
+                settingsController.SaveStructure = _presenter.SaveStructure;
                 settingsController.Edit();
             }
         }
@@ -1164,17 +1164,17 @@ namespace JALVIVIK.Presentation.Views
         /// <param name="e"></param>
         private void OnClickUndoCambios(object sender, EventArgs e)
         {
-            // Undo is routed by the type of the selected item and the name of the active
-            // navigation page. A subject node handles "Registro" and "Asistencia"; any other node
-            // handles "Estudiante" and "Centralizador". Other pairs do nothing; for example, a
+            // Undo is routed by the type of the selected item and the active navigation page. A
+            // subject node handles the grade and attendance pages; any other node handles the
+            // student and centralizer pages. Other pairs do nothing; for example, a
             // subject node selected while the centralizer page is active falls through the switch.
             if (SelectedNode is CursoMateria)
             {
                 var curso = SelectedNode as CursoMateria;
 
-                switch (powersoftNavigator1.SelectedPage.Name)
+                switch (powersoftNavigator1.SelectedPage)
                 {
-                    case "Registro":
+                    case var page when page == powersoftPage1:
                         // Level "I" courses use the initial-level grades presenter; all others use
                         // the standard one.
                         if (curso.curso.nivel.abreviatura.Equals("I"))
@@ -1190,7 +1190,7 @@ namespace JALVIVIK.Presentation.Views
 
                         break;
 
-                    case "Asistencia":
+                    case var page when page == powersoftPage7:
                         var controlAsistencia = ActivePageAsistencia.Tag as AssistanceBookSyviToresenter;
                         controlAsistencia.Undo();
                         break;
@@ -1198,17 +1198,17 @@ namespace JALVIVIK.Presentation.Views
             }
             else
             {
-                // curso is null when the selected item is not a Curso. Only the "Centralizador"
-                // case reads it.
+                // curso is null when the selected item is not a Curso. Only the centralizer case
+                // reads it.
                 var curso = SelectedNode as Curso;
-                switch (powersoftNavigator1.SelectedPage.Name)
+                switch (powersoftNavigator1.SelectedPage)
                 {
-                    case "Estudiante":
+                    case var page when page == powersoftPage2:
                         var studentControl = ActivePageEstudiante.Tag as StudentSyviToresenter;
                         studentControl.Undo();
                         break;
 
-                    case "Centralizador":
+                    case var page when page == powersoftPage9:
                         // The level chooses the presenter type, the same way it did when the
                         // centralizer page was created.
                         if (curso.nivel.abreviatura.Equals("I"))

@@ -22,7 +22,7 @@ namespace JALVIVIK.Presentation.Views
     public partial class MainView : Powersoft.Controls.Toolkit.PowersoftForm , IMainView
     {
         /// <summary>
-        /// Sends Redo to the presenter behind the visible page. The selected node and the name of
+        /// Sends Redo to the presenter behind the visible page. The selected node and
         /// powersoftNavigator1's selected page together pick both the page field and the presenter type to cast its
         /// Tag to.
         /// </summary>
@@ -33,11 +33,11 @@ namespace JALVIVIK.Presentation.Views
             if (SelectedNode is JALVIVIK.Models.DataModels.CursoMateria)
             {
                 JALVIVIK.Models.DataModels.CursoMateria item = SelectedNode as JALVIVIK.Models.DataModels.CursoMateria;
-                // Page names not listed here fall through both switches, so Redo is a no-op on
+                // Pages not listed here fall through both switches, so Redo is a no-op on
                 // them.
-                switch (powersoftNavigator1.SelectedPage.Name)
+                switch (powersoftNavigator1.SelectedPage)
                 {
-                    case "pagBookNote":
+                    case var page when page == powersoftPage1:
                         // Level abbreviation "I" means the grade page's Tag holds a
                         // NoteBookInicialSyviToresenter; any other level expects a
                         // NoteBookSyviToresenter. A Tag of the other type makes the direct cast
@@ -51,7 +51,7 @@ namespace JALVIVIK.Presentation.Views
                             ((NoteBookSyviToresenter)((ActivePageRegistro).Tag)).Redo();
                         }
                         break;
-                    case "pagBookAssitance":
+                    case var page when page == powersoftPage7:
                         ((AssistanceBookSyviToresenter)((ActivePageAsistencia).Tag)).Redo();                    
                         break;
                 }
@@ -62,12 +62,12 @@ namespace JALVIVIK.Presentation.Views
                 // reads item, but the centralizer case reads item.nivel, so that case needs a
                 // Curso node.
                 JALVIVIK.Models.DataModels.Curso item = SelectedNode as JALVIVIK.Models.DataModels.Curso;
-                switch (powersoftNavigator1.SelectedPage.Name)
+                switch (powersoftNavigator1.SelectedPage)
                 {
-                    case "pagStudents":
+                    case var page when page == powersoftPage2:
                         ((StudentSyviToresenter)((ActivePageEstudiante).Tag)).Redo();
                         break;
-                    case "pagCentralizationNote":
+                    case var page when page == powersoftPage9:
                         if (item.nivel.abreviatura.Equals(("I")))
                         {
                             ((CentralizerBookInicialPresenter)((ActivePageCentralizador).Tag)).Redo();
@@ -340,11 +340,10 @@ namespace JALVIVIK.Presentation.Views
                             tituloReporte = "ASISTENCIAS " + JALVIVIK.Models.AppData.NameMeses[fechaInicio.Month];
                             nombreHoja = cursoMateria.curso.GetNameSheet() + " " + JALVIVIK.Models.AppData.NameMeses[fechaInicio.Month];
 
-                            // The student table is sorted by its "Index" column through the
-                            // default view, then copied into a new table named "ntitem", so the
-                            // table must have an "Index" column.
+                            // The student table is sorted by its "Orden" column through the
+                            // default view, then copied into a new table named "ntitem".
                             System.Data.DataTable dt = JALVIVIK.Models.AppBook.Get(nameTable);
-                            dt.DefaultView.Sort = "Index";
+                            dt.DefaultView.Sort = "Orden";
                             System.Data.DataTable table = dt.DefaultView.ToTable("ntitem");
 
                             // Both logos are downloaded again for every sheet, so a period of
@@ -402,7 +401,7 @@ namespace JALVIVIK.Presentation.Views
                             nombreHoja = cursoMateria.curso.GetNameSheet() + " " + JALVIVIK.Models.AppData.NameMeses[fechaInicio.Month];
 
                             System.Data.DataTable dt = JALVIVIK.Models.AppBook.Get(nameTable);
-                            dt.DefaultView.Sort = "Index";
+                            dt.DefaultView.Sort = "Orden";
                             System.Data.DataTable table = dt.DefaultView.ToTable("ntitem");
 
                             var downloadLogo1 = storageRepository.DownloadImage("luis_mendez_miembro_logo.png");
@@ -452,7 +451,7 @@ namespace JALVIVIK.Presentation.Views
                         // value as the key has already been stored.
                         nameTable = JALVIVIK.Models.AppBook.GetNameTableEstudiante(cursoMateria.curso);
                         System.Data.DataTable dt = JALVIVIK.Models.AppBook.Get(nameTable);
-                        dt.DefaultView.Sort = "Index";
+                        dt.DefaultView.Sort = "Orden";
                         System.Data.DataTable table = dt.DefaultView.ToTable("ntitem");
                         
                         var downloadLogo1 = storageRepository.DownloadImage("luis_mendez_miembro_logo.png");
@@ -579,7 +578,7 @@ namespace JALVIVIK.Presentation.Views
                     nameTable = JALVIVIK.Models.AppBook.GetNameTableEstudiante(current.curso);
 
                     System.Data.DataTable dt = JALVIVIK.Models.AppBook.Get(nameTable);
-                    dt.DefaultView.Sort = "Index";
+                    dt.DefaultView.Sort = "Orden";
                     System.Data.DataTable table = dt.DefaultView.ToTable("ntitem");
 
                     var downloadLogo1 = storageRepository.DownloadImage("luis_mendez_miembro_logo.png");

@@ -4,9 +4,11 @@
  * calendar's course-subject menu and the SIGED commands' pieces.
  */
 using CP.Core;
+using JALVIVIK.Core.Interfaces;
 using JALVIVIK.Models.DataModels;
 using JALVIVIK.Presentation.Views.ViewContracts;
 using Powersoft.Controls.Navigator;
+using Powersoft.Controls.Ribbon;
 using Powersoft.Controls.Toolkit;
 using System;
 using System.Diagnostics;
@@ -73,6 +75,13 @@ namespace JALVIVIK.Presentation.Views
         {
             return page.Visible || page.Text.EndsWith("*");
         }
+
+        /// <summary>
+        /// The Provision module's ribbon tab, which the grade and attendance sections show; null
+        /// while no module is loaded.
+        /// </summary>
+        private PowersoftRibbonTab ProvisionTab =>
+            ModuleHandler != null && ModuleHandler.MenuList.TryGetValue("Provision", out IMenu menu) ? menu.RibbonMenu : null;
 
         public void MessageError(string message)
         {

@@ -29,12 +29,11 @@ namespace JALVIVIK.Presentation.Views
             // 
             // monthCalendar
             // 
-            this.monthCalendar.DayHeaderFont = new System.Drawing.Font("", 12F);
-            this.monthCalendar.Font = new System.Drawing.Font("", 18F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.monthCalendar.FooterFont = new System.Drawing.Font("", 12F, System.Drawing.FontStyle.Bold);
-            this.monthCalendar.HeaderFont = new System.Drawing.Font("", 12F);
+            this.monthCalendar.DayHeaderFont = new System.Drawing.Font("Microsoft Sans Serif", 12F);
+            this.monthCalendar.Font = new System.Drawing.Font("Microsoft Sans Serif", 18F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.monthCalendar.FooterFont = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold);
+            this.monthCalendar.HeaderFont = new System.Drawing.Font("Microsoft Sans Serif", 12F);
             this.monthCalendar.Location = new System.Drawing.Point(12, 12);
-            this.monthCalendar.MaxDate = new System.DateTime(2025, 12, 31, 0, 0, 0, 0);
             this.monthCalendar.MaxSelectionCount = 31;
             this.monthCalendar.Name = "monthCalendar";
             this.monthCalendar.SelectionMode = CustomControls.MonthCalendarSelectionMode.Manual;
@@ -60,7 +59,7 @@ namespace JALVIVIK.Presentation.Views
             this.cmdDeleteSave.Name = "cmdDeleteSave";
             this.cmdDeleteSave.Size = new System.Drawing.Size(67, 25);
             this.cmdDeleteSave.TabIndex = 9;
-            this.cmdDeleteSave.Values.Text = "";
+            this.cmdDeleteSave.Values.Text = "Eliminar";
             this.cmdDeleteSave.Visible = false;
             this.cmdDeleteSave.Click += new System.EventHandler(this.cmdDeleteSave_Click);
             // 
@@ -70,7 +69,7 @@ namespace JALVIVIK.Presentation.Views
             this.cmdUpdateSave.Name = "cmdUpdateSave";
             this.cmdUpdateSave.Size = new System.Drawing.Size(67, 25);
             this.cmdUpdateSave.TabIndex = 8;
-            this.cmdUpdateSave.Values.Text = "";
+            this.cmdUpdateSave.Values.Text = "Guardar";
             this.cmdUpdateSave.Click += new System.EventHandler(this.cmdUpdateSave_Click);
             // 
             // cmdCancelClose
@@ -79,13 +78,13 @@ namespace JALVIVIK.Presentation.Views
             this.cmdCancelClose.Name = "cmdCancelClose";
             this.cmdCancelClose.Size = new System.Drawing.Size(67, 25);
             this.cmdCancelClose.TabIndex = 7;
-            this.cmdCancelClose.Values.Text = "";
+            this.cmdCancelClose.Values.Text = "Cancelar";
             this.cmdCancelClose.Click += new System.EventHandler(this.cmdCancelClose_Click);
             // 
             // lblInfo
             // 
             this.lblInfo.BackColor = System.Drawing.Color.Transparent;
-            this.lblInfo.Font = new System.Drawing.Font("", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblInfo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblInfo.Location = new System.Drawing.Point(3, 369);
             this.lblInfo.Name = "lblInfo";
             this.lblInfo.Size = new System.Drawing.Size(327, 33);
@@ -101,7 +100,7 @@ namespace JALVIVIK.Presentation.Views
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.Name = "MonthView";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "";
+            this.Text = "Fecha de clase";
             ((System.ComponentModel.ISupportInitialize)(this.pnlMain)).EndInit();
             this.pnlMain.ResumeLayout(false);
             this.ResumeLayout(false);

@@ -126,10 +126,11 @@ namespace JALVIVIK.Presentation.Views
             {
                 foreach (Periodo item in value)
                 {
+                    // "Grade" is the name the main window gives the buttons of a grade tab.
                     var ccc = new PowersoftPage()
                     {
                         Text = item.descripcion,
-                        Name = item.descripcion,
+                        Name = "Grade",
                         TextDescription = item.id.ToString()
                     };
                     ccc.StateSelected.Tab.Back.Color1 = Color.Orange;

@@ -116,10 +116,12 @@ namespace JALVIVIK.Presentation.Views
             {
                 foreach (Periodo item in value)
                 {
+                    // The main window sets its buttons by these tab names: "Grade" for a period,
+                    // "AreaFocal" for the supplies list.
                     var periodoPage = new Powersoft.Controls.Navigator.PowersoftPage()
                     {
                         Text = item.descripcion,
-                        Name = item.descripcion,
+                        Name = "Grade",
                         TextDescription = item.id.ToString(),
                         Tag = item
                     };
@@ -140,7 +142,7 @@ namespace JALVIVIK.Presentation.Views
                 var ccc = new Powersoft.Controls.Navigator.PowersoftPage()
                 {
                     Text = "Lis. Utiles",
-                    Name = "ListaUtiles",
+                    Name = "AreaFocal",
                     TextDescription = "ListaUtiles"
                 };
                 ccc.StateSelected.Tab.Back.Color1 = Color.Orange;
@@ -190,7 +192,7 @@ namespace JALVIVIK.Presentation.Views
                     page.Controls.Add(antropometricaControl);
                     page.Tag = antropometricaSyviToresenter;
                 }
-                else if (page.Name.Equals("ListaUtiles"))
+                else if (page.Name.Equals("AreaFocal"))
                 {
                     var listaUtilesControl = new ListaUtilesControl()
                     {

@@ -139,20 +139,16 @@ namespace JALVIVIK.Presentation.Views
 
         public void AddSort()
         {
-            // The default sort (VNOTA1, then VNOTA2, then full name, all ascending) is added only
+            // The default sort (the students' order in the course, ascending) is added only
             // when no sort exists, so repeated calls do not stack sort columns.
             bool flag = this.cha.PrimaryGrid.SortColumns.Count == 0;
             if (flag)
             {
                 GridColumn[] columns = new GridColumn[]
                 {
-                    this.cha.PrimaryGrid.Columns["VNOTA1"],
-                    this.cha.PrimaryGrid.Columns["VNOTA2"],
-                    this.cha.PrimaryGrid.Columns["NombreCompleto"]
+                    this.cha.PrimaryGrid.Columns["Orden"]
                 };
-                this.cha.PrimaryGrid.Columns["VNOTA1"].SortDirection = SortDirection.Ascending;
-                this.cha.PrimaryGrid.Columns["VNOTA2"].SortDirection = SortDirection.Ascending;
-                this.cha.PrimaryGrid.Columns["NombreCompleto"].SortDirection = SortDirection.Ascending;
+                this.cha.PrimaryGrid.Columns["Orden"].SortDirection = SortDirection.Ascending;
                 this.cha.PrimaryGrid.AddSort(columns, SortDirection.Ascending);
             }
         }
@@ -203,8 +199,8 @@ namespace JALVIVIK.Presentation.Views
         {
             // The menu commands are enabled or disabled to match whether the action manager
             // currently has something to undo or redo.
-            this.SubjectCommand.UpdateClient("mnuEditUndo", this.cgq.CanUndo);
-            this.SubjectCommand.UpdateClient("mnuEditRedo", this.cgq.CanRedo);
+            this.SubjectCommand.UpdateClient("Undo", this.cgq.CanUndo);
+            this.SubjectCommand.UpdateClient("Redo", this.cgq.CanRedo);
         }
 
         private void CellAction(GridCell c)
@@ -236,14 +232,14 @@ namespace JALVIVIK.Presentation.Views
 
         private void GridGetCellFormattedValue(object c, GridGetCellFormattedValueEventArgs e)
         {
-            bool flag = e.GridCell.ColumnIndex == this.cha.PrimaryGrid.Columns["VNOTA3"].ColumnIndex;
+            bool flag = e.GridCell.ColumnIndex == this.cha.PrimaryGrid.Columns["Nota"].ColumnIndex;
             if (flag)
             {
                 int num;
                 bool flag2 = int.TryParse(e.GridCell.Value.ToString(), out num);
                 if (flag2)
                 {
-                    // Colour bands for VNOTA3: 0 or 51 to 100 is black, above 100 is dark orange,
+                    // Colour bands for the period's grade (Nota): 0 or 51 to 100 is black, above 100 is dark orange,
                     // and anything else is red. For example, 50 is red, 51 is black, 101 is dark
                     // orange and -3 is red. Values that do not parse as integers keep their
                     // current colour.
@@ -369,6 +365,11 @@ namespace JALVIVIK.Presentation.Views
         public void MessageError(string c, string e)
         {
             PowersoftMessageBox.Show(this, c, e, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+        }
+
+        public void Message(string c, string e)
+        {
+            PowersoftMessageBox.Show(this, c, e, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         public DialogResult MessageQuestion(string c, string e)

@@ -167,16 +167,16 @@ namespace JALVIVIK.Presentation.Views
                     // empty or null, is skipped and not counted in the average.
                     switch (cal_final)
                     {
-                        case "NA":
+                        case "ED":
                             items.Add(1);
                             break;
-                        case "EP":
+                        case "DA":
                             items.Add(2);
                             break;
-                        case "EL":
+                        case "DO":
                             items.Add(3);
                             break;
-                        case "ED":
+                        case "DP":
                             items.Add(4);
                             break;
                         default:
@@ -188,34 +188,34 @@ namespace JALVIVIK.Presentation.Views
                 if (items.Count > 0)
                 {
                     // The average runs only over the recognised codes, so blank criteria do not
-                    // pull it down. Scores 2, 3 and 3 give 8 / 3 = 2.67, which falls in the "EL"
+                    // pull it down. Scores 2, 3 and 3 give 8 / 3 = 2.67, which falls in the "DO"
                     // band.
                     valoracion = items.Average();
                 }
                 // The bands overlap (1.40 to 1.50 and so on), but the checks run top to bottom, so
-                // the lower code always wins: 1.45 gives "NA". An average of 0 (nothing rated)
+                // the lower code always wins: 1.45 gives "ED". An average of 0 (nothing rated)
                 // gives an empty overall rating.
                 if (valoracion > 0 && valoracion < 1.50)
                 {
-                    value = "NA";
+                    value = "ED";
                 }
                 else if (valoracion > 1.40 && valoracion < 2.50)
                 {
-                    value = "EP";
+                    value = "DA";
                 }
                 else if (valoracion > 2.40 && valoracion < 3.50)
                 {
-                    value = "EL";
+                    value = "DO";
                 }
                 else if (valoracion > 3.40 && valoracion < 4.10)
                 {
-                    value = "ED";
+                    value = "DP";
                 }
                 else
                 {
                     value = string.Empty;
                 }
-                row.Cells["Valoración"].Value = value;
+                row.Cells["Promedio"].Value = value;
             }       
             // Undo and Redo set update to true, so their own cell changes are not recorded as new
             // actions. cellValue holds the value captured in BeginEdit, and the action uses it to
@@ -249,16 +249,16 @@ namespace JALVIVIK.Presentation.Views
                 cal_final = valueOption as string;
                 switch (cal_final)
                 {
-                    case "NA":
+                    case "ED":
                         items.Add(1);
                         break;
-                    case "EP":
+                    case "DA":
                         items.Add(2);
                         break;
-                    case "EL":
+                    case "DO":
                         items.Add(3);
                         break;
-                    case "ED":
+                    case "DP":
                         items.Add(4);
                         break;
                     default:
@@ -274,25 +274,25 @@ namespace JALVIVIK.Presentation.Views
             // The same overlapping bands apply here; the earlier check wins.
             if (valoracion > 0 && valoracion < 1.50)
             {
-                value = "NA";
+                value = "ED";
             }
             else if (valoracion > 1.40 && valoracion < 2.50)
             {
-                value = "EP";
+                value = "DA";
             }
             else if (valoracion > 2.40 && valoracion < 3.50)
             {
-                value = "EL";
+                value = "DO";
             }
             else if (valoracion > 3.40 && valoracion < 4.10)
             {
-                value = "ED";
+                value = "DP";
             }
             else
             {
                 value = string.Empty;
             }
-            row.Cells["Valoración"].Value = value;
+            row.Cells["Promedio"].Value = value;
         }
         public void Undo()
         {
@@ -320,8 +320,8 @@ namespace JALVIVIK.Presentation.Views
         public void UpdateButtons()
         {
             //Enables or disables the Undo and Redo menus based on ActionManager
-            SubjectCommand.UpdateClient("undo", actionManager.CanUndo);
-            SubjectCommand.UpdateClient("redo", actionManager.CanRedo);
+            SubjectCommand.UpdateClient("Undo", actionManager.CanUndo);
+            SubjectCommand.UpdateClient("Redo", actionManager.CanRedo);
         }
         private void PrimaryGrid_KeyPressed(object sender, KeyPressEventArgs e)
         {
@@ -385,7 +385,7 @@ namespace JALVIVIK.Presentation.Views
                 GridColumn col = e.GridColumn as GridColumn;
                 // Fixed columns disable every criteria action and show no menu. The menu items are
                 // re-enabled at the top of this handler on the next click.
-                if (col.Name.Equals("Ci") || col.Name.Equals("Valoración") || col.Name.Equals("Hoja"))
+                if (col.Name.Equals("Apellidos") || col.Name.Equals("Promedio") || col.Name.Equals("TotalTemas"))
                 {
                     agregarCriterioToolStripMenuItem.Enabled = false;
                     editarCriterioToolStripMenuItem.Enabled = false;
@@ -428,19 +428,19 @@ namespace JALVIVIK.Presentation.Views
                 // every selected name to the presenter without this check.
                 switch (name)
                 {
-                    case "Id":
+                    case "IdEstudiante":
                         MessageError("No puede quitar la columna de identificación.", "SISEP..::Aviso::..");
                         return;
-                    case "Ci":
-                    case "Apellido":
-                    case "Nombre":
-                    case "Comentario":
+                    case "Apellidos":
+                    case "Codigo":
+                    case "Nombres":
+                    case "Orden":
                         MessageError("No puede quitar estas columnas.", "SISEP..::Aviso::..");
                         return;
-                    case "Valoración":
+                    case "Promedio":
                         MessageError("No puede quitar la columna de valoración.", "SISEP..::Aviso::..");
                         return;
-                    case "Hoja":
+                    case "TotalTemas":
                         MessageError("No puede quitar la columna de hoja.", "SISEP..::Aviso::..");
                         return;
                 }
@@ -557,16 +557,16 @@ namespace JALVIVIK.Presentation.Views
                     cal_final = valueOption as string;
                     switch (cal_final)
                     {
-                        case "NA":
+                        case "ED":
                             items.Add(1);
                             break;
-                        case "EP":
+                        case "DA":
                             items.Add(2);
                             break;
-                        case "EL":
+                        case "DO":
                             items.Add(3);
                             break;
-                        case "ED":
+                        case "DP":
                             items.Add(4);
                             break;
                         default:
@@ -582,25 +582,25 @@ namespace JALVIVIK.Presentation.Views
                 // The bands overlap; the first matching check wins.
                 if (valoracion > 0 && valoracion < 1.50)
                 {
-                    value = "NA";
+                    value = "ED";
                 }
                 else if (valoracion > 1.40 && valoracion < 2.50)
                 {
-                    value = "EP";
+                    value = "DA";
                 }
                 else if (valoracion > 2.40 && valoracion < 3.50)
                 {
-                    value = "EL";
+                    value = "DO";
                 }
                 else if (valoracion > 3.40 && valoracion < 4.10)
                 {
-                    value = "ED";
+                    value = "DP";
                 }
                 else
                 {
                     value = string.Empty;
                 }
-                row.Cells["Valoración"].Value = value;
+                row.Cells["Promedio"].Value = value;
             }
         }
         /// <summary>
@@ -617,14 +617,12 @@ namespace JALVIVIK.Presentation.Views
         }
         private void OrderGridccolumns()
         {
-            // The default sort by Apellido, Nombre and Comentario is applied only when no sort is
-            // already set, so a sort the user chose is kept.
+            // The default sort by the students' order in the course is applied only when no sort
+            // is already set, so a sort the user chose is kept.
             if (superGridControl1.PrimaryGrid.SortColumns.Count == 0)
             {
-                GridColumn[] grid = { superGridControl1.PrimaryGrid.Columns["Apellido"], superGridControl1.PrimaryGrid.Columns["Nombre"], superGridControl1.PrimaryGrid.Columns["Comentario"] };
-                superGridControl1.PrimaryGrid.Columns["Apellido"].SortDirection = SortDirection.Ascending;
-                superGridControl1.PrimaryGrid.Columns["Nombre"].SortDirection = SortDirection.Ascending;
-                superGridControl1.PrimaryGrid.Columns["Comentario"].SortDirection = SortDirection.Ascending;
+                GridColumn[] grid = { superGridControl1.PrimaryGrid.Columns["Orden"] };
+                superGridControl1.PrimaryGrid.Columns["Orden"].SortDirection = SortDirection.Ascending;
                 superGridControl1.PrimaryGrid.AddSort(grid, SortDirection.Ascending);
             }
         }
@@ -641,7 +639,7 @@ namespace JALVIVIK.Presentation.Views
                 aux.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
                 aux.AutoCompleteSource = AutoCompleteSource.CustomSource;
                 aux.AutoCompleteCustomSource = new AutoCompleteStringCollection()
-                    {"NA","EP","EL","ED"};
+                    {"ED","DA","DO","DP"};
                 aux.CharacterCasing = CharacterCasing.Upper;
                 // The handler is removed before it is added, because the editor control is reused
                 // and would otherwise gather one duplicate handler per edit.
@@ -659,7 +657,7 @@ namespace JALVIVIK.Presentation.Views
                 // The combo options depend on the row's overall rating. If the rating is blank,
                 // the list is left empty. A rating that is not a key of valoraciones would make
                 // the lookup throw.
-                string p_principal = (superGridControl1.PrimaryGrid.Rows[e.GridCell.RowIndex] as GridRow).Cells["Valoración"].FormattedValue;
+                string p_principal = (superGridControl1.PrimaryGrid.Rows[e.GridCell.RowIndex] as GridRow).Cells["Promedio"].FormattedValue;
                 if (!String.IsNullOrEmpty(p_principal))
                 {
                     foreach (string item in valoraciones[p_principal])

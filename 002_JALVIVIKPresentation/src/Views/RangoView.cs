@@ -1,9 +1,10 @@
 /*
- * Edits the indicator texts of each rating range in a modal window: a side list picks the range
- * and a grid edits that range's texts. The Rangos setter splits the incoming ranges into one
- * editable list per Valoracion key and fills the side list. Each selection rebinds the grid to the
- * chosen key's list, so edits land in that shared list. The Rangos getter later copies those lists
- * back into the ranges. SetController must be called before OK is pressed, and Rangos must be set
+ * Edits the indicator texts of the rating ranges in a modal window: each range holds one indicator
+ * per Valoracion (ED, DA, DO, DP). A side list picks the Valoracion and a grid edits its
+ * indicators, one row per range. The Rangos setter splits the incoming ranges into one editable
+ * list per Valoracion key and fills the side list. Each selection rebinds the grid to the chosen
+ * key's list, so edits land in that shared list. The Rangos getter later copies those lists back
+ * into the ranges. SetController must be called before OK is pressed, and Rangos must be set
  * before it is read.
  */
 using JALVIVIK.Localization;
@@ -30,9 +31,8 @@ namespace JALVIVIK.Presentation.Views
         private List<Rango> _rangos;
         private readonly List<ListBoxItem> _itemsListBox = new List<ListBoxItem>();
         /// <summary>
-        /// One list of ItemLista per Valoracion key, each wrapping one indicator string; these
-        /// lists are what the grid edits. A duplicate Valoracion makes Add throw, and nothing here
-        /// clears the dictionary between sets.
+        /// One list of ItemLista per Valoracion key, each wrapping one range's indicator string;
+        /// these lists are what the grid edits. Nothing here clears the dictionary between sets.
         /// </summary>
         private readonly Dictionary<string,List<ItemLista>> _itemsRango = new Dictionary<string, List<ItemLista>>();
         /// <summary>
@@ -64,14 +64,19 @@ namespace JALVIVIK.Presentation.Views
         {
             get
             {
-                // Rebuilds each range's Indicadores from the current Item values in order. For
-                // example, if range "A" started with ["X"] and the user edited it and added a row
-                // "Y", Indicadores becomes ["X2", "Y"].
-                foreach (var item in _rangos)
+                // Each range holds one indicator per Valoracion key, the i-th row of that key's
+                // list. Rows added past the last range make new ranges of this course and period;
+                // a key whose list is shorter leaves the missing indicators empty.
+                int count = _itemsRango.Values.Max(v => v.Count);
+                while (_rangos.Count < count)
                 {
-                    if (_itemsRango.TryGetValue(item.Valoracion, out var v))
+                    _rangos.Add(new Rango { Curso = Curso.id, Periodo = Periodo.id });
+                }
+                for (int i = 0; i < _rangos.Count; i++)
+                {
+                    foreach (var pair in _itemsRango)
                     {
-                        item.Indicadores = (from it in v select it.Item).ToList();
+                        SetIndicador(_rangos[i], pair.Key, i < pair.Value.Count ? pair.Value[i].Item : null);
                     }
                 }
 
@@ -83,14 +88,14 @@ namespace JALVIVIK.Presentation.Views
                 // column per ItemLista property.
                 dataGridView1.AutoGenerateColumns = false;
                 _rangos = value;
-                foreach (var item in _rangos)
+                foreach (var valoracion in AppData.RangosValoracion)
                 {
 
-                    var itemlst = (from it in item.Indicadores select new ItemLista(it)).ToList();
-                    _itemsRango.Add(item.Valoracion, itemlst);
+                    var itemlst = (from r in _rangos select new ItemLista(GetIndicador(r, valoracion.Key))).ToList();
+                    _itemsRango.Add(valoracion.Key, itemlst);
                     // The side list shows the AppData.RangosValoracion text for the key, while
                     // Category keeps the key used to find the grid list.
-                    _itemsListBox.Add(new ListBoxItem() { Text = AppData.RangosValoracion[item.Valoracion], Category = item.Valoracion});
+                    _itemsListBox.Add(new ListBoxItem() { Text = valoracion.Value, Category = valoracion.Key});
 
                 }
 
@@ -99,8 +104,30 @@ namespace JALVIVIK.Presentation.Views
                 listBox1.DisplayMember = "Text";
                 listBox1.ValueMember = "Category";
                 // Selecting the first entry raises SelectedIndexChanged, which binds the grid to
-                // the first range. An empty range list cannot take index 0.
+                // the first Valoracion.
                 listBox1.SelectedIndex = 0;
+            }
+        }
+
+        private static string GetIndicador(Rango rango, string valoracion)
+        {
+            switch (valoracion)
+            {
+                case "ED": return rango.ED;
+                case "DA": return rango.DA;
+                case "DO": return rango.DO;
+                default: return rango.DP;
+            }
+        }
+
+        private static void SetIndicador(Rango rango, string valoracion, string indicador)
+        {
+            switch (valoracion)
+            {
+                case "ED": rango.ED = indicador; break;
+                case "DA": rango.DA = indicador; break;
+                case "DO": rango.DO = indicador; break;
+                default: rango.DP = indicador; break;
             }
         }
 

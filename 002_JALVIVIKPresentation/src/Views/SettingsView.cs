@@ -7,7 +7,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using JALVIVIK.Infrastructure.EAggregator;
-using JALVIVIK.Infrastructure.EAggregator.Events;
 using JALVIVIK.Presentation.Presenters;
 using JALVIVIK.Presentation.Views.ViewContracts;
 using Powersoft.Controls.Toolkit;
@@ -270,15 +269,15 @@ namespace JALVIVIK.Presentation.Views
             {
                 // The three periods are found here by Id 1, 2 and 3. If any of them is missing
                 // from the list, FirstOrDefault returns null and the next line throws.
-                var periodoOne = _periodos.FirstOrDefault(x => x.Id == 1);
+                var periodoOne = _periodos.FirstOrDefault(x => x.id == 1);
                 // Picker values are written into the same Periodo objects the presenter passed in.
                 // The list returned is that same list, not a copy made by this view.
                 periodoOne.fechaInicio = _dateOneStart.Value;
                 periodoOne.fechaFinal = _dateOneEnd.Value;
-                var periodoTwo = _periodos.FirstOrDefault(x => x.Id == 2);
+                var periodoTwo = _periodos.FirstOrDefault(x => x.id == 2);
                 periodoTwo.fechaInicio= _DateTwoStart.Value;
                 periodoTwo.fechaFinal = _DateTwoEnd.Value;
-                var periodoThree = _periodos.FirstOrDefault(x => x.Id == 3);
+                var periodoThree = _periodos.FirstOrDefault(x => x.id == 3);
                 periodoThree.fechaInicio= _DateThreeStart.Value;
                 periodoThree.fechaFinal = _DateThreeEnd.Value;
                 return _periodos;
@@ -287,15 +286,15 @@ namespace JALVIVIK.Presentation.Views
             {
                 // The list is kept so the getter can update these objects later.
                 _periodos = value;
-                // Each pair of pickers is filled from the period whose type matches. Each of the
-                // three types must be present, or p is null and the next line throws.
-                var p = _periodos.FirstOrDefault(x => x.type == "Simple");
+                // Each pair of pickers is filled from the period with Id 1, 2 or 3. Each of the
+                // three must be present, or p is null and the next line throws.
+                var p = _periodos.FirstOrDefault(x => x.id == 1);
                 _dateOneStart.Value = p.fechaInicio;
                 _dateOneEnd.Value = p.fechaFinal;
-                p = _periodos.FirstOrDefault(x => x.type == "Word");
+                p = _periodos.FirstOrDefault(x => x.id == 2);
                 _DateTwoStart.Value = p.fechaInicio;
                 _DateTwoEnd.Value = p.fechaFinal;
-                p = _periodos.FirstOrDefault(x => x.type == "Excel");
+                p = _periodos.FirstOrDefault(x => x.id == 3);
                 _DateThreeStart.Value= p.fechaInicio;
                 _DateThreeEnd.Value = p.fechaFinal;
 
@@ -656,7 +655,7 @@ namespace JALVIVIK.Presentation.Views
             _lblHeaderDescription.Name = "_lblHeaderDescription";
             _lblHeaderDescription.Size = new Size(203, 20);
             _lblHeaderDescription.TabIndex = 1;
-            _lblHeaderDescription.Values.Text = "";
+            _lblHeaderDescription.Values.Text = "Datos de la unidad educativa, del profesor y de las calificaciones.";
             // 
             // _lblHeaderTitle
             // 
@@ -665,7 +664,7 @@ namespace JALVIVIK.Presentation.Views
             _lblHeaderTitle.Name = "_lblHeaderTitle";
             _lblHeaderTitle.Size = new Size(76, 29);
             _lblHeaderTitle.TabIndex = 0;
-            _lblHeaderTitle.Values.Text = "";
+            _lblHeaderTitle.Values.Text = "Configuración";
             // 
             // _navigator
             // 
@@ -681,7 +680,7 @@ namespace JALVIVIK.Presentation.Views
             _navigator.SelectedIndex = 0;
             _navigator.Size = new Size(754, 381);
             _navigator.TabIndex = 1;
-            _navigator.Text = "";
+            _navigator.Text = "Configuración";
             // 
             // _pageGeneral
             // 
@@ -693,7 +692,7 @@ namespace JALVIVIK.Presentation.Views
             _pageGeneral.Name = "_pageGeneral";
             _pageGeneral.Padding = new Padding(10);
             _pageGeneral.Size = new Size(655, 379);
-            _pageGeneral.Text = "";
+            _pageGeneral.Text = "General";
             _pageGeneral.ToolTipTitle = "";
             _pageGeneral.UniqueName = "";
             // 
@@ -738,19 +737,19 @@ namespace JALVIVIK.Presentation.Views
             _gbDatos.Size = new Size(635, 359);
             _gbDatos.StateCommon.Back.Color1 = Color.White;
             _gbDatos.TabIndex = 1;
-            _gbDatos.Values.Heading = "";
+            _gbDatos.Values.Heading = "Datos de la unidad educativa";
             // 
             // _reqLugar
             // 
             _reqLugar.AutoSize = true;
             _reqLugar.BackColor = Color.Transparent;
-            _reqLugar.Font = new Font("", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            _reqLugar.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
             _reqLugar.ForeColor = Color.Red;
             _reqLugar.Location = new Point(129, 133);
             _reqLugar.Name = "_reqLugar";
             _reqLugar.Size = new Size(14, 13);
             _reqLugar.TabIndex = 30;
-            _reqLugar.Text = "";
+            _reqLugar.Text = "*";
             // 
             // _Lugar
             // 
@@ -767,97 +766,97 @@ namespace JALVIVIK.Presentation.Views
             _lblLugar.Name = "_lblLugar";
             _lblLugar.Size = new Size(41, 20);
             _lblLugar.TabIndex = 28;
-            _lblLugar.Values.Text = "";
+            _lblLugar.Values.Text = "Lugar";
             // 
             // _reqCi
             // 
             _reqCi.AutoSize = true;
             _reqCi.BackColor = Color.Transparent;
-            _reqCi.Font = new Font("", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            _reqCi.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
             _reqCi.ForeColor = Color.Red;
             _reqCi.Location = new Point(129, 250);
             _reqCi.Name = "_reqCi";
             _reqCi.Size = new Size(14, 13);
             _reqCi.TabIndex = 27;
-            _reqCi.Text = "";
+            _reqCi.Text = "*";
             // 
             // _reqProfesor
             // 
             _reqProfesor.AutoSize = true;
             _reqProfesor.BackColor = Color.Transparent;
-            _reqProfesor.Font = new Font("", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            _reqProfesor.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
             _reqProfesor.ForeColor = Color.Red;
             _reqProfesor.Location = new Point(129, 221);
             _reqProfesor.Name = "_reqProfesor";
             _reqProfesor.Size = new Size(14, 13);
             _reqProfesor.TabIndex = 26;
-            _reqProfesor.Text = "";
+            _reqProfesor.Text = "*";
             // 
             // _reqTurno
             // 
             _reqTurno.AutoSize = true;
             _reqTurno.BackColor = Color.Transparent;
-            _reqTurno.Font = new Font("", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            _reqTurno.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
             _reqTurno.ForeColor = Color.Red;
             _reqTurno.Location = new Point(398, 22);
             _reqTurno.Name = "_reqTurno";
             _reqTurno.Size = new Size(14, 13);
             _reqTurno.TabIndex = 25;
-            _reqTurno.Text = "";
+            _reqTurno.Text = "*";
             // 
             // _reqSie
             // 
             _reqSie.AutoSize = true;
             _reqSie.BackColor = Color.Transparent;
-            _reqSie.Font = new Font("", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            _reqSie.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
             _reqSie.ForeColor = Color.Red;
             _reqSie.Location = new Point(129, 163);
             _reqSie.Name = "_reqSie";
             _reqSie.Size = new Size(14, 13);
             _reqSie.TabIndex = 24;
-            _reqSie.Text = "";
+            _reqSie.Text = "*";
             // 
             // _reqDistrito
             // 
             _reqDistrito.AutoSize = true;
             _reqDistrito.BackColor = Color.Transparent;
-            _reqDistrito.Font = new Font("", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            _reqDistrito.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
             _reqDistrito.ForeColor = Color.Red;
             _reqDistrito.Location = new Point(129, 49);
             _reqDistrito.Name = "_reqDistrito";
             _reqDistrito.Size = new Size(14, 13);
             _reqDistrito.TabIndex = 24;
-            _reqDistrito.Text = "";
+            _reqDistrito.Text = "*";
             // 
             // _reqUnidadEducativa
             // 
             _reqUnidadEducativa.AutoSize = true;
             _reqUnidadEducativa.BackColor = Color.Transparent;
-            _reqUnidadEducativa.Font = new Font("", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            _reqUnidadEducativa.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
             _reqUnidadEducativa.ForeColor = Color.Red;
             _reqUnidadEducativa.Location = new Point(129, 76);
             _reqUnidadEducativa.Name = "_reqUnidadEducativa";
             _reqUnidadEducativa.Size = new Size(14, 13);
             _reqUnidadEducativa.TabIndex = 23;
-            _reqUnidadEducativa.Text = "";
+            _reqUnidadEducativa.Text = "*";
             // 
             // _reqDepartamento
             // 
             _reqDepartamento.AutoSize = true;
             _reqDepartamento.BackColor = Color.Transparent;
-            _reqDepartamento.Font = new Font("", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            _reqDepartamento.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
             _reqDepartamento.ForeColor = Color.Red;
             _reqDepartamento.Location = new Point(129, 22);
             _reqDepartamento.Name = "_reqDepartamento";
             _reqDepartamento.Size = new Size(14, 13);
             _reqDepartamento.TabIndex = 23;
-            _reqDepartamento.Text = "";
+            _reqDepartamento.Text = "*";
             // 
             // _Turno
             // 
             _Turno.DropDownStyle = ComboBoxStyle.DropDownList;
             _Turno.DropDownWidth = 191;
-            _Turno.Items.AddRange(new object[] { "", "", "", "" });
+            _Turno.Items.AddRange(new object[] { "MAÑANA", "TARDE", "NOCHE", "MAÑANA Y TARDE" });
             _Turno.Location = new Point(414, 19);
             _Turno.MaxLength = 25;
             _Turno.Name = "_Turno";
@@ -870,7 +869,7 @@ namespace JALVIVIK.Presentation.Views
             _lblTurno.Name = "_lblTurno";
             _lblTurno.Size = new Size(43, 20);
             _lblTurno.TabIndex = 21;
-            _lblTurno.Values.Text = "";
+            _lblTurno.Values.Text = "Turno";
             // 
             // _chTecnico
             // 
@@ -878,7 +877,7 @@ namespace JALVIVIK.Presentation.Views
             _chTecnico.Name = "_chTecnico";
             _chTecnico.Size = new Size(193, 20);
             _chTecnico.TabIndex = 20;
-            _chTecnico.Values.Text = "";
+            _chTecnico.Values.Text = "Técnico";
             // 
             // _lblEmail
             // 
@@ -886,7 +885,7 @@ namespace JALVIVIK.Presentation.Views
             _lblEmail.Name = "_lblEmail";
             _lblEmail.Size = new Size(111, 20);
             _lblEmail.TabIndex = 19;
-            _lblEmail.Values.Text = "";
+            _lblEmail.Values.Text = "Correo";
             // 
             // _Email
             // 
@@ -911,7 +910,7 @@ namespace JALVIVIK.Presentation.Views
             _lblCelular.Name = "_lblCelular";
             _lblCelular.Size = new Size(48, 20);
             _lblCelular.TabIndex = 16;
-            _lblCelular.Values.Text = "";
+            _lblCelular.Values.Text = "Celular";
             // 
             // _Ci
             // 
@@ -963,7 +962,7 @@ namespace JALVIVIK.Presentation.Views
             _lblCi.Name = "_lblCi";
             _lblCi.Size = new Size(27, 20);
             _lblCi.TabIndex = 10;
-            _lblCi.Values.Text = "";
+            _lblCi.Values.Text = "C.I.";
             // 
             // _lblProfesor
             // 
@@ -971,7 +970,7 @@ namespace JALVIVIK.Presentation.Views
             _lblProfesor.Name = "_lblProfesor";
             _lblProfesor.Size = new Size(70, 20);
             _lblProfesor.TabIndex = 9;
-            _lblProfesor.Values.Text = "";
+            _lblProfesor.Values.Text = "Profesor";
             // 
             // _lblDirector
             // 
@@ -979,7 +978,7 @@ namespace JALVIVIK.Presentation.Views
             _lblDirector.Name = "_lblDirector";
             _lblDirector.Size = new Size(68, 20);
             _lblDirector.TabIndex = 8;
-            _lblDirector.Values.Text = "";
+            _lblDirector.Values.Text = "Director";
             // 
             // _lblSie
             // 
@@ -987,7 +986,7 @@ namespace JALVIVIK.Presentation.Views
             _lblSie.Name = "_lblSie";
             _lblSie.Size = new Size(70, 20);
             _lblSie.TabIndex = 7;
-            _lblSie.Values.Text = "";
+            _lblSie.Values.Text = "SIE";
             // 
             // _lblDireccion
             // 
@@ -995,7 +994,7 @@ namespace JALVIVIK.Presentation.Views
             _lblDireccion.Name = "_lblDireccion";
             _lblDireccion.Size = new Size(62, 20);
             _lblDireccion.TabIndex = 6;
-            _lblDireccion.Values.Text = "";
+            _lblDireccion.Values.Text = "Dirección";
             // 
             // _CBUnidadEducativa
             // 
@@ -1023,7 +1022,7 @@ namespace JALVIVIK.Presentation.Views
             _lblUnidadEducativa.Name = "_lblUnidadEducativa";
             _lblUnidadEducativa.Size = new Size(105, 20);
             _lblUnidadEducativa.TabIndex = 3;
-            _lblUnidadEducativa.Values.Text = "";
+            _lblUnidadEducativa.Values.Text = "Unidad educativa";
             // 
             // _lblDistrito
             // 
@@ -1031,7 +1030,7 @@ namespace JALVIVIK.Presentation.Views
             _lblDistrito.Name = "_lblDistrito";
             _lblDistrito.Size = new Size(50, 20);
             _lblDistrito.TabIndex = 2;
-            _lblDistrito.Values.Text = "";
+            _lblDistrito.Values.Text = "Distrito";
             // 
             // _Departamento
             // 
@@ -1049,7 +1048,7 @@ namespace JALVIVIK.Presentation.Views
             _lblDepartamento.Name = "_lblDepartamento";
             _lblDepartamento.Size = new Size(89, 20);
             _lblDepartamento.TabIndex = 0;
-            _lblDepartamento.Values.Text = "";
+            _lblDepartamento.Values.Text = "Departamento";
             // 
             // _pageLogotipo
             // 
@@ -1061,7 +1060,7 @@ namespace JALVIVIK.Presentation.Views
             _pageLogotipo.Name = "_pageLogotipo";
             _pageLogotipo.Padding = new Padding(10);
             _pageLogotipo.Size = new Size(655, 379);
-            _pageLogotipo.Text = "";
+            _pageLogotipo.Text = "Logotipo";
             _pageLogotipo.ToolTipTitle = "";
             _pageLogotipo.UniqueName = "";
             // 
@@ -1075,7 +1074,7 @@ namespace JALVIVIK.Presentation.Views
             _gbLogotipo.Size = new Size(635, 359);
             _gbLogotipo.StateCommon.Back.Color1 = Color.White;
             _gbLogotipo.TabIndex = 2;
-            _gbLogotipo.Values.Heading = "";
+            _gbLogotipo.Values.Heading = "Logotipo de la unidad educativa";
             // 
             // _LogoCurso
             // 
@@ -1092,7 +1091,7 @@ namespace JALVIVIK.Presentation.Views
             _LengthLogotipo.Name = "_LengthLogotipo";
             _LengthLogotipo.Size = new Size(101, 25);
             _LengthLogotipo.TabIndex = 8;
-            _LengthLogotipo.Values.Text = "";
+            _LengthLogotipo.Values.Text = "Buscar";
             _LengthLogotipo.Click += new EventHandler(_LengthLogotipo_Click);
             // 
             // _pagePeriodos
@@ -1119,13 +1118,13 @@ namespace JALVIVIK.Presentation.Views
             _pagePeriodos.Name = "_pagePeriodos";
             _pagePeriodos.Padding = new Padding(10);
             _pagePeriodos.Size = new Size(655, 379);
-            _pagePeriodos.Text = "";
+            _pagePeriodos.Text = "Periodos";
             _pagePeriodos.ToolTipTitle = "";
             _pagePeriodos.UniqueName = "";
             // 
             // _DateThreeEnd
             // 
-            _DateThreeEnd.CustomFormat = "";
+            _DateThreeEnd.CustomFormat = "dd/MM/yyyy";
             _DateThreeEnd.Format = DateTimePickerFormat.Custom;
             _DateThreeEnd.Location = new Point(140, 236);
             _DateThreeEnd.Name = "_DateThreeEnd";
@@ -1134,7 +1133,7 @@ namespace JALVIVIK.Presentation.Views
             // 
             // _DateThreeStart
             // 
-            _DateThreeStart.CustomFormat = "";
+            _DateThreeStart.CustomFormat = "dd/MM/yyyy";
             _DateThreeStart.Format = DateTimePickerFormat.Custom;
             _DateThreeStart.Location = new Point(20, 236);
             _DateThreeStart.Name = "_DateThreeStart";
@@ -1147,7 +1146,7 @@ namespace JALVIVIK.Presentation.Views
             _lblThreeEnd.Name = "_lblThreeEnd";
             _lblThreeEnd.Size = new Size(24, 20);
             _lblThreeEnd.TabIndex = 13;
-            _lblThreeEnd.Values.Text = "";
+            _lblThreeEnd.Values.Text = "Fin";
             // 
             // _lblThreeStart
             // 
@@ -1155,7 +1154,7 @@ namespace JALVIVIK.Presentation.Views
             _lblThreeStart.Name = "_lblThreeStart";
             _lblThreeStart.Size = new Size(31, 20);
             _lblThreeStart.TabIndex = 12;
-            _lblThreeStart.Values.Text = "";
+            _lblThreeStart.Values.Text = "Inicio";
             // 
             // _lblThree
             // 
@@ -1164,11 +1163,11 @@ namespace JALVIVIK.Presentation.Views
             _lblThree.Name = "_lblThree";
             _lblThree.Size = new Size(125, 20);
             _lblThree.TabIndex = 11;
-            _lblThree.Values.Text = "";
+            _lblThree.Values.Text = "Tercer trimestre";
             // 
             // _DateTwoEnd
             // 
-            _DateTwoEnd.CustomFormat = "";
+            _DateTwoEnd.CustomFormat = "dd/MM/yyyy";
             _DateTwoEnd.Format = DateTimePickerFormat.Custom;
             _DateTwoEnd.Location = new Point(140, 147);
             _DateTwoEnd.Name = "_DateTwoEnd";
@@ -1177,7 +1176,7 @@ namespace JALVIVIK.Presentation.Views
             // 
             // _DateTwoStart
             // 
-            _DateTwoStart.CustomFormat = "";
+            _DateTwoStart.CustomFormat = "dd/MM/yyyy";
             _DateTwoStart.Format = DateTimePickerFormat.Custom;
             _DateTwoStart.Location = new Point(20, 147);
             _DateTwoStart.Name = "_DateTwoStart";
@@ -1190,7 +1189,7 @@ namespace JALVIVIK.Presentation.Views
             _lblTwoEnd.Name = "_lblTwoEnd";
             _lblTwoEnd.Size = new Size(24, 20);
             _lblTwoEnd.TabIndex = 8;
-            _lblTwoEnd.Values.Text = "";
+            _lblTwoEnd.Values.Text = "Fin";
             // 
             // _lblTwoStart
             // 
@@ -1198,7 +1197,7 @@ namespace JALVIVIK.Presentation.Views
             _lblTwoStart.Name = "_lblTwoStart";
             _lblTwoStart.Size = new Size(31, 20);
             _lblTwoStart.TabIndex = 7;
-            _lblTwoStart.Values.Text = "";
+            _lblTwoStart.Values.Text = "Inicio";
             // 
             // _lblTwo
             // 
@@ -1207,11 +1206,11 @@ namespace JALVIVIK.Presentation.Views
             _lblTwo.Name = "_lblTwo";
             _lblTwo.Size = new Size(140, 20);
             _lblTwo.TabIndex = 6;
-            _lblTwo.Values.Text = "";
+            _lblTwo.Values.Text = "Segundo trimestre";
             // 
             // _dateOneEnd
             // 
-            _dateOneEnd.CustomFormat = "";
+            _dateOneEnd.CustomFormat = "dd/MM/yyyy";
             _dateOneEnd.Format = DateTimePickerFormat.Custom;
             _dateOneEnd.Location = new Point(140, 62);
             _dateOneEnd.Name = "_dateOneEnd";
@@ -1220,7 +1219,7 @@ namespace JALVIVIK.Presentation.Views
             // 
             // _dateOneStart
             // 
-            _dateOneStart.CustomFormat = "";
+            _dateOneStart.CustomFormat = "dd/MM/yyyy";
             _dateOneStart.Format = DateTimePickerFormat.Custom;
             _dateOneStart.Location = new Point(20, 62);
             _dateOneStart.Name = "_dateOneStart";
@@ -1233,7 +1232,7 @@ namespace JALVIVIK.Presentation.Views
             _lblOneEnd.Name = "_lblOneEnd";
             _lblOneEnd.Size = new Size(24, 20);
             _lblOneEnd.TabIndex = 3;
-            _lblOneEnd.Values.Text = "";
+            _lblOneEnd.Values.Text = "Fin";
             // 
             // _lblOneStart
             // 
@@ -1241,7 +1240,7 @@ namespace JALVIVIK.Presentation.Views
             _lblOneStart.Name = "_lblOneStart";
             _lblOneStart.Size = new Size(31, 20);
             _lblOneStart.TabIndex = 2;
-            _lblOneStart.Values.Text = "";
+            _lblOneStart.Values.Text = "Inicio";
             // 
             // _lblOne
             // 
@@ -1250,7 +1249,7 @@ namespace JALVIVIK.Presentation.Views
             _lblOne.Name = "_lblOne";
             _lblOne.Size = new Size(126, 20);
             _lblOne.TabIndex = 1;
-            _lblOne.Values.Text = "";
+            _lblOne.Values.Text = "Primer trimestre";
             // 
             // _pageCalificacion
             // 
@@ -1264,7 +1263,7 @@ namespace JALVIVIK.Presentation.Views
             _pageCalificacion.Name = "_pageCalificacion";
             _pageCalificacion.Padding = new Padding(10);
             _pageCalificacion.Size = new Size(655, 379);
-            _pageCalificacion.Text = "";
+            _pageCalificacion.Text = "Calificación";
             _pageCalificacion.ToolTipTitle = "";
             _pageCalificacion.UniqueName = "";
             // 
@@ -1284,7 +1283,7 @@ namespace JALVIVIK.Presentation.Views
             _gbNotaMinima.Size = new Size(635, 140);
             _gbNotaMinima.StateCommon.Back.Color1 = Color.White;
             _gbNotaMinima.TabIndex = 4;
-            _gbNotaMinima.Values.Heading = "";
+            _gbNotaMinima.Values.Heading = "Nota mínima";
             // 
             // _nBPMAN
             // 
@@ -1302,7 +1301,7 @@ namespace JALVIVIK.Presentation.Views
             _chPMAN.Name = "_chPMAN";
             _chPMAN.Size = new Size(180, 20);
             _chPMAN.TabIndex = 7;
-            _chPMAN.Values.Text = "";
+            _chPMAN.Values.Text = "Promedio anual";
             _chPMAN.CheckedChanged += new EventHandler(_chPMAN_CheckedChanged);
             // 
             // _nBAPR
@@ -1321,7 +1320,7 @@ namespace JALVIVIK.Presentation.Views
             _chAPR.Name = "_chAPR";
             _chAPR.Size = new Size(184, 20);
             _chAPR.TabIndex = 5;
-            _chAPR.Values.Text = "";
+            _chAPR.Values.Text = "Aprobado / reprobado";
             _chAPR.CheckedChanged += new EventHandler(_chAPR_CheckedChanged);
             // 
             // _nBNotaMinima
@@ -1350,19 +1349,19 @@ namespace JALVIVIK.Presentation.Views
             _chNotaMinima.Name = "_chNotaMinima";
             _chNotaMinima.Size = new Size(180, 20);
             _chNotaMinima.TabIndex = 1;
-            _chNotaMinima.Values.Text = "";
+            _chNotaMinima.Values.Text = "Nota mínima";
             _chNotaMinima.CheckedChanged += new EventHandler(_chNotaMinima_CheckedChanged);
             // 
             // _lblNotaMinimaInfo
             // 
             _lblNotaMinimaInfo.AutoSize = true;
             _lblNotaMinimaInfo.BackColor = Color.Transparent;
-            _lblNotaMinimaInfo.Font = new Font("", 9F);
+            _lblNotaMinimaInfo.Font = new Font("Microsoft Sans Serif", 9F);
             _lblNotaMinimaInfo.Location = new Point(70, 79);
             _lblNotaMinimaInfo.Name = "_lblNotaMinimaInfo";
             _lblNotaMinimaInfo.Size = new Size(451, 30);
             _lblNotaMinimaInfo.TabIndex = 0;
-            _lblNotaMinimaInfo.Text = "";
+            _lblNotaMinimaInfo.Text = "Las notas por debajo de la mínima se muestran con la mínima.";
             // 
             // _gbAsistencia
             // 
@@ -1374,7 +1373,7 @@ namespace JALVIVIK.Presentation.Views
             _gbAsistencia.Size = new Size(635, 100);
             _gbAsistencia.StateCommon.Back.Color1 = Color.White;
             _gbAsistencia.TabIndex = 3;
-            _gbAsistencia.Values.Heading = "";
+            _gbAsistencia.Values.Heading = "Asistencia";
             // 
             // _pbAsistencia
             // 
@@ -1392,19 +1391,19 @@ namespace JALVIVIK.Presentation.Views
             _chCalAsistencia.Name = "_chCalAsistencia";
             _chCalAsistencia.Size = new Size(122, 20);
             _chCalAsistencia.TabIndex = 1;
-            _chCalAsistencia.Values.Text = "";
+            _chCalAsistencia.Values.Text = "Calificar la asistencia";
             _chCalAsistencia.CheckedChanged += new EventHandler(_chCalAsistencia_CheckedChanged);
             // 
             // _lblAsistenciaInfo
             // 
             _lblAsistenciaInfo.AutoSize = true;
             _lblAsistenciaInfo.BackColor = Color.Transparent;
-            _lblAsistenciaInfo.Font = new Font("", 9F);
+            _lblAsistenciaInfo.Font = new Font("Microsoft Sans Serif", 9F);
             _lblAsistenciaInfo.Location = new Point(69, 40);
             _lblAsistenciaInfo.Name = "_lblAsistenciaInfo";
             _lblAsistenciaInfo.Size = new Size(533, 30);
             _lblAsistenciaInfo.TabIndex = 0;
-            _lblAsistenciaInfo.Text = "";
+            _lblAsistenciaInfo.Text = "La asistencia suma a la nota del periodo.";
             // 
             // _gbTipoCalificacion
             // 
@@ -1417,7 +1416,7 @@ namespace JALVIVIK.Presentation.Views
             _gbTipoCalificacion.Size = new Size(635, 110);
             _gbTipoCalificacion.StateCommon.Back.Color1 = Color.White;
             _gbTipoCalificacion.TabIndex = 2;
-            _gbTipoCalificacion.Values.Heading = "";
+            _gbTipoCalificacion.Values.Heading = "Tipo de calificación";
             // 
             // _rbTipoCalificacion2
             // 
@@ -1425,7 +1424,7 @@ namespace JALVIVIK.Presentation.Views
             _rbTipoCalificacion2.Name = "_rbTipoCalificacion2";
             _rbTipoCalificacion2.Size = new Size(92, 20);
             _rbTipoCalificacion2.TabIndex = 4;
-            _rbTipoCalificacion2.Values.Text = "";
+            _rbTipoCalificacion2.Values.Text = "Por dimensiones";
             // 
             // _rbTipoCalificacion1
             // 
@@ -1433,7 +1432,7 @@ namespace JALVIVIK.Presentation.Views
             _rbTipoCalificacion1.Name = "_rbTipoCalificacion1";
             _rbTipoCalificacion1.Size = new Size(113, 20);
             _rbTipoCalificacion1.TabIndex = 3;
-            _rbTipoCalificacion1.Values.Text = "";
+            _rbTipoCalificacion1.Values.Text = "Por criterios";
             // 
             // _pbTipoCalificacion
             // 
@@ -1454,7 +1453,7 @@ namespace JALVIVIK.Presentation.Views
             _pageReportes.MinimumSize = new Size(50, 50);
             _pageReportes.Name = "_pageReportes";
             _pageReportes.Size = new Size(655, 379);
-            _pageReportes.Text = "";
+            _pageReportes.Text = "Reportes";
             _pageReportes.ToolTipTitle = "";
             _pageReportes.UniqueName = "";
             // 
@@ -1468,7 +1467,7 @@ namespace JALVIVIK.Presentation.Views
             _gbReportes.Size = new Size(635, 124);
             _gbReportes.StateCommon.Back.Color1 = Color.White;
             _gbReportes.TabIndex = 4;
-            _gbReportes.Values.Heading = "";
+            _gbReportes.Values.Heading = "Reportes";
             // 
             // _pbReportes
             // 
@@ -1486,18 +1485,18 @@ namespace JALVIVIK.Presentation.Views
             _chUseNewReport.Name = "_chUseNewReport";
             _chUseNewReport.Size = new Size(147, 20);
             _chUseNewReport.TabIndex = 1;
-            _chUseNewReport.Values.Text = "";
+            _chUseNewReport.Values.Text = "Usar los reportes PDF nuevos";
             // 
             // _lblReportesInfo
             // 
             _lblReportesInfo.AutoSize = true;
             _lblReportesInfo.BackColor = Color.Transparent;
-            _lblReportesInfo.Font = new Font("", 9F);
+            _lblReportesInfo.Font = new Font("Microsoft Sans Serif", 9F);
             _lblReportesInfo.Location = new Point(83, 46);
             _lblReportesInfo.Name = "_lblReportesInfo";
             _lblReportesInfo.Size = new Size(500, 15);
             _lblReportesInfo.TabIndex = 0;
-            _lblReportesInfo.Text = "";
+            _lblReportesInfo.Text = "Elige el formato de los reportes PDF.";
             // 
             // _pageActualizacion
             // 
@@ -1509,7 +1508,7 @@ namespace JALVIVIK.Presentation.Views
             _pageActualizacion.Name = "_pageActualizacion";
             _pageActualizacion.Padding = new Padding(10);
             _pageActualizacion.Size = new Size(655, 379);
-            _pageActualizacion.Text = "";
+            _pageActualizacion.Text = "Actualización";
             _pageActualizacion.ToolTipTitle = "";
             _pageActualizacion.UniqueName = "";
             // 
@@ -1523,7 +1522,7 @@ namespace JALVIVIK.Presentation.Views
             _gbActualizacion.Size = new Size(635, 124);
             _gbActualizacion.StateCommon.Back.Color1 = Color.White;
             _gbActualizacion.TabIndex = 3;
-            _gbActualizacion.Values.Heading = "";
+            _gbActualizacion.Values.Heading = "Actualización";
             // 
             // _pbActualizacion
             // 
@@ -1541,18 +1540,18 @@ namespace JALVIVIK.Presentation.Views
             _chBuscarActualizacion.Name = "_chBuscarActualizacion";
             _chBuscarActualizacion.Size = new Size(343, 20);
             _chBuscarActualizacion.TabIndex = 1;
-            _chBuscarActualizacion.Values.Text = "";
+            _chBuscarActualizacion.Values.Text = "Buscar actualizaciones al iniciar";
             // 
             // _lblActualizacionInfo
             // 
             _lblActualizacionInfo.AutoSize = true;
             _lblActualizacionInfo.BackColor = Color.Transparent;
-            _lblActualizacionInfo.Font = new Font("", 9F);
+            _lblActualizacionInfo.Font = new Font("Microsoft Sans Serif", 9F);
             _lblActualizacionInfo.Location = new Point(83, 46);
             _lblActualizacionInfo.Name = "_lblActualizacionInfo";
             _lblActualizacionInfo.Size = new Size(460, 30);
             _lblActualizacionInfo.TabIndex = 0;
-            _lblActualizacionInfo.Text = "";
+            _lblActualizacionInfo.Text = "El programa busca una versión nueva al iniciar.";
             // 
             // _panelButtons
             // 
@@ -1570,7 +1569,7 @@ namespace JALVIVIK.Presentation.Views
             _Accept.Name = "_Accept";
             _Accept.Size = new Size(80, 25);
             _Accept.TabIndex = 7;
-            _Accept.Values.Text = "";
+            _Accept.Values.Text = "Guardar";
             _Accept.Click += new EventHandler(_Accept_Click);
             // 
             // _Cancel
@@ -1579,7 +1578,7 @@ namespace JALVIVIK.Presentation.Views
             _Cancel.Name = "_Cancel";
             _Cancel.Size = new Size(80, 25);
             _Cancel.TabIndex = 6;
-            _Cancel.Values.Text = "";
+            _Cancel.Values.Text = "Cancelar";
             _Cancel.Click += new EventHandler(_Cancel_Click);
             // 
             // SettingsView
@@ -1593,7 +1592,7 @@ namespace JALVIVIK.Presentation.Views
             FormBorderStyle = FormBorderStyle.FixedToolWindow;
             Name = "SettingsView";
             StartPosition = FormStartPosition.CenterParent;
-            Text = "";
+            Text = "Configuración";
             FormClosing += new FormClosingEventHandler(SettingsView_FormClosing);
             ((ISupportInitialize)_panelHeader).EndInit();
             _panelHeader.ResumeLayout(false);

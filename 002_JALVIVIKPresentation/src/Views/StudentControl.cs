@@ -1,11 +1,7 @@
 namespace JALVIVIK.Presentation.Views {
     using JALVIVIK.Models.DataModels;
-    using JALVIVIK.Models.RDN;
-    using JALVIVIK.Core.UseCases;
     using JALVIVIK.Infrastructure;
-    using JALVIVIK.Infrastructure.Types;
     using JALVIVIK.Infrastructure.EAggregator;
-    using JALVIVIK.Packages.Data;
     using JALVIVIK.Packages.Logger;
     using JALVIVIK.Packages.Unre;
     using System;
@@ -46,35 +42,16 @@ namespace JALVIVIK.Presentation.Views {
                 this.superGridControl1.PrimaryGrid.Rows.Clear();
                 this.students = value;
                 // The sort is applied to the DefaultView, and ToTable copies the rows in that view
-                // order, so grid rows follow "Codigo Acta" rather than the order of the incoming
-                // table.
-                this.students.DefaultView.Sort = "Codigo Acta";
+                // order, so grid rows follow the surnames and names rather than the order of the
+                // incoming table.
+                this.students.DefaultView.Sort = Constants.Paterno + ", " + Constants.Materno + ", " + Constants.Nombres;
                 foreach(DataRow item in this.students.DefaultView.ToTable("alumnos").Rows) {
-                    // The 17 values are positional and must match the order of the grid columns;
-                    // adding or moving a column means changing this list, the blank rows below and
-                    // every other blank-row builder in this class.
-                    var row = new GridRow(
-                        item["Informe"],
-                        item["Embarazo"],
-                        item["Licencia"],
-                        item["Apellido paterno"],
-                        item["Apellido materno"],
-                        item["Nombre"],
-                        item["Género"],
-                        item["Fecha de nacimiento"],
-                        item["Edad al 2 de Enero"],
-                        item["Edad"],
-                        item["DNI"],
-                        item["ID"],
-                        item["Grado"],
-                        item["Fecha de ingreso"],
-                        item["Condición de matrícula"],
-                        item["Discapacidad"],
-                        item["Código único del estudiante (CUI)"])
-                        ;
-                    // The Tag holds the "Informe" number so a student row can be told apart from a
-                    // padding row, which gets no Tag. Field<int> throws if "Informe" is DBNull.
-                    row.Tag = item.Field<int>("Informe");
+                    // The values are positional: the presenter builds one grid column per table
+                    // column, in table order.
+                    var row = new GridRow(item.ItemArray);
+                    // The Tag holds the student's key so a student row can be told apart from a
+                    // padding row, which gets no Tag.
+                    row.Tag = item[Student.Column.Id];
                     this.superGridControl1.PrimaryGrid.Rows.Add(row);
                 }
 
@@ -107,7 +84,7 @@ namespace JALVIVIK.Presentation.Views {
             }
         }
         public ISubjectCommand Command { get; set; }
-        public IMessageService Message { get; set; }
+        public IMessageService MessageService { get; set; }
         public IEventAggregator Aggregator { get; set; }
 
         /// <summary>
@@ -153,10 +130,10 @@ namespace JALVIVIK.Presentation.Views {
         /// maternal surname, then first name, all ascending.
         /// </summary>
         public void AddSort() {
-            var aux = new[] { superGridControl1.PrimaryGrid.Columns["Apellido paterno"], superGridControl1.PrimaryGrid.Columns["Apellido materno"], superGridControl1.PrimaryGrid.Columns["Nombre"] };
-            superGridControl1.PrimaryGrid.Columns["Apellido paterno"].SortDirection = SortDirection.Ascending;
-            superGridControl1.PrimaryGrid.Columns["Apellido materno"].SortDirection = SortDirection.Ascending;
-            superGridControl1.PrimaryGrid.Columns["Nombre"].SortDirection = SortDirection.Ascending;
+            var aux = new[] { superGridControl1.PrimaryGrid.Columns[ESTADOS.nombreColumna.Paterno], superGridControl1.PrimaryGrid.Columns[ESTADOS.nombreColumna.Materno], superGridControl1.PrimaryGrid.Columns[ESTADOS.nombreColumna.Nombre] };
+            superGridControl1.PrimaryGrid.Columns[ESTADOS.nombreColumna.Paterno].SortDirection = SortDirection.Ascending;
+            superGridControl1.PrimaryGrid.Columns[ESTADOS.nombreColumna.Materno].SortDirection = SortDirection.Ascending;
+            superGridControl1.PrimaryGrid.Columns[ESTADOS.nombreColumna.Nombre].SortDirection = SortDirection.Ascending;
             this.superGridControl1.PrimaryGrid.AddSort(aux, SortDirection.Ascending);
         }
 
@@ -174,7 +151,7 @@ namespace JALVIVIK.Presentation.Views {
                         this.Paste();
                         break;
                     case Keys.P:
-                        var pdf = this._presenter.PreviewPdf2();
+                        var pdf = this._presenter.GeneratePdf();
                         
                         // The preview opens only when the presenter returned a non-empty path.
                         if(!string.IsNullOrEmpty(pdf)) {
@@ -274,6 +251,23 @@ namespace JALVIVIK.Presentation.Views {
         }
         public void MessageOk(string message, string caption) {
             PowersoftMessageBox.Show(this, message, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+        public void MessageError(string message) {
+            MessageError(message, Text);
+        }
+        public void MessageOk(string message) {
+            MessageOk(message, Text);
+        }
+        public SelectedElementCollection SelectedRows => this.superGridControl1.PrimaryGrid.GetSelectedRows();
+
+        /// <summary>
+        /// Takes the selected students, just copied to another course, out of this course and
+        /// saves it.
+        /// </summary>
+        public void DeleteStudentTransfer() {
+            foreach (GridRow row in this.SelectedRows)
+                row.IsDeleted = true;
+            _presenter.SaveData();
         }
         /// <summary>
         /// A cell still in edit mode is committed first; its EndEdit handler records the edit, so

@@ -20,6 +20,7 @@ namespace JALVIVIK.Presentation.Views
 		/// Must be set before Cursos, because the setter calls Equals on it.
 		/// </summary>
 		private string sourceCourse;
+		private Curso destinationCourse;
 
 		private System.ComponentModel.IContainer components;
 		private PowersoftLabel labelSelectCourse;
@@ -72,15 +73,10 @@ namespace JALVIVIK.Presentation.Views
 
 		public Curso DestinationCourse
 		{
+			// The course accepted in the dialog: a closed dialog's tree may have lost its selection.
 			get
 			{
-				// Level nodes yield null here, because their Tag is not a Curso.
-				Curso tag = this.treeViewCourses.SelectedNode.Tag as Curso;
-				if (tag == null)
-				{
-					return null;
-				}
-				return tag;
+				return this.destinationCourse;
 			}
 		}
 
@@ -105,6 +101,7 @@ namespace JALVIVIK.Presentation.Views
 			}
 			// On a modal form, setting DialogResult closes it. The error branch above leaves the
 			// dialog open.
+			this.destinationCourse = tag;
 			this.DialogResult = System.Windows.Forms.DialogResult.OK;
 		}
 

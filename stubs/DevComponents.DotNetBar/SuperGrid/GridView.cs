@@ -655,9 +655,17 @@ namespace DevComponents.DotNetBar.SuperGrid
             SelectColumns(columns, extend);
         }
 
-        protected override void OnRowHeaderMouseClick(DataGridViewCellMouseEventArgs e)
+        /// <summary>
+        /// A click on a row header, found by hit test: Mono's DataGridView raises no
+        /// RowHeaderMouseClick.
+        /// </summary>
+        protected override void OnMouseClick(MouseEventArgs mouse)
         {
-            base.OnRowHeaderMouseClick(e);
+            base.OnMouseClick(mouse);
+            HitTestInfo hit = HitTest(mouse.X, mouse.Y);
+            if (hit.Type != DataGridViewHitTestType.RowHeader)
+                return;
+            var e = new DataGridViewCellMouseEventArgs(-1, hit.RowIndex, mouse.X - hit.ColumnX, mouse.Y - hit.RowY, mouse);
             GridRow row = DisplayRow(e.RowIndex);
             if (row == null)
                 return;

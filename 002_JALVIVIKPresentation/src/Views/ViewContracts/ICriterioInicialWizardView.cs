@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace JALVIVIK.Presentation.Views.ViewContracts
 {
-    public interface ICriterioInicialWizardView
+    public interface ICriterioInicialWizardView : IWizardView
     {
         DialogResult ShowDialogEdit();
     }

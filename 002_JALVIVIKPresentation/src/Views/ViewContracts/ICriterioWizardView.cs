@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace JALVIVIK.Presentation.Views.ViewContracts
 {
-    public interface ICriterioWizardView
+    public interface ICriterioWizardView : IWizardView
     {
         DialogResult ShowDialogEdit();
     }

@@ -1,4 +1,5 @@
 using JALVIVIK.Models.Enums;
+using JALVIVIK.Packages.Configuration;
 using WebDriverManager;
 using WebDriverManager.DriverConfigs.Impl;
 using WebDriverManager.Helpers;
@@ -13,6 +14,10 @@ namespace JALVIVIK.Models.RPAFramework.Common
 {
     public static class WebDriverFactory
     {
+        // The driver folders and Firefox's location are read from the program's profile (section
+        // "WebDrivers"), so a driver already on the machine (e.g. in /usr/bin) is the one used.
+        private static readonly IProfile Profile = new Xml(Path.Combine(Paths.AppDataPath, "configcp.xml"));
+
         private static string GetDowloadFolder()
         {
             // Used whenever downloadsFolder is null, giving Downloads under Paths.DocumentsPath.
@@ -21,17 +26,25 @@ namespace JALVIVIK.Models.RPAFramework.Common
 
         private static string GetDriverPath()
         {
-            return Path.Combine(Paths.WebDriversPath, "Chrome");
+            return Profile.GetValue("WebDrivers", "Chrome", Path.Combine(Paths.WebDriversPath, "Chrome"));
         }
 
         private static string GetFirefoxDriverPath()
         {
-            return Path.Combine(Paths.WebDriversPath, "Firefox");
+            return Profile.GetValue("WebDrivers", "Firefox", Path.Combine(Paths.WebDriversPath, "Firefox"));
         }
 
         private static string GetEdgeDriverPath()
         {
-            return Path.Combine(Paths.WebDriversPath, "Edge");
+            return Profile.GetValue("WebDrivers", "Edge", Path.Combine(Paths.WebDriversPath, "Edge"));
+        }
+
+        /// <summary>
+        /// A driver already in the folder (with or without .exe) is used as it is.
+        /// </summary>
+        private static bool HasDriver(string folder, string name)
+        {
+            return File.Exists(Path.Combine(folder, name)) || File.Exists(Path.Combine(folder, name + ".exe"));
         }
 
         /// <summary>
@@ -46,25 +59,29 @@ namespace JALVIVIK.Models.RPAFramework.Common
             {
                 case BrowserType.Chrome:
                     // SetUpDriver runs first, against the same folder the service uses when
-                    // customDriverPath is null.
+                    // customDriverPath is null, and only when that folder has no driver yet.
                     var driverManager = new DriverManager(GetDriverPath());
-                    driverManager.SetUpDriver(new ChromeConfig(), VersionResolveStrategy.MatchingBrowser, Architecture.X32);
+                    if (!HasDriver(GetDriverPath(), "chromedriver"))
+                        driverManager.SetUpDriver(new ChromeConfig(), VersionResolveStrategy.MatchingBrowser, Architecture.X32);
                     driver = CreateChromeDriver(customDriverPath, downloadsFolder);
                     break;
                 case BrowserType.Firefox:
                     var firefoxDriverManager = new DriverManager(GetFirefoxDriverPath());
-                    firefoxDriverManager.SetUpDriver(new FirefoxConfig(), VersionResolveStrategy.MatchingBrowser, Architecture.X32);
+                    if (!HasDriver(GetFirefoxDriverPath(), "geckodriver"))
+                        firefoxDriverManager.SetUpDriver(new FirefoxConfig(), VersionResolveStrategy.MatchingBrowser, Architecture.X32);
                     driver = CreateFirefoxDriver(customDriverPath, downloadsFolder);
                     break;
                 case BrowserType.Edge:
     
                     var edgeDriverManager = new DriverManager(GetEdgeDriverPath());
-                    edgeDriverManager.SetUpDriver(new EdgeConfig(), VersionResolveStrategy.MatchingBrowser, Architecture.X32);
+                    if (!HasDriver(GetEdgeDriverPath(), "msedgedriver"))
+                        edgeDriverManager.SetUpDriver(new EdgeConfig(), VersionResolveStrategy.MatchingBrowser, Architecture.X32);
                     driver = CreateEdgeDriver(customDriverPath, downloadsFolder);
                     break;
                 case BrowserType.ChromeHeadless:
                     var chromeHeadlessDriverManager = new DriverManager(GetDriverPath());
-                    chromeHeadlessDriverManager.SetUpDriver(new ChromeConfig(), VersionResolveStrategy.MatchingBrowser, Architecture.X32);
+                    if (!HasDriver(GetDriverPath(), "chromedriver"))
+                        chromeHeadlessDriverManager.SetUpDriver(new ChromeConfig(), VersionResolveStrategy.MatchingBrowser, Architecture.X32);
                     driver = CreateChromeHeadlessDriver(customDriverPath, downloadsFolder);
                     break;
                 default:
@@ -125,8 +142,8 @@ namespace JALVIVIK.Models.RPAFramework.Common
             var driverService = FirefoxDriverService.CreateDefaultService(customDriverPath ?? GetFirefoxDriverPath());
             driverService.HideCommandPromptWindow = true;
             var options = new FirefoxOptions();
-            // Firefox must be installed at this fixed location, whatever customDriverPath is.
-            options.BrowserExecutableLocation = @"C:\Program Files\Mozilla Firefox\firefox.exe";
+            // Firefox must be installed at this location, whatever customDriverPath is.
+            options.BrowserExecutableLocation = Profile.GetValue("WebDrivers", "FirefoxBinary", @"C:\Program Files\Mozilla Firefox\firefox.exe");
             var profile = new FirefoxProfile();
             // A value of 2 makes Firefox save to browser.download.dir instead of its default
             // folder.
