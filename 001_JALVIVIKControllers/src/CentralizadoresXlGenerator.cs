@@ -138,7 +138,7 @@ namespace JALVIVIK.Controllers
             var NameEND = worksheet.Names["FirstName"];
             // The template holds three data rows. Extra rows are inserted at row 13 with row 12's
             // style, so 20 data rows insert 17.
-            worksheet.InsertRow(13, reportData.Table.Rows.Count - 3, 12);
+            worksheet.InsertRow(13, Math.Max(reportData.Table.Rows.Count - 3, 0), 12);
             int row = 1;
             foreach (XlRow PosX in reportData.Table.Rows) {
                 // Rows with an odd Index are filled grey (217, 217, 217) from column A up to the
@@ -165,7 +165,7 @@ namespace JALVIVIK.Controllers
         private void __BuildWorksheetSecundariaFooter2(ExcelWorksheet worksheet, ExcelReportData reportData) {
             // Uses the same row insertion as the initial level. Shading covers only columns A to
             // F, and every value, including zero, goes to column Index + 1 with no span offset.
-            worksheet.InsertRow(13, reportData.Table.Rows.Count - 3, 12);
+            worksheet.InsertRow(13, Math.Max(reportData.Table.Rows.Count - 3, 0), 12);
             foreach (XlRow PosX in reportData.Table.Rows) {
                 if (PosX.Index % 2 != 0) {
                     worksheet.Cells[PosX.Index + 11, 1, PosX.Index + 11, 6].Style.Fill.PatternType = OfficeOpenXml.Style.ExcelFillStyle.Solid;

@@ -1,5 +1,5 @@
 /*
- * Fills an Excel science-fair template: for each report whose level text contains "NIVEL" it
+ * Fills an Excel science-fair template: for each report whose level text contains "PRIMARIA" it
  * copies the "EXPOFERIA" sheet into a new sheet named after the report. Each copy is registered in
  * Worksheets and receives institution header cells and a logo, the data rows with per-row "M"/"H"
  * formulas, and a place-and-date formula. The template sheet is deleted once all copies exist. If
@@ -82,28 +82,29 @@ namespace JALVIVIK.Controllers
 
         private void FillReports(ExcelWorksheet worksheet, ExcelReportData item)
         {
-            // Copies row 12's style into the inserted rows; e.g. 10 data rows insert 7 rows
-            // starting at row 13.
-            worksheet.InsertRow(13, item.Table.Rows.Count - 3, 12);
+            // The template holds three data rows (12 to 14); row 12's style is copied into the
+            // inserted rows, e.g. 10 data rows insert 7 rows starting at row 13. Fewer than three
+            // insert none (a negative count corrupts EPPlus's cell store).
+            worksheet.InsertRow(13, Math.Max(item.Table.Rows.Count - 3, 0), 12);
             int r = 0;
 
-            // Data row Index i is written to sheet row i + 11, so with Index starting at 1 the
-            // first row lands on row 12.
+            // Data row Index i (counted from 0) is written to sheet row i + 12, so the first row
+            // lands on row 12; the first row and every second one after it are shaded.
             foreach (var fila in item.Table.Rows)
             {
                 // Fondo en cada 2 filas
-                if (fila.Index % 2 != 0)
+                if (fila.Index % 2 == 0)
                 {
-                    worksheet.Cells[fila.Index + 11, 1, fila.Index + 11, 16].Style.Fill.PatternType = ExcelFillStyle.Solid;
-                    worksheet.Cells[fila.Index + 11, 1, fila.Index + 11, 16].Style.Fill.BackgroundColor.SetColor(0, 217, 217, 217);
+                    worksheet.Cells[fila.Index + 12, 1, fila.Index + 12, 16].Style.Fill.PatternType = ExcelFillStyle.Solid;
+                    worksheet.Cells[fila.Index + 12, 1, fila.Index + 12, 16].Style.Fill.BackgroundColor.SetColor(0, 217, 217, 217);
                 }
 
                 foreach (XlColumn columna in item.Table.Columns)
                 {
-                    worksheet.Cells[fila.Index + 11, columna.Index + 1].Value = fila[columna.Index].Value;
+                    worksheet.Cells[fila.Index + 12, columna.Index + 1].Value = fila[columna.Index].Value;
                 }
 
-                int fIndex = fila.Index + 11;
+                int fIndex = fila.Index + 12;
 
                 r = fIndex;
 
@@ -128,7 +129,7 @@ namespace JALVIVIK.Controllers
                 // when O is zero, and "H" otherwise.
                 worksheet.Cells[r, 16].Formula = String.Format("IF(O{0}>((C{1}+D{2}+F{3}+G{4}+I{0}+J{0}+L{0}+M{0}+P{0})/2),\"M\",(IF((5*O{0})=0,\"\",\"H\")))", r, r, r, r, r);
 
-                worksheet.Row(fila.Index + 11).Height = 14;
+                worksheet.Row(fila.Index + 12).Height = 14;
             }
 
             // The range spans all written rows; e.g. 10 rows give P12:P21.

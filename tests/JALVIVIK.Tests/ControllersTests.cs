@@ -461,7 +461,7 @@ namespace JALVIVIK.Tests
             var sheet = Sheets(expoferia)["5TO A"];
             Assert.Contains("LISTA DE ESTUDIANTES PARA EXPOFERIA", sheet);
             Assert.Contains("FLORES QUISPE ROSA", sheet);
-            Assert.Contains(sheet, c => c.StartsWith("IF(C11>D11/2"));
+            Assert.Contains(sheet, c => c.StartsWith("IF(C12>D12/2"));
 
             var header = new TableHeader();
             header.AddCell(new HeaderCell { Text = "ESTUDIANTE", Row = 1, Column = 1, RowSpan = 2, ColSpan = 1 });

@@ -1377,7 +1377,7 @@ namespace JALVIVIK.Presentation.Presenters
                 }
 
                 // Validar materia
-                string[] materiasValidas = { "LCLI", "LINI", "CNTN", "MATM" };
+                string[] materiasValidas = { "LCO", "LEX", "CNA", "MAT" };
                 // Only these subject abbreviations are accepted; any other subject stops the
                 // import with an error message.
                 if (!materiasValidas.Contains(cursoMateria.materia.abreviatura))
@@ -1470,7 +1470,7 @@ namespace JALVIVIK.Presentation.Presenters
             foreach (DataColumn column in dataBook.Columns)
             {
                 if (((Hashtable)column.ExtendedProperties).Contains("GroupFirst") && 
-                    !column.Caption.Equals("Autoevaluacion"))
+                    !column.Caption.Equals("Autoevaluacion") && !column.ColumnName.StartsWith("DIMENSION"))
                 {
                     string dimension = ((Hashtable)column.ExtendedProperties)["GroupFirst"].ToString();
                     
@@ -1519,12 +1519,14 @@ namespace JALVIVIK.Presentation.Presenters
                 {
                     foreach (DataRow row in dataBook.Rows)
                     {
-                        // Missing name fields become empty strings, and every field is trimmed
+                        // The names are the student's, in the course's student table. Missing name
+                        // fields become empty strings, and every field is trimmed
                         // before comparison. Matching is exact and case-sensitive on paternal
                         // surname, maternal surname and names.
-                        string apePaterno = row.Field<string>("APELLIDO PATERNO")?.Trim() ?? string.Empty;
-                        string apeMaterno = row.Field<string>("APELLIDO MATERNO")?.Trim() ?? string.Empty;
-                        string nombres = row.Field<string>("NOMBRES")?.Trim() ?? string.Empty;
+                        DataRow estudiante = row.GetParentRow(dataBook.ParentRelations.Cast<DataRelation>().First(r => r.ParentTable.Columns.Contains("Paterno")));
+                        string apePaterno = estudiante.Field<string>("Paterno")?.Trim() ?? string.Empty;
+                        string apeMaterno = estudiante.Field<string>("Materno")?.Trim() ?? string.Empty;
+                        string nombres = estudiante.Field<string>("Nombres")?.Trim() ?? string.Empty;
 
                         if (item.Paterno.Equals(apePaterno) && item.Materno.Equals(apeMaterno) && item.Nombres.Equals(nombres))
                         {

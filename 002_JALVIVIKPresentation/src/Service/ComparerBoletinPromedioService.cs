@@ -1,6 +1,6 @@
 /*
- * Checks the student list of a grade-average table, fetched by name through AppBook, against a
- * list supplied by the caller, and reports every outcome as messages on a CompareResult instead of
+ * Checks the students of a grade table (its parent student table), fetched by name through
+ * AppBook, against a list supplied by the caller, and reports every outcome as messages on a CompareResult instead of
  * throwing. The checks run in a fixed order: null inputs, required headers, row count, then a
  * name-by-name set difference in both directions. Each of the first three checks ends the run when
  * it fails.
@@ -24,7 +24,7 @@ namespace JALVIVIK.Presentation.Service
         /// Must match the literal column names read from each DataRow below. Those reads do not use
         /// this array, so both places have to change together.
         /// </summary>
-        private readonly string[] requiredHeaders = { "Apellido Paterno", "Apellido Materno", "Nombres" };
+        private readonly string[] requiredHeaders = { "Paterno", "Materno", "Nombres" };
 
         public ComparerBoletinPromedioService()
         {
@@ -40,7 +40,9 @@ namespace JALVIVIK.Presentation.Service
             var c = new CompareResult();
             try
             {
-                var dataTable = AppBook.Get(table);
+                // The names are those of the course's students, the grade table's parent.
+                var dataTable = AppBook.Get(table)?.ParentRelations.Cast<DataRelation>().Select(r => r.ParentTable)
+                    .FirstOrDefault(t => t.Columns.Contains("Paterno"));
                 if (promedios == null)
                     c.AddError("La lista de la NUT es nula.");
 
@@ -77,8 +79,8 @@ namespace JALVIVIK.Presentation.Service
                 {
                     baseAccess.Add(new BoletinDimension
                     {
-                        Paterno = dr.Field<string>("Apellido Paterno") ?? string.Empty,
-                        Materno = dr.Field<string>("Apellido Materno") ?? string.Empty,
+                        Paterno = dr.Field<string>("Paterno") ?? string.Empty,
+                        Materno = dr.Field<string>("Materno") ?? string.Empty,
                         Nombres = dr.Field<string>("Nombres") ?? string.Empty
                     });
                 }

@@ -1,0 +1,665 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.Design;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevComponents.DotNetBar.SuperGrid;
+using JALVIVIK.Infrastructure;
+using JALVIVIK.Infrastructure.EAggregator;
+using JALVIVIK.Models;
+using JALVIVIK.Models.DataModels;
+using JALVIVIK.Models.Implementation;
+using JALVIVIK.Packages.Configuration;
+using JALVIVIK.Presentation.Presenters;
+using JALVIVIK.Presentation.Views;
+using LiteDB;
+using Powersoft.Controls.Toolkit;
+using Xunit;
+
+namespace JALVIVIK.Tests
+{
+    /// <summary>
+    /// The main window and the screens of area D: courses, subjects, students (editing, clipboard
+    /// and PDF import, transfer, columns), workshop assignment, settings and the raw-data editor,
+    /// each reached as the main window reaches it, on a grade book the window opens.
+    /// </summary>
+    public class ScreensDTests : IDisposable
+    {
+        private class Messages : IMessageService
+        {
+            public readonly List<string> Shown = new List<string>();
+
+            public void ShowMessage(string message) => Shown.Add(message);
+
+            public void ShowError(string message) => Shown.Add(message);
+
+            public void ShowMessageOpen(string message) => Shown.Add(message);
+        }
+
+        private readonly string book = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".database");
+        private readonly Messages messages = new Messages();
+        private readonly MainView main;
+
+        /// <summary>
+        /// A grade book as the main window's New writes it (periods, dimensions, parameters and the
+        /// two logos), opened by the main window, with a primary and a secondary course made by
+        /// the courses dialog.
+        /// </summary>
+        public ScreensDTests()
+        {
+            using (var db = new LiteDatabase(book))
+            {
+                foreach (string logo in new[] { "idLogoAnterior", "idLogoMinisterio" })
+                {
+                    var image = new MemoryStream();
+                    new System.Drawing.Bitmap(4, 4).Save(image, System.Drawing.Imaging.ImageFormat.Png);
+                    image.Position = 0;
+                    db.FileStorage.Upload(logo, logo + ".png", image);
+                }
+                db.GetCollection<Periodo>("periodo", BsonAutoId.ObjectId).Insert(new[] {
+                    new Periodo { id = 1, descripcion = "PRIMER TRIMESTRE", fechaInicio = new DateTime(2026, 2, 2), fechaFinal = new DateTime(2026, 5, 8) },
+                    new Periodo { id = 2, descripcion = "SEGUNDO TRIMESTRE", fechaInicio = new DateTime(2026, 5, 11), fechaFinal = new DateTime(2026, 8, 31) },
+                    new Periodo { id = 3, descripcion = "TERCER TRIMESTRE", fechaInicio = new DateTime(2026, 9, 1), fechaFinal = new DateTime(2026, 12, 2) } });
+                db.GetCollection<Dimension>("dimension", BsonAutoId.ObjectId).Insert(new[] {
+                    new Dimension { descripcion = "SER", puntaje = 10, fondo = "#E4BFB7" },
+                    new Dimension { descripcion = "SABER", puntaje = 45, fondo = "#F3F3C4" },
+                    new Dimension { descripcion = "HACER/DECIDIR", puntaje = 40, fondo = "#CAE8CF" } });
+                var notas = new Dictionary<int, NotaMinima>();
+                for (int i = 0; i <= 3; i++)
+                    notas.Add(i, new NotaMinima { Enabled = false, Score = i == 0 ? 0 : 20 });
+                db.GetCollection<Parametro>("parametro", BsonAutoId.ObjectId).Insert(new Parametro {
+                    unidad = new UnidadEducativa { nombre = "UE SUCRE", sie = "80730001", departamento = "LA PAZ", distrito = "LA PAZ 1", Lugar = "LA PAZ" },
+                    profesor = new Profesor { nombre = "ANA ROJAS", ci = "445566" },
+                    updateAplicacion = true,
+                    NotasMinimas = notas });
+            }
+            AppBook.Init();
+            var services = new ServiceContainer();
+            services.AddService(typeof(ISubjectCommand), new SubjectCommand());
+            services.AddService(typeof(IEventAggregator), new EventAggregator());
+            services.AddService(typeof(IProfile), new Xml(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml")));
+            main = new MainView(services, book);
+            main.MessageService = messages;
+            // As the start does: the module handler with the Provision module's menu, its tab in the ribbon.
+            var modules = new JALVIVIK.Core.ModuleHandler();
+            modules.MenuList.Add("Provision", new JALVIVIK.Modules.ProvisionModule.ProvisionMenu(modules));
+            main.ModuleHandler = modules;
+            main.LoadTabs();
+
+            var courses = new CoursesView();
+            new CoursesPresenter(courses) { MainPresenter = Presenter };
+            courses.CursosPrimaria[0].ParaleloA = true;
+            courses.CursosSecundaria[0].ParaleloB = true;
+            Click(courses, "btnGuardar_Click");
+        }
+
+        public void Dispose()
+        {
+            main.Dispose();
+            new Paths().RecentFiles.Remove(book);
+            File.Delete(book);
+        }
+
+        private MainPresenter Presenter => (MainPresenter)Field(main, "_presenter");
+
+        private static Curso Course(string nivel) => RepositoryFactory.GetCursoRepository().GetAll().First(c => c.nivel.abreviatura == nivel);
+
+        private static object Field(object target, string name) =>
+            target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+
+        /// <summary>
+        /// Runs a view's event handler as a click on its control would.
+        /// </summary>
+        private static void Click(object view, string handler) =>
+            view.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { null, EventArgs.Empty });
+
+        /// <summary>
+        /// The student page of a course as the main window opens it from the students tree.
+        /// </summary>
+        private StudentSyviToresenter OpenStudents(Curso curso, out StudentControl control)
+        {
+            control = new StudentControl { Command = main.SubjectCommand, MessageService = messages, Aggregator = main.EventAggregator, Curso = curso };
+            return new StudentSyviToresenter(control);
+        }
+
+        private static void Type(StudentControl control, int row, string column, object value)
+        {
+            GridRow gridRow = (GridRow)control.Rows[row];
+            gridRow[column].Value = value;
+            gridRow.RowDirty = true;
+        }
+
+        private static string PdfText(string pdf)
+        {
+            var process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+            string text = process.StandardOutput.ReadToEnd();
+            process.WaitForExit();
+            return text;
+        }
+
+        private static DataTable Students(Curso curso) => AppBook.Get(AppBook.GetNameTableEstudiante(curso));
+
+        [Fact]
+        public void TheCoursesDialogMakesTheTickedCoursesWithTheirTables()
+        {
+            Curso primaria = Course("P");
+            Curso secundaria = Course("S");
+
+            Assert.Equal(new[] { "PRIMERO A", "PRIMERO B" }, new[] { primaria, secundaria }.Select(c => c.grado + " " + c.paralelo));
+            Assert.True(AppBook.Contains(AppBook.GetNameTableEstudiante(primaria)));
+            Assert.True(AppBook.Contains(AppBook.GetNameTableAsistenciaAuxiliar(primaria, 1)));
+            Assert.True(AppBook.Contains(AppBook.GetNameTableCentralizador(secundaria, 3)));
+        }
+
+        [Fact]
+        public void StudentsTypedOnTheStudentPageAreSavedWithNumberedCodesAndReachTheCourseTables()
+        {
+            Curso primaria = Course("P");
+            StudentSyviToresenter presenter = OpenStudents(primaria, out StudentControl control);
+            Type(control, 0, "Paterno", "PEREZ");
+            Type(control, 0, "Materno", "ROJAS");
+            Type(control, 0, "Nombres", "ANA");
+            Type(control, 1, "Paterno", "PEREZ");
+            Type(control, 1, "Materno", "RIOS");
+            Type(control, 1, "Nombres", "ALDO");
+
+            presenter.SaveData();
+
+            DataTable students = Students(primaria);
+            Assert.Equal(new[] { "PIAPRA001", "PIAPRA002" }, students.Rows.Cast<DataRow>().Select(r => (string)r["IdEstudiante"]).OrderBy(c => c));
+            Assert.Contains(students.Rows.Cast<DataRow>(), r => (string)r["NombresCompletos"] == "PEREZ ROJAS, ANA");
+            Assert.NotNull(AppBook.Get(AppBook.GetNameTableAsistenciaAuxiliar(primaria, 1)).Rows.Find("PIAPRA002"));
+        }
+
+        /// <summary>
+        /// Runs the user's part of a dialog the code under test opens by itself, once it shows.
+        /// </summary>
+        private static void WhenOpen<T>(Action<T> user) where T : Form
+        {
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form != null)
+                {
+                    Application.Idle -= idle;
+                    user(form);
+                }
+            };
+            Application.Idle += idle;
+        }
+
+        /// <summary>
+        /// A left click on the row's header, on the page shown in a window.
+        /// </summary>
+        private static void Select(StudentControl control, int row)
+        {
+            var form = new Form { Width = 900, Height = 600 };
+            control.Dock = DockStyle.Fill;
+            form.Controls.Add(control);
+            form.Show();
+            var view = (DataGridView)((SuperGridControl)Field(control, "superGridControl1")).Controls[0];
+            System.Drawing.Rectangle header = view.GetCellDisplayRectangle(-1, row, false);
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, header.X + 5, header.Y + 5, 0) });
+        }
+
+        /// <summary>
+        /// Two students of the primary course, saved from its student page.
+        /// </summary>
+        private StudentSyviToresenter TwoStudents(out StudentControl control)
+        {
+            StudentSyviToresenter presenter = OpenStudents(Course("P"), out control);
+            Type(control, 0, "Paterno", "PEREZ");
+            Type(control, 0, "Nombres", "ANA");
+            Type(control, 1, "Paterno", "QUISPE");
+            Type(control, 1, "Nombres", "LUIS");
+            presenter.SaveData();
+            return OpenStudents(Course("P"), out control);
+        }
+
+        [Fact]
+        public void ANewCourseFromTheCourseDialogGetsItsTables()
+        {
+            var view = new CourseView();
+            var presenter = new CoursePresenter(view) { MainPresenter = Presenter };
+            view.Nivel = "SECUNDARIA";
+            view.Grado = "SEGUNDO";
+            view.Paralelo = "C";
+            Click(view, "BtnAcceptClick");
+
+            Curso curso = RepositoryFactory.GetCursoRepository().GetAll().Single(c => c.grado == "SEGUNDO");
+            Assert.Equal("C", curso.paralelo);
+            Assert.True(AppBook.Contains(AppBook.GetNameTableAnual(curso)));
+        }
+
+        [Fact]
+        public void ASubjectTickedForACourseGetsItsGradeTablesAndLeavesWithThemWhenUnticked()
+        {
+            Curso secundaria = Course("S");
+            var view = new SubjectsView { Curso = secundaria };
+            var presenter = new SubjectsPresenter(view) { MainPresenter = Presenter, EventAggregator = main.EventAggregator };
+            var list = (PowersoftCheckedListBox)Field(view, "checkedListBoxComplex1");
+            int mat = list.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == "MATEMÁTICA");
+            int taller = list.Items.Cast<object>().ToList().FindIndex(i => i.ToString().EndsWith("COMPUTACIÓN"));
+            list.SetItemChecked(mat, true);
+            list.SetItemChecked(taller, true);
+
+            presenter.Save();
+
+            CursoMateria cm = RepositoryFactory.GetCursoMateriaRepository().GetAll(secundaria.id).Single(c => c.materia.abreviatura == "MAT");
+            Assert.True(AppBook.Contains(AppBook.GetNameTableCalificacion(cm, 3)));
+            Assert.True(AppBook.Get(AppBook.GetNameTableCentralizador(secundaria, 1)).Columns.Contains("TpCOM"));
+            Assert.True(AppBook.Get(AppBook.GetNameTableAnual(secundaria)).Columns.Contains("TpCOM3"));
+
+            SubjectsPresenter Tick(int item, bool ticked)
+            {
+                view = new SubjectsView { Curso = secundaria };
+                presenter = new SubjectsPresenter(view) { MainPresenter = Presenter };
+                list = (PowersoftCheckedListBox)Field(view, "checkedListBoxComplex1");
+                list.SetItemChecked(item, ticked);
+                return presenter;
+            }
+            Tick(mat, false);
+            list.SetItemChecked(taller, false);
+            presenter.Save();
+
+            Assert.Empty(RepositoryFactory.GetCursoMateriaRepository().GetAll(secundaria.id));
+            Assert.False(AppBook.Contains(AppBook.GetNameTableCalificacion(cm, 3)));
+            // The workshop's summary columns leave; the grade's own subject keeps its column, now typed by hand.
+            DataTable centralizador = AppBook.Get(AppBook.GetNameTableCentralizador(secundaria, 1));
+            Assert.False(centralizador.Columns.Contains("TpCOM"));
+            Assert.False(AppBook.Get(AppBook.GetNameTableAnual(secundaria)).Columns.Contains("TpCOM3"));
+            Assert.Equal(string.Empty, centralizador.Columns["MAT"].Expression);
+
+            // Ticked again, the subject is linked again.
+            Tick(mat, true).Save();
+            Assert.NotEqual(string.Empty, centralizador.Columns["MAT"].Expression);
+        }
+
+        [Fact]
+        public void APastedListMappedToItsFieldsFillsTheStudentPage()
+        {
+            StudentSyviToresenter presenter = OpenStudents(Course("S"), out StudentControl control);
+            Clipboard.SetText("MAMANI\tROSA\t2012-04-03\nCHOQUE\tPEDRO\t\n");
+            WhenOpen<ImportClipboardView>(view =>
+            {
+                var menu = (ContextMenuStrip)Field(view, "contextMenuStrip");
+                string[] fields = { "Paterno", "Nombres", "nacimiento" };
+                for (int column = 0; column < fields.Length; column++)
+                {
+                    menu.Tag = column;
+                    var item = (ToolStripMenuItem)menu.Items[fields[column]];
+                    item.Checked = true;
+                    view.GetType().GetMethod("contextMenuItem_Clicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { item, EventArgs.Empty });
+                }
+                Click(view, "buttonImport_Click");
+            });
+
+            presenter.ImportData();
+            presenter.SaveData();
+
+            DataRow rosa = Students(Course("S")).Rows.Cast<DataRow>().Single(r => (string)r["Nombres"] == "ROSA");
+            Assert.Equal("MAMANI", rosa["Paterno"]);
+            Assert.Equal(new DateTime(2012, 4, 3), rosa["nacimiento"]);
+            Assert.Contains(Students(Course("S")).Rows.Cast<DataRow>(), r => (string)r["Nombres"] == "PEDRO");
+        }
+
+        [Fact]
+        public void SelectedStudentsMoveToTheCourseChosenInTheTransferDialog()
+        {
+            StudentSyviToresenter presenter = TwoStudents(out StudentControl control);
+            Select(control, control.Rows.Cast<GridRow>().ToList().FindIndex(r => (string)r["Nombres"].Value == "LUIS"));
+            WhenOpen<StudentTransferView>(view =>
+            {
+                var tree = (TreeView)Field(view, "treeViewCourses");
+                tree.SelectedNode = tree.Nodes["S"].Nodes[0];
+                Click(view, "buttonAccept_Click");
+            });
+
+            presenter.StudentTransfer();
+
+            Assert.Equal(new[] { "ANA" }, Students(Course("P")).Rows.Cast<DataRow>().Select(r => (string)r["Nombres"]));
+            DataRow luis = Students(Course("S")).Rows.Cast<DataRow>().Single();
+            Assert.Equal("SIBQXL001", luis["IdEstudiante"]);
+            Assert.NotNull(AppBook.Get(AppBook.GetNameTableCentralizador(Course("S"), 2)).Rows.Find("SIBQXL001"));
+        }
+
+        [Fact]
+        public void AColumnClearedInTheColumnsDialogIsHiddenAndRemembered()
+        {
+            StudentSyviToresenter presenter = OpenStudents(Course("P"), out StudentControl control);
+            var view = new ChooseColumnsView();
+            view.Shown += (s, e) =>
+            {
+                var list = (PowersoftCheckedListBox)Field(view, "ChkListCols");
+                int email = list.Items.Cast<object>().ToList().FindIndex(i => i.ToString().StartsWith("Correo"));
+                Assert.Contains(list.Items.Cast<object>(), i => i.ToString() == "Parentesco");
+                list.SetItemChecked(email, false);
+                Click(view, "BtnAceptarClick");
+            };
+
+            presenter.ChooseColumns(view);
+
+            Assert.False(control.Columns["email"].Visible);
+            Assert.Equal("false", Students(Course("P")).Columns["email"].ExtendedProperties["Visible"]);
+        }
+
+        [Fact]
+        public void AStudentUntickedFromAWorkshopSubjectLeavesItsTables()
+        {
+            TwoStudents(out StudentControl control);
+            Curso primaria = Course("P");
+            var taller = new Materia { id = 0, abreviatura = "TpCarpinteria", area = "CARPINTERIA", campo = "TALLER", nivel = primaria.nivel.id };
+            RepositoryFactory.GetMateriaRepository().Insert(taller);
+            var cm = new CursoMateria { curso = primaria, materia = taller, AreaTecnica = true };
+            RepositoryFactory.GetCursoMateriaRepository().Insert(cm);
+            for (int periodo = 1; periodo <= 3; periodo++)
+            {
+                AppCreate.TableNote(cm, periodo);
+                AppCreate.TableAssistance(cm, periodo);
+            }
+            AppCreate.TableBoletin(cm);
+
+            var view = new AssignStudentsView { Curso = primaria };
+            new AssignStudentsPresenter(view);
+            DataTable assignment = (DataTable)Field(view, "_data");
+            Assert.All(assignment.Rows.Cast<DataRow>(), r => Assert.True((bool)r["TpCarpinteria"]));
+            assignment.Rows.Cast<DataRow>().Single(r => (string)r["Nombres"] == "ANA")["TpCarpinteria"] = false;
+            Click(view, "OnSaveClick");
+
+            Assert.Equal(new[] { "LUIS" }, AppBook.Get(AppBook.GetNameTableCalificacion(cm, 2)).Rows.Cast<DataRow>().Select(r => (string)r["Nombres"]));
+            Assert.Equal(new[] { "LUIS" }, AppBook.Get(AppBook.GetNameTableBoletin(cm)).Rows.Cast<DataRow>().Select(r => (string)r["Nombres"]));
+            Assert.Single(AppBook.Get(AppBook.GetNameTableAsistencia(cm, 3)).Rows);
+        }
+
+        [Fact]
+        public void TheSettingsDialogSavesTheSchoolAndTeacher()
+        {
+            var view = new SettingsView { EventAggregator = main.EventAggregator };
+            view.Shown += (s, e) =>
+            {
+                view.Profesor = "LUIS ROJAS";
+                view.Turno = "TARDE";
+                Click(view, "_Accept_Click");
+            };
+            bool reloaded = false;
+            new SettingsPresenter(view) { ReloadData = () => reloaded = true, SaveStructure = Presenter.SaveStructure }.Edit();
+
+            Parametro saved = RepositoryFactory.GetParametroRepository().Get();
+            Assert.Equal("LUIS ROJAS", saved.profesor.nombre);
+            Assert.Equal("TARDE", saved.unidad.turno);
+            Assert.True(reloaded);
+            Assert.False(view.Visible);
+        }
+
+        [Fact]
+        public void DeletingACourseRemovesItAndItsTables()
+        {
+            TwoStudents(out StudentControl control);
+            Curso primaria = Course("P");
+            string students = AppBook.GetNameTableEstudiante(primaria);
+
+            AppBook.RemoveDataTableByCourse(students);
+            Assert.True(new StudentSyviToresenter(null).DeleteCurso(primaria));
+
+            Assert.DoesNotContain(RepositoryFactory.GetCursoRepository().GetAll(), c => c.id == primaria.id);
+            Assert.False(AppBook.Contains(students));
+            Assert.False(AppBook.Contains(AppBook.GetNameTableAsistenciaAuxiliar(primaria, 2)));
+        }
+
+        [Fact]
+        public void TheStudentListPrintsAsAPdfWithTheStudents()
+        {
+            StudentSyviToresenter presenter = TwoStudents(out StudentControl control);
+
+            string pdf = presenter.GeneratePdf();
+
+            string text = PdfText(pdf);
+            Assert.Contains("QUISPE", text);
+            Assert.Contains("LISTA DE ESTUDIANTES", text);
+        }
+
+        [Fact]
+        public void TheFiliationAndExpoferiaWorkbooksHoldTheStudents()
+        {
+            StudentSyviToresenter presenter = TwoStudents(out StudentControl control);
+            string expoferia = Path.Combine(Path.GetTempPath(), "PlantillaExpoferia_" + DateTime.Now.ToString("dd-MM-yyyy") + ".xlsx");
+            File.Delete(expoferia);
+
+            // Each export ends by opening its workbook in the program that shows such files,
+            // which this machine may lack.
+            void Export(Action export) { try { export(); } catch (System.ComponentModel.Win32Exception) { } }
+            Export(presenter.ExportarFiliciacionExcel);
+            using (var book = new OfficeOpenXml.ExcelPackage(JALVIVIK.Models.FiliacionExcel.newFile))
+                Assert.Contains(book.Workbook.Worksheets.SelectMany(w => w.Cells.Select(c => Convert.ToString(c.Value))), v => v.Contains("QUISPE"));
+            Export(presenter.ExportarPlantillaExpoFeria);
+
+            using (var book = new OfficeOpenXml.ExcelPackage(new FileInfo(expoferia)))
+                Assert.Contains(book.Workbook.Worksheets.SelectMany(w => w.Cells.Select(c => Convert.ToString(c.Value))), v => v.Contains("QUISPE"));
+        }
+
+        /// <summary>
+        /// An enrolment report as SIGED prints it for a school: per course, its level, shift,
+        /// grade and section above a ruled table of the enrolled students.
+        /// </summary>
+        private static string SigedReport(params string[] paralelos)
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".pdf");
+            using (var pdf = new iText.Kernel.Pdf.PdfDocument(new iText.Kernel.Pdf.PdfWriter(path)))
+            {
+                var document = new iText.Layout.Document(pdf, iText.Kernel.Geom.PageSize.LETTER.Rotate());
+                foreach (string paralelo in paralelos)
+                {
+                    document.Add(new iText.Layout.Element.Paragraph("Nivel: PRIMARIA   Turno: MAÑANA   Grado: PRIMERO   Paralelo: " + paralelo));
+                    var table = new iText.Layout.Element.Table(new float[] { 25, 100, 70, 180, 60, 110, 90 });
+                    string[] cells = {
+                        "Nº", "Código RUDE", "Carnet", "Apellidos y Nombres", "Género", "Fecha de Nacimiento", "Matrícula",
+                        "1", "80730001" + paralelo + "01", "1234567", "MAMANI QUISPE ROSA", "F", "03/04/2019", "EFECTIVO",
+                        "2", "80730001" + paralelo + "02", "", "CHOQUE APAZA PEDRO", "M", "15/10/2018", "NUEVO" };
+                    foreach (string cell in cells)
+                        table.AddCell(new iText.Layout.Element.Cell().Add(new iText.Layout.Element.Paragraph(cell)));
+                    document.Add(table);
+                }
+                document.Close();
+            }
+            return path;
+        }
+
+        [Fact]
+        public void TheStudentsOfASigedReportChosenInThePdfImportFillTheStudentPage()
+        {
+            StudentSyviToresenter presenter = OpenStudents(Course("P"), out StudentControl control);
+            string report = SigedReport("A", "B");
+            var service = new JALVIVIK.Controls.Unre.Siged.FiliationProcessService(
+                new JALVIVIK.Packages.Camelot.TableExtraction.PdfTableExtractionService().ExtractTables(report));
+
+            presenter.ImportSigedPdf();
+            ImportSigedPdfView view = Application.OpenForms.OfType<ImportSigedPdfView>().Single();
+            Assert.True(view.LoadData(service.GetCourses().Niveles["PRIMARIA"].Turnos["MAÑANA"].Grados["PRIMERO"].Paralelos["B"].Inscritos));
+            view.Close();
+            presenter.SaveData();
+
+            DataRow rosa = Students(Course("P")).Rows.Cast<DataRow>().Single(r => (string)r["Nombres"] == "ROSA");
+            Assert.Equal("80730001B01", rosa["Codigo"]);
+            Assert.Equal("F", rosa["genero"]);
+            Assert.Equal(new DateTime(2019, 4, 3), rosa["nacimiento"]);
+            Assert.Equal(2, Students(Course("P")).Rows.Count);
+            File.Delete(report);
+        }
+
+        [Fact]
+        public void ASigedTableIsReadByItsHeadingsAndAContinuedTableKeepsItsCourse()
+        {
+            var tables = new List<JALVIVIK.Packages.Camelot.TableExtraction.TableResult>
+            {
+                new JALVIVIK.Packages.Camelot.TableExtraction.TableResult { Heading = new[] { "Totales" }, Rows = new IList<string>[] { new[] { "Inscritos", "2" } } },
+                new JALVIVIK.Packages.Camelot.TableExtraction.TableResult
+                {
+                    Heading = new[] { "Nivel: SECUNDARIA Turno: TARDE", "Grado: SEXTO Paralelo: C" },
+                    Rows = new IList<string>[] { new[] { "Matrícula", "Nombres", "Paterno", "Materno", "RUDE" }, new[] { "EFECTIVO", "ANA MARIA", "PEREZ", "ROJAS", "7001" } }
+                },
+                new JALVIVIK.Packages.Camelot.TableExtraction.TableResult { Heading = new string[0], Rows = new IList<string>[] { new[] { "Matrícula", "Nombres", "Paterno", "Materno", "RUDE" }, new[] { "RETIRADO", "LUIS", "MAMANI", "", "7002" }, new[] { "", "Total", "", "", "" } } }
+            };
+
+            var service = new JALVIVIK.Controls.Unre.Siged.FiliationProcessService(tables);
+
+            Assert.True(service.IsUE());
+            var sexto = service.GetCourses().Niveles["SECUNDARIA"].Turnos["TARDE"].Grados["SEXTO"].Paralelos["C"].Inscritos;
+            Assert.Equal(new[] { "7001", "7002" }, sexto.Select(s => s.CodigoRude));
+            Assert.Equal(new[] { "PEREZ", "ROJAS", "ANA MARIA", "EFECTIVO" }, new[] { sexto[0].Paterno, sexto[0].Materno, sexto[0].Nombres, sexto[0].Matricula });
+            Assert.False(new JALVIVIK.Controls.Unre.Siged.FiliationProcessService(tables.Take(1).ToList()).IsValid());
+        }
+
+        [Fact]
+        public void ChoosingASectionShowsItsRibbonTabAndWorkspace()
+        {
+            main.NavigatorMenu.SelectedIndex = 2;
+
+            Assert.True(main.TabEstudiante.Visible);
+            Assert.False(main.TabCentralizador.Visible);
+            Assert.Equal(2, main.NavigatorDetail.SelectedIndex);
+            Assert.Equal(main.NavigatorMenu.SelectedPage.Name, ((JALVIVIK.Core.Interfaces.IHost)main).GetSelectedMenu());
+
+            main.NavigatorMenu.SelectedIndex = 4;
+
+            Assert.True(main.TabCentralizador.Visible);
+            Assert.False(main.TabEstudiante.Visible);
+            Assert.Equal(4, main.NavigatorDetail.SelectedIndex);
+        }
+
+        /// <summary>
+        /// The student page of a course opened as a double click on its node in the students tree
+        /// opens it, and an edit of one of its cells made as the grid's editor makes it.
+        /// </summary>
+        private GridCell EditFromTree(string nivel, string column, object value)
+        {
+            main.NavigatorMenu.SelectedIndex = 2;
+            var tree = (TreeView)Field(main, "powersoftTreeView1");
+            TreeNode node = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => n.Tag is Curso c && c.nivel.abreviatura == nivel);
+            tree.SelectedNode = node;
+            main.GetType().GetMethod("CourseNode_MouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(main, new object[] { tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) });
+            StudentControl control = main.ActivePageEstudiante.Controls.OfType<StudentControl>().Single();
+            SuperGridControl grid = (SuperGridControl)Field(control, "superGridControl1");
+            GridCell cell = ((GridRow)control.Rows[0])[column];
+            var edit = new GridEditEventArgs(grid.PrimaryGrid, cell, null);
+            control.GetType().GetMethod("superGridControl1_BeginEdit", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { grid, edit });
+            cell.Value = value;
+            cell.GridRow.RowDirty = true;
+            control.GetType().GetMethod("superGridControl1_EndEdit_1", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { grid, edit });
+            return cell;
+        }
+
+        /// <summary>
+        /// Answers the next message box the code under test asks.
+        /// </summary>
+        private static void Answer(DialogResult answer)
+        {
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name.Contains("MessageBox"));
+                if (box != null)
+                {
+                    Application.Idle -= idle;
+                    box.DialogResult = answer;
+                }
+            };
+            Application.Idle += idle;
+        }
+
+        [Fact]
+        public void AnEditOnAStudentPageIsUndoneByTheMainWindowsUndoButton()
+        {
+            GridCell cell = EditFromTree("P", "Paterno", "PEREZ");
+            var undo = (Powersoft.Controls.Ribbon.PowersoftRibbonQATButton)Field(main, "powersoftRibbonQATButton3");
+            Assert.True(undo.Enabled);
+
+            undo.PerformClick();
+
+            Assert.True(cell.Value == null || cell.Value is DBNull);
+            Assert.False(undo.Enabled);
+        }
+
+        [Fact]
+        public void ClosingTheWindowAsksToSaveAnEditedPageAndSavesItOnYes()
+        {
+            EditFromTree("S", "Nombres", "ROSA");
+            Assert.EndsWith("*", main.ActivePageEstudiante.Text);
+            Answer(DialogResult.Yes);
+
+            var closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+            main.GetType().GetMethod("CierraPaginas", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { main, closing });
+
+            Assert.False(closing.Cancel);
+            Assert.Equal("ROSA", Students(Course("S")).Rows.Cast<DataRow>().Single()["Nombres"]);
+        }
+
+        [Fact]
+        public void TheRawDataEditorShowsTheGradeBooksTables()
+        {
+            main.GetType().GetMethod("OnMainViewKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(main, new object[] { main, new KeyEventArgs(Keys.Control | Keys.Shift | Keys.O) });
+
+            DSEditorView editor = Application.OpenForms.OfType<DSEditorView>().Single();
+            var tables = (ListBox)Field(editor, "listTables");
+            string students = AppBook.GetNameTableEstudiante(Course("S"));
+            tables.SelectedItem = students;
+            Assert.Same(AppBook.Get(students), ((DataGridView)Field(editor, "gridRows")).DataSource);
+            editor.Close();
+        }
+
+        /// <summary>
+        /// Composes the program as its start does, in an application domain whose folder holds the
+        /// program's files and not this test assembly, whose test host would be composed too.
+        /// </summary>
+        public class ProgramComposition : MarshalByRefObject
+        {
+            public string[] Compose()
+            {
+                var services = new ServiceContainer();
+                services.AddService(typeof(ISubjectCommand), new SubjectCommand());
+                services.AddService(typeof(IEventAggregator), new EventAggregator());
+                services.AddService(typeof(IProfile), new Xml(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml")));
+                var handler = new JALVIVIK.Core.ModuleHandler();
+                handler.InitializeModules(string.Empty, services);
+                object host = handler.Host;
+                host.GetType().GetMethod("LoadTabs").Invoke(host, null);
+                var ribbon = (Powersoft.Controls.Ribbon.PowersoftRibbon)host.GetType().GetField("powersoftRibbon1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(host);
+                bool tab = ribbon.RibbonTabs.Contains(handler.MenuList["Provision"].RibbonMenu);
+                ((Form)host).Dispose();
+                return new[] { host.GetType().FullName, string.Join(",", handler.MenuList.Keys), tab.ToString() };
+            }
+        }
+
+        [Fact]
+        public void TheProgramComposesTheMainWindowWithTheProvisionModule()
+        {
+            string program = AppDomain.CurrentDomain.BaseDirectory;
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(folder);
+            string assembly = Path.Combine(program, Path.GetFileName(typeof(MainView).Assembly.Location));
+            foreach (string file in Directory.GetFiles(program).Where(f => f != assembly && !Path.GetFileName(f).StartsWith("JALVIVIK.Tests")))
+                File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
+            // The module handler looks for the parts in the DLLs of the program's folder; the
+            // program itself is the start's entry assembly, which a test domain does not have.
+            File.Copy(assembly, Path.Combine(folder, "JALVIVIK.dll"));
+            AppDomain domain = AppDomain.CreateDomain("program", null, new AppDomainSetup { ApplicationBase = folder });
+            try
+            {
+                var composition = (ProgramComposition)domain.CreateInstanceFromAndUnwrap(typeof(ProgramComposition).Assembly.Location, typeof(ProgramComposition).FullName);
+
+                Assert.Equal(new[] { typeof(MainView).FullName, "Provision", "True" }, composition.Compose());
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
