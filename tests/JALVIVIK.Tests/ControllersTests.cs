@@ -30,7 +30,7 @@ namespace JALVIVIK.Tests
         private static readonly UnidadEducativa Unidad = new UnidadEducativa { nombre = "UE SIMON BOLIVAR", distrito = "COCHABAMBA 2", sie = "80980001", Lugar = "COCHABAMBA" };
         private static readonly Profesor Docente = new Profesor { nombre = "ANA ROJAS", ci = "4455667" };
 
-        static ControllersTests()
+        public ControllersTests()
         {
             AppData.Parametros = new Parametro
             {
@@ -58,9 +58,14 @@ namespace JALVIVIK.Tests
             return Path.Combine(Path.GetTempPath(), "ctl_" + Guid.NewGuid().ToString("N") + extension);
         }
 
-        private static string PdfText(string path)
+        internal static string PdfText(string path, bool layout = true)
         {
-            var start = new ProcessStartInfo("pdftotext", "-layout \"" + path + "\" -") { RedirectStandardOutput = true, UseShellExecute = false };
+            var start = new ProcessStartInfo("pdftotext", (layout ? "-layout " : "") + "-enc UTF-8 \"" + path + "\" -")
+            {
+                RedirectStandardOutput = true,
+                StandardOutputEncoding = System.Text.Encoding.UTF8,
+                UseShellExecute = false
+            };
             using (var process = Process.Start(start))
             {
                 string text = process.StandardOutput.ReadToEnd();

@@ -303,15 +303,8 @@ namespace JALVIVIK.Tests
 
         private static string PdfText(string pdf)
         {
-            var process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + pdf + "\" -")
-            {
-                RedirectStandardOutput = true,
-                UseShellExecute = false
-            });
-            string text = process.StandardOutput.ReadToEnd();
-            process.WaitForExit();
             // A cell's text may wrap over lines.
-            return System.Text.RegularExpressions.Regex.Replace(text, @"\s+", " ");
+            return System.Text.RegularExpressions.Regex.Replace(ControllersTests.PdfText(pdf, false), @"\s+", " ");
         }
 
         /// <summary>

@@ -183,17 +183,6 @@ namespace JALVIVIK.Tests
             return (T)Activator.CreateInstance(typeof(PreviewView).Assembly.GetType("JALVIVIK.Presentation.Views." + name), true);
         }
 
-        private static string PdfText(string path)
-        {
-            var start = new ProcessStartInfo("pdftotext", "-layout \"" + path + "\" -") { RedirectStandardOutput = true, UseShellExecute = false };
-            using (var process = Process.Start(start))
-            {
-                string text = process.StandardOutput.ReadToEnd();
-                process.WaitForExit();
-                return text;
-            }
-        }
-
         private static IEnumerable<T> Find<T>(Control root)
         {
             foreach (Control child in root.Controls)
@@ -300,21 +289,21 @@ namespace JALVIVIK.Tests
                 Assert.True(preview.Visible);
                 Assert.StartsWith("1 página(s)", Find<Label>(preview).Single(l => l.Name == "pagesLabel").Text);
                 preview.CloseView();
-                string text = PdfText(summary);
+                string text = ControllersTests.PdfText(summary);
                 Assert.Contains("CENTRALIZADOR", text);
                 Assert.Contains("ROJAS LOPEZ ALUMNO A2", text);
                 Assert.Contains("65", text);
 
                 // Pre-report cards (MainPresenter._View_PrebookCentralizer): one page a student.
                 string prebook = presenter.PreviewPreBookPdf();
-                text = PdfText(prebook);
+                text = ControllersTests.PdfText(prebook);
                 Assert.Contains("PEREZ", text);
                 Assert.Contains("ROJAS", text);
 
                 // The year tab (the user clicks it) summarises the three periods.
                 Find<PowersoftNavigator>(form).Single().SelectedIndex = 3;
                 string anual = presenter.PreviewPdf();
-                text = PdfText(anual);
+                text = ControllersTests.PdfText(anual);
                 Assert.Contains("PEREZ LOPEZ ALUMNO A1", text);
                 Assert.Contains("77", text);
                 Assert.Equal(string.Empty, presenter.PreviewPreBookPdf());
@@ -390,9 +379,9 @@ namespace JALVIVIK.Tests
                 presenter.UpdateButtons();
                 Assert.Equal(new[] { "1", "2", "3", "ANUAL" }, control.Pages.Cast<PowersoftPage>().Select(p => p.Name));
 
-                string text = PdfText(presenter.PreviewPdf());
+                string text = ControllersTests.PdfText(presenter.PreviewPdf());
                 Assert.Contains("QUISPE CHOQUE NIÑO I1", text);
-                text = PdfText(presenter.PreviewPreBookPdf());
+                text = ControllersTests.PdfText(presenter.PreviewPreBookPdf());
                 Assert.Contains("DESARROLLO ESPERADO EN EL PERIODO 3", text);
 
                 presenter.SaveAllData();
@@ -400,7 +389,7 @@ namespace JALVIVIK.Tests
                 Assert.Contains("DESARROLLO ESPERADO", new NoteTableRepository().Get(name).Data);
 
                 Find<PowersoftNavigator>(form).Single().SelectedIndex = 3;
-                text = PdfText(presenter.PreviewPdf());
+                text = ControllersTests.PdfText(presenter.PreviewPdf());
                 Assert.Contains("QUISPE CHOQUE NIÑO I2", text);
                 Assert.Empty(messages.Shown.Where(m => m.StartsWith("ERROR")));
                 form.Close();
@@ -422,16 +411,16 @@ namespace JALVIVIK.Tests
                 form.Show();
 
                 // Year averages: B1 92, A1 77, A2 65, B2 58.
-                string text = PdfText(presenter.PreviewPdfParalelo());
+                string text = ControllersTests.PdfText(presenter.PreviewPdfParalelo());
                 Assert.True(text.IndexOf("ALUMNO A1") < text.IndexOf("ALUMNO A2"));
                 Assert.True(text.IndexOf("ALUMNO A2") < text.IndexOf("ALUMNO B1"));
-                text = PdfText(presenter.PreviewPdfGrado());
+                text = ControllersTests.PdfText(presenter.PreviewPdfGrado());
                 Assert.True(text.IndexOf("ALUMNO B1") < text.IndexOf("ALUMNO A1"));
                 Assert.True(text.IndexOf("ALUMNO A2") < text.IndexOf("ALUMNO B2"));
 
                 // The ribbon's number box (MainPresenter.CuadroHonorChangeCantidadReporte).
                 presenter.Change_Cantidad(1);
-                text = PdfText(presenter.PreviewPdfGeneral());
+                text = ControllersTests.PdfText(presenter.PreviewPdfGeneral());
                 Assert.Contains("ALUMNO B1", text);
                 Assert.DoesNotContain("ALUMNO A1", text);
                 form.Close();
@@ -516,7 +505,7 @@ namespace JALVIVIK.Tests
                 Assert.Equal("Exportado", row.Cells["estado"].Value);
             }, presenter.Edit);
             Assert.Empty(boxes);
-            string text = PdfText(pdf);
+            string text = ControllersTests.PdfText(pdf);
             Assert.Contains("VARGAS LOPEZ ALUMNO B1", text);
             Assert.Contains("92", text);
         }

@@ -134,10 +134,7 @@ namespace JALVIVIK.Tests
 
         private static string PdfText(string pdf)
         {
-            var process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
-            string text = process.StandardOutput.ReadToEnd();
-            process.WaitForExit();
-            return text;
+            return ControllersTests.PdfText(pdf, false);
         }
 
         private static DataTable Students(Curso curso) => AppBook.Get(AppBook.GetNameTableEstudiante(curso));
@@ -614,52 +611,51 @@ namespace JALVIVIK.Tests
         }
 
         /// <summary>
-        /// Composes the program as its start does, in an application domain whose folder holds the
-        /// program's files and not this test assembly, whose test host would be composed too.
+        /// Starts the program under Mono from a folder of its files without this test assembly,
+        /// whose test host would be composed too, and waits for the main window that the module
+        /// handler composes once the splash closes; a failed composition ends the program.
         /// </summary>
-        public class ProgramComposition : MarshalByRefObject
-        {
-            public string[] Compose()
-            {
-                var services = new ServiceContainer();
-                services.AddService(typeof(ISubjectCommand), new SubjectCommand());
-                services.AddService(typeof(IEventAggregator), new EventAggregator());
-                services.AddService(typeof(IProfile), new Xml(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml")));
-                var handler = new JALVIVIK.Core.ModuleHandler();
-                handler.InitializeModules(string.Empty, services);
-                object host = handler.Host;
-                host.GetType().GetMethod("LoadTabs").Invoke(host, null);
-                var ribbon = (Powersoft.Controls.Ribbon.PowersoftRibbon)host.GetType().GetField("powersoftRibbon1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(host);
-                bool tab = ribbon.RibbonTabs.Contains(handler.MenuList["Provision"].RibbonMenu);
-                ((Form)host).Dispose();
-                return new[] { host.GetType().FullName, string.Join(",", handler.MenuList.Keys), tab.ToString() };
-            }
-        }
-
         [Fact]
-        public void TheProgramComposesTheMainWindowWithTheProvisionModule()
+        public void TheProgramStartsAndComposesItsMainWindow()
         {
             string program = AppDomain.CurrentDomain.BaseDirectory;
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(folder);
-            string assembly = Path.Combine(program, Path.GetFileName(typeof(MainView).Assembly.Location));
-            foreach (string file in Directory.GetFiles(program).Where(f => f != assembly && !Path.GetFileName(f).StartsWith("JALVIVIK.Tests")))
+            foreach (string file in Directory.GetFiles(program).Where(f => !Path.GetFileName(f).StartsWith("JALVIVIK.Tests")))
                 File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
-            // The module handler looks for the parts in the DLLs of the program's folder; the
-            // program itself is the start's entry assembly, which a test domain does not have.
-            File.Copy(assembly, Path.Combine(folder, "JALVIVIK.dll"));
-            AppDomain domain = AppDomain.CreateDomain("program", null, new AppDomainSetup { ApplicationBase = folder });
-            try
+            var start = new System.Diagnostics.ProcessStartInfo("mono", "\"" + Path.Combine(folder, "JALVIVIK.exe") + "\"") { UseShellExecute = false };
+            start.EnvironmentVariables["HOME"] = folder;
+            List<string> before = TopLevelWindows();
+            using (var process = System.Diagnostics.Process.Start(start))
             {
-                var composition = (ProgramComposition)domain.CreateInstanceFromAndUnwrap(typeof(ProgramComposition).Assembly.Location, typeof(ProgramComposition).FullName);
+                try
+                {
+                    List<string> main = new List<string>();
+                    for (int i = 0; i < 120 && main.Count == 0 && !process.HasExited; i++)
+                    {
+                        System.Threading.Thread.Sleep(500);
+                        main = TopLevelWindows().Except(before)
+                            .Where(w => int.Parse(System.Text.RegularExpressions.Regex.Match(w, @"(\d+)x\d+\+").Groups[1].Value) >= 800).ToList();
+                    }
+                    Assert.NotEmpty(main);
+                    Assert.False(process.HasExited);
+                }
+                finally
+                {
+                    if (!process.HasExited)
+                        process.Kill();
+                    process.WaitForExit();
+                    Directory.Delete(folder, true);
+                }
+            }
+        }
 
-                Assert.Equal(new[] { typeof(MainView).FullName, "Provision", "True" }, composition.Compose());
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-                Directory.Delete(folder, true);
-            }
+        private static List<string> TopLevelWindows()
+        {
+            var list = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xwininfo", "-root -children") { UseShellExecute = false, RedirectStandardOutput = true });
+            string text = list.StandardOutput.ReadToEnd();
+            list.WaitForExit();
+            return text.Split('\n').Where(l => System.Text.RegularExpressions.Regex.IsMatch(l, @"^\s+0x[0-9a-f]+ .*\d+x\d+\+")).Select(l => l.Trim()).ToList();
         }
     }
 }

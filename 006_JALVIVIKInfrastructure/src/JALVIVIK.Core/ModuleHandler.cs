@@ -73,16 +73,19 @@ namespace JALVIVIK.Core
             string infrastructure = typeof(IModule).Assembly.GetName().Name;
             foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll"))
             {
-                Assembly assembly;
+                AssemblyName name;
                 try
                 {
-                    assembly = Assembly.LoadFrom(file);
+                    name = AssemblyName.GetAssemblyName(file);
                 }
                 catch (BadImageFormatException)
                 {
                     // A native library beside the program.
                     continue;
                 }
+                // Loaded by name, so that an assembly already loaded (or shadow-copied) is not
+                // loaded a second time with types of its own.
+                Assembly assembly = Assembly.Load(name);
                 if (assembly.GetReferencedAssemblies().Any(name => name.Name == infrastructure))
                 {
                     yield return assembly;
