@@ -128,6 +128,8 @@ namespace JALVIVIK.Tests
             Assert.Same(handler, host.ModuleHandler);
             Assert.Same(handler, TestModule.Handler);
             Assert.IsType<TestMenu>(handler.MenuList["HostTest"]);
+            // The program's own module, from its DLL beside the tests.
+            Assert.IsType<JALVIVIK.Modules.ProvisionModule.ProvisionMenu>(handler.MenuList["Provision"]);
         }
     }
 
