@@ -44,9 +44,11 @@ namespace JALVIVIK.Presentation
             get { return "JALVIVIK"; }
         }
 
+        // The update feed, read from the program's profile (section "Hosts", entry "Update"), so a
+        // run can point it elsewhere; the code's address is the default.
         public static string Uri
         {
-            get { return "https://updates.example/update/update2.xml"; }
+            get { return new JALVIVIK.Packages.Configuration.Xml(System.IO.Path.Combine(JALVIVIK.Models.Paths.AppDataPath, "configcp.xml")).GetValue("Hosts", "Update", "https://updates.example/update/update2.xml"); }
         }
     }
 }

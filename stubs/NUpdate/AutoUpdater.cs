@@ -56,9 +56,14 @@ namespace JALVIVIK.Packages.NUpdate
         /// </summary>
         public static event ApplicationExitEventHandler ApplicationExitEvent;
 
+        /// <summary>
+        /// Compares the feed with the entry assembly, or where there is none (a test host's domain)
+        /// with the assembly that asked.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void Start(string url)
         {
-            Start(url, null);
+            Start(url, Assembly.GetEntryAssembly() ?? Assembly.GetCallingAssembly());
         }
 
         /// <summary>

@@ -26,7 +26,7 @@ namespace JALVIVIK.Tests
     /// and PDF import, transfer, columns), workshop assignment, settings and the raw-data editor,
     /// each reached as the main window reaches it, on a grade book the window opens.
     /// </summary>
-    public class ScreensDTests : IDisposable
+    public class ScreensDTests : IDisposable, IClassFixture<SettingsHostFixture>
     {
         private class Messages : IMessageService
         {
@@ -42,14 +42,16 @@ namespace JALVIVIK.Tests
         private readonly string book = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".database");
         private readonly Messages messages = new Messages();
         private readonly MainView main;
+        private readonly SettingsHostFixture hosts;
 
         /// <summary>
         /// A grade book as the main window's New writes it (periods, dimensions, parameters and the
         /// two logos), opened by the main window, with a primary and a secondary course made by
         /// the courses dialog.
         /// </summary>
-        public ScreensDTests()
+        public ScreensDTests(SettingsHostFixture hosts)
         {
+            this.hosts = hosts;
             using (var db = new LiteDatabase(book))
             {
                 foreach (string logo in new[] { "idLogoAnterior", "idLogoMinisterio" })
@@ -608,6 +610,24 @@ namespace JALVIVIK.Tests
             tables.SelectedItem = students;
             Assert.Same(AppBook.Get(students), ((DataGridView)Field(editor, "gridRows")).DataSource);
             editor.Close();
+        }
+
+        [Fact]
+        public void TheUpdateCheckOnLoadReadsTheConfiguredFeedAndShowsTheUpdateButton()
+        {
+            File.WriteAllText(Path.Combine(hosts.DataPath, "update.xml"), "<item><version>999.0.0.0</version><url>" + hosts.Address + "/setup.exe</url></item>");
+            new Xml(Path.Combine(Paths.AppDataPath, "configcp.xml")).SetValue("Hosts", "Update", hosts.Address + "/update.xml");
+            var button = (Powersoft.Controls.Toolkit.ButtonSpecAny)Field(main, "buttonSpecAny1");
+            button.Visible = false;
+
+            main.GetType().GetMethod("FormUpdate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { main, EventArgs.Empty });
+            for (int i = 0; i < 100 && !button.Visible; i++)
+            {
+                System.Threading.Thread.Sleep(50);
+                Application.DoEvents();
+            }
+
+            Assert.True(button.Visible);
         }
 
         /// <summary>

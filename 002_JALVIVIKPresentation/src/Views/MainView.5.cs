@@ -371,7 +371,7 @@ namespace JALVIVIK.Presentation.Views
             try
             {
                 AutoUpdater.CheckForUpdateEvent += OnCheckforUpdateEvent;
-                AutoUpdater.Start("https://updates.example/update/update2.xml");
+                AutoUpdater.Start(ProductInfo.Uri);
             }
             catch (Exception)
             {
@@ -391,7 +391,7 @@ namespace JALVIVIK.Presentation.Views
                 // updater asks the application to close.
                 AutoUpdater.Mandatory = true;
                 AutoUpdater.ApplicationExitEvent += AutoUpdater_ApplicationExitEvent;
-                AutoUpdater.Start("https://updates.example/update/update2.xml");
+                AutoUpdater.Start(ProductInfo.Uri);
             }
             catch (Exception exception)
             {
@@ -410,7 +410,7 @@ namespace JALVIVIK.Presentation.Views
                 // Same update start as the menu command, but without attaching the exit handler;
                 // that handler is attached only by OnActualizarClick.
                 AutoUpdater.Mandatory = true;
-                AutoUpdater.Start("https://updates.example/update/update2.xml");
+                AutoUpdater.Start(ProductInfo.Uri);
             }
             catch (Exception exception)
             {
