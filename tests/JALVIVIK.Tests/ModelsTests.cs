@@ -174,42 +174,6 @@ namespace JALVIVIK.Tests
             Assert.NotEmpty(RepositoryFactory.GetSchoolRepository().GetAll(distritos[0].Id));
         }
 
-        [Fact]
-        public void GradesExportFillsTheShippedTemplate()
-        {
-            UtilsFileInfo.OutputDir = new DirectoryInfo(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()));
-            var cm = new CursoMateria
-            {
-                curso = new Curso { nivel = new Nivel { descripcion = "PRIMARIA", abreviatura = "P" }, grado = "TERCERO", paralelo = "B" },
-                materia = new Materia { area = "MATEMÁTICA", abreviatura = "MAT" }
-            };
-            var notas = new DataTable();
-            foreach (string column in new[] { "IdEstudiante", "Nombres", "Nota", "a", "b", "c" })
-            {
-                notas.Columns.Add(column);
-            }
-            for (int i = 1; i <= 5; i++)
-            {
-                notas.Rows.Add(i.ToString(), "ESTUDIANTE " + i, "70", null, null, null);
-            }
-
-            using (var excel = new CalificacionExcel("notas.xlsx"))
-            {
-                excel.FillDataNotes(notas);
-                excel.FillDataSchool(new Profesor { nombre = "ROSA QUISPE" }, new UnidadEducativa { nombre = "U.E. AYACUCHO", sie = "80730001", Lugar = "LA PAZ" },
-                    new Periodo { id = 1 }, cm);
-                excel.Save();
-            }
-
-            using (var package = new OfficeOpenXml.ExcelPackage(new FileInfo(Path.Combine(UtilsFileInfo.OutputDir.FullName, "notas.xlsx"))))
-            {
-                var sheet = package.Workbook.Worksheets["EVALUACIONES"];
-                Assert.Equal("\"U.E. AYACUCHO\"", sheet.Cells[2, 1].Text);
-                Assert.Equal("ESTUDIANTE 5", sheet.Cells[16, 2].Text);
-                Assert.Empty(sheet.Names);
-            }
-        }
-
         /// <summary>
         /// Attendance columns and titles look month names up by DateTime.Month; the export combos'
         /// month ids are the same numbers, and name the attendance tables 2 to 12.

@@ -23,7 +23,8 @@ namespace JALVIVIK.Tests
 {
     /// <summary>
     /// The grade screens (area A): a subject's grade book as the main window opens it, its
-    /// criteria, their import wizard, extra points and the grade sheet's PDF; the initial level's
+    /// criteria, their import wizard, extra points, the grade sheet's PDF and the report-card
+    /// workbook import; the initial level's
     /// book with its valuation ranges, measurements and supplies list; on a grade book with two
     /// secondary courses and an initial course made through the models' code.
     /// </summary>
@@ -427,6 +428,92 @@ namespace JALVIVIK.Tests
             string text = PdfText((string)row.Cells["Column5"].Tag);
             Assert.Contains("PEREZ LOPEZ", text);
             Assert.Contains("MATEMÁTICA", text);
+        }
+
+        [Fact]
+        public void TheGradeSheetOfACheckedSubjectExportsToAWorkbookUnderItsCriteria()
+        {
+            Notes(matematica, 1).Rows.Find("1A")["Saber1"] = 40;
+
+            // As MainView's grade-sheet Excel command: one workbook per checked subject.
+            var view = new ExportCalificacionExcelView();
+            var presenter = new ExportCalificacionExcelPresenter(view);
+            presenter.SelectedPeriodo(1);
+            var grid = (SuperGridControl)typeof(ExportCalificacionExcelView).GetField("g_calificaciones", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+            grid.PrimaryGrid.Rows.Cast<GridRow>().First(r => r.Tag is CursoMateria cm && cm.id == matematica.id).Cells[0].Value = true;
+            ClosingMessageBoxes(presenter.ExportFilesExcel);
+
+            string file = Path.Combine(UtilsFileInfo.OutputDir.FullName, "S PRIMEROA MAT");
+            using (var package = new OfficeOpenXml.ExcelPackage(new FileInfo(file)))
+            {
+                var sheet = package.Workbook.Worksheets["EVALUACIONES"];
+                int saber = Enumerable.Range(1, 20).First(c => sheet.Cells[11, c].Text == "SABER");
+                int ana = Enumerable.Range(12, 5).First(r => sheet.Cells[r, 2].Text.StartsWith("PEREZ LOPEZ"));
+                Assert.Equal("40", sheet.Cells[ana, saber - 1].Text);
+            }
+            Directory.Delete(UtilsFileInfo.OutputDir.FullName, true);
+        }
+
+        [Fact]
+        public void AnImportedReportCardWorkbookPutsItsGradesIntoTheCentralizer()
+        {
+            var materias = new List<Materia> { new Materia { abreviatura = "FIS", area = "FÍSICA" } };
+            for (int periodo = 1; periodo <= 3; periodo++)
+            {
+                AppCreate.TableCentralizer(primeroA, periodo, materias);
+                foreach (string id in new[] { "1A", "1B", "1C" }) AppBook.Get(AppBook.GetNameTableCentralizador(primeroA, periodo)).Rows.Add(id);
+            }
+            AppCreate.TableAnual(primeroA, AppData.Periodos, materias);
+            // A report-card workbook of the subject, in its own folder under the start folder of the dialog's tree.
+            string home = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+            if (!Directory.Exists(home)) home = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
+            string folder = Directory.CreateDirectory(Path.Combine(home, "boletines-" + Guid.NewGuid().ToString("N"))).FullName;
+            using (var package = new OfficeOpenXml.ExcelPackage(new FileInfo(Path.Combine(folder, "FIS.xlsx"))))
+            {
+                var sheet = package.Workbook.Worksheets.Add("datos");
+                sheet.Cells[10, 9].Value = "FIS";
+                sheet.Cells[14, 2, 14, 7].Value = new object[,] { { "ROJAS", "MAMANI", "LUIS", "61", "72", "83" } };
+                package.Save();
+            }
+
+            using (var form = new Form())
+            {
+                // As MainPresenter._View_ImportBoletin on the open centralizer page.
+                var control = new CentralizerBookControl(services) { Curso = primeroA, Dock = DockStyle.Fill, Page = new Powersoft.Controls.Navigator.PowersoftPage() };
+                var centralizer = new CentralizerBookSyviToresenter(control);
+                form.Controls.Add(control);
+                form.Show();
+                new ImportBoletinPresenter(WhenShown(new ImportBoletinView(), v =>
+                {
+                    TreeView tree = Find<Control>(v, "ExpTree").Controls.OfType<TreeView>().Single();
+                    tree.Nodes[0].Expand();
+                    tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => (string)n.Tag == folder);
+                    Click(v, "cbAll");
+                    ClosingMessageBoxes(() => Click(v, "BtAdd"));
+                    v.Close();
+                })) { Presenter = centralizer }.Edit();
+
+                int selected = centralizer.GetSelectedPeriodo();
+                Assert.Equal(50 + 11 * selected, AppBook.Get(AppBook.GetNameTableCentralizador(primeroA, selected)).Rows.Find("1B")["FIS"]);
+                form.Close();
+            }
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>
+        /// Runs an action that ends with a message box and closes the boxes it shows.
+        /// </summary>
+        private static void ClosingMessageBoxes(Action action)
+        {
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList()) box.Close();
+                };
+                timer.Start();
+                action();
+            }
         }
     }
 }

@@ -36,6 +36,7 @@ namespace JALVIVIK.Tests
             public void ShowMessageOpen(string message) => Shown.Add(message);
         }
 
+        private readonly string book = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".database");
         private readonly Messages messages = new Messages();
         private readonly Button undo = new Button { Enabled = false };
         private readonly ServiceContainer services = new ServiceContainer();
@@ -49,7 +50,7 @@ namespace JALVIVIK.Tests
         /// </summary>
         public ScreensBTests()
         {
-            SessionProvider.ConnectionString = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".database");
+            SessionProvider.ConnectionString = book;
             AppData.Periodos = new List<Periodo> {
                 new Periodo { id = 1, descripcion = "PRIMER TRIMESTRE", fechaInicio = new DateTime(2026, 2, 2), fechaFinal = new DateTime(2026, 5, 8) },
                 new Periodo { id = 2, descripcion = "SEGUNDO TRIMESTRE", fechaInicio = new DateTime(2026, 5, 11), fechaFinal = new DateTime(2026, 8, 31) },
@@ -362,5 +363,63 @@ namespace JALVIVIK.Tests
                 Assert.Contains(cells, c => "PEREZ ANA".Equals(c.Value));
             }
         }
+
+        [Fact]
+        public void AnAppointmentAddedFromTheCalendarTabIsListedWhenTheCalendarIsOpenedAgain()
+        {
+            // The main window opens this grade book (its settings stored as a new grade book stores them).
+            using (var db = new LiteDB.LiteDatabase(book))
+                db.GetCollection<Parametro>("parametro", LiteDB.BsonAutoId.ObjectId).Insert(AppData.Parametros);
+            services.AddService(typeof(JALVIVIK.Packages.Configuration.IProfile), new JALVIVIK.Packages.Configuration.Xml(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml")));
+            var main = new MainView(services, book) { MessageService = messages };
+            try
+            {
+                var modules = new JALVIVIK.Core.ModuleHandler();
+                modules.MenuList.Add("Provision", new JALVIVIK.Modules.ProvisionModule.ProvisionMenu(modules));
+                main.ModuleHandler = modules;
+                main.LoadTabs();
+                var calendar = (DevComponents.DotNetBar.Schedule.CalendarView)Field(main, "calendarView1");
+                var list = calendar.Controls.OfType<ListView>().Single();
+
+                // The calendar section, then "New appointment" of the calendar tab's add menu; the
+                // teacher fills in the dialog and accepts it.
+                main.NavigatorMenu.SelectedIndex = 3;
+                Assert.True(main.TabCalendario.Visible);
+                DateTime start = new DateTime(2026, 12, 21, 10, 0, 0);
+                using (var timer = new Timer { Interval = 100 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        NewAppointmentView dialog = Application.OpenForms.OfType<NewAppointmentView>().FirstOrDefault();
+                        if (dialog == null || !dialog.Visible) return;
+                        timer.Stop();
+                        dialog.Subject = "REUNION DE PADRES";
+                        dialog.Description = "PRIMERO A";
+                        dialog.StartDate = start;
+                        dialog.EndDate = start.AddHours(1);
+                        Click(dialog, "btnAceptar");
+                    };
+                    timer.Start();
+                    main.GetType().GetMethod("PowersoftMainMenuAddApppointment", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(main, new object[] { null, EventArgs.Empty });
+                }
+
+                // Another section and back: the calendar lists it on its day, between the holidays.
+                main.NavigatorMenu.SelectedIndex = 0;
+                main.NavigatorMenu.SelectedIndex = 3;
+                calendar.SelectedView = DevComponents.DotNetBar.Schedule.eCalendarView.Week;
+                calendar.ShowDate(start);
+                Assert.Equal(new[] { "REUNION DE PADRES", "Navidad" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text));
+                Assert.Equal("REUNION DE PADRES\nPRIMERO A", list.Items[0].ToolTipText);
+            }
+            finally
+            {
+                main.Dispose();
+                new Paths().RecentFiles.Remove(book);
+            }
+        }
+
+        private static object Field(object target, string name) =>
+            target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target);
     }
 }
