@@ -197,6 +197,8 @@ namespace JALVIVIK.Tests
         [Fact]
         public void ProgressFormClosesWithTheOutcomeOfTheWork()
         {
+            // As on the program's window thread: the work's completion comes back to this thread.
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             using (var form = new ProgressForm())
             {
                 form.DoWork += (sender, e) => { sender.SetStatus("Descargando"); e.Result = 42; };
