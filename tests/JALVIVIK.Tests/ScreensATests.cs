@@ -439,9 +439,9 @@ namespace JALVIVIK.Tests
             var view = new ExportCalificacionExcelView();
             var presenter = new ExportCalificacionExcelPresenter(view);
             presenter.SelectedPeriodo(1);
-            var grid = (SuperGridControl)typeof(ExportCalificacionExcelView).GetField("g_calificaciones", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+            var grid = (SuperGridControl)ScreensDTests.Field(view, "g_calificaciones");
             grid.PrimaryGrid.Rows.Cast<GridRow>().First(r => r.Tag is CursoMateria cm && cm.id == matematica.id).Cells[0].Value = true;
-            ClosingMessageBoxes(presenter.ExportFilesExcel);
+            ScreensBTests.ClosingMessageBoxes(presenter.ExportFilesExcel);
 
             string file = Path.Combine(UtilsFileInfo.OutputDir.FullName, "S PRIMEROA MAT");
             using (var package = new OfficeOpenXml.ExcelPackage(new FileInfo(file)))
@@ -489,7 +489,7 @@ namespace JALVIVIK.Tests
                     tree.Nodes[0].Expand();
                     tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => (string)n.Tag == folder);
                     Click(v, "cbAll");
-                    ClosingMessageBoxes(() => Click(v, "BtAdd"));
+                    ScreensBTests.ClosingMessageBoxes(() => Click(v, "BtAdd"));
                     v.Close();
                 })) { Presenter = centralizer }.Edit();
 
@@ -498,22 +498,6 @@ namespace JALVIVIK.Tests
                 form.Close();
             }
             Directory.Delete(folder, true);
-        }
-
-        /// <summary>
-        /// Runs an action that ends with a message box and closes the boxes it shows.
-        /// </summary>
-        private static void ClosingMessageBoxes(Action action)
-        {
-            using (var timer = new Timer { Interval = 200 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList()) box.Close();
-                };
-                timer.Start();
-                action();
-            }
         }
     }
 }

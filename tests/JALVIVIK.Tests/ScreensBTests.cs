@@ -160,7 +160,7 @@ namespace JALVIVIK.Tests
         /// Runs an action that may end with a message box (under Mono the exports' closing call to
         /// the Windows file explorer fails into one) and closes the boxes it shows.
         /// </summary>
-        private static void ClosingMessageBoxes(Action action)
+        internal static void ClosingMessageBoxes(Action action)
         {
             using (var timer = new Timer { Interval = 200 })
             {
@@ -378,7 +378,7 @@ namespace JALVIVIK.Tests
                 modules.MenuList.Add("Provision", new JALVIVIK.Modules.ProvisionModule.ProvisionMenu(modules));
                 main.ModuleHandler = modules;
                 main.LoadTabs();
-                var calendar = (DevComponents.DotNetBar.Schedule.CalendarView)Field(main, "calendarView1");
+                var calendar = (DevComponents.DotNetBar.Schedule.CalendarView)ScreensDTests.Field(main, "calendarView1");
                 var list = calendar.Controls.OfType<ListView>().Single();
 
                 // The calendar section, then "New appointment" of the calendar tab's add menu; the
@@ -418,8 +418,5 @@ namespace JALVIVIK.Tests
                 new Paths().RecentFiles.Remove(book);
             }
         }
-
-        private static object Field(object target, string name) =>
-            target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target);
     }
 }

@@ -109,7 +109,7 @@ namespace JALVIVIK.Tests
 
         private static Curso Course(string nivel) => RepositoryFactory.GetCursoRepository().GetAll().First(c => c.nivel.abreviatura == nivel);
 
-        private static object Field(object target, string name) =>
+        internal static object Field(object target, string name) =>
             target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
 
         /// <summary>
@@ -132,11 +132,6 @@ namespace JALVIVIK.Tests
             GridRow gridRow = (GridRow)control.Rows[row];
             gridRow[column].Value = value;
             gridRow.RowDirty = true;
-        }
-
-        private static string PdfText(string pdf)
-        {
-            return ControllersTests.PdfText(pdf, false);
         }
 
         private static DataTable Students(Curso curso) => AppBook.Get(AppBook.GetNameTableEstudiante(curso));
@@ -417,7 +412,7 @@ namespace JALVIVIK.Tests
 
             string pdf = presenter.GeneratePdf();
 
-            string text = PdfText(pdf);
+            string text = ControllersTests.PdfText(pdf, false);
             Assert.Contains("QUISPE", text);
             Assert.Contains("LISTA DE ESTUDIANTES", text);
         }

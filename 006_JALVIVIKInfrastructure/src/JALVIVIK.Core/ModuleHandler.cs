@@ -73,10 +73,10 @@ namespace JALVIVIK.Core
             string infrastructure = typeof(IModule).Assembly.GetName().Name;
             foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll"))
             {
-                AssemblyName name;
+                AssemblyName assemblyName;
                 try
                 {
-                    name = AssemblyName.GetAssemblyName(file);
+                    assemblyName = AssemblyName.GetAssemblyName(file);
                 }
                 catch (BadImageFormatException)
                 {
@@ -85,7 +85,7 @@ namespace JALVIVIK.Core
                 }
                 // Loaded by name, so that an assembly already loaded (or shadow-copied) is not
                 // loaded a second time with types of its own.
-                Assembly assembly = Assembly.Load(name);
+                Assembly assembly = Assembly.Load(assemblyName);
                 if (assembly.GetReferencedAssemblies().Any(name => name.Name == infrastructure))
                 {
                     yield return assembly;
