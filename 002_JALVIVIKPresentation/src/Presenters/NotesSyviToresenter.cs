@@ -1015,8 +1015,8 @@ namespace JALVIVIK.Presentation.Presenters
         }
 
         /// <summary>
-        /// Appends the requested number of blank criteria to each area, each with a fixed Value
-        /// string. Expressions are rebuilt once per area after all of that area's columns are
+        /// Appends the requested number of blank criteria to each area, each with its area's
+        /// score as Value. Expressions are rebuilt once per area after all of that area's columns are
         /// added. This path records no undo action.
         /// </summary>
         private void AddCriterio(CriterioCantidad criterio)
@@ -1079,7 +1079,7 @@ namespace JALVIVIK.Presentation.Presenters
             };
             column.ExtendedProperties.Add("GroupFirst", name);
             column.ExtendedProperties.Add("Alignment", "Center");
-            column.ExtendedProperties.Add("Value", value);
+            column.ExtendedProperties.Add("Value", listDimension.First(d => d.descripcion.StartsWith(name, StringComparison.OrdinalIgnoreCase)).puntaje.ToString());
             column.ExtendedProperties.Add("Visible", "true");
             column.ExtendedProperties.Add("DirectionVertical", "true");
             dataBook.Columns.Add(column);

@@ -129,29 +129,29 @@ namespace JALVIVIK.Presentation.Views
         /// <summary>
         /// Removing is refused when any dimension's selected amount is not strictly below its
         /// current count, so the first failing dimension shows its message and nothing is removed.
-        /// With a current count of 3, picking 3 is rejected and picking 2 is allowed; a count of 0
-        /// always rejects.
+        /// With a current count of 3, picking 3 is rejected and picking 2 is allowed; a dimension
+        /// with nothing picked is left alone.
         /// </summary>
         private void removeButton_Click(object sender, EventArgs e)
         {
             // int.Parse relies on the text boxes holding integers; they start as "0" and the count
             // setters only write int.ToString().
-            if (this.numericUpDown1.Value >= int.Parse(this.textBoxX1.Text))
+            if (this.numericUpDown1.Value > 0 && this.numericUpDown1.Value >= int.Parse(this.textBoxX1.Text))
             {
                 this.MessageError("Quitar cantidad al Ser", $"Cantidad seleccionada");
                 return;
             }
-            if (this.numericUpDown2.Value >= int.Parse(this.textBoxX2.Text))
+            if (this.numericUpDown2.Value > 0 && this.numericUpDown2.Value >= int.Parse(this.textBoxX2.Text))
             {
                 this.MessageError("Quitar cantidad al Saber", $"Cantidad seleccionada");
                 return;
             }
-            if (this.numericUpDown3.Value >= int.Parse(this.textBoxX3.Text))
+            if (this.numericUpDown3.Value > 0 && this.numericUpDown3.Value >= int.Parse(this.textBoxX3.Text))
             {
                 this.MessageError("Quitar cantidad al Hacer", $"Cantidad seleccionada");
                 return;
             }
-            if (this.numericUpDown4.Value >= int.Parse(this.textBoxX4.Text))
+            if (this.numericUpDown4.Value > 0 && this.numericUpDown4.Value >= int.Parse(this.textBoxX4.Text))
             {
                 this.MessageError("Quitar cantidad al Decidir", $"Cantidad seleccionada");
                 return;
