@@ -126,13 +126,12 @@ namespace JALVIVIK.Presentation.Views
             }
             
           
-            // Index is left at 0 on the new object, so the suffix above depends on Index values
-            // set elsewhere.
+            // The new object keeps its suffix as Index, so the next new row takes the one after.
             e.NewObject = new CriterioInicial()
             {
                 Descripcion = string.Empty,
                 Name = $"{key}{ilCount}",
-                Index = 0,
+                Index = ilCount,
                 Materia = Materias.First(p => p.abreviatura == key)
             };
         }
@@ -205,7 +204,7 @@ namespace JALVIVIK.Presentation.Views
             this.dataGridView1.Name = "dataGridView1";
             this.dataGridView1.Size = new Size(545, 350);
             this.dataGridView1.TabIndex = 28;
-            this.Criterio.DataPropertyName = "Criterio";
+            this.Criterio.DataPropertyName = "Descripcion";
             dataGridViewCellStyle1.Alignment = DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle1.WrapMode = DataGridViewTriState.True;
             this.Criterio.DefaultCellStyle = dataGridViewCellStyle1;
