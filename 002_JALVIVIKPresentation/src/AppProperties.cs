@@ -24,7 +24,7 @@ namespace JALVIVIK.Presentation
         public const string IsIndicativo = "IsIndicativo";
 
         // A criterion column's subject (the header it is grouped under) and that subject's heading.
-        public const string PrimaryKey = AppData.XDataName.GroupFirst;
+        public const string PrimaryKey = "espph_materia_abreviatura";
         public const string HeaderText = "HeaderText";
 
         // Fixed columns, which deleting criteria never removes.
