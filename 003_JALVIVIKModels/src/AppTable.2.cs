@@ -672,9 +672,11 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("requerido", "");
 
             // TotalTemas and Promedio are what the period's summary shows for the student; they are
-            // text, like the marks.
+            // text, like the marks. TotalTemas takes one of the period's valuation texts for the
+            // student's Promedio from a list.
             dataColumn = dt.Columns.Add("TotalTemas", typeof(string));
             dataColumn.Caption = "Total Temas";
+            dataColumn.ExtendedProperties.Add("IsListValue", "true");
             dataColumn.ExtendedProperties.Add("numerico", "");
             dataColumn.ExtendedProperties.Add("Seccion", "");
             dataColumn.ExtendedProperties.Add("tabla", "Nota");
