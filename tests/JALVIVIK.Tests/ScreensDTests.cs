@@ -438,9 +438,10 @@ namespace JALVIVIK.Tests
 
         /// <summary>
         /// An enrolment report as SIGED prints it for a school: per course, its level, shift,
-        /// grade and section above a ruled table of the enrolled students.
+        /// grade and section above a ruled table of the enrolled students: two of them, or the header
+        /// and rows given.
         /// </summary>
-        private static string SigedReport(params string[] paralelos)
+        private static string SigedReport(string[][] students, params string[] paralelos)
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".pdf");
             using (var pdf = new iText.Kernel.Pdf.PdfDocument(new iText.Kernel.Pdf.PdfWriter(path)))
@@ -449,8 +450,8 @@ namespace JALVIVIK.Tests
                 foreach (string paralelo in paralelos)
                 {
                     document.Add(new iText.Layout.Element.Paragraph("Nivel: PRIMARIA   Turno: MAÑANA   Grado: PRIMERO   Paralelo: " + paralelo));
-                    var table = new iText.Layout.Element.Table(new float[] { 25, 100, 70, 180, 60, 110, 90 });
-                    string[] cells = {
+                    var table = new iText.Layout.Element.Table(students == null ? new float[] { 25, 100, 70, 180, 60, 110, 90 } : students[0].Select(c => 65f).ToArray());
+                    string[] cells = students?.SelectMany(r => r).ToArray() ?? new[] {
                         "Nº", "Código RUDE", "Carnet", "Apellidos y Nombres", "Género", "Fecha de Nacimiento", "Matrícula",
                         "1", "80730001" + paralelo + "01", "1234567", "MAMANI QUISPE ROSA", "F", "03/04/2019", "EFECTIVO",
                         "2", "80730001" + paralelo + "02", "", "CHOQUE APAZA PEDRO", "M", "15/10/2018", "NUEVO" };
@@ -467,7 +468,7 @@ namespace JALVIVIK.Tests
         public void TheStudentsOfASigedReportChosenInThePdfImportFillTheStudentPage()
         {
             StudentSyviToresenter presenter = OpenStudents(Course("P"), out StudentControl control);
-            string report = SigedReport("A", "B");
+            string report = SigedReport(null, "A", "B");
             var service = new JALVIVIK.Controls.Unre.Siged.FiliationProcessService(
                 new JALVIVIK.Packages.Camelot.TableExtraction.PdfTableExtractionService().ExtractTables(report));
 
@@ -482,6 +483,28 @@ namespace JALVIVIK.Tests
             Assert.Equal("F", rosa["genero"]);
             Assert.Equal(new DateTime(2019, 4, 3), rosa["nacimiento"]);
             Assert.Equal(2, Students(Course("P")).Rows.Count);
+            File.Delete(report);
+        }
+
+        [Fact]
+        public void ASigedReportWithSurnameAndNameColumnsFillsEachFromItsOwnCell()
+        {
+            StudentSyviToresenter presenter = OpenStudents(Course("S"), out StudentControl control);
+            string report = SigedReport(new[] {
+                new[] { "Nro", "Código RUDE", "Carnet", "Ap. Paterno", "Ap. Materno", "Nombres", "Género", "Fecha Nacimiento", "País", "Estado Matrícula" },
+                new[] { "1", "8073000201", "7654321", "FLORES", "", "MARIA LUZ", "F", "21/06/2010", "BOLIVIA", "EFECTIVO" },
+                new[] { "2", "8073000202", "", "DE LA CRUZ", "MAMANI", "JUAN", "M", "02/02/2011", "BOLIVIA", "NUEVO" } }, "A");
+            var service = new JALVIVIK.Controls.Unre.Siged.FiliationProcessService(
+                new JALVIVIK.Packages.Camelot.TableExtraction.PdfTableExtractionService().ExtractTables(report));
+
+            presenter.ImportSigedPdf();
+            ImportSigedPdfView view = Application.OpenForms.OfType<ImportSigedPdfView>().Single();
+            Assert.True(view.LoadData(service.GetStudents()));
+            view.Close();
+            presenter.SaveData();
+
+            var names = Students(Course("S")).Rows.Cast<DataRow>().Select(r => string.Join("|", r["Paterno"], r["Materno"], r["Nombres"]));
+            Assert.Equal(new[] { "FLORES||MARIA LUZ", "DE LA CRUZ|MAMANI|JUAN" }, names);
             File.Delete(report);
         }
 

@@ -121,15 +121,11 @@ namespace JALVIVIK.Controls.Unre.Siged
                 string rude = Cell(row, columns, "RUDE");
                 if (string.IsNullOrEmpty(rude) || !rude.Any(char.IsDigit))
                     continue;
-                string nombre = columns.ContainsKey("NOMBRE") && !columns.ContainsKey("PATERNO")
-                    ? Cell(row, columns, "NOMBRE")
-                    : string.Join(" ", new[] { Cell(row, columns, "PATERNO"), Cell(row, columns, "MATERNO"), Cell(row, columns, "NOMBRE") }.Where(n => n.Length > 0));
-                students.Add(new EstudianteInscrito
+                var student = new EstudianteInscrito
                 {
                     No = Cell(row, columns, "NRO"),
                     CodigoRude = rude,
                     Carnet = Cell(row, columns, "CARNET"),
-                    NombreCompleto = nombre,
                     Genero = Cell(row, columns, "GENERO"),
                     FechaNacimiento = Cell(row, columns, "NACIMIENTO"),
                     Pais = Cell(row, columns, "PAIS"),
@@ -137,7 +133,18 @@ namespace JALVIVIK.Controls.Unre.Siged
                     Provincia = Cell(row, columns, "PROVINCIA"),
                     Localidad = Cell(row, columns, "LOCALIDAD"),
                     Matricula = Cell(row, columns, "MATRICULA")
-                });
+                };
+                // Surnames and names in their own columns are taken cell by cell; a single name
+                // column is split by its words.
+                if (columns.ContainsKey("PATERNO"))
+                {
+                    student.Paterno = Cell(row, columns, "PATERNO");
+                    student.Materno = Cell(row, columns, "MATERNO");
+                    student.Nombres = Cell(row, columns, "NOMBRE");
+                }
+                else
+                    student.NombreCompleto = Cell(row, columns, "NOMBRE");
+                students.Add(student);
             }
             return students;
         }

@@ -67,11 +67,11 @@ namespace JALVIVIK.Models.DataModels
             }
         }
         /// <summary>
-        /// These three are read-only and are set only by assigning NombreCompleto.
+        /// Assigning NombreCompleto sets these three too.
         /// </summary>
-        public string Paterno { get { return paterno; } }
-        public string Materno { get { return materno; } }
-        public string Nombres { get { return nombres; } }
+        public string Paterno { get { return paterno; } set { paterno = value; } }
+        public string Materno { get { return materno; } set { materno = value; } }
+        public string Nombres { get { return nombres; } set { nombres = value; } }
         public string Genero
         {
             get { return genero; }
