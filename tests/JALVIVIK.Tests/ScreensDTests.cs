@@ -28,19 +28,8 @@ namespace JALVIVIK.Tests
     /// </summary>
     public class ScreensDTests : IDisposable, IClassFixture<SettingsHostFixture>
     {
-        private class Messages : IMessageService
-        {
-            public readonly List<string> Shown = new List<string>();
-
-            public void ShowMessage(string message) => Shown.Add(message);
-
-            public void ShowError(string message) => Shown.Add(message);
-
-            public void ShowMessageOpen(string message) => Shown.Add(message);
-        }
-
         private readonly string book = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".database");
-        private readonly Messages messages = new Messages();
+        private readonly UserSteps.Messages messages = new UserSteps.Messages();
         private readonly MainView main;
         private readonly SettingsHostFixture hosts;
 
@@ -168,23 +157,7 @@ namespace JALVIVIK.Tests
             Assert.NotNull(AppBook.Get(AppBook.GetNameTableAsistenciaAuxiliar(primaria, 1)).Rows.Find("PIAPRA002"));
         }
 
-        /// <summary>
-        /// Runs the user's part of a dialog the code under test opens by itself, once it shows.
-        /// </summary>
-        private static void WhenOpen<T>(Action<T> user) where T : Form
-        {
-            EventHandler idle = null;
-            idle = (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form != null)
-                {
-                    Application.Idle -= idle;
-                    user(form);
-                }
-            };
-            Application.Idle += idle;
-        }
+        private static void WhenOpen<T>(Action<T> user) where T : Form => UserSteps.WhenOpen(user);
 
         /// <summary>
         /// A left click on the row's header, on the page shown in a window.
@@ -548,23 +521,7 @@ namespace JALVIVIK.Tests
             return cell;
         }
 
-        /// <summary>
-        /// Answers the next message box the code under test asks.
-        /// </summary>
-        private static void Answer(DialogResult answer)
-        {
-            EventHandler idle = null;
-            idle = (s, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name.Contains("MessageBox"));
-                if (box != null)
-                {
-                    Application.Idle -= idle;
-                    box.DialogResult = answer;
-                }
-            };
-            Application.Idle += idle;
-        }
+        private static void Answer(DialogResult answer) => UserSteps.Answer(answer);
 
         [Fact]
         public void AnEditOnAStudentPageIsUndoneByTheMainWindowsUndoButton()
