@@ -462,20 +462,24 @@ namespace JALVIVIK.Tests
         [Fact]
         public void ASigedReportWithSurnameAndNameColumnsFillsEachFromItsOwnCell()
         {
-            StudentSyviToresenter presenter = OpenStudents(Course("S"), out StudentControl control);
             string report = SigedReport(new[] {
                 new[] { "Nro", "Código RUDE", "Carnet", "Ap. Paterno", "Ap. Materno", "Nombres", "Género", "Fecha Nacimiento", "País", "Estado Matrícula" },
                 new[] { "1", "8073000201", "7654321", "FLORES", "", "MARIA LUZ", "F", "21/06/2010", "BOLIVIA", "EFECTIVO" },
                 new[] { "2", "8073000202", "", "DE LA CRUZ", "MAMANI", "JUAN", "M", "02/02/2011", "BOLIVIA", "NUEVO" } }, "A");
-            var service = new JALVIVIK.Controls.Unre.Siged.FiliationProcessService(
-                new JALVIVIK.Packages.Camelot.TableExtraction.PdfTableExtractionService().ExtractTables(report));
+            OpenFromTree("S");
 
-            presenter.ImportSigedPdf();
+            // The ribbon's SIGED PDF import, its Buscar answered with the report, the report's
+            // section chosen in its tree, Importar.
+            ((Powersoft.Controls.Ribbon.PowersoftRibbonGroupButton)Field(main, "powersoftRibbonGroupButton49")).PerformClick();
             ImportSigedPdfView view = Application.OpenForms.OfType<ImportSigedPdfView>().Single();
-            Assert.True(view.LoadData(service.GetStudents()));
-            view.Close();
-            presenter.SaveData();
+            UserSteps.AnswerFileDialog(report);
+            ScreensBTests.ClosingMessageBoxes(() => Click(view, "btnBuscarArchivo_Click"));
+            var sections = (TreeView)Field(view, "tvwFiliaciones");
+            sections.SelectedNode = sections.Nodes[0].Nodes[0].Nodes[0].Nodes[0];
+            ScreensBTests.ClosingMessageBoxes(() => Click(view, "btnDone_Click"));
+            ((StudentSyviToresenter)main.ActivePageEstudiante.Tag).SaveData();
 
+            Assert.False(view.Visible);
             var names = Students(Course("S")).Rows.Cast<DataRow>().Select(r => string.Join("|", r["Paterno"], r["Materno"], r["Nombres"]));
             Assert.Equal(new[] { "FLORES||MARIA LUZ", "DE LA CRUZ|MAMANI|JUAN" }, names);
             File.Delete(report);
@@ -523,9 +527,9 @@ namespace JALVIVIK.Tests
 
         /// <summary>
         /// The student page of a course opened as a double click on its node in the students tree
-        /// opens it, and an edit of one of its cells made as the grid's editor makes it.
+        /// opens it.
         /// </summary>
-        private GridCell EditFromTree(string nivel, string column, object value)
+        private StudentControl OpenFromTree(string nivel)
         {
             main.NavigatorMenu.SelectedIndex = 2;
             var tree = (TreeView)Field(main, "powersoftTreeView1");
@@ -533,7 +537,16 @@ namespace JALVIVIK.Tests
             tree.SelectedNode = node;
             main.GetType().GetMethod("CourseNode_MouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(main, new object[] { tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) });
-            StudentControl control = main.ActivePageEstudiante.Controls.OfType<StudentControl>().Single();
+            return main.ActivePageEstudiante.Controls.OfType<StudentControl>().Single();
+        }
+
+        /// <summary>
+        /// An edit of a cell of the course's student page, opened from the tree, made as the grid's
+        /// editor makes it.
+        /// </summary>
+        private GridCell EditFromTree(string nivel, string column, object value)
+        {
+            StudentControl control = OpenFromTree(nivel);
             SuperGridControl grid = (SuperGridControl)Field(control, "superGridControl1");
             GridCell cell = ((GridRow)control.Rows[0])[column];
             var edit = new GridEditEventArgs(grid.PrimaryGrid, cell, null);
