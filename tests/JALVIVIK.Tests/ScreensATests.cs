@@ -172,7 +172,7 @@ namespace JALVIVIK.Tests
         /// <summary>
         /// Clicks a page's tab.
         /// </summary>
-        private static void Select(Powersoft.Controls.Navigator.PowersoftPage page)
+        internal static void Select(Powersoft.Controls.Navigator.PowersoftPage page)
         {
             Control navigator = page.Parent;
             while (!(navigator is Powersoft.Controls.Navigator.PowersoftNavigator)) navigator = navigator.Parent;
