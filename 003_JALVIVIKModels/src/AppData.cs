@@ -376,7 +376,7 @@ namespace JALVIVIK.Models
         };
 
         /// <summary>
-        /// Keys are the level abbreviations, the same ones GetMaterias compares with ("S").
+        /// Keys are the level abbreviations, the same ones GetMaterias compares with.
         /// </summary>
         private static readonly Dictionary<string, string> _nivel = new Dictionary<string, string>()
         {
@@ -463,8 +463,8 @@ namespace JALVIVIK.Models
         #endregion
 
         /// <summary>
-        /// Subjects for a course: only rows with Nivel "S" are kept, whatever level the course
-        /// itself has. A row with an empty or blank Grade applies to every grade. Throws if
+        /// Subjects for a course: the rows of the course's own level. A row with an empty or
+        /// blank Grade applies to every grade. Throws if
         /// Classes has not been assigned, or if filter, its nivel or abreviatura is null.
         /// </summary>
         public static List<Materia> GetMaterias(Curso filter)
@@ -480,7 +480,7 @@ namespace JALVIVIK.Models
             // A row without Bth matches whether the unit is tecnico or not; a Bth row only when it
             // is.
             var materias = _classes.Where(m => ((m.Grade == filter.grado || string.IsNullOrWhiteSpace(m.Grade))
-                                               && m.Nivel.Equals("S")
+                                               && m.Nivel.Equals(filter.nivel.abreviatura)
                                                && (!m.Bth || VT)))
                 .Select(m => m.materia)
                 .ToList();
