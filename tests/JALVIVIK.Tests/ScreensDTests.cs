@@ -28,19 +28,8 @@ namespace JALVIVIK.Tests
     /// </summary>
     public class ScreensDTests : IDisposable, IClassFixture<SettingsHostFixture>
     {
-        private class Messages : IMessageService
-        {
-            public readonly List<string> Shown = new List<string>();
-
-            public void ShowMessage(string message) => Shown.Add(message);
-
-            public void ShowError(string message) => Shown.Add(message);
-
-            public void ShowMessageOpen(string message) => Shown.Add(message);
-        }
-
         private readonly string book = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".database");
-        private readonly Messages messages = new Messages();
+        private readonly UserSteps.Messages messages = new UserSteps.Messages();
         private readonly MainView main;
         private readonly SettingsHostFixture hosts;
 
@@ -168,23 +157,7 @@ namespace JALVIVIK.Tests
             Assert.NotNull(AppBook.Get(AppBook.GetNameTableAsistenciaAuxiliar(primaria, 1)).Rows.Find("PIAPRA002"));
         }
 
-        /// <summary>
-        /// Runs the user's part of a dialog the code under test opens by itself, once it shows.
-        /// </summary>
-        private static void WhenOpen<T>(Action<T> user) where T : Form
-        {
-            EventHandler idle = null;
-            idle = (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form != null)
-                {
-                    Application.Idle -= idle;
-                    user(form);
-                }
-            };
-            Application.Idle += idle;
-        }
+        private static void WhenOpen<T>(Action<T> user) where T : Form => UserSteps.WhenOpen(user);
 
         /// <summary>
         /// A left click on the row's header, on the page shown in a window.
@@ -438,9 +411,10 @@ namespace JALVIVIK.Tests
 
         /// <summary>
         /// An enrolment report as SIGED prints it for a school: per course, its level, shift,
-        /// grade and section above a ruled table of the enrolled students.
+        /// grade and section above a ruled table of the enrolled students: two of them, or the header
+        /// and rows given.
         /// </summary>
-        private static string SigedReport(params string[] paralelos)
+        private static string SigedReport(string[][] students, params string[] paralelos)
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".pdf");
             using (var pdf = new iText.Kernel.Pdf.PdfDocument(new iText.Kernel.Pdf.PdfWriter(path)))
@@ -449,8 +423,8 @@ namespace JALVIVIK.Tests
                 foreach (string paralelo in paralelos)
                 {
                     document.Add(new iText.Layout.Element.Paragraph("Nivel: PRIMARIA   Turno: MAÑANA   Grado: PRIMERO   Paralelo: " + paralelo));
-                    var table = new iText.Layout.Element.Table(new float[] { 25, 100, 70, 180, 60, 110, 90 });
-                    string[] cells = {
+                    var table = new iText.Layout.Element.Table(students == null ? new float[] { 25, 100, 70, 180, 60, 110, 90 } : students[0].Select(c => 65f).ToArray());
+                    string[] cells = students?.SelectMany(r => r).ToArray() ?? new[] {
                         "Nº", "Código RUDE", "Carnet", "Apellidos y Nombres", "Género", "Fecha de Nacimiento", "Matrícula",
                         "1", "80730001" + paralelo + "01", "1234567", "MAMANI QUISPE ROSA", "F", "03/04/2019", "EFECTIVO",
                         "2", "80730001" + paralelo + "02", "", "CHOQUE APAZA PEDRO", "M", "15/10/2018", "NUEVO" };
@@ -467,7 +441,7 @@ namespace JALVIVIK.Tests
         public void TheStudentsOfASigedReportChosenInThePdfImportFillTheStudentPage()
         {
             StudentSyviToresenter presenter = OpenStudents(Course("P"), out StudentControl control);
-            string report = SigedReport("A", "B");
+            string report = SigedReport(null, "A", "B");
             var service = new JALVIVIK.Controls.Unre.Siged.FiliationProcessService(
                 new JALVIVIK.Packages.Camelot.TableExtraction.PdfTableExtractionService().ExtractTables(report));
 
@@ -482,6 +456,32 @@ namespace JALVIVIK.Tests
             Assert.Equal("F", rosa["genero"]);
             Assert.Equal(new DateTime(2019, 4, 3), rosa["nacimiento"]);
             Assert.Equal(2, Students(Course("P")).Rows.Count);
+            File.Delete(report);
+        }
+
+        [Fact]
+        public void ASigedReportWithSurnameAndNameColumnsFillsEachFromItsOwnCell()
+        {
+            string report = SigedReport(new[] {
+                new[] { "Nro", "Código RUDE", "Carnet", "Ap. Paterno", "Ap. Materno", "Nombres", "Género", "Fecha Nacimiento", "País", "Estado Matrícula" },
+                new[] { "1", "8073000201", "7654321", "FLORES", "", "MARIA LUZ", "F", "21/06/2010", "BOLIVIA", "EFECTIVO" },
+                new[] { "2", "8073000202", "", "DE LA CRUZ", "MAMANI", "JUAN", "M", "02/02/2011", "BOLIVIA", "NUEVO" } }, "A");
+            OpenFromTree("S");
+
+            // The ribbon's SIGED PDF import, its Buscar answered with the report, the report's
+            // section chosen in its tree, Importar.
+            ((Powersoft.Controls.Ribbon.PowersoftRibbonGroupButton)Field(main, "powersoftRibbonGroupButton49")).PerformClick();
+            ImportSigedPdfView view = Application.OpenForms.OfType<ImportSigedPdfView>().Single();
+            UserSteps.AnswerFileDialog(report);
+            ScreensBTests.ClosingMessageBoxes(() => Click(view, "btnBuscarArchivo_Click"));
+            var sections = (TreeView)Field(view, "tvwFiliaciones");
+            sections.SelectedNode = sections.Nodes[0].Nodes[0].Nodes[0].Nodes[0];
+            ScreensBTests.ClosingMessageBoxes(() => Click(view, "btnDone_Click"));
+            ((StudentSyviToresenter)main.ActivePageEstudiante.Tag).SaveData();
+
+            Assert.False(view.Visible);
+            var names = Students(Course("S")).Rows.Cast<DataRow>().Select(r => string.Join("|", r["Paterno"], r["Materno"], r["Nombres"]));
+            Assert.Equal(new[] { "FLORES||MARIA LUZ", "DE LA CRUZ|MAMANI|JUAN" }, names);
             File.Delete(report);
         }
 
@@ -527,9 +527,9 @@ namespace JALVIVIK.Tests
 
         /// <summary>
         /// The student page of a course opened as a double click on its node in the students tree
-        /// opens it, and an edit of one of its cells made as the grid's editor makes it.
+        /// opens it.
         /// </summary>
-        private GridCell EditFromTree(string nivel, string column, object value)
+        private StudentControl OpenFromTree(string nivel)
         {
             main.NavigatorMenu.SelectedIndex = 2;
             var tree = (TreeView)Field(main, "powersoftTreeView1");
@@ -537,7 +537,16 @@ namespace JALVIVIK.Tests
             tree.SelectedNode = node;
             main.GetType().GetMethod("CourseNode_MouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(main, new object[] { tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) });
-            StudentControl control = main.ActivePageEstudiante.Controls.OfType<StudentControl>().Single();
+            return main.ActivePageEstudiante.Controls.OfType<StudentControl>().Single();
+        }
+
+        /// <summary>
+        /// An edit of a cell of the course's student page, opened from the tree, made as the grid's
+        /// editor makes it.
+        /// </summary>
+        private GridCell EditFromTree(string nivel, string column, object value)
+        {
+            StudentControl control = OpenFromTree(nivel);
             SuperGridControl grid = (SuperGridControl)Field(control, "superGridControl1");
             GridCell cell = ((GridRow)control.Rows[0])[column];
             var edit = new GridEditEventArgs(grid.PrimaryGrid, cell, null);
@@ -548,23 +557,7 @@ namespace JALVIVIK.Tests
             return cell;
         }
 
-        /// <summary>
-        /// Answers the next message box the code under test asks.
-        /// </summary>
-        private static void Answer(DialogResult answer)
-        {
-            EventHandler idle = null;
-            idle = (s, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name.Contains("MessageBox"));
-                if (box != null)
-                {
-                    Application.Idle -= idle;
-                    box.DialogResult = answer;
-                }
-            };
-            Application.Idle += idle;
-        }
+        private static void Answer(DialogResult answer) => UserSteps.Answer(answer);
 
         [Fact]
         public void AnEditOnAStudentPageIsUndoneByTheMainWindowsUndoButton()
