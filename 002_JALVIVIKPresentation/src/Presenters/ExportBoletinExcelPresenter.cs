@@ -95,7 +95,7 @@ namespace JALVIVIK.Presentation.Presenters
                     {
                         // ':' in the subject abbreviation becomes a space because Windows file
                         // names cannot contain it.
-                        var name = string.Format("Bol_Prom_Dimensiones {0}_{1}_{2}", curso.curso.grado, curso.curso.paralelo, curso.materia.abreviatura.Replace(':', ' '));
+                        var name = string.Format("Bol_Prom_Dimensiones {0}_{1}_{2}.xlsx", curso.curso.grado, curso.curso.paralelo, curso.materia.abreviatura.Replace(':', ' '));
                         var cursosConPromedio = Convertir(curso);
                         if (cursosConPromedio != null)
                         {
@@ -115,7 +115,7 @@ namespace JALVIVIK.Presentation.Presenters
                 {
                     foreach (var curso in _view.SelectedCursoMaterias)
                     {
-                        var name = string.Format("Boletin de Notas {0}_{1}_{2}", curso.curso.grado, curso.curso.paralelo, curso.materia.abreviatura.Replace(':', ' '));
+                        var name = string.Format("Boletin de Notas {0}_{1}_{2}.xlsx", curso.curso.grado, curso.curso.paralelo, curso.materia.abreviatura.Replace(':', ' '));
                         var cursos = Convertir2(curso);
                         if (cursos != null)
                         {
@@ -184,7 +184,7 @@ namespace JALVIVIK.Presentation.Presenters
             var tableEstudiante = AppBook.Get(AppBook.GetNameTableEstudiante(curso.curso));
 
             var tableBoletin = AppBook.Get(nameTableBoletin);
-            tableBoletin.DefaultView.Sort = "apellidoPaterno ASC, apellidoMaterno ASC, nombres ASC";
+            tableBoletin.DefaultView.Sort = "Apellidos ASC, Nombres ASC";
 
             foreach (DataRow row in tableBoletin.DefaultView.ToTable().Rows)
             {
