@@ -90,9 +90,7 @@ namespace JALVIVIK.Presentation.Presenters
                         var fileName = UtilsFileInfo.GetFileInfo(string.Format("Centralizador_del_periodo_{0}.xlsx",
                                 _view.SelectPeriodo.id),true)
                             .FullName;
-                        // The generator gets the logo as the file name "logo_ue_vector02.png",
-                        // separate from the two images downloaded into each model.
-                        new CentralizadoresXlGenerator(models, "logo_ue_vector02.png").SaveToFile(fileName);
+                        new CentralizadoresXlGenerator(models, "Centralizadores").SaveToFile(fileName);
                     }
                 }
                 else
@@ -224,7 +222,7 @@ namespace JALVIVIK.Presentation.Presenters
                     Table = tableNota.XlTableCentralizerInicial(),
                     NameSheet = cm.GetNameWorksheet()
                 };
-                new CentralizadorInicialXlGenerator(model, "logo_ue_vector02.png").SaveToFile(fileName);
+                new CentralizadorInicialXlGenerator(model, "Centralizadores - Inicial").SaveToFile(fileName);
                 return fileName;
             }
             catch (Exception e)
@@ -265,7 +263,7 @@ namespace JALVIVIK.Presentation.Presenters
                     Table = tableNota.XlTableCentralizer(),
                     NameSheet = cm.GetNameWorksheet()
                 };
-                new CentralizadorXlGenerator(model, "logo_ue_vector02.png").SaveToFile(fileName);
+                new CentralizadorXlGenerator(model, "Centralizador").SaveToFile(fileName);
                 return fileName;
             }
             catch (Exception e)
