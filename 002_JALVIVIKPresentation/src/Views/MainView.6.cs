@@ -484,7 +484,7 @@ namespace JALVIVIK.Presentation.Views
                 string newDir = System.IO.Path.GetTempPath();
                 string newFilename = "Lista-de-estudiantes-y-de-asistencias-";
                 DateTime hoy = DateTime.Now;
-                newFilename += hoy.ToString("dd/MM/yyyy") + ".xlsx";
+                newFilename += hoy.ToString("yyyy_MM_dd") + ".xlsx";
                 string sFileName = System.IO.Path.Combine(newDir, newFilename);
 
                 // The collected sheet list and the fixed "B3" argument go to the attendance
@@ -608,7 +608,7 @@ namespace JALVIVIK.Presentation.Views
                 string newDir = System.IO.Path.GetTempPath();
                 string newFilename = "Lista-de-estudiantes-y-de-asistencias-";
                 DateTime hoy = DateTime.Now;
-                newFilename += hoy.ToString("dd/MM/yyyy") + ".xlsx";
+                newFilename += hoy.ToString("yyyy_MM_dd") + ".xlsx";
                 string sFileName = System.IO.Path.Combine(newDir, newFilename);
                 
                 // The grade generator receives the sheets with its own fixed "F4" argument; any
