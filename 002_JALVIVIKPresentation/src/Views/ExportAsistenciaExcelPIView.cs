@@ -292,13 +292,13 @@ namespace JALVIVIK.Presentation.Views
             btnSalir.Size = new Size(80, 25);
             btnSalir.TabIndex = 9;
             btnSalir.Values.Text = "Salir";
-            btnSalir.Click += new EventHandler(btnGenerar_Click);
+            btnSalir.Click += new EventHandler(btnSalir_Click);
             btnGenerar.Location = new Point(786, 404);
             btnGenerar.Name = "btnGenerar";
             btnGenerar.Size = new Size(80, 25);
             btnGenerar.TabIndex = 8;
             btnGenerar.Values.Text = "Generar";
-            btnGenerar.Click += new EventHandler(btnSalir_Click);
+            btnGenerar.Click += new EventHandler(btnGenerar_Click);
             chkMarcarTodo.AutoSize = true;
             chkMarcarTodo.Location = new Point(5, 398);
             chkMarcarTodo.Name = "chkMarcarTodo";
