@@ -443,7 +443,7 @@ namespace JALVIVIK.Tests
             grid.PrimaryGrid.Rows.Cast<GridRow>().First(r => r.Tag is CursoMateria cm && cm.id == matematica.id).Cells[0].Value = true;
             ScreensBTests.ClosingMessageBoxes(presenter.ExportFilesExcel);
 
-            string file = Path.Combine(UtilsFileInfo.OutputDir.FullName, "S PRIMEROA MAT");
+            string file = Path.Combine(UtilsFileInfo.OutputDir.FullName, "S PRIMEROA MAT.xlsx");
             using (var package = new OfficeOpenXml.ExcelPackage(new FileInfo(file)))
             {
                 var sheet = package.Workbook.Worksheets["EVALUACIONES"];

@@ -353,7 +353,7 @@ namespace JALVIVIK.Tests
             typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(all, new object[] { EventArgs.Empty });
             Assert.Equal(new[] { primaria.id }, view.Selected.Select(c => c.id));
             string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Trabajo-" + DateTime.Now.Year,
-                "ANA ROJAS-" + AppData.NameMeses[mes], "P_PRIMEROA");
+                "ANA ROJAS-" + AppData.NameMeses[mes], "P_PRIMEROA.xlsx");
             File.Delete(file);
             ClosingMessageBoxes(presenter.ExportFilesExcel);
 

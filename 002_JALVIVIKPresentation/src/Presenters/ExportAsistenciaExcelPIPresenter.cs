@@ -125,8 +125,8 @@ namespace JALVIVIK.Presentation.Presenters
                     foreach (var curso in _view.Selected)
                     {
                         // File name is level abbreviation, then grade and section, e.g. level "P",
-                        // grade 3, section "A" gives "P_3A".
-                        var fileName = string.Format("{0}_{1}{2}", curso.nivel.abreviatura, curso.grado,
+                        // grade 3, section "A" gives "P_3A.xlsx".
+                        var fileName = string.Format("{0}_{1}{2}.xlsx", curso.nivel.abreviatura, curso.grado,
                             curso.paralelo);
                         var path = AppBook.GetNameTableAsistencia(curso,
                             _view.SelectMes.Id);

@@ -104,7 +104,7 @@ namespace JALVIVIK.Presentation.Presenters
                         // Colons in the subject abbreviation become spaces because Windows file
                         // names cannot contain ':'.
                         var fileName =
-                            $"{cursoMateria.curso.nivel.abreviatura}_{cursoMateria.curso.grado}{cursoMateria.curso.paralelo}{cursoMateria.materia.abreviatura.Replace(':',' ')}";
+                            $"{cursoMateria.curso.nivel.abreviatura}_{cursoMateria.curso.grado}{cursoMateria.curso.paralelo}{cursoMateria.materia.abreviatura.Replace(':',' ')}.xlsx";
                         var path = AppBook.GetNameTableAsistencia(cursoMateria,
                             _view.SelectPeriodo.id);
                         var totales = new CuadroAsistencia();

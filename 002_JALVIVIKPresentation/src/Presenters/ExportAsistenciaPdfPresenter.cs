@@ -110,8 +110,8 @@ namespace JALVIVIK.Presentation.Presenters
                         Convertir(pdfsModel.Cuadros, _view.SelectPeriodo.id, _view.SelectedCursoMaterias);
 
                         // One file holds all courses and is named by period only, for example
-                        // Reg_Asistencias2 for period 2.
-                        var temp = UtilsFileInfo.GetFileInfo(string.Format("Reg_Asistencias{0}", _view.SelectPeriodo.id), true).FullName;
+                        // Reg_Asistencias2.pdf for period 2.
+                        var temp = UtilsFileInfo.GetFileInfo(string.Format("Reg_Asistencias{0}.pdf", _view.SelectPeriodo.id), true).FullName;
                         if (AppData.Parametros.UseNewReportPdf)
                             new RegistroAsistenciasDocument(pdfsModel).GeneratePdf(temp);
                         else
@@ -215,7 +215,7 @@ namespace JALVIVIK.Presentation.Presenters
                 // The name is built from level abbreviation, grade, parallel and subject
                 // abbreviation; ':' is replaced with a space because Windows file names cannot
                 // contain it.
-                var temp = UtilsFileInfo.GetFileInfo(string.Format("Reg_Asistencias_{0}_{1}_{2}_{3}", curso.curso.nivel.abreviatura, curso.curso.grado, curso.curso.paralelo,
+                var temp = UtilsFileInfo.GetFileInfo(string.Format("Reg_Asistencias_{0}_{1}_{2}_{3}.pdf", curso.curso.nivel.abreviatura, curso.curso.grado, curso.curso.paralelo,
                     curso.materia.abreviatura.Replace(':', ' ')), true).FullName;
                 var nameTable = AppBook.GetNameTableAsistencia(curso, _view.SelectPeriodo.id);
                 var table = AppBook.Get(nameTable);

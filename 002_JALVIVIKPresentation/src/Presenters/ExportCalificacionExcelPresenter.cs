@@ -127,9 +127,9 @@ namespace JALVIVIK.Presentation.Presenters
                     {
                         if (value.curso.nivel.abreviatura.Equals("I"))
                         {
-                            // Inicial sheet names carry only level, grade and parallel, e.g. level
-                            // "I", grade 2 and parallel "A" give "I 2A".
-                            var nameSheet = String.Format("{0} {1}{2}", value.curso.nivel.abreviatura,
+                            // Inicial workbook names carry only level, grade and parallel, e.g. level
+                            // "I", grade 2 and parallel "A" give "I 2A.xlsx".
+                            var nameSheet = String.Format("{0} {1}{2}.xlsx", value.curso.nivel.abreviatura,
                                 value.curso.grado, value.curso.paralelo);
                             var nameTable = AppBook.GetNameTableCalificacion(value.curso, _view.SelectPeriodo.id);
                             using (var wok = new CalificacionInicialExcel(nameSheet))
@@ -144,10 +144,10 @@ namespace JALVIVIK.Presentation.Presenters
                         }
                         else
                         {
-                            // Other sheet names add the subject abbreviation with colons turned
+                            // Other workbook names add the subject abbreviation with colons turned
                             // into spaces, so level "P", grade 3, parallel "B" and subject "MAT:1"
-                            // give "P 3B MAT 1".
-                            var nameSheet = String.Format("{0} {1}{2} {3}", value.curso.nivel.abreviatura,
+                            // give "P 3B MAT 1.xlsx".
+                            var nameSheet = String.Format("{0} {1}{2} {3}.xlsx", value.curso.nivel.abreviatura,
                                 value.curso.grado, value.curso.paralelo, (value.materia.abreviatura).Replace(':', ' '));
                             var nameTable = AppBook.GetNameTableCalificacion(value, _view.SelectPeriodo.id);
                             using (var wok = new CalificacionExcel(nameSheet))
