@@ -245,6 +245,17 @@ namespace JALVIVIK.Tests
             return Main.ActivePageRegistro.Controls[0];
         }
 
+        /// <summary>
+        /// The attendance book page of a course (of a secondary course, of its subject), opened
+        /// from the attendance tree.
+        /// </summary>
+        public Control OpenAttendance(Curso curso, string subject = null)
+        {
+            Section(Attendance);
+            DoubleClick("materiasTreeViewAsistencia", "AssistanceNode_MouseClick", t => t is CursoMateria c && c.curso.id == curso.id && (subject == null || c.materia.abreviatura == subject));
+            return Main.ActivePageAsistencia.Controls[0];
+        }
+
         /// <summary>The grid a page shows (of a page with tabs, the selected tab's).</summary>
         public static SuperGridControl Grid(Control page) =>
             Controls(page).OfType<SuperGridControl>().First(g => g.Visible);
@@ -259,6 +270,9 @@ namespace JALVIVIK.Tests
             DataGridView view = grid.Controls.OfType<DataGridView>().First();
             if (!(bool)view.GetType().GetMethod("BeginEditing").Invoke(view, new object[] { cell, text }))
                 throw new InvalidOperationException("The cell " + column + " of row " + row + " does not open its editor.");
+            // A number editor opens with the first key alone; the other keys follow into it.
+            if (Field(view, "editorControl") is TextBoxBase editor && editor.TextLength < text.Length)
+                editor.AppendText(text.Substring(editor.TextLength));
             view.GetType().GetMethod("CommitEdit", System.Type.EmptyTypes).Invoke(view, null);
         }
 

@@ -1,0 +1,235 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevComponents.DotNetBar.SuperGrid;
+using JALVIVIK.Infrastructure;
+using JALVIVIK.Models;
+using JALVIVIK.Models.DataModels;
+using JALVIVIK.Presentation.Views;
+using OfficeOpenXml;
+using Powersoft.Controls.Navigator;
+using Xunit;
+
+namespace JALVIVIK.Tests
+{
+    /// <summary>
+    /// The exports of one book made from the program's start, each driven through its dialog and
+    /// its file read back.
+    /// </summary>
+    public class ExportsTests : IClassFixture<ExportsTests.Book>, IDisposable
+    {
+        /// <summary>
+        /// The book the exports read (they leave it as it is): an initial, a primary and a
+        /// secondary course, three students typed into each, subjects, first-period grades and
+        /// attendance typed, each saved.
+        /// </summary>
+        public sealed class Book : IDisposable
+        {
+            internal readonly UserSteps User = new UserSteps();
+            private const string Lco = "COMUNICACIÓN Y LENGUAJES: LENGUA CASTELLANA Y ORIGINARIA";
+
+            public Book()
+            {
+                User.NewBook(("I", 0, 'A'), ("P", 4, 'A'), ("S", 3, 'A'));
+                User.School();
+                foreach (string level in new[] { "I", "P", "S" })
+                {
+                    SuperGridControl students = UserSteps.Grid(User.OpenStudents(UserSteps.Course(level)));
+                    UserSteps.Type(students, 0, ("Paterno", "PEREZ"), ("Materno", "ROJAS"), ("Nombres", "ANA"));
+                    UserSteps.Type(students, 1, ("Paterno", "QUISPE"), ("Materno", "RIOS"), ("Nombres", "LUIS"));
+                    UserSteps.Type(students, 2, ("Paterno", "MAMANI"), ("Materno", "CRUZ"), ("Nombres", "ROSA"));
+                    User.Save();
+                }
+                User.Subjects(UserSteps.Course("P"), Lco);
+                User.Subjects(UserSteps.Course("S"), "MATEMÁTICA", Lco);
+                Grades(UserSteps.Subject(UserSteps.Course("P"), "LCO"), "36");
+                Grades(UserSteps.Subject(UserSteps.Course("S"), "MAT"), "41");
+                Attendance();
+            }
+
+            public void Dispose() => User.Dispose();
+
+            /// <summary>Clicks a tab of a book page (its periods or months).</summary>
+            internal static Control Tab(Control book, string text)
+            {
+                var navigator = book.Controls.OfType<PowersoftNavigator>().Single();
+                navigator.SelectedPage = navigator.Pages.Cast<PowersoftPage>().Single(p => p.Text == text);
+                return navigator.SelectedPage;
+            }
+
+            /// <summary>The Saber grade of every student of the subject's first period, saved.</summary>
+            private void Grades(CursoMateria subject, string saber)
+            {
+                SuperGridControl grid = UserSteps.Grid(Tab(User.OpenGrades(subject), "PRIMER TRIMESTRE"));
+                for (int row = 0; row < 3; row++)
+                    UserSteps.Type(grid, row, "Saber1", saber);
+                User.Save();
+            }
+
+            private static string[] Days(string table) =>
+                AppBook.Get(table).Columns.Cast<DataColumn>().Where(c => c.ExtendedProperties.ContainsKey("Fecha")).Select(c => c.ColumnName).ToArray();
+
+            /// <summary>The grid row of the student whose names start so.</summary>
+            private static int Row(SuperGridControl grid, string names) =>
+                grid.PrimaryGrid.Rows.Cast<GridRow>().ToList().FindIndex(r => Convert.ToString(r["Apellidos"].Value).StartsWith(names));
+
+            /// <summary>
+            /// March attendance of a primary student (present, absent) and, on the secondary LCO's
+            /// first period with its Mondays added, present and late; saved.
+            /// </summary>
+            private void Attendance()
+            {
+                SuperGridControl march = UserSteps.Grid(Tab(User.OpenAttendance(UserSteps.Course("P")), "Marzo"));
+                string[] days = Days(AppBook.GetNameTableAsistencia(UserSteps.Course("P"), 3));
+                UserSteps.Type(march, Row(march, "PEREZ"), (days[0], "1"), (days[1], "3"));
+                User.Save();
+
+                Control book = User.OpenAttendance(UserSteps.Course("S"), "LCO");
+                Tab(book, "PRIMER TRIMESTRE");
+                UserSteps.WhenOpen<AssistanceEditView>(view =>
+                {
+                    ((CheckedListBox)view.Controls.Find("cltDias", true)[0]).SetItemChecked(0, true);
+                    ((Button)view.Controls.Find("btnAddDates", true)[0]).PerformClick();
+                    ((Button)view.Controls.Find("btnGuardar", true)[0]).PerformClick();
+                });
+                User.Click("powersoftRibbonGroupButton22");
+                days = Days(AppBook.GetNameTableAsistencia(UserSteps.Subject(UserSteps.Course("S"), "LCO"), 1));
+                SuperGridControl period = UserSteps.Grid(book);
+                UserSteps.Type(period, Row(period, "PEREZ"), (days[0], "1"), (days[1], "4"));
+                User.Save();
+            }
+        }
+
+        private readonly UserSteps user;
+        private readonly Curso primaria = UserSteps.Course("P"), secundaria = UserSteps.Course("S");
+
+        public ExportsTests(Book book)
+        {
+            user = book.User;
+        }
+
+        public void Dispose()
+        {
+            // The folder an export wrote, under the user's documents.
+            string written = UtilsFileInfo.OutputDir.FullName;
+            if (written.StartsWith(Environment.GetFolderPath(Environment.SpecialFolder.Personal)) && Directory.Exists(written))
+                Directory.Delete(written, true);
+        }
+
+        /// <summary>
+        /// Opens an export dialog from its menu entry or ribbon button, ticks the rows whose
+        /// course-subject or course fits, clicks the dialog's button and closes it.
+        /// </summary>
+        private void Export<T>(string item, Func<object, bool> tick, string button) where T : Form
+        {
+            UserSteps.WhenOpen<T>(view =>
+            {
+                foreach (GridRow row in UserSteps.Grid(view).PrimaryGrid.Rows)
+                    row.Cells[0].Value = tick(row.Tag);
+                ((Button)view.Controls.Find(button, true)[0]).PerformClick();
+                view.Close();
+            });
+            user.Click(item);
+        }
+
+        private static bool Level(object tag, string level) => (tag as CursoMateria)?.curso.nivel.abreviatura == level;
+
+        /// <summary>The texts of a written workbook's cells, sheet by sheet.</summary>
+        private static string Cells(string file)
+        {
+            Assert.True(File.Exists(file), file);
+            using (var package = new ExcelPackage(new FileInfo(file)))
+                return string.Join("|", package.Workbook.Worksheets.SelectMany(w => w.Cells.Select(c => c.Text)));
+        }
+
+        private static string Written(string name) => Path.Combine(UtilsFileInfo.OutputDir.FullName, name);
+
+        [Fact]
+        public void TheReportCardWorkbookHoldsTheSubjectsStudentsAndGrades()
+        {
+            user.Section(UserSteps.Grades);
+            Export<ExportBoletinExcelView>("powersoftRibbonGroupButton13", t => !Level(t, "I"), "btnAceptar");
+
+            string cells = Cells(Written("Boletin de Notas CUARTO_A_MAT.xlsx"));
+            Assert.Contains("QUISPE|RIOS|LUIS|41", cells);
+            Assert.Contains("MAMANI|CRUZ|ROSA|41", cells);
+            Assert.Contains("PEREZ|ROJAS|ANA|36", Cells(Written("Boletin de Notas QUINTO_A_LCO.xlsx")));
+        }
+
+        [Fact]
+        public void TheCentralizerWorkbooksOfTheThreeLevelsHoldTheStudentsAndGrades()
+        {
+            user.Section(UserSteps.Centralizer);
+            Export<ExportCentralizadorExcelView>("powersoftRibbonGroupButton20", t => true, "btSave");
+
+            Assert.Contains("MAMANI CRUZ ROSA", Cells(Written("centralizador_nivel_INICIAL_1RO_A.xlsx")));
+            Assert.Contains("QUISPE RIOS LUIS|36", Cells(Written("centralizador_nivel_PRIMARIA_5TO_A.xlsx")));
+            Assert.Matches("PEREZ ROJAS ANA\\|+41", Cells(Written("centralizador_nivel_SECUNDARIA_4TO_A.xlsx")));
+        }
+
+        /// <summary>The day's workbook of a draft list of the application menu, read back.</summary>
+        private string Draft(string item)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "Lista-de-estudiantes-y-de-asistencias-" + DateTime.Now.ToString("yyyy_MM_dd") + ".xlsx");
+            File.Delete(file);
+            user.Click(item);
+            string cells = Cells(file);
+            File.Delete(file);
+            return cells;
+        }
+
+        [Fact]
+        public void TheDraftAttendanceListOfAPeriodListsTheStudents()
+        {
+            Assert.Contains("MAMANI CRUZ, ROSA", Draft("powersoftContextMenuItem21"));
+        }
+
+        [Fact]
+        public void TheDraftGradeListOfAPeriodListsTheStudents()
+        {
+            Assert.Contains("QUISPE RIOS, LUIS", Draft("powersoftContextMenuItem24"));
+        }
+
+        [Fact]
+        public void TheMonthAttendanceWorkbookOfThePrimaryCourseHoldsTheMarchCodes()
+        {
+            user.OpenAttendance(primaria);
+            Export<ExportAsistenciaExcelPIView>("powersoftContextMenuItem18", t => ((Curso)t).id == primaria.id, "btnGenerar");
+
+            Assert.Contains("PEREZ ROJAS ANA|1|3", Cells(Written("P_QUINTOA.xlsx")));
+        }
+
+        [Fact]
+        public void ThePeriodAttendancePdfOfASubjectHoldsTheCodes()
+        {
+            user.OpenAttendance(secundaria, "LCO");
+            Export<ExportAsistenciaPdfView>("powersoftContextMenuItem17", t => Level(t, "S"), "_btn_export");
+
+            string text = ControllersTests.PdfText(Written("Reg_Asistencias_S_CUARTO_A_LCO.pdf"), false);
+            Assert.Contains("MAMANI", text);
+            Assert.Contains("PEREZ 1", text);
+        }
+
+        [Fact]
+        public void TheAttendanceWorkbookOfASubjectHoldsTheCodes()
+        {
+            user.OpenAttendance(secundaria, "LCO");
+            Export<ExportAsistenciaExcelView>("powersoftContextMenuItem19", t => Level(t, "S"), "btnHecho");
+
+            Assert.Contains("PEREZ ROJAS ANA|1|4", Cells(Written("S_CUARTOALCO.xlsx")));
+        }
+
+        [Fact]
+        public void TheGradeWorkbookOfASubjectHoldsTheGrades()
+        {
+            user.Section(UserSteps.Grades);
+            Export<ExportCalificacionExcelView>("powersoftRibbonGroupButton33", t => Level(t, "P"), "btnExportar");
+
+            Assert.Contains("QUISPE RIOS LUIS", Cells(Written("P QUINTOA LCO.xlsx")));
+            Assert.Contains("|36|36|", Cells(Written("P QUINTOA LCO.xlsx")));
+        }
+    }
+}
