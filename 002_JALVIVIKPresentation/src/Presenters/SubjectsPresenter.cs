@@ -16,6 +16,7 @@ namespace JALVIVIK.Presentation.Presenters
     using JALVIVIK.Presentation.Views.ViewContracts;
     using System;
     using System.Collections.Generic;
+    using System.Data;
     using System.Linq;
 
     public class SubjectsPresenter
@@ -111,16 +112,28 @@ namespace JALVIVIK.Presentation.Presenters
                 if (UsesAuxiliarAttendance(cursoMateria))
                 {
                     AppCreate.AddRelationAsistenciaAuxiliarCalificacion(cursoMateria, periodo);
+                    DropKeyConstraint(AppBook.GetNameRelationAsistenciaAuxiliarCalificacion(cursoMateria, periodo));
                 }
                 else
                 {
                     AppCreate.TableAssistance(cursoMateria, periodo);
                     AppCreate.AddRelationAsistenciaCalificacion(cursoMateria, periodo);
+                    DropKeyConstraint(AppBook.GetNameRelationAsistenciaCalificacion(cursoMateria, periodo));
                 }
                 AppCreate.AddColumnCentralizador(cursoMateria.curso, materias, periodo);
                 AppCreate.AddRelationCalificacionCentralizador(cursoMateria, periodo);
             }
             AppCreate.AddColumnAnual(cursoMateria.curso, materias, AppData.Periodos);
+        }
+
+        /// <summary>
+        /// The student page seeds a new student's grade rows before its attendance rows, so the
+        /// attendance only feeds the grade table through the relation and holds no key on it.
+        /// </summary>
+        private static void DropKeyConstraint(string relationName)
+        {
+            DataRelation relation = AppBook.DbBook.Relations[relationName];
+            relation.ChildTable.Constraints.Remove(relation.ChildKeyConstraint);
         }
 
         /// <summary>
