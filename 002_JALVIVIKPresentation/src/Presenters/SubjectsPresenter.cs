@@ -71,6 +71,8 @@ namespace JALVIVIK.Presentation.Presenters
                 }
             }
             MainPresenter?.SaveStructure();
+            // The course's tables are stored with their rows, as the student page stores them.
+            AppBook.SaveDataTableByCourse(AppBook.GetNameTableEstudiante(curso));
             MainPresenter?.BuildTreeViews();
             for (int periodo = 1; periodo <= 3; periodo++)
                 EventAggregator?.PublishEvent(new RefreshCurso { Curso = curso, Periodo = periodo });
