@@ -556,6 +556,8 @@ namespace JALVIVIK.Presentation.Views
 			{
 				SavePage(this.powersoftDockableWorkspace4.ActivePage);
 			}
+			// As Save all does: columns a page added (criteria) are kept only in the structure.
+			AppBook.SaveBookStructure();
 		}
 
 		/// <summary>
