@@ -1429,6 +1429,8 @@ namespace JALVIVIK.Presentation.Presenters
                 }
                 index++;
             }
+            // The page is marked changed once, as the other imports do, so Save all saves it.
+            view.CellChangeValue();
         }
 
         #endregion
