@@ -862,6 +862,10 @@ namespace JALVIVIK.Presentation.Views
                     var fileName = System.IO.Path.GetFileNameWithoutExtension(fi.Name);
                     var destinie = System.IO.Path.Combine(dir, fileName + DateTime.Now.ToString("-HH-mm-ss"));
                     destinie += System.IO.Path.GetExtension(fi.Name);
+                    // LiteDB keeps the last saves in its log file beside the book until a
+                    // checkpoint writes them into the book, so the copy follows one.
+                    using (var session = JALVIVIK.Models.Implementation.SessionProvider.SessionFactory.OpenSession())
+                        session.Database.Checkpoint();
                     System.IO.File.Copy(PathFile, destinie);
                 }
             }
