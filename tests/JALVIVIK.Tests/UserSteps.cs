@@ -88,6 +88,9 @@ namespace JALVIVIK.Tests
                 Main.Dispose();
             new Paths().RecentFiles.Remove(Book);
             File.Delete(Book);
+            // The backups that closing the window made of the book (beside the program, per day).
+            foreach (string backup in Directory.GetFiles(Paths.AppDataPath, Path.GetFileNameWithoutExtension(Book) + "-*", SearchOption.AllDirectories))
+                File.Delete(backup);
         }
 
         public static object Field(object target, string name) => ScreensDTests.Field(target, name);
@@ -259,6 +262,9 @@ namespace JALVIVIK.Tests
             DataGridView view = grid.Controls.OfType<DataGridView>().First();
             if (!(bool)view.GetType().GetMethod("BeginEditing").Invoke(view, new object[] { cell, text }))
                 throw new InvalidOperationException("The cell " + column + " of row " + row + " does not open its editor.");
+            // The keys after the first go on into an editor that opened with the first alone (numbers).
+            if (grid.Controls.OfType<TextBoxBase>().FirstOrDefault(c => c.Visible) is TextBoxBase box && text.StartsWith(box.Text))
+                box.AppendText(text.Substring(box.Text.Length));
             view.GetType().GetMethod("CommitEdit", System.Type.EmptyTypes).Invoke(view, null);
         }
 
