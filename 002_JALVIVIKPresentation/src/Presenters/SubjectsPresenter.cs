@@ -16,6 +16,7 @@ namespace JALVIVIK.Presentation.Presenters
     using JALVIVIK.Presentation.Views.ViewContracts;
     using System;
     using System.Collections.Generic;
+    using System.Data;
     using System.Linq;
 
     public class SubjectsPresenter
@@ -70,6 +71,8 @@ namespace JALVIVIK.Presentation.Presenters
                 }
             }
             MainPresenter?.SaveStructure();
+            // The course's tables are stored with their rows, as the student page stores them.
+            AppBook.SaveDataTableByCourse(AppBook.GetNameTableEstudiante(curso));
             MainPresenter?.BuildTreeViews();
             for (int periodo = 1; periodo <= 3; periodo++)
                 EventAggregator?.PublishEvent(new RefreshCurso { Curso = curso, Periodo = periodo });
@@ -111,16 +114,28 @@ namespace JALVIVIK.Presentation.Presenters
                 if (UsesAuxiliarAttendance(cursoMateria))
                 {
                     AppCreate.AddRelationAsistenciaAuxiliarCalificacion(cursoMateria, periodo);
+                    DropKeyConstraint(AppBook.GetNameRelationAsistenciaAuxiliarCalificacion(cursoMateria, periodo));
                 }
                 else
                 {
                     AppCreate.TableAssistance(cursoMateria, periodo);
                     AppCreate.AddRelationAsistenciaCalificacion(cursoMateria, periodo);
+                    DropKeyConstraint(AppBook.GetNameRelationAsistenciaCalificacion(cursoMateria, periodo));
                 }
                 AppCreate.AddColumnCentralizador(cursoMateria.curso, materias, periodo);
                 AppCreate.AddRelationCalificacionCentralizador(cursoMateria, periodo);
             }
             AppCreate.AddColumnAnual(cursoMateria.curso, materias, AppData.Periodos);
+        }
+
+        /// <summary>
+        /// The student page seeds a new student's grade rows before its attendance rows, so the
+        /// attendance only feeds the grade table through the relation and holds no key on it.
+        /// </summary>
+        private static void DropKeyConstraint(string relationName)
+        {
+            DataRelation relation = AppBook.DbBook.Relations[relationName];
+            relation.ChildTable.Constraints.Remove(relation.ChildKeyConstraint);
         }
 
         /// <summary>
