@@ -259,6 +259,14 @@ namespace JALVIVIK.Tests
             return Main.ActivePageAsistencia.Controls[0];
         }
 
+        /// <summary>The level's honour roll, opened from the honour-roll tree.</summary>
+        public CuadroHonorControl OpenHonourRoll(string level)
+        {
+            Section("powersoftPage11");
+            DoubleClick("powersoftTreeView3", "OnTvwCuadroHonorItemSelected", t => t is Nivel n && n.abreviatura == level);
+            return Controls(Main).OfType<CuadroHonorControl>().Single(c => c.Nivel.abreviatura == level);
+        }
+
         /// <summary>The grid a page shows (of a page with tabs, the selected tab's).</summary>
         public static SuperGridControl Grid(Control page) =>
             Controls(page).OfType<SuperGridControl>().First(g => g.Visible);
