@@ -27,12 +27,13 @@ namespace DevComponents.DotNetBar.SuperGrid
 
         public IList List { get; }
 
-        /// <summary>The item properties in data order (a table's columns by ordinal).</summary>
+        /// <summary>The item properties in data order (a table's columns by ordinal); a table's child relations are no columns.</summary>
         public List<string> Names
         {
             get
             {
-                return ListBindingHelper.GetListItemProperties(List).Cast<PropertyDescriptor>().Select(p => p.Name).ToList();
+                return ListBindingHelper.GetListItemProperties(List).Cast<PropertyDescriptor>()
+                    .Where(p => !typeof(IBindingList).IsAssignableFrom(p.PropertyType)).Select(p => p.Name).ToList();
             }
         }
 
