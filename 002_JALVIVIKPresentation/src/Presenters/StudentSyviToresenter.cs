@@ -500,7 +500,7 @@ namespace JALVIVIK.Presentation.Presenters
         /// Seeds a row for a new student in each related table that needs one. The candidates are
         /// the child tables of dataStudent's relations whose names contain one of the listed
         /// markers. The auxiliary attendance tables are added only for the primary level, and the
-        /// accumulative and Ser tables only for the initial level. A table matching two markers is
+        /// Ser table only for the initial level. A table matching two markers is
         /// listed twice, but the Find check keeps it to one row. Each related table needs a primary
         /// key for Find, and the student id fills only the first column of the new row.
         /// </summary>
@@ -519,9 +519,9 @@ namespace JALVIVIK.Presentation.Presenters
             tablas.AddRange(relaciones.Where(x => x.Contains(Constants.TareaAula)));
             tablas.AddRange(relaciones.Where(x => x.Contains(Constants.AssistanceCongnitiva)));
             tablas.AddRange(relaciones.Where(x => x.Contains(Constants.NotesAula)));
+            tablas.AddRange(relaciones.Where(x => x.Contains(Constants.NotesAcumulative)));
             if (view.Curso.nivel.abreviatura.Equals(Constants.InicialAbreviatura))
             {
-                tablas.AddRange(relaciones.Where(x => x.Contains(Constants.NotesAcumulative)));
                 tablas.AddRange(relaciones.Where(x => x.Contains(Constants.NotesSer)));
             }
             foreach (string tabla in tablas)

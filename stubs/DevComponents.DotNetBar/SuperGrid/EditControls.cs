@@ -113,7 +113,7 @@ namespace DevComponents.DotNetBar.SuperGrid
         void ICellEditor.StartWith(string text)
         {
             Text = string.Empty;
-            if (text.Length == 1 && (char.IsDigit(text[0]) || text[0] == '-'))
+            if (text == "-" || int.TryParse(text, NumberStyles.AllowLeadingSign, CultureInfo.CurrentCulture, out _))
                 Text = text;
             SelectionStart = Text.Length;
         }
