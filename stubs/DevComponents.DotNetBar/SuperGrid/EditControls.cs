@@ -113,7 +113,7 @@ namespace DevComponents.DotNetBar.SuperGrid
         void ICellEditor.StartWith(string text)
         {
             Text = string.Empty;
-            if (text == "-" || int.TryParse(text, NumberStyles.AllowLeadingSign, CultureInfo.CurrentCulture, out _))
+            if (text.Length == 1 && (char.IsDigit(text[0]) || text[0] == '-'))
                 Text = text;
             SelectionStart = Text.Length;
         }
