@@ -88,6 +88,9 @@ namespace JALVIVIK.Tests
                 Main.Dispose();
             new Paths().RecentFiles.Remove(Book);
             File.Delete(Book);
+            // The backups that closing the window made of the book (beside the program, per day).
+            foreach (string backup in Directory.GetFiles(Paths.AppDataPath, Path.GetFileNameWithoutExtension(Book) + "-*", SearchOption.AllDirectories))
+                File.Delete(backup);
         }
 
         public static object Field(object target, string name) => ScreensDTests.Field(target, name);
