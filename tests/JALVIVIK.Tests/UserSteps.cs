@@ -203,7 +203,7 @@ namespace JALVIVIK.Tests
         public void DoubleClick(string tree, string handler, Func<object, bool> tag)
         {
             TreeNode node = Node(tree, tag);
-            Main.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
+            Main.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(object), typeof(TreeNodeMouseClickEventArgs) }, null)
                 .Invoke(Main, new object[] { Field(Main, tree), new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) });
             Application.DoEvents();
         }
@@ -257,6 +257,22 @@ namespace JALVIVIK.Tests
             Section(Attendance);
             DoubleClick("materiasTreeViewAsistencia", "AssistanceNode_MouseClick", t => t is CursoMateria c && c.curso.id == curso.id && (subject == null || c.materia.abreviatura == subject));
             return Main.ActivePageAsistencia.Controls[0];
+        }
+
+        /// <summary>The course's centralizer page, opened from the centralizer tree.</summary>
+        public Control OpenCentralizer(Curso curso)
+        {
+            Section(Centralizer);
+            DoubleClick("powersoftTreeView2", "OnTvwItemSelected", t => t is Curso c && c.id == curso.id);
+            return Main.ActivePageCentralizador.Controls[0];
+        }
+
+        /// <summary>Clicks the tab of the page's own navigator whose page has the given name.</summary>
+        public static void Tab(Control page, string name)
+        {
+            var navigator = Controls(page).OfType<Powersoft.Controls.Navigator.PowersoftNavigator>().First();
+            navigator.SelectedPage = navigator.Pages.Cast<Powersoft.Controls.Navigator.PowersoftPage>().First(p => p.Name == name);
+            Application.DoEvents();
         }
 
         /// <summary>The grid a page shows (of a page with tabs, the selected tab's).</summary>
