@@ -30,18 +30,7 @@ namespace JALVIVIK.Tests
     /// </summary>
     public class ScreensATests
     {
-        private class Messages : IMessageService
-        {
-            public readonly List<string> Shown = new List<string>();
-
-            public void ShowMessage(string message) => Shown.Add(message);
-
-            public void ShowError(string message) => Shown.Add(message);
-
-            public void ShowMessageOpen(string message) => Shown.Add(message);
-        }
-
-        private readonly Messages messages = new Messages();
+        private readonly UserSteps.Messages messages = new UserSteps.Messages();
         private readonly Button undo = new Button { Enabled = false };
         private readonly ServiceContainer services = new ServiceContainer();
         private readonly SubjectCommand command = new SubjectCommand();

@@ -25,19 +25,8 @@ namespace JALVIVIK.Tests
     /// </summary>
     public class ScreensBTests
     {
-        private class Messages : IMessageService
-        {
-            public readonly List<string> Shown = new List<string>();
-
-            public void ShowMessage(string message) => Shown.Add(message);
-
-            public void ShowError(string message) => Shown.Add(message);
-
-            public void ShowMessageOpen(string message) => Shown.Add(message);
-        }
-
         private readonly string book = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".database");
-        private readonly Messages messages = new Messages();
+        private readonly UserSteps.Messages messages = new UserSteps.Messages();
         private readonly Button undo = new Button { Enabled = false };
         private readonly ServiceContainer services = new ServiceContainer();
         private readonly Curso primaria = new Curso { id = 1, nivel = new Nivel { id = 2, abreviatura = "P", descripcion = "PRIMARIA" }, grado = "PRIMERO", paralelo = "A" };
