@@ -88,6 +88,9 @@ namespace JALVIVIK.Tests
                 Main.Dispose();
             new Paths().RecentFiles.Remove(Book);
             File.Delete(Book);
+            // The backups that closing the window made of the book (beside the program, per day).
+            foreach (string backup in Directory.GetFiles(Paths.AppDataPath, Path.GetFileNameWithoutExtension(Book) + "-*", SearchOption.AllDirectories))
+                File.Delete(backup);
         }
 
         public static object Field(object target, string name) => ScreensDTests.Field(target, name);
@@ -200,7 +203,7 @@ namespace JALVIVIK.Tests
         public void DoubleClick(string tree, string handler, Func<object, bool> tag)
         {
             TreeNode node = Node(tree, tag);
-            Main.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
+            Main.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(object), typeof(TreeNodeMouseClickEventArgs) }, null)
                 .Invoke(Main, new object[] { Field(Main, tree), new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) });
             Application.DoEvents();
         }
@@ -245,6 +248,41 @@ namespace JALVIVIK.Tests
             return Main.ActivePageRegistro.Controls[0];
         }
 
+        /// <summary>
+        /// The attendance book page of a course (of a secondary course, of its subject), opened
+        /// from the attendance tree.
+        /// </summary>
+        public Control OpenAttendance(Curso curso, string subject = null)
+        {
+            Section(Attendance);
+            DoubleClick("materiasTreeViewAsistencia", "AssistanceNode_MouseClick", t => t is CursoMateria c && c.curso.id == curso.id && (subject == null || c.materia.abreviatura == subject));
+            return Main.ActivePageAsistencia.Controls[0];
+        }
+
+        /// <summary>The level's honour roll, opened from the honour-roll tree.</summary>
+        public CuadroHonorControl OpenHonourRoll(string level)
+        {
+            Section("powersoftPage11");
+            DoubleClick("powersoftTreeView3", "OnTvwCuadroHonorItemSelected", t => t is Nivel n && n.abreviatura == level);
+            return Controls(Main).OfType<CuadroHonorControl>().Single(c => c.Nivel.abreviatura == level);
+        }
+
+        /// <summary>The course's centralizer page, opened from the centralizer tree.</summary>
+        public Control OpenCentralizer(Curso curso)
+        {
+            Section(Centralizer);
+            DoubleClick("powersoftTreeView2", "OnTvwItemSelected", t => t is Curso c && c.id == curso.id);
+            return Main.ActivePageCentralizador.Controls[0];
+        }
+
+        /// <summary>Clicks the tab of the page's own navigator whose page has the given name.</summary>
+        public static void Tab(Control page, string name)
+        {
+            var navigator = Controls(page).OfType<Powersoft.Controls.Navigator.PowersoftNavigator>().First();
+            navigator.SelectedPage = navigator.Pages.Cast<Powersoft.Controls.Navigator.PowersoftPage>().First(p => p.Name == name);
+            Application.DoEvents();
+        }
+
         /// <summary>The grid a page shows (of a page with tabs, the selected tab's).</summary>
         public static SuperGridControl Grid(Control page) =>
             Controls(page).OfType<SuperGridControl>().First(g => g.Visible);
@@ -259,6 +297,9 @@ namespace JALVIVIK.Tests
             DataGridView view = grid.Controls.OfType<DataGridView>().First();
             if (!(bool)view.GetType().GetMethod("BeginEditing").Invoke(view, new object[] { cell, text }))
                 throw new InvalidOperationException("The cell " + column + " of row " + row + " does not open its editor.");
+            // A number editor opens with the first key alone; the other keys follow into it.
+            if (Field(view, "editorControl") is TextBoxBase editor && editor.TextLength < text.Length)
+                editor.AppendText(text.Substring(editor.TextLength));
             view.GetType().GetMethod("CommitEdit", System.Type.EmptyTypes).Invoke(view, null);
         }
 
