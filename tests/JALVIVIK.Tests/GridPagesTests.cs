@@ -96,7 +96,7 @@ namespace JALVIVIK.Tests
                 SuperGridControl students = UserSteps.Grid(user.OpenStudents(inicial));
                 UserSteps.Type(students, 0, ("Paterno", Surnames[0]), ("Nombres", "NIÑA"));
                 user.Save();
-                SuperGridControl grades = UserSteps.Grid(user.OpenGrades(UserSteps.Subject(inicial, "CP")));
+                SuperGridControl grades = UserSteps.Grid(user.OpenGrades(UserSteps.Subject(inicial, "DOCENTE")));
                 UserSteps.Type(grades, Index(grades, Surnames[0]), "lenguaje", "DO");
                 user.Save();
 
