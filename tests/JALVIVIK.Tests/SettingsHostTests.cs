@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading.Tasks;
 using JALVIVIK.Controllers;
 using JALVIVIK.Models;
 using JALVIVIK.Models.DataModels;
@@ -76,6 +77,10 @@ namespace JALVIVIK.Tests
         }
     }
 
+    // The controller's calls run off xunit's synchronization context (Task.Run): an await that posts
+    // back to it and ends after the test returns moves the rest of the run to another thread, while
+    // Mono's WinForms posts every completion (a progress form's worker, an update check) to the
+    // thread that made its first control; a dialog then waits for a message nothing pumps.
     public class SettingsHostTests : IClassFixture<SettingsHostFixture>
     {
         private readonly SettingsHostFixture _host;
@@ -91,7 +96,7 @@ namespace JALVIVIK.Tests
             var unidad = new UnidadEducativa { sie = " 80730123 ", nombre = "Unidad Los Pinos", direccion = "Calle 1", departamento = "La Paz", distrito = "El Alto", tecnico = true };
             var profesor = new Profesor { nombre = "Ana Quispe ", ci = "4455667", celular = "70012345" };
 
-            Assert.True(new SettingsController().Save(unidad, profesor).Result);
+            Assert.True(Task.Run(() => new SettingsController().Save(unidad, profesor)).Result);
 
             using (var client = new WebClient())
             {
@@ -112,7 +117,7 @@ namespace JALVIVIK.Tests
                 "{\"timestamp\":\"2024-05-01T10:00:00Z\",\"builds\":{\"114.0.5735\":{\"version\":\"114.0.5735.90\",\"revision\":\"1135570\","
                 + "\"downloads\":{\"chromedriver\":[{\"platform\":\"linux64\",\"url\":\"http://drivers/linux64.zip\"},{\"platform\":\"win64\",\"url\":\"http://drivers/win64.zip\"}]}}}}");
 
-            ChromeVersions versions = new SettingsController().GetVersions().Result;
+            ChromeVersions versions = Task.Run(() => new SettingsController().GetVersions()).Result;
 
             Build build = versions.builds["114.0.5735"];
             Assert.Equal("114.0.5735.90", build.version);
