@@ -76,21 +76,12 @@ namespace JALVIVIK.Tests
         /// Closes the next message box the code under test shows, keeping its text (Mono's message box
         /// keeps it in msgbox_text).
         /// </summary>
-        private static void CloseMessage(List<string> shown)
-        {
-            EventHandler idle = null;
-            idle = (s, e) =>
+        private static void CloseMessage(List<string> shown) =>
+            UserSteps.WhenOpen<Form>(box =>
             {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name.Contains("MessageBox"));
-                if (box != null)
-                {
-                    Application.Idle -= idle;
-                    shown.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
-                    box.DialogResult = DialogResult.OK;
-                }
-            };
-            Application.Idle += idle;
-        }
+                shown.Add(UserSteps.BoxText(box));
+                box.DialogResult = DialogResult.OK;
+            }, f => f.GetType().Name.Contains("MessageBox"));
 
         [Fact]
         public void TheSigedLoginListsChromeWithoutTheWindowsRegistryAndChecksTheConfiguredHost()

@@ -56,7 +56,7 @@ namespace JALVIVIK.Tests
                 {
                     if (!seen.Add(box))
                     {
-                        Shown.Shown.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box) ?? box.Text);
+                        Shown.Shown.Add(BoxText(box));
                         box.Close();
                     }
                 }
@@ -124,6 +124,10 @@ namespace JALVIVIK.Tests
             };
             Application.Idle += idle;
         }
+
+        /// <summary>The text of a message box (Mono's MessageBox form).</summary>
+        public static string BoxText(Form box) =>
+            (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box) ?? box.Text;
 
         /// <summary>
         /// Answers the next message box the code under test asks.
