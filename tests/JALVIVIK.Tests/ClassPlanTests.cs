@@ -1,8 +1,10 @@
 using System.Data;
 using System.Linq;
+using System.Windows.Forms;
 using DevComponents.DotNetBar.SuperGrid;
 using JALVIVIK.Models;
 using JALVIVIK.Models.DataModels;
+using JALVIVIK.Presentation.Views;
 using Xunit;
 
 namespace JALVIVIK.Tests
@@ -50,6 +52,39 @@ namespace JALVIVIK.Tests
                 GridRow ana = (GridRow)general.PrimaryGrid.Rows.Single();
                 Assert.Equal(new[] { "8" }, Enumerable.Range(3, 3).Select(c => (string)ana.Cells[c].Value).Where(t => t != string.Empty));
                 Assert.Equal("Promedio: " + new[] { 8.0, 0, 0 }.Average(), ana.Cells[6].Value);
+            }
+        }
+
+        /// <summary>
+        /// An initial SEGUNDO A with a student typed on its student page: the centralizer's period
+        /// and year tabs show her, and its pre-report cards (the ribbon's pre-libreta button on the
+        /// period tab) list the catalog's four initial areas, each under its campo.
+        /// </summary>
+        [Fact]
+        public void AnInitialCoursesPreReportCardsListTheInitialAreasWithTheirCampos()
+        {
+            using (var user = new UserSteps())
+            {
+                user.NewBook(("I", 1, 'A'));
+                user.School();
+                Curso inicial = UserSteps.Course("I");
+                UserSteps.Type(UserSteps.Grid(user.OpenStudents(inicial)), 0, ("Paterno", "PEREZ"), ("Nombres", "NIÑA"));
+                user.Save();
+
+                Control page = user.OpenCentralizer(inicial);
+                user.Click("powersoftRibbonGroupButton24");
+                PreviewView preview = Application.OpenForms.OfType<PreviewView>().Last();
+                string[] lines = ControllersTests.PdfText(preview.PathFile, false).Split('\n').Select(l => l.Trim()).Where(l => l != string.Empty).ToArray();
+                preview.Close();
+                string[] areas = RepositoryFactory.GetSubjectRepository().GetAllLevel(1).SelectMany(s => new[] { s.Campo, s.Area }).ToArray();
+                Assert.Equal(8, areas.Length);
+                Assert.Equal(areas, lines.Skip(System.Array.IndexOf(lines, areas[0])).Take(areas.Length));
+
+                foreach (string tab in new[] { "1", "ANUAL" })
+                {
+                    UserSteps.Tab(page, tab);
+                    Assert.Equal("PEREZ NIÑA", UserSteps.Grid(page).PrimaryGrid.Rows.Cast<GridRow>().Single()["Apellidos"].Value);
+                }
             }
         }
     }
