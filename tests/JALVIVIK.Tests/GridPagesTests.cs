@@ -114,6 +114,39 @@ namespace JALVIVIK.Tests
         }
 
         [Fact]
+        public void AStudentTransferredToAnotherCourseShowsWithHisGradesOnItsAnnualCentralizerAfterReopening()
+        {
+            using (UserSteps user = NewBook(("P", 4, 'A'), ("S", 2, 'B')))
+            {
+                Curso primaria = UserSteps.Course("P"), secundaria = UserSteps.Course("S");
+                Course(user, primaria);
+                Course(user, secundaria);
+                SuperGridControl students = UserSteps.Grid(user.OpenStudents(primaria));
+                UserSteps.Type(students, 2, ("Paterno", "TICONA"), ("Nombres", "LUIS"));
+                user.Save();
+                UserSteps.SelectRow(students, Index(students, "TICONA"));
+                UserSteps.WhenOpen<StudentTransferView>(view =>
+                {
+                    var tree = (TreeView)UserSteps.Field(view, "treeViewCourses");
+                    tree.SelectedNode = tree.Nodes["S"].Nodes[0];
+                    UserSteps.Click(view, "buttonAccept_Click");
+                });
+                user.Click("powersoftRibbonGroupButton47");
+                SuperGridControl grades = UserSteps.Grid(user.OpenGrades(UserSteps.Subject(secundaria, "MAT")));
+                UserSteps.Type(grades, Index(grades, "TICONA"), ("Ser1", "9"), ("Saber1", "41"), ("Hacer1", "36"));
+                user.Save();
+                user.Close();
+                user.Reopen();
+
+                Control page = user.OpenCentralizer(UserSteps.Course("S"));
+                UserSteps.Tab(page, "Anual");
+                GridRow row = Row(UserSteps.Grid(page), "TICONA");
+                Assert.Contains(86, new[] { "MAT1", "MAT2", "MAT3" }.Select(c => row[c].Value));
+                Assert.Equal(86 / 3.0, Convert.ToDouble(row["pMAT"].Value), 3);
+            }
+        }
+
+        [Fact]
         public void ThePreReportCardsOfACentralizerPrintTheGradesAndAQrCodePerStudent()
         {
             using (UserSteps user = NewBook(("P", 0, 'A')))

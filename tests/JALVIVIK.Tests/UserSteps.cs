@@ -307,6 +307,15 @@ namespace JALVIVIK.Tests
             view.GetType().GetMethod("CommitEdit", System.Type.EmptyTypes).Invoke(view, null);
         }
 
+        /// <summary>A left click on a row's header: the row selected.</summary>
+        public static void SelectRow(SuperGridControl grid, int row)
+        {
+            DataGridView view = grid.Controls.OfType<DataGridView>().First();
+            System.Drawing.Rectangle header = view.GetCellDisplayRectangle(-1, row, false);
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, header.X + 5, header.Y + 5, 0) });
+        }
+
         /// <summary>Types a row of texts, column by column.</summary>
         public static void Type(SuperGridControl grid, int row, params (string column, string text)[] cells)
         {

@@ -1575,6 +1575,7 @@ namespace JALVIVIK.Presentation.Presenters
             tablas.AddRange(relaciones.Where(x => x.Contains(Constants.TareaAula)));
             tablas.AddRange(relaciones.Where(x => x.Contains(Constants.AssistanceCongnitiva)));
             tablas.AddRange(relaciones.Where(x => x.Contains(Constants.NotesAula)));
+            tablas.AddRange(relaciones.Where(x => x.Contains(Constants.NotesAcumulative)));
             tablas.AddRange(relaciones.Where(x => x.Contains(Constants.NotesActitudinal)));
             foreach (string tabla in tablas)
             {
