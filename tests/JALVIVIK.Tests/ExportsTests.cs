@@ -77,14 +77,15 @@ namespace JALVIVIK.Tests
                 grid.PrimaryGrid.Rows.Cast<GridRow>().ToList().FindIndex(r => Convert.ToString(r["Apellidos"].Value).StartsWith(names));
 
             /// <summary>
-            /// March attendance of a primary student (present, absent) and, on the secondary LCO's
-            /// first period with its Mondays added, present and late; saved.
+            /// March attendance of two primary students (present, absent; a code 2) and, on the
+            /// secondary LCO's first period with its Mondays added, present and late; saved.
             /// </summary>
             private void Attendance()
             {
                 SuperGridControl march = UserSteps.Grid(Tab(User.OpenAttendance(UserSteps.Course("P")), "Marzo"));
                 string[] days = Days(AppBook.GetNameTableAsistencia(UserSteps.Course("P"), 3));
                 UserSteps.Type(march, Row(march, "PEREZ"), (days[0], "1"), (days[1], "3"));
+                UserSteps.Type(march, Row(march, "QUISPE"), days[0], "2");
                 User.Save();
 
                 Control book = User.OpenAttendance(UserSteps.Course("S"), "LCO");
@@ -194,12 +195,20 @@ namespace JALVIVIK.Tests
         }
 
         [Fact]
-        public void TheMonthAttendanceWorkbookOfThePrimaryCourseHoldsTheMarchCodes()
+        public void TheMonthAttendanceWorkbookOfThePrimaryCourseHoldsTheMarchCodesUnderThePdfsHeadings()
         {
             user.OpenAttendance(primaria);
             Export<ExportAsistenciaExcelPIView>("powersoftContextMenuItem18", t => ((Curso)t).id == primaria.id, "btnGenerar");
 
             Assert.Contains("PEREZ ROJAS ANA|1|3", Cells(Written("P_QUINTOA.xlsx")));
+            // The month attendance PDF heads the count of code 2 "Falta".
+            using (var package = new ExcelPackage(new FileInfo(Written("P_QUINTOA.xlsx"))))
+            {
+                ExcelWorksheet sheet = package.Workbook.Worksheets["RAE"];
+                int row = sheet.Cells["B:B"].Single(c => c.Text == "QUISPE RIOS LUIS").Start.Row;
+                int column = sheet.Cells[row, 3, row, sheet.Dimension.End.Column].Single(c => c.Text == "1").Start.Column;
+                Assert.Equal("Falta", sheet.Cells[12, column].Text);
+            }
         }
 
         [Fact]
