@@ -48,9 +48,7 @@ namespace JALVIVIK.Presentation.Presenters
                         centralizadorDatos.Nivel = sheet.Worksheet.Cells[8, 3].GetValue<string>();
                         centralizadorDatos.Escolaridad = sheet.Worksheet.Cells[9, 3].GetValue<string>();
                         centralizadorDatos.Area = sheet.Worksheet.Cells[9, 6].GetValue<string>();
-                        // Removes every "A"/"a" from the abbreviation, not just a prefix. A blank
-                        // cell returns null here and the import throws.
-                        centralizadorDatos.Abreviatura = sheet.Worksheet.Cells[10, 9].GetValue<string>().Replace("A", string.Empty).Replace("a", string.Empty);
+                        centralizadorDatos.Abreviatura = sheet.Worksheet.Cells[10, 9].GetValue<string>();
                         var estudiantes = new List<CentralizadorBoletin>();
                         // Student rows start at row 14 and end before row 80, so at most 66
                         // students are read per file.
