@@ -258,6 +258,8 @@ namespace JALVIVIK.Models
                 var name_est = AppBook.GetNameTableEstudiante(cm.curso);
                 var name_relation = AppBook.GetNameRelationEstudianteCalificacion(cm, periodo);
                 AppCreate.AddRelationID(name_relation, name_est, name);
+                table.Columns["Paterno"].Expression = "Parent(" + name_relation + ").Paterno";
+                table.Columns["Materno"].Expression = "Parent(" + name_relation + ").Materno";
                 AppCreate.AddStudents(dt: table, tblEstudiante: name_est);
             }
         }

@@ -456,7 +456,13 @@ namespace JALVIVIK.Models
             dataColumn.ExtendedProperties.Add("tabla", "Estudiante");
             dataColumn.ExtendedProperties.Add("requerido", "false");
 
-            dt.SetView(Mirrors);
+            // The student's surnames, which AppCreate.TableNote fills from the student table, and
+            // the self-evaluation the dimension-averages import writes; hidden, as are the mirrors.
+            dt.Columns.Add("Paterno", typeof(string));
+            dt.Columns.Add("Materno", typeof(string));
+            dt.Columns.Add("##Autoevaluacion", typeof(int)).DefaultValue = 0;
+
+            dt.SetView(Mirrors.Concat(new[] { "Paterno", "Materno", "##Autoevaluacion" }).ToArray());
         }
         #endregion
 

@@ -43,17 +43,17 @@ namespace JALVIVIK.Models
     }
 
     /// <summary>
-    /// Column names of the sheet read into BoletinDimension.
+    /// Column names of the grade table read into BoletinDimension.
     /// </summary>
     internal static class DBHoja
     {
         public const string Paterno = "Paterno";
         public const string Materno = "Materno";
         public const string Nombres = "Nombres";
-        public const string Ser = "Ser";
-        public const string Saber = "Saber";
-        public const string Hacer = "Hacer";
-        public const string Autoevaluacion = "Autoevaluacion";
+        public const string Ser = "DIMENSIONSer";
+        public const string Saber = "DIMENSIONSaber";
+        public const string Hacer = "DIMENSIONHacer";
+        public const string Autoevaluacion = "##Autoevaluacion";
         public const string Promedio = "Promedio";
     }
 
