@@ -29,7 +29,7 @@ namespace JALVIVIK.Tests
         public sealed class Book : IDisposable
         {
             internal readonly UserSteps User = new UserSteps();
-            private const string Lco = "COMUNICACIÓN Y LENGUAJES: LENGUA CASTELLANA Y ORIGINARIA";
+            internal const string Lco = "COMUNICACIÓN Y LENGUAJES: LENGUA CASTELLANA Y ORIGINARIA";
 
             public Book()
             {
@@ -123,16 +123,18 @@ namespace JALVIVIK.Tests
         /// Opens an export dialog from its menu entry or ribbon button, ticks the rows whose
         /// course-subject or course fits, clicks the dialog's button and closes it.
         /// </summary>
-        private void Export<T>(string item, Func<object, bool> tick, string button) where T : Form
+        private void Export<T>(string item, Func<object, bool> tick, string button, UserSteps who = null, string box = null) where T : Form
         {
             UserSteps.WhenOpen<T>(view =>
             {
                 foreach (GridRow row in UserSteps.Grid(view).PrimaryGrid.Rows)
                     row.Cells[0].Value = tick(row.Tag);
+                if (box != null)
+                    ((CheckBox)view.Controls.Find(box, true)[0]).Checked = true;
                 ((Button)view.Controls.Find(button, true)[0]).PerformClick();
                 view.Close();
             });
-            user.Click(item);
+            (who ?? user).Click(item);
         }
 
         private static bool Level(object tag, string level) => (tag as CursoMateria)?.curso.nivel.abreviatura == level;
@@ -230,6 +232,83 @@ namespace JALVIVIK.Tests
 
             Assert.Contains("QUISPE RIOS LUIS", Cells(Written("P QUINTOA LCO.xlsx")));
             Assert.Contains("|36|36|", Cells(Written("P QUINTOA LCO.xlsx")));
+        }
+
+        /// <summary>
+        /// Another book from the program's start, the class's book reopened after it: a primary
+        /// course, the school's settings and the students typed (surnames and names), saved.
+        /// </summary>
+        private void AnotherBook(string[][] students, Action<UserSteps> use)
+        {
+            try
+            {
+                using (var other = new UserSteps())
+                {
+                    other.NewBook(("P", 4, 'A'));
+                    other.School();
+                    SuperGridControl grid = UserSteps.Grid(other.OpenStudents(UserSteps.Course("P")));
+                    for (int i = 0; i < students.Length; i++)
+                        UserSteps.Type(grid, i, ("Paterno", students[i][0]), ("Materno", students[i][1]), ("Nombres", students[i][2]));
+                    other.Save();
+                    use(other);
+                }
+            }
+            finally
+            {
+                user.Reopen();
+            }
+        }
+
+        [Fact]
+        public void TheDimensionAveragesWorkbookHoldsEachStudentsNamesDimensionsAndAverage()
+        {
+            AnotherBook(new[] { new[] { "ÑAUPA", "GÓMEZ", "JOSÉ" }, new[] { "PÉREZ", "QUIÑONES", "MARÍA INÉS" }, new[] { "CHOQUE", "ÁLVAREZ", "RAÚL" } }, other =>
+            {
+                other.Subjects(UserSteps.Course("P"), Book.Lco);
+                SuperGridControl grid = UserSteps.Grid(Book.Tab(other.OpenGrades(UserSteps.Subject(UserSteps.Course("P"), "LCO")), "PRIMER TRIMESTRE"));
+                for (int row = 0; row < 3; row++)
+                    UserSteps.Type(grid, row, ("Ser1", "8"), ("Saber1", "40"), ("Hacer1", "35"));
+                other.Save();
+                Export<ExportBoletinExcelView>("powersoftRibbonGroupButton13", t => true, "btnAceptar", other, "chkPromedio");
+
+                string cells = Cells(Written("Bol_Prom_Dimensiones QUINTO_A_LCO.xlsx"));
+                Assert.Contains("ÑAUPA|GÓMEZ|JOSÉ|8|40|35|0|83", cells);
+                Assert.Contains("PÉREZ|QUIÑONES|MARÍA INÉS|8|40|35|0|83", cells);
+            });
+        }
+
+        [Fact]
+        public void AMatReportCardWorkbookFillsMatOnAnotherBooksCentralizer()
+        {
+            user.Section(UserSteps.Grades);
+            Export<ExportBoletinExcelView>("powersoftRibbonGroupButton13", t => ((CursoMateria)t).materia.abreviatura == "MAT", "btnAceptar");
+            string folder = UtilsFileInfo.OutputDir.FullName;
+
+            AnotherBook(new[] { new[] { "PEREZ", "ROJAS", "ANA" }, new[] { "QUISPE", "RIOS", "LUIS" } }, other =>
+            {
+                Control page = other.OpenCentralizer(UserSteps.Course("P"));
+                UserSteps.Tab(page, "1");
+                UserSteps.WhenOpen<ImportBoletinView>(view =>
+                {
+                    // The folder the export wrote, reached down the dialog's folder tree.
+                    TreeView tree = ((Control)UserSteps.Field(view, "ExpTree")).Controls.OfType<TreeView>().Single();
+                    TreeNode node = tree.Nodes.Cast<TreeNode>().First(n => folder.StartsWith((string)n.Tag));
+                    while ((string)node.Tag != folder)
+                    {
+                        node.Expand();
+                        node = node.Nodes.Cast<TreeNode>().First(n => (folder + "/").StartsWith((string)n.Tag + "/"));
+                    }
+                    tree.SelectedNode = node;
+                    ((CheckBox)UserSteps.Field(view, "cbAll")).Checked = true;
+                    UserSteps.Click(view, "cbAll_Click");
+                    UserSteps.Click(view, "BtAdd_Click");
+                    view.Close();
+                });
+                other.Click("powersoftRibbonGroupButton14");
+
+                SuperGridControl grid = UserSteps.Grid(page);
+                Assert.Equal(new object[] { 41, 41 }, grid.PrimaryGrid.Rows.Cast<GridRow>().Select(r => r["MAT"].Value));
+            });
         }
     }
 }
