@@ -199,7 +199,7 @@ namespace JALVIVIK.Tests
         [Fact]
         public void TheMonthAttendanceWorkbookOfThePrimaryCourseHoldsTheMarchCodesUnderThePdfsHeadings()
         {
-            user.OpenAttendance(primaria);
+            Book.Tab(user.OpenAttendance(primaria), "Marzo");
             Export<ExportAsistenciaExcelPIView>("powersoftContextMenuItem18", t => ((Curso)t).id == primaria.id, "btnGenerar");
 
             Assert.Contains("PEREZ ROJAS ANA|1|3", Cells(Written("P_QUINTOA.xlsx")));
