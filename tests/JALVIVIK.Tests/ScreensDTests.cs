@@ -168,10 +168,7 @@ namespace JALVIVIK.Tests
             control.Dock = DockStyle.Fill;
             form.Controls.Add(control);
             form.Show();
-            var view = (DataGridView)((SuperGridControl)Field(control, "superGridControl1")).Controls[0];
-            System.Drawing.Rectangle header = view.GetCellDisplayRectangle(-1, row, false);
-            typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, header.X + 5, header.Y + 5, 0) });
+            UserSteps.SelectRow((SuperGridControl)Field(control, "superGridControl1"), row);
         }
 
         /// <summary>
