@@ -77,14 +77,14 @@ namespace JALVIVIK.Tests
                 grid.PrimaryGrid.Rows.Cast<GridRow>().ToList().FindIndex(r => Convert.ToString(r["Apellidos"].Value).StartsWith(names));
 
             /// <summary>
-            /// March attendance of two primary students (present, absent; a code 2) and, on the
+            /// March attendance of two primary students (present, absent twice; a code 2) and, on the
             /// secondary LCO's first period with its Mondays added, present and late; saved.
             /// </summary>
             private void Attendance()
             {
                 SuperGridControl march = UserSteps.Grid(Tab(User.OpenAttendance(UserSteps.Course("P")), "Marzo"));
                 string[] days = Days(AppBook.GetNameTableAsistencia(UserSteps.Course("P"), 3));
-                UserSteps.Type(march, Row(march, "PEREZ"), (days[0], "1"), (days[1], "3"));
+                UserSteps.Type(march, Row(march, "PEREZ"), (days[0], "1"), (days[1], "3"), (days[2], "3"));
                 UserSteps.Type(march, Row(march, "QUISPE"), days[0], "2");
                 User.Save();
 
@@ -203,13 +203,17 @@ namespace JALVIVIK.Tests
             Export<ExportAsistenciaExcelPIView>("powersoftContextMenuItem18", t => ((Curso)t).id == primaria.id, "btnGenerar");
 
             Assert.Contains("PEREZ ROJAS ANA|1|3", Cells(Written("P_QUINTOA.xlsx")));
-            // The month attendance PDF heads the count of code 2 "Falta".
+            // The month attendance PDF heads the count of code 2 "Falta", and its totals box heads
+            // the sum of code 3 (the two of them) "Falta".
             using (var package = new ExcelPackage(new FileInfo(Written("P_QUINTOA.xlsx"))))
             {
                 ExcelWorksheet sheet = package.Workbook.Worksheets["RAE"];
                 int row = sheet.Cells["B:B"].Single(c => c.Text == "QUISPE RIOS LUIS").Start.Row;
                 int column = sheet.Cells[row, 3, row, sheet.Dimension.End.Column].Single(c => c.Text == "1").Start.Column;
                 Assert.Equal("Falta", sheet.Cells[12, column].Text);
+                row = sheet.Cells["B:B"].Single(c => c.Text == "TOTALES / PROMEDIOS / PORCENTAJES").Start.Row;
+                column = sheet.Cells[row, 3, row, sheet.Dimension.End.Column].Single(c => c.Text == "2").Start.Column;
+                Assert.Equal("Falta", sheet.Cells[row - 1, column].Text);
             }
         }
 
@@ -292,6 +296,7 @@ namespace JALVIVIK.Tests
             user.Section(UserSteps.Grades);
             Export<ExportBoletinExcelView>("powersoftRibbonGroupButton13", t => ((CursoMateria)t).materia.abreviatura == "MAT", "btnAceptar");
             string folder = UtilsFileInfo.OutputDir.FullName;
+            string asked = null;
 
             AnotherBook(new[] { new[] { "PEREZ", "ROJAS", "ANA" }, new[] { "QUISPE", "RIOS", "LUIS" } }, other =>
             {
@@ -310,13 +315,19 @@ namespace JALVIVIK.Tests
                     tree.SelectedNode = node;
                     ((CheckBox)UserSteps.Field(view, "cbAll")).Checked = true;
                     UserSteps.Click(view, "cbAll_Click");
+                    // The closing question, answered No, closes the dialog.
+                    UserSteps.WhenOpen<Form>(box =>
+                    {
+                        asked = UserSteps.BoxText(box);
+                        box.DialogResult = DialogResult.No;
+                    }, f => f.GetType().Name.Contains("MessageBox"));
                     UserSteps.Click(view, "BtAdd_Click");
-                    view.Close();
                 });
                 other.Click("powersoftRibbonGroupButton14");
 
                 SuperGridControl grid = UserSteps.Grid(page);
                 Assert.Equal(new object[] { 41, 41 }, grid.PrimaryGrid.Rows.Cast<GridRow>().Select(r => r["MAT"].Value));
+                Assert.Equal("¿Desea agregar más registros?", asked);
             });
         }
     }

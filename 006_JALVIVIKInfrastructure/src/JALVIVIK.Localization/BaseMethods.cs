@@ -7,7 +7,7 @@ namespace JALVIVIK.Localization
         private static readonly Dictionary<ResourceKeys, string> Texts = new Dictionary<ResourceKeys, string>
         {
             { ResourceKeys.Error, "Error" },
-            { ResourceKeys.AddSomeRecords, "No hay registros para importar. ¿Desea agregar algunos?" }
+            { ResourceKeys.AddSomeRecords, "¿Desea agregar más registros?" }
         };
 
         /// <summary>
