@@ -296,7 +296,7 @@ namespace JALVIVIK.Tests
             user.Section(UserSteps.Grades);
             Export<ExportBoletinExcelView>("powersoftRibbonGroupButton13", t => ((CursoMateria)t).materia.abreviatura == "MAT", "btnAceptar");
             string folder = UtilsFileInfo.OutputDir.FullName;
-            string asked = null;
+            var asked = new List<string>();
 
             AnotherBook(new[] { new[] { "PEREZ", "ROJAS", "ANA" }, new[] { "QUISPE", "RIOS", "LUIS" } }, other =>
             {
@@ -316,18 +316,14 @@ namespace JALVIVIK.Tests
                     ((CheckBox)UserSteps.Field(view, "cbAll")).Checked = true;
                     UserSteps.Click(view, "cbAll_Click");
                     // The closing question, answered No, closes the dialog.
-                    UserSteps.WhenOpen<Form>(box =>
-                    {
-                        asked = UserSteps.BoxText(box);
-                        box.DialogResult = DialogResult.No;
-                    }, f => f.GetType().Name.Contains("MessageBox"));
+                    UserSteps.Answer(DialogResult.No, asked);
                     UserSteps.Click(view, "BtAdd_Click");
                 });
                 other.Click("powersoftRibbonGroupButton14");
 
                 SuperGridControl grid = UserSteps.Grid(page);
                 Assert.Equal(new object[] { 41, 41 }, grid.PrimaryGrid.Rows.Cast<GridRow>().Select(r => r["MAT"].Value));
-                Assert.Equal("¿Desea agregar más registros?", asked);
+                Assert.Equal(new[] { "¿Desea agregar más registros?" }, asked);
             });
         }
     }

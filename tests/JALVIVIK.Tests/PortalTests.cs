@@ -72,17 +72,6 @@ namespace JALVIVIK.Tests
             if (savedProfile == null) File.Delete(profileFile); else File.WriteAllText(profileFile, savedProfile);
         }
 
-        /// <summary>
-        /// Closes the next message box the code under test shows, keeping its text (Mono's message box
-        /// keeps it in msgbox_text).
-        /// </summary>
-        private static void CloseMessage(List<string> shown) =>
-            UserSteps.WhenOpen<Form>(box =>
-            {
-                shown.Add(UserSteps.BoxText(box));
-                box.DialogResult = DialogResult.OK;
-            }, f => f.GetType().Name.Contains("MessageBox"));
-
         [Fact]
         public void TheSigedLoginListsChromeWithoutTheWindowsRegistryAndChecksTheConfiguredHost()
         {
@@ -118,7 +107,7 @@ namespace JALVIVIK.Tests
             var control = new StudentControl { Command = new SubjectCommand(), Aggregator = new EventAggregator(), Curso = curso };
             var presenter = new StudentSyviToresenter(control);
 
-            CloseMessage(messages);
+            UserSteps.Answer(DialogResult.OK, messages);
             presenter.AcademicoSigedDownloadLista("ana.rojas@minedu.bo", "clave", new Browser { Name = "ChromeHeadless" });
 
             lock (requests) Assert.Contains(requests, r => r.StartsWith("/ ") && r.Contains("HeadlessChrome"));

@@ -130,10 +130,15 @@ namespace JALVIVIK.Tests
             (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box) ?? box.Text;
 
         /// <summary>
-        /// Answers the next message box the code under test asks.
+        /// Answers the next message box the code under test asks, keeping its text in shown when
+        /// given.
         /// </summary>
-        public static void Answer(DialogResult answer) =>
-            WhenOpen<Form>(box => box.DialogResult = answer, f => f.GetType().Name.Contains("MessageBox"));
+        public static void Answer(DialogResult answer, ICollection<string> shown = null) =>
+            WhenOpen<Form>(box =>
+            {
+                shown?.Add(BoxText(box));
+                box.DialogResult = answer;
+            }, f => f.GetType().Name.Contains("MessageBox"));
 
         /// <summary>
         /// Answers the next file dialog with the given file name, as typed into its name box.
