@@ -61,9 +61,9 @@ namespace JALVIVIK.Controllers
             if (Package.File != null)
             {
                 // The template already holds three data rows from row 12, so only Count - 3 rows
-                // are copied from row 12's style; with fewer than three rows the count is not
-                // positive.
-                Worksheet.InsertRow(13, _reportData.Table.Rows.Count - 3, 12);
+                // are copied from row 12's style when there are more than three.
+                if (_reportData.Table.Rows.Count > 3)
+                    Worksheet.InsertRow(13, _reportData.Table.Rows.Count - 3, 12);
                 foreach (XlRow row in _reportData.Table.Rows)
                 {
                     // Odd row indexes get a light grey fill in columns 1 to 6 to band the rows.

@@ -52,16 +52,17 @@ namespace JALVIVIK.Controllers
             if (Package.File != null)
             {
                 var table = Worksheet.Names["Table"];
-                // The template provides columns for three data columns; with 6 data columns, cols
-                // is 3 and the insert call is given 0 extra columns.
+                // The template's sheet columns hold six table columns (number, the name spanning
+                // two sheet columns and four grades); with 9 table columns, cols is 6 and the
+                // insert call is given 3 extra columns.
                 var cols = _reportData.Table.Columns.Count - 3;
                 if (cols >= 3)
                 {
                     Worksheet.InsertColumn(table.Start.Column - 1, cols - 3, table.Start.Column - 1);
                 }
-                // colSpanAcum keeps the widest ColSpan seen so far and shifts later columns right
-                // by it; with ColSpan 3 on a column, every later column moves two sheet columns to
-                // the right.
+                // colSpanAcum adds up the extra sheet columns of each spanned column and shifts
+                // later columns right by it; with ColSpan 3 on a column, every later column moves
+                // two sheet columns to the right.
                 int colSpanAcum = 1;
                 foreach (var col in _reportData.Table.Columns)
                 {
@@ -73,7 +74,7 @@ namespace JALVIVIK.Controllers
                         if (!col.Name.Equals("NumHeader"))
                             Worksheet.Column(col.Index + colSpanAcum).Width = Util.GetTrueColumnWidth(4.29);
                     }
-                    if (col.ColSpan > colSpanAcum) colSpanAcum = col.ColSpan;
+                    if (col.ColSpan > 1) colSpanAcum += col.ColSpan - 1;
                 }
             }
         }
@@ -84,8 +85,9 @@ namespace JALVIVIK.Controllers
             {
                 var table = Worksheet.Names["Table"];
                 // Three data rows exist in the template starting at row 12, so Count - 3 more rows
-                // are inserted with row 12's style.
-                Worksheet.InsertRow(13, _reportData.Table.Rows.Count - 3, 12);
+                // are inserted with row 12's style when there are more than three.
+                if (_reportData.Table.Rows.Count > 3)
+                    Worksheet.InsertRow(13, _reportData.Table.Rows.Count - 3, 12);
                 var colSpanAcum = 1;
                 foreach (var row in _reportData.Table.Rows)
                 {
@@ -106,7 +108,7 @@ namespace JALVIVIK.Controllers
                         {
                             Worksheet.Cells[row.Index + 11, col.Index + colSpanAcum].Value = row[col.Index].Value;
                         }
-                        if (col.ColSpan > colSpanAcum) colSpanAcum = col.ColSpan;
+                        if (col.ColSpan > 1) colSpanAcum += col.ColSpan - 1;
                     }
                     Worksheet.Row(row.Index + 11).Height = 14;
                 }

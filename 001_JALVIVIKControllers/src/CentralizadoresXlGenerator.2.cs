@@ -127,8 +127,8 @@ namespace JALVIVIK.Controllers
             var headerIndex = 1;
             foreach (var column in reportData.Table.Columns)
             {
-                // Headers go on row 10. headerIndex shifts later columns right once a column with
-                // a wider ColSpan has been seen.
+                // Headers go on row 10. headerIndex adds up the extra sheet columns of each
+                // spanned column and shifts later columns right by it.
                 worksheet.Cells[10, column.Index + headerIndex].Value = column.Caption;
 
                 // Gestion and CursoCod keep their template width, and all other columns are
@@ -136,8 +136,8 @@ namespace JALVIVIK.Controllers
                 if (!column.Name.Equals("Gestion") && !column.Name.Equals("CursoCod"))
                     worksheet.Column(column.Index + headerIndex).Width = Util.GetTrueColumnWidth(4.29);
 
-                if (column.ColSpan > headerIndex)
-                    headerIndex = column.ColSpan;
+                if (column.ColSpan > 1)
+                    headerIndex += column.ColSpan - 1;
             }
         }
 
@@ -233,8 +233,8 @@ namespace JALVIVIK.Controllers
                         excelWorksheet.Cells[row.Index + 11, c.Index + headerIndex].Value = row[c.Index].Value;
                     }
 
-                    if (c.ColSpan > headerIndex)
-                        headerIndex = c.ColSpan;
+                    if (c.ColSpan > 1)
+                        headerIndex += c.ColSpan - 1;
                 }
                 excelWorksheet.Row(row.Index + 11).Height = 14; // Ajustar la altura de la fila
 

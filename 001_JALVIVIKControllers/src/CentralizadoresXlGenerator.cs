@@ -117,9 +117,9 @@ namespace JALVIVIK.Controllers
             var numberColumns = reportData.Table.Columns.Count - 3;
             if (numberColumns >= 3)
                 worksheet.InsertColumn(firstName.Start.Column - 1, numberColumns - 3, firstName.Start.Column - 1);
-            // Acts as a running offset: each caption goes to column Index plus the largest ColSpan
-            // seen so far. After a column with ColSpan 3, a column with Index 4 lands in sheet
-            // column 7.
+            // Acts as a running offset: each caption goes to column Index plus one plus the extra
+            // sheet columns of the spanned columns before it. After a column with ColSpan 3, a
+            // column with Index 4 lands in sheet column 7.
             var maxColSpan = 1;
             foreach (XlColumn col in reportData.Table.Columns) {
                 worksheet.Cells[10, col.Index + maxColSpan].Value = col.Caption;
@@ -129,8 +129,8 @@ namespace JALVIVIK.Controllers
                     worksheet.Column(col.Index + maxColSpan).Width = Util.GetTrueColumnWidth(4.29);
                 // The offset is raised after the current column is written, so a column's own span
                 // shifts only the columns after it.
-                if (col.ColSpan > maxColSpan)
-                    maxColSpan = col.ColSpan;
+                if (col.ColSpan > 1)
+                    maxColSpan += col.ColSpan - 1;
             }
         }
 
@@ -155,8 +155,8 @@ namespace JALVIVIK.Controllers
                     // are still written.
                     if (!PosX[col.Index].Value.Equals(0))
                         worksheet.Cells[PosX.Index + 11, col.Index + row].Value = PosX[col.Index].Value;
-                    if (col.ColSpan > row)
-                        row = col.ColSpan;
+                    if (col.ColSpan > 1)
+                        row += col.ColSpan - 1;
                 }
                 worksheet.Row(PosX.Index + 11).Height = 14;
             }
