@@ -47,12 +47,14 @@ namespace JALVIVIK.Controllers
                 Worksheet.Cells["D5"].Value = _reportData.Grado;
                 Worksheet.Cells["A2"].Value = _reportData.Profesor;
                 Worksheet.Cells["E2"].Value = _reportData.Idc;
-                var logo2 = Image.FromStream(_reportData.Logo2);
-                ExcelPicture imgBol = Worksheet.Drawings.AddPicture("Logo Bologin2", logo2);
-                // The logo is forced to 70x70 pixels and placed in row 0 with a column offset of 5
-                // and a 200 pixel offset.
-                imgBol.SetSize(70, 70);
-                imgBol.SetPosition(0, 0, 5, 200);
+                using (var logo2 = Image.FromStream(_reportData.Logo2))
+                {
+                    ExcelPicture imgBol = Worksheet.Drawings.AddPicture("Logo Bologin2", logo2);
+                    // The logo is forced to 70x70 pixels and placed in row 0 with a column offset
+                    // of 5 and a 200 pixel offset.
+                    imgBol.SetSize(70, 70);
+                    imgBol.SetPosition(0, 0, 5, 200);
+                }
             }
         }
 

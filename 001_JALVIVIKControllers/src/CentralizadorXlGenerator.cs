@@ -41,9 +41,12 @@ namespace JALVIVIK.Controllers
                 Worksheet.Cells["A6"].Value = _reportData.Grado;
                 Worksheet.Cells["A7"].Value = _reportData.Profesor;
                 Worksheet.Cells["A8"].Value = _reportData.Idc;
-                ExcelPicture logo = Worksheet.Drawings.AddPicture("Logo2", System.Drawing.Image.FromStream(_reportData.Logo2));
-                logo.SetSize(70, 70);
-                logo.SetPosition(0, 0, 5, 200);
+                using (var image = System.Drawing.Image.FromStream(_reportData.Logo2))
+                {
+                    ExcelPicture logo = Worksheet.Drawings.AddPicture("Logo2", image);
+                    logo.SetSize(70, 70);
+                    logo.SetPosition(0, 0, 5, 200);
+                }
             }
         }
 

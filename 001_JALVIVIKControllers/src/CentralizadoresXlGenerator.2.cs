@@ -191,11 +191,12 @@ namespace JALVIVIK.Controllers
             excelWorksheet.Cells["L13"].Value = reportData.Profesor;
             excelWorksheet.Cells["L15"].Value = reportData.Idc;
 
-            var image = Image.FromStream(reportData.Logo2);
-
-            ExcelPicture picture = excelWorksheet.Drawings.AddPicture("LogoDistrital", image);
-            picture.SetSize(70, 70);
-            picture.SetPosition(0, 0, 5, 200);
+            using (var image = Image.FromStream(reportData.Logo2))
+            {
+                ExcelPicture picture = excelWorksheet.Drawings.AddPicture("LogoDistrital", image);
+                picture.SetSize(70, 70);
+                picture.SetPosition(0, 0, 5, 200);
+            }
         }
 
 
@@ -203,9 +204,10 @@ namespace JALVIVIK.Controllers
         {
             var namedRange = excelWorksheet.Names["DatosFijos"];
 
-            // Rows are inserted at row 13 with the style of row 12. Counts under three give zero
-            // or a negative insert count.
-            excelWorksheet.InsertRow(13, reportData.Table.Rows.Count - 3, 12);
+            // Rows are inserted at row 13 with the style of row 12, only when the table has more
+            // than three rows.
+            if (reportData.Table.Rows.Count > 3)
+                excelWorksheet.InsertRow(13, reportData.Table.Rows.Count - 3, 12);
             var headerIndex = 1;
             foreach (var row in reportData.Table.Rows)
             {
@@ -245,7 +247,8 @@ namespace JALVIVIK.Controllers
         //OPCION CON DATOS FIJOS
         private static void FillTheTable2(ExcelWorksheet excelWorksheet, ExcelReportData reportData)
         {
-            excelWorksheet.InsertRow(13, reportData.Table.Rows.Count - 3, 12);
+            if (reportData.Table.Rows.Count > 3)
+                excelWorksheet.InsertRow(13, reportData.Table.Rows.Count - 3, 12);
 
             foreach (var row in reportData.Table.Rows)
             {

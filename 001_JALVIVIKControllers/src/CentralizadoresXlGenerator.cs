@@ -103,10 +103,12 @@ namespace JALVIVIK.Controllers
             worksheet.Cells["A8"].Value = reportData.Profesor;
             worksheet.Cells["A9"].Value = reportData.Idc;
 
-            var picture = Image.FromStream(reportData.Logo2);
-            var exlPicture = worksheet.Drawings.AddPicture("Logo2", picture);
-            exlPicture.SetSize(70, 70);
-            exlPicture.SetPosition(0, 0, 5, 200);
+            using (var picture = Image.FromStream(reportData.Logo2))
+            {
+                var exlPicture = worksheet.Drawings.AddPicture("Logo2", picture);
+                exlPicture.SetSize(70, 70);
+                exlPicture.SetPosition(0, 0, 5, 200);
+            }
         }
 
         private void __BuildWorksheetSecundariaData(ExcelWorksheet worksheet, ExcelReportData reportData) {
