@@ -159,7 +159,7 @@ namespace JALVIVIK.Controllers
 					{
 						// A null birth date gives an empty cell. Otherwise the date prints as
 						// day/month/year, for example 05/03/2012, whatever the machine culture.
-						cell.Value = r.Field<DateTime?>(c.Name).Equals(null) ? string.Empty : r.Field<DateTime>(c.Name).ToString("dd/MM/yyyy");
+						cell.Value = r.Field<DateTime?>(c.Name).Equals(null) ? string.Empty : r.Field<DateTime>(c.Name).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
 					}
 					else
 					{
