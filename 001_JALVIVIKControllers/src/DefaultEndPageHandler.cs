@@ -85,9 +85,10 @@ namespace JALVIVIK.Controllers
             // Parenting to the document renderer lets the paragraph resolve properties inherited
             // from the document during layout.
             render.SetParent(new DocumentRenderer(_document));
-            // Laying out inside a legal-size area on page 0 gives the occupied box height,
-            // including the 3-point top padding.
-            var height = render.Layout(new LayoutContext(new LayoutArea(0, PageSize.LEGAL))).GetOccupiedArea().GetBBox().GetHeight();
+            // Laying out inside a legal-height area as wide as the footer rectangle on page 0 gives
+            // the occupied box height, including the 3-point top padding.
+            float layoutWidth = _document.GetPdfDocument().GetDefaultPageSize().GetWidth() - Util.ToPoints(_marginLeft) - Util.ToPoints(_marginRight);
+            var height = render.Layout(new LayoutContext(new LayoutArea(0, new Rectangle(layoutWidth, PageSize.LEGAL.GetHeight())))).GetOccupiedArea().GetBBox().GetHeight();
             return height;
         }
 
