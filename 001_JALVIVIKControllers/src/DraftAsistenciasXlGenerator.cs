@@ -101,8 +101,8 @@ namespace JALVIVIK.Controllers
                 // statistics range.
                 if (row.Index % 2 != 0)
                 {
-                    ws.Cells[row.Index + 11, 1, row.Index + 11, range.End.Column].Style.Fill.PatternType = ExcelFillStyle.Solid;
-                    ws.Cells[row.Index + 11, 1, row.Index + 11, range.End.Column].Style.Fill.BackgroundColor.SetColor(0, 217, 217, 217);
+                    ws.Cells[row.Index + 13, 1, row.Index + 13, range.End.Column].Style.Fill.PatternType = ExcelFillStyle.Solid;
+                    ws.Cells[row.Index + 13, 1, row.Index + 13, range.End.Column].Style.Fill.BackgroundColor.SetColor(0, 217, 217, 217);
                 }
 
                 foreach (XlColumn column in report.Table.Columns)
