@@ -108,12 +108,11 @@ namespace JALVIVIK.Controllers.Excel
             foreach (var r in reportData.Table.Rows)
             {
                 row = r;
-                // Shading is written at Index+11 while the values go to Index+13, so the shaded
-                // line sits two rows above the row it belongs to.
+                // Shading is written at Index+13, the same row the values go to.
                 if (row.Index % 2 != 0)
                 {
-                    worksheet.Cells[row.Index + 11, 1, row.Index + 11, dataRange.End.Column].Style.Fill.PatternType = ExcelFillStyle.Solid;
-                    worksheet.Cells[row.Index + 11, 1, row.Index + 11, dataRange.End.Column].Style.Fill.BackgroundColor.SetColor(0, 217, 217, 217);
+                    worksheet.Cells[row.Index + 13, 1, row.Index + 13, dataRange.End.Column].Style.Fill.PatternType = ExcelFillStyle.Solid;
+                    worksheet.Cells[row.Index + 13, 1, row.Index + 13, dataRange.End.Column].Style.Fill.BackgroundColor.SetColor(0, 217, 217, 217);
                 }
                 foreach (XlColumn c in reportData.Table.Columns)
                 {
@@ -153,7 +152,7 @@ namespace JALVIVIK.Controllers.Excel
             ExcelNamedRange sign_name = worksheet.Names["ciudad"];
             // Lugar is placed inside a quoted formula string, so a double quote in it breaks the
             // formula. The date comes from cell A1 of the Principal sheet, which must exist.
-            worksheet.Cells[sign_name.Start.Row, sign_name.Start.Column].Formula = "\"" + reportData.Lugar + ", \"&TEXT(Principal!A1;\"dd \" & CHAR(64) & \" mmmm \" & CHAR(64) & \" yyyy\")";
+            worksheet.Cells[sign_name.Start.Row, sign_name.Start.Column].Formula = "\"" + reportData.Lugar + ", \"&TEXT(Principal!A1,\"dd \" & CHAR(64) & \" mmmm \" & CHAR(64) & \" yyyy\")";
             ExcelNamedRange teacher_name = worksheet.Names["profesor_name"];
             worksheet.Cells[teacher_name.Start.Row, teacher_name.Start.Column].Value = reportData.Profesor;
         }
