@@ -93,7 +93,8 @@ namespace JALVIVIK.Controllers
 
             // The template holds three data rows. Rows.Count - 3 more are inserted at row 15,
             // styled like row 14.
-            ws.InsertRow(15, report.Table.Rows.Count - 3, 14);
+            if (report.Table.Rows.Count > 3)
+                ws.InsertRow(15, report.Table.Rows.Count - 3, 14);
 
             foreach (XlRow row in report.Table.Rows)
             {

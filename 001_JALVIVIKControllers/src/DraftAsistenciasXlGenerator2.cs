@@ -95,7 +95,8 @@ namespace JALVIVIK.Controllers
                 var range = s.Names["RowsAttendControl"];
                 // Inserts Rows.Count - 3 rows at 15 copying the style of row 14; for 10 students
                 // that is 7 new rows, with the template already holding the first three.
-                s.InsertRow(15, excelReportData.Table.Rows.Count - 3, 14);
+                if (excelReportData.Table.Rows.Count > 3)
+                    s.InsertRow(15, excelReportData.Table.Rows.Count - 3, 14);
                 var b = 0;
                 foreach (XlRow xlRow in excelReportData.Table.Rows)
                 {

@@ -85,7 +85,8 @@ namespace JALVIVIK.Controllers
         {
             var range = ws.Names["DaysTablesStatisticRows"];
 
-            ws.InsertRow(15, report.Table.Rows.Count - 3, 14);
+            if (report.Table.Rows.Count > 3)
+                ws.InsertRow(15, report.Table.Rows.Count - 3, 14);
 
             foreach (XlRow row in report.Table.Rows)
             {
@@ -135,7 +136,8 @@ namespace JALVIVIK.Controllers
 
             // This template's data starts a row higher than the others: inserts go at row 14
             // styled like row 13, and data goes at row.Index + 12.
-            ws.InsertRow(14, report.Table.Rows.Count - 3, 13);
+            if (report.Table.Rows.Count > 3)
+                ws.InsertRow(14, report.Table.Rows.Count - 3, 13);
 
             foreach (XlRow row in report.Table.Rows)
             {

@@ -176,9 +176,10 @@ namespace JALVIVIK.Controllers
         {
             ExcelNamedRange tagBody = sheet.Names["r2_body_tag"];
             // The template already holds three data rows, so Rows.Count - 3 more are inserted at
-            // row 15, styled like row 14. For example, 30 table rows insert 27. The count assumes
-            // at least three rows.
-            sheet.InsertRow(15, excelReport.Table.Rows.Count - 3, 14);
+            // row 15, styled like row 14. For example, 30 table rows insert 27; three or
+            // fewer insert none.
+            if (excelReport.Table.Rows.Count > 3)
+                sheet.InsertRow(15, excelReport.Table.Rows.Count - 3, 14);
 
             foreach (XlRow row in excelReport.Table.Rows)
             {
@@ -215,7 +216,8 @@ namespace JALVIVIK.Controllers
             ExcelNamedRange tagBody = sheet.Names["r2_body_tag"];
             // Three template rows already exist, so Rows.Count - 3 rows are added at row 14,
             // styled like row 13.
-            sheet.InsertRow(14, excelReport.Table.Rows.Count - 3, 13);
+            if (excelReport.Table.Rows.Count > 3)
+                sheet.InsertRow(14, excelReport.Table.Rows.Count - 3, 13);
 
             foreach (XlRow row in excelReport.Table.Rows)
             {

@@ -87,7 +87,8 @@ namespace JALVIVIK.Models
             var namedRange = _worksheet.Names[ConstantKeyNames.NameRangeNotas];
             // The template has three data rows from 12, so Count - 3 are added after row 13; ten
             // students give seven rows, covering 12 to 21.
-            _worksheet.InsertRow(14, data.Rows.Count - 3, 13);
+            if (data.Rows.Count > 3)
+                _worksheet.InsertRow(14, data.Rows.Count - 3, 13);
             int n = 1;
             for (int i = 0; i < data.Rows.Count; i++)
             {

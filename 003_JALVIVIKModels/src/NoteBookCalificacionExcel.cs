@@ -124,7 +124,8 @@ namespace JALVIVIK.Models
             // The template has three student rows starting at row 12, so only Rows.Count-3 rows
             // are inserted, styled like row 13. For example, 30 students insert 27 rows, which
             // fill rows 12 to 41.
-            sheet.InsertRow(14, data.Rows.Count - 3, 13);
+            if (data.Rows.Count > 3)
+                sheet.InsertRow(14, data.Rows.Count - 3, 13);
             var num = 1;
             for (var index = 0; index < data.Rows.Count; index++)
             {
@@ -262,7 +263,8 @@ namespace JALVIVIK.Models
             var range = sheet.Names[string.Format("{0}", Encripter.DecryptString("cnrhhp1/TB8SsXHoEUxEJg=="))];
             // This is the same three-row template as in AddDataCriterio, but it starts at row 13
             // and copies row 14's style.
-            sheet.InsertRow(15, data.Rows.Count - 3, 14);
+            if (data.Rows.Count > 3)
+                sheet.InsertRow(15, data.Rows.Count - 3, 14);
             var num = 1;
             for (var index = 0; index < data.Rows.Count; index++)
             {

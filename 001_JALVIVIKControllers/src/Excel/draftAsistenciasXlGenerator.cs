@@ -104,7 +104,8 @@ namespace JALVIVIK.Controllers.Excel
             ExcelNamedRange dataRange = worksheet.Names["DATATABLE"];
             // The template has room for three data rows; the others are inserted below row 14 with
             // its formatting.
-            worksheet.InsertRow(15, reportData.Table.Rows.Count - 3, 14);
+            if (reportData.Table.Rows.Count > 3)
+                worksheet.InsertRow(15, reportData.Table.Rows.Count - 3, 14);
             foreach (var r in reportData.Table.Rows)
             {
                 row = r;

@@ -99,7 +99,8 @@ namespace JALVIVIK.Controllers.Excel
             ExcelNamedRange dataRange = worksheet.Names["DATATABLE"];
             // The template has room for three data rows; the remaining rows are copied from row
             // 14.
-            worksheet.InsertRow(15, reportData.Table.Rows.Count - 3, 14);
+            if (reportData.Table.Rows.Count > 3)
+                worksheet.InsertRow(15, reportData.Table.Rows.Count - 3, 14);
             foreach (var r in reportData.Table.Rows)
             {
                 row = r;
@@ -143,7 +144,8 @@ namespace JALVIVIK.Controllers.Excel
             ExcelNamedRange dataRange = worksheet.Names["DATATABLE"];
             // This layout starts one row higher than the Primaria one: rows are copied from 13 and
             // data goes to Index+12.
-            worksheet.InsertRow(14, reportData.Table.Rows.Count - 3, 13);
+            if (reportData.Table.Rows.Count > 3)
+                worksheet.InsertRow(14, reportData.Table.Rows.Count - 3, 13);
             foreach (var r in reportData.Table.Rows)
             {
                 row = r;
@@ -163,7 +165,7 @@ namespace JALVIVIK.Controllers.Excel
         private void createFooter(ExcelWorksheet worksheet, ExcelReportData reportData)
         {
             ExcelNamedRange sign_name = worksheet.Names["ciudad"];
-            worksheet.Cells[sign_name.Start.Row, sign_name.Start.Column].Formula = "\"" + reportData.Lugar + ", \"&TEXT(Principal!A1;\"dd \" & CHAR(64) & \" mmmm \" & CHAR(64) & \" yyyy\")";
+            worksheet.Cells[sign_name.Start.Row, sign_name.Start.Column].Formula = "\"" + reportData.Lugar + ", \"&TEXT(Principal!A1,\"dd \" & CHAR(64) & \" mmmm \" & CHAR(64) & \" yyyy\")";
             ExcelNamedRange teacher_name = worksheet.Names["profesor_name"];
             worksheet.Cells[teacher_name.Start.Row, teacher_name.Start.Column].Value = reportData.Profesor;
         }
