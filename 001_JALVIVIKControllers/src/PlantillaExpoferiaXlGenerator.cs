@@ -78,6 +78,7 @@ namespace JALVIVIK.Controllers
             // top-left of row 1, column N.
             pictureMD.SetSize(70, 70);
             pictureMD.SetPosition(0, 0, 13, 0);
+            image.Dispose();
         }
 
         private void FillReports(ExcelWorksheet worksheet, ExcelReportData item)

@@ -67,13 +67,17 @@ namespace JALVIVIK.Controllers.Excel
             picture.SetSize(70,70);
             // The picture is anchored at the top of column 14, using zero-based row and column.
             picture.SetPosition(0, 0, 13, 0);
+            logo.Dispose();
         }
 
         private void setBodyContent(ExcelWorksheet worksheet, ExcelReportData reportData)
         {
             XlRow row = null;
             // Rows are copied from row 12 so the template's three rows grow to fit the row count.
-            worksheet.InsertRow(13, reportData.Table.Rows.Count - 3, 12);
+            if (reportData.Table.Rows.Count > 3)
+            {
+                worksheet.InsertRow(13, reportData.Table.Rows.Count - 3, 12);
+            }
             int index = 0;
             foreach (var r in reportData.Table.Rows)
             {
@@ -113,7 +117,7 @@ namespace JALVIVIK.Controllers.Excel
             // The range E31:G(n+11) has a start row that does not depend on n, and the rule
             // formula is relative to row 34.
             var dataStatisticRange = new ExcelAddress(string.Format("E31:G{0}", reportData.Table.Rows.Count + 11));
-            var conditionalRule = worksheet.ConditionalFormatting.AddEqual(dataStatisticRange);
+            var conditionalRule = worksheet.ConditionalFormatting.AddExpression(dataStatisticRange);
             conditionalRule.Formula = "AND($C34>0,$O34=0)";
             // Cells in the range turn white when C is positive and O is zero in the matching row.
             conditionalRule.Style.Font.Color.Color = Color.White;
@@ -123,7 +127,7 @@ namespace JALVIVIK.Controllers.Excel
         {
             ExcelNamedRange sign_name = worksheet.Names["ciudad"];
             // This footer writes only the place and date, with no teacher name.
-            worksheet.Cells[sign_name.Start.Row, sign_name.Start.Column].Formula = "\"" + reportData.Lugar + ", \"&TEXT(Principal!A1;\"dd \" & CHAR(64) & \" mmmm \" & CHAR(64) & \" yyyy\")";
+            worksheet.Cells[sign_name.Start.Row, sign_name.Start.Column].Formula = "\"" + reportData.Lugar + ", \"&TEXT(Principal!A1,\"dd \" & CHAR(64) & \" mmmm \" & CHAR(64) & \" yyyy\")";
         }
     }
 }
