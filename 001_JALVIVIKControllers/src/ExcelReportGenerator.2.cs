@@ -44,8 +44,8 @@ namespace JALVIVIK.Controllers
         /// </summary>
         public byte[] GenerateReport()
         {
-            // A missing template file silently falls back to an empty workbook, yet the
-            // template-only branches below still treat the report as templated.
+            // A missing template file falls back to an empty workbook, which then gets the
+            // default styles and auto-fit like a report without a template.
             Package = templatePath != null && File.Exists(templatePath) ?
                      new ExcelPackage(new FileInfo(templatePath)) :
                      new ExcelPackage();
@@ -95,8 +95,8 @@ namespace JALVIVIK.Controllers
         /// </summary>
         protected virtual void ApplyDefaultStyles()
         {
-            // Template formatting is kept; Arial 11 applies only when no template path was given.
-            if (templatePath == null)
+            // Template formatting is kept; Arial 11 applies only when no template file is used.
+            if (templatePath == null || !File.Exists(templatePath))
             {
                 Worksheet.Cells.Style.Font.Name = "Arial";
                 Worksheet.Cells.Style.Font.Size = 11;
@@ -111,7 +111,7 @@ namespace JALVIVIK.Controllers
 
             // Auto-fit runs last so widths reflect all written content, and is skipped to keep
             // template column widths.
-            if (templatePath == null)
+            if (templatePath == null || !File.Exists(templatePath))
                 Worksheet.Cells.AutoFitColumns();
         }
 
