@@ -18,7 +18,7 @@ namespace JALVIVIK.Controllers
         /// <summary>
         /// The root component for this report
         /// </summary>
-        private readonly CompositeComponent rootComponent;
+        private CompositeComponent rootComponent;
 
         protected abstract void CreateColumns();
         protected abstract void CreateHeader();
@@ -44,6 +44,10 @@ namespace JALVIVIK.Controllers
         /// </summary>
         public byte[] GenerateReport()
         {
+            if (Package != null) Package.Dispose();
+            rootComponent = new CompositeComponent();
+            Context = new ExcelReportContext();
+
             // A missing template file falls back to an empty workbook, which then gets the
             // default styles and auto-fit like a report without a template.
             Package = templatePath != null && File.Exists(templatePath) ?

@@ -42,7 +42,7 @@ namespace JALVIVIK.Controllers
         /// <summary>
         /// Корневой компонент страницы
         /// </summary>
-        private readonly CompositeComponent _rootComponent;
+        private CompositeComponent _rootComponent;
 
         public ExcelReportGenerator(string templatePath = null)
         {
@@ -62,8 +62,12 @@ namespace JALVIVIK.Controllers
         /// <returns>Массив байтов Excel файла</returns>
         public byte[] GenerateReport()
         {
-            // A template path that does not exist falls back to an empty package, but
-            // _templatePath stays non-null, so default fonts and autofit are still skipped.
+            if (Package != null) Package.Dispose();
+            _rootComponent = new CompositeComponent();
+            Context = new ExcelReportContext();
+
+            // A template path that does not exist falls back to an empty package, which then gets
+            // the default fonts and autofit like a report without a template.
             if (_templatePath != null && File.Exists(_templatePath)) Package = new ExcelPackage(new FileInfo(_templatePath));
             else Package = new ExcelPackage();
 
@@ -79,8 +83,8 @@ namespace JALVIVIK.Controllers
             CreateFooter();
             FinalizeFormatting();      // 5. Финальное форматирование
 
-            // _rootComponent is created once per instance, so each further call runs
-            // ConfigureComponents again on the same root.
+            // _rootComponent and Context are created anew on each call, so every call runs
+            // ConfigureComponents on an empty root.
             return Package.GetAsByteArray();
         }
 
@@ -110,9 +114,9 @@ namespace JALVIVIK.Controllers
         /// </summary>
         protected virtual void ApplyDefaultStyles()
         {
-            // Skipped whenever a template path was given, so a template's own fonts are left
+            // Skipped whenever a template file is used, so a template's own fonts are left
             // untouched.
-            if (_templatePath == null)
+            if (_templatePath == null || !File.Exists(_templatePath))
             {
                 Worksheet.Cells.Style.Font.Name = "Arial";
                 Worksheet.Cells.Style.Font.Size = 11;
@@ -124,7 +128,7 @@ namespace JALVIVIK.Controllers
         /// </summary>
         protected virtual void FinalizeFormatting()
         {
-            if (_templatePath == null)
+            if (_templatePath == null || !File.Exists(_templatePath))
             {
                 // AutoFit sizes columns to the written content; templates keep their fixed widths.
                 Worksheet.Cells.AutoFitColumns();
