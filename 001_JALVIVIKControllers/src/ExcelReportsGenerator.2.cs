@@ -29,12 +29,14 @@ namespace JALVIVIK.Controllers
         /// </summary>
         public byte[] GenerateReport()
         {
+            if (Package != null) Package.Dispose();
             // A missing template file falls back to a blank package with no sheets.
             Package = templatePath != null && File.Exists(templatePath) ?
                      new ExcelPackage(new FileInfo(templatePath)) :
                      new ExcelPackage();
 
             // Existing sheets are registered first so default styles and CreateWorksheet see them.
+            Worksheets.Clear();
             InitializeWorksheets();
             ApplyDefaultStyles();
             CreateContent();

@@ -49,12 +49,13 @@ namespace JALVIVIK.Controllers
         /// <returns>Массив байтов Excel файла</returns>
         public byte[] GenerateReport()
         {
-
+            if (Package != null) Package.Dispose();
             // A missing template file falls back to an empty package while _templatePath stays
             // non-null, so styling and autofit are skipped.
             if (_templatePath != null && File.Exists(_templatePath)) Package = new ExcelPackage(new FileInfo(_templatePath));
             else Package = new ExcelPackage();
 
+            Worksheets.Clear();
             InitializeWorksheets();
             ApplyDefaultStyles();
             CreateContent();
@@ -112,7 +113,11 @@ namespace JALVIVIK.Controllers
 
         protected ExcelWorksheet CreateWorksheet(string sheetName)
         {
-            if (Worksheets.ContainsKey(sheetName)) Package.Workbook.Worksheets.Delete(sheetName);
+            if (Worksheets.ContainsKey(sheetName))
+            {
+                Package.Workbook.Worksheets.Delete(sheetName);
+                Worksheets.Remove(sheetName);
+            }
 
             // Registering the new sheet lets FinalizeFormatting autofit it when no template is
             // used.
