@@ -81,17 +81,16 @@ namespace JALVIVIK.Controllers
 
         }
         /// <summary>
-        /// Subtracts the raw Margins values from a page width in points, so the result is in points
-        /// only if those margins already are; the constructor converts them with Util.ToPoints,
-        /// this method does not.
+        /// Subtracts the Margins values, converted with Util.ToPoints as in the constructor, from a
+        /// page width in points.
         /// </summary>
         protected float GetEffectivePageWidth()
         {
             var pageWidth = PdfDocument.GetDefaultPageSize().GetWidth();
 
             var effectiveWidth = pageWidth
-                - this.pageSettings.Margins.Left 
-                - this.pageSettings.Margins.Right;
+                - Util.ToPoints(this.pageSettings.Margins.Left)
+                - Util.ToPoints(this.pageSettings.Margins.Right);
 
             return effectiveWidth;
         }
@@ -103,8 +102,8 @@ namespace JALVIVIK.Controllers
             var pageHeight = PdfDocument.GetDefaultPageSize().GetHeight();
 
             var effectiveHeight = pageHeight
-                - this.pageSettings.Margins.Top 
-                - this.pageSettings.Margins.Bottom ;
+                - Util.ToPoints(this.pageSettings.Margins.Top)
+                - Util.ToPoints(this.pageSettings.Margins.Bottom);
 
             return effectiveHeight;
         }

@@ -79,16 +79,16 @@ namespace JALVIVIK.Controllers
 
         }
         /// <summary>
-        /// Margins are subtracted as stored, without Util.ToPoints, so the result is in points only
-        /// if they already are.
+        /// Margins are converted with Util.ToPoints before they are subtracted, so the result is in
+        /// points.
         /// </summary>
         protected float GetEffectivePageWidth()
         {
             var pageWidth = PdfDocument.GetDefaultPageSize().GetWidth();
 
             var effectiveWidth = pageWidth
-                - this.pageSettings.Margins.Left 
-                - this.pageSettings.Margins.Right;
+                - Util.ToPoints(this.pageSettings.Margins.Left)
+                - Util.ToPoints(this.pageSettings.Margins.Right);
 
             return effectiveWidth;
         }
@@ -100,8 +100,8 @@ namespace JALVIVIK.Controllers
             var pageHeight = PdfDocument.GetDefaultPageSize().GetHeight();
 
             var effectiveHeight = pageHeight
-                - this.pageSettings.Margins.Top 
-                - this.pageSettings.Margins.Bottom ;
+                - Util.ToPoints(this.pageSettings.Margins.Top)
+                - Util.ToPoints(this.pageSettings.Margins.Bottom);
 
             return effectiveHeight;
         }

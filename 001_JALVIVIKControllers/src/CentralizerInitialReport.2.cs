@@ -46,17 +46,16 @@ namespace JALVIVIK.Controllers
         }
 
         /// <summary>
-        /// These helpers subtract raw margins, while AddContent converts with ToPoints(), so the
-        /// units may differ.
+        /// These helpers subtract the margins converted with ToPoints(), as AddContent does.
         /// </summary>
         protected float GetEffectivePageWidth()
         {
-            return PdfDocument.GetDefaultPageSize().GetWidth() - _pageSettings.Margins.Left - _pageSettings.Margins.Right;
+            return PdfDocument.GetDefaultPageSize().GetWidth() - _pageSettings.Margins.Left.ToPoints() - _pageSettings.Margins.Right.ToPoints();
         }
 
         protected float GetEffectivePageHeight()
         {
-            return PdfDocument.GetDefaultPageSize().GetHeight() - _pageSettings.Margins.Top - _pageSettings.Margins.Bottom;
+            return PdfDocument.GetDefaultPageSize().GetHeight() - _pageSettings.Margins.Top.ToPoints() - _pageSettings.Margins.Bottom.ToPoints();
         }
 
         protected override void AddContent()

@@ -32,15 +32,15 @@ namespace JALVIVIK.Controllers
         }
 
         /// <summary>
-        /// Default page width minus the left and right margin values exactly as stored in the page
-        /// settings.
+        /// Default page width minus the left and right margins, converted to points to match the
+        /// page size.
         /// </summary>
         protected float GetEffectivePageWidth() {
-            return this.PdfDocument.GetDefaultPageSize().GetWidth() - this.__pageSettings.Margins.Left - this.__pageSettings.Margins.Right;
+            return this.PdfDocument.GetDefaultPageSize().GetWidth() - Util.ToPoints(this.__pageSettings.Margins.Left) - Util.ToPoints(this.__pageSettings.Margins.Right);
         }
 
         protected float GetEffectivePageHeight() {
-            return this.PdfDocument.GetDefaultPageSize().GetHeight() - this.__pageSettings.Margins.Top - this.__pageSettings.Margins.Bottom;
+            return this.PdfDocument.GetDefaultPageSize().GetHeight() - Util.ToPoints(this.__pageSettings.Margins.Top) - Util.ToPoints(this.__pageSettings.Margins.Bottom);
         }
 
         protected override void AddContent() {

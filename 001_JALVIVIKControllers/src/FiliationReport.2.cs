@@ -56,12 +56,11 @@ namespace JALVIVIK.Controllers
         }
 
         /// <summary>
-        /// Width minus margins, assuming the margins share the unit of the page size, which is in
-        /// points.
+        /// Width minus margins, with the margins converted to points to match the page size.
         /// </summary>
-        protected float GetEffectivePageWidth() => (PdfDocument.GetDefaultPageSize().GetWidth() - _PageSettings.Margins.Left) - _PageSettings.Margins.Right;
+        protected float GetEffectivePageWidth() => (PdfDocument.GetDefaultPageSize().GetWidth() - _PageSettings.Margins.Left.ToPoints()) - _PageSettings.Margins.Right.ToPoints();
 
-        protected float GetEffectivePageHeight() => (PdfDocument.GetDefaultPageSize().GetHeight() - _PageSettings.Margins.Top) - _PageSettings.Margins.Bottom;
+        protected float GetEffectivePageHeight() => (PdfDocument.GetDefaultPageSize().GetHeight() - _PageSettings.Margins.Top.ToPoints()) - _PageSettings.Margins.Bottom.ToPoints();
 
         /// <summary>
         /// Top and bottom margins are widened by the header and footer heights so flowing content
