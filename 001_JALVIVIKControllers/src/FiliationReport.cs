@@ -43,12 +43,12 @@ namespace JALVIVIK.Controllers
 
         protected float GetEffectivePageWidth()
         {
-            return PdfDocument.GetDefaultPageSize().GetWidth() - _pageSettings.Margins.Left - _pageSettings.Margins.Right;
+            return PdfDocument.GetDefaultPageSize().GetWidth() - Util.ToPoints(_pageSettings.Margins.Left) - Util.ToPoints(_pageSettings.Margins.Right);
         }
 
         protected float GetEffectivePageHeight()
         {
-            return PdfDocument.GetDefaultPageSize().GetHeight() - _pageSettings.Margins.Top - _pageSettings.Margins.Bottom;
+            return PdfDocument.GetDefaultPageSize().GetHeight() - Util.ToPoints(_pageSettings.Margins.Top) - Util.ToPoints(_pageSettings.Margins.Bottom);
         }
 
         protected override void AddContent()
