@@ -108,11 +108,12 @@ namespace JALVIVIK.Controllers
 
                     column.Item().Table(table =>
                     {
-                        // Cells flow left to right, three per row, and wrap, so each label/value
-                        // pair is not tied to one row. Eight cells fill rows of 3, 3 and 2; twelve
-                        // cells fill four full rows.
+                        // Cells flow left to right, four per row, and wrap, so each row holds two
+                        // whole label/value pairs. Eight cells fill two full rows; twelve cells
+                        // fill three full rows.
                         table.ColumnsDefinition(cols =>
                         {
+                            cols.RelativeColumn();
                             cols.RelativeColumn();
                             cols.RelativeColumn();
                             cols.RelativeColumn();
