@@ -167,7 +167,7 @@ namespace JALVIVIK.Controllers
             cell.SetBorder(Border.NO_BORDER);
             table.AddCell(cell);
             cell = new Cell();
-            cell.Add(new Paragraph($"Precao: {GetHeaderCaption()}Precao: ").SetFixedLeading(8).SetTextAlignment(TextAlignment.CENTER));
+            cell.Add(new Paragraph($"Precao: {GetHeaderCaption()}").SetFixedLeading(8).SetTextAlignment(TextAlignment.CENTER));
             cell.SetBorder(Border.NO_BORDER).SetFont(titleFont).SetFontSize(9).SetPadding(0);
             table.AddCell(cell);
             cell = new Cell();
