@@ -74,7 +74,7 @@ namespace JALVIVIK.Controllers
 
             //primera columna fila 1
             cell = new Cell(1, 1)
-                   .Add(new Paragraph("AÑO LECTIVO " + unidadEducativa.distrito).SetFixedLeading(6f))
+                   .Add(new Paragraph("AÑO LECTIVO " + DateTime.Now.Year).SetFixedLeading(6f))
                    .SetTextAlignment(TextAlignment.CENTER)
                    .SetBorder(Border.NO_BORDER)
                    .SetFont(this.fontBold)
@@ -90,7 +90,7 @@ namespace JALVIVIK.Controllers
             headerTable.AddCell(cell);
 
             cell = new Cell(1, 1)
-               .Add(new Paragraph("DISTRITO: " + unidadEducativa.nombre).SetFixedLeading(6f))
+               .Add(new Paragraph("DISTRITO: " + unidadEducativa.distrito).SetFixedLeading(6f))
                .SetTextAlignment(TextAlignment.CENTER)
                .SetBorder(Border.NO_BORDER)
                .SetFont(this.fontBold)
