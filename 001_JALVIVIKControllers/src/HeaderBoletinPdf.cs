@@ -199,8 +199,8 @@ namespace JALVIVIK.Controllers
             }
             Cell cellC10 = new Cell();
             {
-                // A literal double quote is placed between the grade and the parallel.
-                cellC10.Add(new Paragraph(cursoMateria.curso.grado + "\"" + cursoMateria.curso.paralelo));
+                // The parallel follows the grade in literal double quotes.
+                cellC10.Add(new Paragraph(cursoMateria.curso.grado + "\"" + cursoMateria.curso.paralelo + "\""));
                 cellC10.SetFont(fonteModaLargaOblicua) 
                 .SetFontSize(8);
                 cellC10.SetBorder(iText.Layout.Borders.Border.NO_BORDER);

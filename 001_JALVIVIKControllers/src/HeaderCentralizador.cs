@@ -173,7 +173,7 @@ using System;
 
             cell = new Cell();
             cell.Add(new Paragraph(_curso.grado +
-                 " \"" + _curso.paralelo)
+                 " \"" + _curso.paralelo + "\"")
                  .SetFixedLeading(10));
             cell.SetFont(_bold).SetFontSize(8).SetBorder(Border.NO_BORDER);
             header2.AddCell(cell);

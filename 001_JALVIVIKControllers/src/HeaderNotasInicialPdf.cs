@@ -147,9 +147,9 @@ namespace JALVIVIK.Controllers
                 .SetTextAlignment(TextAlignment.RIGHT)).SetFont(this.fuente).SetFontSize(8).SetBorder(Border.NO_BORDER);
             ;
             table2.AddCell(cell);
-            // The grade and section are joined with a space and a double quote, so grado 5 and
-            // paralelo A give 5 "A.
-            cell = new Cell().Add(new Paragraph(cursoMateria.curso.grado+" \""+cursoMateria.curso.paralelo).SetFixedLeading(8)).
+            // The grade is followed by the section in double quotes, so grado 5 and paralelo A
+            // give 5 "A".
+            cell = new Cell().Add(new Paragraph(cursoMateria.curso.grado+" \""+cursoMateria.curso.paralelo+"\"").SetFixedLeading(8)).
                 SetFont(this.veranda).SetFontSize(8).SetBorder(Border.NO_BORDER);
             ;
             table2.AddCell(cell);

@@ -271,7 +271,7 @@ namespace JALVIVIK.Presentation.Presenters
                     Nivel = this.view.Curso.nivel.descripcion,
                     Campo = null,
                     Area = null,
-                    Grado = this.view.Curso.grado + " \"" + this.view.Curso.paralelo,
+                    Grado = this.view.Curso.grado + " \"" + this.view.Curso.paralelo + "\"",
                     Profesor = AppData.Parametros.profesor.nombre,
                     Idc = AppData.Parametros.profesor.ci,
                     LugarFecha = AppData.Parametros.unidad.Lugar,
