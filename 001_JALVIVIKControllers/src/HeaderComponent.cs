@@ -105,12 +105,13 @@ namespace JALVIVIK.Controllers
                 .DefaultTextStyle(x => x.FontFamily("Arial").FontSize(7))
                 .Table(table =>
             {
-                // Two relative columns share the width left after the fixed 45pt middle column.
-                // Cells are placed left to right and wrap to a new row after every third cell.
+                // Three relative columns share the width left after the fixed 45pt second column.
+                // Cells are placed left to right and wrap to a new row after every fourth cell.
                 table.ColumnsDefinition(columns =>
                 {
                     columns.RelativeColumn();
                     columns.ConstantColumn(45);
+                    columns.RelativeColumn();
                     columns.RelativeColumn();
                 });
                 // With no area, the profesor and docente labels are printed. Otherwise grado/curso
@@ -123,7 +124,7 @@ namespace JALVIVIK.Controllers
                     table.Cell().AlignRight().Text("PROFESOR: ").Bold();
                     table.Cell().PaddingLeft(2).Text(Profesor);
 
-                    table.Cell().AlignRight().Text("AREA: ").Bold();
+                    table.Cell().AlignRight().Text("GRADO/CURSO: ").Bold();
                     table.Cell().PaddingLeft(2).Text(Grado);
 
                     table.Cell().AlignRight().Text("DOCENTE: ").Bold();
@@ -135,10 +136,10 @@ namespace JALVIVIK.Controllers
                     table.Cell().PaddingLeft(2).Text(Nivel);
 
                     table.Cell().AlignRight().Text("GRADO/CURSO: ").Bold();
-                    table.Cell().PaddingLeft(2).Text(Area);
+                    table.Cell().PaddingLeft(2).Text(Grado);
 
                     table.Cell().AlignRight().Text("AREA: ").Bold();
-                    table.Cell().PaddingLeft(2).Text(Grado);
+                    table.Cell().PaddingLeft(2).Text(Area);
 
                     table.Cell().AlignRight().Text("PROFESOR: ").Bold();
                     table.Cell().PaddingLeft(2).Text(Profesor);
