@@ -141,7 +141,7 @@ namespace JALVIVIK.Controllers
             table2.AddCell(cell);
 
             cell = new Cell();
-            cell.Add(new Paragraph("Gestión:")
+            cell.Add(new Paragraph("Nivel:")
                 .SetFixedLeading(6)
                 .SetTextAlignment(TextAlignment.RIGHT));
             cell.SetFont(letra).SetFontSize(8);
