@@ -123,10 +123,11 @@ namespace JALVIVIK.Controllers
             IElement iElement = element;
             var renderer = iElement.CreateRendererSubTree();
             renderer.SetParent(new DocumentRenderer(this.document));
-            // Lays the element out on a legal-size area starting at page 0 just to measure it. The
-            // height is that of the first layout pass, so content that would not fit on one legal
-            // page is not fully counted.
-            float num = renderer.Layout(new LayoutContext(new LayoutArea(0, PageSize.LEGAL))).GetOccupiedArea().GetBBox().GetHeight();
+            // Lays the element out on page 0, in an area as wide as the header band and as tall as
+            // a legal-size page, just to measure it. The height is that of the first layout pass,
+            // so content that would not fit on one legal page is not fully counted.
+            float width = ((Rectangle)this.document.GetPdfDocument().GetDefaultPageSize()).GetWidth() - Util.ToPoints(this.leftMargin) - Util.ToPoints(this.rightMargin);
+            float num = renderer.Layout(new LayoutContext(new LayoutArea(0, new Rectangle(0, 0, width, PageSize.LEGAL.GetHeight())))).GetOccupiedArea().GetBBox().GetHeight();
             return num;
         }
 

@@ -93,14 +93,16 @@ namespace JALVIVIK.Controllers
         /// Lays the element out alone to learn how tall it will be, so that space can be reserved
         /// for it before any page is drawn. The renderer is given a document renderer as parent so
         /// it inherits the document's fonts and properties; without it the measured height may not
-        /// match what is drawn. The layout area is a legal-size page, so text wraps at that width.
+        /// match what is drawn. The layout area is as wide as the header and footer rectangles and
+        /// as tall as a legal-size page, so text wraps at the width it is drawn at.
         /// </summary>
         private float MeasureHeight(IElement element)
         {
             IRenderer renderer = element.CreateRendererSubTree();
+            float width = ((Rectangle)document.GetPdfDocument().GetDefaultPageSize()).GetWidth() - JALVIVIK.Infrastructure.Util.ToPoints(this.margins.Right) - JALVIVIK.Infrastructure.Util.ToPoints(this.margins.Left);
             float height = renderer
                 .SetParent(new DocumentRenderer(document))
-                .Layout(new LayoutContext(new LayoutArea(0, PageSize.LEGAL)))
+                .Layout(new LayoutContext(new LayoutArea(0, new Rectangle(0, 0, width, PageSize.LEGAL.GetHeight()))))
                 .GetOccupiedArea()
                 .GetBBox()
                 .GetHeight();

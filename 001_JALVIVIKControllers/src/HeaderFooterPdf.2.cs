@@ -149,9 +149,10 @@ namespace JALVIVIK.Controllers
             // for doc, so it inherits the document's font and properties and is measured the way
             // it will print. Nothing is added to the document here.
             IRenderer renderer = element.CreateRendererSubTree().SetParent(new DocumentRenderer(doc));
-            // The layout area is a legal-size page at origin 0, so the result is the height the
-            // content needs in that area, not in the real header box.
-            LayoutResult result = renderer.Layout(new LayoutContext(new LayoutArea(0, PageSize.LEGAL)));
+            // The layout area is as wide as the real header box and as tall as a legal-size page,
+            // so the result is the height the content needs at the width it is drawn at.
+            float width = doc.GetPdfDocument().GetDefaultPageSize().GetWidth() - Infrastructure.Util.ToPoints(margins.Right) - Infrastructure.Util.ToPoints(margins.Left);
+            LayoutResult result = renderer.Layout(new LayoutContext(new LayoutArea(0, new Rectangle(0, 0, width, PageSize.LEGAL.GetHeight()))));
             float height = result.GetOccupiedArea().GetBBox().GetHeight();
             return height;
         }

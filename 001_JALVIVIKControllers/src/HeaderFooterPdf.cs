@@ -188,9 +188,11 @@ namespace JALVIVIK.Controllers
             // The renderer needs a document parent so that it can resolve inherited properties
             // such as fonts from _doc during layout.
             renderer.SetParent(new iText.Layout.Renderer.DocumentRenderer(_doc));
-            // Lays out into a LEGAL-sized area on page 0. Content taller than that area would be
+            // Lays out on page 0 into an area as wide as the header rectangle and as tall as a
+            // LEGAL page. Content taller than that area would be
             // cut off in the measurement, so the result never exceeds the LEGAL height.
-            var area = renderer.Layout(new iText.Layout.Layout.LayoutContext(new iText.Layout.Layout.LayoutArea(0, PageSize.LEGAL))).GetOccupiedArea();
+            float width = _doc.GetPdfDocument().GetDefaultPageSize().GetWidth() - Util.ToPoints(pgMargins.Right) - Util.ToPoints(pgMargins.Left);
+            var area = renderer.Layout(new iText.Layout.Layout.LayoutContext(new iText.Layout.Layout.LayoutArea(0, new Rectangle(0, 0, width, PageSize.LEGAL.GetHeight())))).GetOccupiedArea();
             return area.GetBBox().GetHeight();
         }
 
