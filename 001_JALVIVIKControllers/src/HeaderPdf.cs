@@ -54,9 +54,9 @@ namespace JALVIVIK.Controllers
 
         private Table PageHeader(PdfDocumentEvent docEvent)
         {
-            // Six percent columns. Both logo cells span three rows, so the three text lines fill
-            // the middle four columns. The title spans three of them and the detail table spans
-            // five.
+            // Six percent columns. Both logo cells span three rows, and the right one is added after
+            // the first text line, so the three text lines stack in the middle four columns. The
+            // title spans three of them and the detail table spans five.
             Table headerTable = new Table(UnitValue.CreatePercentArray(columnWidthsHeader)).UseAllAvailableWidth();
             Cell cell = new Cell();
             // Scaling happens on every page, on the same image objects, and keeps the logos within
@@ -67,25 +67,25 @@ namespace JALVIVIK.Controllers
             cell.Add(logoImage).SetHorizontalAlignment(HorizontalAlignment.LEFT);
             cell.SetBorder(Border.NO_BORDER);
             headerTable.AddCell(cell);
-            cell = new Cell(1, 1);
+            cell = new Cell(1, 4);
             cell.Add(new Paragraph("Gobierno Autónomo de " + ue.distrito).SetFixedLeading(6).SetTextAlignment(TextAlignment.CENTER));
-            cell.SetBorder(Border.NO_BORDER);
-            cell.SetFont(normal).SetFontSize(7);
-            headerTable.AddCell(cell);
-            cell = new Cell(1, 1);
-            // The year comes from the clock when each page is drawn, not from the data.
-            cell.Add(new Paragraph(@"Año lectivo " + DateTime.Now.Year).SetFixedLeading(6).SetTextAlignment(TextAlignment.CENTER));
-            cell.SetBorder(Border.NO_BORDER);
-            cell.SetFont(normal).SetFontSize(7);
-            headerTable.AddCell(cell);
-            cell = new Cell(1, 1);
-            cell.Add(new Paragraph("Sociedad en Movimiento " + ue.nombre).SetFixedLeading(6).SetTextAlignment(TextAlignment.CENTER));
             cell.SetBorder(Border.NO_BORDER);
             cell.SetFont(normal).SetFontSize(7);
             headerTable.AddCell(cell);
             cell = new Cell(3, 1);
             cell.Add(logoImage2).SetHorizontalAlignment(HorizontalAlignment.RIGHT);
             cell.SetBorder(Border.NO_BORDER);
+            headerTable.AddCell(cell);
+            cell = new Cell(1, 4);
+            // The year comes from the clock when each page is drawn, not from the data.
+            cell.Add(new Paragraph(@"Año lectivo " + DateTime.Now.Year).SetFixedLeading(6).SetTextAlignment(TextAlignment.CENTER));
+            cell.SetBorder(Border.NO_BORDER);
+            cell.SetFont(normal).SetFontSize(7);
+            headerTable.AddCell(cell);
+            cell = new Cell(1, 4);
+            cell.Add(new Paragraph("Sociedad en Movimiento " + ue.nombre).SetFixedLeading(6).SetTextAlignment(TextAlignment.CENTER));
+            cell.SetBorder(Border.NO_BORDER);
+            cell.SetFont(normal).SetFontSize(7);
             headerTable.AddCell(cell);
             cell = new Cell(1, 3);
             cell.Add(new Paragraph(titulo).SetFixedLeading(10).SetTextAlignment(TextAlignment.CENTER)); ;
