@@ -1,3 +1,4 @@
+using iText.IO.Font.Constants;
 using iText.Kernel.Events;
 using iText.Kernel.Font;
 using iText.Kernel.Geom;
@@ -24,11 +25,11 @@ namespace JALVIVIK.Controllers
        
         String titulo;
         /// <summary>
-        /// Three separate Arial font objects are kept, but all three are created the same way.
+        /// Three separate Helvetica font objects are kept, but all three are created the same way.
         /// </summary>
-        PdfFont font1 = PdfFontFactory.CreateFont("Arial");
-        PdfFont font2 = PdfFontFactory.CreateFont("Arial");
-        PdfFont font3 = PdfFontFactory.CreateFont("Arial");
+        PdfFont font1 = PdfFontFactory.CreateFont(StandardFonts.HELVETICA);
+        PdfFont font2 = PdfFontFactory.CreateFont(StandardFonts.HELVETICA);
+        PdfFont font3 = PdfFontFactory.CreateFont(StandardFonts.HELVETICA);
 
         /// <summary>
         /// Column widths are percentages that sum to 100. The middle 70% holds the text lines, and

@@ -1,9 +1,11 @@
 /*
- * Holds two iText fonts, one bold and one normal, created from the names "Arial-Bold" and "Arial"
+ * Holds two iText fonts, one bold and one normal, created from the registered names "Arial-Bold" and
+ * "Arial", or from the standard Helvetica fonts when those names are not registered,
  * in field initializers that run before the empty constructor body; each new instance creates its
  * own pair of font objects.
  */
 using iText.IO.Font;
+using iText.IO.Font.Constants;
 using iText.Kernel.Events;
 using System.Net.Http;
 using iText.IO.Image;
@@ -20,8 +22,12 @@ namespace JALVIVIK.Controllers
 {
     public class PdfExtensions
     {
-        public readonly PdfFont arialBold = PdfFontFactory.CreateFont("Arial-Bold");
-        public readonly PdfFont arialNormal = PdfFontFactory.CreateFont("Arial");
+        public readonly PdfFont arialBold = PdfFontFactory.IsRegistered("Arial-Bold")
+            ? PdfFontFactory.CreateRegisteredFont("Arial-Bold")
+            : PdfFontFactory.CreateFont(StandardFonts.HELVETICA_BOLD);
+        public readonly PdfFont arialNormal = PdfFontFactory.IsRegistered("Arial")
+            ? PdfFontFactory.CreateRegisteredFont("Arial")
+            : PdfFontFactory.CreateFont(StandardFonts.HELVETICA);
 
         public PdfExtensions()
         {

@@ -46,6 +46,18 @@ namespace iText.Kernel.Font
             return FontNames.Parse(fontName, false);
         }
 
+        /// <summary>Whether the font folders were read and hold the named family ("Arial-Bold": Arial).</summary>
+        public static bool IsRegistered(string fontName)
+        {
+            return FontCatalog.Instance.Holds(fontName.Split('-')[0]);
+        }
+
+        /// <summary>A registered font by name, its style taken from the name.</summary>
+        public static PdfFont CreateRegisteredFont(string fontName)
+        {
+            return FontNames.Parse(fontName, false);
+        }
+
         /// <summary>Reads the fonts of the system's font folders; gives how many font files were found.</summary>
         public static int RegisterSystemDirectories()
         {

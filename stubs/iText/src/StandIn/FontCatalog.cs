@@ -165,6 +165,15 @@ namespace iText.StandIn
             }
         }
 
+        /// <summary>Whether the font folders were read and hold a face of the family.</summary>
+        internal bool Holds(string family)
+        {
+            lock (gate)
+            {
+                return scanned[0] && families.TryGetValue(family, out var faces) && faces.Any(f => f != null);
+            }
+        }
+
         /// <summary>The installed family a requested family name is drawn with.</summary>
         internal string Canonical(string requested)
         {
