@@ -117,12 +117,12 @@ namespace JALVIVIK.Controllers
 
         private void InitPdfEvents()
         {
-            // Both handlers are attached to START_PAGE and receive this generator so they can call
-            // OnStartPage and OnEndPage.
+            // The handlers are attached to START_PAGE and END_PAGE and receive this generator so they
+            // can call OnStartPage and OnEndPage.
             PdfDocument.AddEventHandler(PdfDocumentEvent.START_PAGE,
                        new StartPageEventHandler(this));
 
-            PdfDocument.AddEventHandler(PdfDocumentEvent.START_PAGE,
+            PdfDocument.AddEventHandler(PdfDocumentEvent.END_PAGE,
                       new EndPageEventHandler(this));
         }
 
