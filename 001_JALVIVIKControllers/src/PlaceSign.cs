@@ -13,7 +13,7 @@ namespace JALVIVIK.Controllers
         {
             ExcelNamedRange sign_name = ws.Names["ciudad"];
             // A quote inside place ends the formula string early.
-            ws.Cells[sign_name.Start.Row, sign_name.Start.Column].Formula = "\"" + place + ", \"&TEXT(Principal!A1;\"dd \" & CHAR(64) & \" mmmm \" & CHAR(64) & \" yyyy\")";
+            ws.Cells[sign_name.Start.Row, sign_name.Start.Column].Formula = "\"" + place + ", \"&TEXT(Principal!A1,\"dd \" & CHAR(64) & \" mmmm \" & CHAR(64) & \" yyyy\")";
             ExcelNamedRange teacher_name = ws.Names["profesor_name"];
             ws.Cells[teacher_name.Start.Row, teacher_name.Start.Column].Value = teacher;
         }
