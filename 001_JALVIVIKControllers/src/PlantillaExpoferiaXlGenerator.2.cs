@@ -90,7 +90,8 @@ namespace JALVIVIK.Controllers
 			
 			// Template row 12 is the styled data row; inserting Count-3 copies after it assumes
 			// the template already holds three data rows, e.g. 30 students add 27 rows.
-			ws.InsertRow(13, (model.Table.Rows.Count - 3), 12);
+			if (model.Table.Rows.Count > 3)
+				ws.InsertRow(13, (model.Table.Rows.Count - 3), 12);
 				
 				// Colocamos los datos en la celda
 				
@@ -118,7 +119,7 @@ namespace JALVIVIK.Controllers
 					ws.Cells[i, 4].Value = 0;
 					// The first branch that fits wins: any number up to 60 gives VPA and any above
 					// 60 gives VPR, so the later tests are never reached.
-					ws.Cells[i, 5].Formula = $"IF(D{i}+C{i}>0, IF(ISNUMBER(E{i}), IF(E{i}<61, \"VPA\", (IF(E{i}>60, \"VPR\", (IF(E{i}>69, \"R\", (IF(E{i}>74, \"R\", (IF(E{i}>79, \"B\", (IF(E{i}>84, \"MB\", (IF(E{i}>89, \"MB\", (IF(E{i}>94, \"DA\", (IF(E{i}>100, \"DA\", \" \")))))))))))))))))))";
+					ws.Cells[i, 5].Formula = $"IF(D{i}+C{i}>0, IF(ISNUMBER(C{i}), IF(C{i}<61, \"VPA\", (IF(C{i}>60, \"VPR\", (IF(C{i}>69, \"R\", (IF(C{i}>74, \"R\", (IF(C{i}>79, \"B\", (IF(C{i}>84, \"MB\", (IF(C{i}>89, \"MB\", (IF(C{i}>94, \"DA\", (IF(C{i}>100, \"DA\", \" \")))))))))))))))))))";
 					ws.Cells[i, 6].Value = 0;
 					ws.Cells[i, 7].Value = 0;
 					ws.Cells[i, 8].Formula = $"IF(G{i}+F{i}>0, IF(ISNUMBER(F{i}), IF(F{i}<61, \"VPA\", (IF(F{i}>60, \"VPR\", (IF(F{i}>69, \"R\", (IF(F{i}>74, \"R\", (IF(F{i}>79, \"B\", (IF(F{i}>84, \"MB\", (IF(F{i}>89, \"MB\", (IF(F{i}>94, \"DA\", (IF(F{i}>100, \"DA\", \" \")))))))))))))))))))";
@@ -152,10 +153,10 @@ namespace JALVIVIK.Controllers
 		{
 			// Obtener la direccion como nombre
 			var dimensionAddress = ws.Names["PlaceDateReport"];
-			// Semicolons and HOY belong to a Spanish-locale formula, written as the formula text
-			// itself.
+			// The formula is stored with English function names and comma separators, as the
+			// file format requires.
 			ws.Cells[dimensionAddress.Start.Row, dimensionAddress.Start.Column].Formula =
-				"=CONCATENATE(\"" + model.Lugar + " \"; TEXT(HOY();\"D MMM. de aaaa\"))";
+				"=CONCATENATE(\"" + model.Lugar + " \", TEXT(TODAY(),\"D MMM. de aaaa\"))";
 		}
 	}
 }

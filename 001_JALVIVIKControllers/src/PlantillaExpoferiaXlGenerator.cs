@@ -126,9 +126,9 @@ namespace JALVIVIK.Controllers
                 worksheet.Cells[r, 13].Value = 0;
                 worksheet.Cells[r, 14].Formula = String.Format("IF(L{0}>M{1}/2,\"M\",\"H\")", r, r);
                 worksheet.Cells[r, 15].Value = 0;
-                // Column P yields "M" when O exceeds half of the summed counts, an empty string
-                // when O is zero, and "H" otherwise.
-                worksheet.Cells[r, 16].Formula = String.Format("IF(O{0}>((C{1}+D{2}+F{3}+G{4}+I{0}+J{0}+L{0}+M{0}+P{0})/2),\"M\",(IF((5*O{0})=0,\"\",\"H\")))", r, r, r, r, r);
+                // Column P yields "M" when O exceeds half of the summed counts in C to M, an empty
+                // string when O is zero, and "H" otherwise.
+                worksheet.Cells[r, 16].Formula = String.Format("IF(O{0}>((C{1}+D{2}+F{3}+G{4}+I{0}+J{0}+L{0}+M{0})/2),\"M\",(IF((5*O{0})=0,\"\",\"H\")))", r, r, r, r, r);
 
                 worksheet.Row(fila.Index + 12).Height = 14;
             }
