@@ -59,10 +59,16 @@ namespace JALVIVIK.Controllers
 
         public void Compose()
         {
-            _document.Add(new TablePart(_model.TableDatos, _pdfDocument, _document).Compose());
-            _document.Add(new PlaceDatePart(_model.LugarFecha).Compose());
-            _document.Add(new SignPart(_model.Profesor).Compose());
-            CloseDocument();
+            try
+            {
+                _document.Add(new TablePart(_model.TableDatos, _pdfDocument, _document).Compose());
+                _document.Add(new PlaceDatePart(_model.LugarFecha).Compose());
+                _document.Add(new SignPart(_model.Profesor).Compose());
+            }
+            finally
+            {
+                CloseDocument();
+            }
         }
 
         private void ConfigureProperties(PdfDocument document)

@@ -55,13 +55,19 @@ namespace JALVIVIK.Controllers
 
         public void Compose()
         {
-            // Table, place and date, and signature are added in this order so the signature always
-            // ends the report.
-            _document.Add(new TablePart(_model.TableDatos, _pdf, _document).Compose());
-            _document.Add(new PlaceDatePart(_model.LugarFecha).Compose());
-            _document.Add(new SignPart(_model.Profesor).Compose());
-            // After this close the instance cannot take more content.
-            CloseDocument();
+            try
+            {
+                // Table, place and date, and signature are added in this order so the signature always
+                // ends the report.
+                _document.Add(new TablePart(_model.TableDatos, _pdf, _document).Compose());
+                _document.Add(new PlaceDatePart(_model.LugarFecha).Compose());
+                _document.Add(new SignPart(_model.Profesor).Compose());
+            }
+            finally
+            {
+                // After this close the instance cannot take more content.
+                CloseDocument();
+            }
         }
 
 

@@ -97,13 +97,18 @@ namespace JALVIVIK.Controllers
 		{
 			// Order sets the reading order: table, statistics, place and date, then signature, all
 			// in the flow after the previous element.
-			_generatorDocument.Add(new TablePart(_model.TableDatos, _pdfDocument, _generatorDocument).Compose());
-			_generatorDocument.Add(StatisticalTable());
-			_generatorDocument.Add(new PlaceDatePart(_model.LugarFecha).Compose());
-			_generatorDocument.Add(new SignPart(_model.Profesor).Compose());
-
-			// Compose closes the document, so it can be called only once per instance.
-			CloseDocument();
+			try
+			{
+				_generatorDocument.Add(new TablePart(_model.TableDatos, _pdfDocument, _generatorDocument).Compose());
+				_generatorDocument.Add(StatisticalTable());
+				_generatorDocument.Add(new PlaceDatePart(_model.LugarFecha).Compose());
+				_generatorDocument.Add(new SignPart(_model.Profesor).Compose());
+			}
+			finally
+			{
+				// Compose closes the document, so it can be called only once per instance.
+				CloseDocument();
+			}
 		}
 
 		private void RegisterHeaderless(PdfDocument pdfDocument)
@@ -128,8 +133,8 @@ namespace JALVIVIK.Controllers
 			Table table = new Table(new float[] { 9, 8, 8, 8, 8 })
 						  .SetHeight(60f)
 						  .SetRelativePosition(
-							  _model.CuadroAsistencia.Top.Value,
 							  _model.CuadroAsistencia.Left.Value,
+							  _model.CuadroAsistencia.Top.Value,
 							  0,
 							  0)
 						  .SetHorizontalAlignment(HorizontalAlignment.CENTER);

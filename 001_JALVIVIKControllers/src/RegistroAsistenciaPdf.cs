@@ -84,14 +84,19 @@ namespace JALVIVIK.Controllers
 
         public void Compose()
         {
-            // Elements are laid out sequentially, so this order is the order they appear on the
-            // pages.
-            document.Add(new TablePart(model.TableDatos, pdfDocument, document).Compose());
-            document.Add(StatisticalTable());
-            document.Add(new PlaceDatePart(model.LugarFecha).Compose());
-            document.Add(new SignPart(model.Profesor).Compose());
-
-            CloseDocument();
+            try
+            {
+                // Elements are laid out sequentially, so this order is the order they appear on the
+                // pages.
+                document.Add(new TablePart(model.TableDatos, pdfDocument, document).Compose());
+                document.Add(StatisticalTable());
+                document.Add(new PlaceDatePart(model.LugarFecha).Compose());
+                document.Add(new SignPart(model.Profesor).Compose());
+            }
+            finally
+            {
+                CloseDocument();
+            }
         }
 
         /// <summary>

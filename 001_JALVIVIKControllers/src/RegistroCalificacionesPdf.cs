@@ -72,33 +72,38 @@ namespace JALVIVIK.Controllers
         /// </summary>
         public void Compose()
         {
-            foreach (var item in _model.Cuadros)
+            try
             {
-                // **Refrescar cabecera/pie de página**
-                _headerFooterPdf.Recompose(item.Nivel, item.Grado, item.Area);
-
-                // **Establecer márgenes del documento**
-                _document.SetMargins(
-                    Util.ToPoints(_model.Page.Margins.Top) + _headerFooterPdf.GetHeaderHeight(),
-                    Util.ToPoints(_model.Page.Margins.Right),
-                    Util.ToPoints(_model.Page.Margins.Bottom) + _headerFooterPdf.GetFooterHeight(),
-                    Util.ToPoints(_model.Page.Margins.Left));
-
-                // **Insertar salto de página a partir del segundo cuadro**
-                if (_document.GetPdfDocument().GetNumberOfPages() != 0)
+                foreach (var item in _model.Cuadros)
                 {
-                    _document.Add(new AreaBreak());
+                    // **Refrescar cabecera/pie de página**
+                    _headerFooterPdf.Recompose(item.Nivel, item.Grado, item.Area);
+
+                    // **Establecer márgenes del documento**
+                    _document.SetMargins(
+                        Util.ToPoints(_model.Page.Margins.Top) + _headerFooterPdf.GetHeaderHeight(),
+                        Util.ToPoints(_model.Page.Margins.Right),
+                        Util.ToPoints(_model.Page.Margins.Bottom) + _headerFooterPdf.GetFooterHeight(),
+                        Util.ToPoints(_model.Page.Margins.Left));
+
+                    // **Insertar salto de página a partir del segundo cuadro**
+                    if (_document.GetPdfDocument().GetNumberOfPages() != 0)
+                    {
+                        _document.Add(new AreaBreak());
+                    }
+
+                    // **Construir las partes y añadirlas al documento**
+                    _document.Add(new TablePart(item.TableDatos, _pdfDocument, _document).Compose());
+                    _document.Add(_paragraph);
+                    _document.Add(_table);
                 }
-
-                // **Construir las partes y añadirlas al documento**
-                _document.Add(new TablePart(item.TableDatos, _pdfDocument, _document).Compose());
-                _document.Add(_paragraph);
-                _document.Add(_table);
             }
-
-            // Compose closes the file, so the instance cannot be reused afterwards; empty Cuadros
-            // still closes the file.
-            CloseDocument();
+            finally
+            {
+                // Compose closes the file, so the instance cannot be reused afterwards; empty Cuadros
+                // still closes the file.
+                CloseDocument();
+            }
         }
 
         /// <summary>
