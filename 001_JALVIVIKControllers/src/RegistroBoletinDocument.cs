@@ -121,13 +121,19 @@ namespace JALVIVIK.Controllers
         }
         public void Compose()
         {
-            // The order is table, then place and date, then signature, so the signature always
-            // ends the report.
-            _document.Add(new TablePart(this._model.TableDatos, _pdfDocument, _document).Compose());
-            _document.Add(new PlaceDatePart(this._model.LugarFecha).Compose());
-            _document.Add(new SignPart(this._model.Profesor).Compose());
-            // Compose closes the output, so it runs only once per instance.
-            CloseDocument();
+            try
+            {
+                // The order is table, then place and date, then signature, so the signature always
+                // ends the report.
+                _document.Add(new TablePart(this._model.TableDatos, _pdfDocument, _document).Compose());
+                _document.Add(new PlaceDatePart(this._model.LugarFecha).Compose());
+                _document.Add(new SignPart(this._model.Profesor).Compose());
+            }
+            finally
+            {
+                // Compose closes the output, so it runs only once per instance.
+                CloseDocument();
+            }
         }
         private void Configure(PdfDocument pdfDocument)
         {
