@@ -27,6 +27,7 @@ namespace JALVIVIK.Controllers
         private readonly Color _colorBg;
         private Color _colorLine;
         private readonly HeaderFooterPdf _headerFooterPdf;
+        private readonly FileStream _stream;
 
         // Fuentes para los títulos simples
         private readonly PdfFont _fontRegular;
@@ -64,7 +65,10 @@ namespace JALVIVIK.Controllers
             _fontRowBold = PdfFontFactory.CreateRegisteredFont(_model.TableDatos.DefaultCellStyle.FontFamily, "", PdfFontFactory.EmbeddingStrategy.PREFER_EMBEDDED, FontStyles.BOLD);
 
             // **Inicializar el documento**
-            _pdfDocument = new PdfDocument(new PdfWriter(new FileStream(filePath, FileMode.Create)));
+            _stream = new FileStream(filePath, FileMode.Create);
+            try
+            {
+            _pdfDocument = new PdfDocument(new PdfWriter(_stream));
             // Width and height are passed straight to iText, which works in points.
             _pageSize = new PageSize(model.Page.PaperSize.Width, model.Page.PaperSize.Height);
 
@@ -112,6 +116,12 @@ namespace JALVIVIK.Controllers
             // This initial value is always replaced per row in AddTable before any data cell is
             // added.
             _colorLine = new DeviceRgb(_model.TableDatos.AlternateRowColor.R, _model.TableDatos.AlternateRowColor.G, _model.TableDatos.AlternateRowColor.B);
+            }
+            catch
+            {
+                _stream.Dispose();
+                throw;
+            }
         }
 
         /// <summary>
@@ -119,14 +129,22 @@ namespace JALVIVIK.Controllers
         /// </summary>
         public void Compose()
         {
-            // **Construir las partes y añadirlas al documento**
-            _document.Add(AddTable());
-            // The order here sets the page flow: table, then the place-and-date line, then the
-            // signature block.
-            _document.Add(compuestoPlace());
-            _document.Add(AddSignTable());
-            // Compose closes the document, so it can only be called once per instance.
-            CloseDocument();
+            try
+            {
+                // **Construir las partes y añadirlas al documento**
+                _document.Add(AddTable());
+                // The order here sets the page flow: table, then the place-and-date line, then the
+                // signature block.
+                _document.Add(compuestoPlace());
+                _document.Add(AddSignTable());
+                // Compose closes the document, so it can only be called once per instance.
+                CloseDocument();
+            }
+            catch
+            {
+                _stream.Dispose();
+                throw;
+            }
         }
 
         /// <summary>
