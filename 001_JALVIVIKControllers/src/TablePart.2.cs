@@ -41,11 +41,11 @@ namespace JALVIVIK.Controllers
             headerFont = PdfFontFactory.CreateRegisteredFont(GetTable().DefaultHeaderCellStyle.FontFamily, "",
                 PdfFontFactory.EmbeddingStrategy.PREFER_EMBEDDED, false);
             boldHeaderFont = PdfFontFactory.CreateRegisteredFont(GetTable().DefaultHeaderCellStyle.FontFamily, "",
-                PdfFontFactory.EmbeddingStrategy.PREFER_EMBEDDED, true);
+                PdfFontFactory.EmbeddingStrategy.PREFER_EMBEDDED, FontStyles.BOLD, true);
             cellFont = PdfFontFactory.CreateRegisteredFont(GetTable().DefaultCellStyle.FontFamily, "",
                 PdfFontFactory.EmbeddingStrategy.PREFER_EMBEDDED, false);
             boldCellFont = PdfFontFactory.CreateRegisteredFont(GetTable().DefaultCellStyle.FontFamily, "",
-                PdfFontFactory.EmbeddingStrategy.PREFER_EMBEDDED, true);
+                PdfFontFactory.EmbeddingStrategy.PREFER_EMBEDDED, FontStyles.BOLD, true);
 
             headerFontSize = table.DefaultHeaderCellStyle.FontSize;
             cellFontSize = table.DefaultCellStyle.FontSize;
