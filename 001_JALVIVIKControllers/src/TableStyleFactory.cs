@@ -167,14 +167,14 @@ namespace JALVIVIK.Controllers
         }
 
         /// <summary>
-        /// Header cells are written at their own Row and Column, so header positions are worksheet
-        /// coordinates.
+        /// Header cells are written at their own Row shifted by the header start row and at their
+        /// own Column, so with the default offset header positions are worksheet coordinates.
         /// </summary>
         private void RenderHeader(ExcelWorksheet worksheet)
         {
             foreach (var cell in _header.Cells)
             {
-                var r = cell.Row;
+                var r = cell.Row + _headerStartRow;
                 var c = cell.Column;
                 var excelCell = worksheet.Cells[r, c];
 

@@ -14,7 +14,7 @@ namespace JALVIVIK.Controllers
         private readonly int headerStartRow;
 
         /// <summary>
-        /// headerStartRow is stored but the header cells are still placed at their own Row values.
+        /// The header cells are placed at their own Row values shifted down by headerStartRow.
         /// </summary>
         public TableXlComponent(TableHeader header, int headerStartRow = 0)
         {
@@ -36,9 +36,9 @@ namespace JALVIVIK.Controllers
             // ✅ Рендеринг заголовків з обліком RowSpan та ColSpan
             foreach (var cell in tableHeader.Cells)
             {
-                // EPPlus cell addresses are 1-based, so a HeaderCell left at Row or Column 0 gives
-                // an invalid address.
-                int currentRow = cell.Row;
+                // EPPlus cell addresses are 1-based, so a HeaderCell left at Column 0, or at Row 0
+                // with no start row, gives an invalid address.
+                int currentRow = cell.Row + headerStartRow;
                 int currentCol = cell.Column;
 
                 var excelCell = ws.Cells[currentRow, currentCol];
