@@ -76,7 +76,8 @@ namespace JALVIVIK.Presentation.Automation
 
             // Runs after success, cancellation or error; the hide button has the same bounds as
             // the cancel button and covers it, so it cannot be cancelled twice.
-            btnEsconder.BringToFront();
+            if (!IsDisposed)
+                btnEsconder.BringToFront();
         }
         protected abstract Task ExecuteWorkflowAsync(CancellationToken cancellationToken);
 
@@ -86,6 +87,7 @@ namespace JALVIVIK.Presentation.Automation
         /// </summary>
         private void OnLogMessage(string message)
         {
+            if (IsDisposed) return;
             if (txtLog.InvokeRequired)
             {
                 txtLog.Invoke(new Action<string>(OnLogMessage), message);
@@ -97,6 +99,7 @@ namespace JALVIVIK.Presentation.Automation
 
         private void OnProgressValue(int value)
         {
+            if (IsDisposed) return;
             if (progressWorkflow.InvokeRequired)
             {
                 progressWorkflow.Invoke(new Action<int>(OnProgressValue), value);
@@ -110,6 +113,7 @@ namespace JALVIVIK.Presentation.Automation
 
         private void OnLabelProgress(string value)
         {
+            if (IsDisposed) return;
             if (lblLabelProgress.InvokeRequired)
             {
                 lblLabelProgress.Invoke(new Action<string>(OnLabelProgress), value);
@@ -121,6 +125,7 @@ namespace JALVIVIK.Presentation.Automation
 
         private void OnError(string message)
         {
+            if (IsDisposed) return;
             if (InvokeRequired)
             {
                 Invoke(new Action<string>(OnError), message);
@@ -220,12 +225,18 @@ namespace JALVIVIK.Presentation.Automation
         }
 
         /// <summary>
-        /// Close also disposes the form; the token source is not cancelled, so a still-running job
-        /// keeps going.
+        /// Close also disposes the form; closing cancels the token source, so a still-running job
+        /// is asked to stop.
         /// </summary>
         private void OnHideForm(object sender, EventArgs e)
         {
             Close();
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            CancellationTokenSource.Cancel();
+            base.OnFormClosed(e);
         }
 
         #region Propiedades Controles
