@@ -195,6 +195,11 @@ namespace JALVIVIK.Presentation.Presenters
                 return string.Empty;
             }
 
+            if (this.dataInsideControl == null)
+            {
+                this.view.MessageService.ShowError("No hay datos de Antropométrica para exportar.");
+                return string.Empty;
+            }
             // Sorting the default view changes how the grid bound to the same table is sorted too;
             // ToTable then takes a separate copy so the export reads the rows in that order.
             this.dataInsideControl.DefaultView.Sort = "Ordinal asc";
@@ -396,8 +401,9 @@ namespace JALVIVIK.Presentation.Presenters
                     document.Close();
                 }
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                this.view.MessageService.ShowError(ex.Message);
                 return string.Empty;
             }
 
