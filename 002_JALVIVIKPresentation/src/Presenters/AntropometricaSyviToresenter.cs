@@ -264,7 +264,7 @@ namespace JALVIVIK.Presentation.Presenters
             MemoryStream topContent = _storageRepository.DownloadImage("idLogoAnterior"),
                 bottomContent = _storageRepository.DownloadImage("idLogoMinisterio");
 
-            String tituloReporte = "Asistencia por parciales";
+            String tituloReporte = "Evaluación Antropometrica";
 
             try
             {
