@@ -113,11 +113,11 @@ namespace JALVIVIK.Presentation.Presenters
           }
         }
 
-        // The view closes only when every write succeeds; an exception is swallowed, so the view
-        // stays open with any tables before the failure already changed.
+        // The view closes only when every write succeeds; an exception is passed on to the caller,
+        // so the view stays open with any tables before the failure already changed.
         _View.CloseView();
       }
-      catch (Exception) { }
+      catch (Exception) { throw; }
     }
 
     private void SaveBoletin(CursoMateria cursoMateria, string column)
