@@ -152,6 +152,7 @@ namespace JALVIVIK.Presentation.Presenters
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
 
