@@ -413,12 +413,14 @@ namespace JALVIVIK.Presentation.Presenters
             newColumn.ColumnName = AppData.AbrevMeses[_objDate.Fecha.Month] + _objDate.Fecha.Day;
             newColumn.Caption = _objDate.Fecha.ToString(AppData.DefaultDateFormat) + "-" + AppData.Dias[_objDate.Fecha.DayOfWeek];
             newColumn.ExtendedProperties[AttributesName.GroupName] = AppData.NameMeses[_objDate.Fecha.Month];
+            // The scan runs while the column still carries its old date string, so it matches the
+            // column itself only when its place in date order does not change; a slot found after
+            // the column is one less once the column leaves its place.
+            var i = GetIndexNewColumn(_objDate.Fecha);
+            if (i > newColumn.Ordinal) i--;
             newColumn.ExtendedProperties[AttributesName.DateTime] =
                 _objDate.Fecha.ToString(AppData.DefaultFilterFormatYearMonthDay);
 
-            // The column already carries its new date string here, so the scan can match the
-            // column itself when its place in date order does not change.
-            var i = GetIndexNewColumn(_objDate.Fecha);
             newColumn.SetOrdinal(i);
 
             var columnDateN = new ColumnDate
@@ -644,12 +646,13 @@ namespace JALVIVIK.Presentation.Presenters
                     !_view.CursoMateria.AreaTecnica && dtAsistencia.Columns.Count == 11)
                 {
                     var f = 2;
-                    // The year comes from the current clock and Periodo is the month. Example: a
+                    // The year comes from the last period's start and Periodo is the month. Example: a
                     // 30-day month starting on a Monday yields 22 columns at ordinals 2 to 23, in
                     // date order because f grows by one each time.
-                    var start = new DateTime(DateTime.Now.Year, _view.Periodo, 1);
+                    var year = AppData.Periodos.Last().fechaInicio.Year;
+                    var start = new DateTime(year, _view.Periodo, 1);
                     var days = DateTime.DaysInMonth(start.Year, start.Month);
-                    var end = new DateTime(DateTime.Now.Year, _view.Periodo, days);
+                    var end = new DateTime(year, _view.Periodo, days);
                     foreach (var c in start.Range(end))
                     {
                         if (c.DayOfWeek == DayOfWeek.Saturday ||
@@ -1100,12 +1103,11 @@ namespace JALVIVIK.Presentation.Presenters
             // dialog returns OK.
             if (c.OpenViewDialog() != DialogResult.OK)
                 return;
-            column.Caption += "-" + c.Descripcion;
-            // ExtendedProperties is a Hashtable, whose Add throws ArgumentException on an existing
-            // key, so marking the same column twice fails after the caption has already been
-            // extended.
-            column.ExtendedProperties.Add(AttributesName.IsHoliday, ExtendedStyle.True);
-            column.ExtendedProperties.Add(AttributesName.HolidayName, c.Descripcion);
+            column.Caption = date.ToString(AppData.DefaultDateFormat) + "-" + AppData.Dias[date.DayOfWeek] + "-" + c.Descripcion;
+            // The caption is rebuilt from the date and the properties are set by key, so marking
+            // the same column again replaces the earlier holiday name.
+            column.ExtendedProperties[AttributesName.IsHoliday] = ExtendedStyle.True;
+            column.ExtendedProperties[AttributesName.HolidayName] = c.Descripcion;
         }
 
         /// <summary>
