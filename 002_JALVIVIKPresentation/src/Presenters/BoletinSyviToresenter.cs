@@ -111,14 +111,14 @@ namespace JALVIVIK.Presentation.Presenters
             fileName = string.Format("Boletin_de_Calificaciones_{0}.pdf",
             DateTime.Now.ToString("dd-MM-yyyy_HH_mm"));
             outputTmpFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), fileName);
-            // Setting the sort stays on the table's default view. ToTable then copies the rows in
-            // ascending "orden" order, so the report is ordered while the stored rows keep their
-            // own order.
-            this.registroDataTable.DefaultView.Sort = "orden asc";
-            System.Data.DataTable sortedTable = this.registroDataTable.DefaultView.ToTable("Sorted_Data");
-
             try
             {
+                // Setting the sort stays on the table's default view. ToTable then copies the rows in
+                // ascending "orden" order, so the report is ordered while the stored rows keep their
+                // own order.
+                this.registroDataTable.DefaultView.Sort = "orden asc";
+                System.Data.DataTable sortedTable = this.registroDataTable.DefaultView.ToTable("Sorted_Data");
+
                 var pdfData = new PdfReportData
                 {
                     Page = AppData.PageSettingsBoletin,
@@ -131,7 +131,7 @@ namespace JALVIVIK.Presentation.Presenters
                     Nivel = this.view.CursoMateria.curso.nivel.descripcion,
                     Campo = this.view.CursoMateria.materia.campo,
                     Area = this.view.CursoMateria.materia.area,
-                    Grado = this.view.CursoMateria.curso.grado + " \"" + this.view.CursoMateria.curso.paralelo,
+                    Grado = this.view.CursoMateria.curso.grado + " \"" + this.view.CursoMateria.curso.paralelo + "\"",
                     Profesor = AppData.Parametros.profesor.nombre,
                     Idc = AppData.Parametros.profesor.ci,
                     LugarFecha = AppData.Parametros.unidad.Lugar,
