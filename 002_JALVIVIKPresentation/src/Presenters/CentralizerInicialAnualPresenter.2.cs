@@ -233,9 +233,9 @@ namespace JALVIVIK.Presentation.Presenters
             // Both images are downloaded once and passed as byte arrays to the page handler.
             var i1 = storageRepository.DownloadImage(SystemImages.MINISTERIO);
             var i2 = storageRepository.DownloadImage(SystemImages.SUBSISTEMA);
-            // This title goes to the page header, while the metadata title below uses the
+            // This title goes to the page header, and the metadata title below uses the same
             // initial-level title.
-            string tp = ConstReportes.TituloFinalAnual;
+            string tp = ConstReportes.TituloInicialAnual;
 
             try
             {
@@ -358,8 +358,9 @@ namespace JALVIVIK.Presentation.Presenters
                     rs = dest;
                 }
             }
-            catch (iText.Kernel.PdfException)
+            catch (iText.Kernel.PdfException ex)
             {
+                control.MessageError(ex.Message, "Centralizador annual inicial");
                 rs = string.Empty;
             }
             return rs;
