@@ -131,7 +131,7 @@ namespace JALVIVIK.Presentation.Presenters
             try
             {
                 // The using blocks dispose the writer and document even if layout throws. A
-                // PdfException is then swallowed and no preview is opened.
+                // PdfException is then shown to the user and no preview is opened.
                 using (PdfWriter writer = new PdfWriter(dest))
                 using (PdfDocument pdf = new PdfDocument(writer))
                 {
@@ -210,12 +210,11 @@ namespace JALVIVIK.Presentation.Presenters
                     table.AddCell(cell);
 
                     cell = new Cell();
-                    cell.Add(new Paragraph(_view.Periodo.literal).SetTextAlignment(TextAlignment.CENTER))
+                    cell.Add(new Paragraph(AppData.PeriodosLiteral[1].ToString()).SetTextAlignment(TextAlignment.CENTER))
                         .SetFont(fontboldTitle).SetFontSize(8).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                     table.AddCell(cell);
                     cell = new Cell();
-                    // Only the first period label comes from the selected period; labels 2 and 3
-                    // are fixed indexes into PeriodosLiteral.
+                    // All three period labels are fixed indexes into PeriodosLiteral.
                     cell.Add(new Paragraph(AppData.PeriodosLiteral[2].ToString()).SetTextAlignment(TextAlignment.CENTER))
                         .SetFont(fontboldTitle).SetFontSize(8).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                     table.AddCell(cell);
@@ -243,18 +242,18 @@ namespace JALVIVIK.Presentation.Presenters
 
                     cell = new Cell();
                     // A null qualitative grade prints as an empty cell.
-                    cell.Add(new Paragraph(rowNotas1.Field<string>("Cualitativo") ?? string.Empty)
+                    cell.Add(new Paragraph(rowNotas1?.Field<string>("Cualitativo") ?? string.Empty)
                             .SetTextAlignment(TextAlignment.JUSTIFIED))
                         .SetFont(fontbold).SetFontSize(8).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                     table.AddCell(cell);
                     cell = new Cell();
-                    cell.Add(new Paragraph(rowNotas2.Field<string>("Cualitativo") ?? string.Empty)
+                    cell.Add(new Paragraph(rowNotas2?.Field<string>("Cualitativo") ?? string.Empty)
                             .SetTextAlignment(TextAlignment.JUSTIFIED))
                         .SetFont(fontbold).SetFontSize(8).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                     table.AddCell(cell);
 
                     cell = new Cell();
-                    cell.Add(new Paragraph(rowNotas3.Field<string>("Cualitativo") ?? string.Empty)
+                    cell.Add(new Paragraph(rowNotas3?.Field<string>("Cualitativo") ?? string.Empty)
                             .SetTextAlignment(TextAlignment.JUSTIFIED))
                         .SetFont(fontbold).SetFontSize(8).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                     table.AddCell(cell);
@@ -337,8 +336,9 @@ namespace JALVIVIK.Presentation.Presenters
                 var viewPresenter = new PreviewPresenter(view);
                 viewPresenter.OpenPdf(dest);
             }
-            catch (PdfException)
+            catch (PdfException ex)
             {
+                _view.MessageError(ex.Message, "Error ...!");
             }
         }
 
@@ -377,6 +377,12 @@ namespace JALVIVIK.Presentation.Presenters
             var dest = Path.Combine(Path.GetTempPath(),
                 string.Format("Centralizador_{0}.pdf", DateTime.Now.ToString("yyyyMMddHHmmss")));
 
+
+            if (_table == null)
+            {
+                _view.MessageService.ShowError("No se encontraron los datos del centralizador.");
+                return string.Empty;
+            }
 
             // The sort stays on _table's DefaultView. ToTable copies the rows in Rude order into a
             // new table named "IndiceOrden", which is used for the report.
@@ -465,7 +471,8 @@ namespace JALVIVIK.Presentation.Presenters
                     
                 // All source files are appended into this one destination, in list order. A new
                 // merger is created for each source, always on the same destination.
-                var pdfDestino = new PdfDocument(new PdfWriter(Path.Combine(outDir, fileName)));
+                using (var pdfDestino = new PdfDocument(new PdfWriter(Path.Combine(outDir, fileName))))
+                {
                 foreach (var pdfFileName in pdflist)
                 {
                     // Entries whose download never reached disk are skipped rather than failing
@@ -475,13 +482,16 @@ namespace JALVIVIK.Presentation.Presenters
                         continue;
                     }
 
-                    var origen = new PdfDocument(new PdfReader(pdfFileName));
-                    var merger = new PdfMerger(pdfDestino);
-                    merger.Merge(origen, 1, origen.GetNumberOfPages());
-                    origen.Close();
+                    using (var origen = new PdfDocument(new PdfReader(pdfFileName)))
+                    {
+                        var merger = new PdfMerger(pdfDestino);
+                        merger.Merge(origen, 1, origen.GetNumberOfPages());
+                        origen.Close();
+                    }
                 }
 
                 pdfDestino.Close();
+                }
             }
             catch (Exception ex)
             {
@@ -799,7 +809,7 @@ namespace JALVIVIK.Presentation.Presenters
                         table.AddCell(cell);
 
                         cell = new Cell();
-                        cell.Add(new Paragraph(_view.Periodo.literal).SetTextAlignment(TextAlignment.CENTER))
+                        cell.Add(new Paragraph(AppData.PeriodosLiteral[1].ToString()).SetTextAlignment(TextAlignment.CENTER))
                             .SetFont(fontboldTitle).SetFontSize(8).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                         table.AddCell(cell);
                         cell = new Cell();
@@ -831,18 +841,18 @@ namespace JALVIVIK.Presentation.Presenters
                         table.AddCell(cell);
 
                         cell = new Cell();
-                        cell.Add(new Paragraph(rowNotas1.Field<string>("Cualitativo") ?? string.Empty)
+                        cell.Add(new Paragraph(rowNotas1?.Field<string>("Cualitativo") ?? string.Empty)
                                 .SetTextAlignment(TextAlignment.JUSTIFIED))
                             .SetFont(fontbold).SetFontSize(8).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                         table.AddCell(cell);
                         cell = new Cell();
-                        cell.Add(new Paragraph(rowNotas2.Field<string>("Cualitativo") ?? string.Empty)
+                        cell.Add(new Paragraph(rowNotas2?.Field<string>("Cualitativo") ?? string.Empty)
                                 .SetTextAlignment(TextAlignment.JUSTIFIED))
                             .SetFont(fontbold).SetFontSize(8).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                         table.AddCell(cell);
 
                         cell = new Cell();
-                        cell.Add(new Paragraph(rowNotas3.Field<string>("Cualitativo") ?? string.Empty)
+                        cell.Add(new Paragraph(rowNotas3?.Field<string>("Cualitativo") ?? string.Empty)
                                 .SetTextAlignment(TextAlignment.JUSTIFIED))
                             .SetFont(fontbold).SetFontSize(8).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                         table.AddCell(cell);
