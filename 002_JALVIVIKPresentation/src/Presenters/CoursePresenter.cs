@@ -299,6 +299,7 @@ namespace JALVIVIK.Presentation.Presenters
             {
                 cursoMateria.paralelo = view.Paralelo;
                 cursoMateria.grado = view.Grado;
+                cursoMateria.nivel = level;
             }
             return cursoMateria;
         }
