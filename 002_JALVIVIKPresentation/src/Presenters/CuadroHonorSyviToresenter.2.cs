@@ -140,7 +140,7 @@ namespace JALVIVIK.Presentation.Presenters
             }
 
             // With no grades at all, the fields stay null and the view is not updated. The Preview
-            // methods then return an empty string, and Change_Cantidad cannot run because
+            // methods then return an empty string, and Change_Cantidad returns at once because
             // centralizador is null.
             if (datos.Count > 0)
             {
@@ -172,6 +172,11 @@ namespace JALVIVIK.Presentation.Presenters
         /// <param name="cantidad">Cantidad de informacion</param>
         public void Change_Cantidad(int cantidad)
         {
+            if (this.centralizador == null)
+            {
+                return;
+            }
+
             // The blocks are rebuilt from the stored centralizador rather than reloaded, so the
             // grades are not read again. cantidad sets the number of places, instead of the five
             // used in LoadDatos.
@@ -282,7 +287,7 @@ namespace JALVIVIK.Presentation.Presenters
                         // the second header row, which the four cells below fill. The order in
                         // which they are added matters.
                         Cell cell = new Cell(2, 1);
-                        cell.Add(new Paragraph("Promedio").SetTextAlignment(TextAlignment.CENTER));
+                        cell.Add(new Paragraph("Grado").SetTextAlignment(TextAlignment.CENTER));
                         cell.SetPaddings(2f, 0f, 2f, 0f);
                         cell.SetVerticalAlignment(VerticalAlignment.MIDDLE);
                         cell.SetFont(fontBold).SetFontSize(8f);
@@ -327,7 +332,7 @@ namespace JALVIVIK.Presentation.Presenters
                         table.AddHeaderCell(cell);
 
                         cell = new Cell();
-                        cell.Add(new Paragraph("Q4").SetFixedLeading(8f).SetTextAlignment(TextAlignment.CENTER));
+                        cell.Add(new Paragraph("Promedio").SetFixedLeading(8f).SetTextAlignment(TextAlignment.CENTER));
                         cell.SetFont(fontBold).SetFontSize(7f);
                         cell.SetVerticalAlignment(VerticalAlignment.MIDDLE);
                         cell.SetBorderRight(borderRightMaterias);
@@ -527,14 +532,14 @@ namespace JALVIVIK.Presentation.Presenters
                         // four cells that follow complete the second header row, so the order in
                         // which they are added matters.
                         Cell cell = new Cell(2, 1);
-                        cell.Add(new Paragraph("Promedio").SetTextAlignment(TextAlignment.CENTER));
+                        cell.Add(new Paragraph("Grado").SetTextAlignment(TextAlignment.CENTER));
                         cell.SetPaddings(2f, 0f, 2f, 0f);
                         cell.SetVerticalAlignment(VerticalAlignment.MIDDLE);
                         cell.SetFont(fontBold).SetFontSize(8f);
                         table.AddHeaderCell(cell);
 
                         cell = new Cell(2, 1);
-                        cell.Add(new Paragraph("Grado").SetTextAlignment(TextAlignment.CENTER));
+                        cell.Add(new Paragraph("Paralelo").SetTextAlignment(TextAlignment.CENTER));
                         cell.SetFont(fontBold).SetFontSize(8f);
                         cell.SetPaddings(0f, 2f, 0f, 2f);
                         cell.SetVerticalAlignment(VerticalAlignment.MIDDLE);
@@ -575,7 +580,7 @@ namespace JALVIVIK.Presentation.Presenters
                         table.AddHeaderCell(cell);
 
                         cell = new Cell();
-                        cell.Add(new Paragraph("Q4").SetFixedLeading(8f).SetTextAlignment(TextAlignment.CENTER));
+                        cell.Add(new Paragraph("Promedio").SetFixedLeading(8f).SetTextAlignment(TextAlignment.CENTER));
                         cell.SetFont(fontBold).SetFontSize(7f);
                         cell.SetVerticalAlignment(VerticalAlignment.MIDDLE);
                         cell.SetBorderRight(borderRightMaterias);
@@ -757,14 +762,14 @@ namespace JALVIVIK.Presentation.Presenters
                         // Three header cells span two rows and "Notas" spans four columns. The
                         // four cells below fill the second header row, so their order matters.
                         Cell cell = new Cell(2, 1);
-                        cell.Add(new Paragraph("Promedio").SetTextAlignment(TextAlignment.CENTER));
+                        cell.Add(new Paragraph("Grado").SetTextAlignment(TextAlignment.CENTER));
                         cell.SetPaddings(2f, 0f, 2f, 0f);
                         cell.SetVerticalAlignment(VerticalAlignment.MIDDLE);
                         cell.SetFont(fontBold).SetFontSize(8f);
                         table.AddHeaderCell(cell);
 
                         cell = new Cell(2, 1);
-                        cell.Add(new Paragraph("Grado").SetTextAlignment(TextAlignment.CENTER));
+                        cell.Add(new Paragraph("Paralelo").SetTextAlignment(TextAlignment.CENTER));
                         cell.SetFont(fontBold).SetFontSize(8f);
                         cell.SetVerticalAlignment(VerticalAlignment.MIDDLE);
                         table.AddHeaderCell(cell);
@@ -803,7 +808,7 @@ namespace JALVIVIK.Presentation.Presenters
                         table.AddHeaderCell(cell);
 
                         cell = new Cell();
-                        cell.Add(new Paragraph("Q4").SetFixedLeading(8f).SetTextAlignment(TextAlignment.CENTER));
+                        cell.Add(new Paragraph("Promedio").SetFixedLeading(8f).SetTextAlignment(TextAlignment.CENTER));
                         cell.SetFont(fontBold).SetFontSize(7f);
                         cell.SetVerticalAlignment(VerticalAlignment.MIDDLE);
                         cell.SetBorderRight(borderRightMaterias);
