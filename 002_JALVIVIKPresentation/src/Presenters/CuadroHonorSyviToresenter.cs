@@ -200,10 +200,9 @@ namespace JALVIVIK.Presentation.Presenters
             var nameFont = PdfFontFactory.CreateFont(StandardFonts.HELVETICA_BOLD);
             var normalFont = PdfFontFactory.CreateFont(StandardFonts.HELVETICA);
             var mainBorder = new SolidBorder(1.5f);
-            // The timestamp has minute resolution, and all three exports use the same name
-            // template. Two exports in the same minute therefore target the same path: the later
-            // one overwrites the earlier, or fails and returns empty if that file is still open.
-            var tempPdfPath = string.Format(AppMessages.MessageTempFileCG, DateTime.Now.ToString("yyyy_M_d_HHmm"));
+            // All three exports use the same name template; a unique suffix after the timestamp
+            // gives every export its own path.
+            var tempPdfPath = string.Format(AppMessages.MessageTempFileCG, DateTime.Now.ToString("yyyy_M_d_HHmm") + "_" + Guid.NewGuid().ToString("N"));
             string fileName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), tempPdfPath);
             // The downloads, fonts and header-text choice run before the try, so a failure here
             // reaches the caller as an exception instead of an empty path.
@@ -401,9 +400,9 @@ namespace JALVIVIK.Presentation.Presenters
             var nameFont = PdfFontFactory.CreateFont(StandardFonts.HELVETICA_BOLD);
             var normalFont = PdfFontFactory.CreateFont(StandardFonts.HELVETICA);
             var mainBorder = new SolidBorder(1.5f);
-            var tempPdfPath = string.Format(AppMessages.MessageTempFileCG, DateTime.Now.ToString("yyyy_M_d_HHmm"));
-            // Shares the name template with the other exports, so a grade report made in the same
-            // minute as another report replaces that file.
+            var tempPdfPath = string.Format(AppMessages.MessageTempFileCG, DateTime.Now.ToString("yyyy_M_d_HHmm") + "_" + Guid.NewGuid().ToString("N"));
+            // Shares the name template with the other exports; the unique suffix keeps each
+            // report in its own file.
             string fileName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), tempPdfPath); 
             var imageLogo = _storageRepository.DownloadImage(AppMessages.MessageLogoGOB);
             var imageFooter = _storageRepository.DownloadImage(AppMessages.MessageFooterGOB);
@@ -570,7 +569,7 @@ namespace JALVIVIK.Presentation.Presenters
             var nameFont = PdfFontFactory.CreateFont(StandardFonts.HELVETICA_BOLD);
             var normalFont = PdfFontFactory.CreateFont(StandardFonts.HELVETICA);
             var mainBorder = new SolidBorder(1.5f);
-            var tempPdfPath = string.Format(AppMessages.MessageTempFileCG, DateTime.Now.ToString("yyyy_M_d_HHmm"));
+            var tempPdfPath = string.Format(AppMessages.MessageTempFileCG, DateTime.Now.ToString("yyyy_M_d_HHmm") + "_" + Guid.NewGuid().ToString("N"));
             string fileName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), tempPdfPath);
             var imageLogo = _storageRepository.DownloadImage(AppMessages.MessageLogoGOB);
             var imageFooter = _storageRepository.DownloadImage(AppMessages.MessageFooterGOB);
