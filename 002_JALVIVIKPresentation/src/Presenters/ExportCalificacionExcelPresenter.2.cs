@@ -194,11 +194,8 @@ namespace JALVIVIK.Presentation.Presenters
             DataTable table = AppBook.Get(nametable);
             table.DefaultView.Sort =
                 @"[apellido_paterno]" +
-                @" collate SQL_Latin1_General_CP1253_CI_AI" +
                 @",apellido_materno" +
-                @" collate SQL_Latin1_General_CP1254_CI_AI" +
-                @",nombres" +
-                @" collate SQL_Latin1_General_CP1253_CI_AI";
+                @",nombres";
             return table.DefaultView.ToTable(@"Select");
         }
 

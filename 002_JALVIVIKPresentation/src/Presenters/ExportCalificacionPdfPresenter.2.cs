@@ -172,11 +172,8 @@ namespace JALVIVIK.Presentation.Presenters
                     // other user of that view.
                     AppBook.Get(name).DefaultView.Sort =
                         @"[apellido_paterno]" +
-                        @" collate SQL_Latin1_General_CP1253_CI_AI" +
                         @",apellido_materno" +
-                        @" collate SQL_Latin1_General_CP1254_CI_AI" +
-                        @",nombres" +
-                        @" collate SQL_Latin1_General_CP1253_CI_AI";
+                        @",nombres";
                     DataTable table = AppBook.Get(name).DefaultView.ToTable(@"Select");
 
                     CuadroModel cuadro = new CuadroModel()
