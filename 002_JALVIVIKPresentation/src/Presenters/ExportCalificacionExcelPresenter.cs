@@ -83,7 +83,7 @@ namespace JALVIVIK.Presentation.Presenters
                 if (_view.SingleFile)
                 {
                     var notebook =
-                        new NoteBookCalificacionExcel(String.Format("Cuadros de Calificaciones Primer Trimestre",
+                        new NoteBookCalificacionExcel(String.Format("Cuadros de Calificaciones Periodo {0}",
                             _view.SelectPeriodo.id));
                     // Each selection's criteria, data, school details and logo are added right
                     // after its AddCourse call, so they follow that course in the notebook; Save
