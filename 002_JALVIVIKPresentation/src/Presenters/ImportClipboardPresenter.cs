@@ -21,7 +21,7 @@ namespace JALVIVIK.Presentation.Presenters
             this.view = view;
             this.view.SetController(this);
             // The clipboard is read during construction. If it holds no text, the table stays null
-            // and Import would throw.
+            // and Import shows a warning.
             ClipboardTable();
         }
 
@@ -84,6 +84,7 @@ namespace JALVIVIK.Presentation.Presenters
         public void Import()
         {
             bool flag = true;
+            if (this.table != null)
             foreach (DataColumn dataColumn in this.table.Columns)
             {
                 if (dataColumn.ExtendedProperties.Contains(Constants.Header))
