@@ -82,7 +82,7 @@ namespace JALVIVIK.Presentation.Presenters
 
             // The new column is named after the dimension plus one more than the highest matching
             // ordinal. With no matching column, Max throws on the empty array.
-            var columnName = dimension.descripcion + (headers.Max() + 1).ToString();
+            var columnName = dimension.descripcion + "_" + (headers.Max() + 1).ToString();
             var dimensionColumn = new DataColumn(columnName, typeof(int))
             {
                 Caption = "Dimension",
