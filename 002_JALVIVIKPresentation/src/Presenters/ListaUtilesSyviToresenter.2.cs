@@ -147,7 +147,11 @@ namespace JALVIVIK.Presentation.Presenters
 			presenter.Columns = this.materialByCategory;
 			presenter.DeleteGroups = this.groupNameToDelete;
 			presenter.Nota = this.note;
-			presenter.ChangedColumns += this.ListaChangeColumns;
+			presenter.ChangedColumns += nota =>
+			{
+				this.note = nota;
+				this.ListaChangeColumns();
+			};
 			presenter.Edit();
 		}
 
@@ -157,7 +161,7 @@ namespace JALVIVIK.Presentation.Presenters
 			// columns are processed.
 			this.table.ExtendedProperties["Note"] = this.note;
 
-			foreach (string groupName in this.groupNameToDelete)
+			foreach (string groupName in this.groupNameToDelete.OrderByDescending(g => this.view.GroupHeaders[g] != null ? this.view.GroupHeaders[g].StartDisplayIndex : -1).ToList())
 			{
 				if (this.view.GroupHeaders[groupName] != null)
 				{
@@ -195,6 +199,8 @@ namespace JALVIVIK.Presentation.Presenters
 					if (this.table.Columns.Contains(material.Nombre))
 					{
 						this.table.Columns[material.Nombre].Caption = caption;
+						this.table.Columns[material.Nombre].ExtendedProperties["Cantidad"] = material.Cantidad.ToString();
+						this.table.Columns[material.Nombre].ExtendedProperties["Descripcion"] = material.Descripcion;
 						this.view.Columns[material.Nombre].HeaderText = caption;
 						index = this.table.Columns[material.Nombre].Ordinal;
 						continue;
@@ -676,7 +682,7 @@ namespace JALVIVIK.Presentation.Presenters
 				column.Caption = $"{this.material.Cantidad}{" de "}{this.material.Descripcion}";
 				column.ExtendedProperties.Add("Cantidad", this.material.Cantidad.ToString());
 				column.ExtendedProperties.Add("Descripcion", this.material.Descripcion);
-				column.ExtendedProperties.Add("GroupMaterials", this.material.Categoria);
+				column.ExtendedProperties.Add("GroupMaterials", this.material.Categoria.Category);
 				column.ExtendedProperties.Add("Alignment", "izquierda");
 				this.table.Columns.Add(column);
 				// The new column takes the slot of the column the user started from, pushing that
@@ -958,7 +964,7 @@ namespace JALVIVIK.Presentation.Presenters
 			// This relies on the caption format "<Cantidad> de <Descripcion>"; the first
 			// space-separated token is the quantity.
 			column.ExtendedProperties["Cantidad"] = caption.Split(new char[] { ' ' })[0];
-			column.ExtendedProperties["Descripcion"] = caption.Split(new char[] { ' ' })[1];
+			column.ExtendedProperties["Descripcion"] = caption.Substring(caption.IndexOf(" de ") + 4);
 			this.view.Columns[nombre].HeaderText = caption;
 		}
 
@@ -989,11 +995,11 @@ namespace JALVIVIK.Presentation.Presenters
 
 		private void UndoRemoveColumnsActionChange(ColumnValue[] columns)
 		{
-			foreach (ColumnValue columnValue in columns)
+			foreach (ColumnValue columnValue in Enumerable.Reverse(columns))
 			{
 				this.table.Columns.Add(columnValue.Column);
-				// Columns are reinserted in the order they were deleted, each at its recorded
-				// ordinal.
+				// Columns are reinserted in reverse of the order they were deleted, each at its
+				// recorded ordinal.
 				columnValue.Column.SetOrdinal(columnValue.Index);
 				for (int i = 0; i < columnValue.Values.Length; i++)
 				{
