@@ -167,8 +167,8 @@ namespace JALVIVIK.Presentation.Presenters
 
             DataColumn column = _dataTable.Columns[index];
             // Index is the clicked column's ordinal, so SaveMaterial inserts the new column there
-            // and pushes the clicked one right. The preselected category is the item whose header
-            // text equals the first word of the clicked column's caption, or null when none does.
+            // and pushes the clicked one right. The preselected category is the item whose key
+            // equals the first character of the clicked column's name, or null when none does.
             _utilEscolar = new Material
             {
                 Index = column.Ordinal,
@@ -176,7 +176,7 @@ namespace JALVIVIK.Presentation.Presenters
                 Descripcion = string.Empty,
                 Nombre = string.Empty,
                 Existe = false,
-                Categoria = items.FirstOrDefault(w => w.Text.Equals(column.Caption.Split(' ')[0]))
+                Categoria = items.FirstOrDefault(w => w.Category.Equals(column.ColumnName[0].ToString()))
             };
             critero.UtilEscolar = _utilEscolar;
             // The dialog raises Save on confirm and Verify to check for a duplicate; both handlers
@@ -373,6 +373,7 @@ namespace JALVIVIK.Presentation.Presenters
                 _listaUtiles.Action.RecordAction(action);
 
                 _listaUtiles.UpdateButtons();
+                CellChangeValue();
                 _listaUtiles.DataUpdate();
             }
         }
@@ -602,7 +603,8 @@ namespace JALVIVIK.Presentation.Presenters
         public void ListaChangeColumns(string value)
         {
             _dataTable.ExtendedProperties["NotaListaUtiles"] = value;
-            foreach (string groupName in _deleteGroups)
+            foreach (string groupName in _deleteGroups.OrderByDescending(g =>
+                         _listaUtiles.GroupHeaders[g] != null ? _listaUtiles.GroupHeaders[g].StartDisplayIndex : -1))
             {
                 if (_listaUtiles.GroupHeaders[groupName] != null)
                 {
@@ -1211,16 +1213,16 @@ namespace JALVIVIK.Presentation.Presenters
         }
 
         /// <summary>
-        /// Applies a caption for the undo or redo of an edit. The caption is split on spaces, with
-        /// the first piece becoming "cant" and the second "desc"; "3 Cuadernos" gives "3" and
-        /// "Cuadernos".
+        /// Applies a caption for the undo or redo of an edit. The caption is split at its first
+        /// space, with the first piece becoming "cant" and the rest "desc"; "3 Cuadernos" gives
+        /// "3" and "Cuadernos".
         /// </summary>
         private void ChangeActionDataTable(string name, string value)
         {
             DataColumn dataColumn = _dataTable.Columns[name];
             dataColumn.Caption = value;
             dataColumn.ExtendedProperties["cant"] = value.Split(' ')[0];
-            dataColumn.ExtendedProperties["desc"] = value.Split(' ')[1];
+            dataColumn.ExtendedProperties["desc"] = value.Substring(value.IndexOf(' ') + 1);
             _listaUtiles.Columns[name].HeaderText = value;
         }
 
@@ -1260,7 +1262,7 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         private void InsertColumns(ColumnValue[] values)
         {
-            foreach (ColumnValue v in values)
+            foreach (ColumnValue v in Enumerable.Reverse(values))
             {
                 _dataTable.Columns.Add(v.Column);
                 v.Column.SetOrdinal(v.Index);
