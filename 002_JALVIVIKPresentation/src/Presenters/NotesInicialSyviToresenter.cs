@@ -776,6 +776,9 @@ namespace JALVIVIK.Presentation.Presenters
 
         public void Dispose()
         {
+            boldFontIndicativo.Dispose();
+            boldFontOr.Dispose();
+            boldFontSsOr.Dispose();
         }
 
         public void ExportarBorradorExcel()
@@ -784,7 +787,7 @@ namespace JALVIVIK.Presentation.Presenters
             BorradorInicialExcel.InitializeExcel();
             BorradorInicialExcel.LlenarDatos(AppData.Parametros.profesor, AppData.Parametros.unidad, _view.CursoMateria, _view.Periodo.id);
             BorradorInicialExcel.LlenarEstudiantes(ObtenerEstudiantes().ToList());
-            BorradorInicialExcel.Logo1(_storageRepository.DownloadImage(AppProperties.Logo2Name));
+            BorradorInicialExcel.Logo1(_storageRepository.DownloadImage(AppProperties.Logo1Name));
             BorradorInicialExcel.Logo2(_storageRepository.DownloadImage(AppProperties.Logo2Name));
             BorradorInicialExcel.Save();
             BorradorInicialExcel.OpenFile();
