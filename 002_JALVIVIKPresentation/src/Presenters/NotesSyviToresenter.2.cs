@@ -154,6 +154,7 @@ namespace JALVIVIK.Presentation.Presenters
                 // if a stored value were not an int.
                 calificacionTable.Rows[i].SetField(column, (int)values[i]);
             }
+            AddCompleteColumn(column.ExtendedProperties["Grupo"].ToString());
             notesControl.DataUpdate();
         }
         /// <summary>
@@ -164,6 +165,7 @@ namespace JALVIVIK.Presentation.Presenters
         {
             if (calificacionTable.Columns.Contains(column.ColumnName))
             {
+                AddCompleteColumn(column.ExtendedProperties["Grupo"].ToString(), column.ColumnName);
                 calificacionTable.Columns.Remove(column.ColumnName);
                 GridColumn gridColumn = notesControl.Columns[column.ColumnName];
 
@@ -174,7 +176,7 @@ namespace JALVIVIK.Presentation.Presenters
         }
         /// <summary>
         /// Batch version of AddTempColumn. Each column is restored at its recorded ordinal with its
-        /// saved row values. The group expression is not rebuilt here.
+        /// saved row values, and its group expression is rebuilt to include it.
         /// </summary>
         void AddTempColumns(ColumnValue[] changes)
         {
@@ -186,6 +188,7 @@ namespace JALVIVIK.Presentation.Presenters
                 {
                     calificacionTable.Rows[i].SetField(change.Column, (int)change.Values[i]);
                 }
+                AddCompleteColumn(change.Column.ExtendedProperties["Grupo"].ToString());
             }
             notesControl.DataUpdate();
         }
@@ -198,6 +201,7 @@ namespace JALVIVIK.Presentation.Presenters
             {
                 if (calificacionTable.Columns.Contains(change.Column.ColumnName))
                 {
+                    AddCompleteColumn(change.Column.ExtendedProperties["Grupo"].ToString(), change.Column.ColumnName);
                     calificacionTable.Columns.Remove(change.Column);
                     GridColumn gridColumn = notesControl.Columns[change.Column.ColumnName];
 
@@ -245,7 +249,8 @@ namespace JALVIVIK.Presentation.Presenters
                 GridColumn gridColumn = notesControl.Columns[column.ColumnName];
 
                 // A non-null Tag marks a grid column as already configured, so setup runs once per
-                // column. Tag then holds the column's Puntaje as an int, or 0 if none is given.
+                // column. Tag then holds the column's Puntaje as an int, or 0 if none is given or
+                // it is not a number.
                 if (gridColumn.Tag == null)
                 {
                     gridColumn.FilterAutoScan = (column.ExtendedProperties["FilterAutoScan"] != null && bool.Parse(column.ExtendedProperties["FilterAutoScan"].ToString()));
@@ -255,7 +260,7 @@ namespace JALVIVIK.Presentation.Presenters
                     // Width defaults to 30 when not specified.
                     gridColumn.Width = column.ExtendedProperties["Width"] == null ? 30 : int.Parse(column.ExtendedProperties["Width"].ToString());
                     gridColumn.DataType = column.DataType;
-                    gridColumn.Tag = column.ExtendedProperties["Puntaje"] == null ? 0 : int.Parse(column.ExtendedProperties["Puntaje"].ToString());
+                    gridColumn.Tag = column.ExtendedProperties["Puntaje"] != null && int.TryParse(column.ExtendedProperties["Puntaje"].ToString(), out int puntaje) ? puntaje : 0;
                     gridColumn.ReadOnly = column.ExtendedProperties["ReadOnly"] != null && bool.Parse(column.ExtendedProperties["ReadOnly"].ToString());
 
                     // Every column must carry an "Alignment" property, because ToString on a
@@ -672,6 +677,7 @@ namespace JALVIVIK.Presentation.Presenters
                 RemoveColumnsActionChange actionChange = new RemoveColumnsActionChange(AddTempColumns, RemoveTempColumns, removeColumnList.ToArray());
                 notesControl.Action.RecordAction(actionChange);
                 notesControl.UpdateButtons();
+                CellChangeValue();
                 notesControl.DataUpdate();
             }
         }
@@ -687,7 +693,7 @@ namespace JALVIVIK.Presentation.Presenters
         /// <summary>
         /// Rewrites the expression of the "SinCriterio-"+name column over all columns whose name
         /// starts with name. columnName, when given, is left out because it is about to be removed.
-        /// With tipoCalificacion, columns SER1 and SER2 and Puntaje 10 give "(Sum([SER1]+[SER2]) *
+        /// With tipoCalificacion, columns SER1 and SER2 and Puntaje 10 give "(([SER1]+[SER2]) *
         /// 10) / (2*6)", which scales criteria out of 6 to the dimension's points. Otherwise the
         /// result is a plain average.
         /// </summary>
@@ -708,10 +714,12 @@ namespace JALVIVIK.Presentation.Presenters
 
             DataColumn completeColumn = calificacionTable.Columns["SinCriterio-" + name];
 
-            if (Parametros.tipoCalificacion)
-                completeColumn.Expression = $"(Sum([{string.Join("]+[", columns)}]) * {completeColumn.ExtendedProperties["Puntaje"]}) / ({columns.Count}*6)";
+            if (columns.Count == 0)
+                completeColumn.Expression = "0";
+            else if (Parametros.tipoCalificacion)
+                completeColumn.Expression = $"(([{string.Join("]+[", columns)}]) * {completeColumn.ExtendedProperties["Puntaje"]}) / ({columns.Count}*6)";
             else
-                completeColumn.Expression = $"(Sum([{string.Join("]+[", columns)}])) / ({columns.Count})";
+                completeColumn.Expression = $"(([{string.Join("]+[", columns)}])) / ({columns.Count})";
         }
         public void CellChangeValue()
         {
@@ -1025,7 +1033,7 @@ namespace JALVIVIK.Presentation.Presenters
                 BorradorPrimariaExcel.LlenarDatos(Parametros.profesor, Parametros.unidad, notesControl.CursoMateria, notesControl.Periodo.id);
                 //Lista de estudinates
                 BorradorPrimariaExcel.LlenarEstudiantes(GetListEstudiantes());
-                BorradorPrimariaExcel.Logo1(storageRepository.DownloadImage(ReportStoragePath.LogoMEPPath));
+                BorradorPrimariaExcel.Logo1(storageRepository.DownloadImage(ReportStoragePath.LogoUEPath));
                 BorradorPrimariaExcel.Logo2(storageRepository.DownloadImage(ReportStoragePath.LogoMEPPath));
                 BorradorPrimariaExcel.Save();
                 BorradorPrimariaExcel.OpenFile();
@@ -1039,7 +1047,7 @@ namespace JALVIVIK.Presentation.Presenters
                     BorradorSecundariaExcel.LlenarDatos(Parametros.profesor, Parametros.unidad, notesControl.CursoMateria, notesControl.Periodo.id);
                     //Lista de estudinates
                     BorradorSecundariaExcel.LlenarEstudiantes(GetListEstudiantes());
-                    BorradorSecundariaExcel.Logo1(storageRepository.DownloadImage(ReportStoragePath.LogoMEPPath));
+                    BorradorSecundariaExcel.Logo1(storageRepository.DownloadImage(ReportStoragePath.LogoUEPath));
                     BorradorSecundariaExcel.Logo2(storageRepository.DownloadImage(ReportStoragePath.LogoMEPPath));
                     BorradorSecundariaExcel.Save();
                     BorradorSecundariaExcel.OpenFile();
