@@ -56,13 +56,14 @@ namespace JALVIVIK.Presentation.Presenters
         {
             try
             {
+                Rangos = _view.Rangos;
                 _view.CloseView();
 
                 // Listeners are notified only after the window is closed, and the call is skipped
                 // when nobody has subscribed.
                 _onRefresh?.Invoke();
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
         }
         #endregion
     }
