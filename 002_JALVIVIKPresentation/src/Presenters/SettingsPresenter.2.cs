@@ -120,8 +120,8 @@ namespace JALVIVIK.Presentation.Presenters
                 }
 
                 // ReloadData and SaveStructure are invoked without a null check. Both must be
-                // assigned before saving, or the exception lands in the catch below and the view
-                // stays open.
+                // assigned before saving, or the exception is passed on to the caller and the
+                // view stays open.
                 this.ReloadData();
                 this.SaveStructure();
                 this.view.CloseView();
@@ -133,6 +133,7 @@ namespace JALVIVIK.Presentation.Presenters
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -466,6 +467,7 @@ namespace JALVIVIK.Presentation.Presenters
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -585,7 +587,7 @@ namespace JALVIVIK.Presentation.Presenters
         {
             // This snapshot is the baseline that EditParametros compares against. Edit must
             // therefore run before EditParametros, or parametroOld is null and the whole save ends
-            // silently in the catch.
+            // with the exception passed on to the caller.
             this.parametroOld = this.repositoryParametro.Get();
             var periodosList = this.repositoryPeriodo.GetAll();
             this.view.Periodos = periodosList;
