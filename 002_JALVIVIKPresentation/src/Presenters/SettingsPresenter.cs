@@ -115,7 +115,8 @@ namespace JALVIVIK.Presentation.Presenters
 			}
 			catch (Exception e)
 			{
-				// ignored
+				// The error is passed on to the caller.
+				throw;
 			}
 		}
 
@@ -462,7 +463,8 @@ namespace JALVIVIK.Presentation.Presenters
 			}
 			catch (Exception e)
 			{
-				// ignored
+				// The error is passed on so that the caller stops before persisting.
+				throw;
 			}
 		}
 
