@@ -275,8 +275,8 @@ namespace JALVIVIK.Presentation.Presenters
         /// Writes grid edits back to _table, in three cases. Deleted rows that carry a Tag are
         /// removed. Dirty rows that carry a Tag are updated. Untagged rows with any name part are
         /// added. Row.Tag holds the primary key value used by Rows.Find, so untagged rows are the
-        /// ones never saved before. Any exception is swallowed, and then the undo stack, buttons
-        /// and rebinding below are all skipped.
+        /// ones never saved before. Any exception is shown to the user, and then the undo stack,
+        /// buttons and rebinding below are all skipped.
         /// </summary>
         public void SaveData()
         {
@@ -330,7 +330,7 @@ namespace JALVIVIK.Presentation.Presenters
                              !string.IsNullOrWhiteSpace(row.Cells["Materno"].FormattedValue) ||
                              !string.IsNullOrWhiteSpace(row.Cells["Nombres"].FormattedValue))
                     {
-                        if (row.Tag == null)
+                        if (row.Tag == null && !row.IsDeleted)
                         {
                             var rowAux = _table.NewRow();
                             rowAux["RUDE"] = row.Cells["RUDE"].Value;
@@ -374,9 +374,9 @@ namespace JALVIVIK.Presentation.Presenters
                 VIEW.UpdateButtons();
                 VIEW.Data = _table;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                VIEW.MessageError(ex.Message, "Error");
             }
         }
 
@@ -850,7 +850,7 @@ namespace JALVIVIK.Presentation.Presenters
         /// <summary>
         /// Opens the download dialog with fixed login data and fixed course values. It then writes
         /// the returned students into the grid from the first empty row onward, in list order. Any
-        /// exception is swallowed.
+        /// exception is shown to the user.
         /// </summary>
         public void DownloadStudents(string aUsername, string aPassword, Browser aBrowser)
         {
@@ -889,7 +889,7 @@ namespace JALVIVIK.Presentation.Presenters
                         modificiado.Cells["Nombres"].Value = inscrito.Nombres;
                         modificiado.Cells["Estado"].Value = inscrito.Estado.ToUpper();
                         // Nacimiento must be exactly dd/MM/yyyy, or ParseExact throws and the
-                        // whole download stops without any message.
+                        // whole download stops with an error message.
                         modificiado.Cells["F. Nacimiento"].Value = DateTime.ParseExact(inscrito.Nacimiento, "dd/MM/yyyy", null);
                         modificiado.Cells["Edad"].Value = Util.GetAge(DateTime.ParseExact(inscrito.Nacimiento, "dd/MM/yyyy", null));
                         string value = modificiado["Paterno"].Value + CONST.SPACE + modificiado["Materno"].Value;
@@ -905,8 +905,9 @@ namespace JALVIVIK.Presentation.Presenters
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                VIEW.MessageError(ex.Message, "Error");
             }
         }
 
@@ -1281,7 +1282,7 @@ namespace JALVIVIK.Presentation.Presenters
                     _columns.Add(new Column()
                     {
                         Name = dataColumn.ColumnName,
-                        Text = dataColumn.Caption + (dataColumn.ExtendedProperties[CONST.READONLY] == null ? string.Empty : " (*)"),
+                        Text = dataColumn.Caption + (dataColumn.ExtendedProperties[CONST.READONLY] != null && bool.Parse(dataColumn.ExtendedProperties[CONST.READONLY].ToString()) ? " (*)" : string.Empty),
                         Visible = dataColumn.ExtendedProperties[CONST.VISIBLE] == null || bool.Parse(dataColumn.ExtendedProperties[CONST.VISIBLE].ToString()),
                     });
                 }

@@ -307,11 +307,11 @@ namespace JALVIVIK.Presentation.Presenters
 
         /// <summary>
         /// Writes the grid back into dataStudent in one pass over the rows. Deleted saved rows are
-        /// removed, dirty saved rows are overwritten, and untagged rows with any name become new
-        /// students with a generated code and rows in the related tables. A saved row is one whose
-        /// Tag holds its primary key. Afterwards the table is persisted through SaveData2 and
-        /// rebound. An exception shows its message and stops the pass, leaving earlier changes in
-        /// dataStudent but unsaved.
+        /// removed, dirty saved rows are overwritten, and untagged rows with any name that are not
+        /// deleted become new students with a generated code and rows in the related tables. A
+        /// saved row is one whose Tag holds its primary key. Afterwards the table is persisted
+        /// through SaveData2 and rebound. An exception shows its message and stops the pass,
+        /// leaving earlier changes in dataStudent but unsaved.
         /// </summary>
         public void SaveData()
         {
@@ -372,7 +372,7 @@ namespace JALVIVIK.Presentation.Presenters
                     {
                         // Rows that have a Tag but are neither deleted nor dirty are left
                         // unchanged.
-                        if (rowdata.Tag == null)
+                        if (rowdata.Tag == null && !rowdata.IsDeleted)
                         {
                             DataRow newInscrito = dataStudent.NewRow();
                             // The code is computed before the row is added, so the new row does
@@ -890,8 +890,9 @@ namespace JALVIVIK.Presentation.Presenters
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                view.MessageError(ex.Message);
             }
         }
 
