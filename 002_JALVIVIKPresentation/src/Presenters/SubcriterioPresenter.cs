@@ -197,6 +197,7 @@ namespace JALVIVIK.Presentation.Presenters
 		{
 			table.Columns.Add(column);
 			column.SetOrdinal(index);
+			UpdateNotaExpression(((Hashtable)column.ExtendedProperties)["Dimension"].ToString(), null);
 			for (int i = 0; i < values.Length; i++)
 			{
 				// Each value was boxed from Field<int>, so the unboxing cast to int matches its
@@ -213,6 +214,7 @@ namespace JALVIVIK.Presentation.Presenters
 		{
 			if (table.Columns.Contains(column.ColumnName))
 			{
+				UpdateNotaExpression(((Hashtable)column.ExtendedProperties)["Dimension"].ToString(), column.ColumnName);
 				table.Columns.Remove(column.ColumnName);
 				GridColumn col = view.Columns[column.ColumnName];
 				view.Columns.Remove(col);
@@ -221,17 +223,18 @@ namespace JALVIVIK.Presentation.Presenters
 		}
 		/// <summary>
 		/// Multi-column form of RestoreColumn used by RemoveColumnsActionChange: each column goes
-		/// back at its saved ordinal with its saved per-row values. Columns are restored in capture
-		/// order, so each saved Index applies to the layout left by the columns restored before it.
+		/// back at its saved ordinal with its saved per-row values. Columns are restored in reverse
+		/// capture order, so each saved Index applies to the layout it was captured from.
 		/// </summary>
 		private void RestoreColumns(ColumnValue[] columnValues)
 		{
 			ColumnValue[] array = columnValues;
-			for (int i = 0; i < array.Length; i++)
+			for (int i = array.Length - 1; i >= 0; i--)
 			{
 				ColumnValue columnValue = array[i];
 				table.Columns.Add(columnValue.Column);
 				columnValue.Column.SetOrdinal(columnValue.Index);
+				UpdateNotaExpression(((Hashtable)columnValue.Column.ExtendedProperties)["Dimension"].ToString(), null);
 				for (int j = 0; j < columnValue.Values.Length; j++)
 				{
 					table.Rows[j].SetField(columnValue.Column, (int)columnValue.Values[j]);
@@ -251,6 +254,7 @@ namespace JALVIVIK.Presentation.Presenters
 				ColumnValue columnValue = array[i];
 				if (table.Columns.Contains(columnValue.Column.ColumnName))
 				{
+					UpdateNotaExpression(((Hashtable)columnValue.Column.ExtendedProperties)["Dimension"].ToString(), columnValue.Column.ColumnName);
 					table.Columns.Remove(columnValue.Column);
 					GridColumn col = view.Columns[columnValue.Column.ColumnName];
 					view.Columns.Remove(col);
@@ -336,7 +340,7 @@ namespace JALVIVIK.Presentation.Presenters
 					if (columnGroupHeader == null)
 					{
 						columnGroupHeader = new ColumnGroupHeader();
-						columnGroupHeader.HeaderText = dataColumn.ExtendedProperties["Dimension"] + " [" + dataColumn.ExtendedProperties["Puntaje"];
+						columnGroupHeader.HeaderText = dataColumn.ExtendedProperties["Dimension"] + " [" + dataColumn.ExtendedProperties["Puntaje"] + "]";
 						columnGroupHeader.Name = dataColumn.ExtendedProperties["Dimension"].ToString();
 						columnGroupHeader.StartDisplayIndex = dataColumn.Ordinal;
 						// Starts one before StartDisplayIndex so the increment below makes a new
@@ -688,6 +692,7 @@ namespace JALVIVIK.Presentation.Presenters
 				RemoveColumnsActionChange action = new RemoveColumnsActionChange(new Action<ColumnValue[]>(RestoreColumns), new Action<ColumnValue[]>(RemoveColumns), list.ToArray());
 				view.Action.RecordAction(action);
 				view.UpdateButtons();
+				CellChangeValue();
 				view.DataUpdate();
 			}
 		}
@@ -701,7 +706,7 @@ namespace JALVIVIK.Presentation.Presenters
 		/// <summary>
 		/// Rebuilds one dimension's computed Nota column from every column whose name starts with
 		/// the dimension, optionally leaving out one that is about to be removed. With Ser1, Ser2
-		/// and Ser3 and Ser2 excluded, NotaSer gets the expression "Ser1+Ser3 / 2". Nota and Suma
+		/// and Ser3 and Ser2 excluded, NotaSer gets the expression "(Ser1+Ser3) / 2". Nota and Suma
 		/// columns do not start with the dimension name, so they are not picked up; matching is by
 		/// prefix only.
 		/// </summary>
@@ -714,7 +719,7 @@ namespace JALVIVIK.Presentation.Presenters
 			{
 				list.Remove(excludedColumn);
 			}
-			table.Columns["Nota" + dimension].Expression = string.Format("{0} / {1}", string.Join("+", list), list.Count<string>());
+			table.Columns["Nota" + dimension].Expression = (list.Count == 0) ? "0" : string.Format("({0}) / {1}", string.Join("+", list), list.Count<string>());
 		}
 		/// <summary>
 		/// Tells the notebook presenter that grades changed; bookPresenter must be set beforehand.
@@ -1118,6 +1123,7 @@ namespace JALVIVIK.Presentation.Presenters
 		}
 		public void Dispose()
 		{
+			boldFont.Dispose();
 		}
 	}
 }
