@@ -2,8 +2,8 @@
  * Checks the students of a grade table (its parent student table), fetched by name through
  * AppBook, against a list supplied by the caller, and reports every outcome as messages on a CompareResult instead of
  * throwing. The checks run in a fixed order: null inputs, required headers, row count, then a
- * name-by-name set difference in both directions. Each of the first three checks ends the run when
- * it fails.
+ * name-by-name difference in both directions that counts repeated names. Each of the first three
+ * checks ends the run when it fails.
  */
 using System;
 using System.Collections.Generic;
@@ -29,6 +29,19 @@ namespace JALVIVIK.Presentation.Service
         public ComparerBoletinPromedioService()
         {
             this.comparer = new BoletinPromedioEqualityComparer();
+        }
+
+        private List<BoletinDimension> Diferencia(List<BoletinDimension> origen, List<BoletinDimension> otros)
+        {
+            var eq = (IEqualityComparer<BoletinDimension>)comparer;
+            var restantes = new List<BoletinDimension>(otros);
+            var resultado = new List<BoletinDimension>();
+            foreach (var x in origen)
+            {
+                int i = restantes.FindIndex(y => eq.Equals(x, y));
+                if (i >= 0) restantes.RemoveAt(i); else resultado.Add(x);
+            }
+            return resultado;
         }
 
         /// <summary>
@@ -85,12 +98,12 @@ namespace JALVIVIK.Presentation.Service
                     });
                 }
 
-                // Diferencia de conjuntos (unilaterales) usando comparer.
-                var faltantesNut = promedios.Except(baseAccess, comparer).ToList();   // están en NUT pero no en Access
-                // Except yields distinct entries, so duplicates can hide: NUT {A, A, B} against
-                // Access {A, B, C} gives an empty faltantesNut and a faltantesAccess of {C}, and
-                // the extra A is never listed.
-                var faltantesAccess = baseAccess.Except(promedios, comparer).ToList(); // están en Access pero no en NUT
+                // Diferencia (unilateral) usando comparer, contando cada repetición.
+                var faltantesNut = Diferencia(promedios, baseAccess);   // están en NUT pero no en Access
+                // Each entry on one side cancels at most one equal entry on the other, so
+                // NUT {A, A, B} against Access {A, B, C} gives a faltantesNut of {A} and a
+                // faltantesAccess of {C}.
+                var faltantesAccess = Diferencia(baseAccess, promedios); // están en Access pero no en NUT
 
                 if (!faltantesNut.Any() && !faltantesAccess.Any() && promedios.Count == baseAccess.Count)
                 {
