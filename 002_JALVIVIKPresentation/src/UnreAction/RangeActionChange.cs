@@ -1,7 +1,8 @@
 /*
  * Groups many cell edits into one undoable step. CellChange pairs a cell with its old value and
  * the value the cell holds when recorded, and it only writes a value back. RangeActionChange
- * collects CellChange objects through Add and replays all of them in Add order. It then sets the
+ * collects CellChange objects through Add, replays all of them in Add order and undoes them in
+ * reverse order. It then sets the
  * dirty flag of every row touched and makes the first recorded cell the active one.
  */
 using System;
@@ -102,7 +103,7 @@ namespace JALVIVIK.Presentation.UnreAction
 
         protected override void UnExecuteCore()
         {
-            foreach (CellChange cc in cells)
+            foreach (CellChange cc in cells.Reverse())
             {
                 cc.UnExecuteCore();
             }
