@@ -181,6 +181,8 @@ namespace JALVIVIK.Presentation.Views
         //Pegado dentro del SuperGrid desde el portapapeles
         public void Paste2()
         {
+            RangeActionChange actions = new RangeActionChange();
+            bool pasted = false;
             try
             {
                 //Si estoy en una ActiveCell
@@ -188,9 +190,8 @@ namespace JALVIVIK.Presentation.Views
                 {
                     int i, r, c;
                     GridRow gridRow;
-                    RangeActionChange actions = new RangeActionChange();
                     //Almacena en un array lo que copie en el portapapeles
-                    string[] pastedRows = Clipboard.GetText().Split('\n');
+                    string[] pastedRows = Clipboard.GetText().Replace("\r\n", "\n").Split('\n');
 
                     r = gridControl1.ActiveCell.RowIndex;
                     c = gridControl1.ActiveCell.ColumnIndex;
@@ -216,6 +217,7 @@ namespace JALVIVIK.Presentation.Views
                             object oldValue = gridRow.Cells[c + i].Value;
                             gridRow.Cells[c + i].Value = pasteRowData[i];
                             actions.Add(gridRow.Cells[c + i], oldValue);
+                            pasted = true;
                         }
                         r++;
                     }
@@ -231,6 +233,13 @@ namespace JALVIVIK.Presentation.Views
             }
             catch (FormatException)
             {
+                // The cells pasted before the invalid value keep their new values, so they are
+                // recorded as one step that an undo reverts; a step with no cell can't be undone.
+                if (pasted)
+                {
+                    _unre.RecordAction(actions);
+                    UpdateButtons();
+                }
                 PowersoftMessageBox.Show(this, "El valor que intenta pagar es inválido, solo se aceptan valores numéricos en esta columna.", "ERROR EN FORMATO", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }

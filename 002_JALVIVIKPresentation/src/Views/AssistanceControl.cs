@@ -461,6 +461,8 @@ namespace JALVIVIK.Presentation.Views
         /// </summary>
         public void Paste2()
         {
+            RangeActionChange recordAction = new RangeActionChange();
+            bool pasted = false;
             try
             {
                 if (superGridControl1.ActiveCell is not null)
@@ -468,7 +470,6 @@ namespace JALVIVIK.Presentation.Views
                     int j;
                     int RowInex, colInex;
                     GridRow gridRow;
-                    RangeActionChange recordAction = new RangeActionChange();
                     // Rows split on \n; the \r of Windows line ends is stripped from each row
                     // below.
                     string[] str = Clipboard.GetText().Split(new char[] { '\n' });
@@ -499,6 +500,7 @@ namespace JALVIVIK.Presentation.Views
                             gridRow.Cells[colInex + j].Value = strArrays[j];
 
                             recordAction.Add(gridRow.Cells[colInex + j], value);
+                            pasted = true;
                         }
                         RowInex++;
                     }
@@ -517,6 +519,13 @@ namespace JALVIVIK.Presentation.Views
             }
             catch (FormatException exception)
             {
+                // The cells pasted before the invalid value keep their new values, so they are
+                // recorded as one step that an undo reverts; a step with no cell can't be undone.
+                if (pasted)
+                {
+                    this.actionManager.RecordAction(recordAction);
+                    this.UpdateButtons();
+                }
                 // Only FormatException is handled here; other exceptions reach the caller, where
                 // PasteCells discards them while the Ctrl+V path in superGridControl1_KeyDown has
                 // no catch.

@@ -512,9 +512,8 @@ namespace JALVIVIK.Presentation.Views
                     int indexCells, actualLine, actualColumn;
                     GridRow rowCell;
                     RangeActionChange action = new RangeActionChange();
-                    // Lines are split on '\n' only. Text copied with "\r\n" keeps a trailing '\r'
-                    // on the last value of each line.
-                    string[] lines = Clipboard.GetText().Split('\n');
+                    // Windows line ends are turned into '\n' first, so no value keeps a trailing '\r'.
+                    string[] lines = Clipboard.GetText().Replace("\r\n", "\n").Split('\n');
 
                     actualLine = this.superGridControl1.ActiveCell.RowIndex;
                     actualColumn = this.superGridControl1.ActiveCell.ColumnIndex;
