@@ -118,7 +118,7 @@ namespace JALVIVIK.Presentation.Views
 
         private void ElementKeyPress(object sender, KeyPressEventArgs e)
         {
-            if (Regex.IsMatch(e.KeyChar.ToString(), @"[^0-9|,]") && !char.IsControl(e.KeyChar))
+            if (Regex.IsMatch(e.KeyChar.ToString(), @"[^0-9|,IFXTifxt]") && !char.IsControl(e.KeyChar))
             {
                 e.Handled = true;
             }
@@ -335,8 +335,9 @@ namespace JALVIVIK.Presentation.Views
                 CalculateRows2();
                 _controller.CellChangeValue();
             }
-            catch (Exception)
+            catch (Exception exc)
             {
+                MessageError(exc.Message, "Advertencia");
             }
         }
 

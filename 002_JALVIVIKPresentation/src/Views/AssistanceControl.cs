@@ -442,15 +442,16 @@ namespace JALVIVIK.Presentation.Views
         private void PasteCells(object sender, EventArgs e)
         {
             // Writes the clipboard into the grid, recomputes every row because a paste can touch
-            // several, then notifies the presenter; any exception is discarded here.
+            // several, then notifies the presenter; any exception is shown to the user.
             try
             {
                 this.Paste2();
                 this.CalculateRows2();
                 this.controller.CellChangeValue();
             }
-            catch (Exception)
+            catch (Exception exception)
             {
+                this.MessageError(exception.Message, CampusLocalization.Error);
             }
         }
 
@@ -527,8 +528,8 @@ namespace JALVIVIK.Presentation.Views
                     this.UpdateButtons();
                 }
                 // Only FormatException is handled here; other exceptions reach the caller, where
-                // PasteCells discards them while the Ctrl+V path in superGridControl1_KeyDown has
-                // no catch.
+                // PasteCells shows them while the Ctrl+V path in superGridControl1_KeyDown has no
+                // catch.
                 PowersoftMessageBox.Show(this, CampusLocalization.Messages.Msg0030 + exception.ToString(), CampusLocalization.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
