@@ -249,6 +249,15 @@ namespace JALVIVIK.Presentation.Views
 				components.Dispose();
 			
 			base.Dispose( disposing );
+			
+			if ( disposing )
+			{
+				fontNormal.Dispose();
+				fontNormalBold.Dispose();
+				fontCellArea.Dispose();
+				fontMinimo.Dispose();
+				fontNormalUnderline.Dispose();
+			}
 		}
 		
 		void InitializeComponent()
