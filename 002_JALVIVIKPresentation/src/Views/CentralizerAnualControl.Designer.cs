@@ -41,6 +41,7 @@ namespace JALVIVIK.Presentation.Views
             // 
             // superGridControl1
             // 
+            this.superGridControl1.ContextMenuStrip = this.contextMenuStrip1;
             this.superGridControl1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.superGridControl1.FilterExprColors.SysFunction = System.Drawing.Color.DarkRed;
             this.superGridControl1.Location = new System.Drawing.Point(0, 0);
