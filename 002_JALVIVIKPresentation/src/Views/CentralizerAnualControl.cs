@@ -18,6 +18,14 @@ namespace JALVIVIK.Presentation.Views
         public CentralizerAnualControl()
         {
             InitializeComponent();
+            Disposed += (s, e) =>
+            {
+                _fontNormal.Dispose();
+                _fontAmber.Dispose();
+                _fontBoldUnderline.Dispose();
+                _fontBold.Dispose();
+                _fontUnderline.Dispose();
+            };
         }
 
         private IMessageService _messageService;
