@@ -512,48 +512,59 @@ namespace JALVIVIK.Presentation.Views
                     int indexCells, actualLine, actualColumn;
                     GridRow rowCell;
                     RangeActionChange action = new RangeActionChange();
+                    bool pasted = false;
                     // Windows line ends are turned into '\n' first, so no value keeps a trailing '\r'.
                     string[] lines = Clipboard.GetText().Replace("\r\n", "\n").Split('\n');
 
                     actualLine = this.superGridControl1.ActiveCell.RowIndex;
                     actualColumn = this.superGridControl1.ActiveCell.ColumnIndex;
-                    foreach (string line in lines)
+                    try
                     {
-                        // Pasting stops at the last grid row, or at the first empty line, which
-                        // includes the one after a trailing newline.
-                        if (actualLine >= this.superGridControl1.PrimaryGrid.Rows.Count || line.Length <= 0)
+                        foreach (string line in lines)
                         {
-                            break;
-                        }
-
-                        string[] values = line.Split('\t');
-                        for (indexCells = 0; indexCells < values.GetLength(0); indexCells++)
-                        {
-                            // Values that would go past the last column are dropped for that line
-                            // only. The next line still starts at the active column.
-                            if (actualColumn + indexCells >= this.superGridControl1.PrimaryGrid.Columns.Count)
+                            // Pasting stops at the last grid row, or at the first empty line, which
+                            // includes the one after a trailing newline.
+                            if (actualLine >= this.superGridControl1.PrimaryGrid.Rows.Count || line.Length <= 0)
                             {
                                 break;
                             }
 
-                            rowCell = this.superGridControl1.PrimaryGrid.Rows[actualLine] as GridRow;
+                            string[] values = line.Split('\t');
+                            for (indexCells = 0; indexCells < values.GetLength(0); indexCells++)
+                            {
+                                // Values that would go past the last column are dropped for that line
+                                // only. The next line still starts at the active column.
+                                if (actualColumn + indexCells >= this.superGridControl1.PrimaryGrid.Columns.Count)
+                                {
+                                    break;
+                                }
 
-                            // The old value is read before assignment, so the range action can
-                            // restore it.
-                            object before = rowCell.Cells[actualColumn + indexCells].Value;
+                                rowCell = this.superGridControl1.PrimaryGrid.Rows[actualLine] as GridRow;
 
-                            rowCell.Cells[actualColumn + indexCells].Value = values[indexCells];
+                                // The old value is read before assignment, so the range action can
+                                // restore it.
+                                object before = rowCell.Cells[actualColumn + indexCells].Value;
 
-                            action.Add(rowCell.Cells[actualColumn + indexCells], before);
+                                rowCell.Cells[actualColumn + indexCells].Value = values[indexCells];
+
+                                action.Add(rowCell.Cells[actualColumn + indexCells], before);
+                                pasted = true;
+                            }
+
+                            actualLine++;
                         }
-
-                        actualLine++;
                     }
-
-                    // The whole paste is recorded as one action, so a single undo reverts every
-                    // pasted cell.
-                    this.actionManager.RecordAction(action);
-                    this.UpdateButtons();
+                    finally
+                    {
+                        // The whole paste is recorded as one action, so a single undo reverts every
+                        // pasted cell, even when the paste stops partway; a step with no cell can't
+                        // be undone, so a paste that changed none records nothing.
+                        if (pasted)
+                        {
+                            this.actionManager.RecordAction(action);
+                            this.UpdateButtons();
+                        }
+                    }
                 }
                 else
                 {
@@ -580,8 +591,9 @@ namespace JALVIVIK.Presentation.Views
             {
                 this.Paste2();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                this.MessageError(ex.Message, "Error al pegar");
             }
         }
 
@@ -768,11 +780,20 @@ namespace JALVIVIK.Presentation.Views
         /// <param name="disposing">True if managed resources should be disposed.</param>
         protected override void Dispose(bool disposing)
         {
-            // The fonts created in field initialisers are not held in components, so this call
-            // does not release them.
+            // The fonts created in field initialisers are not held in components, so they are
+            // released separately.
             if (disposing && this.components != null)
             {
                 this.components.Dispose();
+            }
+
+            if (disposing)
+            {
+                this.normalFont.Dispose();
+                this.boldFont.Dispose();
+                this.tableHeaderFont.Dispose();
+                this.boldUnderlinedFont.Dispose();
+                this.underlinedFont.Dispose();
             }
 
             base.Dispose(disposing);
