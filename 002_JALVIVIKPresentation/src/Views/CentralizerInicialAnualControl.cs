@@ -171,6 +171,14 @@ namespace JALVIVIK.Presentation.Views
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                fontNormal.Dispose();
+                fontLight.Dispose();
+                fontBold.Dispose();
+                fontBoldUnderline.Dispose();
+                fontUnderline.Dispose();
+            }
             base.Dispose(disposing);
         }
         #endregion
@@ -196,6 +204,7 @@ namespace JALVIVIK.Presentation.Views
             this.copyToolStripMenuItem.Size = new System.Drawing.Size(151, 22);
             this.copyToolStripMenuItem.Text = "Copiar";
             this.copyToolStripMenuItem.Click += new System.EventHandler(this.copyToolStripMenuItem_Click);
+            this._mainGrid.ContextMenuStrip = this.contextMenuStrip;
             this._mainGrid.Dock = System.Windows.Forms.DockStyle.Fill;
             this._mainGrid.FilterExprColors.SysFunction = System.Drawing.Color.DarkRed;
             this._mainGrid.Location = new System.Drawing.Point(0, 0);
