@@ -72,14 +72,14 @@ namespace JALVIVIK.Presentation.Presenters
                         column.Tag = 0;
 
                     // Alignment has no null check, so every column must define it; "Right" is
-                    // drawn centered and any other value left.
+                    // drawn right-aligned and any other value left.
                     switch (dataColumn.ExtendedProperties["Alignment"].ToString())
                     {
                         case "Left":
                             column.CellStyles.Default.Alignment = Alignment.MiddleLeft;
                             break;
                         case "Right":
-                            column.CellStyles.Default.Alignment = Alignment.MiddleCenter;
+                            column.CellStyles.Default.Alignment = Alignment.MiddleRight;
                             break;
                         default:
                             column.CellStyles.Default.Alignment = Alignment.MiddleLeft;

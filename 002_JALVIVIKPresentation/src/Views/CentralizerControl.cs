@@ -657,7 +657,7 @@ namespace JALVIVIK.Presentation.Views
                             gridColumn.CellStyles.Default.Alignment = Alignment.MiddleLeft;
                             break;
                         case "Right":
-                            gridColumn.CellStyles.Default.Alignment = Alignment.MiddleCenter;
+                            gridColumn.CellStyles.Default.Alignment = Alignment.MiddleRight;
                             break;
                         default:
                             gridColumn.CellStyles.Default.Alignment = Alignment.MiddleLeft;

@@ -233,7 +233,7 @@ namespace JALVIVIK.Presentation.Views
                             column.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleLeft;
                             break;
                         case "Right":
-                            column.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleCenter;
+                            column.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleRight;
                             break;
                         default:
                             column.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleLeft;
@@ -296,6 +296,14 @@ namespace JALVIVIK.Presentation.Views
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                fontNormal.Dispose();
+                fontLight.Dispose();
+                fontBold.Dispose();
+                fontBoldUnderline.Dispose();
+                fontUnderline.Dispose();
             }
             base.Dispose(disposing);
         }
