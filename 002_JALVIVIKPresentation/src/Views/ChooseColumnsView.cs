@@ -17,6 +17,7 @@ namespace JALVIVIK.Presentation.Views
         private ChooseColumnsPresenter _presenter;
         private BindingList<Column> _columns;
         private IList<Column> _cLs;
+        private bool[] _originalVisible;
 
         /// <summary>
         ///     Constructor predeterminado.
@@ -35,6 +36,7 @@ namespace JALVIVIK.Presentation.Views
             set
             {
                 _cLs = value;
+                _originalVisible = new bool[_cLs.Count];
                 _columns = new BindingList<Column>(_cLs);
                 // Binding to _columns (which wraps the list passed in) means edits made through
                 // the list box reach the caller's Column objects, so the presenter sees the new
@@ -47,6 +49,7 @@ namespace JALVIVIK.Presentation.Views
                 // list.
                 for (var i = 0; i < _cLs.Count; i++)
                 {
+                    _originalVisible[i] = _cLs[i].Visible;
                     ChkListCols.SetItemChecked(i, _cLs[i].Visible);
                 }
             }
@@ -80,8 +83,15 @@ namespace JALVIVIK.Presentation.Views
 
         private void BtnCancelarClick(object sender, System.EventArgs e)
         {
-            // Cancel only closes the dialog. Any Visible changes already made through ItemCheck
-            // remain on the shared Column objects.
+            // Cancel restores the Visible flags the shared Column objects had when the list was
+            // set, then closes the dialog.
+            if (_originalVisible != null)
+            {
+                for (var i = 0; i < _originalVisible.Length; i++)
+                {
+                    _cLs[i].Visible = _originalVisible[i];
+                }
+            }
             Close();
         }
 
