@@ -347,6 +347,7 @@ namespace JALVIVIK.Presentation.Views
             this.label2.Size = new System.Drawing.Size(67, 25);
             this.label2.TabIndex = 6;
             this.label2.Values.Text = "Cancelar";
+            this.label2.Click += (s, e) => this.Close();
             // 
             // navigatorInicial
             // 
