@@ -185,10 +185,9 @@ namespace JALVIVIK.Presentation.Views
             set
             {
                 this.editMode = value;
-                // In insert mode the category list is locked, so the category stays the one chosen
-                // by Categorias or Categoria. Switching to another mode never re-enables it.
-                if (value == DataFormEditMode.Insert)
-                    this.pCbxCategoria.Enabled = false;
+                // The category list is locked in insert mode, so the category stays the one chosen
+                // by Categorias or Categoria, and in edit mode, where the column keeps its category.
+                this.pCbxCategoria.Enabled = false;
             }
         }
 
