@@ -43,7 +43,8 @@ namespace JALVIVIK.Presentation.Views
 
                 foreach (DictionaryEntry item in _properties)
                 {
-                    dataGridView1.Rows.Add(item.Key, item.Value);
+                    int index = dataGridView1.Rows.Add(item.Key, item.Value);
+                    dataGridView1.Rows[index].Tag = item.Key;
                 }
             }
         }
@@ -58,17 +59,22 @@ namespace JALVIVIK.Presentation.Views
             {
                 _properties.Remove(item);
             }
+            foreach (DataGridViewRow row in dataGridView1.Rows)
+            {
+                if (row.Tag != null && !row.Tag.Equals(row.Cells["name"].Value))
+                    _properties.Remove(row.Tag);
+            }
             // The grid's blank new-entry row is skipped.
             foreach (DataGridViewRow row in dataGridView1.Rows)
             {
-                if (!row.IsNewRow)
+                if (!row.IsNewRow && row.Cells["name"].Value != null)
                 {
                     // Names already in the table are overwritten and new ones are added. Every
                     // value is stored as a string, whatever its type was before.
                     if (_properties.Contains(row.Cells["name"].Value.ToString()))
-                        _properties[row.Cells["name"].Value.ToString()] = row.Cells["value"].Value.ToString();
+                        _properties[row.Cells["name"].Value.ToString()] = Convert.ToString(row.Cells["value"].Value);
                     else
-                        _properties.Add(row.Cells["name"].Value.ToString(), row.Cells["value"].Value.ToString());
+                        _properties.Add(row.Cells["name"].Value.ToString(), Convert.ToString(row.Cells["value"].Value));
                 }
             }
             Close();
@@ -80,7 +86,8 @@ namespace JALVIVIK.Presentation.Views
         /// </summary>
         private void DataGridViewOne_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
         {
-            _lstKeyDel.Add(e.Row.Cells["name"].Value.ToString());
+            if (e.Row.Cells["name"].Value != null)
+                _lstKeyDel.Add(e.Row.Cells["name"].Value.ToString());
         }
 
         protected override void Dispose(bool disposing)
