@@ -153,8 +153,8 @@ namespace JALVIVIK.Presentation.Views
 
         private void superGridControlAsistencia_BeginEdit(object sender, GridEditEventArgs e)
         {
-            // Cancels every in-place edit so the grid stays read-only to typing.
-            e.Cancel = true;
+            // Cancels every in-place edit but a tick's, so the grid stays read-only to typing.
+            e.Cancel = e.GridCell.ColumnIndex != 0;
         }
 
         private void superGridControlAsistencia_RowsGrouped(object sender, GridEventArgs e)

@@ -175,9 +175,12 @@ internal class ExportAsistenciaExcelView : PowersoftForm, IExportAsistenciaExcel
 
     private void gridCursoMateria_BeginEdit(object sender, GridEditEventArgs e)
     {
-        // Every cell edit is cancelled, including the checkbox column, so ticks change only
-        // through code such as the select-all handler.
-        e.Cancel = true;
+        // Every cell edit is cancelled except in the checkbox column, so only ticks can be
+        // changed by the user.
+        if (e.GridCell.ColumnIndex != 0)
+        {
+            e.Cancel = true;
+        }
     }
 
     private void gridCursoMateria_RowsGrouped(object sender, GridEventArgs e)

@@ -184,8 +184,8 @@ namespace JALVIVIK.Presentation.Views
 
 		private void sgvTareas_BeginEdit(object p, GridEditEventArgs e)
 		{
-			// Cancelling every edit keeps the grid read-only.
-			e.Cancel = true;
+			// Cancelling every edit but the tick column's keeps the grid read-only to all but ticks.
+			e.Cancel = e.GridCell.ColumnIndex != 0;
 		}
 
 		private void sgvTareas_RowsGrouped(object p, GridEventArgs e)

@@ -148,10 +148,10 @@ namespace JALVIVIK.Presentation.Views
         }
 
         /// <summary>
-        /// Cancelling every edit keeps the grid read-only; the check column is changed only through
-        /// code, such as the select-all handler.
+        /// Cancelling every edit but the check column's keeps the grid read-only; the check column
+        /// is changed by a click or by the select-all handler.
         /// </summary>
-        private void grid_data_BeginEdit(object sender, GridEditEventArgs e) { e.Cancel = true; }
+        private void grid_data_BeginEdit(object sender, GridEditEventArgs e) { e.Cancel = e.GridCell.ColumnIndex != 0; }
 
         private void grid_data_RowsGrouped(object sender, GridEventArgs e) { e.GridPanel.ExpandAll(); }
 

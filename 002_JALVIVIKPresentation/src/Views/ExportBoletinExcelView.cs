@@ -195,8 +195,8 @@ namespace JALVIVIK.Presentation.Views
 
         private void superGridControl_BeginEdit(object sender, DevComponents.DotNetBar.SuperGrid.GridEditEventArgs e)
         {
-            // Every cell edit is cancelled, so the grid is read-only for typed input.
-            e.Cancel = true;
+            // Every cell edit but a tick's is cancelled, so the grid is read-only for typed input.
+            e.Cancel = e.GridCell.ColumnIndex != 0;
         }
 
         #endregion

@@ -175,7 +175,7 @@ namespace JALVIVIK.Presentation.Views
 
         private void g_calificaciones_BeginEdit(object sender, GridEditEventArgs e)
         {
-            e.Cancel = true;
+            e.Cancel = e.GridCell.ColumnIndex != 0;
         }
 
         private void g_calificaciones_RowsGrouped(object sender, GridEventArgs e)

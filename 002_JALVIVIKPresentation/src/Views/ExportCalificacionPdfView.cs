@@ -192,9 +192,9 @@ internal class ExportCalificacionPdfView : PowersoftForm, IExportCalificacionPdf
     }
 
     /// <summary>
-    /// Prevent editing of associated grid cells.
+    /// Prevent editing of associated grid cells, but for the tick column.
     /// </summary>
-    private void superGridControl1_BeginEdit(object? sender, GridEditEventArgs e) => e.Cancel = true;
+    private void superGridControl1_BeginEdit(object? sender, GridEditEventArgs e) => e.Cancel = e.GridCell.ColumnIndex != 0;
 
     /// <summary>
     /// Expand all rows in the grid after grouping.

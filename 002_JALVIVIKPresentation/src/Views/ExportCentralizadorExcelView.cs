@@ -133,9 +133,9 @@ namespace JALVIVIK.Presentation.Views
 
         void gridCategorias_BeginEdit(object sender, GridEditEventArgs e)
         {
-            // Every edit is cancelled, so cells stay read-only; the check box column is toggled
-            // through the grid's own click handling rather than an editor.
-            e.Cancel = true;
+            // Every edit but the check box column's is cancelled, so the other cells stay
+            // read-only and a click on a check box toggles it.
+            e.Cancel = e.GridCell.ColumnIndex != 0;
         }
 
         void gridCategorias_RowsGrouped(object sender, GridEventArgs e)

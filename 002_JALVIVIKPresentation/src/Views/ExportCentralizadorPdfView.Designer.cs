@@ -170,7 +170,7 @@ namespace JALVIVIK.Presentation.Views
 		#region private void superGridControl_BeginEdit(object sender, GridEditEventArgs e)
 		private void superGridControl_BeginEdit(object sender, GridEditEventArgs e)
 		{
-			e.Cancel = true;
+			e.Cancel = e.GridCell.ColumnIndex != 0;
 		}
 		#endregion
 		#region private void superGridControl_RowsGrouped (object sender, GridEventArgs e)
