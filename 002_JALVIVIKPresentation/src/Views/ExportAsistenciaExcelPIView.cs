@@ -127,7 +127,7 @@ namespace JALVIVIK.Presentation.Views
 
         public void Message()
         {
-            if (PowersoftMessageBox.Show(this, "¿Seguro que desea cerrar el formulario?", "Error", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+            if (PowersoftMessageBox.Show(this, "¿Seguro que desea cerrar el formulario?", "Error", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 CloseView();
             }

@@ -156,8 +156,8 @@ namespace JALVIVIK.Presentation.Views
 
 		public void Message()
 		{
-			// Closes only when the answer is No.
-			if (PowersoftMessageBox.Show(this, "¿Desea Salir?", "¡Curriculum Personalizado!", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+			// Closes only when the answer is Yes.
+			if (PowersoftMessageBox.Show(this, "¿Desea Salir?", "¡Curriculum Personalizado!", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 			{
 				CloseView();
 			}
