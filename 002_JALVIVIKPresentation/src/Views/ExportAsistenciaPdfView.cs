@@ -119,12 +119,12 @@ namespace JALVIVIK.Presentation.Views
 
         public void Message()
         {
-            // Answering No closes the dialog; Yes keeps it open.
+            // Answering Yes closes the dialog; No keeps it open.
             if (PowersoftMessageBox.Show(this,
                                          "Desea Cancelar?",
                                          "CP",
                                          MessageBoxButtons.YesNo,
-                                         MessageBoxIcon.Question) == DialogResult.No)
+                                         MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 this.CloseView();
             }
