@@ -95,7 +95,7 @@ namespace JALVIVIK.Presentation.Views
                     }
 
                     if (!g_calificaciones.PrimaryGrid.Rows.Cast<GridRow>()
-                        .Any(x => x.Cells[2].Value is CursoMateria && x.Tag == item))
+                        .Any(x => Equals(x.Tag, item)))
                     {
                         row.Tag = item;
                         g_calificaciones.PrimaryGrid.Rows.Add(row);
