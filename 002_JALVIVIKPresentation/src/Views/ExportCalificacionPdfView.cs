@@ -160,8 +160,8 @@ internal class ExportCalificacionPdfView : PowersoftForm, IExportCalificacionPdf
 
     public void Message()
     {
-        // Answering No closes the dialog; Yes keeps it open.
-        if (PowersoftMessageBox.Show(this, "Finalizado el proceso, ¿Desea salir?", "Error", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+        // Answering Yes closes the dialog; No keeps it open.
+        if (PowersoftMessageBox.Show(this, "Finalizado el proceso, ¿Desea salir?", "Error", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
         {
             CloseView();
         }
@@ -247,7 +247,7 @@ internal class ExportCalificacionPdfView : PowersoftForm, IExportCalificacionPdf
         {
             string? pdfFilePath = e.GridCell.Tag as string;
             if (pdfFilePath is not null)
-                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(pdfFilePath));
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(pdfFilePath) { UseShellExecute = true });
         }
     }
 
