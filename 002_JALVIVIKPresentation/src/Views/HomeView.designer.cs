@@ -32,7 +32,7 @@ namespace JALVIVIK.Presentation.Views
                     string filename = System.IO.Path.GetFileName(Paths().RecentFiles[i]);
                     string subname = System.IO.Path.GetDirectoryName(Paths().RecentFiles[i]);
                     System.DateTime dt = fiEntry.CreationTime;
-                    listControl1.Add(filename, subname, dt.ToString(Translator.t91), imageList.Images[0]);
+                    listControl1.Add(filename, subname, dt.ToString(Translator.t91), imageList.Images.Count > 0 ? imageList.Images[0] : null);
                 }
             }
         }
