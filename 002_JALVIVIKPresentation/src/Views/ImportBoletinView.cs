@@ -168,7 +168,7 @@ namespace JALVIVIK.Presentation.Views
         // paths holding ".xlsx". Any failure to list the folder is swallowed and leaves an empty
         // array, so the grid stays empty.
         imgFiles =  Directory.GetFiles(fullPath, "*.xls*", SearchOption.TopDirectoryOnly)
-        .Where(f => f.Contains(".xlsx"))
+        .Where(f => f.IndexOf(".xlsx", StringComparison.OrdinalIgnoreCase) >= 0)
         .ToArray();
       }
       catch
