@@ -203,11 +203,12 @@ namespace JALVIVIK.Presentation.Views
             // raising an error.
             try
             {
-                fisiereXML = Directory.GetFiles(path, "*.xlsx * xls", SearchOption.TopDirectoryOnly).Where(
+                fisiereXML = Directory.GetFiles(path, "*.*", SearchOption.TopDirectoryOnly).Where(
                     (f) =>
                     {
                         FileInfo tmpFile = new FileInfo(f);
-                        return (tmpFile.Attributes & (FileAttributes.Hidden | FileAttributes.System)) == 0;
+                        string ext = tmpFile.Extension.ToLowerInvariant();
+                        return (ext == ".xlsx" || ext == ".xls") && (tmpFile.Attributes & (FileAttributes.Hidden | FileAttributes.System)) == 0;
                     }).ToArray();
             }
 
@@ -230,7 +231,7 @@ namespace JALVIVIK.Presentation.Views
                     // bool. The size value stays a long for the formatter.
                     gridRow = new GridRow(false, info.Name,
                         nrOcteti, ShellServices.GetFileType(file),
-                        null);
+                        info.LastWriteTime);
                     
                     gridRow.RowHeight = 0;
                     // The Tag holds the full path. FilesXlsx and the double-click handler both
