@@ -37,6 +37,14 @@ namespace JALVIVIK.Presentation.Views
         /// or redo write back are not recorded again as new actions.
         /// </summary>
         private bool isRedoOrUndo = false;
+        /// <summary>
+        /// True only while Paste2 writes a cell value, so each cell is not recorded on its own.
+        /// </summary>
+        private bool isPasting = false;
+        /// <summary>
+        /// True from BeginEdit to EndEdit, so the value the editor writes is recorded by EndEdit only.
+        /// </summary>
+        private bool isEditing = false;
 
         private DataTable _Datos = null;
 
@@ -348,12 +356,14 @@ namespace JALVIVIK.Presentation.Views
             // The value is kept until EndEdit so that the recorded action can restore what the
             // cell held before editing.
             oldValue = e.GridCell.Value;
+            isEditing = true;
         }
         
         private void Data_EndEdit(object sender, GridEditEventArgs e) {            
+            isEditing = false;
             // A single edit is recorded as one action, and the presenter is told in every case,
             // including during undo or redo.
-            if (!isRedoOrUndo) {
+            if (!isRedoOrUndo && !Equals(oldValue, e.GridCell.Value)) {
                 CellActionChangeEx action = new CellActionChangeEx(e.GridCell, oldValue);
                 _Action.RecordAction(action);                
                 UpdateButtons();
@@ -420,7 +430,8 @@ namespace JALVIVIK.Presentation.Views
                             if (colIndex + ColumnIndex >= superGridControl1.PrimaryGrid.Columns.Count) break;
                             row = superGridControl1.PrimaryGrid.Rows[rowIndex] as GridRow;
                             object oldValue = row.Cells[colIndex + ColumnIndex].Value;
-                            row.Cells[colIndex + ColumnIndex].Value = values[ColumnIndex];
+                            isPasting = true;
+                            try { row.Cells[colIndex + ColumnIndex].Value = values[ColumnIndex]; } finally { isPasting = false; }
                             // Each cell's previous value is kept so the range can restore it.
                             range.Add(row.Cells[colIndex + ColumnIndex], oldValue);                   
                         }//end for ColumnIndex
@@ -445,7 +456,8 @@ namespace JALVIVIK.Presentation.Views
         /// with the grid's own previous value.
         /// </summary>
         private void superGridControl1_CellValueChanged(object sender, GridCellValueChangedEventArgs e) {            
-            if (!isRedoOrUndo) {
+            if (isPasting) return;
+            if (!isRedoOrUndo && !isEditing) {
                 CellActionChangeEx action = new CellActionChangeEx(e.GridCell, e.OldValue);
                 _Action.RecordAction(action);
                 UpdateButtons();
