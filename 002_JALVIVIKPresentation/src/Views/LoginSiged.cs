@@ -126,7 +126,7 @@ namespace JALVIVIK.Presentation.Views
             {
                 this.profile.SetValue("UserData", "User", txtUser.Text.Trim());
                 this.profile.SetValue("UserData", "Password", txtPassword.Text.Trim());
-                this.profile.SetValue("UserData", "Browser", cboBrowser.SelectedValue.ToString());
+                this.profile.SetValue("UserData", "Browser", cboBrowser.SelectedValue != null ? cboBrowser.SelectedValue.ToString() : browser);
                 this.profile.SetValue("UserData", "Remember", chkSalveazaParole.Checked);
             }
             else
