@@ -241,7 +241,8 @@ namespace JALVIVIK.Presentation.Views
                         tabAsistencia.Visible = tabEstudiante.Visible = tabCalendario.Visible = tabCentralizador.Visible = tabReportes.Visible = false;
                         tabRegistro.Visible = true;
                         this.ribbon.SelectedTab = tabRegistro;
-                        ribbon.RibbonTabs["tabHerramientas"].Visible = true;
+                        if (ribbon.RibbonTabs["tabHerramientas"] != null)
+                            ribbon.RibbonTabs["tabHerramientas"].Visible = true;
                         navigatorDetail.SelectedPage = navigatorDetail.Pages["pageDetailTutor"];
                         btnAddStudent.Enabled = false;
                         // The active page's Tag is expected to hold one of two notebook
@@ -266,7 +267,8 @@ namespace JALVIVIK.Presentation.Views
                         tabRegistro.Visible = tabEstudiante.Visible = tabCalendario.Visible = tabCentralizador.Visible = tabReportes.Visible = false;
                         tabAsistencia.Visible = true;
                         this.ribbon.SelectedTab = tabAsistencia;
-                        ribbon.RibbonTabs["tabHerramientas"].Visible = true;
+                        if (ribbon.RibbonTabs["tabHerramientas"] != null)
+                            ribbon.RibbonTabs["tabHerramientas"].Visible = true;
                         navigatorDetail.SelectedPage = navigatorDetail.Pages["pageDetailAsistencia"];
                         btnAddStudent.Enabled = false;
                         if (ActivePageAsistencia != null)
@@ -283,7 +285,8 @@ namespace JALVIVIK.Presentation.Views
                         tabRegistro.Visible = tabAsistencia.Visible = tabCalendario.Visible = tabCentralizador.Visible = tabReportes.Visible = false;
                         tabEstudiante.Visible = true;
                         this.ribbon.SelectedTab = tabEstudiante;
-                        ribbon.RibbonTabs["tabHerramientas"].Visible = false;
+                        if (ribbon.RibbonTabs["tabHerramientas"] != null)
+                            ribbon.RibbonTabs["tabHerramientas"].Visible = false;
                         navigatorDetail.SelectedPage = navigatorDetail.Pages["pageDetailEstudiante"];
                         // Adding a student is allowed only while the student page is shown.
                         btnAddStudent.Enabled = true;
@@ -301,7 +304,8 @@ namespace JALVIVIK.Presentation.Views
                         tabRegistro.Visible = tabAsistencia.Visible = tabEstudiante.Visible = tabCentralizador.Visible = tabReportes.Visible = false;
                         tabCalendario.Visible = true;
                         this.ribbon.SelectedTab = tabCalendario;
-                        ribbon.RibbonTabs["tabHerramientas"].Visible = false;
+                        if (ribbon.RibbonTabs["tabHerramientas"] != null)
+                            ribbon.RibbonTabs["tabHerramientas"].Visible = false;
                         navigatorDetail.SelectedPage = navigatorDetail.Pages["pageDetailCalendario"];
                         // The calendar page has no workspace, so the delete and edit buttons keep
                         // whatever state they had.
@@ -313,7 +317,8 @@ namespace JALVIVIK.Presentation.Views
                         tabRegistro.Visible = tabAsistencia.Visible = tabCalendario.Visible = tabEstudiante.Visible = tabReportes.Visible = false;
                         tabCentralizador.Visible = true;
                         this.ribbon.SelectedTab = tabCentralizador;
-                        ribbon.RibbonTabs["tabHerramientas"].Visible = false;
+                        if (ribbon.RibbonTabs["tabHerramientas"] != null)
+                            ribbon.RibbonTabs["tabHerramientas"].Visible = false;
                         navigatorDetail.SelectedPage = navigatorDetail.Pages["pageDetailCentralizador"];
                         btnAddStudent.Enabled = false;
                         if (ActivePageCentralizador != null)
@@ -335,7 +340,8 @@ namespace JALVIVIK.Presentation.Views
                         tabRegistro.Visible = tabAsistencia.Visible = tabCalendario.Visible = tabEstudiante.Visible = tabCentralizador.Visible = false;
                         tabReportes.Visible = true;
                         this.ribbon.SelectedTab = tabReportes;
-                        ribbon.RibbonTabs["tabHerramientas"].Visible = false;
+                        if (ribbon.RibbonTabs["tabHerramientas"] != null)
+                            ribbon.RibbonTabs["tabHerramientas"].Visible = false;
                         navigatorDetail.SelectedPage = navigatorDetail.Pages["pageDetailReportes"];
                         // The reports page leaves delete and edit untouched as well.
                         btnAddStudent.Enabled = false;
