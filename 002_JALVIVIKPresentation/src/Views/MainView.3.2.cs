@@ -236,7 +236,8 @@ namespace JALVIVIK.Presentation.Views
         private void OnClosing_Click(object sender, EventArgs e)
         {
             var bs = (ButtonSpecAny)sender;
-            CloseForm((PowersoftPage)bs.Tag);
+            if (CloseForm((PowersoftPage)bs.Tag))
+                return;
             PowersoftPage x = (PowersoftPage)bs.Tag;
             // The tree to search depends on which navigator page is selected now, not on the
             // workspace that holds the closed page.
