@@ -115,9 +115,8 @@ public partial class MainView : PowersoftForm, IMainView
     }
 
     /// <summary>
-    /// Saves one page and clears its unsaved marker. A null page does nothing. Only pages whose Tag
-    /// is a StudentSyviToresenter call SaveData here; the three book presenter types are excluded
-    /// and only lose the trailing '*'.
+    /// Saves one page and clears its unsaved marker. A null page does nothing. A StudentSyviToresenter
+    /// page calls SaveData here and the three book presenter types call SaveAllData.
     /// </summary>
     private void NewBook(PowersoftPage page)
     {
@@ -130,6 +129,18 @@ public partial class MainView : PowersoftForm, IMainView
                 {
                     presenter.SaveData();
                 }
+            }
+            else if (page.Tag is NoteBookSyviToresenter noteBook)
+            {
+                noteBook.SaveAllData();
+            }
+            else if (page.Tag is NoteBookInicialSyviToresenter noteBookInicial)
+            {
+                noteBookInicial.SaveAllData();
+            }
+            else if (page.Tag is AssistanceBookSyviToresenter assistanceBook)
+            {
+                assistanceBook.SaveAllData();
             }
             // The title ends with '*' while the page has unsaved changes; TrimEnd removes every
             // trailing '*', so the save-all filter no longer picks this page.
@@ -466,13 +477,15 @@ public partial class MainView : PowersoftForm, IMainView
     }
 
     /// <summary>
-    /// Opens a book from the start-view recent list; open pages are not reset here, unlike the
-    /// ribbon and dialog paths.
+    /// Opens a book from the start-view recent list; open pages are reset here, like the ribbon and
+    /// dialog paths.
     /// </summary>
     private void menuSelectItem_Click(object sender, int index)
     {
         var selectItem = (ListControlItem)sender;
         var path = Path.Combine(selectItem.Path, selectItem.File);
+        ActivePageOpenBook();
+        AppBook.Init();
         PathFile = path;
         InitControls();
     }
