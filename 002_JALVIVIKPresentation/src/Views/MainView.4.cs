@@ -517,13 +517,15 @@ namespace JALVIVIK.Presentation.Views
 		}
 
 		/// <summary>
-		/// Rebuilds the full path from the row's Path and File columns. Unlike the dialog and
-		/// ribbon paths, it does not close pages or call AppBook.Init before switching.
+		/// Rebuilds the full path from the row's Path and File columns. Like the dialog and
+		/// ribbon paths, it closes pages and calls AppBook.Init before switching.
 		/// </summary>
 		private void lstpath_DoubleClickControlItem(object sender, int e)
 		{
 			ListControlItem select = sender as ListControlItem;
 			string x = Path.Combine(select.Path, select.File);
+			this.CloseAllPages();
+			AppBook.Init();
 			PathFile = x;
 			RefreshListSyviToath();
 		}
@@ -679,7 +681,12 @@ namespace JALVIVIK.Presentation.Views
 		{
 			// Runs the same page-closing prompts as form closing, using a fresh event argument
 			// instead of a real closing event.
-			this.CierraPaginas(null, new FormClosingEventArgs(CloseReason.UserClosing, false));
+			var args = new FormClosingEventArgs(CloseReason.UserClosing, false);
+			this.CierraPaginas(null, args);
+			if (!args.Cancel)
+			{
+				this.Close();
+			}
 		}
 
 		private void downsaveFiles_DownClick(object sender, EventArgs e)
