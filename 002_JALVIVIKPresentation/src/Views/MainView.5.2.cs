@@ -162,8 +162,9 @@ namespace JALVIVIK.Presentation.Views
         {
             try
             {
-                // Each click adds the handler again, so after several clicks one update check
-                // fires AutoUpdaterOnCheckForUpdateEvent once per subscription.
+                // The handler is removed before it is added, so however many clicks there are,
+                // one update check fires AutoUpdaterOnCheckForUpdateEvent once.
+                AutoUpdater.CheckForUpdateEvent -= AutoUpdaterOnCheckForUpdateEvent;
                 AutoUpdater.CheckForUpdateEvent += AutoUpdaterOnCheckForUpdateEvent; AutoUpdater.Start("https://updates.example/publish/update/AppCalificacion-Siged.xml");
 
             }
@@ -179,6 +180,7 @@ namespace JALVIVIK.Presentation.Views
                 // The check handler is removed first so this manual run does not toggle
                 // btLnkVersion, and ClosingApplication is hooked so the app exits when the updater
                 // asks it to.
+                AutoUpdater.ApplicationExitEvent -= ClosingApplication;
                 AutoUpdater.CheckForUpdateEvent -= AutoUpdaterOnCheckForUpdateEvent; AutoUpdater.ApplicationExitEvent += ClosingApplication; AutoUpdater.Start("https://updates.example/publish/update/AppCalificacion-Siged.xml");
             }
             catch (Exception)
@@ -274,9 +276,9 @@ namespace JALVIVIK.Presentation.Views
                 {
                     // The page title is the first three characters of the level abbreviation, then
                     // the grade label from AppData.Grados, then the parallel, e.g.
-                    // "SEC_<grade>_A". Substring(0, 3) throws when the abbreviation is shorter
-                    // than three characters, and the grade must be a key in AppData.Grados.
-                    var course = curso.nivel.abreviatura.Substring(0, 3) + "_" + AppData.Grados[curso.grado] + "_" +
+                    // "SEC_<grade>_A". A shorter abbreviation is used whole, and the grade must
+                    // be a key in AppData.Grados.
+                    var course = curso.nivel.abreviatura.Substring(0, Math.Min(3, curso.nivel.abreviatura.Length)) + "_" + AppData.Grados[curso.grado] + "_" +
                                  curso.paralelo;
 
                     // Courses at level "PE" get the initial-level centraliser; every other level
