@@ -423,9 +423,9 @@ namespace JALVIVIK.Presentation.Views
             }
 
             var tempPath = Path.GetTempPath();
-            // This prefix is the same as the one the attendance draft uses. Both drafts therefore
-            // write to the same temporary path on a given day.
-            const string fileName = "JALVIVIK-BORRADOR-DE-ASISTENCIA_";
+            // This prefix differs from the one the attendance draft uses. Both drafts therefore
+            // write to separate temporary paths on a given day.
+            const string fileName = "JALVIVIK-BORRADOR-DE-CALIFICACIONES_";
             var url = Path.Combine(tempPath,
                 fileName + DateTime.Now.ToString("yyyy_MM_dd") + AppConstans.ExcelExtension);
 

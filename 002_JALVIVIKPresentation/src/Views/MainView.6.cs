@@ -606,7 +606,7 @@ namespace JALVIVIK.Presentation.Views
                 }
                 
                 string newDir = System.IO.Path.GetTempPath();
-                string newFilename = "Lista-de-estudiantes-y-de-asistencias-";
+                string newFilename = "Lista-de-estudiantes-y-de-calificaciones-";
                 DateTime hoy = DateTime.Now;
                 newFilename += hoy.ToString("yyyy_MM_dd") + ".xlsx";
                 string sFileName = System.IO.Path.Combine(newDir, newFilename);
