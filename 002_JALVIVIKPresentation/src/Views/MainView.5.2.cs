@@ -677,7 +677,7 @@ namespace JALVIVIK.Presentation.Views
 
         private void TbLogUser(object sender, EventArgs e)
         {
-            var r = new LoginSiged(Profile);
+            using var r = new LoginSiged(Profile);
             if (r.ShowDialog() == DialogResult.OK)
             {
              

@@ -1119,7 +1119,7 @@ namespace JALVIVIK.Presentation.Views
             // The login dialog is modal. Only after OK are the user, password and chosen browser
             // kept in fields; _usuario is later read by the data-extraction command.
             // _studentsEnlace is then raised with those values if a handler is attached.
-            LoginSiged loginSiged = new LoginSiged(Profile);
+            using LoginSiged loginSiged = new LoginSiged(Profile);
             if (loginSiged.ShowDialog() == DialogResult.OK)
             {
                 _usuario = loginSiged.txtUser.Text;

@@ -26,26 +26,35 @@ namespace JALVIVIK.Presentation.Views
             if (ActivePageEstudiante == null)
                 return;
 
-            var login = new LoginSiged(Profile);
+            using (var login = new LoginSiged(Profile))
+            {
+                if (login.ShowDialog() != DialogResult.OK)
+                    return;
 
-            if (login.ShowDialog() != DialogResult.OK)
-                return;
-
-            cgbbUserSiged = login.txtUser.Text;
-            cgbbPasswordSiged = login.txtPassword.Text;
-            cgbbBrowserSiged = login.cboBrowser.SelectedItem as Browser;
+                cgbbUserSiged = login.txtUser.Text;
+                cgbbPasswordSiged = login.txtPassword.Text;
+                cgbbBrowserSiged = login.cboBrowser.SelectedItem as Browser;
+            }
 
             string installedVersion = Profile.GetValue("", "", "");
-            if (cgbbBrowserSiged.Id.Equals("") && installedVersion != cgbbBrowserSiged.Version)
+            try
             {
-                ChromeVersions versions = await new SettingsController().GetVersions();
-                string build = string.Join("", cgbbBrowserSiged.Version.Split('.').Take(3));
-                if (versions.builds.ContainsKey(build))
+                if (cgbbBrowserSiged.Id.Equals("") && installedVersion != cgbbBrowserSiged.Version)
                 {
-                    ChromeDriver driver = versions.builds[build].downloads.chromedriver.FirstOrDefault(IsChromeDriverForPlatform);
-                    if (driver != null)
-                        await DownloadChromeDriverAsync(driver.url, cgbbBrowserSiged.Version);
+                    ChromeVersions versions = await new SettingsController().GetVersions();
+                    string build = string.Join("", cgbbBrowserSiged.Version.Split('.').Take(3));
+                    if (versions.builds.ContainsKey(build))
+                    {
+                        ChromeDriver driver = versions.builds[build].downloads.chromedriver.FirstOrDefault(IsChromeDriverForPlatform);
+                        if (driver != null)
+                            await DownloadChromeDriverAsync(driver.url, cgbbBrowserSiged.Version);
+                    }
                 }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message);
+                return;
             }
 
             GroupAcademico.AcademicoSigedList(cgbbUserSiged, cgbbPasswordSiged, cgbbBrowserSiged);
@@ -56,26 +65,35 @@ namespace JALVIVIK.Presentation.Views
         /// </summary>
         private async void AcademicoSigedFillNotesAsync()
         {
-            var login = new LoginSiged(Profile);
+            using (var login = new LoginSiged(Profile))
+            {
+                if (login.ShowDialog() != DialogResult.OK)
+                    return;
 
-            if (login.ShowDialog() != DialogResult.OK)
-                return;
-
-            cgbbUserSiged = login.txtUser.Text;
-            cgbbPasswordSiged = login.txtPassword.Text;
-            cgbbBrowserSiged = login.cboBrowser.SelectedItem as Browser;
+                cgbbUserSiged = login.txtUser.Text;
+                cgbbPasswordSiged = login.txtPassword.Text;
+                cgbbBrowserSiged = login.cboBrowser.SelectedItem as Browser;
+            }
 
             string installedVersion = Profile.GetValue("", "", "");
-            if (cgbbBrowserSiged.Id.Equals("") && installedVersion != cgbbBrowserSiged.Version)
+            try
             {
-                ChromeVersions versions = await new SettingsController().GetVersions();
-                string build = string.Join("", cgbbBrowserSiged.Version.Split('.').Take(3));
-                if (versions.builds.ContainsKey(build))
+                if (cgbbBrowserSiged.Id.Equals("") && installedVersion != cgbbBrowserSiged.Version)
                 {
-                    ChromeDriver driver = versions.builds[build].downloads.chromedriver.FirstOrDefault(IsChromeDriverForPlatform);
-                    if (driver != null)
-                        await DownloadChromeDriverAsync(driver.url, cgbbBrowserSiged.Version);
+                    ChromeVersions versions = await new SettingsController().GetVersions();
+                    string build = string.Join("", cgbbBrowserSiged.Version.Split('.').Take(3));
+                    if (versions.builds.ContainsKey(build))
+                    {
+                        ChromeDriver driver = versions.builds[build].downloads.chromedriver.FirstOrDefault(IsChromeDriverForPlatform);
+                        if (driver != null)
+                            await DownloadChromeDriverAsync(driver.url, cgbbBrowserSiged.Version);
+                    }
                 }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message);
+                return;
             }
 
             GroupAcademico.AcademicoSigedFillNotes(cgbbUserSiged, cgbbPasswordSiged, cgbbBrowserSiged);
@@ -95,6 +113,8 @@ namespace JALVIVIK.Presentation.Views
             {
                 client.DownloadProgressChanged += (sender, e) =>
                 {
+                    if (e.TotalBytesToReceive <= 0)
+                        return;
                     double received = e.BytesReceived;
                     double total = e.TotalBytesToReceive;
                     double percent = received / total * 100d;
@@ -108,7 +128,7 @@ namespace JALVIVIK.Presentation.Views
                     Show();
                     Focus();
 
-                    if (e.Cancelled)
+                    if (e.Cancelled || e.Error != null)
                         return;
 
                     using (var stream = new MemoryStream(e.Result))

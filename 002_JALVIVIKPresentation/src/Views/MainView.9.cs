@@ -46,7 +46,7 @@ namespace JALVIVIK.Presentation.Views
             if (ActivePageEstudiante != null)
             {
                 // Mostrar el diálogo de login
-                LoginSiged loading = new LoginSiged(Profile);
+                using LoginSiged loading = new LoginSiged(Profile);
                 if (loading.ShowDialog() == DialogResult.OK)
                 {
                     //Obtener credenciales
@@ -88,7 +88,7 @@ namespace JALVIVIK.Presentation.Views
         private async void btnInicioSigedNotes_Click(object sender, EventArgs e)
         {
             // Mostrar el diálogo de login
-            LoginSiged loading = new LoginSiged(Profile);
+            using LoginSiged loading = new LoginSiged(Profile);
             if (loading.ShowDialog() == DialogResult.OK)
             {
                 //Obtener credenciales
@@ -149,6 +149,7 @@ namespace JALVIVIK.Presentation.Views
                 // Suscribirse a los eventos de progreso y finalización
                 wc.DownloadProgressChanged += (s, e) =>
                 {
+                    if (e.TotalBytesToReceive <= 0) return;
                     double bytesIn = double.Parse(e.BytesReceived.ToString());
                     double totalBytes = double.Parse(e.TotalBytesToReceive.ToString());
                     double percentage = bytesIn / totalBytes * 100;

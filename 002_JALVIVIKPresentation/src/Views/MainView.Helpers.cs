@@ -126,7 +126,7 @@ namespace JALVIVIK.Presentation.Views
         {
             if (ActivePageEstudiante != null)
             {
-                LoginSiged loginSiged = new LoginSiged(Profile);
+                using LoginSiged loginSiged = new LoginSiged(Profile);
                 if (loginSiged.ShowDialog() == DialogResult.OK)
                 {
                     _usuario = loginSiged.txtUser.Text;
