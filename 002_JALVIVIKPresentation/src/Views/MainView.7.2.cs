@@ -143,8 +143,15 @@ namespace JALVIVIK.Presentation.Views
                                     Directory.CreateDirectory(folder);
 
                                 string file = Path.Combine(folder, entry.Name);
-                                entry.ExtractToFile(file, true);
-                                Profile.SetValue("", "", version);
+                                try
+                                {
+                                    entry.ExtractToFile(file, true);
+                                    Profile.SetValue("", "", version);
+                                }
+                                catch (IOException ex)
+                                {
+                                    MessageBox.Show(this, ex.Message);
+                                }
                             }
                         }
                     }

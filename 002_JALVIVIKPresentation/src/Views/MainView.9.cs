@@ -58,6 +58,8 @@ namespace JALVIVIK.Presentation.Views
                     string versionInstalled = Profile.GetValue("Snep", "sigedChromeVersion", "83.0.4103.39");
                     if (browser.Id.Equals("sigedChromeVersion") && versionInstalled != browser.Version)
                     {
+                        try
+                        {
                         // Descargar la variante estable que coincide
                         ChromeVersions versionData = await new SettingsController().GetVersions();
 
@@ -74,6 +76,12 @@ namespace JALVIVIK.Presentation.Views
                             {
                                 await DownloadChromeDriver(chromedriver.url, browser.Version);
                             }
+                        }
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show(this, ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            return;
                         }
 
                     }
@@ -100,6 +108,8 @@ namespace JALVIVIK.Presentation.Views
                 string versionInstalled = Profile.GetValue("Snep", "sigedChromeVersion", "83.0.4103.39");
                 if (browser.Id.Equals("sigedChromeVersion") && versionInstalled != browser.Version)
                 {
+                    try
+                    {
                     // Descargar la variante estable que coincide
                     ChromeVersions versionData = await new SettingsController().GetVersions();
 
@@ -116,6 +126,12 @@ namespace JALVIVIK.Presentation.Views
                         {
                             await DownloadChromeDriver(chromedriver.url, browser.Version);
                         }
+                    }
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(this, ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
                     }
 
                 }
@@ -191,10 +207,17 @@ namespace JALVIVIK.Presentation.Views
                                 }
 
                                 string destinationPath = Path.Combine(appDataPath, entry.Name);
+                                try
+                                {
                                 entry.ExtractToFile(destinationPath, overwrite: true);
 
                                 //Actualizar version actual del driver
                                 Profile.SetValue("Snep", "sigedChromeVersion", version);
+                                }
+                                catch (IOException ex)
+                                {
+                                    MessageBox.Show(this, ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                }
                             }
                         }
                     }
