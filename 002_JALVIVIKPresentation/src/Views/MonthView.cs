@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace JALVIVIK.Presentation.Views
 {
-    public class MonthView : PowersoftForm, IMonthView
+    public partial class MonthView : PowersoftForm, IMonthView
     {
         public MonthView()
         {
