@@ -428,6 +428,8 @@ namespace JALVIVIK.Presentation.Views
                             // Values past the last column are ignored for that line only. The next
                             // line still starts at colIndex.
                             if (colIndex + ColumnIndex >= superGridControl1.PrimaryGrid.Columns.Count) break;
+                            // Read-only columns, such as the student's name, keep their value.
+                            if (superGridControl1.PrimaryGrid.Columns[colIndex + ColumnIndex].ReadOnly) continue;
                             row = superGridControl1.PrimaryGrid.Rows[rowIndex] as GridRow;
                             object oldValue = row.Cells[colIndex + ColumnIndex].Value;
                             isPasting = true;

@@ -393,6 +393,7 @@ namespace JALVIVIK.Presentation.Views
             try
             {
                 Paste2();
+                this.cgp.CellChangeValue();
             }
             catch (Exception)
             {
@@ -414,7 +415,7 @@ namespace JALVIVIK.Presentation.Views
                     var test = Clipboard.GetText();
                     // Clipboard text is split into rows on newlines and into cells on tabs, which
                     // matches what the grid's own Copy produces.
-                    string[] rows = test.Split('\n');
+                    string[] rows = test.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None);
                     rowIndex = cha.ActiveCell.RowIndex;
                     colIndex = cha.ActiveCell.ColumnIndex;
 
@@ -433,8 +434,16 @@ namespace JALVIVIK.Presentation.Views
                             // wrapped to the next row.
                             if (colIndex + index >= this.cha.PrimaryGrid.Columns.Count)
                                 break;
+                            if (this.cha.PrimaryGrid.Columns[colIndex + index].ReadOnly)
+                                continue;
                             row = this.cha.PrimaryGrid.Rows[rowIndex] as GridRow;
                             var value = row.Cells[colIndex + index].Value;
+                            int mark;
+                            if (this.cha.PrimaryGrid.Columns[colIndex + index].Tag is int && int.TryParse(cells[index], out mark) && (mark < 0 || mark > MaxMark(colIndex + index)))
+                            {
+                                this.MessageService.ShowError(string.Format("No se pueden ingresar valores fuera del rango (0 ... {0})", MaxMark(colIndex + index)));
+                                cells[index] = "0";
+                            }
                             row.Cells[colIndex + index].Value = cells[index];
                             // Each cell's previous value is kept in one range action, so a single
                             // Undo reverts the whole paste.
@@ -458,6 +467,14 @@ namespace JALVIVIK.Presentation.Views
             {
                 PowersoftMessageBox.Show(this, "Formato no valido", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
+        }
+
+        private int MaxMark(int column)
+        {
+            // Same cap as BeginEdit: the column's Tag, 100 when tipoCalificacion is set, and 5 for VNOTA0.
+            GridColumn gridColumn = this.cha.PrimaryGrid.Columns[column];
+            int num = AppData.Parametros.tipoCalificacion ? 100 : (int)gridColumn.Tag;
+            return gridColumn.Name.Equals("VNOTA0") ? 5 : num;
         }
 
         private void BeginEdit(object c, GridEditEventArgs e)
@@ -605,13 +622,19 @@ namespace JALVIVIK.Presentation.Views
         {
             // Clearing writes 0 into every selected cell that is neither an empty filler cell nor
             // in a read-only column. The same zero value is what an emptied edit stores.
+            RangeActionChange range = new RangeActionChange();
             foreach (GridCell item in cha.PrimaryGrid.GetSelectedElements().GetCells())
             {
                 if (!item.IsEmptyCell && !item.GridColumn.ReadOnly)
                 {
+                    var value = item.Value;
                     item.Value = 0;
+                    range.Add(item, value);
                 }
             }
+            cgq.RecordAction(range);
+            UpdateButtons();
+            this.cgp.CellChangeValue();
         }
 
         private void AddCriterioClick(object c, EventArgs e)
@@ -699,6 +722,12 @@ namespace JALVIVIK.Presentation.Views
                 }
                 else
                 {
+                    bool fixedSelected = Enumerable.Any(Enumerable.Cast<GridColumn>(this.cha.GetSelectedColumns()), (x) => new[] { "VNOTA0", "VNOTALETRAS", "VNOTA1", "VNOTA2", "NombreCompleto", "VNOTA3", "VNOTA4", "VNOTA5", "VNOTA6", "VNOTA7", "Acreedor", "Observations" }.Contains(x.Name));
+                    if (fixedSelected)
+                    {
+                        this.MessageError("Esta columna no puede ser borrada\nEs aconsejable borrar los valores ingresados", "Información");
+                        return;
+                    }
                     bool flag5 = this.MessageQuestion("¿Desea borrar las columnas seleccionas?", "Información") == DialogResult.Yes;
                     if (flag5)
                     {

@@ -424,8 +424,7 @@ namespace JALVIVIK.Presentation.Views
             {
                 GridColumn column = superGridControl1.GetSelectedColumns().First() as GridColumn;
                 string name = column.Name;
-                // Fixed columns cannot be removed one at a time. Removing several at once sends
-                // every selected name to the presenter without this check.
+                // Fixed columns cannot be removed, one at a time or several at once.
                 switch (name)
                 {
                     case "IdEstudiante":
@@ -451,6 +450,11 @@ namespace JALVIVIK.Presentation.Views
             }
             else
             {
+                if (superGridControl1.GetSelectedColumns().Cast<GridColumn>().Any(c => new[] { "IdEstudiante", "Apellidos", "Codigo", "Nombres", "Orden", "Promedio", "TotalTemas" }.Contains(c.Name)))
+                {
+                    MessageError("No puede quitar estas columnas.", "SISEP..::Aviso::..");
+                    return;
+                }
                 if (MessageQuestion("Seguro que quiere quitar las columnas seleccionadas.", "SISEP.::Pregunta::..") == DialogResult.Yes)
                 {
                     String[] columns = superGridControl1.GetSelectedColumns().Cast<GridColumn>().Select(c => c.Name).ToArray();
@@ -511,7 +515,7 @@ namespace JALVIVIK.Presentation.Views
                             string[] cellsInLine = line.Split('\t');//get the cell contents of line
                             for (i = 0; i < cellsInLine.GetLength(0); i++)//loop through cells 
                             {
-                                if (c + i < Columns.Count)//if the cell counter doesn't exceed the number of columns
+                                if (c + i < Columns.Count && !Columns[c + i].ReadOnly)//if the cell counter doesn't exceed the number of columns and the column is not read-only
                                 {
                                     vrow = superGridControl1.PrimaryGrid.Rows[r] as GridRow;//get the current row
                                     object oldValue = vrow.Cells[c + i].Value;

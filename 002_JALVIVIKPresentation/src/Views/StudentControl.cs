@@ -512,6 +512,10 @@ namespace JALVIVIK.Presentation.Views {
                             if (((cellActiveIndex + icells) >= this.superGridControl1.PrimaryGrid.Columns.Count)) {
                                 break;
                             }
+                            // Read-only columns, such as the computed age and full name, keep their value.
+                            if (this.superGridControl1.PrimaryGrid.Columns[cellActiveIndex + icells].ReadOnly) {
+                                continue;
+                            }
 
                             var gridrow = this.superGridControl1.PrimaryGrid.Rows[row] as GridRow;
                             gridrow.RowDirty = true;
