@@ -340,6 +340,7 @@ namespace JALVIVIK.Presentation.Views
             {
                 // The event args are built by hand, so the handler runs as if the user had
                 // finished editing that cell.
+                cellValue = row.Cells[columns].Value;
                 PrimaryGrid_EditComplete(null, new GridEditEventArgs(superGridControl1.PrimaryGrid, row.Cells[columns], row.Cells[columns].EditControl));
             }
         }
@@ -485,6 +486,7 @@ namespace JALVIVIK.Presentation.Views
             try
             {
                 Paste2();
+                presenter.CellChangeValue();
             }
             catch (Exception)
             {
@@ -500,9 +502,8 @@ namespace JALVIVIK.Presentation.Views
                     GridRow vrow;
                     UnreAction.RangeActionChange action = new RangeActionChange();
                     // Clipboard text is read as tab-separated cells and newline-separated rows, as
-                    // spreadsheets copy it. Any trailing carriage return stays on the last cell of
-                    // each line.
-                    string[] lines = Clipboard.GetText().Split('\n');//get las lines of clipboard text
+                    // spreadsheets copy it. A carriage return before each newline is dropped with it.
+                    string[] lines = Clipboard.GetText().Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);//get las lines of clipboard text
                     r = superGridControl1.ActiveCell.RowIndex;//get the current row index
                     c = superGridControl1.ActiveCell.ColumnIndex;//get the current column index
                     //loop through the lines, split them into cells and place the values in the corresponding cell.
@@ -710,15 +711,21 @@ namespace JALVIVIK.Presentation.Views
         }
         private void deleteCellValues()
         {
+            UnreAction.RangeActionChange action = new RangeActionChange();
             foreach (GridCell cell in superGridControl1.PrimaryGrid.GetSelectedElements().GetCells())
             {
-                // Read-only columns and empty cells are skipped. Cleared cells are neither
-                // recorded for undo nor recalculated here.
+                // Read-only columns and empty cells are skipped. Cleared cells are recorded for
+                // undo and the ratings are recalculated afterwards.
                 if (!cell.IsEmptyCell && !cell.GridColumn.ReadOnly)
                 {
+                    action.Add(cell, cell.Value);
                     cell.Value = string.Empty;
                 }
             }
+            actionManager.RecordAction(action);
+            UpdateButtons();
+            CalculateRows2();
+            presenter.CellChangeValue();
         }
         private void agregarCriterio3ToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -860,6 +867,7 @@ namespace JALVIVIK.Presentation.Views
             this.superGridControl1.Size = new Size(700, 400);
             this.superGridControl1.TabIndex = 2;
             this.superGridControl1.Text = "superGridControl1";
+            this.superGridControl1.ContextMenuStrip = this.contextMenuStrip1;
             this.superGridControl1.ColumnHeaderClick += new EventHandler<GridColumnHeaderClickEventArgs>(this.PrimaryGrid_ColumnHeaderClick);
             this.superGridControl1.DataBindingComplete += new EventHandler<GridDataBindingCompleteEventArgs>(this.PrimaryGrid_DataBindingComplete);
             this.superGridControl1.BeginEdit += new EventHandler<GridEditEventArgs>(this.PrimaryGrid_BeginEdit);
