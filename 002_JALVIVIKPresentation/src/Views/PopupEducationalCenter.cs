@@ -40,8 +40,10 @@ namespace JALVIVIK.Presentation.Views
 
         private void EduCenterGrid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            // Header double-clicks also reach this handler; with no current item, subscribers
-            // receive null.
+            // Header double-clicks also reach this handler and are ignored; with no current item,
+            // subscribers receive null.
+            if (e.RowIndex < 0)
+                return;
             var eduCenter = eduCenterSource.Current as EducationalCenter;
             selectedChanged?.Invoke(this, eduCenter);
         }
