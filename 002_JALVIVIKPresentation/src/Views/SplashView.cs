@@ -41,7 +41,11 @@ namespace JALVIVIK.Presentation.Views
 			// Each tick builds a new faded copy from the unfaded source bitmap, so alpha never
 			// compounds across frames.
 			var teldelixBitmapAlpha = AdjustImageAlpha(teldelixBitmap, (float)Math.Min(currentFrame / 10.0f, 1.0f));
+			var previousTeldelixImage = teldelixPictureBox.Image;
 			teldelixPictureBox.Image = teldelixBitmapAlpha;
+			if (previousTeldelixImage != null && previousTeldelixImage != teldelixBitmap) {
+				previousTeldelixImage.Dispose();
+			}
 			teldelixPictureBox.Visible = true;
 			var center = Width / 2 - flagBitmap.Width / 2;
 			// Flag animation starts 4 frames after the logo, so both appear staggered.
@@ -52,7 +56,11 @@ namespace JALVIVIK.Presentation.Views
 				var x = 1 - Math.Pow(Math.Max(1d - (currentFrame - 4) / 16d, 0), 2);
 				flagsPictureBox.Left = center - (int)(30 * DisplayHelper.ScalingFactorX) + (int)Math.Ceiling(x * (30 * DisplayHelper.ScalingFactorX));
 				var flagsBitmapAlpha = AdjustImageAlpha(flagBitmap, (float)Math.Min((currentFrame - 4) / 16f, 1.0f));
+				var previousFlagsImage = flagsPictureBox.Image;
 				flagsPictureBox.Image = flagsBitmapAlpha;
+				if (previousFlagsImage != null && previousFlagsImage != flagBitmap) {
+					previousFlagsImage.Dispose();
+				}
 				flagsPictureBox.Visible = true;
 			}
 			// Forces an immediate repaint so the frame shows even while the message loop is busy.
@@ -70,6 +78,7 @@ namespace JALVIVIK.Presentation.Views
 			var attributes = new ImageAttributes();
 			attributes.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
 			resultGraphics.DrawImage(image, new System.Drawing.Rectangle(0, 0, result.Width, result.Height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, attributes);
+			attributes.Dispose();
 			resultGraphics.Dispose();
 			return result;
 		}
