@@ -169,12 +169,23 @@ namespace JALVIVIK.Presentation.Views {
         /// the row is marked dirty so the change is kept.
         /// </summary>
         void DeleteSelectToolStripMenuItem_Click() {
+            RangeActionChange undoableAction = new RangeActionChange();
+            var changed = false;
             foreach(var item in this.superGridControl1.PrimaryGrid.GetSelectedElements().GetCells()) {
 
                 if(!item.IsEmptyCell && !item.GridColumn.ReadOnly) {
+                    var cellValueBeforeChange = item.Value;
                     item.Value = DBNull.Value;
                     item.GridRow.RowDirty = true;
+                    undoableAction.Add(item, cellValueBeforeChange);
+                    this.CalculateAge(item);
+                    changed = true;
                 }
+            }
+            if(changed) {
+                _actionManager.RecordAction(undoableAction);
+                this.UpdateButtons();
+                this.CellChangeValue();
             }
         }
 
