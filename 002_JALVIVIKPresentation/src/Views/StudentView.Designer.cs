@@ -337,7 +337,7 @@ namespace JALVIVIK.Presentation.Views
             }
             set
             {
-                cboEstado.SelectedValue = value;
+                cboEstado.SelectedValue = (int)value;
             }
         }
         public BindingSource BindSource
@@ -472,6 +472,11 @@ namespace JALVIVIK.Presentation.Views
         }
         private string IsValidData()
         {
+            if (Paterno.Trim().Length == 0)
+            {
+                return "Ingrese el apellido Paterno";
+            }
+
             if (Nombres.Trim().Length == 0)
             {
                 return "Ingrese o seleccione un Nombre";
