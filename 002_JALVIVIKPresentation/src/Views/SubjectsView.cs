@@ -75,9 +75,9 @@ namespace JALVIVIK.Presentation.Views
     		set{
     			foreach (var cm in value)
     			{
-    				// Matches by display text, so the first row whose text starts with the area
+    				// Matches by display text, so the first row whose text equals the area
     				// name is taken; a subject missing from the list is skipped silently.
-    				int index = this.checkedListBoxComplex1.ListBox.FindString(cm.materia.area);
+    				int index = this.checkedListBoxComplex1.ListBox.FindStringExact(cm.materia.area);
     				if( index != -1)
     				{
     					checkedListBoxComplex1.SetItemChecked(index, true);
