@@ -452,7 +452,20 @@ namespace JALVIVIK.Models
         {
             try
             {
-                // Only the child tables of the relations are saved, not the named table itself.
+                // The named table is saved first, then the child tables of its relations.
+                var parentTable = _masterBook.Tables[tableName];
+                var parentInfo = Infrastructure.Util.GetTypeTable(parentTable.TableName);
+                using (StringWriter parentWriter = new StringWriter())
+                {
+                    parentTable.WriteXml(parentWriter);
+                    _noteTableRepository.Insert(new NoteTable
+                    {
+                        Id = parentTable.TableName,
+                        Level = parentInfo.Item1,
+                        Type = parentInfo.Item2,
+                        Data = parentWriter.ToString()
+                    });
+                }
                 foreach (DataRelation item in _masterBook.Tables[tableName].ChildRelations)
                 {
                     var table = item.ChildTable;
