@@ -269,19 +269,19 @@ namespace JALVIVIK.Models
 				colReporteC13.ExtendedProperties.Add("VisibleColumn", "True");
 				// tipoCalificacion picks one of two expression texts built from the same name
 				// list. For ("cog", 2, "50") with tipoCalificacion true the text is
-				// IIF(SUM(cog_1,cog_2)>0,Truncate(SUM(cog_1,cog_2/2)/(50/10),2),0), and the IIF
+				// IIF(SUM(cog_1,cog_2)>0,Truncate(SUM(cog_1,cog_2)/2/(50/10),2),0), and the IIF
 				// yields 0 when the first test is not above zero. Item3 is spliced in as literal
 				// text, so it must read as a number in expression syntax.
 				if (tipoCalificacion)
 				{
-					colReporteC13.Expression = string.Format("IIF(SUM({0})>0,Truncate(SUM({0}/{1})/({2}/10),2),0)", string.Join(",", colasignaturaacumulada.ToArray()), colasignaturaacumulada.Count, tupla.Item3);
+					colReporteC13.Expression = string.Format("IIF(SUM({0})>0,Truncate(SUM({0})/{1}/({2}/10),2),0)", string.Join(",", colasignaturaacumulada.ToArray()), colasignaturaacumulada.Count, tupla.Item3);
 				}
 				else
 				{
 					// Without tipoCalificacion there is no IIF guard and no Item3 term: ("cog", 3,
-					// "50") gives Truncate(SUM(cog_1,cog_2,cog_3/3),2). Only the joined names and
+					// "50") gives Truncate(SUM(cog_1,cog_2,cog_3)/3,2). Only the joined names and
 					// the count vary between tuples.
-					colReporteC13.Expression = string.Format("Truncate(SUM({0}/{1}),2)", string.Join(",", colasignaturaacumulada.ToArray()), colasignaturaacumulada.Count);
+					colReporteC13.Expression = string.Format("Truncate(SUM({0})/{1},2)", string.Join(",", colasignaturaacumulada.ToArray()), colasignaturaacumulada.Count);
 				}
 			}
 			// defin_num is a plain editable Int32 input defaulting to 0, with the fixed
