@@ -173,9 +173,9 @@ namespace JALVIVIK.Models
             worksheetDestino.Cells[5, 1, 5, excelBaseAddress.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
             worksheetDestino.Cells[7, 1, 7, excelBaseAddress.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
 
-            worksheetDestino.Cells[7, 3].Value = cursoMateria.curso.nivel.descripcion;
+            worksheetDestino.Cells[8, 3].Value = cursoMateria.curso.nivel.descripcion;
             // Only an opening quote is placed before the parallel, so that quote is left unclosed.
-            worksheetDestino.Cells[8, 3].Value = cursoMateria.curso.grado + " \"" + cursoMateria.curso.paralelo;
+            worksheetDestino.Cells[9, 3].Value = cursoMateria.curso.grado + " \"" + cursoMateria.curso.paralelo;
             worksheetDestino.Cells[8, rowCell].Value = "MATERIA / DIRECTOR DE CURSO";
             worksheetDestino.Cells[9, rowCell].Value = "DOCENTE / TUTOR DE CURSO";
             worksheetDestino.Cells[8, rowCell].Style.Font.Bold = true;
@@ -206,8 +206,8 @@ namespace JALVIVIK.Models
         }
 
         /// <summary>
-        /// Header for the monthly register. Compared with the per-period version, the course moves
-        /// down one row and there is no subject line; the month description is the period.
+        /// Header for the monthly register. Compared with the per-period version, there is no
+        /// subject line; the month description is the period.
         /// </summary>
         public void FillDataSchool(Profesor profesor, UnidadEducativa unidadEducativa, Mes mes, Curso curso)
         {
