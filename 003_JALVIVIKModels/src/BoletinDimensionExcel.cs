@@ -87,7 +87,10 @@ namespace JALVIVIK.Models
         {
             // Adds the extra rows at row 15, copying row 14's style; for 10 students, 7 rows are
             // inserted, giving student rows 13–22.
-            worksheet.InsertRow(15, estudiantes.Count - 3, 14);
+            if (estudiantes.Count > 3)
+            {
+                worksheet.InsertRow(15, estudiantes.Count - 3, 14);
+            }
 
             for (int i = 0; i < estudiantes.Count; i++)
             {
@@ -123,7 +126,7 @@ namespace JALVIVIK.Models
                 condition.Style.Font.Bold = true;
             }
 
-            worksheet.Cells[13 + estudiantes.Count, 9].Formula = "SHEET1!H" + lugar + ".Archivos.AppDataPath + \"\\Resoluciones-";
+            worksheet.Cells[13 + estudiantes.Count, 9].Value = lugar;
         }
 
         /// <summary>
@@ -132,12 +135,14 @@ namespace JALVIVIK.Models
         /// </summary>
         public void Logo2(MemoryStream ms)
         {
-            Image locallogo = Image.FromStream(ms);
-            var logoImage = worksheet.Drawings.AddPicture("logo", locallogo);
-            
-            logoImage.SetSize(60, 60);
-            
-            logoImage.SetPosition(0, 0, 8, 0);
+            using (Image locallogo = Image.FromStream(ms))
+            {
+                var logoImage = worksheet.Drawings.AddPicture("logo", locallogo);
+                
+                logoImage.SetSize(60, 60);
+                
+                logoImage.SetPosition(0, 0, 8, 0);
+            }
         }
 
         /// <summary>
