@@ -174,8 +174,7 @@ namespace JALVIVIK.Models
             worksheetDestino.Cells[7, 1, 7, excelBaseAddress.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
 
             worksheetDestino.Cells[8, 3].Value = cursoMateria.curso.nivel.descripcion;
-            // Only an opening quote is placed before the parallel, so that quote is left unclosed.
-            worksheetDestino.Cells[9, 3].Value = cursoMateria.curso.grado + " \"" + cursoMateria.curso.paralelo;
+            worksheetDestino.Cells[9, 3].Value = cursoMateria.curso.grado + " \"" + cursoMateria.curso.paralelo + "\"";
             worksheetDestino.Cells[8, rowCell].Value = "MATERIA / DIRECTOR DE CURSO";
             worksheetDestino.Cells[9, rowCell].Value = "DOCENTE / TUTOR DE CURSO";
             worksheetDestino.Cells[8, rowCell].Style.Font.Bold = true;
@@ -235,7 +234,7 @@ namespace JALVIVIK.Models
             worksheetDestino.Cells[7, 1, 7, excelBaseAddress.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
 
             worksheetDestino.Cells[8, 3].Value = curso.nivel.descripcion;
-            worksheetDestino.Cells[9, 3].Value = curso.grado + " \"" + curso.paralelo;
+            worksheetDestino.Cells[9, 3].Value = curso.grado + " \"" + curso.paralelo + "\"";
             worksheetDestino.Cells[9, rowCell].Value = "DOCENTE / TUTOR DE CURSO";
             worksheetDestino.Cells[9, rowCell].Style.Font.Bold = true;
             worksheetDestino.Cells[9, rowCell].Style.Font.Color.SetColor(0, 68, 114, 196);

@@ -42,7 +42,7 @@ namespace JALVIVIK.Models
             worksheetDestino.Cells[4, 1].Value = "DISTRITO: " + unidad.distrito;
             worksheetDestino.Cells[5, 1].Value = "Sistema de Administración Escolar " + DateTime.Now.Year;
             worksheetDestino.Cells[8, 3].Value = cm.curso.nivel.descripcion;
-            worksheetDestino.Cells[9, 3].Value = cm.curso.grado + " \"" + cm.curso.paralelo;
+            worksheetDestino.Cells[9, 3].Value = cm.curso.grado + " \"" + cm.curso.paralelo + "\"";
             worksheetDestino.Cells[10, 3].Value = profesor.nombre;
             worksheetDestino.Cells[8, 6].Value = cm.materia.campo;
             worksheetDestino.Cells[9, 6].Value = cm.materia.area;

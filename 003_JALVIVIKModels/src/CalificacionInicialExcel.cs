@@ -142,7 +142,7 @@ namespace JALVIVIK.Models
             worksheet.Cells[7, 1, 7, rango.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
 
             worksheet.Cells[8, 3].Value = cm.curso.nivel.descripcion;
-            worksheet.Cells[9, 3].Value = cm.curso.grado + @" - PARALELO  ""  " + cm.curso.paralelo;
+            worksheet.Cells[9, 3].Value = cm.curso.grado + @" - PARALELO  ""  " + cm.curso.paralelo + @"""";
 
             worksheet.Cells[9, tamano].Value = "PROFESOR (A):";
             worksheet.Cells[9, tamano].Style.Font.Bold = true;

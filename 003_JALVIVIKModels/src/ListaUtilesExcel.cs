@@ -176,7 +176,7 @@ namespace JALVIVIK.Models
                 OfficeOpenXml.Style.ExcelHorizontalAlignment.Center;
 
             _workSheet.Cells[8, 3].Value = curso.nivel.descripcion;
-            _workSheet.Cells[9, 3].Value = curso.grado + "\"" + curso.paralelo;
+            _workSheet.Cells[9, 3].Value = curso.grado + "\"" + curso.paralelo + "\"";
 
             _workSheet.Cells[8, middleTable].Value = "Profesor: ";
             _workSheet.Cells[9, middleTable].Value = "Ci: ";
