@@ -34,6 +34,7 @@ namespace JALVIVIK.Models
             string dirPath = Path.GetTempPath();
             var date = DateTime.Now;
             newFile = new FileInfo(Path.Combine(dirPath, String.Format(("BorradorInicial_{0}.xlsx"), date.ToString("yyyyMMddHHmmss"))));
+            if (package != null) package.Dispose();
             package = new ExcelPackage(newFile, existingFile);
             // Both sheet names must exist in the template, or the indexer gives null and the fill
             // methods fail.

@@ -30,6 +30,7 @@ namespace JALVIVIK.Models
             path = Path.GetDirectoryName(Application.ExecutablePath);
             existingFile = new FileInfo(Paths.AppDataPath + "\\borradorprimaria.xlsx");
             newFile = new FileInfo(Path.Combine(Path.GetTempPath(), String.Format(("BorradorPrimaria_{0}.xlsx"), DateTime.Now.ToString("yyyyMMddHHmmss"))));
+            if (package != null) package.Dispose();
             package = new ExcelPackage(newFile, existingFile);
             worksheet2 = package.Workbook.Worksheets["LISTA"];
             worksheet3 = package.Workbook.Worksheets["EVALUACIONES"];

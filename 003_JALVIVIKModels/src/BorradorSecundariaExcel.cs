@@ -33,6 +33,7 @@ namespace JALVIVIK.Models
             string dirPath = Path.GetTempPath();
             var date = DateTime.Now;
             newFile = new FileInfo(Path.Combine(dirPath, String.Format(("BorradorSecundaria_{0}.xlsx"), date.ToString("yyyyMMddHHmmss"))));
+            if (package != null) package.Dispose();
             package = new ExcelPackage(newFile, existingFile);
             worksheet2 = package.Workbook.Worksheets["LISTA"];
             worksheet3 = package.Workbook.Worksheets["EVALUACIONES"];
