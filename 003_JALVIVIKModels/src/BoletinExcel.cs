@@ -63,8 +63,9 @@ namespace JALVIVIK.Models
         public void LlenarEstudiantes(IList<Boletin> estudiantes, string lugar)
         {
             // The template holds two student rows from row 14, so only the rest are inserted,
-            // styled after row 14. One student or none gives a zero or negative count.
-            worksheetDestino.InsertRow(15, estudiantes.Count - 2, 14);
+            // styled after row 14, when there are more than two students.
+            if (estudiantes.Count > 2)
+                worksheetDestino.InsertRow(15, estudiantes.Count - 2, 14);
             int i;
             for (i = 0; i < estudiantes.Count; i++)
             {

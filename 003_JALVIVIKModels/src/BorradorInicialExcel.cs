@@ -95,9 +95,12 @@ namespace JALVIVIK.Models
                
                 // The template already holds two student rows from 14, so only Count - 2 are
                 // inserted, copying the style of row 14. With 30 students, 28 rows go in after row
-                // 14, spanning rows 14 to 43; with one student the count is -1.
-                worksheetAsistencia.InsertRow(15, estudiantes.Count - 2, 14);
-                worksheetCalificacion.InsertRow(15, estudiantes.Count - 2, 14);
+                // 14, spanning rows 14 to 43; one student inserts none.
+                if (estudiantes.Count > 2)
+                {
+                    worksheetAsistencia.InsertRow(15, estudiantes.Count - 2, 14);
+                    worksheetCalificacion.InsertRow(15, estudiantes.Count - 2, 14);
+                }
 
                 for (int i = 0; i < estudiantes.Count; i++)
                 {

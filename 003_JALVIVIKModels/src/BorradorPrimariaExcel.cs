@@ -101,10 +101,12 @@ namespace JALVIVIK.Models
                 
                 // Roll sheet: two template rows from 14, so Count - 2 are inserted after them
                 // styled like row 14.
-                worksheet2.InsertRow(15, estudiantes.Count - 2, 14);
+                if (estudiantes.Count > 2)
+                    worksheet2.InsertRow(15, estudiantes.Count - 2, 14);
                 // Grading sheet: the template rows start at 13, so insertion and filling are
                 // shifted up by one; the two loops must keep these offsets in step.
-                worksheet3.InsertRow(14, estudiantes.Count - 2, 13);
+                if (estudiantes.Count > 2)
+                    worksheet3.InsertRow(14, estudiantes.Count - 2, 13);
 
                 for (int i = 0; i < estudiantes.Count; i++)
                 {
