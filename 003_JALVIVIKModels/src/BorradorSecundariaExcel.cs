@@ -95,8 +95,11 @@ namespace JALVIVIK.Models
             {
                 // Roll data start at row 14 and grading data at 13; each sheet keeps two template
                 // rows, so Count - 2 are added.
-                worksheet2.InsertRow(15, estudiantes.Count - 2, 14);
-                worksheet3.InsertRow(14, estudiantes.Count - 2, 13);
+                if (estudiantes.Count > 2)
+                {
+                    worksheet2.InsertRow(15, estudiantes.Count - 2, 14);
+                    worksheet3.InsertRow(14, estudiantes.Count - 2, 13);
+                }
 
                 for (int i = 0; i < estudiantes.Count; i++)
                 {
