@@ -155,10 +155,8 @@ namespace JALVIVIK.Models
             worksheet.Cells[rango2.Start.Row, rango2.Start.Column].Value = profesor.nombre;
             ExcelNamedRange rango3 = worksheet.Names[Literals.UnidadEducativa];
 
-            // The school name is pulled by formula from column G of the Configuraciones sheet, at
-            // the row given by unidad.Lugar.
-            worksheet.Cells[rango3.Start.Row, rango3.Start.Column].Formula = @"=Configuraciones!$G$" + unidad.Lugar +
-                                                                             @"";
+            // The school name is written directly into the named cell.
+            worksheet.Cells[rango3.Start.Row, rango3.Start.Column].Value = unidad.nombre;
 
             #endregion
         }
