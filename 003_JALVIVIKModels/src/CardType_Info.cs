@@ -830,12 +830,19 @@ namespace JALVIVIK.Models
                 {
                     model.AlipayRate = decimal.Parse(dr["AlipayRate"].ToString());
                 }
-                // TradingTimeID is copied as text only. TimeNo and TimeName are never filled here,
-                // even if the row contains those columns, so they stay null on records built by
-                // this method.
+                // TradingTimeID is copied as text. TimeNo and TimeName come from the joined
+                // trading time table and are copied as text when the row contains those columns.
                 if (dr.Table.Columns.Contains("TradingTimeID") && dr["TradingTimeID"] != null)
                 {
                     model.TradingTimeID = dr["TradingTimeID"].ToString();
+                }
+                if (dr.Table.Columns.Contains("TimeNo") && dr["TimeNo"] != null)
+                {
+                    model.TimeNo = dr["TimeNo"].ToString();
+                }
+                if (dr.Table.Columns.Contains("TimeName") && dr["TimeName"] != null)
+                {
+                    model.TimeName = dr["TimeName"].ToString();
                 }
                 if (dr.Table.Columns.Contains("IsTrade") && dr["IsTrade"] != null && !string.IsNullOrEmpty(dr["IsTrade"].ToString()))
                 {
