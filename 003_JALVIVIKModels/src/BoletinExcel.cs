@@ -153,6 +153,7 @@ namespace JALVIVIK.Models
         {
             Image image = Image.FromStream(ms);
             ExcelPicture objPicture = worksheetDestino.Drawings.AddPicture("logo", image);
+            image.Dispose();
             // The logo is sized to 60 by 60 pixels and placed at the top of column I, which is
             // index 8 counting from zero.
             objPicture.SetSize(60, 60);

@@ -126,6 +126,7 @@ namespace JALVIVIK.Models
 
             System.Drawing.Image image = System.Drawing.Image.FromStream(ms);
             var picture = worksheetAsistencia.Drawings.AddPicture("logo_alvalin", image);
+            image.Dispose();
             picture.SetSize(80, 80);
             picture.SetPosition(0, 0, 49, 0);
 
@@ -141,6 +142,7 @@ namespace JALVIVIK.Models
 
             System.Drawing.Image image = System.Drawing.Image.FromStream(ms);
             var picture = worksheetCalificacion.Drawings.AddPicture("logo_alvalin", image);
+            image.Dispose();
             picture.SetSize(70, 70);
             picture.SetPosition(0, 0, 15, 100);
         }

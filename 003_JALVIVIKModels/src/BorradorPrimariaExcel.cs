@@ -132,6 +132,7 @@ namespace JALVIVIK.Models
            
             System.Drawing.Image image = System.Drawing.Image.FromStream(ms);
             var picture = worksheet2.Drawings.AddPicture("logo_alvalin", image);
+            image.Dispose();
             picture.SetSize(80, 80);
             picture.SetPosition(0, 0, 49, 0);
 
@@ -146,6 +147,7 @@ namespace JALVIVIK.Models
 
             System.Drawing.Image image = System.Drawing.Image.FromStream(ms);
             var picture = worksheet3.Drawings.AddPicture("logo_alvalin", image);
+            image.Dispose();
             picture.SetSize(70, 70);
             picture.SetPosition(0, 0, 18, 0);
         }

@@ -167,7 +167,9 @@ namespace JALVIVIK.Models
         /// </summary>
         public void Logo2(MemoryStream ms)
         {
-            var picture = worksheet.Drawings.AddPicture("logo", System.Drawing.Image.FromStream(ms));
+            var image = System.Drawing.Image.FromStream(ms);
+            var picture = worksheet.Drawings.AddPicture("logo", image);
+            image.Dispose();
             picture.SetSize(60, 60);
             picture.SetPosition(0, 0, 0, 0);
         }

@@ -135,8 +135,9 @@ namespace JALVIVIK.Models
         public void LlenarEstudiantes(IList<Centralizador> estudiantes)
         {
             // The template has two student rows; Count minus 2 rows are inserted with row 12's
-            // style, so an empty list gives a negative count.
-            worksheet1.InsertRow(13, estudiantes.Count - 2, 12);
+            // style, only when there are more than two students.
+            if (estudiantes.Count > 2)
+                worksheet1.InsertRow(13, estudiantes.Count - 2, 12);
 
             for (int i = 0; i < estudiantes.Count; i++)
             {
@@ -167,6 +168,8 @@ namespace JALVIVIK.Models
             // Anchored at row 0, column 11; SetPosition sets the offsets again to 0, replacing the
             // 3-pixel ones set just above.
             pic.SetPosition(0, 0, 11, 0);
+
+            image.Dispose();
         }
 
         private int Pixel(int columnWidthChars)

@@ -110,6 +110,7 @@ namespace JALVIVIK.Models
         {
             Image image = Image.FromStream(ms);
             ExcelPicture pic = ws.Drawings.AddPicture("logo", image);
+            image.Dispose();
             // 60 x 60 pixels, placed in row 0, column 9 with a 40-pixel column offset.
             pic.SetSize(60, 60);
             pic.SetPosition(0, 0, 9, 40);

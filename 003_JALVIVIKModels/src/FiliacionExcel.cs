@@ -91,6 +91,7 @@ namespace JALVIVIK.Models
         {
             System.Drawing.Image Immg = System.Drawing.Image.FromStream(ms);
             var logo = worksheet1.Drawings.AddPicture("logo", Immg);
+            Immg.Dispose();
             // Size is in pixels; position is row 0, column 17 with a 130-pixel offset from that
             // column's left edge.
             logo.SetSize(70, 70);

@@ -227,7 +227,9 @@ namespace JALVIVIK.Models{
         /// Puts the logo at the top left of the last sheet added.
         /// </summary>
         public void AddLogoAsistencia(MemoryStream ms){
-            var picture = _pagin.Drawings.AddPicture("logo", System.Drawing.Image.FromStream(ms));
+            var image = System.Drawing.Image.FromStream(ms);
+            var picture = _pagin.Drawings.AddPicture("logo", image);
+            image.Dispose();
             picture.SetSize(60, 60);
             picture.SetPosition(0, 0, 0, 0);
         }

@@ -348,7 +348,9 @@ namespace JALVIVIK.Models
         /// </summary>
         public void AddLogoCalificacion(MemoryStream ms)
         {
-            var picture = sheet.Drawings.AddPicture("logo", System.Drawing.Image.FromStream(ms));
+            var image = System.Drawing.Image.FromStream(ms);
+            var picture = sheet.Drawings.AddPicture("logo", image);
+            image.Dispose();
             picture.SetSize(60, 60);
             picture.SetPosition(0, 0, 0, 0);
         }
@@ -358,7 +360,9 @@ namespace JALVIVIK.Models
         /// </summary>
         public void AddLogoCalificacionInicial(MemoryStream ms)
         {
-            var picture = sheet.Drawings.AddPicture("logo", System.Drawing.Image.FromStream(ms));
+            var image = System.Drawing.Image.FromStream(ms);
+            var picture = sheet.Drawings.AddPicture("logo", image);
+            image.Dispose();
             picture.SetSize(60, 60);
             picture.SetPosition(0, 0, 0, 0);
         }

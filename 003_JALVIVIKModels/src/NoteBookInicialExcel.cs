@@ -295,7 +295,9 @@ namespace JALVIVIK.Models
 		/// </summary>
 		public void AddLogoCalificacion(MemoryStream ms)
 		{
-		    var picture = _wsCourseCalificacion.Drawings.AddPicture("logo", System.Drawing.Image.FromStream(ms));
+		    var image = System.Drawing.Image.FromStream(ms);
+		    var picture = _wsCourseCalificacion.Drawings.AddPicture("logo", image);
+		    image.Dispose();
 		    picture.SetSize(60, 60);
 		    picture.SetPosition(0, 0, 0, 0);
 		}
@@ -305,7 +307,9 @@ namespace JALVIVIK.Models
 		/// </summary>
 		public void AddLogoAsistencia(MemoryStream ms)
 		{
-		    var picture = _wsCourseAsistencia.Drawings.AddPicture("logo", System.Drawing.Image.FromStream(ms));
+		    var image = System.Drawing.Image.FromStream(ms);
+		    var picture = _wsCourseAsistencia.Drawings.AddPicture("logo", image);
+		    image.Dispose();
 		    picture.SetSize(60, 60);
 		    picture.SetPosition(0, 0, 0, 0);
 		}

@@ -385,7 +385,9 @@ namespace JALVIVIK.Models
         /// </summary>
         public void AddLogoCalificacion(MemoryStream ms)
         {
-            var picture = wsCalification.Drawings.AddPicture("logo", System.Drawing.Image.FromStream(ms));
+            var image = System.Drawing.Image.FromStream(ms);
+            var picture = wsCalification.Drawings.AddPicture("logo", image);
+            image.Dispose();
             picture.SetSize(60, 60);
             picture.SetPosition(0, 0, 0, 0);
         }
@@ -395,7 +397,9 @@ namespace JALVIVIK.Models
         /// </summary>
         public void AddLogoAsistencia(MemoryStream ms)
         {
-            var picture = wsAtendance.Drawings.AddPicture("logo", System.Drawing.Image.FromStream(ms));
+            var image = System.Drawing.Image.FromStream(ms);
+            var picture = wsAtendance.Drawings.AddPicture("logo", image);
+            image.Dispose();
             picture.SetSize(60, 60);
             picture.SetPosition(0, 0, 0, 0);
         }

@@ -358,7 +358,9 @@ namespace JALVIVIK.Models
         /// </summary>
         public void AddLogoCalificacion(MemoryStream ms)
         {
-            var picture = xlWorkSheetCalificacion.Drawings.AddPicture("logo", System.Drawing.Image.FromStream(ms));
+            var image = System.Drawing.Image.FromStream(ms);
+            var picture = xlWorkSheetCalificacion.Drawings.AddPicture("logo", image);
+            image.Dispose();
             picture.SetSize(60, 60);
             picture.SetPosition(0, 0, 0, 0);
         }
@@ -368,7 +370,9 @@ namespace JALVIVIK.Models
         /// </summary>
         public void AddLogoAsistencia(MemoryStream ms)
         {
-            var picture = xlWorkSheetAsistencia.Drawings.AddPicture("logo", System.Drawing.Image.FromStream(ms));
+            var image = System.Drawing.Image.FromStream(ms);
+            var picture = xlWorkSheetAsistencia.Drawings.AddPicture("logo", image);
+            image.Dispose();
             picture.SetSize(60, 60);
             picture.SetPosition(0, 0, 0, 0);
         }
