@@ -131,7 +131,7 @@ namespace JALVIVIK.Models.DataModels
                     nombres = dataRow.Field<string>("Nombres"),
                     genero = dataRow.Field<string>("genero"),
                     celular = dataRow.Field<string>("celular"),
-                    nacimiento = ( dataRow.Field<DateTime?>("nacimiento") == null ? (string)null : dataRow.Field<DateTime>("nacimiento").ToString("dd/MM/yyyy") ),
+                    nacimiento = ( dataRow.Field<DateTime?>("nacimiento") == null ? (string)null : dataRow.Field<DateTime>("nacimiento").ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) ),
                     estado = ( dataRow.Field<string>("estado") == null ? StudentState.Activo : Enums.Enums.GetEnumValueFromDescription<StudentState>(dataRow.Field<string>("estado")) ),
                     nombresApoderado = dataRow.Field<string>("nombre_apoderado"),
                     ocupacionApoderado = dataRow.Field<string>("ocupacion_apoderado"),
@@ -146,13 +146,13 @@ namespace JALVIVIK.Models.DataModels
         #region === INTERFACE ICOMPARABLE ===
         public int CompareTo(Object obj)
         {
-            // Sort order is paterno, then materno, then nombres; a null surname on this instance,
-            // or an argument that is not an Estudiante, throws.
-            int res = this.paterno.CompareTo((obj as Estudiante).paterno);
+            // Sort order is paterno, then materno, then nombres; null name fields sort first, and
+            // an argument that is not an Estudiante throws.
+            int res = string.Compare(this.paterno, (obj as Estudiante).paterno);
             if (res == 0)
-                res = this.materno.CompareTo((obj as Estudiante).materno);
+                res = string.Compare(this.materno, (obj as Estudiante).materno);
             if (res == 0)
-                res = this.nombres.CompareTo((obj as Estudiante).nombres);
+                res = string.Compare(this.nombres, (obj as Estudiante).nombres);
             return res;
         }
         #endregion
@@ -193,14 +193,14 @@ namespace JALVIVIK.Models.DataModels
 
         /// <summary>
         /// Combines the same three fields that Equals compares, keeping hashing consistent with
-        /// equality; a null name field throws here.
+        /// equality; a null name field contributes zero.
         /// </summary>
         public override int GetHashCode()
         {
             var hashCode = 17;
-            hashCode = hashCode * 23 + paterno.GetHashCode();
-            hashCode = hashCode * 23 + materno.GetHashCode();
-            hashCode = hashCode * 23 + nombres.GetHashCode();
+            hashCode = hashCode * 23 + (paterno == null ? 0 : paterno.GetHashCode());
+            hashCode = hashCode * 23 + (materno == null ? 0 : materno.GetHashCode());
+            hashCode = hashCode * 23 + (nombres == null ? 0 : nombres.GetHashCode());
             return hashCode;
         }
 
