@@ -60,9 +60,9 @@ namespace JALVIVIK.Models.DataModels
                 else
                 {
                     // With two words, paterno keeps its previous value; one word or an empty
-                    // string throws at names[1], and a null value throws at Split.
-                    materno = names[0];
-                    nombres = names[1];
+                    // string leaves the missing parts null, and a null value throws at Split.
+                    materno = names.ElementAtOrDefault(0);
+                    nombres = names.ElementAtOrDefault(1);
                 }
             }
         }
