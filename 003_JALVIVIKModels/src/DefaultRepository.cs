@@ -2,6 +2,7 @@ namespace JALVIVIK.Models
 {
     using System;
     using System.Data;
+    using System.Reflection;
     using DataModels;
 
     /// <summary>
@@ -17,9 +18,23 @@ namespace JALVIVIK.Models
         {
             T result = (T)Activator.CreateInstance(typeof(T));
 
-            // The result is the converted row, not the instance made above; the cast to T throws
-            // if the conversion does not yield a T.
-            return (T)(object)(Estudiante)dataRow;
+            // The converted row is returned when it already is a T; otherwise its state is copied
+            // into the instance made above.
+            Estudiante converted = (Estudiante)dataRow;
+            if (converted == null || converted is T)
+            {
+                return (T)(object)converted;
+            }
+
+            for (Type type = typeof(Estudiante); type != null; type = type.BaseType)
+            {
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    field.SetValue(result, field.GetValue(converted));
+                }
+            }
+
+            return result;
         }
 
         private void Test()
