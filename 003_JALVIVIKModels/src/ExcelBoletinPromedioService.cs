@@ -130,7 +130,7 @@ namespace JALVIVIK.Models
                 string paraleloOriginal = partes[1];
 
                 string nivelOriginal = oSheet.Cells["A5"].GetValue<string>() ?? string.Empty;
-                if (!nivel.Equals(nivelOriginal) && !grado.Equals(gradoOriginal) && !paralelo.Equals(paraleloOriginal))
+                if (!nivel.Equals(nivelOriginal) || !grado.Equals(gradoOriginal) || !paralelo.Equals(paraleloOriginal))
                 {
                     throw new ExcelValidationException($"Los datos del archivo Excel no coinciden con lo seleccionado en el sistema", validacion);
                 }
@@ -248,6 +248,8 @@ namespace JALVIVIK.Models
             {
                 var estudiantes = new List<BoletinDimension>();
                 int filasConDatos = 0;
+                int columnaNombres = Enumerable.Range(worksheet.Dimension.Start.Column, worksheet.Dimension.End.Column - worksheet.Dimension.Start.Column + 1)
+                    .FirstOrDefault(c => string.Equals(worksheet.Cells[11, c].Text?.Trim(), "NOMBRES", StringComparison.OrdinalIgnoreCase));
 
                 // Parses the displayed text, so "12.5" or an empty cell throws and aborts the
                 // whole read.
@@ -269,7 +271,7 @@ namespace JALVIVIK.Models
                         {
                             Paterno = ParseText(worksheet.Cells[fila, 1].Text),
                             Materno = ParseText(worksheet.Cells[fila, 3].Text),
-                            Nombres = ParseText(worksheet.Cells[fila, 5].Text),
+                            Nombres = ParseText(worksheet.Cells[fila, columnaNombres].Text),
                             Ser = ParseInt(worksheet.Cells[fila, 7].Text, "NOCIONAL SER", fila),
                             Saber = ParseInt(worksheet.Cells[fila, 8].Text, "NOCIONAL SABER", fila),
                             Hacer = ParseInt(worksheet.Cells[fila, 9].Text, "NOCIONAL HACER", fila),
@@ -289,13 +291,13 @@ namespace JALVIVIK.Models
         }
 
         /// <summary>
-        /// Empty text is allowed; any non-letter, including a space, throws, so "DE LA CRUZ" is
-        /// rejected.
+        /// Empty text is allowed; any character other than a letter or a space throws, so
+        /// "DE LA CRUZ" is accepted.
         /// </summary>
         private string ParseText(string cellText)
         {
             if (string.IsNullOrEmpty(cellText)) return string.Empty;
-            if (!cellText.All(char.IsLetter))
+            if (!cellText.All(c => char.IsLetter(c) || char.IsWhiteSpace(c)))
                 throw new ArgumentException($"El valor '{cellText}' no es un texto válido", nameof(cellText));
             return cellText;
         }
