@@ -28,6 +28,7 @@ namespace JALVIVIK.Models
 
             List<Browser> _browsers = new List<Browser>();
 
+            using (browsers)
             foreach (var browserName in browsers.GetSubKeyNames())
             {
                 b = new Browser();
@@ -37,12 +38,14 @@ namespace JALVIVIK.Models
                 b.Name = (string)browser.GetValue(null);
 
                 RegistryKey browserPath = browser.OpenSubKey(@"shell\open\command");
-                // The open command's default value; throws if the command key or value is missing,
-                // which ends the whole listing.
-                b.Path = browserPath.GetValue(null).ToString().StripQuotes();
+                // The open command's default value; null if the command key or value is missing.
+                b.Path = browserPath?.GetValue(null)?.ToString().StripQuotes();
+                browserPath?.Dispose();
 
                 RegistryKey browserIconPath = browser.OpenSubKey(@"DefaultIcon");
-                b.IconPath = browserIconPath.GetValue(null).ToString().StripQuotes();
+                b.IconPath = browserIconPath?.GetValue(null)?.ToString().StripQuotes();
+                browserIconPath?.Dispose();
+                browser.Dispose();
 
                 // Added before Version is set, so a failure in the version lookup leaves the list
                 // partly filled.
@@ -79,6 +82,7 @@ namespace JALVIVIK.Models
                 return _browsers;
             }
 
+            using (browsers)
             foreach (var browserName in browsers.GetSubKeyNames())
             {
                 b = new Browser();
@@ -91,9 +95,12 @@ namespace JALVIVIK.Models
 
                     RegistryKey browserPath = browser.OpenSubKey(@"shell\open\command");
                     b.Path = browserPath.GetValue(null).ToString().StripQuotes();
+                    browserPath.Dispose();
 
                     RegistryKey browserIconPath = browser.OpenSubKey(@"DefaultIcon");
                     b.IconPath = browserIconPath.GetValue(null).ToString().StripQuotes();
+                    browserIconPath.Dispose();
+                    browser.Dispose();
 
                     _browsers.Add(b);
 
