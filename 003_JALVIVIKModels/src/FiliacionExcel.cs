@@ -36,6 +36,7 @@ namespace JALVIVIK.Models
             // e.g. "FICHAS 20240305-1430125678.xlsx" in the temp folder.
             string pathNewExcel = Path.Combine(sPath, String.Format("FICHAS {0}.xlsx", timestamp.ToString("yyyyMMdd-HHmmssffff")));
             newFile = new FileInfo(pathNewExcel);
+            if (package != null) package.Dispose();
             package = new ExcelPackage(newFile, filePlantilla);
             // Every fill method writes to this sheet; if the template lacks a sheet with this
             // name, the later writes have nothing to write to.
@@ -60,7 +61,8 @@ namespace JALVIVIK.Models
             {
                 // Row 12 is the styled model row; inserting Count - 2 copies below it suggests the
                 // template already holds two roster rows, so a single student passes -1 here.
-                worksheet1.InsertRow(13, estudiantes.Count - 2, 12);
+                if (estudiantes.Count > 2)
+                    worksheet1.InsertRow(13, estudiantes.Count - 2, 12);
                 for (int x = 0; x < estudiantes.Count; x++)
                 {
                     // Roster starts at row 12: student x goes to row x + 12 with a 1-based
