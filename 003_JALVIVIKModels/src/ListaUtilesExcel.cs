@@ -59,8 +59,11 @@ namespace JALVIVIK.Models
             var startColumn = 3;
             // The template already holds three item columns, so only Count-3 more are inserted,
             // copying the style of column 4. Example: 8 items insert 5 columns. Fewer than three
-            // items gives a zero or negative count.
-            _workSheet.InsertColumn(4, materiales.Count-3,4);
+            // items removes the unused template columns.
+            if (materiales.Count > 3)
+                _workSheet.InsertColumn(4, materiales.Count-3,4);
+            else if (materiales.Count < 3)
+                _workSheet.DeleteColumn(3 + materiales.Count, 3 - materiales.Count);
             
             foreach (var material in materiales)
             {
@@ -95,8 +98,12 @@ namespace JALVIVIK.Models
         {
             ExcelNamedRange excelNamedRange = _workSheet.Names["__START_DATA"];
             // The template has three data rows starting at row 12; extra rows are inserted at row
-            // 14, styled like row 13. Example: 30 students insert 27 rows.
-            _workSheet.InsertRow(14, dataTable.Rows.Count-3,13);
+            // 14, styled like row 13. Example: 30 students insert 27 rows. Fewer students delete
+            // the spare rows, keeping row 12, which holds the "__START_DATA" range.
+            if (dataTable.Rows.Count > 3)
+                _workSheet.InsertRow(14, dataTable.Rows.Count-3,13);
+            else if (dataTable.Rows.Count < 3)
+                _workSheet.DeleteRow(12 + Math.Max(dataTable.Rows.Count, 1), 3 - Math.Max(dataTable.Rows.Count, 1));
 
             var numberEstudent = 1;
             for (var i = 0; i < dataTable.Rows.Count; i++)
