@@ -44,11 +44,13 @@ namespace JALVIVIK.Models
                 {
                     // FileMode.Create replaces any existing file, so each call leaves only the
                     // latest message in that file.
-                    FileStream fsW = new FileStream(sFullPath, FileMode.Create);
-                    StreamWriter swW = new StreamWriter(fsW);
-                    swW.WriteLine(nInfo);
-                    swW.Close();
-                    fsW.Close();
+                    using (FileStream fsW = new FileStream(sFullPath, FileMode.Create))
+                    using (StreamWriter swW = new StreamWriter(fsW))
+                    {
+                        swW.WriteLine(nInfo);
+                        swW.Close();
+                        fsW.Close();
+                    }
                     // Returns 1 when written, 2 when writing failed.
                     nReturn = 1;
                 }
@@ -83,11 +85,13 @@ namespace JALVIVIK.Models
                 // Entering inside try with Exit in finally; if Enter itself were to fail, Exit
                 // would throw because the lock is not held.
                 System.Threading.Monitor.Enter(objLock); 
-                StreamWriter sw = File.AppendText(path_file);
-                // Each line is prefixed with a local timestamp, e.g. [2024-05-01
-                // 08:30:00]:message.
-                sw.WriteLine(string.Format("[{0}]:{1}", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), content));
-                sw.Close();
+                using (StreamWriter sw = File.AppendText(path_file))
+                {
+                    // Each line is prefixed with a local timestamp, e.g. [2024-05-01
+                    // 08:30:00]:message.
+                    sw.WriteLine(string.Format("[{0}]:{1}", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), content));
+                    sw.Close();
+                }
             }
             catch
             {
