@@ -110,6 +110,14 @@ namespace JALVIVIK.Models
                 {
 					model.AdminID = dr["AdminID"].ToString();
                 }
+                if (dr.Table.Columns.Contains("Account") && dr["Account"] != null)
+                {
+					model.Account = dr["Account"].ToString();
+                }
+                if (dr.Table.Columns.Contains("AdminName") && dr["AdminName"] != null)
+                {
+					model.AdminName = dr["AdminName"].ToString();
+                }
                 // IsEnabled goes through decimal.Parse under the current culture.
                 if (dr.Table.Columns.Contains("IsEnabled") && dr["IsEnabled"] != null && !string.IsNullOrEmpty(dr["IsEnabled"].ToString()))
 				{
