@@ -110,7 +110,7 @@ namespace JALVIVIK.Models
 		public DateTime? PrintTime { get; set; }
         /// <summary>
         /// The only column in this record beyond those shared with MemberOrderMeal_Info. ToModel
-        /// below does not assign it, so a record built from a row has it null.
+        /// below reads it like the other text columns.
         /// </summary>
         [DataMember]
         [TableColumn("MealDeliveryID")]
@@ -287,6 +287,10 @@ namespace JALVIVIK.Models
                 if (dr.Table.Columns.Contains("Remarks") && dr["Remarks"] != null)
                 {
                     model.Remarks = dr["Remarks"].ToString();
+                }
+                if (dr.Table.Columns.Contains("MealDeliveryID") && dr["MealDeliveryID"] != null)
+                {
+                    model.MealDeliveryID = dr["MealDeliveryID"].ToString();
                 }
             }
             // The record is always returned, even when every check above failed.
