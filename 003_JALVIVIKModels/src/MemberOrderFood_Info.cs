@@ -167,10 +167,9 @@ namespace JALVIVIK.Models
                 }
                 if (dr.Table.Columns.Contains("OrderDate") && dr["OrderDate"] != null && !string.IsNullOrEmpty(dr["OrderDate"].ToString()))
                 {
-                    // Round-tripping through ToString drops fractions of a second, since the
-                    // default general format has none. For example, 08:30:15.734 comes back as
-                    // 08:30:15, so comparisons with the stored value may not match exactly.
-                    model.OrderDate = DateTime.Parse(dr["OrderDate"].ToString());
+                    // A DateTime value is taken as is, so milliseconds are kept; other values
+                    // are parsed from their text.
+                    model.OrderDate = dr["OrderDate"] is DateTime ? (DateTime)dr["OrderDate"] : DateTime.Parse(dr["OrderDate"].ToString());
                 }
                 if (dr.Table.Columns.Contains("OrderState") && dr["OrderState"] != null && !string.IsNullOrEmpty(dr["OrderState"].ToString()))
                 {

@@ -167,10 +167,9 @@ namespace JALVIVIK.Models
                 }
                 if (dr.Table.Columns.Contains("OrderDate") && dr["OrderDate"] != null && !string.IsNullOrEmpty(dr["OrderDate"].ToString()))
                 {
-                    // The date passes through DateTime.ToString and back, which loses
-                    // milliseconds. For example, 12:00:00.500 is read as 12:00:00, so equality
-                    // checks against database times can fail.
-                    model.OrderDate = DateTime.Parse(dr["OrderDate"].ToString());
+                    // A DateTime value is taken as is, so milliseconds are kept; other values
+                    // are parsed from their text.
+                    model.OrderDate = dr["OrderDate"] is DateTime ? (DateTime)dr["OrderDate"] : DateTime.Parse(dr["OrderDate"].ToString());
                 }
                 if (dr.Table.Columns.Contains("OrderState") && dr["OrderState"] != null && !string.IsNullOrEmpty(dr["OrderState"].ToString()))
                 {
