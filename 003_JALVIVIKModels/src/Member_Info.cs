@@ -435,9 +435,60 @@ namespace JALVIVIK.Models
                 {
                     info.Remarks = dr["Remarks"].ToString();
                 }
-                // Of the joined names only FullPath, AreaAdminID and MemberNameSub are copied;
-                // OrgName, StatusName, CardsName and the other lookups stay null even when the row
-                // has them.
+                // The joined names from the lookup tables are copied as well, alongside FullPath,
+                // AreaAdminID and MemberNameSub, whenever the row has them.
+                if (dr.Table.Columns.Contains("OrgName") && dr["OrgName"] != null)
+                {
+                    info.OrgName = dr["OrgName"].ToString();
+                }
+                if (dr.Table.Columns.Contains("PostName") && dr["PostName"] != null)
+                {
+                    info.PostName = dr["PostName"].ToString();
+                }
+                if (dr.Table.Columns.Contains("IDTypeName") && dr["IDTypeName"] != null)
+                {
+                    info.IDTypeName = dr["IDTypeName"].ToString();
+                }
+                if (dr.Table.Columns.Contains("StatusName") && dr["StatusName"] != null)
+                {
+                    info.StatusName = dr["StatusName"].ToString();
+                }
+                if (dr.Table.Columns.Contains("StatusColor") && dr["StatusColor"] != null)
+                {
+                    info.StatusColor = dr["StatusColor"].ToString();
+                }
+                if (dr.Table.Columns.Contains("CardsName") && dr["CardsName"] != null)
+                {
+                    info.CardsName = dr["CardsName"].ToString();
+                }
+                if (dr.Table.Columns.Contains("IsRealName") && dr["IsRealName"] != null && !string.IsNullOrEmpty(dr["IsRealName"].ToString()))
+                {
+                    info.IsRealName = int.Parse(dr["IsRealName"].ToString());
+                }
+                if (dr.Table.Columns.Contains("IsRefund") && dr["IsRefund"] != null && !string.IsNullOrEmpty(dr["IsRefund"].ToString()))
+                {
+                    info.IsRefund = int.Parse(dr["IsRefund"].ToString());
+                }
+                if (dr.Table.Columns.Contains("IsReturnDeposit") && dr["IsReturnDeposit"] != null && !string.IsNullOrEmpty(dr["IsReturnDeposit"].ToString()))
+                {
+                    info.IsReturnDeposit = int.Parse(dr["IsReturnDeposit"].ToString());
+                }
+                if (dr.Table.Columns.Contains("ExCardFee") && dr["ExCardFee"] != null && !string.IsNullOrEmpty(dr["ExCardFee"].ToString()))
+                {
+                    info.ExCardFee = decimal.Parse(dr["ExCardFee"].ToString());
+                }
+                if (dr.Table.Columns.Contains("LimitMoneyC") && dr["LimitMoneyC"] != null && !string.IsNullOrEmpty(dr["LimitMoneyC"].ToString()))
+                {
+                    info.LimitMoneyC = decimal.Parse(dr["LimitMoneyC"].ToString());
+                }
+                if (dr.Table.Columns.Contains("LimitTimeC") && dr["LimitTimeC"] != null && !string.IsNullOrEmpty(dr["LimitTimeC"].ToString()))
+                {
+                    info.LimitTimeC = int.Parse(dr["LimitTimeC"].ToString());
+                }
+                if (dr.Table.Columns.Contains("BusinessName") && dr["BusinessName"] != null)
+                {
+                    info.BusinessName = dr["BusinessName"].ToString();
+                }
                 if (dr.Table.Columns.Contains("FullPath") && dr["FullPath"] != null)
                 {
                     info.FullPath = dr["FullPath"].ToString();
