@@ -58,7 +58,7 @@ namespace JALVIVIK.Models{
                 // Dates start at column 3 and the template already holds three date columns, so
                 // only Count - 3 columns are inserted, styled like column 4. For example, 10 dates
                 // insert 7 columns, and the dates fill columns 3 to 12.
-                _pagin.InsertColumn(4, fechas.Count - 3, 4);
+                if(fechas.Count > 3) _pagin.InsertColumn(4, fechas.Count - 3, 4);
                 foreach(FechaAsistencia fecha in fechas){
                     _pagin.Column(number).Width = Util.GetTrueColumnWidth(1);
                     _pagin.Cells[11, number].Value = fecha.Mes;
@@ -91,7 +91,7 @@ namespace JALVIVIK.Models{
             ExcelNamedRange nColumnsCurso = _pagin.Names[n.fk(469364070)];
             // Student rows start at row 13 and the template provides three of them. Extra rows are
             // inserted at 15 with row 14's style, so 30 students insert 27 rows.
-            _pagin.InsertRow(15, data.Rows.Count - 3, 14);
+            if(data.Rows.Count > 3) _pagin.InsertRow(15, data.Rows.Count - 3, 14);
             int number = 1;
             for(int i = 0; i < data.Rows.Count; i++){
                 // Shades the 1st, 3rd, 5th... student rows (sheet rows 13, 15, ...) across the
