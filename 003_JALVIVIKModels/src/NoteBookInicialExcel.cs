@@ -76,9 +76,9 @@ namespace JALVIVIK.Models
 					_wsCourseCalificacion.DeleteColumn(rangeName.Start.Column - 1);
 				}
 
-				// The criteria fill the columns that end at rangeName.Start.Column. For example,
-				// start column 10 with 4 criteria gives headers in columns 7 to 10 of row 12.
-				int i = rangeName.Start.Column - item.Value.Count + 1;
+				// The criteria fill the columns that end just before rangeName.Start.Column. For example,
+				// start column 10 with 4 criteria gives headers in columns 6 to 9 of row 12.
+				int i = rangeName.Start.Column - item.Value.Count;
 				foreach (Criterio registro in item.Value)
 				{
 					_wsCourseCalificacion.Column(i).Width = Util.GetTrueColumnWidth(2.71);
@@ -90,12 +90,13 @@ namespace JALVIVIK.Models
 
 		/// <summary>
 		/// The template has three student rows starting at row 13. The new rows are inserted at row
-		/// 15 and styled like row 14, so the list grows to one row per DataTable row.
+		/// 15 and styled like row 14, or spare rows are deleted, so the list has one row per DataTable row.
 		/// </summary>
 		public void AddDataCriterio(DataTable data)
 		{
 			var rangeName = _wsCourseCalificacion.Names["DatosRegistroCalificaciones"];
-			_wsCourseCalificacion.InsertRow(15, data.Rows.Count - 3, 14);
+			if (data.Rows.Count > 3) _wsCourseCalificacion.InsertRow(15, data.Rows.Count - 3, 14);
+			else if (data.Rows.Count < 3) _wsCourseCalificacion.DeleteRow(13 + data.Rows.Count, 3 - data.Rows.Count);
 			int j = 1;
 			for (int i = 0; i < data.Rows.Count; i++)
 			{
@@ -159,9 +160,8 @@ namespace JALVIVIK.Models
 			var tcName = _wsCourseCalificacion.Names["DirectorName"];
 			_wsCourseCalificacion.Cells[tcName.Start.Row, tcName.Start.Column].Value = profesor.nombre;
 			var jtName = _wsCourseCalificacion.Names["DynamicCityDate"];
-			// The formula text is written as given. Its separator is a semicolon, and Lugar goes
-			// in without quoting.
-			_wsCourseCalificacion.Cells[jtName.Start.Row, jtName.Start.Column].Formula = $"{unidad.Lugar}, \"Fecha:\"&TEXT(NOW();\"dd/mm/yyyy\")";
+			// The formula separates arguments with commas, and Lugar goes in as quoted text.
+			_wsCourseCalificacion.Cells[jtName.Start.Row, jtName.Start.Column].Formula = $"\"{unidad.Lugar}, Fecha: \"&TEXT(NOW(),\"dd/mm/yyyy\")";
 		}
 
 		/// <summary>
@@ -173,9 +173,10 @@ namespace JALVIVIK.Models
 			if (fechas.Count > 0)
 			{
 				int j = 3;
-				// Inserting at column 4 with column 4's style widens the template's three date
-				// columns to one per date.
-				_wsCourseAsistencia.InsertColumn(4, fechas.Count - 3, 4);
+				// Inserting at column 4 with column 4's style, or deleting spare columns, turns the
+				// template's three date columns into one per date.
+				if (fechas.Count > 3) _wsCourseAsistencia.InsertColumn(4, fechas.Count - 3, 4);
+				else if (fechas.Count < 3) _wsCourseAsistencia.DeleteColumn(3 + fechas.Count, 3 - fechas.Count);
 				foreach (FechaAsistencia item in fechas)
 				{
 					_wsCourseAsistencia.Column(j).Width = Util.GetTrueColumnWidth(1);
@@ -202,7 +203,8 @@ namespace JALVIVIK.Models
 			// The attendance sheet also carries a range with this name. It gives the record's
 			// width, which must already include the date columns from AddAttendance.
 			var rangeName = _wsCourseAsistencia.Names["DatosRegistroCalificaciones"];
-			_wsCourseAsistencia.InsertRow(15, data.Rows.Count - 3, 14);
+			if (data.Rows.Count > 3) _wsCourseAsistencia.InsertRow(15, data.Rows.Count - 3, 14);
+			else if (data.Rows.Count < 3) _wsCourseAsistencia.DeleteRow(13 + data.Rows.Count, 3 - data.Rows.Count);
 			int j = 1;
 			for (int i = 0; i < data.Rows.Count; i++)
 			{
@@ -270,8 +272,8 @@ namespace JALVIVIK.Models
 			_wsCourseAsistencia.Cells[4, 1, 4, rangeName.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
 			_wsCourseAsistencia.Cells[5, 1, 5, rangeName.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
 			_wsCourseAsistencia.Cells[7, 1, 7, rangeName.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
-			_wsCourseAsistencia.Cells[7, 3].Value = curso.nivel.descripcion;
-			_wsCourseAsistencia.Cells[8, 3].Value = $"{curso.grado} {curso.paralelo}";
+			_wsCourseAsistencia.Cells[8, 3].Value = curso.nivel.descripcion;
+			_wsCourseAsistencia.Cells[9, 3].Value = $"{curso.grado} {curso.paralelo}";
 			_wsCourseAsistencia.Cells[8, c].Value = "DOCENTE";
 			_wsCourseAsistencia.Cells[9, c].Value = string.Empty;
 			_wsCourseAsistencia.Cells[8, c].Style.Font.Bold = true;
@@ -287,7 +289,7 @@ namespace JALVIVIK.Models
 			var tcName = _wsCourseAsistencia.Names["DirectorName"];
 			_wsCourseAsistencia.Cells[tcName.Start.Row, tcName.Start.Column].Value = profesor.nombre;
 			var jtName = _wsCourseAsistencia.Names["DynamicCityDate"];
-			_wsCourseAsistencia.Cells[jtName.Start.Row, jtName.Start.Column].Formula = $"{unidad.Lugar}, \"Fecha:\"&TEXT(NOW();\"dd/mm/yyyy\")";
+			_wsCourseAsistencia.Cells[jtName.Start.Row, jtName.Start.Column].Formula = $"\"{unidad.Lugar}, Fecha: \"&TEXT(NOW(),\"dd/mm/yyyy\")";
 		}
 
 		/// <summary>
