@@ -43,8 +43,9 @@ namespace JALVIVIK.Models
             int columna = 3;
             // The template already holds date columns from column 3 on, so only the extra ones are
             // inserted, copying the style of column 4. For example, 20 dates insert 17 columns;
-            // fewer than 4 dates gives a negative count.
-            worksheetDestino.InsertColumn(4, dates.Count - columna, 4);
+            // three dates or fewer insert none.
+            if (dates.Count > columna)
+                worksheetDestino.InsertColumn(4, dates.Count - columna, 4);
             foreach (var item in dates)
             {
                 // Every date column gets the width of one character, so the register stays narrow
@@ -79,8 +80,9 @@ namespace JALVIVIK.Models
             // used to stripe the full row width.
             ExcelNamedRange excelBaseAddress = worksheetDestino.Names["message"];
             // The template holds three data rows from row 13, so only the rest are inserted at row
-            // 15, styled after row 14. Two rows or fewer gives a zero or negative count.
-            worksheetDestino.InsertRow(15, dataTable.Rows.Count - 3, 14);
+            // 15, styled after row 14, when there are more than three.
+            if (dataTable.Rows.Count > 3)
+                worksheetDestino.InsertRow(15, dataTable.Rows.Count - 3, 14);
 
             int cont = 1;
             for (int row = 0; row < dataTable.Rows.Count; row++)

@@ -78,8 +78,9 @@ namespace JALVIVIK.Models
             ExcelNamedRange rango2 = worksheet.Names[Literals.Hoja2];
 
             // The template has three data rows, so Count minus 3 rows are inserted with row 14's
-            // style; fewer than three rows gives a negative count.
-            worksheet.InsertRow(15, data.Rows.Count - 3, 14);
+            // style when there are more than three.
+            if (data.Rows.Count > 3)
+                worksheet.InsertRow(15, data.Rows.Count - 3, 14);
             var number = 1;
 
             for (int i = 0; i < data.Rows.Count; i++)

@@ -81,7 +81,7 @@ namespace JALVIVIK.Models
         public const string ASSISTANCE_TERM = "ASISTENCIA DEL ";
         public const string LEVEL = "MATERIA";
         public const string GRADE = "DOCENTE";
-        public const string LOCATION_START = "&\"arial,Bold\"CIUDAD DE ";
+        public const string LOCATION_START = "CIUDAD DE ";
         public const string LOCATION_END = ", ";
     }
 

@@ -135,7 +135,8 @@ namespace JALVIVIK.Models
             // Student rows start at row 12, and the template already holds three of them. The
             // extra rows copy row 13's style. For 30 students, 27 rows are inserted, covering rows
             // 12 to 41.
-            wsCalification.InsertRow(14, data.Rows.Count - 3, 13);
+            if (data.Rows.Count > 3)
+                wsCalification.InsertRow(14, data.Rows.Count - 3, 13);
 
             int n = 1;
 
@@ -211,7 +212,7 @@ namespace JALVIVIK.Models
             var namePro = wsCalification.Names["_docente1"];
             wsCalification.Cells[namePro.Start.Row, namePro.Start.Column].Value = profesor.nombre;
             var namePeri = wsCalification.Names["_periodo1"];
-            wsCalification.Cells[namePeri.Start.Row, namePeri.Start.Column].Formula = $"&\"arial,Bold\"CIUDAD DE {unidad.Lugar}, ";
+            wsCalification.Cells[namePeri.Start.Row, namePeri.Start.Column].Value = $"CIUDAD DE {unidad.Lugar}, ";
         }
 
         public void AddAttendance(List<FechaAsistencia> fechas)
@@ -222,7 +223,8 @@ namespace JALVIVIK.Models
                 // Date columns start at column 3, and the template provides three of them. The
                 // inserted columns copy column 4's style. For 10 dates, 7 columns are inserted,
                 // covering columns 3 to 12.
-                wsAtendance.InsertColumn(4, fechas.Count - 3, 4);
+                if (fechas.Count > 3)
+                    wsAtendance.InsertColumn(4, fechas.Count - 3, 4);
 
                 foreach (var fecha in fechas)
                 {
@@ -253,7 +255,8 @@ namespace JALVIVIK.Models
 
             // Attendance student rows start at row 13, one lower than on the grades sheet. The
             // template holds three of them, and inserted rows copy row 14's style.
-            wsAtendance.InsertRow(15, data.Rows.Count - 3, 14);
+            if (data.Rows.Count > 3)
+                wsAtendance.InsertRow(15, data.Rows.Count - 3, 14);
 
             int n = 1;
 
@@ -335,8 +338,8 @@ namespace JALVIVIK.Models
             wsAtendance.Cells[5, 1, 5, name.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
             wsAtendance.Cells[7, 1, 7, name.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
 
-            wsAtendance.Cells[7, 3].Value = cm.curso.nivel.descripcion;
-            wsAtendance.Cells[8, 3].Value = cm.curso.grado + "_" + cm.curso.paralelo;
+            wsAtendance.Cells[8, 3].Value = cm.curso.nivel.descripcion;
+            wsAtendance.Cells[9, 3].Value = cm.curso.grado + "_" + cm.curso.paralelo;
 
             // Technical-area sheets show subject and teacher. A shared grade sheet shows only the
             // teacher, after "NÓMINA DE".
@@ -377,7 +380,7 @@ namespace JALVIVIK.Models
             var namePro = wsAtendance.Names["_docente1"];
             wsAtendance.Cells[namePro.Start.Row, namePro.Start.Column].Value = profesor.nombre;
             var namePeri = wsAtendance.Names["_periodo1"];
-            wsAtendance.Cells[namePeri.Start.Row, namePeri.Start.Column].Formula = $"&\"arial,Bold\"CIUDAD DE {unidad.Lugar}, ";
+            wsAtendance.Cells[namePeri.Start.Row, namePeri.Start.Column].Value = $"CIUDAD DE {unidad.Lugar}, ";
         }
 
         /// <summary>

@@ -122,9 +122,10 @@ namespace JALVIVIK.Models
         {
             ExcelNamedRange range = xlWorkSheetCalificacion.Names[NameHelper.CALIFICATION_AVERAGE];
             // The template has three student rows, 12 to 14. New rows are inserted at 14, styled
-            // like row 13, so the block ends up data.Rows.Count rows long. At least three students
-            // are expected.
-            xlWorkSheetCalificacion.InsertRow(14, data.Rows.Count - 3, 13);
+            // like row 13, so the block ends up data.Rows.Count rows long when there are more
+            // than three students.
+            if (data.Rows.Count > 3)
+                xlWorkSheetCalificacion.InsertRow(14, data.Rows.Count - 3, 13);
             int count = 1;
             for (int i = 0; i < data.Rows.Count; i++)
             {
@@ -202,9 +203,7 @@ namespace JALVIVIK.Models
             xlWorkSheetCalificacion.Cells[teacherName.Start.Row, teacherName.Start.Column].Value = profesor.nombre;
 
             ExcelNamedRange location = xlWorkSheetCalificacion.Names[NameHelper.CALIFICATION_LOCATION];
-            // Lugar is placed inside formula text between the two constants, not written as a
-            // value.
-            xlWorkSheetCalificacion.Cells[location.Start.Row, location.Start.Column].Formula = NameHelper.LOCATION_START +
+            xlWorkSheetCalificacion.Cells[location.Start.Row, location.Start.Column].Value = NameHelper.LOCATION_START +
                                                                                 unidad.Lugar + NameHelper.LOCATION_END;
         }
 
@@ -215,8 +214,9 @@ namespace JALVIVIK.Models
             {
                 int index = 3;
                 // The template has three date columns starting at column 3. Extra ones are
-                // inserted at 4, styled like column 4, so at least three dates are expected.
-                xlWorkSheetAsistencia.InsertColumn(4, fechas.Count - 3, 4);
+                // inserted at 4, styled like column 4, when there are more than three dates.
+                if (fechas.Count > 3)
+                    xlWorkSheetAsistencia.InsertColumn(4, fechas.Count - 3, 4);
                 foreach (FechaAsistencia current in fechas)
                 {
                     xlWorkSheetAsistencia.Column(index).Width = Util.GetTrueColumnWidth(1);
@@ -244,7 +244,8 @@ namespace JALVIVIK.Models
             ExcelNamedRange range = xlWorkSheetAsistencia.Names[NameHelper.ASSISTANCE_NUMBER_RANGE];
             // Attendance student rows start at 13. The three template rows run from 13 to 15, and
             // inserts at 15 copy the style of row 14.
-            xlWorkSheetAsistencia.InsertRow(15, data.Rows.Count - 3, 14);
+            if (data.Rows.Count > 3)
+                xlWorkSheetAsistencia.InsertRow(15, data.Rows.Count - 3, 14);
             int count = 1;
             for (int i = 0; i < data.Rows.Count; i++)
             {
@@ -349,7 +350,7 @@ namespace JALVIVIK.Models
             xlWorkSheetAsistencia.Cells[teacherName.Start.Row, teacherName.Start.Column].Value = profesor.nombre;
 
             ExcelNamedRange location = xlWorkSheetAsistencia.Names[NameHelper.CALIFICATION_LOCATION];
-            xlWorkSheetAsistencia.Cells[location.Start.Row, location.Start.Column].Formula = NameHelper.LOCATION_START +
+            xlWorkSheetAsistencia.Cells[location.Start.Row, location.Start.Column].Value = NameHelper.LOCATION_START +
                                                                                 unidad.Lugar + NameHelper.LOCATION_END;
         }
 
