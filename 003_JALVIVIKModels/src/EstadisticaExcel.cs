@@ -28,9 +28,7 @@ namespace JALVIVIK.Models
             appFolder = Path.GetDirectoryName(Application.ExecutablePath);
 
             templateFile = new FileInfo(Paths.AppDataPath + @"\formato_estadistica.xlsx");
-            // hh is a 12-hour clock, so a run at 01:00 and one at 13:00 on the same day give the
-            // same name.
-            destinationFile = new FileInfo(Path.Combine(Path.GetTempPath(), string.Format("CP_estadistica_{0}.xlsx", DateTime.Now.ToString("yyyyMMdd_hhmmss"))));
+            destinationFile = new FileInfo(Path.Combine(Path.GetTempPath(), string.Format("CP_estadistica_{0}.xlsx", DateTime.Now.ToString("yyyyMMdd_HHmmss"))));
 
             // The template is read and the result goes to destinationFile only on Save; the
             // template is left unchanged.

@@ -39,7 +39,7 @@ namespace JALVIVIK.Models
             // The timestamp gives each run its own file in the temp folder, to the second.
             destinationPath = new FileInfo(
                 Path.Combine(destPath, 
-                string.Format(NameHelper.NOTEBOOK_SECUNDARIA_NAME_CURRENT, current.ToString("ddMMyyyy_hhmmss"))));
+                string.Format(NameHelper.NOTEBOOK_SECUNDARIA_NAME_CURRENT, current.ToString("ddMMyyyy_HHmmss"))));
             // EPPlus opens the template as the workbook's contents but writes to destinationPath.
             // Nothing is written to disk until Save.
             xlFile = new ExcelPackage(destinationPath, templatePath);
@@ -328,8 +328,8 @@ namespace JALVIVIK.Models
             xlWorkSheetAsistencia.Cells[7, 1, 7, range.End.Column].Style.HorizontalAlignment =
                 ExcelHorizontalAlignment.Center;
 
-            xlWorkSheetAsistencia.Cells[7, 3].Value = cm.curso.nivel.descripcion;
-            xlWorkSheetAsistencia.Cells[8, 3].Value = cm.curso.grado + "-" + cm.curso.paralelo;
+            xlWorkSheetAsistencia.Cells[8, 3].Value = cm.curso.nivel.descripcion;
+            xlWorkSheetAsistencia.Cells[9, 3].Value = cm.curso.grado + "-" + cm.curso.paralelo;
 
             xlWorkSheetAsistencia.Cells[8, middleRange].Value = NameHelper.LEVEL;
             xlWorkSheetAsistencia.Cells[9, middleRange].Value = NameHelper.GRADE;

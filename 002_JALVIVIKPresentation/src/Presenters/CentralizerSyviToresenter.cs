@@ -140,7 +140,7 @@ namespace JALVIVIK.Presentation.Presenters
             SolidBorder solidBorder = new SolidBorder(1.5f);
             string rutaArchivo;
 
-            string fn = $"PdfPrelibreta20_{DateTime.Now.ToString("dd_MM_yyyy_hh_mm")}.pdf";
+            string fn = $"PdfPrelibreta20_{DateTime.Now.ToString("dd_MM_yyyy_HH_mm")}.pdf";
             rutaArchivo = Path.Combine(Path.GetTempPath(), fn);
 
             var stream1 = _repositoryStorage.DownloadImage("escudo_minedu.png");
@@ -480,7 +480,7 @@ namespace JALVIVIK.Presentation.Presenters
                 return string.Empty;
             }
 
-            string fileName = $"PdfPrelibreta20_{DateTime.Now.ToString("dd_MM_yyyy_hh_mm")}.pdf";
+            string fileName = $"PdfPrelibreta20_{DateTime.Now.ToString("dd_MM_yyyy_HH_mm")}.pdf";
             filePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), fileName);
 
             // The table is sorted by nco, and the PDF is built from that sorted copy.
@@ -876,9 +876,9 @@ namespace JALVIVIK.Presentation.Presenters
             SolidBorder solidBorder = new SolidBorder(1.5f);
             string rutaArchivo;
 
-            // The name only goes down to the minute, and hh is a 12-hour hour. Two reports made in
-            // the same minute write to the same temp file.
-            string fn = $"PdfPrelibreta20_{DateTime.Now.ToString("dd_MM_yyyy_hh_mm")}.pdf";
+            // The name only goes down to the minute. Two reports made in the same minute write to
+            // the same temp file.
+            string fn = $"PdfPrelibreta20_{DateTime.Now.ToString("dd_MM_yyyy_HH_mm")}.pdf";
             rutaArchivo = Path.Combine(Path.GetTempPath(), fn);
 
             var stream1 = _repositoryStorage.DownloadImage("escudo_minedu.png");
