@@ -437,9 +437,17 @@ namespace JALVIVIK.Models
                     model.GiftBalance = decimal.Parse(dr["GiftBalance"].ToString());
                 }
                 // The ForeignKey attribute on OrderingMealID names joined dish columns (number,
-                // name, price), but this method copies only the ID. OrderingMealNo,
-                // OrderingMealName and OrderingMealAmount stay null when mapped through here.
+                // name, price), which are copied below when the row holds them.
                 if (dr.Table.Columns.Contains("OrderingMealID") && dr["OrderingMealID"] != null) { model.OrderingMealID = dr["OrderingMealID"].ToString(); }
+                if (dr.Table.Columns.Contains("OrderingMealNo") && dr["OrderingMealNo"] != null && !string.IsNullOrEmpty(dr["OrderingMealNo"].ToString()))
+                {
+                    model.OrderingMealNo = int.Parse(dr["OrderingMealNo"].ToString());
+                }
+                if (dr.Table.Columns.Contains("OrderingMealName") && dr["OrderingMealName"] != null) { model.OrderingMealName = dr["OrderingMealName"].ToString(); }
+                if (dr.Table.Columns.Contains("OrderingMealAmount") && dr["OrderingMealAmount"] != null && !string.IsNullOrEmpty(dr["OrderingMealAmount"].ToString()))
+                {
+                    model.OrderingMealAmount = decimal.Parse(dr["OrderingMealAmount"].ToString());
+                }
                 if (dr.Table.Columns.Contains("PayState") && dr["PayState"] != null && !string.IsNullOrEmpty(dr["PayState"].ToString()))
                 {
                     model.PayState = int.Parse(dr["PayState"].ToString());
