@@ -66,8 +66,8 @@ namespace JALVIVIK.Models.PivotTable2
                 foreach (var columHeader in sortedCols)
                 {
                     // Missing cells print default(TValue); for a reference type that default is
-                    // null and ToString throws.
-                    string value = HasValue(rowHeader, columHeader) ? GetValue(rowHeader, columHeader).ToString() : default(TValue).ToString();
+                    // null and prints as empty.
+                    string value = HasValue(rowHeader, columHeader) ? GetValue(rowHeader, columHeader).ToString() : Convert.ToString((object)default(TValue));
                     sb.Append(value.PadRight(maxIndent)).Append(' ');
                 }
                 sb.AppendLine();
@@ -82,18 +82,19 @@ namespace JALVIVIK.Models.PivotTable2
         /// </summary>
         public List<Models.DataModels.CentralizadorHonor> ToList(IList<Models.DataModels.Curso> cursos)
         {
-            // Notas holds three slots, so a column equal to 4 gives index 3 and throws
-            // IndexOutOfRangeException.
+            // Notas holds three slots, and a fourth only when a column is 4, so Promedio averages
+            // three periods over three.
             int[] materias = new int[] { 1, 2, 3, 4 };
             List<Models.DataModels.CentralizadorHonor> data = new List<Models.DataModels.CentralizadorHonor>();
             var sortedRows = _dictionary.Keys;           
             var sortedCols = _dictionary.SelectMany(d => d.Value.Keys).Distinct().OrderBy(d => d).ToList();
+            int slots = sortedCols.Any(c => Array.IndexOf(materias, c) == 3) ? 4 : 3;
             foreach (var rowHeader in sortedRows)
             {
                 var notaEstudiante = new Models.DataModels.CentralizadorHonor()
                 {
                     Estudiante = rowHeader as Models.DataModels.Estudiante,
-                    Notas = new double[ 3 ]
+                    Notas = new double[ slots ]
                 };
                 notaEstudiante.IdCurso = ((object)rowHeader as Models.DataModels.Estudiante).curso;
                 // If no curso matches, curso is null and the next line throws.
