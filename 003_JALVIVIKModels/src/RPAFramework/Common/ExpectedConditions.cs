@@ -132,11 +132,22 @@ namespace JALVIVIK.Models.RPAFramework.Common
         //     True if element is not displayed, otherwise false.
         public static Func<IWebDriver, bool> InvisibilityOfElementLocated(By locator)
         {
-            // The element must be present. FindElement throws when nothing matches, so only a
-            // present but hidden element yields true.
+            // An element that is absent from the page, or removed while being read, counts as
+            // not displayed and yields true, as does a present but hidden element.
             return delegate (IWebDriver driver)
             {
+                try
+                {
                     return !driver.FindElement(locator).Displayed;
+                }
+                catch (NoSuchElementException)
+                {
+                    return true;
+                }
+                catch (StaleElementReferenceException)
+                {
+                    return true;
+                }
             };
         }
 
