@@ -105,8 +105,8 @@ namespace JALVIVIK.Models.RPAFramework.Common
             driverService.HideCommandPromptWindow = true;
             
             var options = new ChromeOptions();
-            // This sets the browserVersion capability requested from the driver.
-            options.BrowserVersion = "92";
+            // This leaves the browserVersion capability unset, so any installed Chrome matches.
+            options.BrowserVersion = null;
 
             options.AddUserProfilePreference("download.default_directory", downloadsFolder ?? GetDowloadFolder());
             // Without the prompt, files save straight into the folder that DownloadHelper watches.
@@ -149,7 +149,7 @@ namespace JALVIVIK.Models.RPAFramework.Common
             // folder.
             profile.SetPreference("browser.download.folderList", 2);
             profile.SetPreference("browser.download.dir", downloadsFolder ?? GetDowloadFolder());
-            profile.SetPreference("browser.helperApps.neverAsk.saveToDisk", true);
+            profile.SetPreference("browser.helperApps.neverAsk.saveToDisk", "application/octet-stream,application/pdf,application/zip,application/x-zip-compressed,application/xml,text/xml,text/plain,text/csv,application/csv,application/json,application/msword,application/vnd.ms-excel,application/vnd.openxmlformats-officedocument.spreadsheetml.sheet,application/vnd.openxmlformats-officedocument.wordprocessingml.document,image/png,image/jpeg");
             options.Profile = profile;
             return new FirefoxDriver(driverService, options);
         }
