@@ -414,6 +414,21 @@ namespace JALVIVIK.Tests
             Assert.All(sheets.Values, cells => Assert.Contains("ANA ROJAS", cells));
         }
 
+        [Fact]
+        public void CentralizerWorkbookOfTwoStudentsKeepsItsSignatureBlock()
+        {
+            string file = TempFile(".xlsx");
+            new CentralizadorXlGenerator(WorkbookData("5TO A", "CENTRALIZADOR DE NOTAS PRIMER PERIODO", "PRIMARIA", SummaryForWorkbook(FourStudents.Take(2).ToArray()).XlTableCentralizer()), "Centralizador").SaveToFile(file);
+            using (var package = new ExcelPackage(new FileInfo(file)))
+            {
+                var sheet = package.Workbook.Worksheets.Single();
+                Assert.Equal("FLORES QUISPE ROSA", sheet.Cells["B12"].Text);
+                // The signature line stays right above the teacher's name.
+                Assert.Equal("________________________", sheet.Cells["D18"].Text);
+                Assert.Equal("ANA ROJAS", sheet.Cells["D19"].Text);
+            }
+        }
+
         private static DataTable Students()
         {
             var table = new DataTable("ntitem");
