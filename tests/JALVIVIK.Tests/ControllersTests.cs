@@ -147,6 +147,8 @@ namespace JALVIVIK.Tests
             new CentralizadorDocument(ReportData("CENTRALIZADOR PRIMER PERIODO", PageSettingsKind.Centralizador, Grades().GetSharpTableCentralizador(1))).GeneratePdf(quest);
 
             AssertPdfs(new[] { iText, quest }, "CENTRALIZADOR PRIMER PERIODO", "CHOQUE MAMANI LUIS", "91", "ANA ROJAS", "UE SIMON BOLIVAR");
+            // The header's caption line prints its label once, before the school's name.
+            Assert.Matches("Precao: UE SIMON BOLIVAR *\n", PdfText(iText));
         }
 
         [Fact]
@@ -231,6 +233,8 @@ namespace JALVIVIK.Tests
             new RegistroAsistenciaPdf(single(), iText).Compose();
             new RegistroAsistenciaDocument(single()).GeneratePdf(quest);
             AssertPdfs(new[] { iText, quest }, "REGISTRO DE ASISTENCIA", "FLORES QUISPE ROSA", "Sumatoria", "38.00", "40.00", "ANA ROJAS");
+            // The header prints each label beside its own value: the subject beside AREA.
+            Assert.Matches(@"AREA:\s+MATEMATICA", PdfText(quest));
 
             Func<PdfsModel> batch = () =>
             {
