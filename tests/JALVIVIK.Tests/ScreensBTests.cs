@@ -231,6 +231,23 @@ namespace JALVIVIK.Tests
         }
 
         [Fact]
+        public void AClassDateMovedPastTheNextDatesKeepsTheDateOrder()
+        {
+            AssistanceBookSyviToresenter book = OpenBook(Subject(primaria), out AssistanceBookControl control);
+            DataTable table = AppBook.Get(AppBook.GetNameTableAsistencia(primaria, book.GetSelectedPeriodo()));
+            string first = DateColumns(table)[0];
+            // The month's first class day moved to its last Saturday, past the days before it.
+            DateTime saturday = DateTime.ParseExact((string)table.Columns[first].ExtendedProperties["Fecha"], "yyyy-MM-dd", null);
+            saturday = saturday.AddDays(DateTime.DaysInMonth(saturday.Year, saturday.Month) - saturday.Day);
+            while (saturday.DayOfWeek != DayOfWeek.Saturday) saturday = saturday.AddDays(-1);
+
+            Page(control).EditDate(WhenShown(new MonthView(), v => { v.Fecha = saturday; Click(v, "cmdUpdateSave"); }), first);
+
+            Assert.Contains(ColumnName(saturday), DateColumns(table));
+            Assert.Equal(DateColumns(table).OrderBy(c => table.Columns[c].ExtendedProperties["Fecha"]), DateColumns(table));
+        }
+
+        [Fact]
         public void AHolidayLeavesTheTotalsUntilItIsRemoved()
         {
             AssistanceBookSyviToresenter book = OpenBook(Subject(primaria), out AssistanceBookControl control);
