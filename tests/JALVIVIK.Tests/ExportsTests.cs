@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.SuperGrid;
 using JALVIVIK.Infrastructure;
@@ -235,6 +236,29 @@ namespace JALVIVIK.Tests
             Export<ExportAsistenciaExcelView>("powersoftContextMenuItem19", t => Level(t, "S"), "btnHecho");
 
             Assert.Contains("PEREZ ROJAS ANA|1|4", Cells(Written("S_CUARTOALCO.xlsx")));
+        }
+
+        [Fact]
+        public void ASubjectTickedWithAClickInTheAttendanceWorkbookDialogIsTheOneWritten()
+        {
+            user.OpenAttendance(secundaria, "LCO");
+            File.Delete(Written("S_CUARTOALCO.xlsx"));
+            File.Delete(Written("S_CUARTOAMAT.xlsx"));
+            UserSteps.WhenOpen<ExportAsistenciaExcelView>(view =>
+            {
+                // A left click on the LCO row's tick cell, as a user ticks one subject.
+                SuperGridControl grid = UserSteps.Grid(view);
+                var rows = (List<GridRow>)typeof(GridPanel).GetProperty("DisplayRows", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(grid.PrimaryGrid);
+                int row = rows.FindIndex(r => Level(r.Tag, "S") && ((CursoMateria)r.Tag).materia.abreviatura == "LCO");
+                typeof(DataGridView).GetMethod("OnCellMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid.Controls.OfType<DataGridView>().First(),
+                    new object[] { new DataGridViewCellMouseEventArgs(0, row, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+                ((Button)view.Controls.Find("btnHecho", true)[0]).PerformClick();
+                view.Close();
+            });
+            user.Click("powersoftContextMenuItem19");
+
+            Assert.Contains("PEREZ ROJAS ANA|1|4", Cells(Written("S_CUARTOALCO.xlsx")));
+            Assert.False(File.Exists(Written("S_CUARTOAMAT.xlsx")));
         }
 
         [Fact]
