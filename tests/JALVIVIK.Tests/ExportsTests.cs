@@ -175,9 +175,9 @@ namespace JALVIVIK.Tests
         }
 
         /// <summary>The day's workbook of a draft list of the application menu, read back.</summary>
-        private string Draft(string item)
+        private string Draft(string item, string list)
         {
-            string file = Path.Combine(Path.GetTempPath(), "Lista-de-estudiantes-y-de-asistencias-" + DateTime.Now.ToString("yyyy_MM_dd") + ".xlsx");
+            string file = Path.Combine(Path.GetTempPath(), "Lista-de-estudiantes-y-de-" + list + "-" + DateTime.Now.ToString("yyyy_MM_dd") + ".xlsx");
             File.Delete(file);
             user.Click(item);
             string cells = Cells(file);
@@ -188,13 +188,13 @@ namespace JALVIVIK.Tests
         [Fact]
         public void TheDraftAttendanceListOfAPeriodListsTheStudents()
         {
-            Assert.Contains("MAMANI CRUZ, ROSA", Draft("powersoftContextMenuItem21"));
+            Assert.Contains("MAMANI CRUZ, ROSA", Draft("powersoftContextMenuItem21", "asistencias"));
         }
 
         [Fact]
         public void TheDraftGradeListOfAPeriodListsTheStudents()
         {
-            Assert.Contains("QUISPE RIOS, LUIS", Draft("powersoftContextMenuItem24"));
+            Assert.Contains("QUISPE RIOS, LUIS", Draft("powersoftContextMenuItem24", "calificaciones"));
         }
 
         [Fact]
