@@ -92,6 +92,18 @@ namespace JALVIVIK.Tests
         }
 
         [Fact]
+        public void TheSigedLoginRemembersTheUserTickedBeforeABrowserIsPicked()
+        {
+            IProfile profile = new Xml(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml"));
+            using (var login = new LoginSiged(profile))
+            {
+                login.txtUser.Text = "ana.rojas@minedu.bo";
+                ((CheckBox)ScreensDTests.Field(login, "chkSalveazaParole")).Checked = true;
+            }
+            Assert.Equal("ana.rojas@minedu.bo", profile.GetValue("UserData", "User", ""));
+        }
+
+        [Fact]
         public void TheStudentPagesSigedListOpensTheConfiguredPortalInChromium()
         {
             string book = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".database");
