@@ -236,6 +236,9 @@ namespace JALVIVIK.Tests
             Export<ExportAsistenciaExcelView>("powersoftContextMenuItem19", t => Level(t, "S"), "btnHecho");
 
             Assert.Contains("PEREZ ROJAS ANA|1|4", Cells(Written("S_CUARTOALCO.xlsx")));
+            // The level stands beside the template's NIVEL: label, below the merged title row 7.
+            using (var package = new ExcelPackage(new FileInfo(Written("S_CUARTOALCO.xlsx"))))
+                Assert.Equal(secundaria.nivel.descripcion, package.Workbook.Worksheets["RAE"].Cells[8, 3].Text);
         }
 
         [Fact]
