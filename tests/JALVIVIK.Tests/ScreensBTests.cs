@@ -183,7 +183,7 @@ namespace JALVIVIK.Tests
 
             // The month's table gets one column per weekday of the month, in date order.
             DataTable table = AppBook.Get(AppBook.GetNameTableAsistencia(primaria, mes));
-            DateTime first = new DateTime(DateTime.Now.Year, mes, 1);
+            DateTime first = new DateTime(2026, mes, 1); // the book's periods' year
             var weekdays = Enumerable.Range(0, DateTime.DaysInMonth(first.Year, mes)).Select(d => first.AddDays(d))
                 .Where(d => d.DayOfWeek != DayOfWeek.Saturday && d.DayOfWeek != DayOfWeek.Sunday).ToList();
             Assert.Equal(weekdays.Select(ColumnName), DateColumns(table));
@@ -214,7 +214,7 @@ namespace JALVIVIK.Tests
             DataTable table = AppBook.Get(AppBook.GetNameTableAsistencia(primaria, book.GetSelectedPeriodo()));
             string[] before = DateColumns(table);
             // A Saturday of the month, which the page did not fill in.
-            DateTime saturday = new DateTime(DateTime.Now.Year, book.GetSelectedPeriodo(), 1);
+            DateTime saturday = new DateTime(2026, book.GetSelectedPeriodo(), 1);
             while (saturday.DayOfWeek != DayOfWeek.Saturday) saturday = saturday.AddDays(1);
 
             Page(control).AddDate(WhenShown(new MonthView(), v => { v.Fecha = saturday; Click(v, "cmdUpdateSave"); }), before[0]);
