@@ -469,25 +469,15 @@ namespace JALVIVIK.Presentation.Views
             }
         }
 
+        /// <summary>
+        /// The highest mark a column takes, in the editor (BeginEdit) and in a paste.
+        /// </summary>
         private int MaxMark(int column)
         {
-            // Same cap as BeginEdit: the column's Tag, 100 when tipoCalificacion is set, and 5 for VNOTA0.
             GridColumn gridColumn = this.cha.PrimaryGrid.Columns[column];
-            int num = AppData.Parametros.tipoCalificacion ? 100 : (int)gridColumn.Tag;
-            return gridColumn.Name.Equals("VNOTA0") ? 5 : num;
-        }
-
-        private void BeginEdit(object c, GridEditEventArgs e)
-        {
-            this.cgr = e.GridCell.Value;
             // Each column's Tag must hold an int, which is the highest mark allowed in that
             // column. Without it the cast throws.
-            int num = (int)this.cha.PrimaryGrid.Columns[e.GridCell.ColumnIndex].Tag;
-            GridIntegerInputEditControl editControl = (GridIntegerInputEditControl)e.EditControl;
-            editControl.ForeColor = Color.Black;
-            editControl.MinValue = 0;
-            editControl.ShowUpDown = false;
-            editControl.InputHorizontalAlignment = eHorizontalAlignment.Center;
+            int num = (int)gridColumn.Tag;
             // When tipoCalificacion is set, every column is capped at 100 instead of its own Tag
             // value. VNOTA0 is checked after this and capped at 5, so its cap wins in both modes.
             bool tipoCalificacion = AppData.Parametros.tipoCalificacion;
@@ -495,11 +485,23 @@ namespace JALVIVIK.Presentation.Views
             {
                 num = 100;
             }
-            bool flag = this.cha.PrimaryGrid.Columns[e.GridCell.ColumnIndex].Name.Equals("VNOTA0");
+            bool flag = gridColumn.Name.Equals("VNOTA0");
             if (flag)
             {
                 num = 5;
             }
+            return num;
+        }
+
+        private void BeginEdit(object c, GridEditEventArgs e)
+        {
+            this.cgr = e.GridCell.Value;
+            int num = MaxMark(e.GridCell.ColumnIndex);
+            GridIntegerInputEditControl editControl = (GridIntegerInputEditControl)e.EditControl;
+            editControl.ForeColor = Color.Black;
+            editControl.MinValue = 0;
+            editControl.ShowUpDown = false;
+            editControl.InputHorizontalAlignment = eHorizontalAlignment.Center;
             editControl.Tag = num;
             // The handler is removed before it is added so a reused editor never carries it twice
             // and never shows the range error twice.
