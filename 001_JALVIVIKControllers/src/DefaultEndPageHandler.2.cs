@@ -140,7 +140,7 @@ namespace JALVIVIK.Controllers
             wrapRenderer.SetParent(new DocumentRenderer(this.document));
 
             //Calculate its height after layout.
-            float width = this.document.GetPdfDocument().GetDefaultPageSize().GetWidth() - JALVIVIK.Infrastructure.Util.ToPoints(this.marginLeft) - JALVIVIK.Infrastructure.Util.ToPoints(this.marginRight);
+            float width = CreateEndPageRectangle(this.document.GetPdfDocument()).GetWidth();
             float elementHeight = wrapRenderer.Layout(new LayoutContext(new LayoutArea(0, new Rectangle(0, 0, width, PageSize.LEGAL.GetHeight())))).GetOccupiedArea().GetBBox().GetHeight();
 
             return elementHeight;

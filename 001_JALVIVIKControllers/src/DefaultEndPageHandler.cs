@@ -87,7 +87,7 @@ namespace JALVIVIK.Controllers
             render.SetParent(new DocumentRenderer(_document));
             // Laying out inside a legal-height area as wide as the footer rectangle on page 0 gives
             // the occupied box height, including the 3-point top padding.
-            float layoutWidth = _document.GetPdfDocument().GetDefaultPageSize().GetWidth() - Util.ToPoints(_marginLeft) - Util.ToPoints(_marginRight);
+            float layoutWidth = CreateRectangleAtBottom(_document.GetPdfDocument()).GetWidth();
             var height = render.Layout(new LayoutContext(new LayoutArea(0, new Rectangle(layoutWidth, PageSize.LEGAL.GetHeight())))).GetOccupiedArea().GetBBox().GetHeight();
             return height;
         }

@@ -126,7 +126,7 @@ namespace JALVIVIK.Controllers
             // Lays the element out on page 0, in an area as wide as the header band and as tall as
             // a legal-size page, just to measure it. The height is that of the first layout pass,
             // so content that would not fit on one legal page is not fully counted.
-            float width = ((Rectangle)this.document.GetPdfDocument().GetDefaultPageSize()).GetWidth() - Util.ToPoints(this.leftMargin) - Util.ToPoints(this.rightMargin);
+            float width = NewRectangleForHeader(this.document.GetPdfDocument()).GetWidth();
             float num = renderer.Layout(new LayoutContext(new LayoutArea(0, new Rectangle(0, 0, width, PageSize.LEGAL.GetHeight())))).GetOccupiedArea().GetBBox().GetHeight();
             return num;
         }

@@ -99,7 +99,7 @@ namespace JALVIVIK.Controllers
         private float MeasureHeight(IElement element)
         {
             IRenderer renderer = element.CreateRendererSubTree();
-            float width = ((Rectangle)document.GetPdfDocument().GetDefaultPageSize()).GetWidth() - JALVIVIK.Infrastructure.Util.ToPoints(this.margins.Right) - JALVIVIK.Infrastructure.Util.ToPoints(this.margins.Left);
+            float width = GetHeaderArea(document.GetPdfDocument()).GetWidth();
             float height = renderer
                 .SetParent(new DocumentRenderer(document))
                 .Layout(new LayoutContext(new LayoutArea(0, new Rectangle(0, 0, width, PageSize.LEGAL.GetHeight()))))

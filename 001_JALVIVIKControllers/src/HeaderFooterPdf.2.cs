@@ -151,7 +151,7 @@ namespace JALVIVIK.Controllers
             IRenderer renderer = element.CreateRendererSubTree().SetParent(new DocumentRenderer(doc));
             // The layout area is as wide as the real header box and as tall as a legal-size page,
             // so the result is the height the content needs at the width it is drawn at.
-            float width = doc.GetPdfDocument().GetDefaultPageSize().GetWidth() - Infrastructure.Util.ToPoints(margins.Right) - Infrastructure.Util.ToPoints(margins.Left);
+            float width = ContentRectangle(doc.GetPdfDocument()).GetWidth();
             LayoutResult result = renderer.Layout(new LayoutContext(new LayoutArea(0, new Rectangle(0, 0, width, PageSize.LEGAL.GetHeight()))));
             float height = result.GetOccupiedArea().GetBBox().GetHeight();
             return height;

@@ -191,7 +191,7 @@ namespace JALVIVIK.Controllers
             // Lays out on page 0 into an area as wide as the header rectangle and as tall as a
             // LEGAL page. Content taller than that area would be
             // cut off in the measurement, so the result never exceeds the LEGAL height.
-            float width = _doc.GetPdfDocument().GetDefaultPageSize().GetWidth() - Util.ToPoints(pgMargins.Right) - Util.ToPoints(pgMargins.Left);
+            float width = GetHeaderTableArea(_doc.GetPdfDocument()).GetWidth();
             var area = renderer.Layout(new iText.Layout.Layout.LayoutContext(new iText.Layout.Layout.LayoutArea(0, new Rectangle(0, 0, width, PageSize.LEGAL.GetHeight())))).GetOccupiedArea();
             return area.GetBBox().GetHeight();
         }
