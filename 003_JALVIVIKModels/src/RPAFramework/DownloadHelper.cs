@@ -31,7 +31,7 @@ namespace JALVIVIK.Models.RPAFramework
             
             // fileName is a search pattern. A match must also open exclusively and have a non-zero
             // length.
-            wait.Until(d => Directory.GetFiles(_downloadFolder, fileName).Any(file => fileService.WaitForFileAvailable(file)));
+            filePath = wait.Until(d => Directory.GetFiles(_downloadFolder, fileName).FirstOrDefault(file => fileService.WaitForFileAvailable(file)));
 
             // Rename the file
             string newFilePath = Path.Combine(_downloadFolder, newName + Path.GetExtension(filePath));
