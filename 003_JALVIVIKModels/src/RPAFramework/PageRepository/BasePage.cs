@@ -168,9 +168,8 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
                     rowCountt = rind;
                 }
             }
-            // Integer division: with 10 values and a widest row of 4, this gives 2, so ragged
-            // tables can drop their last rows; a width of 0 throws DivideByZeroException.
-            var countColss = aumV.Count() / rowCountt;
+            // One row for each entry in rowIndexs, so ragged tables keep all their rows.
+            var countColss = rowIndx.Length;
             // One-based array to match Excel-style indexing, laid out as [row, column], e.g.
             // [1..2, 1..4].
             var arr = (object[,])Array.CreateInstance(typeof(object), new[] { countColss, rowCountt }, new[] { 1, 1 });
