@@ -165,13 +165,18 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
         /// </param>
         public void SelectedCourse(CourseStudent course)
         {
+            this.turnoIdx = this.nivelIdx = this.gradoIdx = this.paraleloIdx = null;
+
             // Select turn
             this.SelectTurno(course.Turno);
+            if (string.IsNullOrEmpty(this.turnoIdx)) return;
 
             // Order matters: each level's XPath is built from the indexes the earlier selections
             // stored.
             this.SelectNivel(course.Nivel);
+            if (string.IsNullOrEmpty(this.nivelIdx)) return;
             this.SeletGrado(course.Grado);
+            if (string.IsNullOrEmpty(this.gradoIdx)) return;
             this.SelectParalelo(course.Paralelo);
         }
 
@@ -199,8 +204,8 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
                 }
             }
 
-            // turnoIdx is never reset, so if no name matches, the index from an earlier call stays
-            // in use.
+            // SelectTurno itself does not reset turnoIdx, so if no name matches, the index from an
+            // earlier call stays in use.
             if (!string.IsNullOrEmpty(this.turnoIdx))
             {
                 this.byTrm = By.XPath("//input[@value='0']/parent::turnos/turno[" + this.turnoIdx + ']');
@@ -501,11 +506,10 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
                     Thread.Sleep(100);
                     var cells = row.FindElements(this.colItemSelector);
 
-                    if (cells.Count() >= 2)
+                    if (cells.Count() >= 3)
                     {
                         var p1 = cells.ElementAt(0).Text;
-                        // Reads the third cell even though only two are checked for; a two-cell
-                        // row throws here.
+                        // Reads the third cell, which the count check above guarantees.
                         var rowColsCell = cells.ElementAt(2).FindElements(this.cualitativoInput);
                         rowColsCell.Last().Clear();
                         // Writes the same qualitative text into every subject row.
@@ -616,7 +620,7 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
                         Thread.Sleep(100);
                         var cells = row.FindElements(this.colItemSelector);
 
-                        if (cells.Count() >= 2)
+                        if (cells.Count() >= 4)
                         {
                             var p1 = cells.ElementAt(0).Text.Trim();
                             if (p1.StartsWith("Oratoria"))
@@ -650,8 +654,7 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
                 }
                 catch (Exception)
                 {
-                    // Any exception, including a missing fourth cell, becomes false; the grades
-                    // typed so far are not rolled back.
+                    // Any exception becomes false; the grades typed so far are not rolled back.
                     result = false;
                 }
             }
@@ -693,7 +696,7 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
                 // Builds a link that calls downloadLibreta with the button's "departamento"
                 // attribute and the student's ToString text, then clicks it.
                 var script = @"var link=document.createElement('a');
-                  link.href='downloadLibreta(" + opt.GetAttribute("departamento") + "," + item.ToString() + @");';
+                  link.href='javascript:downloadLibreta(" + opt.GetAttribute("departamento") + "," + item.ToString() + @");';
   	            link.click();";
 
                 this.ExecuteJs(script);
