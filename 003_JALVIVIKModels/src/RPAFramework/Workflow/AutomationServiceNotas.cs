@@ -90,9 +90,16 @@ namespace JALVIVIK.Models.RPAFramework.Workflow
                 {
                     ((ITakesScreenshot)driver).GetScreenshot().SaveAsFile(screenshotPath);
                 }
-                // Errors are reported as progress and not rethrown, and the driver is never quit
-                // here.
+                // Errors are reported as progress and not rethrown; the driver is quit in the
+                // finally block.
                 _reporter.ReportProgress(n.fk(469343326) + ex.Message + n.fk(469343340) + screenshotPath, 0);
+            }
+            finally
+            {
+                if (driver != null)
+                {
+                    driver.Quit();
+                }
             }
         }
 
