@@ -42,11 +42,10 @@ namespace JALVIVIK.Models.RPAFramework.Workflow
             {
                 _cancellationToken.ThrowIfCancellationRequested();
 
-                // Step size for progress: seven setup steps plus one per student. With 18 students
-                // it is (18+9)/9 = 3, so the setup reaches 21 and the last student gets (8+17)*3 =
-                // 75. With many students the value can pass 100, for example 90 students give 11
-                // and the first student alone is 88.
-                var percentage_item = (_students.Count + 9) / 9;
+                // Step size for progress: seven setup steps plus one per student, sharing 100. With
+                // 18 students it is 100/25 = 4, so the setup reaches 28 and the last student gets
+                // (8+17)*4 = 100. The value never passes 100.
+                var percentage_item = 100 / (_students.Count + 7);
 
                 var loginPage = new LoginPage(Driver);
                 loginPage.GoToLoginPage();
@@ -107,10 +106,13 @@ namespace JALVIVIK.Models.RPAFramework.Workflow
                             {
                                 paginaEstudiante.DownloadStudentLibreta(_registered, DownloadFolder);
                                 Reporter.ReportProgress(n.fk(469343270) + student.GetFulName() + n.fk(469343288), increment * percentage_item);
-                                // The cancel check sits inside the try, so the catch below catches
-                                // the cancel and reports it as a download error, and the loop
-                                // continues.
+                                // The cancel check sits inside the try; a cancel is rethrown and
+                                // stops the loop rather than being reported as a download error.
                                 _cancellationToken.ThrowIfCancellationRequested();
+                            }
+                            catch (OperationCanceledException)
+                            {
+                                throw;
                             }
                             catch (Exception ex)
                             {
