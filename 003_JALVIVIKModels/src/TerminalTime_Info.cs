@@ -213,8 +213,7 @@ namespace JALVIVIK.Models
         /// <summary>
         /// Builds a slot record from one row in the same way as the renewal model: missing columns
         /// are skipped, and DBNull gives "" for text and null for numbers. TerminalCode, TerminalNo
-        /// and TerminalName are not read here, even when a joined query returns them, so they stay
-        /// null after loading.
+        /// and TerminalName are read when a joined query returns them.
         /// </summary>
         public static TerminalTime_Info ToModel(DataRow dr)
         {
@@ -228,6 +227,18 @@ namespace JALVIVIK.Models
                 if (dr.Table.Columns.Contains("TerminalID") && dr["TerminalID"] != null)
                 {
                     model.TerminalID = dr["TerminalID"].ToString();
+                }
+                if (dr.Table.Columns.Contains("TerminalCode") && dr["TerminalCode"] != null)
+                {
+                    model.TerminalCode = dr["TerminalCode"].ToString();
+                }
+                if (dr.Table.Columns.Contains("TerminalNo") && dr["TerminalNo"] != null)
+                {
+                    model.TerminalNo = dr["TerminalNo"].ToString();
+                }
+                if (dr.Table.Columns.Contains("TerminalName") && dr["TerminalName"] != null)
+                {
+                    model.TerminalName = dr["TerminalName"].ToString();
                 }
                 // Slot times are kept as raw text such as "10:10", with no check on format or on
                 // start being before end.
