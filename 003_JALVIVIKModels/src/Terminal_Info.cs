@@ -539,6 +539,42 @@ namespace JALVIVIK.Models
                 {
                     model.EndDate = DateTime.Parse(dr["EndDate"].ToString());
                 }
+                if (dr.Table.Columns.Contains("FunctionPassWord") && dr["FunctionPassWord"] != null)
+                {
+                    model.FunctionPassWord = dr["FunctionPassWord"].ToString();
+                }
+                if (dr.Table.Columns.Contains("TerminalPassWord") && dr["TerminalPassWord"] != null)
+                {
+                    model.TerminalPassWord = dr["TerminalPassWord"].ToString();
+                }
+                if (dr.Table.Columns.Contains("SingleCardInterval") && dr["SingleCardInterval"] != null && !string.IsNullOrEmpty(dr["SingleCardInterval"].ToString()))
+                {
+                    model.SingleCardInterval = int.Parse(dr["SingleCardInterval"].ToString());
+                }
+                if (dr.Table.Columns.Contains("ConsumptionMode") && dr["ConsumptionMode"] != null && !string.IsNullOrEmpty(dr["ConsumptionMode"].ToString()))
+                {
+                    model.ConsumptionMode = int.Parse(dr["ConsumptionMode"].ToString());
+                }
+                if (dr.Table.Columns.Contains("IPAddress") && dr["IPAddress"] != null)
+                {
+                    model.IPAddress = dr["IPAddress"].ToString();
+                }
+                if (dr.Table.Columns.Contains("SubnetMask") && dr["SubnetMask"] != null)
+                {
+                    model.SubnetMask = dr["SubnetMask"].ToString();
+                }
+                if (dr.Table.Columns.Contains("MacAddress") && dr["MacAddress"] != null)
+                {
+                    model.MacAddress = dr["MacAddress"].ToString();
+                }
+                if (dr.Table.Columns.Contains("Gateway") && dr["Gateway"] != null)
+                {
+                    model.Gateway = dr["Gateway"].ToString();
+                }
+                if (dr.Table.Columns.Contains("DecMethod") && dr["DecMethod"] != null && !string.IsNullOrEmpty(dr["DecMethod"].ToString()))
+                {
+                    model.DecMethod = int.Parse(dr["DecMethod"].ToString());
+                }
                 if (dr.Table.Columns.Contains("ReservedFieldsFri") && dr["ReservedFieldsFri"] != null)
                 {
                     model.ReservedFieldsFri = dr["ReservedFieldsFri"].ToString();
