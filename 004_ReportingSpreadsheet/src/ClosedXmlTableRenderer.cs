@@ -144,7 +144,7 @@ namespace Reporting.Spreadsheet
                     ApplyCellStyle(cell, style);
             
                     // Apply specific column style if available
-                    if (i < table.Columns.Count && table.Columns[i].DataStyle != null)
+                    if (row.RowStyle == null && !row.IsTotalRow && i < table.Columns.Count && table.Columns[i].DataStyle != null)
                     {
                         ApplyCellStyle(cell, table.Columns[i].DataStyle);
                     }
