@@ -120,7 +120,8 @@ namespace Reporting.Spreadsheet
                     // Values fill consecutive columns from startCol, one per item in row.Data,
                     // however many columns the table defines.
                     var cell = worksheet.Cell(currentRow, dataCol + i);
-                    cell.Value = row.Data[i]?.ToString() ?? string.Empty;
+                    // Numbers, dates and booleans keep their type, so sums and number formats work.
+                    cell.Value = XLCellValue.FromObject(row.Data[i] ?? string.Empty);
             
                     // Apply style - row style takes precedence, then column style, then defaults
                     var style = row.RowStyle;

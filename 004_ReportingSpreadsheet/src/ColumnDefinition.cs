@@ -19,8 +19,8 @@ namespace Reporting.Spreadsheet
 
         /// <summary>
         /// The styles are computed once, from the alignments as they stand here: Center for the
-        /// header and Left for data. Setting HeaderAlignment or DataAlignment later does not change
-        /// HeaderStyle or DataStyle.
+        /// header and Left for data. Setting HeaderAlignment later does not change HeaderStyle;
+        /// setting DataAlignment also sets DataStyle's alignment.
         /// </summary>
         public ColumnDefinition(string name)
         {
@@ -62,7 +62,11 @@ namespace Reporting.Spreadsheet
         public HorizontalAlignment DataAlignment
         {
             get { return _dataAlignment; }
-            set { _dataAlignment = value; }
+            set
+            {
+                _dataAlignment = value;
+                if (DataStyle != null) DataStyle.HorizontalAlignment = value;
+            }
         }
     }
 }

@@ -196,7 +196,7 @@ namespace Reporting.Spreadsheet
                 for (int i = 0; i < row.Data.Count; i++)
                 {
                     var excelCell = worksheet.Cell(currentRow, currentCol+i);
-                    excelCell.Value = row.Data[i]?.ToString() ?? "";
+                    SetCellValue(excelCell, row.Data[i]);
 
                     var cellStyle = row.RowStyle;
                     // With no RowStyle, a total row merges the column's DataStyle over TotalRow.
@@ -220,7 +220,7 @@ namespace Reporting.Spreadsheet
                     ApplyStyle(excelCell, cellStyle);
 
                     // Apply column-specific style
-                    if (i < table.Columns.Count && table.Columns[i].DataStyle != null)
+                    if (row.RowStyle == null && !row.IsTotalRow && i < table.Columns.Count && table.Columns[i].DataStyle != null)
                     {
                         ApplyStyle(excelCell, table.Columns[i].DataStyle);
                     }
@@ -241,9 +241,10 @@ namespace Reporting.Spreadsheet
         /// <summary>
         /// Builds a grid of header rows by header columns, one extra row deep so that children of
         /// the last header row have a row to land on. Each cell sits at its starting row and column
-        /// and is left null under the span it covers; the grid positions come only from ColSpan
-        /// sums, not from RowSpan. A two-level header with "Q1" (two children) and "Q2" (two
-        /// children) yields a 3 by 4 grid with the parents at columns 0 and 2.
+        /// and is left null under the span it covers; the grid positions come from ColSpan sums,
+        /// skipping the columns that a RowSpan from a row above covers. A two-level header with
+        /// "Q1" (two children) and "Q2" (two children) yields a 3 by 4 grid with the parents at
+        /// columns 0 and 2.
         /// </summary>
         private HeaderCell[,] BuildHeaderMatrix(Table table)
         {
@@ -256,11 +257,17 @@ namespace Reporting.Spreadsheet
             // primero, calcula las dimensiones de la matriz
             int maxWidth = 0;
 
+            var occupied = new HashSet<string>();
             for (int level=0; level < table.HeaderRows.Count; level++)
             {
                 int currentCol = 0;
                 foreach (var header in table.HeaderRows[level])
                 {
+                    while (occupied.Contains(level + "," + currentCol))
+                        currentCol++;
+                    for (int r = 1; r < header.RowSpan; r++)
+                        for (int c = 0; c < header.ColSpan; c++)
+                            occupied.Add((level + r) + "," + (currentCol + c));
                     // Each entry holds the header, its level and its starting column, so a second
                     // pass can size the grid before filling it.
                     headerCells.Add(new object[] { header, level, currentCol});
@@ -369,6 +376,20 @@ namespace Reporting.Spreadsheet
             excelCell.Style.Border.RightBorderColor = XLColor.FromHtml(style.BorderColor);
         }
 
+        private static void SetCellValue(IXLCell excelCell, object value)
+        {
+            if (value is DateTime)
+                excelCell.Value = (DateTime)value;
+            else if (value is bool)
+                excelCell.Value = (bool)value;
+            else if (value is byte || value is sbyte || value is short || value is ushort || value is int
+                || value is uint || value is long || value is ulong || value is float || value is double
+                || value is decimal)
+                excelCell.Value = Convert.ToDouble(value);
+            else
+                excelCell.Value = value?.ToString() ?? "";
+        }
+
         private static XLAlignmentHorizontalValues ToXLHorizontal(HorizontalAlignment alignment)
         {
             switch (alignment)
@@ -407,7 +428,16 @@ namespace Reporting.Spreadsheet
         public string Name { get; set; }
         public CellStyle HeaderStyle { get; set; }
         public CellStyle DataStyle { get; set; }
-        public HorizontalAlignment DataAlignment { get; set; } = HorizontalAlignment.Left;
+        private HorizontalAlignment _dataAlignment = HorizontalAlignment.Left;
+        public HorizontalAlignment DataAlignment
+        {
+            get { return _dataAlignment; }
+            set
+            {
+                _dataAlignment = value;
+                if (DataStyle != null) DataStyle.HorizontalAlignment = value;
+            }
+        }
         public double Width { get; set; } = -1; // -1 means auto-fit
 
         // Propiedades para estilos de columna
