@@ -91,9 +91,9 @@ namespace Reporting.Spreadsheet
             // Set levels for the cells of the current row
             foreach (var cell in _currentHeaderRow)
             {
-                // Every cell in the row gets the number of cells already in HeaderRows, counted
-                // before this row is appended.
-                cell.Level = _table.HeaderRows.Count;
+                // Every cell in the row gets the number of header rows already completed,
+                // counted before this row is appended.
+                cell.Level = _currentHeaderLevel;
             }
 
             _table.HeaderRows.AddRange(_currentHeaderRow);
