@@ -93,6 +93,7 @@ namespace JALVIVIK.Modules.ProvisionModule
       }
       catch (Exception)
       {
+        throw;
       }
     }
   }

@@ -311,7 +311,16 @@ namespace JALVIVIK.Modules.ProvisionModule
                 return;
             }
 
-            this._presenter.Save();
+            try
+            {
+                this._presenter.Save();
+            }
+            catch (Exception ex)
+            {
+                // A failed save keeps the dialog open and says why.
+                PowersoftMessageBox.Show(this, ex.Message, @"Provisions", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
             this.Close();
         }
 
