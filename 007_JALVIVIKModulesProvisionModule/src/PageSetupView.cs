@@ -18,6 +18,10 @@ namespace JALVIVIK.Modules.ProvisionModule
         private PageSetupPresenter _presenter;
         private IContainer _components;
         /// <summary>
+        /// The orientation that the shown margins currently belong to. True means landscape.
+        /// </summary>
+        private bool _landscapeShown;
+        /// <summary>
         /// Only the first character of the culture's decimal separator is kept. It decides which
         /// margin list is loaded and how typed margins are parsed.
         /// </summary>
@@ -175,6 +179,7 @@ namespace JALVIVIK.Modules.ProvisionModule
             }
             set
             {
+                _landscapeShown = value;
                 if (value)
                     rdLandscape.Checked = true;
                 else
@@ -353,21 +358,23 @@ namespace JALVIVIK.Modules.ProvisionModule
         private void BtnChangeHeaderFont_OnClick(object sender, EventArgs e)
         {
 
-            var fDiag = new FontDialog();
-
+            using (var fDiag = new FontDialog())
             // The dialog starts from the current header font, so Header must be set before this
             // button is used. Only the family and size are kept, and the style always resets to
             // regular.
-            fDiag.Font = new Font(this.header.FontFamily, (float)this.header.Size, FontStyle.Regular);
-
-            fDiag.AllowScriptChange = false;
-
-            fDiag.ShowEffects = false;
-
-
-            if (fDiag.ShowDialog() == DialogResult.OK)
+            using (var startFont = new Font(this.header.FontFamily, (float)this.header.Size, FontStyle.Regular))
             {
-                Header = new CFont(fDiag.Font.FontFamily.Name, fDiag.Font.Size);
+                fDiag.Font = startFont;
+
+                fDiag.AllowScriptChange = false;
+
+                fDiag.ShowEffects = false;
+
+
+                if (fDiag.ShowDialog() == DialogResult.OK)
+                {
+                    Header = new CFont(fDiag.Font.FontFamily.Name, fDiag.Font.Size);
+                }
             }
         }
 
@@ -375,19 +382,21 @@ namespace JALVIVIK.Modules.ProvisionModule
         private void BtnChangeBodyFont_OnClick(object sender, EventArgs e)
         {
 
-            var fDiag = new FontDialog();
-
+            using (var fDiag = new FontDialog())
             // Body must be set before this runs, and the same family and size rule applies.
-            fDiag.Font = new Font(this.body.FontFamily, (float)this.body.Size, FontStyle.Regular);
-
-            fDiag.AllowScriptChange = false;
-
-            fDiag.ShowEffects = false;
-
-
-            if (fDiag.ShowDialog() == DialogResult.OK)
+            using (var startFont = new Font(this.body.FontFamily, (float)this.body.Size, FontStyle.Regular))
             {
-                Body = new CFont(fDiag.Font.FontFamily.Name, fDiag.Font.Size);
+                fDiag.Font = startFont;
+
+                fDiag.AllowScriptChange = false;
+
+                fDiag.ShowEffects = false;
+
+
+                if (fDiag.ShowDialog() == DialogResult.OK)
+                {
+                    Body = new CFont(fDiag.Font.FontFamily.Name, fDiag.Font.Size);
+                }
             }
         }
 
@@ -402,11 +411,11 @@ namespace JALVIVIK.Modules.ProvisionModule
 
         private void lbMargins_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Only digits, backspace (char 8) and a single '.' per box are accepted. Every other
-            // key is suppressed.
+            // Only digits, backspace (char 8) and a single decimal separator of the culture per
+            // box are accepted. Every other key is suppressed.
             if (!Char.IsDigit(e.KeyChar) && !e.KeyChar.Equals((char)8))
             {
-                if (e.KeyChar != '.' || ((Control)sender).Text.Contains('.'))
+                if (e.KeyChar != _decimalSeparator || ((Control)sender).Text.Contains(_decimalSeparator))
                     e.Handled = true;
             }
         }
@@ -418,6 +427,9 @@ namespace JALVIVIK.Modules.ProvisionModule
         /// </summary>
         private void rdPortrait_Click(object sender, EventArgs e)
         {
+            if (!_landscapeShown)
+                return;
+            _landscapeShown = false;
             var tmp = _dudMarginsTop.Text;
             var tmp1 = _dudMarginsBottom.Text;
             var tmp2 = _dudMarginsLeft.Text;
@@ -434,6 +446,9 @@ namespace JALVIVIK.Modules.ProvisionModule
         /// </summary>
         private void rdLandscape_Click(object sender, EventArgs e)
         {
+            if (_landscapeShown)
+                return;
+            _landscapeShown = true;
             var tmp = _dudMarginsTop.Text;
             var tmp1 = _dudMarginsBottom.Text;
             var tmp2 = _dudMarginsLeft.Text;
