@@ -47,11 +47,13 @@ namespace JALVIVIK.Modules.ProvisionModule
         /// </summary>
         public static void ViewPageSetup(object sender, EventArgs e)
         {
-            PageSetupView frm = new PageSetupView()
+            using (PageSetupView frm = new PageSetupView()
             {
                 Owner = (Form)(object)moduleHandler.Host
-            };
-            frm.ShowDialog();
+            })
+            {
+                frm.ShowDialog();
+            }
         }
         /// <summary>
         /// The landscape presets are the portrait ones turned a quarter turn. The extra margin
@@ -203,6 +205,8 @@ namespace JALVIVIK.Modules.ProvisionModule
             switch (_Sel)
             {
                 case "NOTE":
+                    if (AppData.PageSettingsNote.Landscape != true)
+                        break;
                     AppData.PageSettingsNote.Landscape = false;
                     // All four values are copied before any is written. Assigning in place would
                     // overwrite a source side before it had been read.
@@ -217,6 +221,8 @@ namespace JALVIVIK.Modules.ProvisionModule
                     _PageSettingsRepository.Upsert(AppData.PageSettingsNote);
                     break;
                 case "ATTENDANCE":
+                    if (AppData.PageSettingsAttendance.Landscape != true)
+                        break;
                     AppData.PageSettingsAttendance.Landscape = false;
                     float _Top = AppData.PageSettingsAttendance.Margins.Top;
                     float _Bottom = AppData.PageSettingsAttendance.Margins.Bottom;
@@ -241,6 +247,8 @@ namespace JALVIVIK.Modules.ProvisionModule
             switch (_Sel)
             {
                 case "NOTE":
+                    if (AppData.PageSettingsNote.Landscape == true)
+                        break;
                     AppData.PageSettingsNote.Landscape = true;
                     float _TopHPN = AppData.PageSettingsNote.Margins.Top;
                     float _BottomHPN = AppData.PageSettingsNote.Margins.Bottom;
@@ -253,6 +261,8 @@ namespace JALVIVIK.Modules.ProvisionModule
                     _PageSettingsRepository.Upsert(AppData.PageSettingsNote);
                     break;
                 case "ATTENDANCE":
+                    if (AppData.PageSettingsAttendance.Landscape == true)
+                        break;
                     AppData.PageSettingsAttendance.Landscape = true;
                     float _Top = AppData.PageSettingsAttendance.Margins.Top;
                     float _Bottom = AppData.PageSettingsAttendance.Margins.Bottom;
