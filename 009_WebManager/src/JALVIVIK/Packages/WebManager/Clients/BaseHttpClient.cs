@@ -20,6 +20,7 @@ public abstract class BaseHttpClient
     /// </summary>
     private static readonly Lazy<HttpClient> _httpClient = new(() => {
         var httpClientHandler = new HttpClientHandler();
+        httpClientHandler.Proxy = _proxy;
 
         return new HttpClient(httpClientHandler);
     });
