@@ -31,6 +31,9 @@ namespace JALVIVIK.Tests
                 Assert.Contains("Ana", texts);
                 Assert.Contains("85", texts);
                 Assert.Contains("Total", texts);
+                // The total row keeps its bold under the column's style; the grade stays a number.
+                Assert.True(sheet.Cell(3, 1).Style.Font.Bold);
+                Assert.Equal(XLDataType.Number, sheet.Cell(2, 2).DataType);
             }
             File.Delete(path);
         }
@@ -46,6 +49,9 @@ namespace JALVIVIK.Tests
             Assert.Equal(new object[] { "2", "4" }, any.Select(r => r.GetValue("CI")).ToArray());
             var groups = table.GroupBy(new[] { "Curso" });
             Assert.Equal(4, groups.Count());
+            // (0, 31) and (1, 0) give the same combined hash, yet are two groups.
+            var pairs = new JALVIVIK.Packages.Tables.Table(new[] { "A", "B" }, new object[] { 0, 31, 1, 0 });
+            Assert.Equal(2, pairs.GroupBy(new[] { "A", "B" }).Count());
         }
 
         [Fact]
