@@ -70,6 +70,13 @@ namespace JALVIVIK.Tests
             Assert.True(saved.Landscape);
             // A quarter turn: the left margin goes to the top, the bottom one to the left.
             Assert.Equal(new Margins(4, 3, 1, 2), saved.Margins);
+
+            // The command again, on a page already turned, and Vertical twice: one turn each way.
+            ProvisionCommandFacade.HorizontalPage(null, EventArgs.Empty);
+            Assert.Equal(new Margins(4, 3, 1, 2), AppData.PageSettingsNote.Margins);
+            ProvisionCommandFacade.VerticalPage(null, EventArgs.Empty);
+            ProvisionCommandFacade.VerticalPage(null, EventArgs.Empty);
+            Assert.Equal(new Margins(1, 2, 3, 4), RepositoryFactory.GetPageSettingsRepository().Get(1).Margins);
             Assert.False(AppData.PageSettingsAttendance.Landscape);
             Assert.Null(RepositoryFactory.GetPageSettingsRepository().Get(2));
         }
