@@ -143,12 +143,6 @@ namespace Reporting.Spreadsheet
                     }
             
                     ApplyCellStyle(cell, style);
-            
-                    // Apply specific column style if available
-                    if (row.RowStyle == null && !row.IsTotalRow && i < table.Columns.Count && table.Columns[i].DataStyle != null)
-                    {
-                        ApplyCellStyle(cell, table.Columns[i].DataStyle);
-                    }
                 }
         
                 currentRow++;

@@ -218,12 +218,6 @@ namespace Reporting.Spreadsheet
                     }
 
                     ApplyStyle(excelCell, cellStyle);
-
-                    // Apply column-specific style
-                    if (row.RowStyle == null && !row.IsTotalRow && i < table.Columns.Count && table.Columns[i].DataStyle != null)
-                    {
-                        ApplyStyle(excelCell, table.Columns[i].DataStyle);
-                    }
                 }
                 currentRow++;
             }
