@@ -22,7 +22,7 @@ using Xunit;
 namespace JALVIVIK.Tests
 {
     /// <summary>
-    /// The PDF and Excel reports of 001, fed as their presenters feed them; each test writes the
+    /// The PDF and Excel reports of JALVIVIK.Controllers, fed as their presenters feed them; each test writes the
     /// file and reads the data back (PDF text through pdftotext, workbook cells through EPPlus).
     /// </summary>
     public class ControllersTests

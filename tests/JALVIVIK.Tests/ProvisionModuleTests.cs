@@ -17,7 +17,7 @@ using Xunit;
 namespace JALVIVIK.Tests
 {
     /// <summary>
-    /// The page-setup module (007) as the program composes it, and its ribbon commands.
+    /// The page-setup module (JALVIVIK.Modules.ProvisionModule) as the program composes it, and its ribbon commands.
     /// </summary>
     public class ProvisionModuleTests
     {
@@ -42,7 +42,7 @@ namespace JALVIVIK.Tests
         {
             ModuleHandler handler = new ModuleHandler();
 
-            // The program's host until 002's MainView builds: TestHost (InfrastructureHostTests).
+            // The host the test's MEF container composes: TestHost (InfrastructureHostTests).
             handler.InitializeModules(string.Empty, new ServiceContainer());
 
             ProvisionMenu menu = Assert.IsType<ProvisionMenu>(handler.MenuList["Provision"]);
