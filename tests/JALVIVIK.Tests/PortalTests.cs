@@ -117,7 +117,7 @@ namespace JALVIVIK.Tests
             AppCreate.TableStudent(curso);
             var messages = new List<string>();
             var control = new StudentControl { Command = new SubjectCommand(), Aggregator = new EventAggregator(), Curso = curso };
-            var presenter = new StudentSyviToresenter(control);
+            var presenter = new StudentPresenter(control);
 
             UserSteps.Answer(DialogResult.OK, messages);
             presenter.AcademicoSigedDownloadLista("ana.rojas@minedu.bo", "clave", new Browser { Name = "ChromeHeadless" });

@@ -152,10 +152,10 @@ namespace JALVIVIK.Tests
         /// <summary>
         /// The grade book of a course-subject as MainView.3's NoteBookNode_MouseClick opens it.
         /// </summary>
-        private NoteBookSyviToresenter OpenBook(CursoMateria cm, out NoteBookControl control)
+        private NoteBookPresenter OpenBook(CursoMateria cm, out NoteBookControl control)
         {
             control = new NoteBookControl(services) { CursoMateria = cm };
-            return new NoteBookSyviToresenter(control);
+            return new NoteBookPresenter(control);
         }
 
         /// <summary>
@@ -197,7 +197,7 @@ namespace JALVIVIK.Tests
         [Fact]
         public void TheGradeSheetOfTheOpenPeriodAveragesTheDimensionsAndSaves()
         {
-            NoteBookSyviToresenter book = OpenBook(matematica, out NoteBookControl control);
+            NoteBookPresenter book = OpenBook(matematica, out NoteBookControl control);
             Assert.Equal(new[] { "PRIMER TRIMESTRE", "SEGUNDO TRIMESTRE", "TERCER TRIMESTRE", "Boletin" }, control.Pages.Select(p => p.Text));
             Assert.Equal(new[] { "Ser 10", "Saber 45", "Hacer 40" }, Grid(control).GroupHeaders.Cast<ColumnGroupHeader>().Select(h => h.HeaderText));
             int periodo = book.GetSelectedPeriodo();
@@ -220,7 +220,7 @@ namespace JALVIVIK.Tests
         [Fact]
         public void ACriterionAddedInTheCriteriaEditorJoinsItsDimensionAverageAndCanBeUndone()
         {
-            NoteBookSyviToresenter book = OpenBook(matematica, out NoteBookControl control);
+            NoteBookPresenter book = OpenBook(matematica, out NoteBookControl control);
             DataTable notes = Notes(matematica, book.GetSelectedPeriodo());
 
             book.EditCriterios(WhenShown(new CriterioEditView(), v =>
@@ -253,7 +253,7 @@ namespace JALVIVIK.Tests
             var criterio = source.Columns.Add("Hacer2", typeof(int));
             criterio.Caption = "Maqueta";
             criterio.ExtendedProperties.Add(AppData.XDataName.GroupFirst, "Hacer");
-            NoteBookSyviToresenter book = OpenBook(matematica, out NoteBookControl control);
+            NoteBookPresenter book = OpenBook(matematica, out NoteBookControl control);
 
             var wizard = WhenShown(new CriterioWizardView(), v =>
             {
@@ -276,7 +276,7 @@ namespace JALVIVIK.Tests
         [Fact]
         public void ExtraPointsAddToTheGradeAndThePreviewPrintsTheSheet()
         {
-            NoteBookSyviToresenter book = OpenBook(matematica, out NoteBookControl control);
+            NoteBookPresenter book = OpenBook(matematica, out NoteBookControl control);
             DataRow row = Notes(matematica, book.GetSelectedPeriodo()).Rows.Find("1A");
             row["Saber1"] = 40;
 
@@ -300,7 +300,7 @@ namespace JALVIVIK.Tests
         /// <summary>
         /// The initial level's book of a course as MainView.3's NoteBookNode_MouseClick opens it.
         /// </summary>
-        private NoteBookInicialSyviToresenter OpenInitialBook(out NoteBookInicialControl control)
+        private NoteBookInicialPresenter OpenInitialBook(out NoteBookInicialControl control)
         {
             var materia = RepositoryFactory.GetCursoMateriaRepository().GetAll().First(cm => cm.curso.id == kinder.id);
             control = new NoteBookInicialControl
@@ -310,13 +310,13 @@ namespace JALVIVIK.Tests
                 MessageService = messages,
                 EventAggregator = (IEventAggregator)services.GetService(typeof(IEventAggregator))
             };
-            return new NoteBookInicialSyviToresenter(control);
+            return new NoteBookInicialPresenter(control);
         }
 
         [Fact]
         public void TheInitialLevelBookKeepsTheValuationsOfThePeriodAndSavesThem()
         {
-            NoteBookInicialSyviToresenter book = OpenInitialBook(out NoteBookInicialControl control);
+            NoteBookInicialPresenter book = OpenInitialBook(out NoteBookInicialControl control);
             Assert.Equal(new[] { "PRIMER TRIMESTRE", "SEGUNDO TRIMESTRE", "TERCER TRIMESTRE", "Antropometria", "Lis. Utiles" }, control.Pages.Select(p => p.Text));
             int periodo = book.GetSelectedPeriodo();
             var grid = (NotesInicialControl)control.SelectedPage.Controls[0];
@@ -333,7 +333,7 @@ namespace JALVIVIK.Tests
         [Fact]
         public void TheMeasurementsPageTakesWeightAndHeightAndPrintsThem()
         {
-            NoteBookInicialSyviToresenter book = OpenInitialBook(out NoteBookInicialControl control);
+            NoteBookInicialPresenter book = OpenInitialBook(out NoteBookInicialControl control);
             Select(control.Pages.First(p => p.Name == "Antropometria"));
             DataRow row = AppBook.Get(AppBook.GetNameTableAntropometrica(kinder)).Rows.Find("3A");
             row["peso"] = 20m;
@@ -348,7 +348,7 @@ namespace JALVIVIK.Tests
         [Fact]
         public void ASupplyAddedInTheListEditorBecomesAColumnOfTheChecklist()
         {
-            NoteBookInicialSyviToresenter book = OpenInitialBook(out NoteBookInicialControl control);
+            NoteBookInicialPresenter book = OpenInitialBook(out NoteBookInicialControl control);
             Select(control.Pages.First(p => p.Name == "AreaFocal"));
             DataTable lista = AppBook.Get(AppBook.GetNameTableListaUtiles(kinder));
 
@@ -379,7 +379,7 @@ namespace JALVIVIK.Tests
         {
             // A range of the period as a previous edit left it, its indicators still empty.
             RepositoryFactory.GetRangoRepository().Insert(new List<Rango> { new Rango { Curso = kinder.id, Periodo = 1 } });
-            NoteBookInicialSyviToresenter book = OpenInitialBook(out NoteBookInicialControl control);
+            NoteBookInicialPresenter book = OpenInitialBook(out NoteBookInicialControl control);
             var grid = (NotesInicialControl)control.SelectedPage.Controls[0];
 
             book.EditRangoValoracion(WhenShown(new RangoView(), v =>
@@ -469,7 +469,7 @@ namespace JALVIVIK.Tests
             {
                 // As MainPresenter._View_ImportBoletin on the open centralizer page.
                 var control = new CentralizerBookControl(services) { Curso = primeroA, Dock = DockStyle.Fill, Page = new Powersoft.Controls.Navigator.PowersoftPage() };
-                var centralizer = new CentralizerBookSyviToresenter(control);
+                var centralizer = new CentralizerBookPresenter(control);
                 form.Controls.Add(control);
                 form.Show();
                 new ImportBoletinPresenter(WhenShown(new ImportBoletinView(), v =>

@@ -124,15 +124,15 @@ namespace JALVIVIK.Tests
         /// The attendance page of a course-subject as MainView.3's AssistanceNode_MouseClick opens
         /// it: the book control, its presenter and the selected page's grid.
         /// </summary>
-        private AssistanceBookSyviToresenter OpenBook(CursoMateria cm, out AssistanceBookControl control)
+        private AssistanceBookPresenter OpenBook(CursoMateria cm, out AssistanceBookControl control)
         {
             control = new AssistanceBookControl(services) { CursoMateria = cm };
-            return new AssistanceBookSyviToresenter(control);
+            return new AssistanceBookPresenter(control);
         }
 
         private static AssistanceControl Grid(AssistanceBookControl book) => (AssistanceControl)book.SelectedPage.Controls[0];
 
-        private static AssistanceSyviToresenter Page(AssistanceBookControl book) => (AssistanceSyviToresenter)book.SelectedPage.Tag;
+        private static AssistancePresenter Page(AssistanceBookControl book) => (AssistancePresenter)book.SelectedPage.Tag;
 
         private static GridRow Row(AssistanceControl grid, string id) => grid.Rows.Cast<GridRow>().First(r => (string)r["IdEstudiante"].Value == id);
 
@@ -174,7 +174,7 @@ namespace JALVIVIK.Tests
         public void PrimaryAttendanceBookShowsMonthPagesAndCountsTheCodes()
         {
             CursoMateria cm = Subject(primaria);
-            AssistanceBookSyviToresenter book = OpenBook(cm, out AssistanceBookControl control);
+            AssistanceBookPresenter book = OpenBook(cm, out AssistanceBookControl control);
 
             Assert.Equal(new[] { "Febrero", "Marzo", "Abril", "Mayo", "Junio", "Julio", "Agosto", "Septiembre", "Octubre", "Noviembre", "Diciembre" },
                 control.Pages.Select(p => p.Text));
@@ -210,7 +210,7 @@ namespace JALVIVIK.Tests
         [Fact]
         public void AClassDateAddedThroughTheMonthDialogCanBeUndoneAndRedone()
         {
-            AssistanceBookSyviToresenter book = OpenBook(Subject(primaria), out AssistanceBookControl control);
+            AssistanceBookPresenter book = OpenBook(Subject(primaria), out AssistanceBookControl control);
             DataTable table = AppBook.Get(AppBook.GetNameTableAsistencia(primaria, book.GetSelectedPeriodo()));
             string[] before = DateColumns(table);
             // A Saturday of the month, which the page did not fill in.
@@ -233,7 +233,7 @@ namespace JALVIVIK.Tests
         [Fact]
         public void AClassDateMovedPastTheNextDatesKeepsTheDateOrder()
         {
-            AssistanceBookSyviToresenter book = OpenBook(Subject(primaria), out AssistanceBookControl control);
+            AssistanceBookPresenter book = OpenBook(Subject(primaria), out AssistanceBookControl control);
             DataTable table = AppBook.Get(AppBook.GetNameTableAsistencia(primaria, book.GetSelectedPeriodo()));
             string first = DateColumns(table)[0];
             // The month's first class day moved to its last Saturday, past the days before it.
@@ -250,7 +250,7 @@ namespace JALVIVIK.Tests
         [Fact]
         public void AHolidayLeavesTheTotalsUntilItIsRemoved()
         {
-            AssistanceBookSyviToresenter book = OpenBook(Subject(primaria), out AssistanceBookControl control);
+            AssistanceBookPresenter book = OpenBook(Subject(primaria), out AssistanceBookControl control);
             DataTable table = AppBook.Get(AppBook.GetNameTableAsistencia(primaria, book.GetSelectedPeriodo()));
             string day = DateColumns(table)[0];
             int days = DateColumns(table).Length;
@@ -271,7 +271,7 @@ namespace JALVIVIK.Tests
         [Fact]
         public void SecondaryPeriodDatesComeFromTheCheckedWeekdays()
         {
-            AssistanceBookSyviToresenter book = OpenBook(Subject(secundaria), out AssistanceBookControl control);
+            AssistanceBookPresenter book = OpenBook(Subject(secundaria), out AssistanceBookControl control);
             Assert.Equal(new[] { "PRIMER TRIMESTRE", "SEGUNDO TRIMESTRE", "TERCER TRIMESTRE" }, control.Pages.Select(p => p.Text));
             int periodo = book.GetSelectedPeriodo();
             Periodo range = AppData.Periodos.First(p => p.id == periodo);
@@ -296,7 +296,7 @@ namespace JALVIVIK.Tests
         [Fact]
         public void MonthAttendanceExportsOnePdfForTheCheckedCourses()
         {
-            AssistanceBookSyviToresenter book = OpenBook(Subject(primaria), out AssistanceBookControl control);
+            AssistanceBookPresenter book = OpenBook(Subject(primaria), out AssistanceBookControl control);
             int mes = book.GetSelectedPeriodo();
             Row(Grid(control), "A1")[DateColumns(AppBook.Get(AppBook.GetNameTableAsistencia(primaria, mes)))[0]].Value = "1";
 
@@ -320,7 +320,7 @@ namespace JALVIVIK.Tests
         [Fact]
         public void PeriodAttendanceExportsAPdfPerCheckedSubject()
         {
-            AssistanceBookSyviToresenter book = OpenBook(Subject(secundaria), out AssistanceBookControl control);
+            AssistanceBookPresenter book = OpenBook(Subject(secundaria), out AssistanceBookControl control);
             book.OpenEditAssists(WhenShown(new AssistanceEditView(), v =>
             {
                 ((CheckedListBox)v.Controls.Find("cltDias", true)[0]).SetItemChecked(0, true);
@@ -345,7 +345,7 @@ namespace JALVIVIK.Tests
         [Fact]
         public void MonthAttendanceExportsAWorkbookPerCheckedCourse()
         {
-            AssistanceBookSyviToresenter book = OpenBook(Subject(primaria), out AssistanceBookControl control);
+            AssistanceBookPresenter book = OpenBook(Subject(primaria), out AssistanceBookControl control);
             int mes = book.GetSelectedPeriodo();
             Row(Grid(control), "A1")[DateColumns(AppBook.Get(AppBook.GetNameTableAsistencia(primaria, mes)))[0]].Value = "1";
             Grid(control).CalculateRows2();

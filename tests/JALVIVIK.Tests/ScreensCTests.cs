@@ -220,7 +220,7 @@ namespace JALVIVIK.Tests
             {
                 // MainView.OnTvwItemSelected: the book control and its presenter on a new page.
                 var control = new CentralizerBookControl(Services(messages, undo, redo)) { Curso = curso, Dock = DockStyle.Fill };
-                var presenter = new CentralizerBookSyviToresenter(control);
+                var presenter = new CentralizerBookPresenter(control);
                 var page = new PowersoftPage { Text = "SEC_1RO_A" };
                 control.Page = page;
                 form.Controls.Add(control);
@@ -261,10 +261,10 @@ namespace JALVIVIK.Tests
         /// <summary>
         /// The regular centralizer book as MainView opens it on a course node.
         /// </summary>
-        private static CentralizerBookSyviToresenter OpenBook(Form form, Curso curso, Messages messages)
+        private static CentralizerBookPresenter OpenBook(Form form, Curso curso, Messages messages)
         {
             var control = new CentralizerBookControl(Services(messages, new ToolStripButton(), new ToolStripButton())) { Curso = curso, Dock = DockStyle.Fill };
-            var presenter = new CentralizerBookSyviToresenter(control);
+            var presenter = new CentralizerBookPresenter(control);
             control.Page = new PowersoftPage();
             form.Controls.Add(control);
             form.Show();
@@ -279,7 +279,7 @@ namespace JALVIVIK.Tests
             var messages = new Messages();
             using (var form = new Form())
             {
-                CentralizerBookSyviToresenter presenter = OpenBook(form, curso, messages);
+                CentralizerBookPresenter presenter = OpenBook(form, curso, messages);
 
                 // Print (MainPresenter._View_PreviewCentralizer): the period summary of the course,
                 // shown in the preview window.
@@ -406,7 +406,7 @@ namespace JALVIVIK.Tests
                 // MainView.OnTvwCuadroHonorItemSelected on a level node.
                 var control = View<ICuadroHonorControl>("CuadroHonorControl");
                 control.Nivel = cursos[0].nivel;
-                var presenter = new CuadroHonorSyviToresenter(control);
+                var presenter = new CuadroHonorPresenter(control);
                 form.Controls.Add((Control)control);
                 form.Show();
 

@@ -110,10 +110,10 @@ namespace JALVIVIK.Tests
         /// <summary>
         /// The student page of a course as the main window opens it from the students tree.
         /// </summary>
-        private StudentSyviToresenter OpenStudents(Curso curso, out StudentControl control)
+        private StudentPresenter OpenStudents(Curso curso, out StudentControl control)
         {
             control = new StudentControl { Command = main.SubjectCommand, MessageService = messages, Aggregator = main.EventAggregator, Curso = curso };
-            return new StudentSyviToresenter(control);
+            return new StudentPresenter(control);
         }
 
         private static void Type(StudentControl control, int row, string column, object value)
@@ -141,7 +141,7 @@ namespace JALVIVIK.Tests
         public void StudentsTypedOnTheStudentPageAreSavedWithNumberedCodesAndReachTheCourseTables()
         {
             Curso primaria = Course("P");
-            StudentSyviToresenter presenter = OpenStudents(primaria, out StudentControl control);
+            StudentPresenter presenter = OpenStudents(primaria, out StudentControl control);
             Type(control, 0, "Paterno", "PEREZ");
             Type(control, 0, "Materno", "ROJAS");
             Type(control, 0, "Nombres", "ANA");
@@ -174,9 +174,9 @@ namespace JALVIVIK.Tests
         /// <summary>
         /// Two students of the primary course, saved from its student page.
         /// </summary>
-        private StudentSyviToresenter TwoStudents(out StudentControl control)
+        private StudentPresenter TwoStudents(out StudentControl control)
         {
-            StudentSyviToresenter presenter = OpenStudents(Course("P"), out control);
+            StudentPresenter presenter = OpenStudents(Course("P"), out control);
             Type(control, 0, "Paterno", "PEREZ");
             Type(control, 0, "Nombres", "ANA");
             Type(control, 1, "Paterno", "QUISPE");
@@ -247,7 +247,7 @@ namespace JALVIVIK.Tests
         [Fact]
         public void APastedListMappedToItsFieldsFillsTheStudentPage()
         {
-            StudentSyviToresenter presenter = OpenStudents(Course("S"), out StudentControl control);
+            StudentPresenter presenter = OpenStudents(Course("S"), out StudentControl control);
             Clipboard.SetText("MAMANI\tROSA\t2012-04-03\nCHOQUE\tPEDRO\t\n");
             WhenOpen<ImportClipboardView>(view =>
             {
@@ -275,7 +275,7 @@ namespace JALVIVIK.Tests
         [Fact]
         public void SelectedStudentsMoveToTheCourseChosenInTheTransferDialog()
         {
-            StudentSyviToresenter presenter = TwoStudents(out StudentControl control);
+            StudentPresenter presenter = TwoStudents(out StudentControl control);
             Select(control, control.Rows.Cast<GridRow>().ToList().FindIndex(r => (string)r["Nombres"].Value == "LUIS"));
             WhenOpen<StudentTransferView>(view =>
             {
@@ -295,7 +295,7 @@ namespace JALVIVIK.Tests
         [Fact]
         public void AColumnClearedInTheColumnsDialogIsHiddenAndRemembered()
         {
-            StudentSyviToresenter presenter = OpenStudents(Course("P"), out StudentControl control);
+            StudentPresenter presenter = OpenStudents(Course("P"), out StudentControl control);
             var view = new ChooseColumnsView();
             view.Shown += (s, e) =>
             {
@@ -368,7 +368,7 @@ namespace JALVIVIK.Tests
             string students = AppBook.GetNameTableEstudiante(primaria);
 
             AppBook.RemoveDataTableByCourse(students);
-            Assert.True(new StudentSyviToresenter(null).DeleteCurso(primaria));
+            Assert.True(new StudentPresenter(null).DeleteCurso(primaria));
 
             Assert.DoesNotContain(RepositoryFactory.GetCursoRepository().GetAll(), c => c.id == primaria.id);
             Assert.False(AppBook.Contains(students));
@@ -378,7 +378,7 @@ namespace JALVIVIK.Tests
         [Fact]
         public void TheStudentListPrintsAsAPdfWithTheStudents()
         {
-            StudentSyviToresenter presenter = TwoStudents(out StudentControl control);
+            StudentPresenter presenter = TwoStudents(out StudentControl control);
 
             string pdf = presenter.GeneratePdf();
 
@@ -390,7 +390,7 @@ namespace JALVIVIK.Tests
         [Fact]
         public void TheFiliationAndExpoferiaWorkbooksHoldTheStudents()
         {
-            StudentSyviToresenter presenter = TwoStudents(out StudentControl control);
+            StudentPresenter presenter = TwoStudents(out StudentControl control);
             string expoferia = Path.Combine(Path.GetTempPath(), "PlantillaExpoferia_" + DateTime.Now.ToString("dd-MM-yyyy") + ".xlsx");
             File.Delete(expoferia);
 
@@ -437,7 +437,7 @@ namespace JALVIVIK.Tests
         [Fact]
         public void TheStudentsOfASigedReportChosenInThePdfImportFillTheStudentPage()
         {
-            StudentSyviToresenter presenter = OpenStudents(Course("P"), out StudentControl control);
+            StudentPresenter presenter = OpenStudents(Course("P"), out StudentControl control);
             string report = SigedReport(null, "A", "B");
             var service = new JALVIVIK.Controls.Unre.Siged.FiliationProcessService(
                 new JALVIVIK.Packages.Camelot.TableExtraction.PdfTableExtractionService().ExtractTables(report));
@@ -474,7 +474,7 @@ namespace JALVIVIK.Tests
             var sections = (TreeView)Field(view, "tvwFiliaciones");
             sections.SelectedNode = sections.Nodes[0].Nodes[0].Nodes[0].Nodes[0];
             ScreensBTests.ClosingMessageBoxes(() => Click(view, "btnDone_Click"));
-            ((StudentSyviToresenter)main.ActivePageEstudiante.Tag).SaveData();
+            ((StudentPresenter)main.ActivePageEstudiante.Tag).SaveData();
 
             Assert.False(view.Visible);
             var names = Students(Course("S")).Rows.Cast<DataRow>().Select(r => string.Join("|", r["Paterno"], r["Materno"], r["Nombres"]));

@@ -18,7 +18,7 @@ namespace JALVIVIK.Presentation.Presenters
         /// This must be set through Presenter before files are added; otherwise LoadNotes throws
         /// and the import stops with an error.
         /// </summary>
-        private CentralizerBookSyviToresenter presenter;
+        private CentralizerBookPresenter presenter;
 
         public ImportBoletinPresenter(IImportBoletinView view)
         {
@@ -26,7 +26,7 @@ namespace JALVIVIK.Presentation.Presenters
             this.view.AddFiles += new Action(AddFilesFromFolder);
         }
 
-        public CentralizerBookSyviToresenter Presenter { get => presenter; set => presenter = value; }
+        public CentralizerBookPresenter Presenter { get => presenter; set => presenter = value; }
 
         public void Edit()
         {

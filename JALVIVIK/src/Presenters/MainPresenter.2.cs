@@ -167,24 +167,24 @@ namespace JALVIVIK.Presentation.Presenters
 
         private void OnEditAssistsEvent(IAssistanceEditView obj)
         {
-            ((_view.ActivePageAsistencia.Tag as AssistanceBookSyviToresenter)).OpenEditAssists(obj);
+            ((_view.ActivePageAsistencia.Tag as AssistanceBookPresenter)).OpenEditAssists(obj);
         }
 
         /// <summary>
         /// Opens the rating-range editor only when a CursoMateria is selected, the registro page
-        /// holds a NoteBookInicialSyviToresenter, and the level abbreviation is "IE1". In any
+        /// holds a NoteBookInicialPresenter, and the level abbreviation is "IE1". In any
         /// other case the event is ignored.
         /// </summary>
         private void OnRangoValoracionEvent(IRangoView view)
         {
-            if (_view.SelectedNode is CursoMateria && (_view.ActivePageRegistro.Tag as NoteBookInicialSyviToresenter != null) && (_view.SelectedNode as CursoMateria).curso.nivel.abreviatura.Equals("IE1"))
+            if (_view.SelectedNode is CursoMateria && (_view.ActivePageRegistro.Tag as NoteBookInicialPresenter != null) && (_view.SelectedNode as CursoMateria).curso.nivel.abreviatura.Equals("IE1"))
             {
-                (_view.ActivePageRegistro.Tag as NoteBookInicialSyviToresenter).EditRangoValoracion(view);
+                (_view.ActivePageRegistro.Tag as NoteBookInicialPresenter).EditRangoValoracion(view);
             }
         }
 
         /// <summary>
-        /// The honour-roll methods need the reportes page Tag to be a CuadroHonorSyviToresenter.
+        /// The honour-roll methods need the reportes page Tag to be a CuadroHonorPresenter.
         /// A null page returns early, but the Tag itself is not checked.
         /// </summary>
         public void CuadroHonorChangeCantidadReporte(int cantidad)
@@ -192,7 +192,7 @@ namespace JALVIVIK.Presentation.Presenters
             if (_view.ActivePageReportes == null)
                 return;
 
-            (_view.ActivePageReportes.Tag as CuadroHonorSyviToresenter).Change_Cantidad(cantidad);
+            (_view.ActivePageReportes.Tag as CuadroHonorPresenter).Change_Cantidad(cantidad);
         }
 
         public void CuadroHonorPreviewReporteParalelo(IPreviewView view)
@@ -200,7 +200,7 @@ namespace JALVIVIK.Presentation.Presenters
             if (_view.ActivePageReportes == null)
                 return;
 
-            string path = (_view.ActivePageReportes.Tag as CuadroHonorSyviToresenter).PreviewPdfParalelo();
+            string path = (_view.ActivePageReportes.Tag as CuadroHonorPresenter).PreviewPdfParalelo();
 
             // An empty path from the report presenter means nothing was made, so no preview window
             // opens.
@@ -216,7 +216,7 @@ namespace JALVIVIK.Presentation.Presenters
             if (_view.ActivePageReportes == null)
                 return;
 
-            string path = (_view.ActivePageReportes.Tag as CuadroHonorSyviToresenter).PreviewPdfGrado();
+            string path = (_view.ActivePageReportes.Tag as CuadroHonorPresenter).PreviewPdfGrado();
             if (!string.IsNullOrEmpty(path))
             {
                 PreviewPresenter presenter = new PreviewPresenter(view);
@@ -229,7 +229,7 @@ namespace JALVIVIK.Presentation.Presenters
             if (_view.ActivePageReportes == null)
                 return;
 
-            string path = (_view.ActivePageReportes.Tag as CuadroHonorSyviToresenter).PreviewPdfGeneral();
+            string path = (_view.ActivePageReportes.Tag as CuadroHonorPresenter).PreviewPdfGeneral();
             if (!string.IsNullOrEmpty(path))
             {
                 PreviewPresenter presenter = new PreviewPresenter(view);
@@ -239,7 +239,7 @@ namespace JALVIVIK.Presentation.Presenters
 
         public void AcademicoSigedList(string user, string password, Browser browser)
         {
-            (_view.ActivePageEstudiante.Tag as StudentSyviToresenter).AcademicoSigedDownloadLista(user, password, browser);
+            (_view.ActivePageEstudiante.Tag as StudentPresenter).AcademicoSigedDownloadLista(user, password, browser);
         }
 
         /// <summary>
@@ -248,9 +248,9 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public void AcademicoSigedFillNotes(string user, string password, Browser browser)
         {
-            if (_view.ActivePageCentralizador.Tag is CentralizerBookSyviToresenter)
+            if (_view.ActivePageCentralizador.Tag is CentralizerBookPresenter)
             {
-                (_view.ActivePageCentralizador.Tag as CentralizerBookSyviToresenter).AcademicoSiged(user, password, browser);
+                (_view.ActivePageCentralizador.Tag as CentralizerBookPresenter).AcademicoSiged(user, password, browser);
             }
             else
             {
@@ -260,9 +260,9 @@ namespace JALVIVIK.Presentation.Presenters
 
         private void OnLibretasAcademico(string user, string password, Browser browser)
         {
-            if (_view.ActivePageCentralizador.Tag is CentralizerBookSyviToresenter)
+            if (_view.ActivePageCentralizador.Tag is CentralizerBookPresenter)
             {
-                (_view.ActivePageCentralizador.Tag as CentralizerBookSyviToresenter).SigedLibretas(user, password, browser);
+                (_view.ActivePageCentralizador.Tag as CentralizerBookPresenter).SigedLibretas(user, password, browser);
             }
             else
             {
@@ -273,9 +273,9 @@ namespace JALVIVIK.Presentation.Presenters
         private void OnPreviewCentralizerEvent(IPreviewView view)
         {
             string path;
-            if (_view.ActivePageCentralizador.Tag is CentralizerBookSyviToresenter)
+            if (_view.ActivePageCentralizador.Tag is CentralizerBookPresenter)
             {
-                path = (_view.ActivePageCentralizador.Tag as CentralizerBookSyviToresenter).PreviewPdf();
+                path = (_view.ActivePageCentralizador.Tag as CentralizerBookPresenter).PreviewPdf();
             }
             else
             {
@@ -298,9 +298,9 @@ namespace JALVIVIK.Presentation.Presenters
         private void OnPreviewCentralizerPrebookEvent(IPreviewView view)
         {
             string path;
-            if (_view.ActivePageCentralizador.Tag is CentralizerBookSyviToresenter)
+            if (_view.ActivePageCentralizador.Tag is CentralizerBookPresenter)
             {
-                path = (_view.ActivePageCentralizador.Tag as CentralizerBookSyviToresenter).PreviewPreBookPdf();
+                path = (_view.ActivePageCentralizador.Tag as CentralizerBookPresenter).PreviewPreBookPdf();
             }
             else
             {
@@ -324,7 +324,7 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         private void OnImportBoletinEvent(IImportBoletinView view)
         {
-            CentralizerBookSyviToresenter presenter = (_view.ActivePageCentralizador.Tag as CentralizerBookSyviToresenter);
+            CentralizerBookPresenter presenter = (_view.ActivePageCentralizador.Tag as CentralizerBookPresenter);
             if (presenter != null)
             {
                 ImportBoletinPresenter importar = new ImportBoletinPresenter(view) { Presenter = presenter };
@@ -345,7 +345,7 @@ namespace JALVIVIK.Presentation.Presenters
         {
             if (_view.SelectedNode is Curso)
             {
-                (_view.ActivePageEstudiante.Tag as StudentSyviToresenter).ExportarFiliciacionExcel();
+                (_view.ActivePageEstudiante.Tag as StudentPresenter).ExportarFiliciacionExcel();
             }
         }
 
@@ -356,13 +356,13 @@ namespace JALVIVIK.Presentation.Presenters
         {
             if (_view.SelectedNode is Curso)
             {
-                (_view.ActivePageEstudiante.Tag as StudentSyviToresenter).ExportarPlantillaExpoFeria();
+                (_view.ActivePageEstudiante.Tag as StudentPresenter).ExportarPlantillaExpoFeria();
             }
         }
 
         private void OnPreviewAsistenciaEvent(IPreviewView view)
         {
-            string path = (_view.ActivePageAsistencia.Tag as AssistanceBookSyviToresenter).PreviewPdf();
+            string path = (_view.ActivePageAsistencia.Tag as AssistanceBookPresenter).PreviewPdf();
             if (!string.IsNullOrEmpty(path))
             {
                 PreviewPresenter presenter = new PreviewPresenter(view);
@@ -372,7 +372,7 @@ namespace JALVIVIK.Presentation.Presenters
 
         private void OnPreviewStudentEvent(IPreviewView view)
         {
-            string path = (_view.ActivePageEstudiante.Tag as StudentSyviToresenter).PreviewPdf2();
+            string path = (_view.ActivePageEstudiante.Tag as StudentPresenter).PreviewPdf2();
             if (!string.IsNullOrEmpty(path))
             {
                 PreviewPresenter presenter = new PreviewPresenter(view);

@@ -168,24 +168,24 @@ namespace JALVIVIK.Presentation.Presenters
         }
 
         /// <summary>
-        /// The Tag of the active attendance page must hold an AssistanceBookSyviToresenter, which
+        /// The Tag of the active attendance page must hold an AssistanceBookPresenter, which
         /// receives the edit dialog.
         /// </summary>
         private void _View_EditAssists(IAssistanceEditView view)
         {
-            (_View.ActivePageAsistencia.Tag as AssistanceBookSyviToresenter).OpenEditAssists(view);
+            (_View.ActivePageAsistencia.Tag as AssistanceBookPresenter).OpenEditAssists(view);
         }
 
         private void EditRangoValoracion(IRangoView view)
         {
             // Acts only when the selected tree node is a course-subject and the active grade-book
-            // page holds a NoteBookInicialSyviToresenter; otherwise the request is dropped
+            // page holds a NoteBookInicialPresenter; otherwise the request is dropped
             // without a message.
-            if (_View.SelectedNode is CursoMateria && _View.ActivePageRegistro.Tag is NoteBookInicialSyviToresenter)
+            if (_View.SelectedNode is CursoMateria && _View.ActivePageRegistro.Tag is NoteBookInicialPresenter)
             {
                 // Only an initial-level course opens the range editor.
                 if ((_View.SelectedNode as CursoMateria).curso.nivel.abreviatura.Equals(NivelEnum.INI.ToString()))
-                    (_View.ActivePageRegistro.Tag as NoteBookInicialSyviToresenter).EditRangoValoracion(view);
+                    (_View.ActivePageRegistro.Tag as NoteBookInicialPresenter).EditRangoValoracion(view);
             }
         }
 
@@ -194,7 +194,7 @@ namespace JALVIVIK.Presentation.Presenters
             // With no active reports page there is nothing to change, so the call is ignored.
             if(_View.ActivePageReportes == null)
                 return;
-            (_View.ActivePageReportes.Tag as CuadroHonorSyviToresenter).Change_Cantidad(cantidad);
+            (_View.ActivePageReportes.Tag as CuadroHonorPresenter).Change_Cantidad(cantidad);
         }
 
         public void CuadroHonorPreviewReporteParalelo(IPreviewView view)
@@ -203,7 +203,7 @@ namespace JALVIVIK.Presentation.Presenters
                 return;
             // The honor-roll presenter writes the PDF and returns its path. A null or empty path
             // means nothing was produced, so no preview opens.
-            string path = (_View.ActivePageReportes.Tag as CuadroHonorSyviToresenter).PreviewPdfParalelo();
+            string path = (_View.ActivePageReportes.Tag as CuadroHonorPresenter).PreviewPdfParalelo();
             if (!string.IsNullOrEmpty(path))
             {
                 PreviewPresenter preview = new PreviewPresenter(view);
@@ -217,7 +217,7 @@ namespace JALVIVIK.Presentation.Presenters
                 return;
             // Same flow as CuadroHonorPreviewReporteParalelo, with the report built by
             // PreviewPdfGrado.
-            string path = (_View.ActivePageReportes.Tag as CuadroHonorSyviToresenter).PreviewPdfGrado();
+            string path = (_View.ActivePageReportes.Tag as CuadroHonorPresenter).PreviewPdfGrado();
             if (!string.IsNullOrEmpty(path))
             {
                 PreviewPresenter preview = new PreviewPresenter(view);
@@ -229,7 +229,7 @@ namespace JALVIVIK.Presentation.Presenters
         {
             if (_View.ActivePageReportes == null)
                 return;
-            string path = (_View.ActivePageReportes.Tag as CuadroHonorSyviToresenter).PreviewPdfGeneral();
+            string path = (_View.ActivePageReportes.Tag as CuadroHonorPresenter).PreviewPdfGeneral();
             if (!string.IsNullOrEmpty(path))
             {
                 PreviewPresenter preview = new PreviewPresenter(view);
@@ -243,16 +243,16 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public void AcademicoSigedList(string user, string password, Browser browser)
         {
-            (_View.ActivePageEstudiante.Tag as StudentSyviToresenter)
+            (_View.ActivePageEstudiante.Tag as StudentPresenter)
                 .AcademicoSigedDownloadLista(user, password, browser);
         }
 
         public void AcademicoSigedFillNotes(string user, string password, Browser browser)
         {
             // A centralizer page holds one of two presenter types. Any Tag that is not a
-            // CentralizerBookSyviToresenter is treated as a CentralizerBookInicialPresenter.
-            if (_View.ActivePageCentralizador.Tag is CentralizerBookSyviToresenter)
-                (_View.ActivePageCentralizador.Tag as CentralizerBookSyviToresenter).AcademicoSiged(user, password, browser);
+            // CentralizerBookPresenter is treated as a CentralizerBookInicialPresenter.
+            if (_View.ActivePageCentralizador.Tag is CentralizerBookPresenter)
+                (_View.ActivePageCentralizador.Tag as CentralizerBookPresenter).AcademicoSiged(user, password, browser);
             else
                 (_View.ActivePageCentralizador.Tag as CentralizerBookInicialPresenter).AcademicoSiged(user, password, browser);
         }
@@ -260,8 +260,8 @@ namespace JALVIVIK.Presentation.Presenters
         private void _View_RPANotebooks(string user, string password, Browser browser)
         {
             // Uses the same two-way dispatch as AcademicoSigedFillNotes.
-            if (_View.ActivePageCentralizador.Tag is CentralizerBookSyviToresenter)
-                (_View.ActivePageCentralizador.Tag as CentralizerBookSyviToresenter).SigedLibretas(user, password, browser);
+            if (_View.ActivePageCentralizador.Tag is CentralizerBookPresenter)
+                (_View.ActivePageCentralizador.Tag as CentralizerBookPresenter).SigedLibretas(user, password, browser);
             else
                 (_View.ActivePageCentralizador.Tag as CentralizerBookInicialPresenter).SigedLibretas(user, password, browser);
         }
@@ -269,8 +269,8 @@ namespace JALVIVIK.Presentation.Presenters
         private void _View_PreviewCentralizer(IPreviewView view)
         {
             string path;
-            if (_View.ActivePageCentralizador.Tag is CentralizerBookSyviToresenter)
-                path = (_View.ActivePageCentralizador.Tag as CentralizerBookSyviToresenter).PreviewPdf();
+            if (_View.ActivePageCentralizador.Tag is CentralizerBookPresenter)
+                path = (_View.ActivePageCentralizador.Tag as CentralizerBookPresenter).PreviewPdf();
             else
                 path = (_View.ActivePageCentralizador.Tag as CentralizerBookInicialPresenter).PreviewPdf();
             if (!string.IsNullOrEmpty(path))
@@ -291,8 +291,8 @@ namespace JALVIVIK.Presentation.Presenters
         private void _View_PrebookCentralizer(IPreviewView view)
         {
             string path;
-            if (_View.ActivePageCentralizador.Tag is CentralizerBookSyviToresenter)
-                path = (_View.ActivePageCentralizador.Tag as CentralizerBookSyviToresenter).PreviewPreBookPdf();
+            if (_View.ActivePageCentralizador.Tag is CentralizerBookPresenter)
+                path = (_View.ActivePageCentralizador.Tag as CentralizerBookPresenter).PreviewPreBookPdf();
             else
                 path = (_View.ActivePageCentralizador.Tag as CentralizerBookInicialPresenter).PreviewPreBookPdf();
             if (!string.IsNullOrEmpty(path))
@@ -313,7 +313,7 @@ namespace JALVIVIK.Presentation.Presenters
         {
             // Only the regular centralizer supports importing report cards. On a page that holds a
             // CentralizerBookInicialPresenter the as-cast gives null and nothing happens.
-            CentralizerBookSyviToresenter centralizer = _View.ActivePageCentralizador.Tag as CentralizerBookSyviToresenter;
+            CentralizerBookPresenter centralizer = _View.ActivePageCentralizador.Tag as CentralizerBookPresenter;
             if (centralizer != null)
             {
                 // The import presenter receives the active centralizer through its Presenter
@@ -328,19 +328,19 @@ namespace JALVIVIK.Presentation.Presenters
             // The export runs only when a course node is selected; any other node type does
             // nothing.
             if (_View.SelectedNode is Curso)
-                (_View.ActivePageEstudiante.Tag as StudentSyviToresenter).ExportarFiliciacionExcel();
+                (_View.ActivePageEstudiante.Tag as StudentPresenter).ExportarFiliciacionExcel();
         }
 
         public void ExportarExpoFeriaExcel()
         {
             if (_View.SelectedNode is Curso)
-                (_View.ActivePageEstudiante.Tag as StudentSyviToresenter).ExportarPlantillaExpoFeria();
+                (_View.ActivePageEstudiante.Tag as StudentPresenter).ExportarPlantillaExpoFeria();
         }
 
         private void _View_PreviewAsistencia(IPreviewView view)
         {
             // An empty path from the attendance presenter skips the preview.
-            string path = (_View.ActivePageAsistencia.Tag as AssistanceBookSyviToresenter).PreviewPdf();
+            string path = (_View.ActivePageAsistencia.Tag as AssistanceBookPresenter).PreviewPdf();
             if (!string.IsNullOrEmpty(path))
             {
                 PreviewPresenter preview = new PreviewPresenter(view);
@@ -350,7 +350,7 @@ namespace JALVIVIK.Presentation.Presenters
 
         private void _View_PreviewStudent(IPreviewView view)
         {
-            string path = (_View.ActivePageEstudiante.Tag as StudentSyviToresenter).GeneratePdf();
+            string path = (_View.ActivePageEstudiante.Tag as StudentPresenter).GeneratePdf();
             if (!string.IsNullOrEmpty(path))
             {
                 PreviewPresenter preview = new PreviewPresenter(view);

@@ -69,12 +69,12 @@ namespace JALVIVIK.Presentation.Presenters
 		/// NoteTable Id.
 		/// </summary>
 		private string tableName;
-		private NoteBookSyviToresenter noteBookPresenter;
+		private NoteBookPresenter noteBookPresenter;
 		/// <summary>
 		/// Must be assigned before any path reaches CellChangeValue, which calls into it without a
 		/// null check.
 		/// </summary>
-		public NoteBookSyviToresenter bookPresenter
+		public NoteBookPresenter bookPresenter
 		{
 			get
 			{

@@ -16,7 +16,7 @@ namespace JALVIVIK.Presentation.Views
 {
     internal partial class AntropometricaControl : UserControl, IAntropometricaControl
     {
-        private AntropometricaSyviToresenter _controller;
+        private AntropometricaPresenter _controller;
         readonly ActionManager _unre = new ActionManager();
         object _currentValue;
 
@@ -59,7 +59,7 @@ namespace JALVIVIK.Presentation.Views
 
         #region Methods
 
-        public void SetController(AntropometricaSyviToresenter c) => _controller = c;
+        public void SetController(AntropometricaPresenter c) => _controller = c;
 
         #endregion
 

@@ -17,7 +17,7 @@ namespace JALVIVIK.Presentation.Views
 {
     class AssistanceBookControl : UserControl, IAssistanceBookControl, IServiceProvider
     {
-        AssistanceBookSyviToresenter _presenter;
+        AssistanceBookPresenter _presenter;
         readonly System.ComponentModel.Design.ServiceContainer _services;
 
         #region IServiceProvider Members
@@ -114,7 +114,7 @@ namespace JALVIVIK.Presentation.Views
             }
         }
 
-        public void SetController(AssistanceBookSyviToresenter c)
+        public void SetController(AssistanceBookPresenter c)
         {
             _presenter = c;
             _presenter.Name =nameof(AssistanceBookControl);
@@ -138,16 +138,16 @@ namespace JALVIVIK.Presentation.Views
                     Periodo=(int)p.Tag
                 };
                 this.EventAggregator.SubsribeEvent(this.assistanceControl);
-                var assistanceSyviToresenter=new AssistanceSyviToresenter(this.assistanceControl) { 
+                var assistancePresenter=new AssistancePresenter(this.assistanceControl) { 
                     bookPresenter=this._presenter
                };
           
-                p.Tag = assistanceSyviToresenter;
+                p.Tag = assistancePresenter;
                 p.Controls.Add(this.assistanceControl);
             }
             else
             {
-                ((AssistanceSyviToresenter)p.Tag).UpdateButtons();
+                ((AssistancePresenter)p.Tag).UpdateButtons();
             }
         }
 

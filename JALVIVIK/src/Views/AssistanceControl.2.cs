@@ -22,7 +22,7 @@ namespace JALVIVIK.Presentation.Views
 {
     internal partial class AssistanceControl : UserControl, IAssistanceControl
     {
-        private AssistanceSyviToresenter _controller;
+        private AssistancePresenter _controller;
         private ActionManager _undoManager = new ActionManager();
 
         object _oldValue;
@@ -83,7 +83,7 @@ namespace JALVIVIK.Presentation.Views
             }
         }
 
-        public void SetController(AssistanceSyviToresenter c) {
+        public void SetController(AssistancePresenter c) {
             _controller = c; }
 
         /// <summary>

@@ -50,7 +50,7 @@ namespace JALVIVIK.Presentation.Views
             "DiasTrabajados",
             "Porcentaje"
         };
-        private AssistanceSyviToresenter controller;
+        private AssistancePresenter controller;
         /// <summary>
         /// True only while Undo or Redo is running; RecalculateSum checks it and skips recording,
         /// so changes replayed from the history are not pushed back onto it.
@@ -174,7 +174,7 @@ namespace JALVIVIK.Presentation.Views
         /// Must be called before data is bound or any cell is edited, because the binding, edit,
         /// paste and menu handlers all call into the presenter.
         /// </summary>
-        public void SetController(AssistanceSyviToresenter c)
+        public void SetController(AssistancePresenter c)
         {
             this.controller = c;
         }

@@ -18,7 +18,7 @@ namespace JALVIVIK.Presentation.Views
 {
 	internal class BoletinControl : UserControl, IBoletinControl, ISubscriber<RefreshMateria>
 	{
-		private BoletinSyviToresenter controller;
+		private BoletinPresenter controller;
 		private CursoMateria cursoMateria;
 		private IMessageService messageService;
 		private DataTable dataTable;
@@ -58,7 +58,7 @@ namespace JALVIVIK.Presentation.Views
 			}
 		}
 		
-		public void SetController( BoletinSyviToresenter c )
+		public void SetController( BoletinPresenter c )
 		{
 			controller = c;
 		}

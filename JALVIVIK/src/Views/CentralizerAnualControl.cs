@@ -14,7 +14,7 @@ namespace JALVIVIK.Presentation.Views
 
     internal partial class CentralizerAnualControl : UserControl, ICentralizerAnualControl
     {
-        private CentralizerAnualSyviToresenter presenter;
+        private CentralizerAnualPresenter presenter;
         public CentralizerAnualControl()
         {
             InitializeComponent();
@@ -75,7 +75,7 @@ namespace JALVIVIK.Presentation.Views
         }
 
 
-        public void SetController(CentralizerAnualSyviToresenter controller)
+        public void SetController(CentralizerAnualPresenter controller)
         {
             this.presenter = controller;
         }

@@ -26,7 +26,7 @@ namespace JALVIVIK.Presentation.Views
             InitializeComponent();
         }
 
-        private CentralizerBookSyviToresenter presenter;
+        private CentralizerBookPresenter presenter;
 
 
         private readonly ServiceContainer services;
@@ -95,7 +95,7 @@ namespace JALVIVIK.Presentation.Views
             }
         }
 
-        public void SetController(CentralizerBookSyviToresenter presenter)
+        public void SetController(CentralizerBookPresenter presenter)
         {
             this.presenter = presenter;
         }
@@ -119,7 +119,7 @@ namespace JALVIVIK.Presentation.Views
                         MessageService = messageService,
                         Curso = Curso
                     };
-                    var presenterAnual = new CentralizerAnualSyviToresenter(centralizerAnualControl);
+                    var presenterAnual = new CentralizerAnualPresenter(centralizerAnualControl);
                     presenterAnual.LoadDatos2();
                     // Tag is replaced with the presenter after the page content is created, so
                     // later visits read a presenter instead of a Periodo.
@@ -141,7 +141,7 @@ namespace JALVIVIK.Presentation.Views
                     // subscribed.
                     eAggregator.SubsribeEvent(centralizerControl);
 
-                    var presenter = new CentralizerSyviToresenter(centralizerControl) { bookPresenter = this.presenter };
+                    var presenter = new CentralizerPresenter(centralizerControl) { bookPresenter = this.presenter };
                     page.Tag = presenter;
 
                     page.Controls.Add(centralizerControl);
@@ -152,9 +152,9 @@ namespace JALVIVIK.Presentation.Views
             {
                 // Only period pages keep their own buttons; the yearly page turns undo and redo
                 // off again.
-                if (page.Tag is CentralizerSyviToresenter)
+                if (page.Tag is CentralizerPresenter)
                 {
-                    ((CentralizerSyviToresenter)page.Tag).UpdateButtons();
+                    ((CentralizerPresenter)page.Tag).UpdateButtons();
                 }
                 else
                 {

@@ -32,7 +32,7 @@ namespace JALVIVIK.Presentation.Views
         /// <summary>
         /// To follow the MVP Pattern  (http://msdn.microsoft.com/en-us/magazine/cc188690.aspx)
         /// </summary>
-        private CentralizerSyviToresenter controller;
+        private CentralizerPresenter controller;
 
         /// <summary>
         /// Actual value on the cell edit.
@@ -201,7 +201,7 @@ namespace JALVIVIK.Presentation.Views
         /// <param name="controller">
         /// CentralizerControl Presenter
         /// </param>
-        public void SetController(CentralizerSyviToresenter controller)
+        public void SetController(CentralizerPresenter controller)
         {
             this.controller = controller;
         }

@@ -14,7 +14,7 @@ namespace JALVIVIK.Presentation.Views
 {
     internal class CuadroHonorControl : UserControl, ICuadroHonorControl
     {
-        private CuadroHonorSyviToresenter _controller;
+        private CuadroHonorPresenter _controller;
         private Nivel nivel;
         private IContainer components;
         private DevComponents.DotNetBar.SuperGrid.SuperGridControl superGridControl1;
@@ -135,7 +135,7 @@ namespace JALVIVIK.Presentation.Views
         /// <summary>
         /// Keeps the presenter reference for the view contract.
         /// </summary>
-        public void SetController(CuadroHonorSyviToresenter c)
+        public void SetController(CuadroHonorPresenter c)
         {
             _controller = c;
         }

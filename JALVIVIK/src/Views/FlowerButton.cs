@@ -6,8 +6,8 @@ namespace JALVIVIK.Presentation.Views
 {
 	public class FlowerButton : GridButtonXEditControl
 	{
-		private CentralizerSyviToresenter presenter;
-		public FlowerButton(CentralizerSyviToresenter presenter)
+		private CentralizerPresenter presenter;
+		public FlowerButton(CentralizerPresenter presenter)
 		{
 			this.presenter = presenter;
 			this.Click += new System.EventHandler(FlowerButton_Click);

@@ -28,7 +28,7 @@ namespace JALVIVIK.Presentation.Views
     /// </summary>
     internal class ListaUtilesControl : UserControl, IListaUtilesControl
     {
-        ListaUtilesSyviToresenter _Controller;
+        ListaUtilesPresenter _Controller;
         ActionManager _Action = new ActionManager();
 
         private System.Object oldValue;
@@ -196,7 +196,7 @@ namespace JALVIVIK.Presentation.Views
 
         #endregion
           
-        public void SetController(ListaUtilesSyviToresenter c){
+        public void SetController(ListaUtilesPresenter c){
             _Controller = c;
         }
 

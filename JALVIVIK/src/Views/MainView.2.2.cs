@@ -246,14 +246,14 @@ namespace JALVIVIK.Presentation.Views
                         navigatorDetail.SelectedPage = navigatorDetail.Pages["pageDetailTutor"];
                         btnAddStudent.Enabled = false;
                         // The active page's Tag is expected to hold one of two notebook
-                        // presenters; anything that is not a NoteBookSyviToresenter is cast to
+                        // presenters; anything that is not a NoteBookPresenter is cast to
                         // the initial-notebook presenter.
                         if (ActivePageRegistro != null)
                         {
-                            if (ActivePageRegistro.Tag is NoteBookSyviToresenter)
-                                ((NoteBookSyviToresenter)ActivePageRegistro.Tag).UpdateButtons();
+                            if (ActivePageRegistro.Tag is NoteBookPresenter)
+                                ((NoteBookPresenter)ActivePageRegistro.Tag).UpdateButtons();
                             else
-                                ((NoteBookInicialSyviToresenter)ActivePageRegistro.Tag).UpdateButtons();
+                                ((NoteBookInicialPresenter)ActivePageRegistro.Tag).UpdateButtons();
                             // Returning here skips the reset below, so the presenter's button
                             // state is the one that remains.
                             return;
@@ -273,7 +273,7 @@ namespace JALVIVIK.Presentation.Views
                         btnAddStudent.Enabled = false;
                         if (ActivePageAsistencia != null)
                         {
-                            ((AssistanceBookSyviToresenter)ActivePageAsistencia.Tag).UpdateButtons();
+                            ((AssistanceBookPresenter)ActivePageAsistencia.Tag).UpdateButtons();
                             return;
                         }
                         btnDeleteStudent.Enabled = false;
@@ -292,7 +292,7 @@ namespace JALVIVIK.Presentation.Views
                         btnAddStudent.Enabled = true;
                         if (ActivePageEstudiante != null)
                         {
-                            ((StudentSyviToresenter)ActivePageEstudiante.Tag).UpdateButtons();
+                            ((StudentPresenter)ActivePageEstudiante.Tag).UpdateButtons();
                             return;
                         }
                         btnDeleteStudent.Enabled = false;
@@ -325,8 +325,8 @@ namespace JALVIVIK.Presentation.Views
                         {
                             // As on the grade page, the Tag holds either the centralizer presenter
                             // or its initial variant.
-                            if (ActivePageCentralizador.Tag is CentralizerBookSyviToresenter)
-                                ((CentralizerBookSyviToresenter)ActivePageCentralizador.Tag).UpdateButtons();
+                            if (ActivePageCentralizador.Tag is CentralizerBookPresenter)
+                                ((CentralizerBookPresenter)ActivePageCentralizador.Tag).UpdateButtons();
                             else
                                 ((CentralizerBookInicialPresenter)ActivePageCentralizador.Tag).UpdateButtons();
                             return;

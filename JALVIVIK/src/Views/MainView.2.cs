@@ -519,17 +519,17 @@ namespace JALVIVIK.Presentation.Views
                     this.powersoftContextMenuItem9.Enabled = false;
 
                     // The page Tag holds its presenter. Anything that is not a
-                    // NoteBookSyviToresenter is cast to NoteBookInicialSyviToresenter, so any
+                    // NoteBookPresenter is cast to NoteBookInicialPresenter, so any
                     // other Tag type throws an InvalidCastException here.
                     if (ActivePageRegistro != null)
                     {
-                        if (ActivePageRegistro.Tag is NoteBookSyviToresenter)
+                        if (ActivePageRegistro.Tag is NoteBookPresenter)
                         {
-                            ((NoteBookSyviToresenter)ActivePageRegistro.Tag).UpdateButtons();
+                            ((NoteBookPresenter)ActivePageRegistro.Tag).UpdateButtons();
                         }
                         else
                         {
-                            ((NoteBookInicialSyviToresenter)ActivePageRegistro.Tag).UpdateButtons();
+                            ((NoteBookInicialPresenter)ActivePageRegistro.Tag).UpdateButtons();
                         }
                     }
                     else
@@ -556,7 +556,7 @@ namespace JALVIVIK.Presentation.Views
                     // without a type test.
                     if (ActivePageAsistencia != null)
                     {
-                        ((AssistanceBookSyviToresenter)ActivePageAsistencia.Tag).UpdateButtons();
+                        ((AssistanceBookPresenter)ActivePageAsistencia.Tag).UpdateButtons();
                     }
                     else
                     {
@@ -579,7 +579,7 @@ namespace JALVIVIK.Presentation.Views
 
                     if (ActivePageEstudiante != null)
                     {
-                        ((StudentSyviToresenter)ActivePageEstudiante.Tag).UpdateButtons();
+                        ((StudentPresenter)ActivePageEstudiante.Tag).UpdateButtons();
                     }
                     else
                     {
@@ -612,13 +612,13 @@ namespace JALVIVIK.Presentation.Views
                     this.powersoftContextMenuItem9.Enabled = false;
 
                     // Same two-presenter pattern as the Registro case:
-                    // CentralizerBookSyviToresenter, or else a cast to
+                    // CentralizerBookPresenter, or else a cast to
                     // CentralizerBookInicialPresenter.
                     if (ActivePageCentralizador != null)
                     {
-                        if (ActivePageCentralizador.Tag is CentralizerBookSyviToresenter)
+                        if (ActivePageCentralizador.Tag is CentralizerBookPresenter)
                         {
-                            ((CentralizerBookSyviToresenter)ActivePageCentralizador.Tag).UpdateButtons();
+                            ((CentralizerBookPresenter)ActivePageCentralizador.Tag).UpdateButtons();
                         }
                         else
                         {

@@ -87,7 +87,7 @@ namespace JALVIVIK.Presentation.Views
                     };
                     // The presenter is kept in the page's Tag so CloseForm can tell which
                     // workspace owns the page and dispose it the right way.
-                    var presenter = new StudentSyviToresenter(studentControl);
+                    var presenter = new StudentPresenter(studentControl);
                     activePage = CreateAndAssignPage(Title, studentControl, name, curso);
                     studentControl.Page = activePage;
                     activePage.Tag = presenter;
@@ -170,7 +170,7 @@ namespace JALVIVIK.Presentation.Views
                             MessageService = MessageService,
                             EventAggregator = EventAggregator
                         };
-                        var presenter = new NoteBookInicialSyviToresenter(noteBookInicialControl);
+                        var presenter = new NoteBookInicialPresenter(noteBookInicialControl);
                         activepage = CreateAndAssignPage(Title, noteBookInicialControl, name, asignature);
                         activepage.Tag = presenter;
                         noteBookInicialControl.Page = activepage;
@@ -188,7 +188,7 @@ namespace JALVIVIK.Presentation.Views
                         // different subjects in the same course.
                         Title = $"{asignature.materia.abreviatura}-{asignature.curso.nivel.abreviatura.Substring(0, 3)}-{AppData.Grados[asignature.curso.grado]}-{asignature.curso.paralelo}";
                         var noteBookControl = new NoteBookControl(serviceContainer) { CursoMateria = asignature };
-                        var presenter = new NoteBookSyviToresenter(noteBookControl);
+                        var presenter = new NoteBookPresenter(noteBookControl);
                         activepage = CreateAndAssignPage(Title, noteBookControl, name, asignature);
                         activepage.Tag = presenter;
                         noteBookControl.Page = activepage;
@@ -305,23 +305,23 @@ namespace JALVIVIK.Presentation.Views
 
                 // Each presenter type belongs to one workspace. CellForPage must be called on the
                 // workspace that really holds the page.
-                if (page.Tag is NoteBookSyviToresenter || page.Tag is NoteBookInicialSyviToresenter)
+                if (page.Tag is NoteBookPresenter || page.Tag is NoteBookInicialPresenter)
                 {
                     workspaceNotaAsistencia.CellForPage(page).Pages.Remove(page);
                     page.Dispose();
                 }
-                else if (page.Tag is AssistanceBookSyviToresenter)
+                else if (page.Tag is AssistanceBookPresenter)
                 {
-                    ((AssistanceBookSyviToresenter)page.Tag).Dispose();
+                    ((AssistanceBookPresenter)page.Tag).Dispose();
                     workspaceHojaSabana.CellForPage(page).Pages.Remove(page);
                     page.Dispose();
                 }
-                else if (page.Tag is CentralizerBookSyviToresenter || page.Tag is CentralizerBookInicialPresenter)
+                else if (page.Tag is CentralizerBookPresenter || page.Tag is CentralizerBookInicialPresenter)
                 {
                     workspaceCentralizador.CellForPage(page).Pages.Remove(page);
                     page.Dispose();
                 }
-                else if (page.Tag is CuadroHonorSyviToresenter)
+                else if (page.Tag is CuadroHonorPresenter)
                 {
                     workspaceCuadroHonor.CellForPage(page).Pages.Remove(page);
                     page.Dispose();
@@ -344,9 +344,9 @@ namespace JALVIVIK.Presentation.Views
         /// </summary>
         public void NoteBookInicialTabChange()
         {
-            // ActivePageRegistro must hold a NoteBookInicialSyviToresenter here, or the cast
+            // ActivePageRegistro must hold a NoteBookInicialPresenter here, or the cast
             // throws.
-            string str = ((NoteBookInicialSyviToresenter)ActivePageRegistro.Tag).NamePage;
+            string str = ((NoteBookInicialPresenter)ActivePageRegistro.Tag).NamePage;
             if (!(str == "page1" || str == "Word" || str == "Picture"))
             {
                 if (!(str == "Table"))
@@ -354,7 +354,7 @@ namespace JALVIVIK.Presentation.Views
                     if (str == "wizard")
                     {
                         ButtonsTabRegistro(other: new bool?(true), delete: new bool?(false), back: new bool?(false), next: new bool?(false), praeporationtest: new bool?(false), newfile: new bool?(false), export: new bool?(true), edit: new bool?(true), save: new bool?(true), wizard: new bool?(false), deletepage: new bool?(true), closepage: new bool?(true), confighoja: new bool?(true), confightml: new bool?(false));
-                        ((NoteBookInicialSyviToresenter)ActivePageRegistro.Tag).UpdateButtons();
+                        ((NoteBookInicialPresenter)ActivePageRegistro.Tag).UpdateButtons();
                     }
                     return;
                 }
@@ -362,11 +362,11 @@ namespace JALVIVIK.Presentation.Views
             else
             {
                 ButtonsTabRegistro(other: new bool?(true), delete: new bool?(true), back: new bool?(true), next: new bool?(false), praeporationtest: new bool?(false), newfile: new bool?(true), export: new bool?(false), edit: new bool?(false), save: new bool?(true), wizard: new bool?(false), deletepage: new bool?(true), closepage: new bool?(true), confighoja: new bool?(false), confightml: new bool?(false));
-                ((NoteBookInicialSyviToresenter)ActivePageRegistro.Tag).UpdateButtons();
+                ((NoteBookInicialPresenter)ActivePageRegistro.Tag).UpdateButtons();
                 return;
             }
             ButtonsTabRegistro(other: new bool?(true), delete: new bool?(false), back: new bool?(false), next: new bool?(false), praeporationtest: new bool?(false), newfile: new bool?(false), export: new bool?(false), edit: new bool?(false), save: new bool?(true), wizard: new bool?(false), deletepage: new bool?(true), closepage: new bool?(true), confighoja: new bool?(false), confightml: new bool?(false));
-            ((NoteBookInicialSyviToresenter)ActivePageRegistro.Tag).UpdateButtons();
+            ((NoteBookInicialPresenter)ActivePageRegistro.Tag).UpdateButtons();
         }
         /// <summary>
         /// Same scheme for the regular grade book: "page1", "Word" and "Picture" share one button
@@ -374,7 +374,7 @@ namespace JALVIVIK.Presentation.Views
         /// </summary>
         public void NoteBookTabChanged()
         {
-            string sender = ((NoteBookSyviToresenter)ActivePageRegistro.Tag).NamePage;
+            string sender = ((NoteBookPresenter)ActivePageRegistro.Tag).NamePage;
             if (!(sender == "page1" || sender == "Word" || sender == "Picture"))
             {
                 if (!(sender == "Export"))
@@ -383,25 +383,25 @@ namespace JALVIVIK.Presentation.Views
             else
             {
                 ButtonsTabRegistro(other: new bool?(true), delete: new bool?(true), back: new bool?(true), next: new bool?(true), praeporationtest: new bool?(true), newfile: new bool?(false), export: new bool?(false), edit: new bool?(false), save: new bool?(true), wizard: new bool?(true), deletepage: new bool?(true), closepage: new bool?(true), confighoja: new bool?(false), confightml: new bool?(true));
-                ((NoteBookSyviToresenter)ActivePageRegistro.Tag).UpdateButtons();
+                ((NoteBookPresenter)ActivePageRegistro.Tag).UpdateButtons();
                 return;
             }
             ButtonsTabRegistro(other: new bool?(false), delete: new bool?(false), back: new bool?(false), next: new bool?(false), praeporationtest: new bool?(false), newfile: new bool?(false), export: new bool?(false), edit: new bool?(false), save: new bool?(true), wizard: new bool?(true), deletepage: new bool?(true), closepage: new bool?(true), confighoja: new bool?(false), confightml: new bool?(true));
         }
         /// <summary>
-        /// Any active page whose presenter is not a NoteBookSyviToresenter is handled as an
+        /// Any active page whose presenter is not a NoteBookPresenter is handled as an
         /// initial grade book.
         /// </summary>
         private void CreateNewBook_MouseClick(object sender, EventArgs e)
         {
-            if(ActivePageRegistro.Tag is NoteBookSyviToresenter noteBook)
+            if(ActivePageRegistro.Tag is NoteBookPresenter noteBook)
             {
                 ICriterioEditView editView = new CriterioEditView();
                 noteBook.EditCriterios(editView);
             }
             else
             {
-                var noteBookInicial = ActivePageRegistro.Tag as NoteBookInicialSyviToresenter;
+                var noteBookInicial = ActivePageRegistro.Tag as NoteBookInicialPresenter;
                 ICriterioInicialEditView editView = new CriterioInicialEditView();
                 noteBookInicial.EditCriterios(editView);
             }
@@ -414,7 +414,7 @@ namespace JALVIVIK.Presentation.Views
         {
             if(ActivePageRegistro is not null)
             {
-                if (ActivePageRegistro.Tag is NoteBookInicialSyviToresenter noteBookInicial)
+                if (ActivePageRegistro.Tag is NoteBookInicialPresenter noteBookInicial)
                 {
                     ICriterioInicialWizardView view = new CriterioInicialWizardView();
                     ICriterioInicialWizardPanelCourse panelCourse = new CriterioInicialWizardPanelCourse();
@@ -427,7 +427,7 @@ namespace JALVIVIK.Presentation.Views
                 else
                 {
                     // The cast throws if the active page holds neither grade book presenter.
-                    var noteBook = (NoteBookSyviToresenter)ActivePageRegistro.Tag;
+                    var noteBook = (NoteBookPresenter)ActivePageRegistro.Tag;
                     ICriterioWizardView view = new CriterioWizardView();
                     ICriterioWizardPanelCourse panelCourse = new CriterioWizardPanelCourse();
                     ICriterioWizardPanelPeriodo panelPeriodo = new CriterioWizardPanelPeriodo();
@@ -442,7 +442,7 @@ namespace JALVIVIK.Presentation.Views
             // Extra points apply only to non-initial levels.
             if(SelectedNode is CursoMateria curso && !curso.curso.nivel.abreviatura.Equals("INI"))
             {
-                ((NoteBookSyviToresenter)ActivePageRegistro.Tag).PuntosExtras();
+                ((NoteBookPresenter)ActivePageRegistro.Tag).PuntosExtras();
             }
         }
         /// <summary>
@@ -481,7 +481,7 @@ namespace JALVIVIK.Presentation.Views
                         {
                             CursoMateria = cursoMateria
                         };
-                        var presenter = new AssistanceBookSyviToresenter(assistanceControl);
+                        var presenter = new AssistanceBookPresenter(assistanceControl);
                         activepage = CreateAndAssignPage(Title, assistanceControl, name, cursoMateria);
                         activepage.Tag = presenter;
                         assistanceControl.Page = activepage;

@@ -137,7 +137,7 @@ namespace JALVIVIK.Presentation.Views{
                     // and parallel "A" it reads "SEC " + Grados[2] + " A".
                     string title = curso.nivel.descripcion.Substring(0, 3) + " " + AppData.Grados[ curso.grado] + " " + curso.paralelo;
                     var control = new StudentControl{Command = SubjectCommand, MessageService =MessageService, Aggregator=EventAggregator, Curso = curso};
-                    var coursePresenter = new StudentSyviToresenter(control);
+                    var coursePresenter = new StudentPresenter(control);
                     // pageName is passed as the description, so TextDescription carries the node
                     // name that ClosePageButton_Click later uses to find the node again.
                     PowersoftPage powersoftPage2 = this.CreatePage(title, control, pageName, curso);
@@ -208,7 +208,7 @@ namespace JALVIVIK.Presentation.Views{
                     if (cursoMateria.curso.nivel.abreviatura.Equals(NivelEnum.INI.ToString( ))){
                         title = cursoMateria.curso.nivel.descripcion.Substring(0, 3) + " " + AppData.Grados[ cursoMateria.curso.grado] + " " + cursoMateria.curso.paralelo;
                         var noteBookInicialControl = new NoteBookInicialControl{ CursoMateria=cursoMateria, SubjectCommand = this.SubjectCommand, MessageService= this.MessageService, EventAggregator= this.EventAggregator};
-                        var tipoCuadernoInicialPresenter = new NoteBookInicialSyviToresenter(noteBookInicialControl);
+                        var tipoCuadernoInicialPresenter = new NoteBookInicialPresenter(noteBookInicialControl);
                         powersoftPage = CreatePage(title, noteBookInicialControl, pageName, cursoMateria);
                         powersoftPage.Tag = tipoCuadernoInicialPresenter;
                         noteBookInicialControl.Page = powersoftPage;
@@ -221,7 +221,7 @@ namespace JALVIVIK.Presentation.Views{
                         // give "MATERIA MAT - SEC " + Grados[2] + " B".
                         title = string.Concat(new string[]{"MATERIA ",  cursoMateria.materia.abreviatura,  " - ", cursoMateria.curso.nivel.descripcion.Substring( 0, 3),  " ",AppData.Grados[ cursoMateria.curso.grado],  " ",  cursoMateria.curso.paralelo});
                         var tipoCuadernoControl = new NoteBookControl(this._serviceContainer){ CursoMateria =cursoMateria };
-                        var tipoCuadernoPresenter = new NoteBookSyviToresenter(tipoCuadernoControl);
+                        var tipoCuadernoPresenter = new NoteBookPresenter(tipoCuadernoControl);
                         powersoftPage = this.CreatePage(title, tipoCuadernoControl, pageName, cursoMateria);
                         powersoftPage.Tag = tipoCuadernoPresenter;
                         tipoCuadernoControl.Page = powersoftPage;
@@ -343,22 +343,22 @@ namespace JALVIVIK.Presentation.Views{
             // The presenter type in Tag decides which workspace the page is removed from: grade
             // book presenters use powersoftDockableWorkspace1, attendance uses powersoftDockableWorkspace2, centralizer presenters use powersoftDockableWorkspace4,
             // CuadroHonor uses powersoftDockableWorkspace5, and anything else, such as student lists, uses powersoftDockableWorkspace3.
-            if (!(page.Tag is NoteBookSyviToresenter) && !(page.Tag is NoteBookInicialSyviToresenter))
+            if (!(page.Tag is NoteBookPresenter) && !(page.Tag is NoteBookInicialPresenter))
             {
                 // The attendance presenter is the only one disposed here, and it is disposed
                 // before its page.
-                if ( (page.Tag is AssistanceBookSyviToresenter))
+                if ( (page.Tag is AssistanceBookPresenter))
                 {
-                    (page.Tag as AssistanceBookSyviToresenter).Dispose();
+                    (page.Tag as AssistanceBookPresenter).Dispose();
                     this.powersoftDockableWorkspace2.CellForPage(page).Pages.Remove(page);
                     page.Dispose();
                 }
                 else
                 {
-                    if (!(page.Tag is CentralizerBookSyviToresenter) && !(page.Tag is CentralizerBookInicialPresenter))
+                    if (!(page.Tag is CentralizerBookPresenter) && !(page.Tag is CentralizerBookInicialPresenter))
                     {
                        
-                        if (page.Tag is CuadroHonorSyviToresenter)
+                        if (page.Tag is CuadroHonorPresenter)
                         {
                             this.powersoftDockableWorkspace5.CellForPage(page).Pages.Remove(page);
                             page.Dispose();
@@ -385,26 +385,26 @@ namespace JALVIVIK.Presentation.Views{
         /// Sets the sixteen registry button states for the tab now shown in the active
         /// initial-level grade book, then lets the presenter update its buttons.
         /// ActivePageRegistro's Tag is cast directly, so it must hold a
-        /// NoteBookInicialSyviToresenter whenever TabChanged fires.
+        /// NoteBookInicialPresenter whenever TabChanged fires.
         /// </summary>
         public void NoteBookInicialTabChange(){
-            var namePage = ((NoteBookInicialSyviToresenter)this.ActivePageRegistro.Tag).NamePage;
+            var namePage = ((NoteBookInicialPresenter)this.ActivePageRegistro.Tag).NamePage;
             bool flag = namePage == "Activity" || namePage == "Grade" || namePage == "Criterios";
             if (flag){
                 this.ButtonsTabRegistro(true, true, true, false, false, true, false, false, true, false, true, true, false, false, false, true);
-                ((NoteBookInicialSyviToresenter)this.ActivePageRegistro.Tag).UpdateButtons();
+                ((NoteBookInicialPresenter)this.ActivePageRegistro.Tag).UpdateButtons();
             }else{
                 bool flag2 = namePage == "Grade";
                 if (flag2){
                     this.ButtonsTabRegistro(true, false, false, false, false, false, false, false, true, false, true, true, false, false, false, false);
-                    ((NoteBookInicialSyviToresenter)this.ActivePageRegistro.Tag).UpdateButtons();
+                    ((NoteBookInicialPresenter)this.ActivePageRegistro.Tag).UpdateButtons();
                 }else{
                     // "AreaFocal" has its own button set; any other tab name leaves the buttons as
                     // they were.
                     bool flag3 = namePage == "AreaFocal";
                     if (flag3){
                         this.ButtonsTabRegistro(true, false, false, false, false, false, true, true, true, false, true, true, true, false, false, false);
-                        ((NoteBookInicialSyviToresenter)this.ActivePageRegistro.Tag).UpdateButtons();
+                        ((NoteBookInicialPresenter)this.ActivePageRegistro.Tag).UpdateButtons();
                     }
                 }
             }
@@ -416,10 +416,10 @@ namespace JALVIVIK.Presentation.Views{
         /// calls UpdateButtons.
         /// </summary>
         public void NoteBookTabChanged(){
-            var namePage = ((NoteBookSyviToresenter)this.ActivePageRegistro.Tag).NamePage;
+            var namePage = ((NoteBookPresenter)this.ActivePageRegistro.Tag).NamePage;
             if (namePage == "Activity" || namePage == "Grade" || namePage == "Criterios"){
                 this.ButtonsTabRegistro(true, true, true, true, true, false, false, false, true, true, true, true, false, true, true, true);
-                ((NoteBookSyviToresenter)this.ActivePageRegistro.Tag).UpdateButtons();
+                ((NoteBookPresenter)this.ActivePageRegistro.Tag).UpdateButtons();
             }else if (namePage == "Observaciones"){
                 this.ButtonsTabRegistro(true, false, false, false, false, false, false, false, true, true, true, true, false, true, false, false);
             }else{
@@ -429,15 +429,15 @@ namespace JALVIVIK.Presentation.Views{
 
         /// <summary>
         /// Opens the criteria editor for the active grade book. Any Tag that is not a
-        /// NoteBookSyviToresenter is treated as the initial-level presenter.
+        /// NoteBookPresenter is treated as the initial-level presenter.
         /// </summary>
         private void EditCriterios_Click(object sender, EventArgs e){
-            if (this.ActivePageRegistro.Tag is NoteBookSyviToresenter){
+            if (this.ActivePageRegistro.Tag is NoteBookPresenter){
                 var criterioEditView = new CriterioEditView();
-                (this.ActivePageRegistro.Tag as NoteBookSyviToresenter).EditCriterios(criterioEditView);
+                (this.ActivePageRegistro.Tag as NoteBookPresenter).EditCriterios(criterioEditView);
             }else{
                 var criterioInicialEditView = new CriterioInicialEditView();
-                (this.ActivePageRegistro.Tag as NoteBookInicialSyviToresenter).EditCriterios(criterioInicialEditView); 
+                (this.ActivePageRegistro.Tag as NoteBookInicialPresenter).EditCriterios(criterioInicialEditView); 
             }
         }
         
@@ -448,13 +448,13 @@ namespace JALVIVIK.Presentation.Views{
         /// </summary>
         private void ImportCriterios_Click(object sender, EventArgs e){
             if (this.ActivePageRegistro != null){
-                if (this.ActivePageRegistro.Tag is NoteBookInicialSyviToresenter){
+                if (this.ActivePageRegistro.Tag is NoteBookInicialPresenter){
                     ICriterioInicialWizardView cieWView = new CriterioInicialWizardView();
                     ICriterioInicialWizardPanelCourse cieWCourse = new CriterioInicialWizardPanelCourse();
                     ICriterioInicialWizardPanelPeriodo cieWPeriodo = new CriterioInicialWizardPanelPeriodo();
                     ICriterioInicialWizardPanelMateria cieWMateria = new CriterioInicialWizardPanelMateria();
                     ICriterioInicialWizardPanelConfirmacion cieWConfirmacion = new CriterioInicialWizardPanelConfirmacion();
-                    (this.ActivePageRegistro.Tag as NoteBookInicialSyviToresenter).ImportarCriterios(cieWView, cieWCourse, cieWPeriodo, cieWMateria, cieWConfirmacion);
+                    (this.ActivePageRegistro.Tag as NoteBookInicialPresenter).ImportarCriterios(cieWView, cieWCourse, cieWPeriodo, cieWMateria, cieWConfirmacion);
                 }else{
                     ICriterioWizardView cieWView2 = new CriterioWizardView();
                     ICriterioWizardPanelCourse cieWCourse2 = new CriterioWizardPanelCourse();
@@ -463,7 +463,7 @@ namespace JALVIVIK.Presentation.Views{
                     // position as the initial-level subject panel.
                     ICriterioWizardPanelDimension cieWMateria2 = new CriterioWizardPanelDimension();
                     ICriterioWizardPanelConfirmacion cieWConfirmacion2 = new CriterioWizardPanelConfirmacion();
-                    (this.ActivePageRegistro.Tag as NoteBookSyviToresenter).ImportarCriterios(cieWView2, cieWCourse2, cieWPeriodo2, cieWMateria2, cieWConfirmacion2);
+                    (this.ActivePageRegistro.Tag as NoteBookPresenter).ImportarCriterios(cieWView2, cieWCourse2, cieWPeriodo2, cieWMateria2, cieWConfirmacion2);
                 }
             }
         }
@@ -475,7 +475,7 @@ namespace JALVIVIK.Presentation.Views{
         private void PuntosExtras_Click(object sender, EventArgs e){
             if ((this.SelectedNode is CursoMateria)){
                 if (!(this.SelectedNode as CursoMateria).curso.nivel.abreviatura.Equals(NivelEnum.INI.ToString())){
-                    (this.ActivePageRegistro.Tag as NoteBookSyviToresenter).PuntosExtras();
+                    (this.ActivePageRegistro.Tag as NoteBookPresenter).PuntosExtras();
                 }
             }
         }
@@ -509,7 +509,7 @@ namespace JALVIVIK.Presentation.Views{
                     }
                     // One attendance control type serves all levels; only the title differs.
                     var assistanceBookControl =new AssistanceBookControl( this._serviceContainer){ CursoMateria = cursoMateria };
-                    var tipoAsistenciaPresenter = new AssistanceBookSyviToresenter(assistanceBookControl);
+                    var tipoAsistenciaPresenter = new AssistanceBookPresenter(assistanceBookControl);
                     powersoftPage = this.CreatePage(title, assistanceBookControl, pageName, cursoMateria);
                     powersoftPage.Tag = tipoAsistenciaPresenter;
                     assistanceBookControl.Page = powersoftPage;

@@ -115,30 +115,30 @@ public partial class MainView : PowersoftForm, IMainView
     }
 
     /// <summary>
-    /// Saves one page and clears its unsaved marker. A null page does nothing. A StudentSyviToresenter
+    /// Saves one page and clears its unsaved marker. A null page does nothing. A StudentPresenter
     /// page calls SaveData here and the three book presenter types call SaveAllData.
     /// </summary>
     private void NewBook(PowersoftPage page)
     {
         if (page != null)
         {
-            if (!(page.Tag is NoteBookSyviToresenter || page.Tag is NoteBookInicialSyviToresenter ||
-                  page.Tag is AssistanceBookSyviToresenter))
+            if (!(page.Tag is NoteBookPresenter || page.Tag is NoteBookInicialPresenter ||
+                  page.Tag is AssistanceBookPresenter))
             {
-                if (page.Tag is StudentSyviToresenter presenter)
+                if (page.Tag is StudentPresenter presenter)
                 {
                     presenter.SaveData();
                 }
             }
-            else if (page.Tag is NoteBookSyviToresenter noteBook)
+            else if (page.Tag is NoteBookPresenter noteBook)
             {
                 noteBook.SaveAllData();
             }
-            else if (page.Tag is NoteBookInicialSyviToresenter noteBookInicial)
+            else if (page.Tag is NoteBookInicialPresenter noteBookInicial)
             {
                 noteBookInicial.SaveAllData();
             }
-            else if (page.Tag is AssistanceBookSyviToresenter assistanceBook)
+            else if (page.Tag is AssistanceBookPresenter assistanceBook)
             {
                 assistanceBook.SaveAllData();
             }
@@ -186,7 +186,7 @@ public partial class MainView : PowersoftForm, IMainView
                 // Reference data must be loaded before the teacher tables, which read AppData.
                 LoadDatos();
                 
-                TeacherSyviToresenter.LoadTables();
+                TeacherPresenter.LoadTables();
                 return true;
 
             }
@@ -439,7 +439,7 @@ public partial class MainView : PowersoftForm, IMainView
             // attendance page.
             new CoursesPresenter(new CoursesView())
             {
-                MainPresenter = TeacherSyviToresenter
+                MainPresenter = TeacherPresenter
             }.Edit();
 
             navigatorMain.SelectedPage = navigatorMain.Pages[nameAttendance.TextDescription];
@@ -603,7 +603,7 @@ public partial class MainView : PowersoftForm, IMainView
         }
 
 
-        TeacherSyviToresenter.SaveData();
+        TeacherPresenter.SaveData();
             
         MessageService.ShowMessage(ControlsResource.DataSuccessfullySaved);
     }
@@ -617,7 +617,7 @@ public partial class MainView : PowersoftForm, IMainView
         new SettingsPresenter(settingsView)
         {
             ReloadData = LoadDatos,
-            SaveStructure = TeacherSyviToresenter.SaveStructure
+            SaveStructure = TeacherPresenter.SaveStructure
         }.Edit();
     }
 
@@ -725,11 +725,11 @@ public partial class MainView : PowersoftForm, IMainView
             // node with that name.
             tbListProviders.SelectedNode = nodes.First();
 
-            if (ActivePageRegistro.Tag is NoteBookSyviToresenter)
+            if (ActivePageRegistro.Tag is NoteBookPresenter)
             {
                 NoteBookTabChanged();
             }
-            if (ActivePageRegistro.Tag is NoteBookInicialSyviToresenter)
+            if (ActivePageRegistro.Tag is NoteBookInicialPresenter)
             {
                 NoteBookInicialTabChange();
             }
@@ -750,7 +750,7 @@ public partial class MainView : PowersoftForm, IMainView
             var nodes = tvTreeAssistencia.Nodes.Find(e.NewPage.TextDescription, true);
             tvTreeAssistencia.SelectedNode = nodes.First();
 
-            ((AssistanceBookSyviToresenter)ActivePageAsistencia.Tag).UpdateButtons();
+            ((AssistanceBookPresenter)ActivePageAsistencia.Tag).UpdateButtons();
 
 
             // Buttons are set after the presenter's UpdateButtons, so these values override any it
@@ -770,7 +770,7 @@ public partial class MainView : PowersoftForm, IMainView
             var nodes = tvTreeStudent.Nodes.Find(e.NewPage.TextDescription, true);
             tvTreeStudent.SelectedNode = nodes.First();
 
-            ((StudentSyviToresenter)ActivePageEstudiante.Tag).UpdateButtons();
+            ((StudentPresenter)ActivePageEstudiante.Tag).UpdateButtons();
             ButtonsTabEstudiante(true, true, true, true, true, true, true, true, true);
         }
         else
@@ -786,7 +786,7 @@ public partial class MainView : PowersoftForm, IMainView
         {
             var nodes = tvTreeCentralizer.Nodes.Find(e.NewPage.TextDescription, true);
             tvTreeCentralizer.SelectedNode = nodes.First();
-            if (ActivePageCentralizador.Tag is CentralizerBookSyviToresenter readDataPresenter)
+            if (ActivePageCentralizador.Tag is CentralizerBookPresenter readDataPresenter)
             {
                 // Here the presenter's UpdateButtons runs after the defaults, so it can narrow
                 // them.

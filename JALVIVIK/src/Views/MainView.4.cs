@@ -129,25 +129,25 @@ namespace JALVIVIK.Presentation.Views
 		{
 			if (tabpage != null)
 			{
-				if (tabpage.Tag is NoteBookSyviToresenter)
+				if (tabpage.Tag is NoteBookPresenter)
 				{
-					(tabpage.Tag as NoteBookSyviToresenter).SaveAllData();
+					(tabpage.Tag as NoteBookPresenter).SaveAllData();
 				}
-				else if (tabpage.Tag is NoteBookInicialSyviToresenter)
+				else if (tabpage.Tag is NoteBookInicialPresenter)
 				{
-					(tabpage.Tag as NoteBookInicialSyviToresenter).SaveAllData();
+					(tabpage.Tag as NoteBookInicialPresenter).SaveAllData();
 				}
-				else if (tabpage.Tag is AssistanceBookSyviToresenter)
+				else if (tabpage.Tag is AssistanceBookPresenter)
 				{
-					(tabpage.Tag as AssistanceBookSyviToresenter).SaveAllData();
+					(tabpage.Tag as AssistanceBookPresenter).SaveAllData();
 				}
-				else if (tabpage.Tag is StudentSyviToresenter)
+				else if (tabpage.Tag is StudentPresenter)
 				{
-					(tabpage.Tag as StudentSyviToresenter).SaveData();
+					(tabpage.Tag as StudentPresenter).SaveData();
 				}
-				else if (tabpage.Tag is CentralizerBookSyviToresenter)
+				else if (tabpage.Tag is CentralizerBookPresenter)
 				{
-					(tabpage.Tag as CentralizerBookSyviToresenter).SaveAllData();
+					(tabpage.Tag as CentralizerBookPresenter).SaveAllData();
 				}
 				else if (tabpage.Tag is CentralizerBookInicialPresenter)
 				{
@@ -168,25 +168,25 @@ namespace JALVIVIK.Presentation.Views
 		{
 			if (tabpage != null)
 			{
-				if (tabpage.Tag is NoteBookSyviToresenter)
+				if (tabpage.Tag is NoteBookPresenter)
 				{
-					(tabpage.Tag as NoteBookSyviToresenter).DiscardChanges();
+					(tabpage.Tag as NoteBookPresenter).DiscardChanges();
 				}
-				else if (tabpage.Tag is NoteBookInicialSyviToresenter)
+				else if (tabpage.Tag is NoteBookInicialPresenter)
 				{
-					(tabpage.Tag as NoteBookInicialSyviToresenter).DiscardChanges();
+					(tabpage.Tag as NoteBookInicialPresenter).DiscardChanges();
 				}
-				else if (tabpage.Tag is AssistanceBookSyviToresenter)
+				else if (tabpage.Tag is AssistanceBookPresenter)
 				{
-					(tabpage.Tag as AssistanceBookSyviToresenter).DiscardChanges();
+					(tabpage.Tag as AssistanceBookPresenter).DiscardChanges();
 				}
-				else if (tabpage.Tag is StudentSyviToresenter)
+				else if (tabpage.Tag is StudentPresenter)
 				{
-					(tabpage.Tag as StudentSyviToresenter).DiscardChanges();
+					(tabpage.Tag as StudentPresenter).DiscardChanges();
 				}
-				else if (tabpage.Tag is CentralizerBookSyviToresenter)
+				else if (tabpage.Tag is CentralizerBookPresenter)
 				{
-					(tabpage.Tag as CentralizerBookSyviToresenter).DiscardChanges();
+					(tabpage.Tag as CentralizerBookPresenter).DiscardChanges();
 				}
 				else if (tabpage.Tag is CentralizerBookInicialPresenter)
 				{
@@ -376,11 +376,11 @@ namespace JALVIVIK.Presentation.Views
 			// PathFile.
 			FileInfo fi = new FileInfo(((PowersoftRibbonRecentDoc)sender).Text);
 			PathFile = fi.FullName;
-			// Pages are closed and AppBook reset before RefreshListSyviToath runs against the
+			// Pages are closed and AppBook reset before RefreshListPath runs against the
 			// new path.
 			CloseAllPages();
 			AppBook.Init();
-			RefreshListSyviToath();
+			RefreshListPath();
 		}
 
 		private void OnNewDocumentClick(object sender, EventArgs e)
@@ -477,7 +477,7 @@ namespace JALVIVIK.Presentation.Views
 				}
 
 				PathFile = saveFileDialog1.FileName;
-				RefreshListSyviToath();
+				RefreshListPath();
 
 				// After the file is created, the course editor opens with the main presenter
 				// attached, and the navigator then switches to the student section.
@@ -512,7 +512,7 @@ namespace JALVIVIK.Presentation.Views
 				AppBook.Init();
 				
 				PathFile = openFileDialog1.FileName;
-				RefreshListSyviToath();
+				RefreshListPath();
 			}
 		}
 
@@ -527,7 +527,7 @@ namespace JALVIVIK.Presentation.Views
 			this.CloseAllPages();
 			AppBook.Init();
 			PathFile = x;
-			RefreshListSyviToath();
+			RefreshListPath();
 		}
 
 		/// <summary>
@@ -794,11 +794,11 @@ namespace JALVIVIK.Presentation.Views
                 this.materiasTreeViewRegistro.SelectedNode = tn.First();
 				// The button refresh is chosen from ActivePageRegistro's Tag rather than from
 				// e.NewPage.
-				if (this.ActivePageRegistro.Tag is NoteBookSyviToresenter)
+				if (this.ActivePageRegistro.Tag is NoteBookPresenter)
 				{
 					this.NoteBookTabChanged();
 				}
-				if (this.ActivePageRegistro.Tag is NoteBookInicialSyviToresenter)
+				if (this.ActivePageRegistro.Tag is NoteBookInicialPresenter)
 				{
 					this.NoteBookInicialTabChange();
 					return;

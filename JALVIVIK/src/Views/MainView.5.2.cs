@@ -122,9 +122,9 @@ namespace JALVIVIK.Presentation.Views
             // Two separate type checks, not else-if, so a tag of either presenter type gets its
             // own preview; any other tag does nothing. An empty or null path from PreviewPdf means
             // nothing to show.
-            if (ActivePageRegistro.Tag is NoteBookSyviToresenter)
+            if (ActivePageRegistro.Tag is NoteBookPresenter)
             {
-                var pdfPath = ((NoteBookSyviToresenter)ActivePageRegistro.Tag).PreviewPdf();
+                var pdfPath = ((NoteBookPresenter)ActivePageRegistro.Tag).PreviewPdf();
 
                 if (!String.IsNullOrEmpty(pdfPath))
                 {
@@ -133,9 +133,9 @@ namespace JALVIVIK.Presentation.Views
 
                 }
             }
-            if (ActivePageRegistro.Tag is NoteBookInicialSyviToresenter)
+            if (ActivePageRegistro.Tag is NoteBookInicialPresenter)
             {
-                var pdfPath = ((NoteBookInicialSyviToresenter)ActivePageRegistro.Tag).PreviewPdf();
+                var pdfPath = ((NoteBookInicialPresenter)ActivePageRegistro.Tag).PreviewPdf();
 
                 if (!String.IsNullOrEmpty(pdfPath))
                 {
@@ -300,7 +300,7 @@ namespace JALVIVIK.Presentation.Views
                     else
                     {
                         var screen = new CentralizerBookControl(wCentralisador) { Curso = e.Node.Tag as Curso };
-                        var presenter = new CentralizerBookSyviToresenter(screen);
+                        var presenter = new CentralizerBookPresenter(screen);
                         page = CreatePage(course, screen, pageName, curso);
                         page.Tag = presenter;
 
@@ -347,17 +347,17 @@ namespace JALVIVIK.Presentation.Views
            var presenter =new ExportCalificacionPdfPresenter(new ExportCalificacionPdfView());
            if (ActivePageRegistro!=null)
            {
-               // Any tag that is not a NoteBookSyviToresenter is cast to
-               // NoteBookInicialSyviToresenter, so the page tag must be one of these two types
+               // Any tag that is not a NoteBookPresenter is cast to
+               // NoteBookInicialPresenter, so the page tag must be one of these two types
                // or the cast throws.
-               if (ActivePageRegistro.Tag is NoteBookSyviToresenter)
+               if (ActivePageRegistro.Tag is NoteBookPresenter)
                {
-                   var p = ((NoteBookSyviToresenter)ActivePageRegistro.Tag).GetSelectedPeriodo();
+                   var p = ((NoteBookPresenter)ActivePageRegistro.Tag).GetSelectedPeriodo();
                    presenter.SelectedPeriodo(p);
                }
                else
                {
-                   var p = ((NoteBookInicialSyviToresenter)ActivePageRegistro.Tag).GetSelectedPeriodo();
+                   var p = ((NoteBookInicialPresenter)ActivePageRegistro.Tag).GetSelectedPeriodo();
                    presenter.SelectedPeriodo(p);
                }
            }
@@ -397,7 +397,7 @@ namespace JALVIVIK.Presentation.Views
                 }
 
                 var screen = new CuadroHonorControl(){Nivel = (Nivel) e.Node.Tag};
-                var presenter = new CuadroHonorSyviToresenter(screen);
+                var presenter = new CuadroHonorPresenter(screen);
                 page = CreatePage(pageName, screen, e.Node.Name, null);
                 page.Tag = presenter;
                 page.Name = pageName;
@@ -416,9 +416,9 @@ namespace JALVIVIK.Presentation.Views
             {
                 // Same rule as the grade export: the centraliser page tag must be one of the two
                 // centraliser presenter types.
-                if (ActivePageCentralizador.Tag is CentralizerBookSyviToresenter)
+                if (ActivePageCentralizador.Tag is CentralizerBookPresenter)
                 {
-                    var p = ((CentralizerBookSyviToresenter)ActivePageCentralizador.Tag).GetSelectedPeriodo();
+                    var p = ((CentralizerBookPresenter)ActivePageCentralizador.Tag).GetSelectedPeriodo();
                     presenter.SelectedPeriodo(p);
                 }
                 else
@@ -440,9 +440,9 @@ namespace JALVIVIK.Presentation.Views
             var presenter = new ExportCentralizadorPdfPresenter(new ExportCentralizadorPdfView());
             if (ActivePageCentralizador != null)
             {
-                if (ActivePageCentralizador.Tag is CentralizerBookSyviToresenter)
+                if (ActivePageCentralizador.Tag is CentralizerBookPresenter)
                 {
-                    var p = ((CentralizerBookSyviToresenter)ActivePageCentralizador.Tag).GetSelectedPeriodo();
+                    var p = ((CentralizerBookPresenter)ActivePageCentralizador.Tag).GetSelectedPeriodo();
                     presenter.SelectedPeriodo(p);
                 }
                 else
@@ -534,7 +534,7 @@ namespace JALVIVIK.Presentation.Views
                 if (MessageQuestion(LoclHelper.GetString("lblDeleteCurso"), LoclHelper.GetString("lblDeleteCaption")) ==
                     DialogResult.Yes)
                 {
-                    var p = new StudentSyviToresenter(null);
+                    var p = new StudentPresenter(null);
                     var r = p.DeleteCurso(SelectedNode as Curso);
 
                     if (ActivePageEstudiante != null)
@@ -595,9 +595,9 @@ namespace JALVIVIK.Presentation.Views
             var presenter = new ExportAsistenciaPdfPIPresenter(new ExportAsistenciaPdfPIView());
             if (ActivePageAsistencia != null)
             {
-                // The active attendance page's Tag must be an AssistanceBookSyviToresenter, or
+                // The active attendance page's Tag must be an AssistanceBookPresenter, or
                 // this cast throws.
-                var p = ((AssistanceBookSyviToresenter)ActivePageAsistencia.Tag).GetSelectedPeriodo();
+                var p = ((AssistanceBookPresenter)ActivePageAsistencia.Tag).GetSelectedPeriodo();
                 presenter.SelectedMes(p);
             }
             else
@@ -613,7 +613,7 @@ namespace JALVIVIK.Presentation.Views
             var presenter = new ExportAsistenciaPdfPresenter(new ExportAsistenciaPdfView());
             if (ActivePageAsistencia != null)
             {
-                var p = ((AssistanceBookSyviToresenter)ActivePageAsistencia.Tag).GetSelectedPeriodo();
+                var p = ((AssistanceBookPresenter)ActivePageAsistencia.Tag).GetSelectedPeriodo();
                 presenter.SelectedPeriodo(p);
             }
             else
@@ -666,7 +666,7 @@ namespace JALVIVIK.Presentation.Views
             // holds the initial-level presenter; for any other subject or level nothing happens.
             if (SelectedNode is CursoMateria && (SelectedNode as CursoMateria).curso.nivel.abreviatura.Equals("PE"))
             {
-                var presenter = ActivePageRegistro.Tag as NoteBookInicialSyviToresenter;
+                var presenter = ActivePageRegistro.Tag as NoteBookInicialPresenter;
                 if (presenter != null)
                 {
                     var view = new ListaView();
@@ -741,17 +741,17 @@ namespace JALVIVIK.Presentation.Views
                     {
                         if (materia.curso.nivel.abreviatura.Equals("PE"))
                         {
-                            (ActivePageRegistro.Tag as NoteBookInicialSyviToresenter).Undo();
+                            (ActivePageRegistro.Tag as NoteBookInicialPresenter).Undo();
                         }
                         else
                         {
-                            (ActivePageRegistro.Tag as NoteBookSyviToresenter).Undo();
+                            (ActivePageRegistro.Tag as NoteBookPresenter).Undo();
                         }
                         break;
                     }
                     case "NotebookPage2":  /// Asistencia
                     {
-                        (ActivePageAsistencia.Tag as AssistanceBookSyviToresenter).Undo();
+                        (ActivePageAsistencia.Tag as AssistanceBookPresenter).Undo();
                         break;
                     }
                 }
@@ -766,7 +766,7 @@ namespace JALVIVIK.Presentation.Views
                 {
                     case "bookPageEstudiante":  /// Estudiante
                     {
-                        (ActivePageEstudiante.Tag as StudentSyviToresenter).Undo();
+                        (ActivePageEstudiante.Tag as StudentPresenter).Undo();
                         break;
                     }
                     case "NotebookPage3":  /// Centralizador
@@ -777,7 +777,7 @@ namespace JALVIVIK.Presentation.Views
                         }
                         else
                         {
-                            (ActivePageCentralizador.Tag as CentralizerBookSyviToresenter).Undo();
+                            (ActivePageCentralizador.Tag as CentralizerBookPresenter).Undo();
                         }
                         break;
                     }
@@ -802,17 +802,17 @@ namespace JALVIVIK.Presentation.Views
                     {
                         if (materia.curso.nivel.abreviatura.Equals("PE"))
                         {
-                            (ActivePageRegistro.Tag as NoteBookInicialSyviToresenter).Redo();
+                            (ActivePageRegistro.Tag as NoteBookInicialPresenter).Redo();
                         }
                         else
                         {
-                            (ActivePageRegistro.Tag as NoteBookSyviToresenter).Redo();
+                            (ActivePageRegistro.Tag as NoteBookPresenter).Redo();
                         }
                         break;
                     }
                     case "NotebookPage2": /// Asistencia
                     {
-                        (ActivePageAsistencia.Tag as AssistanceBookSyviToresenter).Redo();
+                        (ActivePageAsistencia.Tag as AssistanceBookPresenter).Redo();
                         break;
                     }
 
@@ -827,7 +827,7 @@ namespace JALVIVIK.Presentation.Views
                    
                     case "bookPageEstudiante": /// Estudiante
                     {
-                        (ActivePageEstudiante.Tag as StudentSyviToresenter).Redo();
+                        (ActivePageEstudiante.Tag as StudentPresenter).Redo();
                         break;
                     }
                     case "NotebookPage3": /// Centralizador
@@ -838,7 +838,7 @@ namespace JALVIVIK.Presentation.Views
                         }
                         else
                         {
-                            (ActivePageCentralizador.Tag as CentralizerBookSyviToresenter).Redo();
+                            (ActivePageCentralizador.Tag as CentralizerBookPresenter).Redo();
                         }
                         break;
                     }
@@ -853,7 +853,7 @@ namespace JALVIVIK.Presentation.Views
             if (ActivePageEstudiante != null)
             {
                 var view = new ChooseColumnsView();
-                (ActivePageEstudiante.Tag as StudentSyviToresenter).ChooseColumns(view);
+                (ActivePageEstudiante.Tag as StudentPresenter).ChooseColumns(view);
             }
         }
     }

@@ -63,9 +63,9 @@ namespace JALVIVIK.Presentation.Views
                 materiasTreeViewAsistencia.SelectedNode = nodes.First();
 
                 // Every page in the attendance workspace is expected to carry an
-                // AssistanceBookSyviToresenter in Tag; with any other Tag the as-cast gives null
+                // AssistanceBookPresenter in Tag; with any other Tag the as-cast gives null
                 // and the call throws.
-                var a = ActivePageAsistencia.Tag as AssistanceBookSyviToresenter;
+                var a = ActivePageAsistencia.Tag as AssistanceBookPresenter;
                 a.UpdateButtons();
                 // The five flags here and in the empty-workspace branch differ only in the first
                 // three, which are on while an attendance page is open and off when none is.
@@ -94,7 +94,7 @@ namespace JALVIVIK.Presentation.Views
                 var nodes = powersoftTreeView1.Nodes.Find(e.NewPage.TextDescription, true);
                 powersoftTreeView1.SelectedNode = nodes.First();
 
-                var a = ActivePageEstudiante.Tag as StudentSyviToresenter;
+                var a = ActivePageEstudiante.Tag as StudentPresenter;
                 a.UpdateButtons();
                 // With a student page open all eleven flags are on; with none open, only the
                 // eighth stays on.
@@ -122,19 +122,19 @@ namespace JALVIVIK.Presentation.Views
                 var nodes = powersoftTreeView2.Nodes.Find(e.NewPage.TextDescription, true);
                 powersoftTreeView2.SelectedNode = nodes.First();
 
-                // A CentralizerBookSyviToresenter page turns all eight flags on. An
+                // A CentralizerBookPresenter page turns all eight flags on. An
                 // initial-level page turns the first two off and keeps the rest on.
-                if (ActivePageCentralizador.Tag is CentralizerBookSyviToresenter)
+                if (ActivePageCentralizador.Tag is CentralizerBookPresenter)
                 {
                     ButtonsFormatTab(true, true, true, true, true, true, true, true);
 
-                    var control = ActivePageCentralizador.Tag as CentralizerBookSyviToresenter;
+                    var control = ActivePageCentralizador.Tag as CentralizerBookPresenter;
                     control.UpdateButtons();
                 }
                 else
                 {
                     ButtonsFormatTab(false, false, true, true, true, true, true, true);
-                    // Any Tag that is not a CentralizerBookSyviToresenter is assumed to be a
+                    // Any Tag that is not a CentralizerBookPresenter is assumed to be a
                     // CentralizerBookInicialPresenter; any other type gives null here.
                     var control = ActivePageCentralizador.Tag as CentralizerBookInicialPresenter;
                     control.UpdateButtons();
@@ -288,7 +288,7 @@ namespace JALVIVIK.Presentation.Views
             // A grades page carries one of two presenter types. The standard presenter is tried
             // first and the initial-level one second; if neither matches, the command does
             // nothing.
-            var control = ActivePageRegistro.Tag as NoteBookSyviToresenter;
+            var control = ActivePageRegistro.Tag as NoteBookPresenter;
             if (control != null)
             {
                 // An empty or null path means no PDF was produced, and in that case no preview
@@ -302,7 +302,7 @@ namespace JALVIVIK.Presentation.Views
             }
             else
             {
-                var controlInicial = ActivePageRegistro.Tag as NoteBookInicialSyviToresenter;
+                var controlInicial = ActivePageRegistro.Tag as NoteBookInicialPresenter;
                 if (controlInicial != null)
                 {
                     string pathFilePdf = controlInicial.PreviewPdf();
@@ -341,16 +341,16 @@ namespace JALVIVIK.Presentation.Views
             ExportBoletinExcelPresenter presenter = new ExportBoletinExcelPresenter(new ExportBoletinExcelView());
             if (ActivePageRegistro != null)
             {
-                if (ActivePageRegistro.Tag is NoteBookSyviToresenter)
+                if (ActivePageRegistro.Tag is NoteBookPresenter)
                 {
-                    int periodo = ((NoteBookSyviToresenter)ActivePageRegistro.Tag).GetSelectedPeriodo();
+                    int periodo = ((NoteBookPresenter)ActivePageRegistro.Tag).GetSelectedPeriodo();
                     presenter.SelectedPeriodo(periodo);
                 }
                 else
                 {
-                    // This is a direct cast, so any Tag other than NoteBookSyviToresenter must
-                    // be a NoteBookInicialSyviToresenter or an InvalidCastException is thrown.
-                    int periodo = ((NoteBookInicialSyviToresenter)ActivePageRegistro.Tag).GetSelectedPeriodo();
+                    // This is a direct cast, so any Tag other than NoteBookPresenter must
+                    // be a NoteBookInicialPresenter or an InvalidCastException is thrown.
+                    int periodo = ((NoteBookInicialPresenter)ActivePageRegistro.Tag).GetSelectedPeriodo();
                     presenter.SelectedPeriodo(periodo);
                 }
             }
@@ -547,7 +547,7 @@ namespace JALVIVIK.Presentation.Views
                         else
                         {
                             CentralizerBookControl centralizadorControl = new CentralizerBookControl(_serviceContainer) { Curso = e.Node.Tag as Curso };
-                            CentralizerBookSyviToresenter presenter = new CentralizerBookSyviToresenter(centralizadorControl);
+                            CentralizerBookPresenter presenter = new CentralizerBookPresenter(centralizadorControl);
                             page = CreatePage(sheetName, centralizadorControl, e.Node.Name, curso);
                             page.Tag = presenter;
                             centralizadorControl.Page = page;
@@ -664,14 +664,14 @@ namespace JALVIVIK.Presentation.Views
             ExportCalificacionPdfPresenter presenter = new ExportCalificacionPdfPresenter(new ExportCalificacionPdfView());
             if (ActivePageRegistro != null)
             {
-                if (ActivePageRegistro.Tag is NoteBookSyviToresenter)
+                if (ActivePageRegistro.Tag is NoteBookPresenter)
                 {
-                    int periodo = ((NoteBookSyviToresenter)ActivePageRegistro.Tag).GetSelectedPeriodo();
+                    int periodo = ((NoteBookPresenter)ActivePageRegistro.Tag).GetSelectedPeriodo();
                     presenter.SelectedPeriodo(periodo);
                 }
                 else
                 {
-                    int periodo = ((NoteBookInicialSyviToresenter)ActivePageRegistro.Tag).GetSelectedPeriodo();
+                    int periodo = ((NoteBookInicialPresenter)ActivePageRegistro.Tag).GetSelectedPeriodo();
                     presenter.SelectedPeriodo(periodo);
                 }
             }
@@ -713,7 +713,7 @@ namespace JALVIVIK.Presentation.Views
                     {
                         Nivel = (Nivel)e.Node.Tag
                     };
-                    CuadroHonorSyviToresenter verificarPresenter = new CuadroHonorSyviToresenter(verificarControl);
+                    CuadroHonorPresenter verificarPresenter = new CuadroHonorPresenter(verificarControl);
                     // The page text and description are both the node Name, which is what the
                     // lookup above matches. No course is passed, because this page belongs to a
                     // whole level.
@@ -739,9 +739,9 @@ namespace JALVIVIK.Presentation.Views
             ExportCentralizadorExcelPresenter presenter = new ExportCentralizadorExcelPresenter(new ExportCentralizadorExcelView());
             if (ActivePageCentralizador != null)
             {
-                if (ActivePageCentralizador.Tag is CentralizerBookSyviToresenter)
+                if (ActivePageCentralizador.Tag is CentralizerBookPresenter)
                 {
-                    int periodo = ((CentralizerBookSyviToresenter)ActivePageCentralizador.Tag).GetSelectedPeriodo();
+                    int periodo = ((CentralizerBookPresenter)ActivePageCentralizador.Tag).GetSelectedPeriodo();
                     presenter.SelectedPeriodo(periodo);
                 }
                 else
@@ -769,9 +769,9 @@ namespace JALVIVIK.Presentation.Views
             ExportCentralizadorPdfPresenter presenter = new ExportCentralizadorPdfPresenter(new ExportCentralizadorPdfView());
             if (ActivePageCentralizador != null)
             {
-                if (ActivePageCentralizador.Tag is CentralizerBookSyviToresenter)
+                if (ActivePageCentralizador.Tag is CentralizerBookPresenter)
                 {
-                    int periodo = ((CentralizerBookSyviToresenter)ActivePageCentralizador.Tag).GetSelectedPeriodo();
+                    int periodo = ((CentralizerBookPresenter)ActivePageCentralizador.Tag).GetSelectedPeriodo();
                     presenter.SelectedPeriodo(periodo);
                 }
                 else
@@ -893,7 +893,7 @@ namespace JALVIVIK.Presentation.Views
                     // deletes the course.
                     AppBook.RemoveDataTableByCourse(AppBook.GetNameTableEstudiante(course));
                     // The presenter is built with a null view and used only to call DeleteCurso.
-                    StudentSyviToresenter studentPresenter = new StudentSyviToresenter(null);
+                    StudentPresenter studentPresenter = new StudentPresenter(null);
                     bool result = studentPresenter.DeleteCurso(course);
                     if (ActivePageEstudiante != null)
                     {
@@ -976,7 +976,7 @@ namespace JALVIVIK.Presentation.Views
             {
                 // The initial-level and primary export takes a month from the attendance
                 // presenter, whereas the secondary export below takes a period.
-                var control = ActivePageAsistencia.Tag as AssistanceBookSyviToresenter;
+                var control = ActivePageAsistencia.Tag as AssistanceBookPresenter;
                 int mes = control.GetSelectedPeriodo();
                 presenter.SelectedMes(mes);
             }
@@ -999,8 +999,8 @@ namespace JALVIVIK.Presentation.Views
             if (ActivePageAsistencia != null)
             {
                 // This also assumes the active attendance page carries an
-                // AssistanceBookSyviToresenter in Tag.
-                var control = ActivePageAsistencia.Tag as AssistanceBookSyviToresenter;
+                // AssistanceBookPresenter in Tag.
+                var control = ActivePageAsistencia.Tag as AssistanceBookPresenter;
                 int periodo = control.GetSelectedPeriodo();
                 presenter.SelectedPeriodo(periodo);
             }
@@ -1100,7 +1100,7 @@ namespace JALVIVIK.Presentation.Views
             // carries the initial-level presenter; every other case does nothing.
             if (SelectedNode is CursoMateria && (SelectedNode as CursoMateria).curso.nivel.abreviatura.Equals("I"))
             {
-                var controlNoteBook = ActivePageRegistro.Tag as NoteBookInicialSyviToresenter;
+                var controlNoteBook = ActivePageRegistro.Tag as NoteBookInicialPresenter;
                 if (controlNoteBook != null)
                 {
                     IListaView listaView = new ListaView();
@@ -1183,19 +1183,19 @@ namespace JALVIVIK.Presentation.Views
                         // the standard one.
                         if (curso.curso.nivel.abreviatura.Equals("I"))
                         {
-                            var controlNoteBook = ActivePageRegistro.Tag as NoteBookInicialSyviToresenter;
+                            var controlNoteBook = ActivePageRegistro.Tag as NoteBookInicialPresenter;
                             controlNoteBook.Undo();
                         }
                         else
                         {
-                            var controlNoteBook = ActivePageRegistro.Tag as NoteBookSyviToresenter;
+                            var controlNoteBook = ActivePageRegistro.Tag as NoteBookPresenter;
                             controlNoteBook.Undo();
                         }
 
                         break;
 
                     case var page when page == powersoftPage7:
-                        var controlAsistencia = ActivePageAsistencia.Tag as AssistanceBookSyviToresenter;
+                        var controlAsistencia = ActivePageAsistencia.Tag as AssistanceBookPresenter;
                         controlAsistencia.Undo();
                         break;
                 }
@@ -1208,7 +1208,7 @@ namespace JALVIVIK.Presentation.Views
                 switch (powersoftNavigator1.SelectedPage)
                 {
                     case var page when page == powersoftPage2:
-                        var studentControl = ActivePageEstudiante.Tag as StudentSyviToresenter;
+                        var studentControl = ActivePageEstudiante.Tag as StudentPresenter;
                         studentControl.Undo();
                         break;
 
@@ -1222,7 +1222,7 @@ namespace JALVIVIK.Presentation.Views
                         }
                         else
                         {
-                            var controlCentralizador = ActivePageCentralizador.Tag as CentralizerBookSyviToresenter;
+                            var controlCentralizador = ActivePageCentralizador.Tag as CentralizerBookPresenter;
                             controlCentralizador.Undo();
                         }
                         break;

@@ -32,18 +32,18 @@ namespace JALVIVIK.Presentation.Views
 
 			if (ActivePageRegistro != null)
 			{
-				if (ActivePageRegistro.Tag is NoteBookSyviToresenter)
+				if (ActivePageRegistro.Tag is NoteBookPresenter)
 				{
-					// Registro pages hold either a NoteBookSyviToresenter or a
-					// NoteBookInicialSyviToresenter. Any Tag that is not the first is cast to
+					// Registro pages hold either a NoteBookPresenter or a
+					// NoteBookInicialPresenter. Any Tag that is not the first is cast to
 					// the second, and the period selected on the open page is passed to the export
 					// dialog.
-					int selectedIndex1 = ((NoteBookSyviToresenter) ActivePageRegistro.Tag).GetSelectedPeriodo();
+					int selectedIndex1 = ((NoteBookPresenter) ActivePageRegistro.Tag).GetSelectedPeriodo();
 					presenter.SelectedPeriodo(selectedIndex1);
 				}
 				else
 				{
-					int selectedIndex2 = ((NoteBookInicialSyviToresenter) ActivePageRegistro.Tag).GetSelectedPeriodo();
+					int selectedIndex2 = ((NoteBookInicialPresenter) ActivePageRegistro.Tag).GetSelectedPeriodo();
 					presenter.SelectedPeriodo(selectedIndex2);
 				}
 			}
@@ -74,12 +74,12 @@ namespace JALVIVIK.Presentation.Views
             var presenter = new ExportAsistenciaExcelPresenter(new ExportAsistenciaExcelView());
 
             // When an Asistencia page is open but its Tag is not an
-            // AssistanceBookSyviToresenter, no period is set at all, not even the current one.
+            // AssistanceBookPresenter, no period is set at all, not even the current one.
             if (ActivePageAsistencia != null)
             {
-                if (ActivePageAsistencia.Tag is AssistanceBookSyviToresenter)
+                if (ActivePageAsistencia.Tag is AssistanceBookPresenter)
                 {
-                    int selectedIndex = ((AssistanceBookSyviToresenter) ActivePageAsistencia.Tag).GetSelectedPeriodo();
+                    int selectedIndex = ((AssistanceBookPresenter) ActivePageAsistencia.Tag).GetSelectedPeriodo();
                     presenter.SelectedPeriodo(selectedIndex);
                 }
             }
@@ -96,9 +96,9 @@ namespace JALVIVIK.Presentation.Views
 
             if (ActivePageAsistencia != null)
             {
-                if (ActivePageAsistencia.Tag is AssistanceBookSyviToresenter)
+                if (ActivePageAsistencia.Tag is AssistanceBookPresenter)
                 {
-                    int selectedIndex = ((AssistanceBookSyviToresenter) ActivePageAsistencia.Tag).GetSelectedPeriodo();
+                    int selectedIndex = ((AssistanceBookPresenter) ActivePageAsistencia.Tag).GetSelectedPeriodo();
                     // The period index from the assistance page is passed to the dialog as a
                     // month.
                     presenter.SelectedMes(selectedIndex);
@@ -114,17 +114,17 @@ namespace JALVIVIK.Presentation.Views
 
         private void cct(object sender, global::System.EventArgs e)
         {
-            if (ActivePageEstudiante != null && ActivePageEstudiante.Tag is StudentSyviToresenter)
+            if (ActivePageEstudiante != null && ActivePageEstudiante.Tag is StudentPresenter)
             {
-                ((StudentSyviToresenter) ActivePageEstudiante.Tag).ImportData();
+                ((StudentPresenter) ActivePageEstudiante.Tag).ImportData();
             }
         }
 
         private void ccu(object sender, global::System.EventArgs e)
         {
-            if (ActivePageRegistro != null && ActivePageRegistro.Tag is NoteBookInicialSyviToresenter)
+            if (ActivePageRegistro != null && ActivePageRegistro.Tag is NoteBookInicialPresenter)
             {
-                var url = ((NoteBookInicialSyviToresenter) ActivePageRegistro.Tag).PrintPdfListaUtiles();
+                var url = ((NoteBookInicialPresenter) ActivePageRegistro.Tag).PrintPdfListaUtiles();
                 // A null or empty path means no PDF was produced, so no preview is opened.
                 if (!string.IsNullOrEmpty(url))
                 {
@@ -158,9 +158,9 @@ namespace JALVIVIK.Presentation.Views
 
         private void ccz(object sender, global::System.EventArgs e)
         {
-            if (ActivePageRegistro != null && ActivePageRegistro.Tag is NoteBookInicialSyviToresenter)
+            if (ActivePageRegistro != null && ActivePageRegistro.Tag is NoteBookInicialPresenter)
             {
-                ((NoteBookInicialSyviToresenter) ActivePageRegistro.Tag).ExportExcelListaUtiles();
+                ((NoteBookInicialPresenter) ActivePageRegistro.Tag).ExportExcelListaUtiles();
             }
         }
 
@@ -168,15 +168,15 @@ namespace JALVIVIK.Presentation.Views
         {
             if (ActivePageRegistro != null)
             {
-                // Any Tag that is not a NoteBookSyviToresenter is treated as a
-                // NoteBookInicialSyviToresenter.
-                if (ActivePageRegistro.Tag is NoteBookSyviToresenter)
+                // Any Tag that is not a NoteBookPresenter is treated as a
+                // NoteBookInicialPresenter.
+                if (ActivePageRegistro.Tag is NoteBookPresenter)
                 {
-                    ((NoteBookSyviToresenter) ActivePageRegistro.Tag).EditCriteriosCantidad();
+                    ((NoteBookPresenter) ActivePageRegistro.Tag).EditCriteriosCantidad();
                 }
                 else
                 {
-                    ((NoteBookInicialSyviToresenter) ActivePageRegistro.Tag).EditCriteriosCantidad();
+                    ((NoteBookInicialPresenter) ActivePageRegistro.Tag).EditCriteriosCantidad();
                 }
             }
         }

@@ -39,20 +39,20 @@ namespace JALVIVIK.Presentation.Views
                 {
                     case var page when page == powersoftPage1:
                         // Level abbreviation "I" means the grade page's Tag holds a
-                        // NoteBookInicialSyviToresenter; any other level expects a
-                        // NoteBookSyviToresenter. A Tag of the other type makes the direct cast
+                        // NoteBookInicialPresenter; any other level expects a
+                        // NoteBookPresenter. A Tag of the other type makes the direct cast
                         // throw InvalidCastException.
                         if (item.curso.nivel.abreviatura.Equals(("I")))
                         {
-                            ((NoteBookInicialSyviToresenter)((ActivePageRegistro).Tag)).Redo();                    
+                            ((NoteBookInicialPresenter)((ActivePageRegistro).Tag)).Redo();                    
                         }
                         else
                         {
-                            ((NoteBookSyviToresenter)((ActivePageRegistro).Tag)).Redo();
+                            ((NoteBookPresenter)((ActivePageRegistro).Tag)).Redo();
                         }
                         break;
                     case var page when page == powersoftPage7:
-                        ((AssistanceBookSyviToresenter)((ActivePageAsistencia).Tag)).Redo();                    
+                        ((AssistanceBookPresenter)((ActivePageAsistencia).Tag)).Redo();                    
                         break;
                 }
             }
@@ -65,7 +65,7 @@ namespace JALVIVIK.Presentation.Views
                 switch (powersoftNavigator1.SelectedPage)
                 {
                     case var page when page == powersoftPage2:
-                        ((StudentSyviToresenter)((ActivePageEstudiante).Tag)).Redo();
+                        ((StudentPresenter)((ActivePageEstudiante).Tag)).Redo();
                         break;
                     case var page when page == powersoftPage9:
                         if (item.nivel.abreviatura.Equals(("I")))
@@ -74,7 +74,7 @@ namespace JALVIVIK.Presentation.Views
                         }
                         else
                         {
-                            ((CentralizerBookSyviToresenter)((ActivePageCentralizador).Tag)).Redo();
+                            ((CentralizerBookPresenter)((ActivePageCentralizador).Tag)).Redo();
                         }
                         break;
                 }
@@ -90,7 +90,7 @@ namespace JALVIVIK.Presentation.Views
             if (ActivePageEstudiante != null)
             {
                 ChooseColumnsView view = new ChooseColumnsView();
-                ((StudentSyviToresenter)((ActivePageEstudiante).Tag)).ChooseColumns(view);
+                ((StudentPresenter)((ActivePageEstudiante).Tag)).ChooseColumns(view);
             }
         }
         
@@ -104,17 +104,17 @@ namespace JALVIVIK.Presentation.Views
 
             if (ActivePageRegistro != null)
             {
-                // Any Tag that is not a NoteBookSyviToresenter is cast to
-                // NoteBookInicialSyviToresenter, so the grade page's Tag must hold one of these
+                // Any Tag that is not a NoteBookPresenter is cast to
+                // NoteBookInicialPresenter, so the grade page's Tag must hold one of these
                 // two types.
-                if (((ActivePageRegistro).Tag) is JALVIVIK.Presentation.Presenters.NoteBookSyviToresenter)
+                if (((ActivePageRegistro).Tag) is JALVIVIK.Presentation.Presenters.NoteBookPresenter)
                 {
-                    int period = ((NoteBookSyviToresenter)((ActivePageRegistro).Tag)).GetSelectedPeriodo();
+                    int period = ((NoteBookPresenter)((ActivePageRegistro).Tag)).GetSelectedPeriodo();
                     presenter.SelectedPeriodo(period);
                 }
                 else
                 {
-                    int period = ((NoteBookInicialSyviToresenter)((ActivePageRegistro).Tag)).GetSelectedPeriodo();
+                    int period = ((NoteBookInicialPresenter)((ActivePageRegistro).Tag)).GetSelectedPeriodo();
                     presenter.SelectedPeriodo(period);
                 }
             }
@@ -151,9 +151,9 @@ namespace JALVIVIK.Presentation.Views
 
             if (ActivePageAsistencia != null)
             {
-                if (((ActivePageAsistencia).Tag) is JALVIVIK.Presentation.Presenters.AssistanceBookSyviToresenter)
+                if (((ActivePageAsistencia).Tag) is JALVIVIK.Presentation.Presenters.AssistanceBookPresenter)
                 {
-                    int period = ((AssistanceBookSyviToresenter)((ActivePageAsistencia).Tag)).GetSelectedPeriodo();
+                    int period = ((AssistanceBookPresenter)((ActivePageAsistencia).Tag)).GetSelectedPeriodo();
                     presenter.SelectedPeriodo(period);
                 }
             }
@@ -175,9 +175,9 @@ namespace JALVIVIK.Presentation.Views
 
             if (ActivePageAsistencia != null)
             {
-                if (((ActivePageAsistencia).Tag) is JALVIVIK.Presentation.Presenters.AssistanceBookSyviToresenter)
+                if (((ActivePageAsistencia).Tag) is JALVIVIK.Presentation.Presenters.AssistanceBookPresenter)
                 {
-                    int period = ((AssistanceBookSyviToresenter)((ActivePageAsistencia).Tag)).GetSelectedPeriodo();
+                    int period = ((AssistanceBookPresenter)((ActivePageAsistencia).Tag)).GetSelectedPeriodo();
                     presenter.SelectedMes(period);
                 }
             }
@@ -195,9 +195,9 @@ namespace JALVIVIK.Presentation.Views
         /// </summary>
         void PowersoftContextMenuImportData(object sender, EventArgs e)
         {
-            if((ActivePageEstudiante != null) && (((ActivePageEstudiante).Tag) is JALVIVIK.Presentation.Presenters.StudentSyviToresenter))
+            if((ActivePageEstudiante != null) && (((ActivePageEstudiante).Tag) is JALVIVIK.Presentation.Presenters.StudentPresenter))
             {
-                ((StudentSyviToresenter)((ActivePageEstudiante).Tag)).ImportData();
+                ((StudentPresenter)((ActivePageEstudiante).Tag)).ImportData();
             }
         }
         
@@ -208,8 +208,8 @@ namespace JALVIVIK.Presentation.Views
         /// </summary>
         void PowersoftContextMenuPrintListUtilsInicial(object sender, EventArgs e)
         {
-            if ((((ActivePageRegistro).Tag)) is JALVIVIK.Presentation.Presenters.NoteBookInicialSyviToresenter){
-                string archivoPdf = ((NoteBookInicialSyviToresenter)((ActivePageRegistro).Tag)).PrintPdfListaUtiles();
+            if ((((ActivePageRegistro).Tag)) is JALVIVIK.Presentation.Presenters.NoteBookInicialPresenter){
+                string archivoPdf = ((NoteBookInicialPresenter)((ActivePageRegistro).Tag)).PrintPdfListaUtiles();
                 if (!String.IsNullOrEmpty(archivoPdf))
                 {
                     var previewPresenter = new PreviewPresenter(new PreviewView());
@@ -248,26 +248,26 @@ namespace JALVIVIK.Presentation.Views
         /// </summary>
         void PowersoftMainMenuExportListUtilsExcelInicial(object sender, EventArgs e)
         {
-        	if ((((ActivePageRegistro).Tag)) is JALVIVIK.Presentation.Presenters.NoteBookInicialSyviToresenter){
-                ((NoteBookInicialSyviToresenter)((ActivePageRegistro).Tag)).ExportExcelListaUtiles();
+        	if ((((ActivePageRegistro).Tag)) is JALVIVIK.Presentation.Presenters.NoteBookInicialPresenter){
+                ((NoteBookInicialPresenter)((ActivePageRegistro).Tag)).ExportExcelListaUtiles();
             }
         }
         
         /// <summary>
-        /// As with the grade export, a Tag that is not NoteBookSyviToresenter is assumed to be
-        /// NoteBookInicialSyviToresenter.
+        /// As with the grade export, a Tag that is not NoteBookPresenter is assumed to be
+        /// NoteBookInicialPresenter.
         /// </summary>
         void PowersoftMainEditCriteriosCantidad(object sender, EventArgs e)
         {
             if (ActivePageRegistro != null)
             {
-                if((((ActivePageRegistro).Tag)) is JALVIVIK.Presentation.Presenters.NoteBookSyviToresenter)
+                if((((ActivePageRegistro).Tag)) is JALVIVIK.Presentation.Presenters.NoteBookPresenter)
                 {
-                    ((NoteBookSyviToresenter)((ActivePageRegistro).Tag)).EditCriteriosCantidad();
+                    ((NoteBookPresenter)((ActivePageRegistro).Tag)).EditCriteriosCantidad();
                 }
                 else
                 {
-                    ((NoteBookInicialSyviToresenter)((ActivePageRegistro).Tag)).EditCriteriosCantidad();
+                    ((NoteBookInicialPresenter)((ActivePageRegistro).Tag)).EditCriteriosCantidad();
                 }
             }
         }
@@ -654,14 +654,14 @@ namespace JALVIVIK.Presentation.Views
         }
         
         /// <summary>
-        /// Only a NoteBookSyviToresenter accepts the import; for an initial-level grade page the
+        /// Only a NoteBookPresenter accepts the import; for an initial-level grade page the
         /// `as` cast yields null and nothing is shown.
         /// </summary>
         void PowersoftContextMenuImportarPromedioDimensiones(object sender, EventArgs e)
         {
             if (ActivePageRegistro != null)
             {
-            	NoteBookSyviToresenter presenter = ((ActivePageRegistro).Tag) as NoteBookSyviToresenter;
+            	NoteBookPresenter presenter = ((ActivePageRegistro).Tag) as NoteBookPresenter;
             	
             	if (presenter != null)
             	{
@@ -683,14 +683,14 @@ namespace JALVIVIK.Presentation.Views
         }
 
         /// <summary>
-        /// A course must be selected and the student page must hold a StudentSyviToresenter
+        /// A course must be selected and the student page must hold a StudentPresenter
         /// before a transfer starts.
         /// </summary>
         void PowersoftContextMenuStudentTransfer(object sender, EventArgs e)
         {
-            if (SelectedNode is JALVIVIK.Models.DataModels.Curso && ActivePageEstudiante != null && ((ActivePageEstudiante).Tag) is JALVIVIK.Presentation.Presenters.StudentSyviToresenter)
+            if (SelectedNode is JALVIVIK.Models.DataModels.Curso && ActivePageEstudiante != null && ((ActivePageEstudiante).Tag) is JALVIVIK.Presentation.Presenters.StudentPresenter)
             {
-                ((StudentSyviToresenter)((ActivePageEstudiante).Tag)).StudentTransfer();
+                ((StudentPresenter)((ActivePageEstudiante).Tag)).StudentTransfer();
             }
         }
 

@@ -82,7 +82,7 @@ namespace JALVIVIK.Presentation.Views
       if (this.ActivePageEstudiante != null)
       {
         // The page's Tag holds its presenter; a page whose Tag is another type gets no import.
-        StudentSyviToresenter presenter = this.ActivePageEstudiante.Tag as StudentSyviToresenter;
+        StudentPresenter presenter = this.ActivePageEstudiante.Tag as StudentPresenter;
         if (presenter != null)
         {
           presenter.ImportSigedPdf();
@@ -101,7 +101,7 @@ namespace JALVIVIK.Presentation.Views
       {
         // Regular register pages are tried first, and returning stops one page from also being
         // matched below.
-        NoteBookSyviToresenter _presenter = this.ActivePageRegistro.Tag as NoteBookSyviToresenter;
+        NoteBookPresenter _presenter = this.ActivePageRegistro.Tag as NoteBookPresenter;
         if (_presenter != null)
         {
           _presenter.ExportarEstadisticaExcel();
@@ -110,7 +110,7 @@ namespace JALVIVIK.Presentation.Views
 
         // Early-education register pages use a separate presenter with the same export call; if
         // neither type matches, nothing happens.
-        NoteBookInicialSyviToresenter _presenterInicial = this.ActivePageRegistro.Tag as NoteBookInicialSyviToresenter;
+        NoteBookInicialPresenter _presenterInicial = this.ActivePageRegistro.Tag as NoteBookInicialPresenter;
         if (_presenterInicial != null)
         {
           _presenterInicial.ExportarEstadisticaExcel();

@@ -1947,7 +1947,7 @@ namespace JALVIVIK.Presentation.Views {
             // 
             calendarView1.AutoScrollMinSize = new Size(252, 980);
             calendarView1.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            calendarView1.ContainerSyviTorocessDialogKey = true;
+            calendarView1.ContainerProcessDialogKey = true;
             calendarView1.Dock = DockStyle.Fill;
             calendarView1.HighlightCurrentDay = true;
             calendarView1.Is24HourFormat = true;

@@ -20,7 +20,7 @@ namespace JALVIVIK.Presentation.Views
     public partial class MainView : PowersoftForm, IMainView
     {
         /// <summary>
-        /// Whether the last grade book handed to RefreshListSyviToath opened.
+        /// Whether the last grade book handed to RefreshListPath opened.
         /// </summary>
         private bool _bookOpen;
 
@@ -40,7 +40,7 @@ namespace JALVIVIK.Presentation.Views
         /// Opens the grade book named by PathFile, then sets the menus, buttons, trees and lists
         /// for whether it opened.
         /// </summary>
-        private void RefreshListSyviToath()
+        private void RefreshListPath()
         {
             _bookOpen = ConectarseBaseDatos();
             LoadRecentDocuments();

@@ -3,7 +3,7 @@
  * ServiceContainer onto the injected services, registers a message service built around this form,
  * reads the shared services back, builds the designer controls and the presenter, registers the
  * undo and redo buttons with SubjectCommand and takes three repositories from RepositoryFactory. The
- * imported path then sets the first tool state: a non-empty path is opened by RefreshListSyviToath,
+ * imported path then sets the first tool state: a non-empty path is opened by RefreshListPath,
  * otherwise every ribbon tab is switched off. Two write-only properties rebuild the class record
  * tree and the attendance tree from a list of CursoMateria. Each tree is grouped first by level
  * abbreviation and then by course or subject, and the level decides which.
@@ -364,7 +364,7 @@ namespace JALVIVIK.Presentation.Views
       // disabled state, while any other text, even whitespace, takes the first branch.
       if (!String.IsNullOrEmpty(PathFile))
       {
-        RefreshListSyviToath();
+        RefreshListPath();
       }
       else
       {

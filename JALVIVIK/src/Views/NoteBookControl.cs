@@ -161,7 +161,7 @@ namespace JALVIVIK.Presentation.Views
             }
         }
 
-        public void SetController(NoteBookSyviToresenter presenter)
+        public void SetController(NoteBookPresenter presenter)
         {
             this.presenter = presenter;
         }
@@ -188,8 +188,8 @@ namespace JALVIVIK.Presentation.Views
                         MessageService = MessageService
                     };
                     EventAggregator.SubsribeEvent(boletinControl);
-                    var boletinSyviToresenter = new BoletinSyviToresenter(boletinControl);
-                    page.Tag = boletinSyviToresenter;
+                    var boletinPresenter = new BoletinPresenter(boletinControl);
+                    page.Tag = boletinPresenter;
                     page.Controls.Add(boletinControl);
                 }
                 else
@@ -205,17 +205,17 @@ namespace JALVIVIK.Presentation.Views
                     };
                     EventAggregator.SubsribeEvent(notesControl);
 
-                    var notesSyviToresenter = new NotesSyviToresenter(notesControl)
+                    var notesPresenter = new NotesPresenter(notesControl)
                     {
                         bookPresenter = presenter
                     };
-                    page.Tag = notesSyviToresenter;
+                    page.Tag = notesPresenter;
                     page.Controls.Add(notesControl);
                 }
             }
-            else if (page.Tag is NotesSyviToresenter)
+            else if (page.Tag is NotesPresenter)
             {
-                ((NotesSyviToresenter)page.Tag).UpdateButtons();
+                ((NotesPresenter)page.Tag).UpdateButtons();
             }
             else
             {
@@ -244,7 +244,7 @@ namespace JALVIVIK.Presentation.Views
             return services.GetService(serviceType);
         }
 
-        NoteBookSyviToresenter presenter;
+        NoteBookPresenter presenter;
         ServiceContainer services;
 
         PowersoftPage page;

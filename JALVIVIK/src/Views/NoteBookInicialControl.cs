@@ -160,7 +160,7 @@ namespace JALVIVIK.Presentation.Views
             }
         }
 
-        public void SetController(NoteBookInicialSyviToresenter presenter)
+        public void SetController(NoteBookInicialPresenter presenter)
         {
             this.presenter = presenter;
         }
@@ -185,12 +185,12 @@ namespace JALVIVIK.Presentation.Views
                         EventAggregator = EventAggregator,
                         MessageService = MessageService
                     };
-                    var antropometricaSyviToresenter = new AntropometricaSyviToresenter(antropometricaControl)
+                    var antropometricaPresenter = new AntropometricaPresenter(antropometricaControl)
                     {
                         bookPresenter = presenter
                     };
                     page.Controls.Add(antropometricaControl);
-                    page.Tag = antropometricaSyviToresenter;
+                    page.Tag = antropometricaPresenter;
                 }
                 else if (page.Name.Equals("AreaFocal"))
                 {
@@ -202,12 +202,12 @@ namespace JALVIVIK.Presentation.Views
                         EventAggregator = EventAggregator,
                         MessageService = MessageService
                     };
-                    var listaUtilesSyviToresenter = new ListaUtilesSyviToresenter(listaUtilesControl)
+                    var listaUtilesPresenter = new ListaUtilesPresenter(listaUtilesControl)
                     {
                         bookPresenter = presenter
                     };
                     page.Controls.Add(listaUtilesControl);
-                    page.Tag = listaUtilesSyviToresenter;
+                    page.Tag = listaUtilesPresenter;
                 }
                 else
                 {
@@ -222,12 +222,12 @@ namespace JALVIVIK.Presentation.Views
                     };
                     EventAggregator.SubsribeEvent(notesControl);
 
-                    var notesSyviToresenter = new NotesInicialSyviToresenter(notesControl)
+                    var notesPresenter = new NotesInicialPresenter(notesControl)
                     {
                         bookPresenter = presenter
                     };
                     page.Controls.Add(notesControl);
-                    page.Tag = notesSyviToresenter;
+                    page.Tag = notesPresenter;
                 }
 
             }
@@ -252,7 +252,7 @@ namespace JALVIVIK.Presentation.Views
 
 
 
-        NoteBookInicialSyviToresenter presenter;
+        NoteBookInicialPresenter presenter;
         CursoMateria cursoMateria;
         Powersoft.Controls.Navigator.PowersoftPage page;
         ISubjectCommand subjectCommand;

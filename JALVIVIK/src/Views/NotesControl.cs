@@ -22,7 +22,7 @@ namespace JALVIVIK.Presentation.Views
 {
 	internal class NotesControl : System.Windows.Forms.UserControl, INotesControl, ISubscriber<AddAttendance>, ISubscriber<RemoveAttendance>
 	{
-        private NotesSyviToresenter cgp;
+        private NotesPresenter cgp;
         private ActionManager cgq = new ActionManager();
         private object cgr;
         private bool cgs;
@@ -132,7 +132,7 @@ namespace JALVIVIK.Presentation.Views
             }
         }
 
-        public void SetController(NotesSyviToresenter c)
+        public void SetController(NotesPresenter c)
         {
             this.cgp = c;
         }

@@ -21,7 +21,7 @@ namespace JALVIVIK.Presentation.Views
     {
         object cellValue = null;
         #region Field1
-        private NotesInicialSyviToresenter presenter;
+        private NotesInicialPresenter presenter;
         private ActionManager actionManager = new ActionManager();
         #endregion
         #region Field2
@@ -135,7 +135,7 @@ namespace JALVIVIK.Presentation.Views
         }
         #endregion
         #region Method1
-        public void SetController(NotesInicialSyviToresenter c)
+        public void SetController(NotesInicialPresenter c)
         {
             presenter = c;
         }

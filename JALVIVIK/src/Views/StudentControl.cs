@@ -98,7 +98,7 @@ namespace JALVIVIK.Presentation.Views {
         DataTable students;
         object cellValue = null;
         ActionManager _actionManager = new ActionManager();
-        public void SetController(StudentSyviToresenter c) {
+        public void SetController(StudentPresenter c) {
             _presenter = c;
         }
         void GridPrimaryDataSource_AddingNew(object sender, AddingNewEventArgs e) {
@@ -111,7 +111,7 @@ namespace JALVIVIK.Presentation.Views {
             if(this.Page != null && !this.Page.Text.EndsWith("*"))
                 this.Page.Text += "*";
         }
-        public StudentSyviToresenter _presenter;
+        public StudentPresenter _presenter;
 
         /// <summary>
         /// An empty Begin/End pair makes the grid refresh its data after values were changed in

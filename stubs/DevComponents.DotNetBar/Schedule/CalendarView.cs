@@ -131,7 +131,7 @@ namespace DevComponents.DotNetBar.Schedule
 
         public Size AutoScrollMinSize { get; set; }
 
-        public bool ContainerSyviTorocessDialogKey { get; set; }
+        public bool ContainerProcessDialogKey { get; set; }
 
         public bool LabelTimeSlots { get; set; }
 

@@ -19,7 +19,7 @@ namespace JALVIVIK.Presentation.Views.ViewContracts
         GridColumnCollection Columns { get; }
         IMessageService MessageService { get; set; }
 
-        void SetController(AntropometricaSyviToresenter presenter);
+        void SetController(AntropometricaPresenter presenter);
         void Undo();
         void Redo();
         void UpdateButtons();

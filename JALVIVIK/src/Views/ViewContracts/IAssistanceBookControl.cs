@@ -29,6 +29,6 @@ namespace JALVIVIK.Presentation.Views.ViewContracts
         IList<Periodo> Periodos { set; }
 
         void OnChangeValue();
-        void SetController(AssistanceBookSyviToresenter presenter);
+        void SetController(AssistanceBookPresenter presenter);
     }
 }

@@ -44,7 +44,7 @@ namespace JALVIVIK.Presentation.Views.ViewContracts
         /// <summary>
         /// Binds the presenter that handles this view's events.
         /// </summary>
-        void SetController(AssistanceSyviToresenter presenter);
+        void SetController(AssistancePresenter presenter);
         void AddSort();
         void Undo();
         void Redo();

@@ -58,7 +58,7 @@ namespace JALVIVIK.Presentation.Views.ViewContracts
 
         void UpdateButtons();
 
-        void SetController(Presenters.AssistanceSyviToresenter presenter);
+        void SetController(Presenters.AssistancePresenter presenter);
 
         void MessageError(string message, string title);
         

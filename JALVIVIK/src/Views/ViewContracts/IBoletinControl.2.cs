@@ -18,7 +18,7 @@ namespace JALVIVIK.Presentation.Views.ViewContracts
         /// </summary>
         DataTable Data { set; }
         IMessageService MessageService { get; set; }
-        void SetController(BoletinSyviToresenter presenter);
+        void SetController(BoletinPresenter presenter);
         void MessageError(string message, string title);
         DialogResult MessageQuestion(string message, string title);
     }

@@ -13,7 +13,7 @@ namespace JALVIVIK.Presentation.Views.ViewContracts
         DataTable Data { set; }
         Infrastructure.IMessageService MessageService { get; set;}
 
-        void SetController(Presenters.BoletinSyviToresenter presenter);
+        void SetController(Presenters.BoletinPresenter presenter);
 
         void MessageError(string message, string title);
 

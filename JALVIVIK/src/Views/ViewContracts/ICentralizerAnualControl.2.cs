@@ -31,6 +31,6 @@ namespace JALVIVIK.Presentation.Views.ViewContracts
 
         void MessageOk(string message, string title);
 
-        void SetController(CentralizerAnualSyviToresenter presenter);
+        void SetController(CentralizerAnualPresenter presenter);
     }
 }

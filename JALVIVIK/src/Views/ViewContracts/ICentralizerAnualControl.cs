@@ -24,6 +24,6 @@ namespace JALVIVIK.Presentation.Views.ViewContracts
         void AddSort();
         void MessageError(string message, string title);
         void MessageOk(string message, string title);
-        void SetController(CentralizerAnualSyviToresenter presenter);
+        void SetController(CentralizerAnualPresenter presenter);
     }
 }

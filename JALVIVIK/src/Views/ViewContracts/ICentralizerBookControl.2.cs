@@ -27,6 +27,6 @@ namespace JALVIVIK.Presentation.Views.ViewContracts
         /// </summary>
         void OnChangeValue();
 
-        void SetController(CentralizerBookSyviToresenter presenter);
+        void SetController(CentralizerBookPresenter presenter);
     }
 }

@@ -20,6 +20,6 @@ namespace JALVIVIK.Presentation.Views.ViewContracts
         IList<Periodo> Periodos { set; }
 
         void OnChangeValue();
-        void SetController(CentralizerBookSyviToresenter presenter);
+        void SetController(CentralizerBookPresenter presenter);
     }
 }

@@ -30,7 +30,7 @@ namespace JALVIVIK.Presentation.Views.ViewContracts
         void Undo();
         void Redo();
         void UpdateButtons();
-        void SetController(CentralizerSyviToresenter presenter);
+        void SetController(CentralizerPresenter presenter);
         
     }
 }

@@ -15,6 +15,6 @@ namespace JALVIVIK.Presentation.Views.ViewContracts
         IList<CuadroHonor2> Grados { set; }
         IList<CentralizadorHonor> General { set; }
 
-        void SetController(CuadroHonorSyviToresenter presnter);
+        void SetController(CuadroHonorPresenter presnter);
     }
 }

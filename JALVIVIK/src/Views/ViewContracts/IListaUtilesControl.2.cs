@@ -45,7 +45,7 @@ namespace JALVIVIK.Presentation.Views.ViewContracts
         /// </summary>
         void DataUpdate();
 
-        void SetController(ListaUtilesSyviToresenter presenter);
+        void SetController(ListaUtilesPresenter presenter);
 
         void Undo();
 

@@ -38,7 +38,7 @@ namespace JALVIVIK.Presentation.Views.ViewContracts
         void MessageError(string message, string title);
         DialogResult MessageQuestion(string message, string title);
         void DataUpdate();
-        void SetController(Presenters.ListaUtilesSyviToresenter presenter);
+        void SetController(Presenters.ListaUtilesPresenter presenter);
         void Undo();
         void Redo();
         void UpdateButtons();

@@ -37,6 +37,6 @@ namespace JALVIVIK.Presentation.Views.ViewContracts
         /// </summary>
         void OnChangeValue();
 
-        void SetController(NoteBookSyviToresenter presenter);
+        void SetController(NoteBookPresenter presenter);
     }
 }

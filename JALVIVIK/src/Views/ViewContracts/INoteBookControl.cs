@@ -30,7 +30,7 @@ namespace JALVIVIK.Presentation.Views.ViewContracts
 
         void OnChangeValue();
 
-        void SetController(NoteBookSyviToresenter presenter);
+        void SetController(NoteBookPresenter presenter);
 
         void AddSubcriterio(string text, string dimension, Periodo periodo);
         void RemoveSubcriterio(string text, string dimension, Periodo periodo);

@@ -22,6 +22,6 @@ namespace JALVIVIK.Presentation.Views.ViewContracts
 
         void OnChangeValue();
 
-        void SetController(NoteBookInicialSyviToresenter presenter);
+        void SetController(NoteBookInicialPresenter presenter);
     }
 }

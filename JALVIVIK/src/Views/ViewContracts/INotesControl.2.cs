@@ -53,6 +53,6 @@ namespace JALVIVIK.Presentation.Views.ViewContracts
         /// </summary>
         void UpdateButtons();
 
-        void SetController(NotesSyviToresenter presenter);
+        void SetController(NotesPresenter presenter);
     }
 }

@@ -45,6 +45,6 @@ namespace JALVIVIK.Presentation.Views.ViewContracts
         void Undo();
         void Redo();
         void UpdateButtons();
-        void SetController(Presenters.NotesSyviToresenter presenter);
+        void SetController(Presenters.NotesPresenter presenter);
     }
 }

@@ -46,7 +46,7 @@ namespace JALVIVIK.Presentation.Views.ViewContracts
 
         DialogResult MessageQuestion(string message, string title);
 
-        void SetController(NotesInicialSyviToresenter presenter);
+        void SetController(NotesInicialPresenter presenter);
 
         void Undo();
 

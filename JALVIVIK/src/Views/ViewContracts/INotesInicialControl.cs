@@ -42,7 +42,7 @@ namespace JALVIVIK.Presentation.Views.ViewContracts
         void DataUpdate();
         void MessageError(string message, string title);
         DialogResult MessageQuestion(string message, string title);
-        void SetController(Presenters.NotesInicialSyviToresenter presenter);
+        void SetController(Presenters.NotesInicialPresenter presenter);
         void Undo();
         void Redo();
         void UpdateButtons();

@@ -44,7 +44,7 @@ namespace JALVIVIK.Presentation.Views.ViewContracts
 
 		void UpdateButtons();
 		void CellChangeValue();
-		void SetController(StudentSyviToresenter presenter);
+		void SetController(StudentPresenter presenter);
 		void EndEdit();
 	}
 }

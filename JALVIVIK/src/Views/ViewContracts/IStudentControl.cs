@@ -2,7 +2,7 @@
  * Contract for the student grid control. A presenter pushes a DataTable through the write-only
  * Data setter, then works on the SuperGrid's exposed columns, group headers, rows and selected
  * rows. Undo, Redo and UpdateButtons sit beside the ActionManager exposed as Action, and
- * SetController attaches the StudentSyviToresenter.
+ * SetController attaches the StudentPresenter.
  */
 using JALVIVIK.Infrastructure.EAggregator;
 using JALVIVIK.Models.DataModels;
@@ -36,7 +36,7 @@ namespace JALVIVIK.Presentation.Views.ViewContracts
         void Redo();
         void UpdateButtons();
         void CellChangeValue();
-        void SetController(StudentSyviToresenter p0);
+        void SetController(StudentPresenter p0);
         void EndEdit();
         void DeleteStudentTransfer();
     }

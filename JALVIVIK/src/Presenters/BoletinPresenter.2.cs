@@ -14,12 +14,12 @@ namespace JALVIVIK.Presentation.Presenters
     /// Presenter for the term grade sheet: shows the cached table for the course and subject and
     /// exports it as a PDF.
     /// </summary>
-    public class BoletinSyviToresenter
+    public class BoletinPresenter
     {
         private readonly IBoletinControl _view;
         private readonly IStorageRepository _storageRepo;
         private DataTable table;
-        public BoletinSyviToresenter(IBoletinControl view)
+        public BoletinPresenter(IBoletinControl view)
         {
             _view = view;
             _view.SetController(this);

@@ -29,7 +29,7 @@ namespace JALVIVIK.Presentation.Presenters
     /// <summary>
     /// Presenter del control de la <see cref="ListaUtilesControl"/>
     /// </summary>
-    internal class ListaUtilesSyviToresenter
+    internal class ListaUtilesPresenter
 	{
 		private readonly IListaUtilesControl view;
 
@@ -53,14 +53,14 @@ namespace JALVIVIK.Presentation.Presenters
 
 		private List<string> groupNameToDelete = new List<string>();
 
-		private NoteBookInicialSyviToresenter noteBookPresenter;
+		private NoteBookInicialPresenter noteBookPresenter;
 
 		/// <summary>
 		/// Inicializar una nueva instancia de la clase 
-        /// <see cref="ListaUtilesSyviToresenter"/>
+        /// <see cref="ListaUtilesPresenter"/>
 		/// </summary>
 		/// <param name="view">Vista que maneja</param>
-		public ListaUtilesSyviToresenter(IListaUtilesControl view)
+		public ListaUtilesPresenter(IListaUtilesControl view)
 		{
 			this.view = view;
 			this.view.SetController(this);
@@ -72,7 +72,7 @@ namespace JALVIVIK.Presentation.Presenters
 			this.LoadData();
 		}
 
-		public NoteBookInicialSyviToresenter bookPresenter
+		public NoteBookInicialPresenter bookPresenter
 		{
 			get
 			{

@@ -25,7 +25,7 @@ using iText.IO.Font.Constants;
 namespace JALVIVIK.Presentation.Presenters
 {
     
-    public class AntropometricaSyviToresenter
+    public class AntropometricaPresenter
     {
         private readonly IAntropometricaControl view;
         private readonly IRegistroInicialRepository registroRepository;
@@ -36,9 +36,9 @@ namespace JALVIVIK.Presentation.Presenters
         private DataTable dataInsideControl;
         private RegistroInicial m_RegistroInicial;
 
-        private NoteBookInicialSyviToresenter m_Presenter;
+        private NoteBookInicialPresenter m_Presenter;
 
-        public AntropometricaSyviToresenter(IAntropometricaControl view)
+        public AntropometricaPresenter(IAntropometricaControl view)
         {
             this.view = view;
             this.view.SetController(this);
@@ -51,7 +51,7 @@ namespace JALVIVIK.Presentation.Presenters
             this.LoadData();
         }
 
-        public NoteBookInicialSyviToresenter bookPresenter
+        public NoteBookInicialPresenter bookPresenter
         {
             get { return m_Presenter; }
             set { m_Presenter = value; }

@@ -1,6 +1,6 @@
 /*
  * Drives a tabbed attendance book for one course subject. Each tab's Tag holds an
- * AssistanceSyviToresenter that does the per-page work. Book-wide commands such as save and
+ * AssistancePresenter that does the per-page work. Book-wide commands such as save and
  * discard go to every such page, while undo, redo, PDF preview, column editing and button refresh
  * go only to the selected page. The constructor picks month pages or period pages from the level
  * abbreviation and the AreaTecnica flag. For the primary level, saving also stores the course's
@@ -18,7 +18,7 @@ namespace JALVIVIK.Presentation.Presenters
     using System.Linq;
     using Models = global::JALVIVIK.Models;
 
-    internal class AssistanceBookSyviToresenter : IDisposable
+    internal class AssistanceBookPresenter : IDisposable
     {
         #region Field
 
@@ -54,7 +54,7 @@ namespace JALVIVIK.Presentation.Presenters
 
         #region Constructor
 
-        public AssistanceBookSyviToresenter(IAssistanceBookControl view)
+        public AssistanceBookPresenter(IAssistanceBookControl view)
         {
             this.view = view;
             this.view.SetController(this);
@@ -81,7 +81,7 @@ namespace JALVIVIK.Presentation.Presenters
             }
         }
 
-        ~AssistanceBookSyviToresenter()
+        ~AssistanceBookPresenter()
         {
         }
 
@@ -105,12 +105,12 @@ namespace JALVIVIK.Presentation.Presenters
 
         public void SaveAllData()
         {
-            // Pages whose Tag holds no AssistanceSyviToresenter are skipped.
+            // Pages whose Tag holds no AssistancePresenter are skipped.
             foreach (Powersoft.Controls.Navigator.PowersoftPage tabPage in this.view.Pages)
             {
-                if (tabPage.Tag != null && tabPage.Tag is AssistanceSyviToresenter)
+                if (tabPage.Tag != null && tabPage.Tag is AssistancePresenter)
                 {
-                    (tabPage.Tag as AssistanceSyviToresenter).SaveData2();
+                    (tabPage.Tag as AssistancePresenter).SaveData2();
                 }
             }
 
@@ -164,9 +164,9 @@ namespace JALVIVIK.Presentation.Presenters
         {
             foreach (Powersoft.Controls.Navigator.PowersoftPage tabPage in this.view.Pages)
             {
-                if (tabPage.Tag != null && tabPage.Tag is AssistanceSyviToresenter)
+                if (tabPage.Tag != null && tabPage.Tag is AssistancePresenter)
                 {
-                    (tabPage.Tag as AssistanceSyviToresenter).RemoveData2();
+                    (tabPage.Tag as AssistancePresenter).RemoveData2();
                 }
             }
         }
@@ -174,8 +174,8 @@ namespace JALVIVIK.Presentation.Presenters
         public string PreviewPdf()
         {
             // Unlike Undo and Redo, there is no type check, so a page must be selected and its Tag
-            // must hold an AssistanceSyviToresenter.
-            return (this.view.SelectedPage.Tag as AssistanceSyviToresenter).GeneratePdf();
+            // must hold an AssistancePresenter.
+            return (this.view.SelectedPage.Tag as AssistancePresenter).GeneratePdf();
         }
 
         /// <summary>
@@ -192,14 +192,14 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public void OpenEditAssists(IAssistanceEditView view)
         {
-            (this.view.SelectedPage.Tag as AssistanceSyviToresenter).EditColumns(view);
+            (this.view.SelectedPage.Tag as AssistancePresenter).EditColumns(view);
         }
 
         public void UpdateButtons()
         {
-            if (this.view.SelectedPage.Tag is AssistanceSyviToresenter)
+            if (this.view.SelectedPage.Tag is AssistancePresenter)
             {
-                (this.view.SelectedPage.Tag as AssistanceSyviToresenter).UpdateButtons();
+                (this.view.SelectedPage.Tag as AssistancePresenter).UpdateButtons();
             }
         }
 
@@ -209,17 +209,17 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public void Undo()
         {
-            if (this.view.SelectedPage.Tag is AssistanceSyviToresenter)
+            if (this.view.SelectedPage.Tag is AssistancePresenter)
             {
-                (this.view.SelectedPage.Tag as AssistanceSyviToresenter).Undo();
+                (this.view.SelectedPage.Tag as AssistancePresenter).Undo();
             }
         }
 
         public void Redo()
         {
-            if (this.view.SelectedPage.Tag is AssistanceSyviToresenter)
+            if (this.view.SelectedPage.Tag is AssistancePresenter)
             {
-                (this.view.SelectedPage.Tag as AssistanceSyviToresenter).Redo();
+                (this.view.SelectedPage.Tag as AssistancePresenter).Redo();
             }
         }
 

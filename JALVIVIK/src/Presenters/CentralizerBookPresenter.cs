@@ -15,11 +15,11 @@ using Powersoft.Controls.Toolkit;
 
 namespace JALVIVIK.Presentation.Presenters
 {
-    public class CentralizerBookSyviToresenter
+    public class CentralizerBookPresenter
     {
         private readonly ICentralizerBookControl view;
 
-        public CentralizerBookSyviToresenter(ICentralizerBookControl view)
+        public CentralizerBookPresenter(ICentralizerBookControl view)
         {
             this.view = view;
             this.view.SetController(this);
@@ -41,8 +41,8 @@ namespace JALVIVIK.Presentation.Presenters
             {
                 // Pages whose presenter has not been created yet are skipped.
                 if (page.Tag == null) continue;
-                if (page.Tag is CentralizerSyviToresenter) ((CentralizerSyviToresenter)page.Tag).SaveData2();
-                else if (page.Tag is CentralizerAnualSyviToresenter) ((CentralizerAnualSyviToresenter)page.Tag).SaveData2();
+                if (page.Tag is CentralizerPresenter) ((CentralizerPresenter)page.Tag).SaveData2();
+                else if (page.Tag is CentralizerAnualPresenter) ((CentralizerAnualPresenter)page.Tag).SaveData2();
             }            
         }
 
@@ -51,8 +51,8 @@ namespace JALVIVIK.Presentation.Presenters
             foreach (PowersoftPage page in this.view.Pages)
             {
                 if (page.Tag == null) continue;
-                if (page.Tag is CentralizerSyviToresenter) ((CentralizerSyviToresenter)page.Tag).RemoveData2();
-                else if (page.Tag is CentralizerAnualSyviToresenter) ((CentralizerAnualSyviToresenter)page.Tag).RemoveData2();
+                if (page.Tag is CentralizerPresenter) ((CentralizerPresenter)page.Tag).RemoveData2();
+                else if (page.Tag is CentralizerAnualPresenter) ((CentralizerAnualPresenter)page.Tag).RemoveData2();
             }
         }
 
@@ -61,7 +61,7 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public void LoadNotes(CentralizadorDatos datos)
         {
-            (this.view.SelectedPage.Tag as CentralizerSyviToresenter).LoadNotes(datos);
+            (this.view.SelectedPage.Tag as CentralizerPresenter).LoadNotes(datos);
         }
 
         /// <summary>
@@ -69,10 +69,10 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public string PreviewPdf()
         {
-            if (this.view.SelectedPage.Tag is CentralizerSyviToresenter) 
-                return ((CentralizerSyviToresenter)this.view.SelectedPage.Tag).GeneratePdf();
+            if (this.view.SelectedPage.Tag is CentralizerPresenter) 
+                return ((CentralizerPresenter)this.view.SelectedPage.Tag).GeneratePdf();
 
-            return (this.view.SelectedPage.Tag as CentralizerAnualSyviToresenter).GeneratePdf();
+            return (this.view.SelectedPage.Tag as CentralizerAnualPresenter).GeneratePdf();
         }
 
         /// <summary>
@@ -80,8 +80,8 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public string PreviewPreBookPdf()
         {
-            if (this.view.SelectedPage.Tag is CentralizerSyviToresenter)
-                return ((CentralizerSyviToresenter)this.view.SelectedPage.Tag).PreBookPdf();
+            if (this.view.SelectedPage.Tag is CentralizerPresenter)
+                return ((CentralizerPresenter)this.view.SelectedPage.Tag).PreBookPdf();
 
             return string.Empty;
         }
@@ -92,13 +92,13 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public void AcademicoSiged(string user, string password, Browser browser)
         {            
-            if (this.view.SelectedPage.Tag is CentralizerSyviToresenter controller)
+            if (this.view.SelectedPage.Tag is CentralizerPresenter controller)
                 controller.LlenarAcademico(user, password, browser);
         }
 
         public void SigedLibretas(string user, string password, Browser browser)
         {
-            if (this.view.SelectedPage.Tag is CentralizerSyviToresenter controller)
+            if (this.view.SelectedPage.Tag is CentralizerPresenter controller)
                 controller.DescargarLibretas(user, password, browser);
         }
 
@@ -113,20 +113,20 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public void UpdateButtons()
         {
-            if (this.view.SelectedPage.Tag is CentralizerSyviToresenter) 
-                ((CentralizerSyviToresenter)this.view.SelectedPage.Tag).UpdateButtons();
+            if (this.view.SelectedPage.Tag is CentralizerPresenter) 
+                ((CentralizerPresenter)this.view.SelectedPage.Tag).UpdateButtons();
         }
 
         public void Undo()
         {
-            if (this.view.SelectedPage.Tag is CentralizerSyviToresenter) 
-                ((CentralizerSyviToresenter)this.view.SelectedPage.Tag).Undo();
+            if (this.view.SelectedPage.Tag is CentralizerPresenter) 
+                ((CentralizerPresenter)this.view.SelectedPage.Tag).Undo();
         }
 
         public void Redo()
         {
-            if (view.SelectedPage.Tag is CentralizerSyviToresenter)
-                ((CentralizerSyviToresenter)view.SelectedPage.Tag).Redo();
+            if (view.SelectedPage.Tag is CentralizerPresenter)
+                ((CentralizerPresenter)view.SelectedPage.Tag).Redo();
         }
     }
 }

@@ -43,7 +43,7 @@ namespace JALVIVIK.Presentation.Presenters
     /// Holds one view and one attendance table for its lifetime; Dispose detaches the DataTable
     /// handlers that LoadData2 may attach.
     /// </summary>
-    internal class AssistanceSyviToresenter : IDisposable
+    internal class AssistancePresenter : IDisposable
     {
         /// <summary>
         /// The view supplies the course, the period, the grid columns, the group headers and the
@@ -63,7 +63,7 @@ namespace JALVIVIK.Presentation.Presenters
         /// table only right after a handler sets it.
         /// </summary>
         private string nameTableAux, nameTable;
-        private AssistanceBookSyviToresenter _bookPresenter;
+        private AssistanceBookPresenter _bookPresenter;
         /// <summary>
         /// Shared bold font for bordered columns and group headers.
         /// </summary>
@@ -83,7 +83,7 @@ namespace JALVIVIK.Presentation.Presenters
         /// Registers itself with the view before loading; LoadData2 reads the view's CursoMateria
         /// and Periodo, so the view must already hold them when this runs.
         /// </summary>
-        public AssistanceSyviToresenter(IAssistanceControl c)
+        public AssistancePresenter(IAssistanceControl c)
         {
             _view = c;
             _view.SetController(this);
@@ -97,13 +97,13 @@ namespace JALVIVIK.Presentation.Presenters
         /// Must be assigned before CellChangeValue or OnChangedColumns run, since both call into
         /// it.
         /// </summary>
-        public AssistanceBookSyviToresenter bookPresenter
+        public AssistanceBookPresenter bookPresenter
         {
             get => _bookPresenter;
             set => _bookPresenter = value;
         }
 
-        ~AssistanceSyviToresenter()
+        ~AssistancePresenter()
         {
         }
 

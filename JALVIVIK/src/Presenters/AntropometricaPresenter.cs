@@ -33,7 +33,7 @@ using iText.IO.Image;
 
 namespace JALVIVIK.Presentation.Presenters
 {
-    public class AntropometricaSyviToresenter
+    public class AntropometricaPresenter
     {
         /// <summary>
         /// The view owns the grid; this presenter only adjusts the grid's columns and forwards
@@ -49,14 +49,14 @@ namespace JALVIVIK.Presentation.Presenters
         private DataTable _NotesTable;
         private string _nameTable;
 
-        private NoteBookInicialSyviToresenter _bookPresenter;
+        private NoteBookInicialPresenter _bookPresenter;
         /// <summary>
         /// Shared by every column, cell or group header that asks for the bold style in
         /// DataComplete, and by every group header it creates.
         /// </summary>
         readonly Font fonte = new Font("Verdana", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
 
-        public AntropometricaSyviToresenter(IAntropometricaControl view)
+        public AntropometricaPresenter(IAntropometricaControl view)
         {
             _view = view;
             // The view is handed this presenter before LoadData assigns its Data, so handlers the
@@ -69,7 +69,7 @@ namespace JALVIVIK.Presentation.Presenters
             LoadData();
         }
 
-        public NoteBookInicialSyviToresenter bookPresenter
+        public NoteBookInicialPresenter bookPresenter
         {
             get { return _bookPresenter; }
             set { _bookPresenter = value; }

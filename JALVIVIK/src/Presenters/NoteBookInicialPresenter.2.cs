@@ -8,10 +8,10 @@ namespace JALVIVIK.Presentation.Presenters
     /// The preschool version of the notebook dispatcher. Its pages can hold notes, anthropometric
     /// or school-supply-list presenters.
     /// </summary>
-    public class NoteBookInicialSyviToresenter
+    public class NoteBookInicialPresenter
     {
         private readonly INoteBookInicialControl _view;
-        public NoteBookInicialSyviToresenter(INoteBookInicialControl view)
+        public NoteBookInicialPresenter(INoteBookInicialControl view)
         {
             _view = view;
             _view.SetController(this);
@@ -41,9 +41,9 @@ namespace JALVIVIK.Presentation.Presenters
 
         public void SaveNotes()
         {
-            if (_view.SelectedPage.Tag is NotesInicialSyviToresenter)
+            if (_view.SelectedPage.Tag is NotesInicialPresenter)
             {
-                (_view.SelectedPage.Tag as NotesInicialSyviToresenter).Save_Notas();
+                (_view.SelectedPage.Tag as NotesInicialPresenter).Save_Notas();
             }
         }
 
@@ -57,17 +57,17 @@ namespace JALVIVIK.Presentation.Presenters
             {
                 if (page.Tag != null)
                 {
-                    if (page.Tag is NotesInicialSyviToresenter)
+                    if (page.Tag is NotesInicialPresenter)
                     {
-                        (page.Tag as NotesInicialSyviToresenter).Save_Notas();
+                        (page.Tag as NotesInicialPresenter).Save_Notas();
                     }
-                    else if (page.Tag is AntropometricaSyviToresenter)
+                    else if (page.Tag is AntropometricaPresenter)
                     {
-                        (page.Tag as AntropometricaSyviToresenter).SaveDatos();
+                        (page.Tag as AntropometricaPresenter).SaveDatos();
                     }
-                    else if (page.Tag is ListaUtilesSyviToresenter)
+                    else if (page.Tag is ListaUtilesPresenter)
                     {
-                        (page.Tag as ListaUtilesSyviToresenter).SaveDatos();
+                        (page.Tag as ListaUtilesPresenter).SaveDatos();
                     }
                 }
             }
@@ -78,9 +78,9 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public void EditCriterios(ICriterioInicialEditView view)
         {
-            if (_view.SelectedPage.Tag is NotesInicialSyviToresenter)
+            if (_view.SelectedPage.Tag is NotesInicialPresenter)
             {
-                (_view.SelectedPage.Tag as NotesInicialSyviToresenter).AddEditCriteriosColumns(view);
+                (_view.SelectedPage.Tag as NotesInicialPresenter).AddEditCriteriosColumns(view);
             }
         }
 
@@ -89,7 +89,7 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public void EditCriteriosCantidad()
         {
-            if (_view.SelectedPage.Tag is NotesInicialSyviToresenter)
+            if (_view.SelectedPage.Tag is NotesInicialPresenter)
             {
             }
         }
@@ -100,17 +100,17 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public string PreviewPdf()
         {
-            if (_view.SelectedPage.Tag is NotesInicialSyviToresenter)
+            if (_view.SelectedPage.Tag is NotesInicialPresenter)
             {
-                return (_view.SelectedPage.Tag as NotesInicialSyviToresenter).GeneratePdf();
+                return (_view.SelectedPage.Tag as NotesInicialPresenter).GeneratePdf();
             }
-            else if (_view.SelectedPage.Tag is AntropometricaSyviToresenter)
+            else if (_view.SelectedPage.Tag is AntropometricaPresenter)
             {
-                return (_view.SelectedPage.Tag as AntropometricaSyviToresenter).PreviewPdf();
+                return (_view.SelectedPage.Tag as AntropometricaPresenter).PreviewPdf();
             }
-            else if (_view.SelectedPage.Tag is ListaUtilesSyviToresenter)
+            else if (_view.SelectedPage.Tag is ListaUtilesPresenter)
             {
-                return (_view.SelectedPage.Tag as ListaUtilesSyviToresenter).PreviewPdf();
+                return (_view.SelectedPage.Tag as ListaUtilesPresenter).PreviewPdf();
             }
             return String.Empty;
         }
@@ -120,9 +120,9 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public void ImportarCriterios(ICriterioInicialWizardView wizard, ICriterioInicialWizardPanelCourse curso, ICriterioInicialWizardPanelPeriodo periodo, ICriterioInicialWizardPanelMateria dimension, ICriterioInicialWizardPanelConfirmacion confirmacion)
         {
-            if (_view.SelectedPage.Tag is NotesInicialSyviToresenter)
+            if (_view.SelectedPage.Tag is NotesInicialPresenter)
             {
-                (_view.SelectedPage.Tag as NotesInicialSyviToresenter).ImportarCriterios(wizard, curso, periodo, dimension, confirmacion);
+                (_view.SelectedPage.Tag as NotesInicialPresenter).ImportarCriterios(wizard, curso, periodo, dimension, confirmacion);
             }
         }
         /// <summary>
@@ -130,9 +130,9 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public string PrintPdfListaUtiles()
         {
-            if (_view.SelectedPage.Tag is ListaUtilesSyviToresenter)
+            if (_view.SelectedPage.Tag is ListaUtilesPresenter)
             {
-                return (_view.SelectedPage.Tag as ListaUtilesSyviToresenter).PrintListaUtiles();
+                return (_view.SelectedPage.Tag as ListaUtilesPresenter).PrintListaUtiles();
             }
             return String.Empty;
         }
@@ -141,25 +141,25 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public void ExportExcelListaUtiles()
         {
-            if ((_view.SelectedPage.Tag is ListaUtilesSyviToresenter))
+            if ((_view.SelectedPage.Tag is ListaUtilesPresenter))
             {
-                (_view.SelectedPage.Tag as ListaUtilesSyviToresenter).ExportExcel();
+                (_view.SelectedPage.Tag as ListaUtilesPresenter).ExportExcel();
             }
         }
 
         public void EditUtilesEscolares(IListaView view)
         {
-            if((_view.SelectedPage.Tag is ListaUtilesSyviToresenter))
+            if((_view.SelectedPage.Tag is ListaUtilesPresenter))
             {
-                (_view.SelectedPage.Tag as ListaUtilesSyviToresenter).EditColumns(view);
+                (_view.SelectedPage.Tag as ListaUtilesPresenter).EditColumns(view);
             }
         }
 
         public void EditRangoValoracion(IRangoView view)
         {
-            if (_view.SelectedPage.Tag is NotesInicialSyviToresenter)
+            if (_view.SelectedPage.Tag is NotesInicialPresenter)
             {
-                (_view.SelectedPage.Tag as NotesInicialSyviToresenter).EditRango(view);
+                (_view.SelectedPage.Tag as NotesInicialPresenter).EditRango(view);
             }
         }
 
@@ -168,9 +168,9 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public void ExportarBorradorExcel()
         {
-            if (_view.SelectedPage.Tag is NotesInicialSyviToresenter)
+            if (_view.SelectedPage.Tag is NotesInicialPresenter)
             {
-                (_view.SelectedPage.Tag as NotesInicialSyviToresenter).ExportarBorradorExcel();
+                (_view.SelectedPage.Tag as NotesInicialPresenter).ExportarBorradorExcel();
             }
         }
 
@@ -186,49 +186,49 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public void UpdateButtons()
         {
-            if (_view.SelectedPage.Tag is NotesInicialSyviToresenter)
+            if (_view.SelectedPage.Tag is NotesInicialPresenter)
             {
-                (_view.SelectedPage.Tag as NotesInicialSyviToresenter).UpdateButtons();
+                (_view.SelectedPage.Tag as NotesInicialPresenter).UpdateButtons();
             }
-            else if (_view.SelectedPage.Tag is AntropometricaSyviToresenter)
+            else if (_view.SelectedPage.Tag is AntropometricaPresenter)
             {
-                (_view.SelectedPage.Tag as AntropometricaSyviToresenter).UpdateButtons();
+                (_view.SelectedPage.Tag as AntropometricaPresenter).UpdateButtons();
             }
             else
             {
-                (_view.SelectedPage.Tag as ListaUtilesSyviToresenter).UpdateButtons();
+                (_view.SelectedPage.Tag as ListaUtilesPresenter).UpdateButtons();
             }
         }
 
         public void Undo()
         {
-            if (_view.SelectedPage.Tag is NotesInicialSyviToresenter)
+            if (_view.SelectedPage.Tag is NotesInicialPresenter)
             {
-                (_view.SelectedPage.Tag as NotesInicialSyviToresenter).Undo();
+                (_view.SelectedPage.Tag as NotesInicialPresenter).Undo();
             }
-            else if (_view.SelectedPage.Tag is AntropometricaSyviToresenter)
+            else if (_view.SelectedPage.Tag is AntropometricaPresenter)
             {
-                (_view.SelectedPage.Tag as AntropometricaSyviToresenter).Undo();
+                (_view.SelectedPage.Tag as AntropometricaPresenter).Undo();
             }
             else
             {
-                (_view.SelectedPage.Tag as ListaUtilesSyviToresenter).Undo();
+                (_view.SelectedPage.Tag as ListaUtilesPresenter).Undo();
             }
         }
 
         public void Redo()
         {
-            if (_view.SelectedPage.Tag is NotesInicialSyviToresenter)
+            if (_view.SelectedPage.Tag is NotesInicialPresenter)
             {
-                (_view.SelectedPage.Tag as NotesInicialSyviToresenter).Redo();
+                (_view.SelectedPage.Tag as NotesInicialPresenter).Redo();
             }
-            else if (_view.SelectedPage.Tag is AntropometricaSyviToresenter)
+            else if (_view.SelectedPage.Tag is AntropometricaPresenter)
             {
-                (_view.SelectedPage.Tag as AntropometricaSyviToresenter).Redo();
+                (_view.SelectedPage.Tag as AntropometricaPresenter).Redo();
             }
             else
             {
-                (_view.SelectedPage.Tag as ListaUtilesSyviToresenter).Redo();
+                (_view.SelectedPage.Tag as ListaUtilesPresenter).Redo();
             }
         }
     }

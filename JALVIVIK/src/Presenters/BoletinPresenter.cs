@@ -18,7 +18,7 @@ using QuestPDF.Fluent;
 
 namespace JALVIVIK.Presentation.Presenters
 {
-    public class BoletinSyviToresenter
+    public class BoletinPresenter
     {
         private readonly IBoletinControl view;
         private readonly IStorageRepository storageRepository;
@@ -27,7 +27,7 @@ namespace JALVIVIK.Presentation.Presenters
         private System.Data.DataTable registroDataTable;
         private string nameDataTable;
 
-        public BoletinSyviToresenter(IBoletinControl view)
+        public BoletinPresenter(IBoletinControl view)
         {
             this.view = view;
             this.view.SetController(this);

@@ -39,7 +39,7 @@ namespace JALVIVIK.Presentation.Presenters
     /// lifetime, so every method works on the course the view reported when the presenter was
     /// built.
     /// </summary>
-    class StudentSyviToresenter
+    class StudentPresenter
     {
         /// <summary>
         /// Set once in the constructor. ChooseColumns takes a parameter of the same name, which
@@ -89,7 +89,7 @@ namespace JALVIVIK.Presentation.Presenters
         /// fields are set. LoadData2 runs before the repositories are assigned, so neither it nor
         /// CreateColumns may use them.
         /// </summary>
-        public StudentSyviToresenter(ViewContracts.IStudentControl view)
+        public StudentPresenter(ViewContracts.IStudentControl view)
         {
             this.view = view;
             if (view != null)

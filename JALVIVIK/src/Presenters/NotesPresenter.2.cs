@@ -23,7 +23,7 @@ using System.Windows.Forms;
 
 namespace JALVIVIK.Presentation.Presenters
 {
-    internal class NotesSyviToresenter : IDisposable
+    internal class NotesPresenter : IDisposable
     {
         #region Campos
         readonly INotesControl notesControl;
@@ -38,10 +38,10 @@ namespace JALVIVIK.Presentation.Presenters
         Criterio criterioAddEdit;
 
         readonly Dictionary<string, List<Criterio>> criteriosDictionary = new();
-        NoteBookSyviToresenter bookPresenters;
+        NoteBookPresenter bookPresenters;
         #endregion
 
-        public NotesSyviToresenter(INotesControl notesControl)
+        public NotesPresenter(INotesControl notesControl)
         {
             this.notesControl = notesControl;
             this.notesControl.SetController(this);
@@ -214,7 +214,7 @@ namespace JALVIVIK.Presentation.Presenters
 
         #region Propiedades
 
-        public NoteBookSyviToresenter bookPresenter
+        public NoteBookPresenter bookPresenter
         {
             get { return bookPresenters; }
             set { bookPresenters = value; }

@@ -12,7 +12,7 @@ using JALVIVIK.Models.DataModels;
 
 namespace JALVIVIK.Presentation.Presenters
 {
-    public partial class CentralizerSyviToresenter
+    public partial class CentralizerPresenter
     {
         private static readonly string urlCGA = Constants.webpath_main;
         private static readonly string urlCGG = Constants.webpath_sesiones;

@@ -35,7 +35,7 @@ using Image = iText.Layout.Element.Image;
 
 namespace JALVIVIK.Presentation.Presenters
 {
-    public partial class CentralizerSyviToresenter
+    public partial class CentralizerPresenter
     {
         private readonly ICentralizerControl view;
 
@@ -58,10 +58,10 @@ namespace JALVIVIK.Presentation.Presenters
             "PROMEDIO GENERAL"
         };
 
-        private CentralizerBookSyviToresenter _bookPresenter;
+        private CentralizerBookPresenter _bookPresenter;
 
         // CONSTRUCTOR
-        public CentralizerSyviToresenter(ICentralizerControl view)
+        public CentralizerPresenter(ICentralizerControl view)
         {
             // SetController runs before LoadDatos2, so the view already has its presenter when
             // data is assigned.
@@ -75,7 +75,7 @@ namespace JALVIVIK.Presentation.Presenters
         }
 
         // METODOS
-        public CentralizerBookSyviToresenter bookPresenter
+        public CentralizerBookPresenter bookPresenter
         {
             get
             {

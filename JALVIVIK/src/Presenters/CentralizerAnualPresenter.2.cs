@@ -17,14 +17,14 @@ namespace JALVIVIK.Presentation.Presenters
     /// Presenter for the year-end summary grid: applies column settings held in the DataTable's
     /// extended properties and exports the sheet as a PDF.
     /// </summary>
-    public class CentralizerAnualSyviToresenter
+    public class CentralizerAnualPresenter
     {
         private readonly ICentralizerAnualControl _control;
         private readonly IStorageRepository _storageRepo;
         private readonly Font fontBold = new Font("Tahoma", 8.25f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
         private DataTable _data;
 
-        public CentralizerAnualSyviToresenter(ICentralizerAnualControl view)
+        public CentralizerAnualPresenter(ICentralizerAnualControl view)
         {
             _control = view;
             this._control.SetController(this);

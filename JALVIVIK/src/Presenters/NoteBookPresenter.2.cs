@@ -8,10 +8,10 @@ namespace JALVIVIK.Presentation.Presenters
     /// Passes grading-page commands from the main window to the presenter stored in the Tag of the
     /// selected page. Commands with no matching presenter type are ignored.
     /// </summary>
-    public class NoteBookSyviToresenter
+    public class NoteBookPresenter
     {
         private readonly INoteBookControl _view;
-        public NoteBookSyviToresenter(INoteBookControl view)
+        public NoteBookPresenter(INoteBookControl view)
         {
             _view = view;
             _view.SetController(this);
@@ -44,9 +44,9 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public void EditCriterios(ICriterioEditView view)
         {
-            if (_view.SelectedPage.Tag is NotesSyviToresenter)
+            if (_view.SelectedPage.Tag is NotesPresenter)
             {
-                (_view.SelectedPage.Tag as NotesSyviToresenter).EditCriteriosColumns(view);
+                (_view.SelectedPage.Tag as NotesPresenter).EditCriteriosColumns(view);
             }
         }
 
@@ -55,9 +55,9 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public void EditCriteriosCantidad()
         {
-            if (_view.SelectedPage.Tag is NotesSyviToresenter)
+            if (_view.SelectedPage.Tag is NotesPresenter)
             {
-                (_view.SelectedPage.Tag as NotesSyviToresenter).EditCriteriosCantidad();
+                (_view.SelectedPage.Tag as NotesPresenter).EditCriteriosCantidad();
             }
         }
 
@@ -67,13 +67,13 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public string PreviewPdf()
         {
-            if (_view.SelectedPage.Tag is NotesSyviToresenter)
+            if (_view.SelectedPage.Tag is NotesPresenter)
             {
-                return (_view.SelectedPage.Tag as NotesSyviToresenter).GeneratePdf();
+                return (_view.SelectedPage.Tag as NotesPresenter).GeneratePdf();
             }
-            else if (_view.SelectedPage.Tag is BoletinSyviToresenter)
+            else if (_view.SelectedPage.Tag is BoletinPresenter)
             {
-                return (_view.SelectedPage.Tag as BoletinSyviToresenter).GeneratePdf();
+                return (_view.SelectedPage.Tag as BoletinPresenter).GeneratePdf();
             }
             return String.Empty;
         }
@@ -83,9 +83,9 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public void ImportarCriterios(ICriterioWizardView wizard, ICriterioWizardPanelCourse curso, ICriterioWizardPanelPeriodo periodo, ICriterioWizardPanelDimension dimension, ICriterioWizardPanelConfirmacion confirmacion)
         {
-            if (_view.SelectedPage.Tag is NotesSyviToresenter)
+            if (_view.SelectedPage.Tag is NotesPresenter)
             {
-                (_view.SelectedPage.Tag as NotesSyviToresenter).ImportarCriterios(wizard, curso, periodo, dimension, confirmacion);
+                (_view.SelectedPage.Tag as NotesPresenter).ImportarCriterios(wizard, curso, periodo, dimension, confirmacion);
             }
         }
 
@@ -94,9 +94,9 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public void PuntosExtras()
         {
-            if (_view.SelectedPage.Tag is NotesSyviToresenter)
+            if (_view.SelectedPage.Tag is NotesPresenter)
             {
-                (_view.SelectedPage.Tag as NotesSyviToresenter).AddRemovePuntosExtras();
+                (_view.SelectedPage.Tag as NotesPresenter).AddRemovePuntosExtras();
             }
         }
 
@@ -109,33 +109,33 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public void ExportarBorradorExcel()
         {
-            if (_view.SelectedPage.Tag is NotesSyviToresenter)
+            if (_view.SelectedPage.Tag is NotesPresenter)
             {
-                (_view.SelectedPage.Tag as NotesSyviToresenter).ExportarBorradorExcel();
+                (_view.SelectedPage.Tag as NotesPresenter).ExportarBorradorExcel();
             }
         }
 
         public void UpdateButtons()
         {
-            if (_view.SelectedPage.Tag is NotesSyviToresenter)
+            if (_view.SelectedPage.Tag is NotesPresenter)
             {
-                (_view.SelectedPage.Tag as NotesSyviToresenter).UpdateButtons();
+                (_view.SelectedPage.Tag as NotesPresenter).UpdateButtons();
             }
         }
 
         public void Undo()
         {
-            if (_view.SelectedPage.Tag is NotesSyviToresenter)
+            if (_view.SelectedPage.Tag is NotesPresenter)
             {
-                (_view.SelectedPage.Tag as NotesSyviToresenter).Undo();
+                (_view.SelectedPage.Tag as NotesPresenter).Undo();
             }
         }
 
         public void Redo()
         {
-            if (_view.SelectedPage.Tag is NotesSyviToresenter)
+            if (_view.SelectedPage.Tag is NotesPresenter)
             {
-                (_view.SelectedPage.Tag as NotesSyviToresenter).Redo();
+                (_view.SelectedPage.Tag as NotesPresenter).Redo();
             }
         }
     }

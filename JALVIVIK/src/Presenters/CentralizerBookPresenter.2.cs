@@ -7,11 +7,11 @@ namespace JALVIVIK.Presentation.Presenters
     /// <summary>
     /// Routes toolbar actions to the presenter stored in the Tag of the selected period tab.
     /// </summary>
-    public class CentralizerBookSyviToresenter
+    public class CentralizerBookPresenter
     {
         private readonly ICentralizerBookControl _control;
 
-        public CentralizerBookSyviToresenter(ICentralizerBookControl view)
+        public CentralizerBookPresenter(ICentralizerBookControl view)
         {
             _control = view;
             _control.SetController(this);
@@ -34,17 +34,17 @@ namespace JALVIVIK.Presentation.Presenters
         {
             // Assumes the selected tab is a period tab; on the annual tab the cast gives null and
             // this throws.
-            var controll = _control.SelectedPage.Tag as CentralizerSyviToresenter;
+            var controll = _control.SelectedPage.Tag as CentralizerPresenter;
             controll.LoadNotes(datos);
         }
 
         public string PreviewPdf()
         {
             // Any tab that is not a period tab is treated as the annual summary.
-            if (_control.SelectedPage.Tag is CentralizerSyviToresenter)
-                return (_control.SelectedPage.Tag as CentralizerSyviToresenter).GeneratePdf();
+            if (_control.SelectedPage.Tag is CentralizerPresenter)
+                return (_control.SelectedPage.Tag as CentralizerPresenter).GeneratePdf();
 
-            return (_control.SelectedPage.Tag as CentralizerAnualSyviToresenter).GeneratePdf();
+            return (_control.SelectedPage.Tag as CentralizerAnualPresenter).GeneratePdf();
         }
 
         /// <summary>
@@ -52,8 +52,8 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public string PreviewPreBookPdf()
         {
-            if (_control.SelectedPage.Tag is CentralizerSyviToresenter)
-                return (_control.SelectedPage.Tag as CentralizerSyviToresenter).PreBookPdf();
+            if (_control.SelectedPage.Tag is CentralizerPresenter)
+                return (_control.SelectedPage.Tag as CentralizerPresenter).PreBookPdf();
             return string.Empty;
         }
 
@@ -62,18 +62,18 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public void AcademicoSiged(string user, string password, Browser browser)
         {
-            if (_control.SelectedPage.Tag is CentralizerSyviToresenter)
+            if (_control.SelectedPage.Tag is CentralizerPresenter)
             {
-                var presenter = _control.SelectedPage.Tag as CentralizerSyviToresenter;
+                var presenter = _control.SelectedPage.Tag as CentralizerPresenter;
                 presenter.LlenarAcademico(user, password, browser);
             }
         }
 
         public void SigedLibretas(string user, string password, Browser browser)
         {
-            if (_control.SelectedPage.Tag is CentralizerSyviToresenter)
+            if (_control.SelectedPage.Tag is CentralizerPresenter)
             {
-                var presenter = _control.SelectedPage.Tag as CentralizerSyviToresenter;
+                var presenter = _control.SelectedPage.Tag as CentralizerPresenter;
                 presenter.DescargarLibretas(user, password, browser);
             }
         }
@@ -85,27 +85,27 @@ namespace JALVIVIK.Presentation.Presenters
 
         public void UpdateButtons()
         {
-            if (_control.SelectedPage.Tag is CentralizerSyviToresenter)
+            if (_control.SelectedPage.Tag is CentralizerPresenter)
             {
-                var presenter = _control.SelectedPage.Tag as CentralizerSyviToresenter;
+                var presenter = _control.SelectedPage.Tag as CentralizerPresenter;
                 presenter.UpdateButtons();
             }
         }
 
         public void Undo()
         {
-            if (_control.SelectedPage.Tag is CentralizerSyviToresenter)
+            if (_control.SelectedPage.Tag is CentralizerPresenter)
             {
-                var presenter = _control.SelectedPage.Tag as CentralizerSyviToresenter;
+                var presenter = _control.SelectedPage.Tag as CentralizerPresenter;
                 presenter.Undo();
             }
         }
 
         public void Redo()
         {
-            if (_control.SelectedPage.Tag is CentralizerSyviToresenter)
+            if (_control.SelectedPage.Tag is CentralizerPresenter)
             {
-                var presenter = _control.SelectedPage.Tag as CentralizerSyviToresenter;
+                var presenter = _control.SelectedPage.Tag as CentralizerPresenter;
                 presenter.Redo();
             }
         }

@@ -12,7 +12,7 @@ using System.Windows.Forms;
 
 namespace JALVIVIK.Presentation.Presenters
 {
-    public class NoteBookInicialSyviToresenter
+    public class NoteBookInicialPresenter
     {
         /// <summary>
         /// The tabbed view. Every method reads Pages or SelectedPage from it when called, so
@@ -24,7 +24,7 @@ namespace JALVIVIK.Presentation.Presenters
         /// Hands itself to the view so the view can call back into it, then fills the view's period
         /// list from AppData.
         /// </summary>
-        public NoteBookInicialSyviToresenter(INoteBookInicialControl view)
+        public NoteBookInicialPresenter(INoteBookInicialControl view)
         {
             this.view = view;
             this.view.SetController(this);
@@ -57,12 +57,12 @@ namespace JALVIVIK.Presentation.Presenters
             {
                 if (item.Tag != null)
                 {
-                    if (item.Tag is NotesInicialSyviToresenter)
-                        (item.Tag as NotesInicialSyviToresenter).SaveData2();
-                    else if (item.Tag is AntropometricaSyviToresenter)
-                        (item.Tag as AntropometricaSyviToresenter).SaveData2();
-                    else if (item.Tag is ListaUtilesSyviToresenter)
-                        (item.Tag as ListaUtilesSyviToresenter).SaveData2();
+                    if (item.Tag is NotesInicialPresenter)
+                        (item.Tag as NotesInicialPresenter).SaveData2();
+                    else if (item.Tag is AntropometricaPresenter)
+                        (item.Tag as AntropometricaPresenter).SaveData2();
+                    else if (item.Tag is ListaUtilesPresenter)
+                        (item.Tag as ListaUtilesPresenter).SaveData2();
                 }
             }
         }
@@ -74,12 +74,12 @@ namespace JALVIVIK.Presentation.Presenters
             {
                 if (item.Tag != null)
                 {
-                    if (item.Tag is NotesInicialSyviToresenter)
-                        (item.Tag as NotesInicialSyviToresenter).RemoveData2();
-                    else if (item.Tag is AntropometricaSyviToresenter)
-                        (item.Tag as AntropometricaSyviToresenter).RemoveData2();
-                    else if (item.Tag is ListaUtilesSyviToresenter)
-                        (item.Tag as ListaUtilesSyviToresenter).RemoveData2();
+                    if (item.Tag is NotesInicialPresenter)
+                        (item.Tag as NotesInicialPresenter).RemoveData2();
+                    else if (item.Tag is AntropometricaPresenter)
+                        (item.Tag as AntropometricaPresenter).RemoveData2();
+                    else if (item.Tag is ListaUtilesPresenter)
+                        (item.Tag as ListaUtilesPresenter).RemoveData2();
                 }
             }
         }
@@ -90,13 +90,13 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public void EditCriterios(ICriterioInicialEditView view)
         {
-            if (this.view.SelectedPage.Tag is NotesInicialSyviToresenter)
-                (this.view.SelectedPage.Tag as NotesInicialSyviToresenter).AddEditCriteriosColumns(view);
+            if (this.view.SelectedPage.Tag is NotesInicialPresenter)
+                (this.view.SelectedPage.Tag as NotesInicialPresenter).AddEditCriteriosColumns(view);
         }
 
         public void EditCriteriosCantidad()
         {
-            if (this.view.SelectedPage.Tag is NotesInicialSyviToresenter)
+            if (this.view.SelectedPage.Tag is NotesInicialPresenter)
             {
             }
         }
@@ -107,12 +107,12 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public string PreviewPdf()
         {
-            if (this.view.SelectedPage.Tag is NotesInicialSyviToresenter)
-                return (this.view.SelectedPage.Tag as NotesInicialSyviToresenter).GeneratePdf();
-            else if (this.view.SelectedPage.Tag is AntropometricaSyviToresenter)
-                return (this.view.SelectedPage.Tag as AntropometricaSyviToresenter).PreviewPdf();
-            else if (this.view.SelectedPage.Tag is ListaUtilesSyviToresenter)
-                return (this.view.SelectedPage.Tag as ListaUtilesSyviToresenter).PreviewPdf();
+            if (this.view.SelectedPage.Tag is NotesInicialPresenter)
+                return (this.view.SelectedPage.Tag as NotesInicialPresenter).GeneratePdf();
+            else if (this.view.SelectedPage.Tag is AntropometricaPresenter)
+                return (this.view.SelectedPage.Tag as AntropometricaPresenter).PreviewPdf();
+            else if (this.view.SelectedPage.Tag is ListaUtilesPresenter)
+                return (this.view.SelectedPage.Tag as ListaUtilesPresenter).PreviewPdf();
 
             // Reached when the selected Tag matches none of the three presenter types.
             return string.Empty;
@@ -124,8 +124,8 @@ namespace JALVIVIK.Presentation.Presenters
         public void ImportarCriterios(ICriterioInicialWizardView wizard, ICriterioInicialWizardPanelCourse curso, 
             ICriterioInicialWizardPanelPeriodo periodo, ICriterioInicialWizardPanelMateria dimension, ICriterioInicialWizardPanelConfirmacion confirmacion)
         {
-            if (this.view.SelectedPage.Tag is NotesInicialSyviToresenter)
-                (this.view.SelectedPage.Tag as NotesInicialSyviToresenter).ImportarCriterios(wizard, curso, periodo, dimension, confirmacion);
+            if (this.view.SelectedPage.Tag is NotesInicialPresenter)
+                (this.view.SelectedPage.Tag as NotesInicialPresenter).ImportarCriterios(wizard, curso, periodo, dimension, confirmacion);
         }
 
         /// <summary>
@@ -133,16 +133,16 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public string PrintPdfListaUtiles()
         {
-            if (this.view.SelectedPage.Tag is ListaUtilesSyviToresenter)
-                return (this.view.SelectedPage.Tag as ListaUtilesSyviToresenter).PrintListaUtiles() ;
+            if (this.view.SelectedPage.Tag is ListaUtilesPresenter)
+                return (this.view.SelectedPage.Tag as ListaUtilesPresenter).PrintListaUtiles() ;
 
             return string.Empty;
         }
 
         public void ExportExcelListaUtiles()
         {
-            if (this.view.SelectedPage.Tag is ListaUtilesSyviToresenter)
-                (this.view.SelectedPage.Tag as ListaUtilesSyviToresenter).ExportExcel();
+            if (this.view.SelectedPage.Tag is ListaUtilesPresenter)
+                (this.view.SelectedPage.Tag as ListaUtilesPresenter).ExportExcel();
         }
 
         /// <summary>
@@ -150,8 +150,8 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public void EditUtilesEscolares(IListaView view)
         {
-            if (this.view.SelectedPage.Tag is ListaUtilesSyviToresenter)
-                (this.view.SelectedPage.Tag as ListaUtilesSyviToresenter).EditColumns(view);
+            if (this.view.SelectedPage.Tag is ListaUtilesPresenter)
+                (this.view.SelectedPage.Tag as ListaUtilesPresenter).EditColumns(view);
         }
 
         /// <summary>
@@ -159,8 +159,8 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public void EditRangoValoracion(IRangoView view)
         {
-            if (this.view.SelectedPage.Tag is NotesInicialSyviToresenter)
-                (this.view.SelectedPage.Tag as NotesInicialSyviToresenter).EditRango(view);
+            if (this.view.SelectedPage.Tag is NotesInicialPresenter)
+                (this.view.SelectedPage.Tag as NotesInicialPresenter).EditRango(view);
         }
 
 		/// <summary>
@@ -168,14 +168,14 @@ namespace JALVIVIK.Presentation.Presenters
 		/// </summary>
 		public void ExportarBorradorExcel()
 		{
-			if (this.view.SelectedPage.Tag is NotesInicialSyviToresenter)
-				(this.view.SelectedPage.Tag as NotesInicialSyviToresenter).ExportarBorradorExcel();
+			if (this.view.SelectedPage.Tag is NotesInicialPresenter)
+				(this.view.SelectedPage.Tag as NotesInicialPresenter).ExportarBorradorExcel();
 		}
 
 		public void ExportarEstadisticaExcel()
 		{
-			if (this.view.SelectedPage.Tag is NotesInicialSyviToresenter)
-				(this.view.SelectedPage.Tag as NotesInicialSyviToresenter).ExportExcelStatistics();
+			if (this.view.SelectedPage.Tag is NotesInicialPresenter)
+				(this.view.SelectedPage.Tag as NotesInicialPresenter).ExportExcelStatistics();
 		}
 
         /// <summary>
@@ -192,12 +192,12 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public void UpdateButtons()
         {
-            if (this.view.SelectedPage.Tag is NotesInicialSyviToresenter)
-                (this.view.SelectedPage.Tag as NotesInicialSyviToresenter).UpdateButtons();
-            else if (this.view.SelectedPage.Tag is AntropometricaSyviToresenter)
-                (this.view.SelectedPage.Tag as AntropometricaSyviToresenter).UpdateButtons();
+            if (this.view.SelectedPage.Tag is NotesInicialPresenter)
+                (this.view.SelectedPage.Tag as NotesInicialPresenter).UpdateButtons();
+            else if (this.view.SelectedPage.Tag is AntropometricaPresenter)
+                (this.view.SelectedPage.Tag as AntropometricaPresenter).UpdateButtons();
             else
-                (this.view.SelectedPage.Tag as ListaUtilesSyviToresenter).UpdateButtons();
+                (this.view.SelectedPage.Tag as ListaUtilesPresenter).UpdateButtons();
         }
 
 
@@ -206,12 +206,12 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public void Undo()
         {
-            if (this.view.SelectedPage.Tag is NotesInicialSyviToresenter)
-                (this.view.SelectedPage.Tag as NotesInicialSyviToresenter).Undo();
-            else if (this.view.SelectedPage.Tag is AntropometricaSyviToresenter)
-                (this.view.SelectedPage.Tag as AntropometricaSyviToresenter).Undo();
+            if (this.view.SelectedPage.Tag is NotesInicialPresenter)
+                (this.view.SelectedPage.Tag as NotesInicialPresenter).Undo();
+            else if (this.view.SelectedPage.Tag is AntropometricaPresenter)
+                (this.view.SelectedPage.Tag as AntropometricaPresenter).Undo();
             else
-                (this.view.SelectedPage.Tag as ListaUtilesSyviToresenter).Undo();
+                (this.view.SelectedPage.Tag as ListaUtilesPresenter).Undo();
         }
 
         /// <summary>
@@ -219,12 +219,12 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public void Redo()
         {
-            if (this.view.SelectedPage.Tag is NotesInicialSyviToresenter)
-                (this.view.SelectedPage.Tag as NotesInicialSyviToresenter).Redo();
-            else if (this.view.SelectedPage.Tag is AntropometricaSyviToresenter)
-                (this.view.SelectedPage.Tag as AntropometricaSyviToresenter).Redo();
+            if (this.view.SelectedPage.Tag is NotesInicialPresenter)
+                (this.view.SelectedPage.Tag as NotesInicialPresenter).Redo();
+            else if (this.view.SelectedPage.Tag is AntropometricaPresenter)
+                (this.view.SelectedPage.Tag as AntropometricaPresenter).Redo();
             else
-                (this.view.SelectedPage.Tag as ListaUtilesSyviToresenter).Redo();
+                (this.view.SelectedPage.Tag as ListaUtilesPresenter).Redo();
         }
     }
 }

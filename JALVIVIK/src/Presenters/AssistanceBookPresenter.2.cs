@@ -9,13 +9,13 @@ namespace JALVIVIK.Presentation.Presenters
   /// Picks the attendance book layout for the view and forwards page commands to the presenter
   /// stored in the selected page's Tag.
   /// </summary>
-  internal class AssistanceBookSyviToresenter :IDisposable
+  internal class AssistanceBookPresenter :IDisposable
   {
     readonly IAssistanceBookControl _View;
     public string Name;
     readonly string[] months = new string[] { "INAUGURACIÓN", "SEMANA 1", "SEMANA 2", "SEMANA 3", "SEMANA 4", "SEMANA 5", "SEMANA 6", "SEMANA 7", "SEMANA 8", "SEMANA 9", "EXAMEN" };
 
-    public AssistanceBookSyviToresenter(IAssistanceBookControl view)
+    public AssistanceBookPresenter(IAssistanceBookControl view)
     {
       _View = view; _View.SetController(this);
       Name = "Asistencia";
@@ -34,7 +34,7 @@ namespace JALVIVIK.Presentation.Presenters
       _View.Periodos = AppData.Periodos;
     }
 
-    ~AssistanceBookSyviToresenter()
+    ~AssistanceBookPresenter()
     {
 
     }
@@ -53,9 +53,9 @@ namespace JALVIVIK.Presentation.Presenters
 
     public string PreviewPdf()
     {
-      // Assumes a page is selected and its Tag holds an AssistanceSyviToresenter; otherwise this
+      // Assumes a page is selected and its Tag holds an AssistancePresenter; otherwise this
       // throws, unlike the checked Undo and Redo.
-      var control = _View.SelectedPage.Tag as AssistanceSyviToresenter;
+      var control = _View.SelectedPage.Tag as AssistancePresenter;
       return control.GeneratePdf();
     }
 
@@ -66,31 +66,31 @@ namespace JALVIVIK.Presentation.Presenters
 
     public void OpenEditAssists(IAssistanceEditView view)
     {
-      var control = _View.SelectedPage.Tag as AssistanceSyviToresenter;
+      var control = _View.SelectedPage.Tag as AssistancePresenter;
       control.EditColumns(view);
     }
 
     public void UpdateButtons()
     {
-      if( _View.SelectedPage.Tag is AssistanceSyviToresenter)
+      if( _View.SelectedPage.Tag is AssistancePresenter)
       {
-        ( _View.SelectedPage.Tag as AssistanceSyviToresenter).UpdateButtons();
+        ( _View.SelectedPage.Tag as AssistancePresenter).UpdateButtons();
       }
     }
 
     public void Undo()
     {
-      if (_View.SelectedPage.Tag is AssistanceSyviToresenter)
+      if (_View.SelectedPage.Tag is AssistancePresenter)
       {
-        ( _View.SelectedPage.Tag as AssistanceSyviToresenter).Undo();
+        ( _View.SelectedPage.Tag as AssistancePresenter).Undo();
       }
     }
 
     public void Redo()
     {
-      if (_View.SelectedPage.Tag is AssistanceSyviToresenter)
+      if (_View.SelectedPage.Tag is AssistancePresenter)
       {
-        ( _View.SelectedPage.Tag as AssistanceSyviToresenter).Redo();
+        ( _View.SelectedPage.Tag as AssistancePresenter).Redo();
       }
     }
 

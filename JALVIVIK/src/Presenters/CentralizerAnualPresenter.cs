@@ -22,7 +22,7 @@ using QuestPDF.Fluent;
 
 namespace JALVIVIK.Presentation.Presenters
 {
-    public class CentralizerAnualSyviToresenter
+    public class CentralizerAnualPresenter
     {
         private readonly ICentralizerAnualControl view;
         private readonly IStorageRepository storageRepository;
@@ -35,7 +35,7 @@ namespace JALVIVIK.Presentation.Presenters
         private System.Data.DataTable registroDataTable;
         private string nameDataTable;
 
-        public CentralizerAnualSyviToresenter(ICentralizerAnualControl view)
+        public CentralizerAnualPresenter(ICentralizerAnualControl view)
         {
             this.view = view;
             this.view.SetController(this);

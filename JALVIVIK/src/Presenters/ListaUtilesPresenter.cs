@@ -49,14 +49,14 @@ namespace JALVIVIK.Presentation.Presenters
     /// group headers by name or by position, so the table and the grid must keep the same column
     /// names and the same ordinals.
     /// </summary>
-    internal class ListaUtilesSyviToresenter
+    internal class ListaUtilesPresenter
     {
         #region Constructors
 
         /// <summary>
         /// LoadData runs last, so the view already knows its controller when it receives the table.
         /// </summary>
-        public ListaUtilesSyviToresenter(IListaUtilesControl c)
+        public ListaUtilesPresenter(IListaUtilesControl c)
         {
             _listaUtiles = c;
             _listaUtiles.SetController(this);
@@ -108,7 +108,7 @@ namespace JALVIVIK.Presentation.Presenters
         /// is open.
         /// </summary>
         private Material _utilEscolar;
-        private NoteBookInicialSyviToresenter _bookPresenter;
+        private NoteBookInicialPresenter _bookPresenter;
 
         #endregion
 
@@ -117,7 +117,7 @@ namespace JALVIVIK.Presentation.Presenters
         /// <summary>
         /// Must be set before any edit, because CellChangeValue calls it without a null check.
         /// </summary>
-        public NoteBookInicialSyviToresenter bookPresenter
+        public NoteBookInicialPresenter bookPresenter
         {
             set => _bookPresenter = value;
             get => _bookPresenter;

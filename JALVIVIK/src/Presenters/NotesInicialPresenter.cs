@@ -24,7 +24,7 @@ using System.Collections;
 
 namespace JALVIVIK.Presentation.Presenters
 {
-    internal class NotesInicialSyviToresenter : IDisposable
+    internal class NotesInicialPresenter : IDisposable
     {
         private INotesInicialControl _view; //===(vista asociada
         private readonly IRegistroInicialRepository _registroInicialRepository;
@@ -49,9 +49,9 @@ namespace JALVIVIK.Presentation.Presenters
         private List<Rango> rangos;
 
         private CriterioInicial selectedCriterioInicial;
-        private NoteBookInicialSyviToresenter _BookPresenter;
+        private NoteBookInicialPresenter _BookPresenter;
 
-        public NotesInicialSyviToresenter(INotesInicialControl c)
+        public NotesInicialPresenter(INotesInicialControl c)
         {
             _view = c;
             _view.SetController(this);
@@ -69,7 +69,7 @@ namespace JALVIVIK.Presentation.Presenters
         }
 
 
-        public NoteBookInicialSyviToresenter bookPresenter
+        public NoteBookInicialPresenter bookPresenter
         {
             get { return _BookPresenter; }
             set { _BookPresenter = value; }

@@ -22,7 +22,7 @@ using System.IO;
 
 namespace JALVIVIK.Presentation.Presenters
 {
-   internal class AssistanceSyviToresenter : IDisposable
+   internal class AssistancePresenter : IDisposable
    {
       private readonly IAssistanceControl view;
 
@@ -33,11 +33,11 @@ namespace JALVIVIK.Presentation.Presenters
       private readonly List<FechaEx> lstFechasEx = new List<FechaEx>();
       private FechaEx dateTime = new FechaEx();
       private string nameTable;
-      private AssistanceBookSyviToresenter bookPresenterValue;
+      private AssistanceBookPresenter bookPresenterValue;
 
       #region Controller
 
-      public AssistanceSyviToresenter(IAssistanceControl view)
+      public AssistancePresenter(IAssistanceControl view)
       {
          this.view = view;
          this.view.SetController(this);
@@ -157,13 +157,13 @@ namespace JALVIVIK.Presentation.Presenters
 
       #region Metodos
 
-      public AssistanceBookSyviToresenter bookPresenter
+      public AssistanceBookPresenter bookPresenter
       {
          get => bookPresenterValue;
          set => bookPresenterValue = value;
       }
 
-      ~AssistanceSyviToresenter()
+      ~AssistancePresenter()
       {
       }
 

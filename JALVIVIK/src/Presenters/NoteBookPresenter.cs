@@ -1,8 +1,8 @@
 /*
  * Drives a paged grade-book control in which each page's Tag holds that page's presenter. Save,
  * discard and preview walk all the pages or only the selected page, and dispatch by presenter
- * type: NotesSyviToresenter first, then BoletinSyviToresenter, then SubcriterioPresenter. A
- * Tag of any other type is ignored. Most other commands apply only to NotesSyviToresenter pages
+ * type: NotesPresenter first, then BoletinPresenter, then SubcriterioPresenter. A
+ * Tag of any other type is ignored. Most other commands apply only to NotesPresenter pages
  * and do nothing elsewhere. The constructor registers this presenter with the view and loads the
  * periods from AppData.
  */
@@ -12,11 +12,11 @@ using Powersoft.Controls.Navigator;
 
 namespace JALVIVIK.Presentation.Presenters
 {
-    public class NoteBookSyviToresenter
+    public class NoteBookPresenter
     {
         private readonly INoteBookControl _View;
 
-        public NoteBookSyviToresenter(INoteBookControl view)
+        public NoteBookPresenter(INoteBookControl view)
         {
             _View = view;
             _View.SetController(this);
@@ -42,12 +42,12 @@ namespace JALVIVIK.Presentation.Presenters
             {
                 if (item.Tag != null)
                 {
-                    NotesSyviToresenter noteControl = item.Tag as NotesSyviToresenter;
+                    NotesPresenter noteControl = item.Tag as NotesPresenter;
                     if (noteControl != null)
                         noteControl.SaveData2();
                     else
                     {
-                        BoletinSyviToresenter boletin = item.Tag as BoletinSyviToresenter;
+                        BoletinPresenter boletin = item.Tag as BoletinPresenter;
                         if (boletin != null)
                             boletin.SaveData2();
                         else
@@ -69,12 +69,12 @@ namespace JALVIVIK.Presentation.Presenters
             {
                 if (item.Tag != null)
                 {
-                    NotesSyviToresenter noteControl = item.Tag as NotesSyviToresenter;
+                    NotesPresenter noteControl = item.Tag as NotesPresenter;
                     if (noteControl != null)
                         noteControl.RemoveData2();
                     else
                     {
-                        BoletinSyviToresenter boletin = item.Tag as BoletinSyviToresenter;
+                        BoletinPresenter boletin = item.Tag as BoletinPresenter;
                         if (boletin != null)
                             boletin.RemoveData2();
                         else
@@ -91,8 +91,8 @@ namespace JALVIVIK.Presentation.Presenters
         public void EditCriterios(ICriterioEditView view)
         {
             // Criteria editing applies to notes pages and sub-criterion pages; a
-            // BoletinSyviToresenter page gets no action.
-            NotesSyviToresenter noteControl = _View.SelectedPage.Tag as NotesSyviToresenter;
+            // BoletinPresenter page gets no action.
+            NotesPresenter noteControl = _View.SelectedPage.Tag as NotesPresenter;
             if (noteControl != null)
             {
                 noteControl.EditCriteriosColumns(view);
@@ -107,27 +107,27 @@ namespace JALVIVIK.Presentation.Presenters
         {
             // Only notes pages support changing the number of criteria; on other pages the call is
             // ignored.
-            NotesSyviToresenter noteControl = _View.SelectedPage.Tag as NotesSyviToresenter;
+            NotesPresenter noteControl = _View.SelectedPage.Tag as NotesPresenter;
             if (noteControl != null)
                 noteControl.EditCriteriosCantidad();
         }
 
         public void ImportPromedioDimensiones(string path)
         {
-            NotesSyviToresenter noteControl = _View.SelectedPage.Tag as NotesSyviToresenter;
+            NotesPresenter noteControl = _View.SelectedPage.Tag as NotesPresenter;
             if (noteControl != null)
                 noteControl.ImportPromedioDimensiones(path);
         }
 
         public string PreviewPdf()
         {
-            NotesSyviToresenter noteControl = _View.SelectedPage.Tag as NotesSyviToresenter;
+            NotesPresenter noteControl = _View.SelectedPage.Tag as NotesPresenter;
             // Each page presenter builds its own PDF and returns the file path. string.Empty means
             // the selected page has no printable presenter, which callers can test with
             // IsNullOrEmpty.
             if (noteControl != null)
                 return noteControl.GeneratePdf();
-            BoletinSyviToresenter boletin = _View.SelectedPage.Tag as BoletinSyviToresenter;
+            BoletinPresenter boletin = _View.SelectedPage.Tag as BoletinPresenter;
             if (boletin != null)
                 return boletin.GeneratePdf();
             SubcriterioPresenter sub = _View.SelectedPage.Tag as SubcriterioPresenter;
@@ -140,7 +140,7 @@ namespace JALVIVIK.Presentation.Presenters
             ICriterioWizardPanelPeriodo periodo, ICriterioWizardPanelDimension dimension, ICriterioWizardPanelConfirmacion confirmacion)
         {
             // The wizard and its four panels are passed unchanged to the notes page presenter.
-            NotesSyviToresenter noteControl = _View.SelectedPage.Tag as NotesSyviToresenter;
+            NotesPresenter noteControl = _View.SelectedPage.Tag as NotesPresenter;
             if (noteControl != null)
                 noteControl.ImportarCriterios(wizard, curso, periodo, dimension, confirmacion);
         }
@@ -148,7 +148,7 @@ namespace JALVIVIK.Presentation.Presenters
         public void PuntosExtras()
         {
             // AddRemovePuntosExtras on the notes page presenter decides what is added or removed.
-            NotesSyviToresenter noteControl = _View.SelectedPage.Tag as NotesSyviToresenter;
+            NotesPresenter noteControl = _View.SelectedPage.Tag as NotesPresenter;
             if (noteControl != null)
                 noteControl.AddRemovePuntosExtras();
         }
@@ -161,14 +161,14 @@ namespace JALVIVIK.Presentation.Presenters
         public void ExportarBorradorExcel()
         {
             // Excel exports exist only for notes pages.
-            NotesSyviToresenter noteControl = _View.SelectedPage.Tag as NotesSyviToresenter;
+            NotesPresenter noteControl = _View.SelectedPage.Tag as NotesPresenter;
             if (noteControl != null)
                 noteControl.ExportarBorradorExcel();
         }
 
         public void ExportarEstadisticaExcel()
         {
-            NotesSyviToresenter noteControl = _View.SelectedPage.Tag as NotesSyviToresenter;
+            NotesPresenter noteControl = _View.SelectedPage.Tag as NotesPresenter;
             if (noteControl != null)
                 noteControl.ExportExcelStatistics();
         }
@@ -177,7 +177,7 @@ namespace JALVIVIK.Presentation.Presenters
         {
             // Only a notes page presenter refreshes the button state; other pages leave the
             // buttons as they are.
-            NotesSyviToresenter noteControl = _View.SelectedPage.Tag as NotesSyviToresenter;
+            NotesPresenter noteControl = _View.SelectedPage.Tag as NotesPresenter;
             if (noteControl != null)
                 noteControl.UpdateButtons();
         }
@@ -186,7 +186,7 @@ namespace JALVIVIK.Presentation.Presenters
         {
             // Undo and Redo try the notes page first and then the sub-criterion page. Report-card
             // pages have no undo or redo here.
-            NotesSyviToresenter noteControl = _View.SelectedPage.Tag as NotesSyviToresenter;
+            NotesPresenter noteControl = _View.SelectedPage.Tag as NotesPresenter;
             if (noteControl != null)
             {
                 noteControl.Undo();
@@ -199,7 +199,7 @@ namespace JALVIVIK.Presentation.Presenters
 
         public void Redo()
         {
-            NotesSyviToresenter noteControl = _View.SelectedPage.Tag as NotesSyviToresenter;
+            NotesPresenter noteControl = _View.SelectedPage.Tag as NotesPresenter;
             if (noteControl != null)
             {
                 noteControl.Redo();

@@ -37,7 +37,7 @@ namespace JALVIVIK.Presentation.Presenters
     /// Only LoadDatos reads storage for grades; Change_Cantidad re-ranks the cached list in memory,
     /// and the PDF methods read only the stored rankings plus the header images.
     /// </summary>
-    public class CuadroHonorSyviToresenter
+    public class CuadroHonorPresenter
     {
         /// <summary>
         /// Supplies Nivel, whose id selects the courses and whose abbreviation picks the header
@@ -73,7 +73,7 @@ namespace JALVIVIK.Presentation.Presenters
         /// The view must already expose Nivel here, because LoadDatos runs inside the constructor
         /// and reads _view.Nivel.id straight away.
         /// </summary>
-        public CuadroHonorSyviToresenter(ICuadroHonorControl view)
+        public CuadroHonorPresenter(ICuadroHonorControl view)
         {
             _view = view;
             _cursoRepository = RepositoryFactory.GetCursoRepository();

@@ -39,7 +39,7 @@ using PageSize = iText.Kernel.Geom.PageSize;
 
 namespace JALVIVIK.Presentation.Presenters
 {
-    internal class StudentSyviToresenter
+    internal class StudentPresenter
     {
         private readonly IStudentControl VIEW;
         private readonly Font _headerFontGroup = new Font(@"Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
@@ -83,7 +83,7 @@ namespace JALVIVIK.Presentation.Presenters
         /// <summary>
         /// With a null view, the constructor only creates the repositories, and no data is loaded.
         /// </summary>
-        public StudentSyviToresenter(IStudentControl view)
+        public StudentPresenter(IStudentControl view)
         {
             VIEW = view;
             if (view != null)

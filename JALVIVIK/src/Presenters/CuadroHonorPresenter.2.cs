@@ -25,7 +25,7 @@ namespace JALVIVIK.Presentation.Presenters
     /// <summary>
     /// Presenter encargado de lógica de la vista
     /// </summary>
-    public class CuadroHonorSyviToresenter
+    public class CuadroHonorPresenter
     {
         /// <summary>
         /// Vista que representa
@@ -63,9 +63,9 @@ namespace JALVIVIK.Presentation.Presenters
         private List<CentralizadorHonor> centralizador;
 
         /// <summary>
-        /// Initializes a new instance of the <see cref="CuadroHonorSyviToresenter" /> class.
+        /// Initializes a new instance of the <see cref="CuadroHonorPresenter" /> class.
         /// </summary>
-        public CuadroHonorSyviToresenter(ICuadroHonorControl view)
+        public CuadroHonorPresenter(ICuadroHonorControl view)
         {
             // The view is stored first because LoadDatos, called below, reads view.Nivel. The view
             // must already have its level set when the presenter is built.

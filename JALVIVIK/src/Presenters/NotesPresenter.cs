@@ -38,7 +38,7 @@ namespace JALVIVIK.Presentation.Presenters
     /// Works on one grade table and the view bound to it. The view calls the public methods here;
     /// it receives this presenter through SetController in the constructor.
     /// </summary>
-    internal class NotesSyviToresenter : IDisposable
+    internal class NotesPresenter : IDisposable
     {
         /// <summary>
         /// View contract for the grid. It also exposes the action history, message dialogs and the
@@ -83,13 +83,13 @@ namespace JALVIVIK.Presentation.Presenters
         /// from this same dictionary.
         /// </summary>
         private readonly Dictionary<string, List<Criterio>> criterios = new Dictionary<string, List<Criterio>>();
-        private NoteBookSyviToresenter _bookPresenter;
+        private NoteBookPresenter _bookPresenter;
 
         /// <summary>
         /// Registers itself with the view first so the view can call back, then loads the
         /// dimensions and the grade table. Without a matching table, dataBook stays null.
         /// </summary>
-        public NotesSyviToresenter(INotesControl c)
+        public NotesPresenter(INotesControl c)
         {
             notesControl = c;
             notesControl.SetController(this);
@@ -265,7 +265,7 @@ namespace JALVIVIK.Presentation.Presenters
         /// <summary>
         /// Must be set by the owner before any edit, because CellChangeValue calls through it.
         /// </summary>
-        public NoteBookSyviToresenter bookPresenter
+        public NoteBookPresenter bookPresenter
         {
             get => _bookPresenter;
             set => _bookPresenter = value;
