@@ -46,7 +46,7 @@ namespace JALVIVIK.Controllers
         /// </summary>
         /// <param name="i">Valor que puede ser de tipo <see cref="int"/>, <see cref="float"/> y <see cref="decimal"/></param>
         /// <returns></returns>
-        private static string hv(object i)
+        private static string FormatValue(object i)
         {
             /* Formatear datos */
             if (i is int)
@@ -978,7 +978,7 @@ namespace JALVIVIK.Controllers
                 foreach (SharpColumn tColumn in sharpTable.Columns)
                 {
                     SharpCell tCell = tRow[tColumn.Name];
-                    // Values pass through hv, so decimals show two places and a decimal 0 shows
+                    // Values pass through FormatValue, so decimals show two places and a decimal 0 shows
                     // blank. Nro. is renumbered from the row index.
                     DataColumn column = dt.Columns[tColumn.Name];
 
@@ -986,7 +986,7 @@ namespace JALVIVIK.Controllers
                     if (column.ColumnName.Equals("Nro."))
                         tCell.Value = (tRow.Index + 1).ToString();
                     else
-                        tCell.Value = hv(row[tColumn.Name]);
+                        tCell.Value = FormatValue(row[tColumn.Name]);
 
                     if (column.ExtendedProperties.Contains("GroupLast"))
                         tCell.Style.BorderWidth.Right = 0.8f;
@@ -1150,7 +1150,7 @@ namespace JALVIVIK.Controllers
 
             /* Agregando informacion a la tabla */
             int numMateria = 0;
-            // Values are formatted through hv, so grades read as decimals show two places and a
+            // Values are formatted through FormatValue, so grades read as decimals show two places and a
             // decimal 0 is blank.
             foreach (DataRow row in dt.Rows)
             {
@@ -1166,7 +1166,7 @@ namespace JALVIVIK.Controllers
                     if (column.ColumnName.Equals("Nro."))
                         tCell.Value = (tRow.Index + 1).ToString();
                     else
-                        tCell.Value = hv(row[tColumn.Name]);
+                        tCell.Value = FormatValue(row[tColumn.Name]);
 
                     if (column.ExtendedProperties.Contains("GroupLast"))
                         tCell.Style.BorderWidth.Right = 0.8f;
@@ -1265,7 +1265,7 @@ namespace JALVIVIK.Controllers
                 foreach (SharpColumn tColumn in sharpTable.Columns)
                 {
                     SharpCell tCell = tRow[tColumn.Name];
-                    // Values are written with plain concatenation instead of hv, so decimals keep
+                    // Values are written with plain concatenation instead of FormatValue, so decimals keep
                     // their full stored digits.
                     DataColumn column = dt.Columns[tColumn.Name];
 

@@ -129,16 +129,16 @@ namespace JALVIVIK.Controllers
             {
                 return;
             }
-            var naddRaw = s.Names["RowsStatistical"];
-            var iColumn = naddRaw.Start.Column;
-            var iRow = naddRaw.Start.Row;
+            var namedRange = s.Names["RowsStatistical"];
+            var iColumn = namedRange.Start.Column;
+            var iRow = namedRange.Start.Row;
             foreach (float[] item in excelReportData.TableStatistical)
             {
                 foreach (float item2 in item)
                 {
                     s.Cells[iRow, iColumn++].Value = item2;
                 }
-                iColumn = naddRaw.Start.Column;
+                iColumn = namedRange.Start.Column;
                 iRow++;
             }
         }
