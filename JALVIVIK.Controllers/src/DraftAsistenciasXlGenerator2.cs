@@ -30,17 +30,17 @@ namespace JALVIVIK.Controllers
                 {
                     report = item;
 
-                    var classsWorksheet = Worksheets["Class"];
+                    var classWorksheet = Worksheets["Class"];
                     // Copying the template keeps its named ranges and layout, so each report sheet
                     // can look up "RowsAttendControl", "TitleExcel" and "ProfesorReport" on
                     // itself.
-                    var newWorksheet = Package.Workbook.Worksheets.Add(report.NameSheet, classsWorksheet);
+                    var newWorksheet = Package.Workbook.Worksheets.Add(report.NameSheet, classWorksheet);
                     Worksheets.Add(newWorksheet.Name, newWorksheet);
 
                     AppendClassInfo(newWorksheet, report);
                     AppendClassColumns(newWorksheet, report);
                     AppendClassRows(newWorksheet, report);
-                    TitleAtendance(newWorksheet, report);
+                    TitleAttendance(newWorksheet, report);
                 }
                 // Deletion comes only after every copy is made, because each copy is taken from
                 // this sheet.
@@ -143,7 +143,7 @@ namespace JALVIVIK.Controllers
             }
         }
 
-        private void TitleAtendance(ExcelWorksheet s, ExcelReportData excelReportData)
+        private void TitleAttendance(ExcelWorksheet s, ExcelReportData excelReportData)
         {
             var range1 = s.Names["TitleExcel"];
             s.Cells[range1.Start.Row, range1.Start.Column].Value = "Reporte de Asistencias del " + excelReportData.Lugar + " extemporáneas";

@@ -73,7 +73,7 @@ namespace JALVIVIK.Controllers
                     ExcelWorksheet sheet = Package.Workbook.Worksheets.Add(excelReport.NameSheet, template);
                     Worksheets.Add(sheet.Name, sheet);
                     CreateColumns(sheet, excelReport);
-                    CreateHearder(sheet, excelReport);
+                    CreateHeader(sheet, excelReport);
                     CreateBody(sheet, excelReport);
                     CreateFooter(sheet, excelReport);
                 }
@@ -140,7 +140,7 @@ namespace JALVIVIK.Controllers
         /// Regular layout: the school, report and course lines go in the first rows of column A
         /// and the column captions on row 11, just above the body.
         /// </summary>
-        private void CreateHearder(ExcelWorksheet sheet, ExcelReportData excelReport)
+        private void CreateHeader(ExcelWorksheet sheet, ExcelReportData excelReport)
         {
             CreateHeader(sheet, excelReport, 11);
         }
