@@ -96,7 +96,7 @@ namespace JALVIVIK.Controllers
         private readonly iText.Kernel.Geom.PageSize _pageSize;
         private readonly HeaderFooterPdf _headerPdf;
         private readonly Table table;
-        private readonly Paragraph segingrafica;
+        private readonly Paragraph placeDate;
         public RegistroAsistenciasPdf(PdfsModel model, string filePath)
         {
             _model = model;
@@ -120,7 +120,7 @@ namespace JALVIVIK.Controllers
 
             // The place/date paragraph and the signature table are composed once and added after
             // every sheet.
-            segingrafica = new PlaceDatePart(model.LugarFecha).Compose();
+            placeDate = new PlaceDatePart(model.LugarFecha).Compose();
             table = new SignPart(model.Profesor).Compose();
         }
 
@@ -142,7 +142,7 @@ namespace JALVIVIK.Controllers
                     _document.Add(new AreaBreak());
                 _document.Add(new TablePart(item.TableDatos, _pdfDocument, _document).Compose());
                 _document.Add(new StatisticalTablePart(item.Cuadro).Compose());
-                _document.Add(segingrafica);
+                _document.Add(placeDate);
                 _document.Add(table);
             }
             // Compose closes the document, so it can run only once per instance.
