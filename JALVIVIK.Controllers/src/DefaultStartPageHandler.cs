@@ -120,29 +120,27 @@ namespace JALVIVIK.Controllers
 
         private float GetHeight(IElement element)
         {
-            IElement iElement = element;
-            var renderer = iElement.CreateRendererSubTree();
+            var renderer = element.CreateRendererSubTree();
             renderer.SetParent(new DocumentRenderer(this.document));
             // Lays the element out on page 0, in an area as wide as the header band and as tall as
             // a legal-size page, just to measure it. The height is that of the first layout pass,
             // so content that would not fit on one legal page is not fully counted.
             float width = NewRectangleForHeader(this.document.GetPdfDocument()).GetWidth();
-            float num = renderer.Layout(new LayoutContext(new LayoutArea(0, new Rectangle(0, 0, width, PageSize.LEGAL.GetHeight())))).GetOccupiedArea().GetBBox().GetHeight();
-            return num;
+            return renderer.Layout(new LayoutContext(new LayoutArea(0, new Rectangle(0, 0, width, PageSize.LEGAL.GetHeight())))).GetOccupiedArea().GetBBox().GetHeight();
         }
 
         private Rectangle NewRectangleForHeader(PdfDocument pdfDocument)
         {
             // Despite its name this is the left x coordinate of the band: the page's left edge
             // plus the left margin in points.
-            float y = ((Rectangle)pdfDocument.GetDefaultPageSize()).GetX() + Util.ToPoints(this.leftMargin);
+            float y = pdfDocument.GetDefaultPageSize().GetX() + Util.ToPoints(this.leftMargin);
             // Bottom edge of the band. For example, with a page top of 1008, a top margin of 36
             // points and a header height of 100, the band starts at y = 872.
             float num = (pdfDocument.GetDefaultPageSize().GetTop() - Util.ToPoints(this.topMargin)) - this.headerHeight;
             // Usable width between the margins. For example, 612 - 36 - 36 = 540 points.
-            float width = ((Rectangle)pdfDocument.GetDefaultPageSize()).GetWidth() - Util.ToPoints(this.leftMargin) - Util.ToPoints(this.rightMargin);
+            float width = pdfDocument.GetDefaultPageSize().GetWidth() - Util.ToPoints(this.leftMargin) - Util.ToPoints(this.rightMargin);
             float height = this.headerHeight;
-            return new Rectangle(y, (float)num, (float)width, (float)height);
+            return new Rectangle(y, num, width, height);
         }
 
         private Table NewHeader()
