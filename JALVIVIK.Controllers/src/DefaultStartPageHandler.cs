@@ -131,16 +131,15 @@ namespace JALVIVIK.Controllers
 
         private Rectangle NewRectangleForHeader(PdfDocument pdfDocument)
         {
-            // Despite its name this is the left x coordinate of the band: the page's left edge
-            // plus the left margin in points.
-            float y = pdfDocument.GetDefaultPageSize().GetX() + Util.ToPoints(this.leftMargin);
+            // Left x coordinate of the band: the page's left edge plus the left margin in points.
+            float x = pdfDocument.GetDefaultPageSize().GetX() + Util.ToPoints(this.leftMargin);
             // Bottom edge of the band. For example, with a page top of 1008, a top margin of 36
             // points and a header height of 100, the band starts at y = 872.
-            float num = (pdfDocument.GetDefaultPageSize().GetTop() - Util.ToPoints(this.topMargin)) - this.headerHeight;
+            float bottom = (pdfDocument.GetDefaultPageSize().GetTop() - Util.ToPoints(this.topMargin)) - this.headerHeight;
             // Usable width between the margins. For example, 612 - 36 - 36 = 540 points.
             float width = pdfDocument.GetDefaultPageSize().GetWidth() - Util.ToPoints(this.leftMargin) - Util.ToPoints(this.rightMargin);
             float height = this.headerHeight;
-            return new Rectangle(y, num, width, height);
+            return new Rectangle(x, bottom, width, height);
         }
 
         private Table NewHeader()
