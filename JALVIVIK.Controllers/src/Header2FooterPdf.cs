@@ -134,12 +134,12 @@ namespace JALVIVIK.Controllers
 
         private Rectangle GetHeaderArea(PdfDocument pdf)
         {
-            float x = ((Rectangle)pdf.GetDefaultPageSize()).GetX() + JALVIVIK.Infrastructure.Util.ToPoints(this.margins.Left);
+            float x = pdf.GetDefaultPageSize().GetX() + JALVIVIK.Infrastructure.Util.ToPoints(this.margins.Left);
             // The rectangle's y is its bottom edge, so the header height is subtracted below the
             // top margin. With a page top of 842, a top margin of 20 points and a header of 100,
             // the header spans 722 to 842 minus 20.
-            float y = ((Rectangle)pdf.GetDefaultPageSize()).GetTop() - JALVIVIK.Infrastructure.Util.ToPoints(this.margins.Top) - this.headerHeight;
-            float width = ((Rectangle)pdf.GetDefaultPageSize()).GetWidth() - JALVIVIK.Infrastructure.Util.ToPoints(this.margins.Right) - JALVIVIK.Infrastructure.Util.ToPoints(this.margins.Left);
+            float y = pdf.GetDefaultPageSize().GetTop() - JALVIVIK.Infrastructure.Util.ToPoints(this.margins.Top) - this.headerHeight;
+            float width = pdf.GetDefaultPageSize().GetWidth() - JALVIVIK.Infrastructure.Util.ToPoints(this.margins.Right) - JALVIVIK.Infrastructure.Util.ToPoints(this.margins.Left);
             float height = this.headerHeight;
             Rectangle area = new Rectangle(x, y, width, height);
             return area;
@@ -306,10 +306,10 @@ namespace JALVIVIK.Controllers
         {
             PdfDocument pdf = documentEvent.GetDocument();
             PdfPage page = documentEvent.GetPage();
-            float x = ((Rectangle)pdf.GetDefaultPageSize()).GetX() + JALVIVIK.Infrastructure.Util.ToPoints(this.margins.Left);
+            float x = pdf.GetDefaultPageSize().GetX() + JALVIVIK.Infrastructure.Util.ToPoints(this.margins.Left);
             // The footer starts at the bottom margin and grows upward by footerHeight, so it sits
             // inside the margin band rather than against the page edge.
-            float y = ((Rectangle)pdf.GetDefaultPageSize()).GetBottom() + JALVIVIK.Infrastructure.Util.ToPoints(this.margins.Bottom);
+            float y = pdf.GetDefaultPageSize().GetBottom() + JALVIVIK.Infrastructure.Util.ToPoints(this.margins.Bottom);
             float width = page.GetPageSize().GetWidth() - JALVIVIK.Infrastructure.Util.ToPoints(this.margins.Right) - JALVIVIK.Infrastructure.Util.ToPoints(this.margins.Left);
             float height = this.footerHeight;
             Rectangle area = new Rectangle(x, y, width, height);

@@ -308,7 +308,7 @@ namespace JALVIVIK.Controllers
 
                 // Header cells are laid out in the order given, and the ColSpan and RowSpan values
                 // must tile the defined columns exactly, or cells spill into the wrong places.
-                table.Cell().ColumnSpan(headerCell.ColSpan).RowSpan(headerCell.RowSpan).Element(ComposeCell(QuestPDF.Infrastructure.Color.FromARGB((byte)headerCell.Style.BackgroundColor.A, (byte)headerCell.Style.BackgroundColor.R, (byte)headerCell.Style.BackgroundColor.G, (byte)headerCell.Style.BackgroundColor.B), headerCell.Style)).Text(headerCell.Value);
+                table.Cell().ColumnSpan(headerCell.ColSpan).RowSpan(headerCell.RowSpan).Element(ComposeCell(QuestPDF.Infrastructure.Color.FromARGB(headerCell.Style.BackgroundColor.A, headerCell.Style.BackgroundColor.R, headerCell.Style.BackgroundColor.G, headerCell.Style.BackgroundColor.B), headerCell.Style)).Text(headerCell.Value);
             }
         }
 

@@ -335,10 +335,10 @@ namespace JALVIVIK.Controllers
             var cell = new Cell()
                 .Add(p)
                 .SetBackgroundColor(_colorLine)
-                .SetPaddingTop((float)padding.Top)
-                .SetPaddingRight((float)padding.Right)
-                .SetPaddingBottom((float)padding.Bottom)
-                .SetPaddingLeft((float)padding.Left);
+                .SetPaddingTop(padding.Top)
+                .SetPaddingRight(padding.Right)
+                .SetPaddingBottom(padding.Bottom)
+                .SetPaddingLeft(padding.Left);
 
             if (width != 0)
             {

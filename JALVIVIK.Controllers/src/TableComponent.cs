@@ -92,8 +92,8 @@ namespace JALVIVIK.Controllers
                 // color and family come from the table's default header style.
                 cells
                     .Cell()
-                    .RowSpan((uint)headerCell.RowSpan)
-                    .ColumnSpan((uint)headerCell.ColSpan)
+                    .RowSpan(headerCell.RowSpan)
+                    .ColumnSpan(headerCell.ColSpan)
                     .Element(container =>
                         container
                             .Background(headerCell.Style.BackgroundColor.ToHex())

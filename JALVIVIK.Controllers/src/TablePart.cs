@@ -123,7 +123,7 @@ public class TablePart
             .SetHorizontalAlignment(iText.Layout.Properties.HorizontalAlignment.CENTER)
             .SetFixedLeading(7f)
             .SetFont(fontRegular)
-            .SetFontSize((float)fontHeaderCellSize);
+            .SetFontSize(fontHeaderCellSize);
 
         if (isBold)
         {
