@@ -120,9 +120,7 @@ namespace JALVIVIK.Controllers
 
             float height = this.heightOfEndPage;
 
-            Rectangle endPageRectangle = new Rectangle(x, bottom, width, height); ;
-
-            return endPageRectangle;
+            return new Rectangle(x, bottom, width, height);
         }
 
         /// <summary>
@@ -133,8 +131,7 @@ namespace JALVIVIK.Controllers
         private float GetElementHeight(IElement element)
         {
             //Create element renderer in a tree
-            IElement wrap = element;
-            IRenderer wrapRenderer = wrap.CreateRendererSubTree();
+            IRenderer wrapRenderer = element.CreateRendererSubTree();
             // The renderer is given a document renderer as its parent so that layout can resolve
             // properties inherited from the document.
             wrapRenderer.SetParent(new DocumentRenderer(this.document));

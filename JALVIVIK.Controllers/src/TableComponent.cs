@@ -32,11 +32,10 @@ namespace JALVIVIK.Controllers
 
             foreach (var dataRow in this.table.Rows)
             {
-                var row = dataRow;
                 // Rows with an even Index stay white and odd ones use AlternateRowColor, e.g.
                 // Index 0 is white, 1 shaded and 2 white; shading follows the row's own Index, not
                 // its position in the list, and each color component is cast to byte.
-                var color = row.Index % 2 == 0 ? Colors.White : Color.FromRGB(
+                var color = dataRow.Index % 2 == 0 ? Colors.White : Color.FromRGB(
                     (byte)this.table.AlternateRowColor.R,
                     (byte)this.table.AlternateRowColor.G,
                     (byte)this.table.AlternateRowColor.B);

@@ -53,14 +53,12 @@ namespace JALVIVIK.Controllers.Tables
 
         private bool IsTwoCellsOverlaps(HeaderCell a, HeaderCell b)
         {
-            var cell = a;
-
             // Cells overlap only when both their row ranges and their column ranges meet, each
             // starting no later than the other ends. For example, rows 0 to 1 and rows 1 to 2 meet
             // at row 1.
-            if (cell.Row <= b.EndRow && cell.EndRow >= b.Row)
+            if (a.Row <= b.EndRow && a.EndRow >= b.Row)
             {
-                if (cell.Column <= b.EndColumn && cell.EndColumn >= b.Column)
+                if (a.Column <= b.EndColumn && a.EndColumn >= b.Column)
                     return true;
             }
 
