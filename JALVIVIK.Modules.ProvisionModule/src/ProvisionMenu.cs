@@ -27,7 +27,7 @@ namespace JALVIVIK.Modules.ProvisionModule
         PowersoftContextMenuItem narrowMarginsMenu;
         PowersoftContextMenuItem normalMarginsMenu;
         PowersoftContextMenuItem wideMarginsMenu;
-        PowersoftContextMenuSeparator separetor;
+        PowersoftContextMenuSeparator separator;
         PowersoftContextMenuItem customMarginsMenu;
 
         PowersoftContextMenu orientationPCM;
@@ -78,7 +78,7 @@ namespace JALVIVIK.Modules.ProvisionModule
 			wideMarginsMenu.Text = StringTable.cd(1883168883);
 			wideMarginsMenu.ExtraText = StringTable.cd(1883168895);
 			wideMarginsMenu.Click += new EventHandler(ProvisionCommandFacade.WideMargin);
-			separetor = new PowersoftContextMenuSeparator();
+			separator = new PowersoftContextMenuSeparator();
 			customMarginsMenu = new PowersoftContextMenuItem();
 			customMarginsMenu.Text = StringTable.cd(1883168827);
 			// "Custom" opens the same page-setup dialog as the group's dialog launcher.
@@ -87,7 +87,7 @@ namespace JALVIVIK.Modules.ProvisionModule
 			// The margin and paper lists use StandardStyle false, unlike the orientation list,
 			// which fits their use of ExtraText as a second line of text.
 			items1.StandardStyle = false;
-			items1.Items.AddRange(new PowersoftContextMenuItemBase[] { narrowMarginsMenu, normalMarginsMenu, wideMarginsMenu, separetor, customMarginsMenu });
+			items1.Items.AddRange(new PowersoftContextMenuItemBase[] { narrowMarginsMenu, normalMarginsMenu, wideMarginsMenu, separator, customMarginsMenu });
 			narrowMarginsPCM = new PowersoftContextMenu();
 			narrowMarginsPCM.Items.AddRange(new PowersoftContextMenuItemBase[] { items1 });
 			orientationVerticalMenu = new PowersoftContextMenuItem();

@@ -15,7 +15,7 @@ namespace JALVIVIK.Modules.ProvisionModule
         /// Stays empty, because RegisterCommands adds nothing. The page commands are wired directly
         /// to ribbon events in ProvisionMenu instead.
         /// </summary>
-        ICommandDispatcher bat = new ModuleCommandDispatcher();
+        ICommandDispatcher commands = new ModuleCommandDispatcher();
         
         [ImportingConstructor]
         public ProvisionModule([Import(typeof(IModuleHandler))] IModuleHandler moduleHandler_)
@@ -34,7 +34,7 @@ namespace JALVIVIK.Modules.ProvisionModule
         { 
             get
             {
-                return bat;
+                return commands;
             }
         }
         public IModuleHandler ModuleHandler
