@@ -18,11 +18,11 @@ namespace JALVIVIK.Modules.ProvisionModule
         PowersoftRibbonTab provisionTab;
         PowersoftRibbonGroupTriple tripleGroup;
         PowersoftRibbonGroup pageGroup;
-        PowersoftRibbonGroupButton pageSetupButton;
         PowersoftRibbonGroupButton pageMarginsButton;
+        PowersoftRibbonGroupButton pageOrientationButton;
         PowersoftRibbonGroupButton pagePaperButton;
 
-        PowersoftContextMenu narrowMarginsPCM;
+        PowersoftContextMenu marginsPCM;
         PowersoftContextMenuItems items1;
         PowersoftContextMenuItem narrowMarginsMenu;
         PowersoftContextMenuItem normalMarginsMenu;
@@ -88,8 +88,8 @@ namespace JALVIVIK.Modules.ProvisionModule
 			// which fits their use of ExtraText as a second line of text.
 			items1.StandardStyle = false;
 			items1.Items.AddRange(new PowersoftContextMenuItemBase[] { narrowMarginsMenu, normalMarginsMenu, wideMarginsMenu, separator, customMarginsMenu });
-			narrowMarginsPCM = new PowersoftContextMenu();
-			narrowMarginsPCM.Items.AddRange(new PowersoftContextMenuItemBase[] { items1 });
+			marginsPCM = new PowersoftContextMenu();
+			marginsPCM.Items.AddRange(new PowersoftContextMenuItemBase[] { items1 });
 			orientationVerticalMenu = new PowersoftContextMenuItem();
 			orientationVerticalMenu.Image = (global::System.Drawing.Image)ResourceLoader.bs(this.GetType(), StringTable.cd(1883168988));
 			orientationVerticalMenu.Text = StringTable.cd(1883169010);
@@ -128,21 +128,19 @@ namespace JALVIVIK.Modules.ProvisionModule
 			provisionTab.Groups.Add(pageGroup);
 			tripleGroup = new PowersoftRibbonGroupTriple();
 			pageGroup.Items.Add(tripleGroup);
-			pageSetupButton = new PowersoftRibbonGroupButton();
-			// Uses the same image key as normalMarginsMenu.
-			pageSetupButton.ImageLarge = (global::System.Drawing.Image)ResourceLoader.bs(this.GetType(), StringTable.cd(1883169779));
-			pageSetupButton.KeyTip = StringTable.cd(1883169081);
-			pageSetupButton.TextLine1 = StringTable.cd(1883169425);
-			pageSetupButton.ButtonType = GroupButtonType.DropDown;
-			// The button named pageSetupButton opens the margins menu.
-			pageSetupButton.PowersoftContextMenu = narrowMarginsPCM;
 			pageMarginsButton = new PowersoftRibbonGroupButton();
-			pageMarginsButton.ImageLarge = (global::System.Drawing.Image)ResourceLoader.bs(this.GetType(), StringTable.cd(1883169217));
-			pageMarginsButton.KeyTip = StringTable.cd(1883169246);
-			pageMarginsButton.TextLine1 = StringTable.cd(1883170107);
+			// Uses the same image key as normalMarginsMenu.
+			pageMarginsButton.ImageLarge = (global::System.Drawing.Image)ResourceLoader.bs(this.GetType(), StringTable.cd(1883169779));
+			pageMarginsButton.KeyTip = StringTable.cd(1883169081);
+			pageMarginsButton.TextLine1 = StringTable.cd(1883169425);
 			pageMarginsButton.ButtonType = GroupButtonType.DropDown;
-			// The button named pageMarginsButton opens the orientation menu.
-			pageMarginsButton.PowersoftContextMenu = orientationPCM;
+			pageMarginsButton.PowersoftContextMenu = marginsPCM;
+			pageOrientationButton = new PowersoftRibbonGroupButton();
+			pageOrientationButton.ImageLarge = (global::System.Drawing.Image)ResourceLoader.bs(this.GetType(), StringTable.cd(1883169217));
+			pageOrientationButton.KeyTip = StringTable.cd(1883169246);
+			pageOrientationButton.TextLine1 = StringTable.cd(1883170107);
+			pageOrientationButton.ButtonType = GroupButtonType.DropDown;
+			pageOrientationButton.PowersoftContextMenu = orientationPCM;
 			pagePaperButton = new PowersoftRibbonGroupButton();
 			pagePaperButton.ImageLarge = (global::System.Drawing.Image)ResourceLoader.bs(this.GetType(), StringTable.cd(1883169254));
 			pagePaperButton.KeyTip = StringTable.cd(1883169153);
@@ -151,7 +149,7 @@ namespace JALVIVIK.Modules.ProvisionModule
 			// pagePaperButton opens the paper menu.
 			pagePaperButton.PowersoftContextMenu = paperPCM;
 			// This order sets the order of the three buttons in the triple group.
-			tripleGroup.Items.AddRange(new PowersoftRibbonGroupItem[] { pageSetupButton, pageMarginsButton, pagePaperButton });
+			tripleGroup.Items.AddRange(new PowersoftRibbonGroupItem[] { pageMarginsButton, pageOrientationButton, pagePaperButton });
 
         }
     }
