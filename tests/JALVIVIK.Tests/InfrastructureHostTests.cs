@@ -44,10 +44,10 @@ namespace JALVIVIK.Tests
             Page first = new Page();
             Page second = new Page();
             OtherPage other = new OtherPage();
-            aggregator.SubsribeEvent(first);
-            aggregator.SubsribeEvent(first);
-            aggregator.SubsribeEvent(second);
-            aggregator.SubsribeEvent(other);
+            aggregator.SubscribeEvent(first);
+            aggregator.SubscribeEvent(first);
+            aggregator.SubscribeEvent(second);
+            aggregator.SubscribeEvent(other);
 
             aggregator.PublishEvent(new RefreshEvent());
 

@@ -27,7 +27,7 @@ namespace JALVIVIK.Infrastructure.EAggregator
             }
         }
 
-        public void SubsribeEvent(object subscriber)
+        public void SubscribeEvent(object subscriber)
         {
             lock (_subscribers)
             {

@@ -4,6 +4,6 @@ namespace JALVIVIK.Infrastructure.EAggregator
     {
         void PublishEvent<T>(T eventToPublish);
 
-        void SubsribeEvent(object subscriber);
+        void SubscribeEvent(object subscriber);
     }
 }

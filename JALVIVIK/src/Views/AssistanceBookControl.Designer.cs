@@ -137,7 +137,7 @@ namespace JALVIVIK.Presentation.Views
                     CursoMateria= this.CursoMateria,
                     Periodo=(int)p.Tag
                 };
-                this.EventAggregator.SubsribeEvent(this.assistanceControl);
+                this.EventAggregator.SubscribeEvent(this.assistanceControl);
                 var assistancePresenter=new AssistancePresenter(this.assistanceControl) { 
                     bookPresenter=this._presenter
                };

@@ -139,7 +139,7 @@ namespace JALVIVIK.Presentation.Views
                     };
                     // The period control receives aggregator events; the yearly control is not
                     // subscribed.
-                    eAggregator.SubsribeEvent(centralizerControl);
+                    eAggregator.SubscribeEvent(centralizerControl);
 
                     var presenter = new CentralizerPresenter(centralizerControl) { bookPresenter = this.presenter };
                     page.Tag = presenter;

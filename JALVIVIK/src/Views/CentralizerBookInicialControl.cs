@@ -166,7 +166,7 @@ namespace JALVIVIK.Presentation.Views
                     // Periodo is read from Tag before Tag is overwritten with the presenter below,
                     // so these two steps must stay in this order.
                     CentralizerInicialControl control = new CentralizerInicialControl() { Dock = DockStyle.Fill, MessageService = MessageService, SubjectCommand = SubjectCommand, EventAggregator = EventAggregator, Curso = Curso, Periodo = page.Tag as Periodo };
-                    eventAggregator.SubsribeEvent(control);
+                    eventAggregator.SubscribeEvent(control);
 
                     CentralizerInicialPresenter presenter = new CentralizerInicialPresenter(control) { bookPresenter = m_Controller };
                     page.Tag = presenter;

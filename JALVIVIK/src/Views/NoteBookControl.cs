@@ -187,7 +187,7 @@ namespace JALVIVIK.Presentation.Views
                         CursoMateria = CursoMateria,
                         MessageService = MessageService
                     };
-                    EventAggregator.SubsribeEvent(boletinControl);
+                    EventAggregator.SubscribeEvent(boletinControl);
                     var boletinPresenter = new BoletinPresenter(boletinControl);
                     page.Tag = boletinPresenter;
                     page.Controls.Add(boletinControl);
@@ -203,7 +203,7 @@ namespace JALVIVIK.Presentation.Views
                         CursoMateria = CursoMateria,
                         Periodo = page.Tag as Periodo
                     };
-                    EventAggregator.SubsribeEvent(notesControl);
+                    EventAggregator.SubscribeEvent(notesControl);
 
                     var notesPresenter = new NotesPresenter(notesControl)
                     {

@@ -220,7 +220,7 @@ namespace JALVIVIK.Presentation.Views
                         EventAggregator = EventAggregator,
                         MessageService = MessageService
                     };
-                    EventAggregator.SubsribeEvent(notesControl);
+                    EventAggregator.SubscribeEvent(notesControl);
 
                     var notesPresenter = new NotesInicialPresenter(notesControl)
                     {
