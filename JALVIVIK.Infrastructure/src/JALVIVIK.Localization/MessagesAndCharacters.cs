@@ -7,6 +7,6 @@ namespace JALVIVIK.Localization
     {
         public const string SETTINGS = "Configuración";
         public const string IMPORT_FILES = "Los archivos se importaron correctamente.";
-        public const string IMPORT_CONGIG = "Importar archivos";
+        public const string IMPORT_CONFIG = "Importar archivos";
     }
 }

@@ -109,7 +109,7 @@ namespace JALVIVIK.Presentation.Views
         public void Message()
         {
             PowersoftMessageBox.Show(this, MessagesAndCharacters.IMPORT_FILES, 
-                MessagesAndCharacters.IMPORT_CONGIG, MessageBoxButtons.OK, 
+                MessagesAndCharacters.IMPORT_CONFIG, MessageBoxButtons.OK, 
                 MessageBoxIcon.Information);
         }
         #endregion
