@@ -32,14 +32,12 @@ public class ChromeForTestingClient : BaseHttpClient
     public async Task<ChromeVersions> GetKnownGoodVersionsWithDownloads()
     {
         // Both methods pass relative paths, resolved against the base address set above.
-        var result = await GetResultAsync<ChromeVersions>(StringDecoder.GetString(-153402323));
-        return result;
+        return await GetResultAsync<ChromeVersions>(StringDecoder.GetString(-153402323));
     }
 
     public async Task<ChromeVersions> GetLastKnownGoodVersions()
     {
-        var result = await GetResultAsync<ChromeVersions>(StringDecoder.GetString(-153402349));
-        return result;
+        return await GetResultAsync<ChromeVersions>(StringDecoder.GetString(-153402349));
     }
     #endregion
 }
