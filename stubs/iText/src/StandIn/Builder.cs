@@ -361,7 +361,7 @@ namespace iText.StandIn
         /// </summary>
         private static double[] ColumnWidths(Table table, double room)
         {
-            var weights = table.ColumnWeights.Select(w => Math.Max(0.0, (double)w)).ToArray();
+            var weights = table.ColumnWeights.Select(w => Math.Max(0.0, w)).ToArray();
             double sum = weights.Sum();
             if (sum <= 0)
             {
