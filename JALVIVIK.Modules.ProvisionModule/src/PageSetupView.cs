@@ -430,14 +430,14 @@ namespace JALVIVIK.Modules.ProvisionModule
             if (!_landscapeShown)
                 return;
             _landscapeShown = false;
-            var tmp = _dudMarginsTop.Text;
-            var tmp1 = _dudMarginsBottom.Text;
-            var tmp2 = _dudMarginsLeft.Text;
-            var tmp3 = _dudMarginsRight.Text;
-            _dudMarginsTop.Text = tmp3;
-            _dudMarginsBottom.Text = tmp2;
-            _dudMarginsLeft.Text = tmp;
-            _dudMarginsRight.Text = tmp1;
+            var top = _dudMarginsTop.Text;
+            var bottom = _dudMarginsBottom.Text;
+            var left = _dudMarginsLeft.Text;
+            var right = _dudMarginsRight.Text;
+            _dudMarginsTop.Text = right;
+            _dudMarginsBottom.Text = left;
+            _dudMarginsLeft.Text = top;
+            _dudMarginsRight.Text = bottom;
         }
 
         /// <summary>
@@ -449,14 +449,14 @@ namespace JALVIVIK.Modules.ProvisionModule
             if (_landscapeShown)
                 return;
             _landscapeShown = true;
-            var tmp = _dudMarginsTop.Text;
-            var tmp1 = _dudMarginsBottom.Text;
-            var tmp2 = _dudMarginsLeft.Text;
-            var tmp3 = _dudMarginsRight.Text;
-            _dudMarginsTop.Text = tmp2;
-            _dudMarginsBottom.Text = tmp3;
-            _dudMarginsLeft.Text = tmp1;
-            _dudMarginsRight.Text = tmp;
+            var top = _dudMarginsTop.Text;
+            var bottom = _dudMarginsBottom.Text;
+            var left = _dudMarginsLeft.Text;
+            var right = _dudMarginsRight.Text;
+            _dudMarginsTop.Text = left;
+            _dudMarginsBottom.Text = right;
+            _dudMarginsLeft.Text = bottom;
+            _dudMarginsRight.Text = top;
         }
         #region Windows Form Designer generated code
 
