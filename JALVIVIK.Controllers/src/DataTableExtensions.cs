@@ -1394,8 +1394,7 @@ namespace JALVIVIK.Controllers
                         // The entry is changed through the reference taken from the dictionary, so
                         // nothing needs to be stored back.
                         HeaderTable net = headerTable["PORCENTAJE"];
-                        int localCountColumn = net.ColSpan;
-                        net.ColSpan = localCountColumn + 1;
+                        net.ColSpan++;
 
                         continue;
                     }
@@ -1424,8 +1423,7 @@ namespace JALVIVIK.Controllers
                     if (headerTable.ContainsKey(keySecundaryAreaName))
                     {
                         var net = headerTable[keySecundaryAreaName];
-                        var localCountColumn = net.ColSpan;
-                        net.ColSpan = localCountColumn + 1;
+                        net.ColSpan++;
                     }
                     else
                         headerTable.Add(keySecundaryAreaName, new HeaderTable() { RowSpan = 1, ColSpan = 1, Width = 0, BorderRight = true });
@@ -1467,8 +1465,7 @@ namespace JALVIVIK.Controllers
                     if (headerTable.ContainsKey("Asistencia"))
                     {
                         var net = headerTable["Asistencia"];
-                        var localCountColumn = net.ColSpan;
-                        net.ColSpan = localCountColumn + 1;
+                        net.ColSpan++;
 
                         continue;
                     }
@@ -1498,8 +1495,7 @@ namespace JALVIVIK.Controllers
                     if (headerTable.ContainsKey(key))
                     {
                         var net = headerTable[key];
-                        var localCountColumn = net.ColSpan;
-                        net.ColSpan = localCountColumn + 1;
+                        net.ColSpan++;
                         continue;
                     }
 
@@ -1556,8 +1552,7 @@ namespace JALVIVIK.Controllers
                     if (headerTable.ContainsKey(item.ExtendedProperties["GroupFirst"].ToString()))
                     {
                         var net = headerTable[item.ExtendedProperties["GroupFirst"].ToString()];
-                        var localCountColumn = net.ColSpan;
-                        net.ColSpan = localCountColumn + 1;
+                        net.ColSpan++;
 
                         continue;
                     }
@@ -1599,8 +1594,7 @@ namespace JALVIVIK.Controllers
                         if (headerTable.ContainsKey(item.ExtendedProperties["GroupFirst"].ToString()))
                         {
                             var net = headerTable[item.ExtendedProperties["GroupFirst"].ToString()];
-                            var localCountColumn = net.ColSpan;
-                            net.ColSpan = localCountColumn + 1;
+                            net.ColSpan++;
 
                             continue;
                         }
@@ -1675,8 +1669,7 @@ namespace JALVIVIK.Controllers
                     if (headerTable.ContainsKey(key))
                     {
                         var net = headerTable[key];
-                        var localCountColumn = net.ColSpan;
-                        net.ColSpan = localCountColumn + 1;
+                        net.ColSpan++;
 
                         continue;
                     }
@@ -1702,8 +1695,7 @@ namespace JALVIVIK.Controllers
                     if (headerTable.ContainsKey(key))
                     {
                         var net = headerTable[key];
-                        var localCountColumn = net.ColSpan;
-                        net.ColSpan = localCountColumn + 1;
+                        net.ColSpan++;
 
                         continue;
                     }
@@ -1785,8 +1777,7 @@ namespace JALVIVIK.Controllers
                     if (headerTable.ContainsKey("PORCENTAJE"))
                     {
                         HeaderTable net = headerTable["PORCENTAJE"];
-                        int localCountColumn = net.ColSpan;
-                        net.ColSpan = localCountColumn + 1;
+                        net.ColSpan++;
 
                         continue;
                     }
@@ -1814,8 +1805,7 @@ namespace JALVIVIK.Controllers
                     if (headerTable.ContainsKey(key))
                     {
                         var net = headerTable[key];
-                        var localCountColumn = net.ColSpan;
-                        net.ColSpan = localCountColumn + 1;
+                        net.ColSpan++;
 
                         continue;
                     }
@@ -1837,8 +1827,7 @@ namespace JALVIVIK.Controllers
                         if (headerTable.ContainsKey(key))
                         {
                             var net = headerTable[key];
-                            var localCountColumn = net.ColSpan;
-                            net.ColSpan = localCountColumn + 1;
+                            net.ColSpan++;
                         }
                         else
                             headerTable.Add(key, new HeaderTable() { RowSpan = 1, ColSpan = 1, Width = 0, BorderRight = true });

@@ -16,7 +16,7 @@ namespace JALVIVIK.Controllers
     {
         
         private PdfFont fuente;
-        private PdfFont veranda;
+        private PdfFont helvetica;
         private float[] anchocolumnasencabezado;
         private float[] anchocolumnasencabezado2;
         private iText.Layout.Element.Image imagen;
@@ -29,7 +29,7 @@ namespace JALVIVIK.Controllers
         public HeaderNotasInicialPdf(byte[] logo, byte[] logo2, Profesor profesor, UnidadEducativa unidad, CursoMateria curso, string titulo)
         {
             fuente = PdfFontFactory.CreateFont(iText.IO.Font.Constants.StandardFonts.HELVETICA_BOLD);
-            veranda = PdfFontFactory.CreateFont(iText.IO.Font.Constants.StandardFonts.HELVETICA);
+            helvetica = PdfFontFactory.CreateFont(iText.IO.Font.Constants.StandardFonts.HELVETICA);
             anchocolumnasencabezado = new float[] { 12, 25, 26, 25, 12 };
             anchocolumnasencabezado2 = new float[] { 20, 30, 20, 30 };
             imagen = new iText.Layout.Element.Image(iText.IO.Image.ImageDataFactory.Create(logo));
@@ -130,7 +130,7 @@ namespace JALVIVIK.Controllers
             table2.AddCell(cell);
 
             cell = new Cell().Add(new Paragraph(cursoMateria.curso.nivel.descripcion).SetFixedLeading(8)).
-                SetFont(this.veranda).SetFontSize(8).SetBorder(Border.NO_BORDER);
+                SetFont(this.helvetica).SetFontSize(8).SetBorder(Border.NO_BORDER);
             ;
             table2.AddCell(cell);
 
@@ -139,7 +139,7 @@ namespace JALVIVIK.Controllers
             ;
             table2.AddCell(cell);
             cell = new Cell().Add(new Paragraph(this.profesorEmisor.nombre).SetFixedLeading(8)).
-                SetFont(this.veranda).SetFontSize(8).SetBorder(Border.NO_BORDER);
+                SetFont(this.helvetica).SetFontSize(8).SetBorder(Border.NO_BORDER);
             ;
             table2.AddCell(cell);
 
@@ -150,7 +150,7 @@ namespace JALVIVIK.Controllers
             // The grade is followed by the section in double quotes, so grado 5 and paralelo A
             // give 5 "A".
             cell = new Cell().Add(new Paragraph(cursoMateria.curso.grado+" \""+cursoMateria.curso.paralelo+"\"").SetFixedLeading(8)).
-                SetFont(this.veranda).SetFontSize(8).SetBorder(Border.NO_BORDER);
+                SetFont(this.helvetica).SetFontSize(8).SetBorder(Border.NO_BORDER);
             ;
             table2.AddCell(cell);
 
@@ -161,7 +161,7 @@ namespace JALVIVIK.Controllers
             ;
             table2.AddCell(cell);
             cell = new Cell().Add(new Paragraph(string.Empty).SetFixedLeading(8)).
-                SetFont(this.veranda).SetFontSize(8).SetBorder(Border.NO_BORDER);
+                SetFont(this.helvetica).SetFontSize(8).SetBorder(Border.NO_BORDER);
             ;
             table2.AddCell(cell);
 

@@ -94,17 +94,17 @@ namespace JALVIVIK.Controllers
             headerTable.AddCell(cell);
 
             // Two label and value columns, 35/65, added row by row in label, value order.
-            Table headerr = new Table(UnitValue.CreatePercentArray(columnWidthsHeader2)).UseAllAvailableWidth();
+            Table header2 = new Table(UnitValue.CreatePercentArray(columnWidthsHeader2)).UseAllAvailableWidth();
             cell = new Cell();
             cell.Add(new Paragraph("Nivel:").SetFixedLeading(8).SetTextAlignment(TextAlignment.RIGHT));
             cell.SetFont(normal).SetFontSize(8);
             cell.SetBorder(Border.NO_BORDER);
-            headerr.AddCell(cell);
+            header2.AddCell(cell);
             cell = new Cell();
             cell.Add(new Paragraph(cursoMateria.curso.nivel.descripcion).SetFixedLeading(8));
             cell.SetFont(bold).SetFontSize(8);
             cell.SetBorder(Border.NO_BORDER);
-            headerr.AddCell(cell);
+            header2.AddCell(cell);
 
             // For the level abbreviated "INIC" the second row shows the teacher, and other levels
             // show the subject area. The comparison is exact and case sensitive, and a null
@@ -115,12 +115,12 @@ namespace JALVIVIK.Controllers
                 cell.Add(new Paragraph("Profesor:").SetFixedLeading(8).SetTextAlignment(TextAlignment.RIGHT));
                 cell.SetFont(normal).SetFontSize(8);
                 cell.SetBorder(Border.NO_BORDER);
-                headerr.AddCell(cell);
+                header2.AddCell(cell);
                 cell = new Cell();
                 cell.Add(new Paragraph(profesor.nombre).SetFixedLeading(8));
                 cell.SetFont(bold).SetFontSize(8);
                 cell.SetBorder(Border.NO_BORDER);
-                headerr.AddCell(cell);
+                header2.AddCell(cell);
             }
             else
             {
@@ -128,25 +128,25 @@ namespace JALVIVIK.Controllers
                 cell.Add(new Paragraph("Materia:").SetFixedLeading(8).SetTextAlignment(TextAlignment.RIGHT));
                 cell.SetFont(normal).SetFontSize(8);
                 cell.SetBorder(Border.NO_BORDER);
-                headerr.AddCell(cell);
+                header2.AddCell(cell);
                 cell = new Cell();
                 cell.Add(new Paragraph(cursoMateria.materia.area).SetFixedLeading(8));
                 cell.SetFont(bold).SetFontSize(8);
                 cell.SetBorder(Border.NO_BORDER);
-                headerr.AddCell(cell);
+                header2.AddCell(cell);
             }
             cell = new Cell();
             cell.Add(new Paragraph("Curso:").SetFixedLeading(8).SetTextAlignment(TextAlignment.RIGHT));
             cell.SetFont(normal).SetFontSize(8);
             cell.SetBorder(Border.NO_BORDER);
-            headerr.AddCell(cell);
+            header2.AddCell(cell);
             cell = new Cell();
             // The course reads as grade, a degree sign, the quoted word be, then the parallel,
             // e.g. 3 and "A" give 3° "be" A.
             cell.Add(new Paragraph("" + cursoMateria.curso.grado + @"° ""be"" " + cursoMateria.curso.paralelo).SetFixedLeading(8));
             cell.SetFont(bold).SetFontSize(8);
             cell.SetBorder(Border.NO_BORDER);
-            headerr.AddCell(cell);
+            header2.AddCell(cell);
 
             // "INIC" replaces the teacher row with a row labelled Turno, filled from the teacher's
             // ci field or blank when that is null.
@@ -156,12 +156,12 @@ namespace JALVIVIK.Controllers
                 cell.Add(new Paragraph("Turno:").SetFixedLeading(8).SetTextAlignment(TextAlignment.RIGHT));
                 cell.SetFont(normal).SetFontSize(8);
                 cell.SetBorder(Border.NO_BORDER);
-                headerr.AddCell(cell);
+                header2.AddCell(cell);
                 cell = new Cell();
                 cell.Add(new Paragraph("" + (profesor.ci != null ? profesor.ci : "")).SetFixedLeading(8));
                 cell.SetFont(bold).SetFontSize(8);
                 cell.SetBorder(Border.NO_BORDER);
-                headerr.AddCell(cell);
+                header2.AddCell(cell);
             }
             else
             {
@@ -169,17 +169,17 @@ namespace JALVIVIK.Controllers
                 cell.Add(new Paragraph("Profesor:").SetFixedLeading(8).SetTextAlignment(TextAlignment.RIGHT));
                 cell.SetFont(normal).SetFontSize(8);
                 cell.SetBorder(Border.NO_BORDER);
-                headerr.AddCell(cell);
+                header2.AddCell(cell);
                 cell = new Cell();
                 cell.Add(new Paragraph(profesor.nombre).SetFixedLeading(8));
                 cell.SetFont(bold).SetFontSize(8);
                 cell.SetBorder(Border.NO_BORDER);
-                headerr.AddCell(cell);
+                header2.AddCell(cell);
             }
             // Spanning five columns places the detail table under the centre and right logo
             // columns, leaving the first column empty.
             cell = new Cell(1, 5);
-            cell.Add(headerr);
+            cell.Add(header2);
             cell.SetBorder(Border.NO_BORDER);
             headerTable.AddCell(cell);
 

@@ -29,8 +29,8 @@ public class TablePart
     private Color color;
     private readonly PdfFont fontRegular;
     private readonly PdfFont fontRegularBold;
-    private readonly PdfFont fontCellDeafultRegular;
-    private readonly PdfFont fontCellDeafultRegularBold;
+    private readonly PdfFont fontCellDefaultRegular;
+    private readonly PdfFont fontCellDefaultRegularBold;
     private readonly float fontCellSize;
     private readonly float fontHeaderCellSize;
     private readonly SharpTable table;
@@ -43,8 +43,8 @@ public class TablePart
 
         fontRegular = PdfFontFactory.CreateRegisteredFont(this.table.DefaultHeaderCellStyle.FontFamily, string.Empty, PdfFontFactory.EmbeddingStrategy.PREFER_EMBEDDED, FontStyles.NORMAL);
         fontRegularBold = PdfFontFactory.CreateRegisteredFont(this.table.DefaultHeaderCellStyle.FontFamily, string.Empty, PdfFontFactory.EmbeddingStrategy.PREFER_EMBEDDED, FontStyles.BOLD);
-        fontCellDeafultRegular = PdfFontFactory.CreateRegisteredFont(this.table.DefaultCellStyle.FontFamily, string.Empty, PdfFontFactory.EmbeddingStrategy.PREFER_EMBEDDED, FontStyles.NORMAL);
-        fontCellDeafultRegularBold = PdfFontFactory.CreateRegisteredFont(this.table.DefaultCellStyle.FontFamily, string.Empty, PdfFontFactory.EmbeddingStrategy.PREFER_EMBEDDED, FontStyles.BOLD);
+        fontCellDefaultRegular = PdfFontFactory.CreateRegisteredFont(this.table.DefaultCellStyle.FontFamily, string.Empty, PdfFontFactory.EmbeddingStrategy.PREFER_EMBEDDED, FontStyles.NORMAL);
+        fontCellDefaultRegularBold = PdfFontFactory.CreateRegisteredFont(this.table.DefaultCellStyle.FontFamily, string.Empty, PdfFontFactory.EmbeddingStrategy.PREFER_EMBEDDED, FontStyles.BOLD);
         fontHeaderCellSize = table.DefaultHeaderCellStyle.FontSize;
         fontCellSize = table.DefaultCellStyle.FontSize;
     }
@@ -58,22 +58,22 @@ public class TablePart
         // The returned value becomes the width of every column whose Width is zero, while the
         // other columns keep their own Width.
         var columnsWithoutWidth = table.ColumnsWithoutWidth(maxWidth);
-        var colummnWidth = new float[table.Columns.Count];
+        var columnWidths = new float[table.Columns.Count];
 
         var index = 0;
         foreach (var column in table.Columns)
         {
             if (column.Width == 0)
             {
-                colummnWidth[index] = columnsWithoutWidth;
+                columnWidths[index] = columnsWithoutWidth;
             }
             else
             {
-                colummnWidth[index] = column.Width;
+                columnWidths[index] = column.Width;
             }
             index++;
         }
-        var gridTable = new iText.Layout.Element.Table(colummnWidth);
+        var gridTable = new iText.Layout.Element.Table(columnWidths);
         gridTable.SetWidth(UnitValue.CreatePointValue(maxWidth));
         // Fixed layout makes iText use the given column widths instead of measuring the cell
         // content.
@@ -169,13 +169,13 @@ public class TablePart
         var paragraph = new Paragraph(content)
            .SetTextAlignment(aligment)
            .SetFixedLeading(7f)
-           .SetFont(fontCellDeafultRegular)
+           .SetFont(fontCellDefaultRegular)
            .SetFontSize(fontCellSize)
            .SetFontColor(color);
 
         if (isBold)
         {
-            paragraph.SetFont(fontCellDeafultRegularBold);
+            paragraph.SetFont(fontCellDefaultRegularBold);
         }
 
         // Padding values are cast to int, so 2.7 becomes 2 points.
