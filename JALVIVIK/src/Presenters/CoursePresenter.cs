@@ -45,7 +45,7 @@ namespace JALVIVIK.Presentation.Presenters
             this.view.AddCurso += this.view_AddCurso;
             this.view.EditCurso += this.view_EditCurso;
             this.view.DeleteCurso += this.view_DeleteCurso;
-            this.view.NivelChanged += this.RefresList;
+            this.view.NivelChanged += this.RefreshList;
         }
 
         public MainPresenter MainPresenter
@@ -241,7 +241,7 @@ namespace JALVIVIK.Presentation.Presenters
             }
         }
 
-        void RefresList()
+        void RefreshList()
         {
             if (view.Nivel != null)
             {

@@ -60,7 +60,7 @@ namespace JALVIVIK.Presentation.Presenters
         {
             _listaUtiles = c;
             _listaUtiles.SetController(this);
-            _repostory = RepositoryFactory.GetStorageRepository();
+            _repository = RepositoryFactory.GetStorageRepository();
             _repositoryNoteTable = RepositoryFactory.GetNoteTableRepository();
             LoadData();
         }
@@ -70,7 +70,7 @@ namespace JALVIVIK.Presentation.Presenters
         #region Fields
 
         private readonly IListaUtilesControl _listaUtiles;
-        private readonly IStorageRepository _repostory;
+        private readonly IStorageRepository _repository;
         private readonly INoteTableRepository _repositoryNoteTable;
         /// <summary>
         /// Font for columns whose "bold" property is true; DataComplete applies it to both header
@@ -719,8 +719,8 @@ namespace JALVIVIK.Presentation.Presenters
             string fileName = $"ListaUtiles-{DateTime.Now.ToString("dd-MM-yyyy-HH.mm.ss")}.pdf";
             string strPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), fileName);
 
-            var logoMemory = _repostory.DownloadImage("idLogoAnterior");
-            var backgoundMemory = _repostory.DownloadImage("idLogoMinisterio");
+            var logoMemory = _repository.DownloadImage("idLogoAnterior");
+            var backgroundMemory = _repository.DownloadImage("idLogoMinisterio");
 
             string exception = "";
             try
@@ -736,7 +736,7 @@ namespace JALVIVIK.Presentation.Presenters
                     documentInfo.SetCreator("jaltevex.com");
                     HeaderNotasInicialPdf generarMatriz =
                         new HeaderNotasInicialPdf(logoMemory.ToArray(),
-                            backgoundMemory.ToArray(),
+                            backgroundMemory.ToArray(),
                             AppData.Parametros.profesor,
                             AppData.Parametros.unidad, _listaUtiles.CursoMateria, exception);
                     // The header object is attached to END_PAGE, so it runs as each page is
@@ -978,7 +978,7 @@ namespace JALVIVIK.Presentation.Presenters
                 excel.FillData(_dataTable);
                 excel.FillDataSchool(AppData.Parametros.profesor, AppData.Parametros.unidad,
                     _listaUtiles.CursoMateria.curso);
-                excel.Logo2(_repostory.DownloadImage("idLogoMinisterio"));
+                excel.Logo2(_repository.DownloadImage("idLogoMinisterio"));
                 excel.Save();
                 excel.OpenFile();
             }

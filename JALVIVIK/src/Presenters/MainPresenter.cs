@@ -65,7 +65,7 @@ namespace JALVIVIK.Presentation.Presenters
             _View.NavigatorMenu.SelectedIndex = _View.NavigatorDetail.SelectedIndex = 0;
             // Evento del boton de la libreta de matricula
             _View.PreviewStudent += _View_PreviewStudent;
-            _View.ExportFiliacionExcel += ExportarFiciliacionExcel;
+            _View.ExportFiliacionExcel += ExportarFiliacionExcel;
             _View.RangoValoracion += EditRangoValoracion;
             _View.EditAssists += _View_EditAssists;
             _View.PreviewAsistencia += _View_PreviewAsistencia;
@@ -323,7 +323,7 @@ namespace JALVIVIK.Presentation.Presenters
             }
         }
 
-        private void ExportarFiciliacionExcel()
+        private void ExportarFiliacionExcel()
         {
             // The export runs only when a course node is selected; any other node type does
             // nothing.

@@ -840,9 +840,9 @@ namespace JALVIVIK.Presentation.Presenters
                     Grado = "QUINTO",
                     Paralelo = "D"
                 };
-                JALVIVIK.Presentation.Automation.DownloadStudent dowstudent = new Automation.DownloadStudent(login, session, course);
-                dowstudent.ShowDialog();
-                List<JALVIVIK.Models.DataModels.Inscrito> students = dowstudent.GetInscritos();
+                JALVIVIK.Presentation.Automation.DownloadStudent downloadStudent = new Automation.DownloadStudent(login, session, course);
+                downloadStudent.ShowDialog();
+                List<JALVIVIK.Models.DataModels.Inscrito> students = downloadStudent.GetInscritos();
                 if (students != null)
                 {
                     // finalizo la descarga
