@@ -397,7 +397,7 @@ namespace JALVIVIK.Tests
             // Each export ends by opening its workbook in the program that shows such files,
             // which this machine may lack.
             void Export(Action export) { try { export(); } catch (System.ComponentModel.Win32Exception) { } }
-            Export(presenter.ExportarFiliciacionExcel);
+            Export(presenter.ExportarFiliacionExcel);
             using (var book = new OfficeOpenXml.ExcelPackage(JALVIVIK.Models.FiliacionExcel.newFile))
                 Assert.Contains(book.Workbook.Worksheets.SelectMany(w => w.Cells.Select(c => Convert.ToString(c.Value))), v => v.Contains("QUISPE"));
             Export(presenter.ExportarPlantillaExpoFeria);

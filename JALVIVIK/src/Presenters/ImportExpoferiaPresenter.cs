@@ -67,7 +67,7 @@ namespace JALVIVIK.Presentation.Presenters
             }
         }
 
-        private string AddColoDimension(DataTable tabla, Dimension dimension)
+        private string AddColumnDimension(DataTable tabla, Dimension dimension)
         {
             var headers = tabla.Columns.Cast<DataColumn>()
                 .Where(x =>
@@ -164,7 +164,7 @@ namespace JALVIVIK.Presentation.Presenters
                     // adds another set of columns rather than updating the old ones.
                     foreach (var dimension in AppData.Dimensiones)
                     {
-                        var item = AddColoDimension(tabla, dimension);
+                        var item = AddColumnDimension(tabla, dimension);
                         AddColoFigura(tabla, dimension.descripcion);
                         AddValue(item, tabla, lst);
                     }

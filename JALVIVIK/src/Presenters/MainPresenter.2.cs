@@ -345,7 +345,7 @@ namespace JALVIVIK.Presentation.Presenters
         {
             if (_view.SelectedNode is Curso)
             {
-                (_view.ActivePageEstudiante.Tag as StudentPresenter).ExportarFiliciacionExcel();
+                (_view.ActivePageEstudiante.Tag as StudentPresenter).ExportarFiliacionExcel();
             }
         }
 

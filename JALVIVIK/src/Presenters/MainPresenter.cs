@@ -328,7 +328,7 @@ namespace JALVIVIK.Presentation.Presenters
             // The export runs only when a course node is selected; any other node type does
             // nothing.
             if (_View.SelectedNode is Curso)
-                (_View.ActivePageEstudiante.Tag as StudentPresenter).ExportarFiliciacionExcel();
+                (_View.ActivePageEstudiante.Tag as StudentPresenter).ExportarFiliacionExcel();
         }
 
         public void ExportarExpoFeriaExcel()

@@ -1026,7 +1026,7 @@ namespace JALVIVIK.Presentation.Presenters
             {
                 for (int i = 0; i < criterio.SerNew; i++)
                 {
-                    AddNewColum("Ser", "1.07");
+                    AddNewColumn("Ser", "1.07");
                 }
                 ActualizarColumnasSumarCalificacion("Ser", null);
             }
@@ -1035,7 +1035,7 @@ namespace JALVIVIK.Presentation.Presenters
             {
                 for (int i = 0; i < criterio.SaberNew; i++)
                 {
-                    AddNewColum("Saber", "4.02");
+                    AddNewColumn("Saber", "4.02");
                 }
                 ActualizarColumnasSumarCalificacion("Saber", null);
             }
@@ -1044,7 +1044,7 @@ namespace JALVIVIK.Presentation.Presenters
             {
                 for (int i = 0; i < criterio.HacerNew; i++)
                 {
-                    AddNewColum("Hacer", "3.05");
+                    AddNewColumn("Hacer", "3.05");
                 }
                 ActualizarColumnasSumarCalificacion("Hacer", null);
             }
@@ -1053,7 +1053,7 @@ namespace JALVIVIK.Presentation.Presenters
             {
                 for (int i = 0; i < criterio.DecidirNew; i++)
                 {
-                    AddNewColum("Decidir", "0.13");
+                    AddNewColumn("Decidir", "0.13");
                 }
                 ActualizarColumnasSumarCalificacion("Decidir", null);
             }
@@ -1067,7 +1067,7 @@ namespace JALVIVIK.Presentation.Presenters
         /// Ser3. It inserts the column just before the area's DIMENSION total, so repeated calls
         /// add columns left to right in suffix order.
         /// </summary>
-        private void AddNewColum(string name, string value)
+        private void AddNewColumn(string name, string value)
         {
             // The area must already have at least one numbered column, or Max on the empty array
             // throws.

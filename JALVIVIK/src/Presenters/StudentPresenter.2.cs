@@ -1175,7 +1175,7 @@ namespace JALVIVIK.Presentation.Presenters
             }
         }
 
-        public void ExportarFiliciacionExcel()
+        public void ExportarFiliacionExcel()
         {
             FiliacionExcel.InitializeExcel();
             FiliacionExcel.LlenarDatos(AppData.Parametros.profesor, AppData.Parametros.unidad, VIEW.Curso);

@@ -1196,7 +1196,7 @@ namespace JALVIVIK.Presentation.Presenters
         /// Runs the static FiliacionExcel steps in sequence: set-up, the teacher, unit and course
         /// data, the sorted student list, the logo, then save and open.
         /// </summary>
-        public void ExportarFiliciacionExcel()
+        public void ExportarFiliacionExcel()
         {
             JALVIVIK.Models.FiliacionExcel.InitializeExcel(); // Initializa el excel
             JALVIVIK.Models.FiliacionExcel.LlenarDatos(AppData.Parametros.profesor, AppData.Parametros.unidad, view.Curso); // Llena los datos
