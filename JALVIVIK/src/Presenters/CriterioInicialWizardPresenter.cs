@@ -70,10 +70,10 @@ namespace JALVIVIK.Presentation.Presenters
             // kept.
             new CriterioInicialWizardPanelCoursePresenter(_wizardPanelCourse);
             WizardStep step;
-            addWizardStep(step = new WizardStep(_wizardPanelCourse as UserControl, new StringId?(StringId.PanelWizardOneStep), (WizardPresenter.DisplayCallback)null, new VerifyStepCallback(ValidateStep), new NextCallback(NextStepNumberFive), (WizardPresenter.NextCallback)null, (BackCallback)null));
+            addWizardStep(step = new WizardStep(_wizardPanelCourse as UserControl, StringId.PanelWizardOneStep, null, new VerifyStepCallback(ValidateStep), new NextCallback(NextStepNumberFive), null, null));
             // The first step does not take focus when shown.
             step.WantsFocus = false;
-            var confirm = new WizardStep(_wizardPanelConfirmacion as UserControl, new StringId?(StringId.PanelWizardConfirm), new DisplayCallback(ConfirmStep), (VerifyStepCallback)null, new NextCallback(NextEmpty), (NextCallback)null, (BackCallback)null);
+            var confirm = new WizardStep(_wizardPanelConfirmacion as UserControl, StringId.PanelWizardConfirm, new DisplayCallback(ConfirmStep), null, new NextCallback(NextEmpty), null, null);
             addWizardStep(confirm);
             // Shows the wizard as a modal dialog and returns true only when it closes with OK; the
             // string argument is not used.
@@ -98,7 +98,7 @@ namespace JALVIVIK.Presentation.Presenters
             var viewCurso = sender as ICriterioInicialWizardPanelCourse;
             settings.Curso = viewCurso.SelectedCurso;
             new CriterioInicialWizardPanelPeriodoPresenter(_wizardPanelPeriodo);
-            addWizardSubStep(new WizardSubStep(_wizardPanelPeriodo as UserControl, new StringId?(StringId.PanelWizardSubStep), (DisplayCallback)null, new VerifyStepCallback(ValidateStep), new NextCallback(NextStepNumberSeven), (NextCallback)null, (BackCallback)null));
+            addWizardSubStep(new WizardSubStep(_wizardPanelPeriodo as UserControl, StringId.PanelWizardSubStep, null, new VerifyStepCallback(ValidateStep), new NextCallback(NextStepNumberSeven), null, null));
 
         }
 
@@ -112,7 +112,7 @@ namespace JALVIVIK.Presentation.Presenters
             // Criteria are loaded only once course and period are both set, since the grade sheet
             // is found from both.
             wizardPresenter.LoadCriterios(settings.Curso, settings.Periodo);
-            addWizardSubStep(new WizardSubStep(_wizardPanelMateria as UserControl, new StringId?(StringId.PanelWizardSubStep), (DisplayCallback)null, new VerifyStepCallback(ValidateStep), new NextCallback(NextStepNumberEight), (NextCallback)null, (BackCallback)null));
+            addWizardSubStep(new WizardSubStep(_wizardPanelMateria as UserControl, StringId.PanelWizardSubStep, null, new VerifyStepCallback(ValidateStep), new NextCallback(NextStepNumberEight), null, null));
         }
 
         private void NextStepNumberEight(object sender)
