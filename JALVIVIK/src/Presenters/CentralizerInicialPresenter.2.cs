@@ -538,7 +538,7 @@ namespace JALVIVIK.Presentation.Presenters
                 // Seleccionar información
                 AppInfoEstudiantePage.SelectTurno(AppData.Parametros.unidad.turno);
                 AppInfoEstudiantePage.SelectNivel(_view.Curso.nivel.abreviatura);
-                AppInfoEstudiantePage.SeletGrado(_view.Curso.grado);
+                AppInfoEstudiantePage.SelectGrado(_view.Curso.grado);
                 AppInfoEstudiantePage.SelectParalelo(_view.Curso.paralelo);
                 AppInfoEstudiantePage.SelectTable();
                 
@@ -631,7 +631,7 @@ namespace JALVIVIK.Presentation.Presenters
                 // Seleccionar información
                 AppInfoEstudiantePage.SelectTurno(AppData.Parametros.unidad.turno);
                 AppInfoEstudiantePage.SelectNivel(_view.Curso.nivel.abreviatura);
-                AppInfoEstudiantePage.SeletGrado(_view.Curso.grado);
+                AppInfoEstudiantePage.SelectGrado(_view.Curso.grado);
                 AppInfoEstudiantePage.SelectParalelo(_view.Curso.paralelo);
                 AppInfoEstudiantePage.SelectTable();
 

@@ -638,7 +638,7 @@ namespace JALVIVIK.Presentation.Presenters
                 AppMenuPage.SelectEstudiantes();
                 AppInfoEstudiantePage.SelectTurno(AppData.Parametros.unidad.turno);
                 AppInfoEstudiantePage.SelectNivel(view.Curso.nivel.abreviatura);
-                AppInfoEstudiantePage.SeletGrado(view.Curso.grado);
+                AppInfoEstudiantePage.SelectGrado(view.Curso.grado);
                 AppInfoEstudiantePage.SelectParalelo(view.Curso.paralelo);
                 AppInfoEstudiantePage.SelectTable();
                 // The sorted copy sets the download order, which becomes the page order of the
@@ -727,7 +727,7 @@ namespace JALVIVIK.Presentation.Presenters
                 AppMenuPage.SelectEstudiantes();
                 AppInfoEstudiantePage.SelectTurno(AppData.Parametros.unidad.turno);
                 AppInfoEstudiantePage.SelectNivel(view.Curso.nivel.abreviatura);
-                AppInfoEstudiantePage.SeletGrado(view.Curso.grado);
+                AppInfoEstudiantePage.SelectGrado(view.Curso.grado);
                 AppInfoEstudiantePage.SelectParalelo(view.Curso.paralelo);
                 AppInfoEstudiantePage.SelectTable();
 

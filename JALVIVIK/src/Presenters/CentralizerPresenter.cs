@@ -629,7 +629,7 @@ namespace JALVIVIK.Presentation.Presenters
                 // then parallel, then the student table.
                 AppInfoEstudiantePage.SelectTurno(AppData.Parametros.unidad.turno);
                 AppInfoEstudiantePage.SelectNivel(view.Curso.nivel.abreviatura);
-                AppInfoEstudiantePage.SeletGrado(view.Curso.grado);
+                AppInfoEstudiantePage.SelectGrado(view.Curso.grado);
                 AppInfoEstudiantePage.SelectParalelo(view.Curso.paralelo);
                 AppInfoEstudiantePage.SelectTable();
 
@@ -734,7 +734,7 @@ namespace JALVIVIK.Presentation.Presenters
 
                 AppInfoEstudiantePage.SelectTurno(AppData.Parametros.unidad.turno);
                 AppInfoEstudiantePage.SelectNivel(view.Curso.nivel.abreviatura);
-                AppInfoEstudiantePage.SeletGrado(view.Curso.grado);
+                AppInfoEstudiantePage.SelectGrado(view.Curso.grado);
                 AppInfoEstudiantePage.SelectParalelo(view.Curso.paralelo);
                 AppInfoEstudiantePage.SelectTable();
 

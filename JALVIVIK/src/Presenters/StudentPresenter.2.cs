@@ -1080,7 +1080,7 @@ namespace JALVIVIK.Presentation.Presenters
                 NavigateTo.AppInfoEstudiantePage.SelectNivel(VIEW.Curso.nivel.abreviatura);
                 sender.SetStatus("Seleccionando grado.");
 
-                NavigateTo.AppInfoEstudiantePage.SeletGrado(VIEW.Curso.grado);
+                NavigateTo.AppInfoEstudiantePage.SelectGrado(VIEW.Curso.grado);
                 sender.SetStatus("Seleccionando paralelo.");
                 NavigateTo.AppInfoEstudiantePage.SelectParalelo(VIEW.Curso.paralelo);
                 if (sender.CancellationPending)
@@ -1133,7 +1133,7 @@ namespace JALVIVIK.Presentation.Presenters
                 NavigateTo.AppMenuPage.SelectEstudiantes();
                 NavigateTo.AppInfoEstudiantePage.SelectTurno(AppData.Parametros.unidad.turno);
                 NavigateTo.AppInfoEstudiantePage.SelectNivel(VIEW.Curso.nivel.abreviatura);
-                NavigateTo.AppInfoEstudiantePage.SeletGrado(VIEW.Curso.grado);
+                NavigateTo.AppInfoEstudiantePage.SelectGrado(VIEW.Curso.grado);
                 NavigateTo.AppInfoEstudiantePage.SelectParalelo(VIEW.Curso.paralelo);
                 list = NavigateTo.AppInfoEstudiantePage.SelectStudent();
                 NavigateTo.Clear();

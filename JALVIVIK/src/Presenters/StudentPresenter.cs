@@ -1082,7 +1082,7 @@ namespace JALVIVIK.Presentation.Presenters
                 form.SetStatus("Seleccionado el nivel...");
                 NavigateTo.AppInfoEstudiantePage.SelectNivel(view.Curso.nivel.abreviatura);
                 form.SetStatus("Seleccionado el grado...");
-                NavigateTo.AppInfoEstudiantePage.SeletGrado(view.Curso.grado);
+                NavigateTo.AppInfoEstudiantePage.SelectGrado(view.Curso.grado);
                 form.SetStatus("Seleccionado el paralelo...");
                 NavigateTo.AppInfoEstudiantePage.SelectParalelo(view.Curso.paralelo);
                 if (form.CancellationPending)
@@ -1142,7 +1142,7 @@ namespace JALVIVIK.Presentation.Presenters
                 NavigateTo.AppMenuPage.SelectEstudiantes();
                 NavigateTo.AppInfoEstudiantePage.SelectTurno(AppData.Parametros.unidad.turno);
                 NavigateTo.AppInfoEstudiantePage.SelectNivel(view.Curso.nivel.abreviatura);
-                NavigateTo.AppInfoEstudiantePage.SeletGrado(view.Curso.grado);
+                NavigateTo.AppInfoEstudiantePage.SelectGrado(view.Curso.grado);
                 NavigateTo.AppInfoEstudiantePage.SelectParalelo(view.Curso.paralelo);
                 inscritos = NavigateTo.AppInfoEstudiantePage.SelectStudent();
                 // The browser is released as soon as the list is read, before any rows are built.

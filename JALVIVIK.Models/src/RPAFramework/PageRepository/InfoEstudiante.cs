@@ -175,7 +175,7 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
             // stored.
             this.SelectNivel(course.Nivel);
             if (string.IsNullOrEmpty(this.nivelIdx)) return;
-            this.SeletGrado(course.Grado);
+            this.SelectGrado(course.Grado);
             if (string.IsNullOrEmpty(this.gradoIdx)) return;
             this.SelectParalelo(course.Paralelo);
         }
@@ -252,7 +252,7 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
         /// <param name="grado">
         /// The grado.
         /// </param>
-        public void SeletGrado(string grado)
+        public void SelectGrado(string grado)
         {
             this.byGrado = By.XPath("//input[@value='0']/parent::turnos/turno[" + this.turnoIdx + "]/nivelacademico[" + this.nivelIdx + "]/grado/section/div[@class='option']/div");
             var elements = this.GetElements(this.byGrado);
