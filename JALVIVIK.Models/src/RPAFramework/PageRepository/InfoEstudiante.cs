@@ -37,9 +37,9 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
         private readonly By colItemSelector = By.TagName("div");
 
         /// <summary>
-        /// The inputtell.
+        /// The input that takes a grade.
         /// </summary>
-        private readonly By inputtell = By.TagName("input");
+        private readonly By notaInput = By.TagName("input");
 
         /// <summary>
         /// The input of the qualitative assessment.
@@ -62,9 +62,9 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
         private readonly By downCentralizerExcel = By.XPath("//div[@id='divImprimir']//div[5]/div/button[4]");
 
         /// <summary>
-        /// The help for download util.
+        /// The download helper, made on the first download.
         /// </summary>
-        private DownloadHelper dowHelpeUtil;
+        private DownloadHelper downloadHelper;
 
         /// <summary>
         /// The by turno.
@@ -140,7 +140,7 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
          /// Filled by SelectTable; the SetCualitativo, SetNotas and DownloadLibreta matchers read
          /// it and throw NullReferenceException if SelectTable has not run first.
          /// </summary>
-         private List<Inscrito> inscritosLadeta;
+         private List<Inscrito> inscritosTabla;
 
         /// <summary>
         /// Available subjects.
@@ -364,7 +364,7 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
         /// </summary>
         public void SelectTable()
         {
-            inscritosLadeta = new List<Inscrito>();
+            inscritosTabla = new List<Inscrito>();
             foreach (var row in this.GetElements(this.rowItem))
             {
                 var cells = row.FindElements(this.colItemSelector);
@@ -382,7 +382,7 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
                 // match.
                 item.Estado = cells.ElementAt(7).Text.Trim();
                 item.ObsSegip = cells.ElementAt(8).Text;
-                inscritosLadeta.Add(item);
+                inscritosTabla.Add(item);
             }
         }
         /// <summary>
@@ -419,7 +419,7 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
         }
 
         /// <summary>
-        /// The all.
+        /// Removes the characters a file name can't hold.
         /// </summary>
         /// <param name="s">
         /// The s.
@@ -427,7 +427,7 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
         /// <returns>
         /// The <see cref="string"/>.
         /// </returns>
-        private string all(string s)
+        private string RemoveInvalidFileNameChars(string s)
         {
             var invalid = Path.GetInvalidFileNameChars();
 
@@ -437,7 +437,7 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
         }
 
         /// <summary>
-        /// Dowload the student's libet.
+        /// Downloads the student's libreta.
         /// </summary>
         /// <param name="registered">
         /// The registered.
@@ -447,18 +447,18 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
         /// </param>
         public void DownloadStudentLibreta(Registered registered, string downloadFolder)
         {
-            if (this.dowHelpeUtil == null)
+            if (this.downloadHelper == null)
             {
-                this.dowHelpeUtil = new DownloadHelper(this._driver, downloadFolder);
+                this.downloadHelper = new DownloadHelper(this._driver, downloadFolder);
             }
 
             // Pattern for the downloaded file, e.g. "(12345-2024)"; it relies on the current year
             // matching the file name.
-            var cread = string.Format("({0}-{1})", registered.Rude, DateTime.Now.Year);
+            var fileNamePattern = string.Format("({0}-{1})", registered.Rude, DateTime.Now.Year);
             registered.Opciones.Click();
             // Waits up to 30 for the file matching the pattern and renames it after the registered
             // student.
-            this.dowHelpeUtil.WaitForDownload(cread, registered.ToString(), 30);
+            this.downloadHelper.WaitForDownload(fileNamePattern, registered.ToString(), 30);
         }
 
         /// <summary>
@@ -479,7 +479,7 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
                 datos.Materno = string.Empty;
             // Matches by Rude, or else by CI together with all three names compared
             // case-insensitively; the first match wins.
-            var item = inscritosLadeta.FirstOrDefault(
+            var item = inscritosTabla.FirstOrDefault(
                     x =>
                     x.Rude.Equals(datos.CodRude) || (x.Ci.Equals(datos.CarnetSDP) && x.Paterno.ToUpper().Equals(datos.Paterno.ToUpper())
                                                      && x.Materno.ToUpper().Equals(datos.Materno.ToUpper()) && x.Nombres.ToUpper().Equals(datos.Nombres.ToUpper())));
@@ -493,8 +493,8 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
                 Thread.Sleep(500);
                 // The row's options button in column 11; the fixed sleeps give the page time to
                 // render between steps.
-                var loopes = "//tr[@pk='" + item.Id + "']/td[11]/button";
-                this.soptions = By.XPath(loopes);
+                var optionsButtonXPath = "//tr[@pk='" + item.Id + "']/td[11]/button";
+                this.soptions = By.XPath(optionsButtonXPath);
                 this.Click(this.soptions);
                 Thread.Sleep(500);
 
@@ -589,7 +589,7 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
                 datos.Paterno = string.Empty;
             if (string.IsNullOrEmpty(datos.Materno))
                 datos.Materno = string.Empty;
-            var item = inscritosLadeta.FirstOrDefault(
+            var item = inscritosTabla.FirstOrDefault(
                     x =>
                     x.Rude.Equals(datos.CodRude) || (x.Ci.Equals(datos.CarnetSDP) && x.Paterno.ToUpper().Equals(datos.Paterno.ToUpper())
                                                      && x.Materno.ToUpper().Equals(datos.Materno.ToUpper()) && x.Nombres.ToUpper().Equals(datos.Nombres.ToUpper())));
@@ -606,8 +606,8 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
                     int i = 0;
 
                     Thread.Sleep(500);
-                    var loopes = "//tr[@pk='" + item.Id + "']/td[11]/button";
-                    this.soptions = By.XPath(loopes);
+                    var optionsButtonXPath = "//tr[@pk='" + item.Id + "']/td[11]/button";
+                    this.soptions = By.XPath(optionsButtonXPath);
                     this.Click(this.soptions);
                     Thread.Sleep(500);
 
@@ -632,17 +632,17 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
 
                             if (this.alSubjects.ContainsKey(p1))
                             {
-                                var situ = this.alSubjects[p1];
+                                var subjectCode = this.alSubjects[p1];
                                 // Subjects with no grade in datos are left untouched.
-                                if (datos.Notas.ContainsKey(situ))
+                                if (datos.Notas.ContainsKey(subjectCode))
                                 {
-                                    var inputteslls = cells.ElementAt(3).FindElements(this.inputtell);
+                                    var notaInputs = cells.ElementAt(3).FindElements(this.notaInput);
 
                                     // The last input in the fourth cell is the one that takes the
                                     // grade.
-                                    var mcellss = inputteslls.Last();
-                                    mcellss.Clear();
-                                    mcellss.SendKeys(datos.Notas[situ].ToString());
+                                    var lastNotaInput = notaInputs.Last();
+                                    lastNotaInput.Clear();
+                                    lastNotaInput.SendKeys(datos.Notas[subjectCode].ToString());
                                 }
                             }
                         }
@@ -682,7 +682,7 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
                 datos.paterno = string.Empty;
             if (string.IsNullOrEmpty(datos.materno))
                 datos.materno = string.Empty;
-            var item = inscritosLadeta.FirstOrDefault(
+            var item = inscritosTabla.FirstOrDefault(
                     x =>
                     x.Rude.Equals(datos.rude));
             if (item == null)
