@@ -24,7 +24,7 @@ namespace JALVIVIK.Models
         /// <summary>
         ///     Nombre del archivo que es generado de la plantilla de la lista de útiles.
         /// </summary>
-        private readonly FileInfo _ploadFileInfo;
+        private readonly FileInfo _generatedFileInfo;
 
         /// <summary>
         ///     Instancia que cumple la funcionalidad de un libro de excel.
@@ -45,10 +45,10 @@ namespace JALVIVIK.Models
             // The template is read from the application data folder; the generated workbook starts
             // as a copy of it, and the template file itself is never written.
             _templateFileInfo = new FileInfo(Paths.AppDataPath + "Ficheros/PlanillaUtiles.xlsx");
-            _ploadFileInfo = UtilsFileInfo.GetFileInfo(excelFullFileName, true);
+            _generatedFileInfo = UtilsFileInfo.GetFileInfo(excelFullFileName, true);
             // With both a target file and a template, EPPlus loads the template's content and
             // saves to the target, so Save writes only the generated file.
-            _excelPackage = new ExcelPackage(_ploadFileInfo, _templateFileInfo);
+            _excelPackage = new ExcelPackage(_generatedFileInfo, _templateFileInfo);
             // Worksheets are 1-based in this EPPlus version, so index 1 is the first sheet of the
             // template.
             _workSheet = _excelPackage.Workbook.Worksheets[1];
@@ -237,7 +237,7 @@ namespace JALVIVIK.Models
         {
             // Opens the saved file with its associated program; call only after Save has written
             // it.
-            System.Diagnostics.Process.Start(_ploadFileInfo.FullName);
+            System.Diagnostics.Process.Start(_generatedFileInfo.FullName);
         }
 
         /// <summary>

@@ -18,7 +18,7 @@ namespace JALVIVIK.Models.RPAFramework.Common
         // "WebDrivers"), so a driver already on the machine (e.g. in /usr/bin) is the one used.
         private static readonly IProfile Profile = new Xml(Path.Combine(Paths.AppDataPath, "configcp.xml"));
 
-        private static string GetDowloadFolder()
+        private static string GetDownloadFolder()
         {
             // Used whenever downloadsFolder is null, giving Downloads under Paths.DocumentsPath.
             return Path.Combine(Paths.DocumentsPath, "Downloads");
@@ -108,7 +108,7 @@ namespace JALVIVIK.Models.RPAFramework.Common
             // This leaves the browserVersion capability unset, so any installed Chrome matches.
             options.BrowserVersion = null;
 
-            options.AddUserProfilePreference("download.default_directory", downloadsFolder ?? GetDowloadFolder());
+            options.AddUserProfilePreference("download.default_directory", downloadsFolder ?? GetDownloadFolder());
             // Without the prompt, files save straight into the folder that DownloadHelper watches.
             options.AddUserProfilePreference("download.prompt_for_download", false);
             options.AddUserProfilePreference("download.directory_upgrade", false);
@@ -132,7 +132,7 @@ namespace JALVIVIK.Models.RPAFramework.Common
               options.AddArgument("--headless");
               options.AddArgument("--disable-gpu");
               // Only the folder is set; no prompt or safebrowsing preferences are given.
-              options.AddUserProfilePreference("download.default_directory", downloadsFolder ?? GetDowloadFolder());
+              options.AddUserProfilePreference("download.default_directory", downloadsFolder ?? GetDownloadFolder());
 
             return new ChromeDriver(driverService, options);
         }
@@ -148,7 +148,7 @@ namespace JALVIVIK.Models.RPAFramework.Common
             // A value of 2 makes Firefox save to browser.download.dir instead of its default
             // folder.
             profile.SetPreference("browser.download.folderList", 2);
-            profile.SetPreference("browser.download.dir", downloadsFolder ?? GetDowloadFolder());
+            profile.SetPreference("browser.download.dir", downloadsFolder ?? GetDownloadFolder());
             profile.SetPreference("browser.helperApps.neverAsk.saveToDisk", "application/octet-stream,application/pdf,application/zip,application/x-zip-compressed,application/xml,text/xml,text/plain,text/csv,application/csv,application/json,application/msword,application/vnd.ms-excel,application/vnd.openxmlformats-officedocument.spreadsheetml.sheet,application/vnd.openxmlformats-officedocument.wordprocessingml.document,image/png,image/jpeg");
             options.Profile = profile;
             return new FirefoxDriver(driverService, options);
@@ -160,7 +160,7 @@ namespace JALVIVIK.Models.RPAFramework.Common
             var driverService = EdgeDriverService.CreateDefaultService(customDriverPath ?? GetEdgeDriverPath());
             driverService.HideCommandPromptWindow = true;
             var options = new EdgeOptions();
-            options.AddUserProfilePreference("download.default_directory", downloadsFolder ?? GetDowloadFolder());
+            options.AddUserProfilePreference("download.default_directory", downloadsFolder ?? GetDownloadFolder());
             // Edge always runs headless here.
             options.AddArgument("--headless");
             return new EdgeDriver(driverService, options);

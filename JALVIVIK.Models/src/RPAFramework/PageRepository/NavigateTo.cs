@@ -14,7 +14,7 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
         private static InfoPersonalAdm _infPersonalAdm;
         private static SessionPage _pageSession;
         private static RolePage _pageRole;
-        private static RecibidosPage _pagelMenu;
+        private static RecibidosPage _pageMenu;
         /// <summary>
         /// Call this after the driver is replaced, or cached pages keep pointing at the old driver.
         /// </summary>
@@ -22,7 +22,7 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
         {
             _pageLogin = null;
             _pageRole = null;
-            _pagelMenu = null;
+            _pageMenu = null;
             _pageInfoEstudiante = null;
             _pageSession = null;
             _infoEducativa = null;
@@ -61,11 +61,11 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
         {
             get
             {
-                if (_pagelMenu == null)
+                if (_pageMenu == null)
                 {
-                    _pagelMenu = new RecibidosPage(DriverUtilities.driver);
+                    _pageMenu = new RecibidosPage(DriverUtilities.driver);
                 }
-                return _pagelMenu;
+                return _pageMenu;
             }
         }
 
