@@ -469,19 +469,19 @@ namespace JALVIVIK.Models
         /// </summary>
         public static List<Materia> GetMaterias(Curso filter)
         {
-            // VT stays false unless the course level is "S", so for other levels rows with Bth =
+            // tecnico stays false unless the course level is "S", so for other levels rows with Bth =
             // true are dropped and the others are kept.
-            var VT = false;
+            var tecnico = false;
 
             // Parametros must already be set, with a non-null unidad, whenever a level "S" course
             // is passed in.
             if (filter.nivel.abreviatura.Equals("S"))
-                VT = Parametros.unidad.tecnico;
+                tecnico = Parametros.unidad.tecnico;
             // A row without Bth matches whether the unit is tecnico or not; a Bth row only when it
             // is.
             var materias = _classes.Where(m => ((m.Grade == filter.grado || string.IsNullOrWhiteSpace(m.Grade))
                                                && m.Nivel.Equals(filter.nivel.abreviatura)
-                                               && (!m.Bth || VT)))
+                                               && (!m.Bth || tecnico)))
                 .Select(m => m.materia)
                 .ToList();
 

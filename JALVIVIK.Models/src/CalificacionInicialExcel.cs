@@ -39,25 +39,25 @@ namespace JALVIVIK.Models
         {
             foreach (var criterio in criterios)
             {
-                // Each dictionary key must name a range in the sheet; a missing key leaves tis
+                // Each dictionary key must name a range in the sheet; a missing key leaves criterioRange
                 // null and the next line throws.
-                var tis = worksheet.Names[criterio.Key];
+                var criterioRange = worksheet.Names[criterio.Key];
                 // insertar columnas entre rango
                 if (criterio.Value.Count >= 3)
-                    worksheet.InsertColumn(tis.Start.Column - 1, criterio.Value.Count - 3, tis.Start.Column - 1);
+                    worksheet.InsertColumn(criterioRange.Start.Column - 1, criterio.Value.Count - 3, criterioRange.Start.Column - 1);
                 else if (criterio.Value.Count == 2)
-                    worksheet.DeleteColumn(tis.Start.Column - 1);
+                    worksheet.DeleteColumn(criterioRange.Start.Column - 1);
                 else if (criterio.Value.Count == 1)
                 {
                     // With one criterion two of the three template columns go; the column index is
                     // reread after each delete.
-                    worksheet.DeleteColumn(tis.Start.Column - 1);
-                    worksheet.DeleteColumn(tis.Start.Column - 1);
+                    worksheet.DeleteColumn(criterioRange.Start.Column - 1);
+                    worksheet.DeleteColumn(criterioRange.Start.Column - 1);
                 }
 
 
                 // llenar celdas con criterios
-                var col1 = tis.Start.Column - criterio.Value.Count + 1;
+                var col1 = criterioRange.Start.Column - criterio.Value.Count + 1;
 
                 foreach (var c in criterio.Value)
                 {

@@ -6,8 +6,8 @@ namespace JALVIVIK.Models.Interfaces
     internal interface IDistrictRepository
     {
         /// <summary>
-        /// p0 is the department id that municipalities are filtered by.
+        /// departament is the department id that municipalities are filtered by.
         /// </summary>
-        List<Districts> GetAll(int p0);
+        List<Districts> GetAll(int departament);
     }
 }
