@@ -79,8 +79,8 @@ namespace JALVIVIK.Models
         public const string YEAR = "GESTIÓN: ";
         public const string TERM = "CALIFICACIONES DEL ";
         public const string ASSISTANCE_TERM = "ASISTENCIA DEL ";
-        public const string LEVEL = "MATERIA";
-        public const string GRADE = "DOCENTE";
+        public const string SUBJECT = "MATERIA";
+        public const string TEACHER = "DOCENTE";
         public const string LOCATION_START = "CIUDAD DE ";
         public const string LOCATION_END = ", ";
     }

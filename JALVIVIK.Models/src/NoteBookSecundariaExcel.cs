@@ -184,8 +184,8 @@ namespace JALVIVIK.Models
             xlWorkSheetCalificacion.Cells[8, 3].Value = cm.curso.nivel.descripcion;
             xlWorkSheetCalificacion.Cells[9, 3].Value = cm.curso.grado + "-" + cm.curso.paralelo;
             
-            xlWorkSheetCalificacion.Cells[8, middleRange].Value = NameHelper.LEVEL;
-            xlWorkSheetCalificacion.Cells[9, middleRange].Value = NameHelper.GRADE;
+            xlWorkSheetCalificacion.Cells[8, middleRange].Value = NameHelper.SUBJECT;
+            xlWorkSheetCalificacion.Cells[9, middleRange].Value = NameHelper.TEACHER;
             xlWorkSheetCalificacion.Cells[8, middleRange].Style.Font.Bold = true;
             xlWorkSheetCalificacion.Cells[9, middleRange].Style.Font.Bold = true;
             xlWorkSheetCalificacion.Cells[8, middleRange].Style.Font.Color.SetColor(0, 68, 114, 196);
@@ -331,8 +331,8 @@ namespace JALVIVIK.Models
             xlWorkSheetAsistencia.Cells[8, 3].Value = cm.curso.nivel.descripcion;
             xlWorkSheetAsistencia.Cells[9, 3].Value = cm.curso.grado + "-" + cm.curso.paralelo;
 
-            xlWorkSheetAsistencia.Cells[8, middleRange].Value = NameHelper.LEVEL;
-            xlWorkSheetAsistencia.Cells[9, middleRange].Value = NameHelper.GRADE;
+            xlWorkSheetAsistencia.Cells[8, middleRange].Value = NameHelper.SUBJECT;
+            xlWorkSheetAsistencia.Cells[9, middleRange].Value = NameHelper.TEACHER;
             xlWorkSheetAsistencia.Cells[8, middleRange].Style.Font.Bold = true;
             xlWorkSheetAsistencia.Cells[9, middleRange].Style.Font.Bold = true;
             xlWorkSheetAsistencia.Cells[8, middleRange].Style.Font.Color.SetColor(0, 68, 114, 196);
