@@ -75,7 +75,7 @@ namespace JALVIVIK.Models
         /// </summary>
         public void FillDataNotes(DataTable data)
         {
-            ExcelNamedRange rango2 = worksheet.Names[Literals.Hoja2];
+            ExcelNamedRange rangoNotas = worksheet.Names[Literals.RangoNotas];
 
             // The template has three data rows, so Count minus 3 rows are inserted with row 14's
             // style when there are more than three.
@@ -89,9 +89,9 @@ namespace JALVIVIK.Models
                 // last column.
                 if (i % 2 == 0)
                 {
-                    worksheet.Cells[i + 13, 1, i + 13, rango2.End.Column]
+                    worksheet.Cells[i + 13, 1, i + 13, rangoNotas.End.Column]
                         .Style.Fill.PatternType = ExcelFillStyle.Solid;
-                    worksheet.Cells[i + 13, 1, i + 13, rango2.End.Column]
+                    worksheet.Cells[i + 13, 1, i + 13, rangoNotas.End.Column]
                         .Style.Fill.BackgroundColor.SetColor(0, 217, 217, 217);
                 }
 
@@ -110,7 +110,7 @@ namespace JALVIVIK.Models
 
         public void FillDataSchool(Profesor profesor, UnidadEducativa unidad, Periodo periodo, CursoMateria cm)
         {
-            ExcelNamedRange rango = worksheet.Names[Literals.Hoja2];
+            ExcelNamedRange rango = worksheet.Names[Literals.RangoNotas];
             // The teacher label starts five columns before the range's end and is merged over four
             // cells, with the name placed just after.
             var tamano = rango.End.Column - 5;
@@ -152,12 +152,12 @@ namespace JALVIVIK.Models
             worksheet.Cells[9, tamano, 9, tamano + 3].Style.HorizontalAlignment = ExcelHorizontalAlignment.Right;
             worksheet.Cells[9, tamano + 4].Value = profesor.nombre;
 
-            ExcelNamedRange rango2 = worksheet.Names[Literals.NombreProfesor];
-            worksheet.Cells[rango2.Start.Row, rango2.Start.Column].Value = profesor.nombre;
-            ExcelNamedRange rango3 = worksheet.Names[Literals.UnidadEducativa];
+            ExcelNamedRange rangoProfesor = worksheet.Names[Literals.NombreProfesor];
+            worksheet.Cells[rangoProfesor.Start.Row, rangoProfesor.Start.Column].Value = profesor.nombre;
+            ExcelNamedRange rangoUnidad = worksheet.Names[Literals.UnidadEducativa];
 
             // The school name is written directly into the named cell.
-            worksheet.Cells[rango3.Start.Row, rango3.Start.Column].Value = unidad.nombre;
+            worksheet.Cells[rangoUnidad.Start.Row, rangoUnidad.Start.Column].Value = unidad.nombre;
 
             #endregion
         }
@@ -190,7 +190,7 @@ namespace JALVIVIK.Models
             worksheet.Names.Remove(Literals.NombreUnidad);
             worksheet.Names.Remove(Literals.SieUnidad);
             worksheet.Names.Remove(Literals.DistritoUnidad);
-            worksheet.Names.Remove(Literals.Hoja2);
+            worksheet.Names.Remove(Literals.RangoNotas);
             worksheet.Names.Remove(Literals.NombreProfesor);
             worksheet.Names.Remove(Literals.UnidadEducativa);
         }

@@ -63,8 +63,8 @@ namespace JALVIVIK.Models
             }
             else
             {
-                if (cm.curso.grado.Equals(Literals.BureFirstYear) ||
-                    cm.curso.grado.Equals(Literals.BureSecondYear))
+                if (cm.curso.grado.Equals(Literals.PreschoolFirstYear) ||
+                    cm.curso.grado.Equals(Literals.PreschoolSecondYear))
                 {
                     // preescolar
                     CentralizadorExcel.file = new FileInfo(Paths.AppDataPath +

@@ -8,7 +8,7 @@ namespace JALVIVIK.Models
     {
         public const string ArchivoCalificacionInicialFormato = "FormatoCalificacionInicial.xlsx";
         public const string HojaCalificacionInicial = "CALIFICACIONES";
-        public const string Hoja2 = "_notas";
+        public const string RangoNotas = "_notas";
         public const string NombreProfesor = "_profesor";
         public const string UnidadEducativa = "_unidad";
         public const string CiudadUnidad = "_ciudad";
@@ -24,8 +24,8 @@ namespace JALVIVIK.Models
         public const string LogoCompleto = "LogoCompleto";
         public const string LiteralSecundaria = "S";
         public const string LiteralMedia = "M";
-        public const string BureFirstYear = "PRIMERA SECCION";
-        public const string BureSecondYear = "SEGUNDA SECCION";
+        public const string PreschoolFirstYear = "PRIMERA SECCION";
+        public const string PreschoolSecondYear = "SEGUNDA SECCION";
         public const string OneYear = "PRIMERO";
         public const string TwoYear = "SEGUNDO";
 
