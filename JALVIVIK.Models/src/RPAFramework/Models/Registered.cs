@@ -95,23 +95,23 @@ namespace JALVIVIK.Models.RPAFramework.Models
         public override string ToString()
         {
             // Null surnames concatenate as empty, so both blank leaves a single space.
-            string fulName = this.Paterno + " " + this.Materno;
+            string fullName = this.Paterno + " " + this.Materno;
 
-            if(string.IsNullOrWhiteSpace(fulName))
+            if(string.IsNullOrWhiteSpace(fullName))
             {
                 // Nombres must be non-null here, or the Replace below throws.
-                fulName = this.Nombres;
+                fullName = this.Nombres;
             }
             else
             {
                 // For Paterno "PEREZ", Materno null and Nombres "ANA MARIA", this gives "PEREZ ANA
                 // MARIA" and then "PEREZ_ANA_MARIA".
-                fulName = fulName.Trim() + " " + this.Nombres;
+                fullName = fullName.Trim() + " " + this.Nombres;
             }
             
 
             // Every space becomes an underscore, including those inside names.
-            return fulName.Replace(' ','_');
+            return fullName.Replace(' ','_');
         }
 
 

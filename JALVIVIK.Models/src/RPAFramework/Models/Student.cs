@@ -56,15 +56,15 @@ namespace JALVIVIK.Models.RPAFramework.Models
         /// Nombres "JUAN" give "LOPEZ JUAN". When both surnames are blank, Nombres is returned,
         /// possibly null.
         /// </summary>
-        public string GetFulName()
+        public string GetFullName()
         {
-            string fulName = this.Paterno + " " + this.Materno;
-            if (string.IsNullOrWhiteSpace(fulName))
+            string fullName = this.Paterno + " " + this.Materno;
+            if (string.IsNullOrWhiteSpace(fullName))
             {
                 return this.Nombres;
             }
 
-            return fulName.Trim() + " " + this.Nombres;
+            return fullName.Trim() + " " + this.Nombres;
         }
     }
 }

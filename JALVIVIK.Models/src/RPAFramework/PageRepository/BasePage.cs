@@ -155,33 +155,33 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
                 ((IJavaScriptExecutor)this._driver).ExecuteScript(Scripts.GetData, element) as
                 Dictionary<string, object>;
             var values = objects["values"] as System.Collections.ObjectModel.ReadOnlyCollection<object>;
-            var aumV = values.ToArray();
+            var valueArray = values.ToArray();
             var rowIndexs = objects["rowIndexs"] as System.Collections.ObjectModel.ReadOnlyCollection<object>;
             var rowIndx = (from cell in rowIndexs select Convert.ToInt32(cell)).ToArray();
-            var rowCountt = 0;
+            var columnCount = 0;
             foreach (var rind in rowIndx)
             {
-                if (rind > rowCountt)
+                if (rind > columnCount)
                 {
                     // The widest row sets the second dimension, so shorter rows leave their
                     // trailing slots null.
-                    rowCountt = rind;
+                    columnCount = rind;
                 }
             }
             // One row for each entry in rowIndexs, so ragged tables keep all their rows.
-            var countColss = rowIndx.Length;
+            var rowCount = rowIndx.Length;
             // One-based array to match Excel-style indexing, laid out as [row, column], e.g.
             // [1..2, 1..4].
-            var arr = (object[,])Array.CreateInstance(typeof(object), new[] { countColss, rowCountt }, new[] { 1, 1 });
+            var arr = (object[,])Array.CreateInstance(typeof(object), new[] { rowCount, columnCount }, new[] { 1, 1 });
             var i2 = 0;
-            for (var i = 1; i <= countColss; i++)
+            for (var i = 1; i <= rowCount; i++)
             {
                 var maxCellByRow = rowIndx[i - 1];
                 for (var j = 1; j <= maxCellByRow; j++)
                 {
                     // Reads values in order, taking exactly as many cells from each row as that
                     // row reports.
-                    arr[i, j] = aumV[i2++];
+                    arr[i, j] = valueArray[i2++];
                 }
             }
 
@@ -200,12 +200,12 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
             var values = objects["values"] as System.Collections.ObjectModel.ReadOnlyCollection<object>;
             var rowIndexs = objects["rowIndexs"] as System.Collections.ObjectModel.ReadOnlyCollection<object>;
             var rowIndx = rowIndexs.ToArray().Select(cell => Convert.ToInt32(cell)).ToArray();
-            var rowCountt = rowIndx.Max();
-            var countColss = values.Count() / rowCountt;
+            var columnCount = rowIndx.Max();
+            var rowCount = values.Count() / columnCount;
             // Cast<string> throws if any header cell comes back as something other than a string.
-            var headers = (from si in values.ToArray() select si).Take(rowCountt).Cast<string>();
-            var valuess = (from si in values.ToArray() select si).Skip(rowCountt);
-            return new Table(headers.ToArray(),valuess.ToArray());
+            var headers = (from si in values.ToArray() select si).Take(columnCount).Cast<string>();
+            var dataValues = (from si in values.ToArray() select si).Skip(columnCount);
+            return new Table(headers.ToArray(),dataValues.ToArray());
         }
 
         protected object ExecuteJs(string script)

@@ -31,7 +31,7 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
         /// </summary>
         public List<Teacher> GetTeachers()
         {
-            var tchrs = new List<Teacher>();
+            var teachers = new List<Teacher>();
             var table = this.GetElement(this.table);
             var tb = ExecuteJs_v2(table);
             foreach (var t in tb)
@@ -43,9 +43,9 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
                 item.Paterno = row.GetValue("Paterno").ToString();
                 item.Materno = row.GetValue("Materno").ToString();
                 item.Nombres = row.GetValue("Nombres").ToString();
-                tchrs.Add(item);
+                teachers.Add(item);
             }
-            return tchrs;
+            return teachers;
         }
     }
 }

@@ -105,7 +105,7 @@ namespace JALVIVIK.Models.RPAFramework.Workflow
                             try
                             {
                                 paginaEstudiante.DownloadStudentLibreta(_registered, DownloadFolder);
-                                Reporter.ReportProgress(n.fk(469343270) + student.GetFulName() + n.fk(469343288), increment * percentage_item);
+                                Reporter.ReportProgress(n.fk(469343270) + student.GetFullName() + n.fk(469343288), increment * percentage_item);
                                 // The cancel check sits inside the try; a cancel is rethrown and
                                 // stops the loop rather than being reported as a download error.
                                 _cancellationToken.ThrowIfCancellationRequested();
@@ -116,18 +116,18 @@ namespace JALVIVIK.Models.RPAFramework.Workflow
                             }
                             catch (Exception ex)
                             {
-                                Reporter.ReportProgress(n.fk(469343270) + student.GetFulName() + n.fk(469343712) + ex.Message, increment * percentage_item);
+                                Reporter.ReportProgress(n.fk(469343270) + student.GetFullName() + n.fk(469343712) + ex.Message, increment * percentage_item);
                             }
                         }
                         else
                         {
-                            Reporter.ReportProgress(n.fk(469343270) + student.GetFulName() + n.fk(469343637), increment * percentage_item);
+                            Reporter.ReportProgress(n.fk(469343270) + student.GetFullName() + n.fk(469343637), increment * percentage_item);
                             _cancellationToken.ThrowIfCancellationRequested();
                         }
                     }
                     else
                     {
-                        Reporter.ReportProgress(n.fk(469343270) + student.GetFulName() + n.fk(469343674), increment * percentage_item);
+                        Reporter.ReportProgress(n.fk(469343270) + student.GetFullName() + n.fk(469343674), increment * percentage_item);
                         _cancellationToken.ThrowIfCancellationRequested();
                     }
                     // Advances once per student whatever the outcome, so progress moves even for
