@@ -524,11 +524,11 @@ namespace JALVIVIK.Models
             AppBook.CreateRelation(nameRelation, tblCentralizador, "IdEstudiante", tblAnual, "IdEstudiante");
             foreach (Materia miMateria in materias)
             {
-                string colur = miMateria.abreviatura.Replace("MP", string.Empty).Replace("MC", string.Empty);
-                string name = colur + periodo;
+                string columnaMateria = miMateria.abreviatura.Replace("MP", string.Empty).Replace("MC", string.Empty);
+                string name = columnaMateria + periodo;
                 // Each yearly column is named subject plus period, for example "MAT" in period 2
                 // becomes "MAT2", and reads the same subject column from that period's summary.
-                AppBook.DbBook.Tables[tblAnual].Columns[name].Expression = "Parent(" + nameRelation + ")." + colur;
+                AppBook.DbBook.Tables[tblAnual].Columns[name].Expression = "Parent(" + nameRelation + ")." + columnaMateria;
             }
         }
 

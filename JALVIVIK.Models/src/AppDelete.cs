@@ -13,7 +13,7 @@ namespace JALVIVIK.Models
             // If the annual table is not loaded in AppBook, nothing happens.
             if (AppBook.Contains(nameTable))
             {
-                string primarColumnName = string.Empty;
+                string primaryColumnName = string.Empty;
                 DataTable table = AppBook.Get(nameTable);
                 foreach (DataColumn column in table.Columns)
                 {
@@ -27,26 +27,26 @@ namespace JALVIVIK.Models
                         // Drops the last character of the orphan column's name to get the prefix
                         // shared by its per-period columns. For example, "XYZ3" gives "XYZ", and
                         // with periods 1 and 2 the loop below removes "XYZ1" and "XYZ2".
-                        primarColumnName = column.ColumnName.Remove((column.ColumnName.Length - 1));
+                        primaryColumnName = column.ColumnName.Remove((column.ColumnName.Length - 1));
                         break;
                     }
                 }
                 // If no orphan column was found, the table is left as it is.
-                if (!string.IsNullOrEmpty(primarColumnName))
+                if (!string.IsNullOrEmpty(primaryColumnName))
                 {
                     // TotalAnual is rebuilt, as AppCreate.AddColumnAnual builds it, from the period
                     // columns of the other subjects before any column is removed. DataTable
                     // refuses to remove a column that an expression still refers to.
                     List<string> names = table.Columns.Cast<DataColumn>().Where((d) => d.ExtendedProperties.ContainsKey(AppData.XDataName.IsAnualBehavior)
-                        && !periodos.Any((p) => d.ColumnName == primarColumnName + p.id)).Select((c) => c.ColumnName).ToList();
+                        && !periodos.Any((p) => d.ColumnName == primaryColumnName + p.id)).Select((c) => c.ColumnName).ToList();
                     table.Columns["TotalAnual"].Expression = AppTable.RoundedMean(string.Join("+", names), names.Count);
                     foreach (Periodo periodo in periodos)
                     {
                         // Each period column is removed only if it exists, so periods the sheet
                         // never had are skipped without error.
-                        if (table.Columns.Contains(primarColumnName + periodo.id.ToString()))
+                        if (table.Columns.Contains(primaryColumnName + periodo.id.ToString()))
                         {
-                            table.Columns.Remove(primarColumnName + periodo.id.ToString());
+                            table.Columns.Remove(primaryColumnName + periodo.id.ToString());
                         }
                     }
                 }
@@ -58,7 +58,7 @@ namespace JALVIVIK.Models
             string nameTable = AppBook.GetNameTableCentralizador(curso, periodo);
             if (AppBook.Contains(nameTable))
             {
-                string primarColumnName = string.Empty;
+                string primaryColumnName = string.Empty;
                 DataTable table = AppBook.Get(nameTable);
                 foreach (DataColumn column in table.Columns)
                 {
@@ -67,18 +67,18 @@ namespace JALVIVIK.Models
                     {
                         // In this sheet a subject has a single column, so its full name is removed
                         // rather than a prefix.
-                        primarColumnName = column.ColumnName;
+                        primaryColumnName = column.ColumnName;
                         break;
                     }
                 }
-                if (!string.IsNullOrEmpty(primarColumnName))
+                if (!string.IsNullOrEmpty(primaryColumnName))
                 {
                     List<string> names = table.Columns.Cast<DataColumn>().Where((d) => d.ExtendedProperties.ContainsKey(AppData.XDataName.IsMateria)
-                        && d.ColumnName != primarColumnName).Select((c) => c.ColumnName).ToList();
+                        && d.ColumnName != primaryColumnName).Select((c) => c.ColumnName).ToList();
                     // Total is reset, as AppCreate.AddColumnCentralizador builds it, before the
                     // Remove call below, because a column still used in its expression cannot be removed.
                     table.Columns["Total"].Expression = AppTable.RoundedMean(string.Join("+", names), names.Count);
-                    table.Columns.Remove(primarColumnName);
+                    table.Columns.Remove(primaryColumnName);
                 }
             }
         }

@@ -176,9 +176,9 @@ namespace JALVIVIK.Models
             var profesorNombre = _worksheet.Names[ConstantKeyNames.NameProfesor];
             _worksheet.Cells[profesorNombre.Start.Row, profesorNombre.Start.Column].Value = profesor.nombre;
 
-            var lugaFecha = _worksheet.Names[ConstantKeyNames.NamePlaceDate];
+            var lugarFecha = _worksheet.Names[ConstantKeyNames.NamePlaceDate];
             // Written as a formula, so the date is the day the sheet is opened, not generated.
-            _worksheet.Cells[lugaFecha.Start.Row, lugaFecha.Start.Column].Formula =
+            _worksheet.Cells[lugarFecha.Start.Row, lugarFecha.Start.Column].Formula =
                 "\"" + unidad.Lugar + ", Fecha:" + "\"" + "&TEXT(TODAY(),\"dd/MM/YY\")";
             #endregion
         }

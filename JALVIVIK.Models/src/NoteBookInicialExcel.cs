@@ -157,11 +157,11 @@ namespace JALVIVIK.Models
 			_wsCourseCalificacion.Cells[9, c, 9, c + 3].Style.HorizontalAlignment = ExcelHorizontalAlignment.Right;
 			_wsCourseCalificacion.Cells[8, c + 4].Value = profesor.nombre;
 			_wsCourseCalificacion.Cells[9, c + 4].Value = string.Empty;
-			var tcName = _wsCourseCalificacion.Names["DirectorName"];
-			_wsCourseCalificacion.Cells[tcName.Start.Row, tcName.Start.Column].Value = profesor.nombre;
-			var jtName = _wsCourseCalificacion.Names["DynamicCityDate"];
+			var directorNameRange = _wsCourseCalificacion.Names["DirectorName"];
+			_wsCourseCalificacion.Cells[directorNameRange.Start.Row, directorNameRange.Start.Column].Value = profesor.nombre;
+			var cityDateRange = _wsCourseCalificacion.Names["DynamicCityDate"];
 			// The formula separates arguments with commas, and Lugar goes in as quoted text.
-			_wsCourseCalificacion.Cells[jtName.Start.Row, jtName.Start.Column].Formula = $"\"{unidad.Lugar}, Fecha: \"&TEXT(NOW(),\"dd/mm/yyyy\")";
+			_wsCourseCalificacion.Cells[cityDateRange.Start.Row, cityDateRange.Start.Column].Formula = $"\"{unidad.Lugar}, Fecha: \"&TEXT(NOW(),\"dd/mm/yyyy\")";
 		}
 
 		/// <summary>
@@ -225,22 +225,22 @@ namespace JALVIVIK.Models
 		/// </summary>
 		public void AddTableAtendance(CuadroAsistencia cuadroAsistencia)
 		{
-			var jtName = _wsCourseAsistencia.Names["AttendancesTable"];
-			int col = jtName.Start.Column;
-			int row = jtName.Start.Row;
+			var attendancesTable = _wsCourseAsistencia.Names["AttendancesTable"];
+			int col = attendancesTable.Start.Column;
+			int row = attendancesTable.Start.Row;
 			_wsCourseAsistencia.Cells[row, col++].Value = cuadroAsistencia.SumAsistencia;
 			_wsCourseAsistencia.Cells[row, col++].Value = cuadroAsistencia.SumFalta;
 			_wsCourseAsistencia.Cells[row, col++].Value = cuadroAsistencia.SumLicencia;
 			_wsCourseAsistencia.Cells[row, col++].Value = cuadroAsistencia.SumAtraso;
 			_wsCourseAsistencia.Cells[row, col++].Value = cuadroAsistencia.SumDiasTrabajado;
-			col = jtName.Start.Column;
+			col = attendancesTable.Start.Column;
 			row++;
 			_wsCourseAsistencia.Cells[row, col++].Value = cuadroAsistencia.PromAsistencia;
 			_wsCourseAsistencia.Cells[row, col++].Value = cuadroAsistencia.PromFalta;
 			_wsCourseAsistencia.Cells[row, col++].Value = cuadroAsistencia.PromLicencia;
 			_wsCourseAsistencia.Cells[row, col++].Value = cuadroAsistencia.PromAtraso;
 			_wsCourseAsistencia.Cells[row, col++].Value = cuadroAsistencia.PromDiasTrabajado;
-			col = jtName.Start.Column;
+			col = attendancesTable.Start.Column;
 			row++;
 			_wsCourseAsistencia.Cells[row, col++].Value = cuadroAsistencia.PercentageAsistencia;
 			_wsCourseAsistencia.Cells[row, col++].Value = cuadroAsistencia.PercentageFalta;
@@ -286,10 +286,10 @@ namespace JALVIVIK.Models
 			_wsCourseAsistencia.Cells[9, c, 9, c + 6].Style.HorizontalAlignment = ExcelHorizontalAlignment.Right;
 			_wsCourseAsistencia.Cells[8, c + 7].Value = profesor.nombre;
 			_wsCourseAsistencia.Cells[9, c + 7].Value = string.Empty;
-			var tcName = _wsCourseAsistencia.Names["DirectorName"];
-			_wsCourseAsistencia.Cells[tcName.Start.Row, tcName.Start.Column].Value = profesor.nombre;
-			var jtName = _wsCourseAsistencia.Names["DynamicCityDate"];
-			_wsCourseAsistencia.Cells[jtName.Start.Row, jtName.Start.Column].Formula = $"\"{unidad.Lugar}, Fecha: \"&TEXT(NOW(),\"dd/mm/yyyy\")";
+			var directorNameRange = _wsCourseAsistencia.Names["DirectorName"];
+			_wsCourseAsistencia.Cells[directorNameRange.Start.Row, directorNameRange.Start.Column].Value = profesor.nombre;
+			var cityDateRange = _wsCourseAsistencia.Names["DynamicCityDate"];
+			_wsCourseAsistencia.Cells[cityDateRange.Start.Row, cityDateRange.Start.Column].Formula = $"\"{unidad.Lugar}, Fecha: \"&TEXT(NOW(),\"dd/mm/yyyy\")";
 		}
 
 		/// <summary>

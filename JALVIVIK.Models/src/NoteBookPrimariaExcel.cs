@@ -209,10 +209,10 @@ namespace JALVIVIK.Models
             wsCalification.Cells[8, centerCell + 4].Value = cm.materia.area;
             wsCalification.Cells[9, centerCell + 4].Value = profesor.nombre;
 
-            var namePro = wsCalification.Names["_docente1"];
-            wsCalification.Cells[namePro.Start.Row, namePro.Start.Column].Value = profesor.nombre;
-            var namePeri = wsCalification.Names["_periodo1"];
-            wsCalification.Cells[namePeri.Start.Row, namePeri.Start.Column].Value = $"CIUDAD DE {unidad.Lugar}, ";
+            var rangeProfesor = wsCalification.Names["_docente1"];
+            wsCalification.Cells[rangeProfesor.Start.Row, rangeProfesor.Start.Column].Value = profesor.nombre;
+            var rangeLugar = wsCalification.Names["_periodo1"];
+            wsCalification.Cells[rangeLugar.Start.Row, rangeLugar.Start.Column].Value = $"CIUDAD DE {unidad.Lugar}, ";
         }
 
         public void AddAttendance(List<FechaAsistencia> fechas)
@@ -238,9 +238,9 @@ namespace JALVIVIK.Models
                 // the order in which months first appear and counts every date of a month
                 // together. The result matches the columns only when fechas is sorted by month.
                 // For example, 4 March dates and 3 April dates merge columns 3 to 6 and 7 to 9.
-                var gAux = fechas.GroupBy(m => m.Mes).Select(m => m.Count()).ToArray();
+                var diasPorMes = fechas.GroupBy(m => m.Mes).Select(m => m.Count()).ToArray();
                 startCol = 2;
-                foreach (int col in gAux)
+                foreach (int col in diasPorMes)
                 {
                     wsAtendance.Cells[11, startCol + 1, 11, col + startCol].Merge = true;
                     wsAtendance.Cells[11, startCol + 1, 11, col + startCol].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
@@ -377,10 +377,10 @@ namespace JALVIVIK.Models
                 wsAtendance.Cells[9, centerCell + 7].Value = string.Empty;
             }
 
-            var namePro = wsAtendance.Names["_docente1"];
-            wsAtendance.Cells[namePro.Start.Row, namePro.Start.Column].Value = profesor.nombre;
-            var namePeri = wsAtendance.Names["_periodo1"];
-            wsAtendance.Cells[namePeri.Start.Row, namePeri.Start.Column].Value = $"CIUDAD DE {unidad.Lugar}, ";
+            var rangeProfesor = wsAtendance.Names["_docente1"];
+            wsAtendance.Cells[rangeProfesor.Start.Row, rangeProfesor.Start.Column].Value = profesor.nombre;
+            var rangeLugar = wsAtendance.Names["_periodo1"];
+            wsAtendance.Cells[rangeLugar.Start.Row, rangeLugar.Start.Column].Value = $"CIUDAD DE {unidad.Lugar}, ";
         }
 
         /// <summary>
