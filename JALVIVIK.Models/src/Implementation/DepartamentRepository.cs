@@ -21,8 +21,7 @@ namespace JALVIVIK.Models.Implementation
             {
                 // Records are read by the Id key, then sorted by department name for
                 // display.
-                List<Departaments> s = db.Fetch<Departaments, int>(p => p.Id, "Departaments").OrderBy(p => p.Description).ToList<Departaments>();
-                return s;
+                return db.Fetch<Departaments, int>(p => p.Id, "Departaments").OrderBy(p => p.Description).ToList<Departaments>();
             }
         }
 

@@ -24,8 +24,7 @@ namespace JALVIVIK.Models.PivotTable2
             // makes ToDictionary throw.
             var dic = source.GroupBy(rowSelector)
                .ToDictionary(row => row.Key, row => row.GroupBy(colSelector).ToDictionary(col => col.Key, col => aggregatFunc(col)));
-            var table = Models.PivotTable2.PivotTable.Create(dic);
-            return table;
+            return Models.PivotTable2.PivotTable.Create(dic);
         }
     }
 

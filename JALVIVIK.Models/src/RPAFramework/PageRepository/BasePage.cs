@@ -210,8 +210,7 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
 
         protected object ExecuteJs(string script)
         {
-            var result = ((IJavaScriptExecutor)this._driver).ExecuteScript(script);
-            return result;
+            return ((IJavaScriptExecutor)this._driver).ExecuteScript(script);
         }
 
         protected object ExecuteJs2(string script)
@@ -228,8 +227,7 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
 
         protected bool ExistChildren(IWebElement element)
         {
-            var result = (bool)((IJavaScriptExecutor)this._driver).ExecuteScript(Scripts.ExistChildren, element);
-            return result;
+            return (bool)((IJavaScriptExecutor)this._driver).ExecuteScript(Scripts.ExistChildren, element);
         }
     }
 }

@@ -432,8 +432,7 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
             var invalid = Path.GetInvalidFileNameChars();
 
             // Remove invalid chars from your string.
-            var valid = new string(s.Where(ch => !invalid.Contains(ch)).ToArray());
-            return valid;
+            return new string(s.Where(ch => !invalid.Contains(ch)).ToArray());
         }
 
         /// <summary>
@@ -743,9 +742,7 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
         public string SelectedCourses()
         {
             // Null becomes an empty string through Convert.ToString.
-            var header = Convert.ToString(this.ExecuteJs(Scripts.SelectedCourseHeader));
-
-            return header;
+            return Convert.ToString(this.ExecuteJs(Scripts.SelectedCourseHeader));
         }
     }
 }
