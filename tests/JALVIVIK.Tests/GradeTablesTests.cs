@@ -18,7 +18,7 @@ namespace JALVIVIK.Tests
     {
         /// <summary>
         /// An empty book over a new grade-book file, with the settings a new grade book holds
-        /// (MainView.4): three dimensions and periods; minimum grade 51 for the first period.
+        /// (MainView.DataFile): three dimensions and periods; minimum grade 51 for the first period.
         /// </summary>
         private static Curso NewBook(string nivel)
         {

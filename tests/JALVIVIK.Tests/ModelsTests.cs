@@ -21,7 +21,7 @@ namespace JALVIVIK.Tests
     public class ModelsTests
     {
         /// <summary>
-        /// Writes a grade book the way the New command does (MainView.4 OnNewDocumentClick) and
+        /// Writes a grade book the way the New command does (MainView.DataFile OnNewDocumentClick) and
         /// opens it as the program does.
         /// </summary>
         private static string NewGradeBook()

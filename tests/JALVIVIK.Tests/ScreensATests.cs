@@ -43,7 +43,7 @@ namespace JALVIVIK.Tests
         private readonly CursoMateria matematica2;
 
         /// <summary>
-        /// A new grade book (MainView.4's periods, dimensions, settings and logos), the subject
+        /// A new grade book (MainView.DataFile's periods, dimensions, settings and logos), the subject
         /// tables the subjects screen makes for mathematics in two secondary courses, the initial
         /// course's tables the courses screen makes, three students per course, and the services
         /// the main window hands its pages.
@@ -150,7 +150,7 @@ namespace JALVIVIK.Tests
         }
 
         /// <summary>
-        /// The grade book of a course-subject as MainView.3's NoteBookNode_MouseClick opens it.
+        /// The grade book of a course-subject as MainView.Pages's NoteBookNode_MouseClick opens it.
         /// </summary>
         private NoteBookPresenter OpenBook(CursoMateria cm, out NoteBookControl control)
         {
@@ -298,7 +298,7 @@ namespace JALVIVIK.Tests
         }
 
         /// <summary>
-        /// The initial level's book of a course as MainView.3's NoteBookNode_MouseClick opens it.
+        /// The initial level's book of a course as MainView.Pages's NoteBookNode_MouseClick opens it.
         /// </summary>
         private NoteBookInicialPresenter OpenInitialBook(out NoteBookInicialControl control)
         {
@@ -405,7 +405,7 @@ namespace JALVIVIK.Tests
             string folder = Path.Combine(Paths.DocumentsPath, "ANA ROJAS-Periodo-1");
             if (Directory.Exists(folder)) Directory.Delete(folder, true);
 
-            // As MainView.5's OnExportarCalificacionPdfClick with the first period's page open.
+            // As MainView.RibbonCommands's OnExportarCalificacionPdfClick with the first period's page open.
             var view = new ExportCalificacionPdfView();
             var presenter = new ExportCalificacionPdfPresenter(view);
             presenter.SelectedPeriodo(1);

@@ -33,7 +33,7 @@ namespace JALVIVIK.Tests
         private readonly Curso secundaria = new Curso { id = 2, nivel = new Nivel { id = 3, abreviatura = "S", descripcion = "SECUNDARIA" }, grado = "PRIMERO", paralelo = "B" };
 
         /// <summary>
-        /// A new grade book (MainView.4: its periods, settings and attendance page settings), its
+        /// A new grade book (MainView.DataFile: its periods, settings and attendance page settings), its
         /// two courses with students and the attendance tables the course and subject screens make,
         /// and the services the main window hands its pages.
         /// </summary>
@@ -121,7 +121,7 @@ namespace JALVIVIK.Tests
         }
 
         /// <summary>
-        /// The attendance page of a course-subject as MainView.3's AssistanceNode_MouseClick opens
+        /// The attendance page of a course-subject as MainView.Pages's AssistanceNode_MouseClick opens
         /// it: the book control, its presenter and the selected page's grid.
         /// </summary>
         private AssistanceBookPresenter OpenBook(CursoMateria cm, out AssistanceBookControl control)
@@ -300,7 +300,7 @@ namespace JALVIVIK.Tests
             int mes = book.GetSelectedPeriodo();
             Row(Grid(control), "A1")[DateColumns(AppBook.Get(AppBook.GetNameTableAsistencia(primaria, mes)))[0]].Value = "1";
 
-            // As MainView.5's OnExportarAsistenciaPdfPI: the month of the open page; the monthly
+            // As MainView.RibbonCommands's OnExportarAsistenciaPdfPI: the month of the open page; the monthly
             // export lists the courses that keep attendance by month.
             var view = new ExportAsistenciaPdfPIView();
             var presenter = new ExportAsistenciaPdfPIPresenter(view);
@@ -328,7 +328,7 @@ namespace JALVIVIK.Tests
                 Click(v, "btnGuardar");
             }));
 
-            // As MainView.5's OnExportarAsistenciaPdf: the period of the open page; the period
+            // As MainView.RibbonCommands's OnExportarAsistenciaPdf: the period of the open page; the period
             // export lists the subjects that keep attendance by period.
             var view = new ExportAsistenciaPdfView();
             var presenter = new ExportAsistenciaPdfPresenter(view);
@@ -350,7 +350,7 @@ namespace JALVIVIK.Tests
             Row(Grid(control), "A1")[DateColumns(AppBook.Get(AppBook.GetNameTableAsistencia(primaria, mes)))[0]].Value = "1";
             Grid(control).CalculateRows2();
 
-            // As MainView.6's PowersoftContextExportAsistenciaExcelPI.
+            // As MainView.MenusAndCalendar's PowersoftContextExportAsistenciaExcelPI.
             var view = new ExportAsistenciaExcelPIView();
             var presenter = new ExportAsistenciaExcelPIPresenter(view);
             presenter.SelectedMes(mes);
