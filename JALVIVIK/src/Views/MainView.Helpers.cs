@@ -1,5 +1,5 @@
 /*
- * The main window's helpers that its other parts call and no first-commit file holds: opening the
+ * The main window's helpers that its other parts call: opening the
  * grade book and the state that follows, closing every page, the start panel's lists, the
  * calendar's course-subject menu and the SIGED commands' pieces.
  */
