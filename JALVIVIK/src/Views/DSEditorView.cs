@@ -63,7 +63,7 @@ namespace JALVIVIK.Presentation.Views
 
         private void EditProperties(PropertyCollection properties, string name)
         {
-            using (var editor = new DSEdtitorProperties { Properties = properties, Text = name })
+            using (var editor = new DSEditorProperties { Properties = properties, Text = name })
             {
                 editor.ShowDialog(this);
             }

@@ -16,7 +16,7 @@ namespace JALVIVIK.Presentation.Views
     /// Edits the Hashtable handed in through Properties in place, so saved changes show up in the
     /// caller's own table.
     /// </summary>
-    public class DSEdtitorProperties : Form
+    public class DSEditorProperties : Form
     {
         private readonly List<string> _lstKeyDel = new List<string>();
         private Hashtable _properties;
@@ -26,7 +26,7 @@ namespace JALVIVIK.Presentation.Views
         private DataGridViewTextBoxColumn valueDataGridViewTextBoxColumn;
         private Button btnSave;
 
-        public DSEdtitorProperties()
+        public DSEditorProperties()
         {
             InitializeComponent();
         }
@@ -146,7 +146,7 @@ namespace JALVIVIK.Presentation.Views
             btnSave.UseVisualStyleBackColor = true;
             btnSave.Click += new EventHandler(Btn_save);
             // 
-            // DSEdtitorProperties
+            // DSEditorProperties
             // 
             AutoScaleDimensions = new SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
@@ -156,7 +156,7 @@ namespace JALVIVIK.Presentation.Views
             FormBorderStyle = FormBorderStyle.Fixed3D;
             MaximizeBox = false;
             MinimizeBox = false;
-            Name = "DSEdtitorProperties";
+            Name = "DSEditorProperties";
             Text = "DSEdtitorProperties";
             ((ISupportInitialize)dataGridView1).EndInit();
             ResumeLayout(false);
