@@ -20,7 +20,7 @@ namespace JALVIVIK.Presentation.Views
     {
         private readonly List<string> _lstKeyDel = new List<string>();
         private Hashtable _properties;
-        private IContainer _tablesDdbbDataGridViewTextBoxColumn;
+        private IContainer components;
         private DataGridView dataGridView1;
         private DataGridViewTextBoxColumn nameDataGridViewTextBoxColumn;
         private DataGridViewTextBoxColumn valueDataGridViewTextBoxColumn;
@@ -92,9 +92,9 @@ namespace JALVIVIK.Presentation.Views
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (_tablesDdbbDataGridViewTextBoxColumn != null))
+            if (disposing && (components != null))
             {
-                _tablesDdbbDataGridViewTextBoxColumn.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }
