@@ -22,28 +22,28 @@ namespace JALVIVIK.Presentation.Views
 {
 	internal class NotesControl : System.Windows.Forms.UserControl, INotesControl, ISubscriber<AddAttendance>, ISubscriber<RemoveAttendance>
 	{
-        private NotesPresenter cgp;
-        private ActionManager cgq = new ActionManager();
-        private object cgr;
-        private bool cgs;
+        private NotesPresenter presenter;
+        private ActionManager actionManager = new ActionManager();
+        private object cellValue;
+        private bool undoRedoRunning;
         private DevComponents.DotNetBar.SuperGrid.SuperGridControl cha;
-        private ContextMenuStrip chb;
-        private ToolStripMenuItem chc;
-        private ToolStripMenuItem chd;
-        private PowersoftContextMenu che;
-        private PowersoftContextMenuItems chf;
-        private PowersoftContextMenuItem chg;
-        private PowersoftContextMenuItem chh;
-        private PowersoftContextMenuItem chi;
-        private PowersoftContextMenuItem chj;
-        private ToolStripMenuItem chk;
-        private CursoMateria cgt;
-        private Periodo cgu;
-        private ISubjectCommand cgv;
-        private IMessageService cgw;
-        private IEventAggregator cgx;
-        private DataTable cgy;
-        private IContainer cgz;
+        private ContextMenuStrip contextMenuStrip;
+        private ToolStripMenuItem copyStrip;
+        private ToolStripMenuItem pasteStrip;
+        private PowersoftContextMenu menu;
+        private PowersoftContextMenuItems menuItems;
+        private PowersoftContextMenuItem addCriterioItem;
+        private PowersoftContextMenuItem editCriterioItem;
+        private PowersoftContextMenuItem deleteCriterioItem;
+        private PowersoftContextMenuItem insertarCriterioItem;
+        private ToolStripMenuItem eraseStrip;
+        private CursoMateria cursoMateria;
+        private Periodo periodo;
+        private ISubjectCommand subjectCommand;
+        private IMessageService messageService;
+        private IEventAggregator eventAggregator;
+        private DataTable table;
+        private IContainer components;
 
         public NotesControl()
         {
@@ -62,11 +62,11 @@ namespace JALVIVIK.Presentation.Views
         {
             get
             {
-                return this.cgt;
+                return this.cursoMateria;
             }
             set
             {
-                this.cgt = value;
+                this.cursoMateria = value;
             }
         }
 
@@ -74,11 +74,11 @@ namespace JALVIVIK.Presentation.Views
         {
             get
             {
-                return this.cgu;
+                return this.periodo;
             }
             set
             {
-                this.cgu = value;
+                this.periodo = value;
             }
         }
 
@@ -86,11 +86,11 @@ namespace JALVIVIK.Presentation.Views
         {
             get
             {
-                return this.cgv;
+                return this.subjectCommand;
             }
             set
             {
-                this.cgv = value;
+                this.subjectCommand = value;
             }
         }
 
@@ -98,11 +98,11 @@ namespace JALVIVIK.Presentation.Views
         {
             get
             {
-                return this.cgw;
+                return this.messageService;
             }
             set
             {
-                this.cgw = value;
+                this.messageService = value;
             }
         }
 
@@ -110,31 +110,31 @@ namespace JALVIVIK.Presentation.Views
         {
             get
             {
-                return this.cgx;
+                return this.eventAggregator;
             }
             set
             {
-                this.cgx = value;
+                this.eventAggregator = value;
             }
         }
 
-        public ActionManager Action => this.cgq;
+        public ActionManager Action => this.actionManager;
 
         public DataTable Data
         {
             set
             {
-                this.cgy = value;
+                this.table = value;
                 // The table is wrapped in a new BindingSource each time it is assigned, and the
                 // grid binds to that wrapper.
-                BindingSource BindingSource = new BindingSource(this.cgy, string.Empty);
+                BindingSource BindingSource = new BindingSource(this.table, string.Empty);
                 this.cha.PrimaryGrid.DataSource = BindingSource;
             }
         }
 
         public void SetController(NotesPresenter c)
         {
-            this.cgp = c;
+            this.presenter = c;
         }
 
         public void AddSort()
@@ -175,10 +175,10 @@ namespace JALVIVIK.Presentation.Views
             }
             // While this flag is set, GridCellValueChanged skips recording, so cells changed by
             // replaying undo or redo are not pushed back onto the action stack as new actions.
-            this.cgs = true;
-            this.cgq.Undo();
+            this.undoRedoRunning = true;
+            this.actionManager.Undo();
             this.UpdateButtons();
-            this.cgs = false;
+            this.undoRedoRunning = false;
         }
 
         public void Redo()
@@ -189,18 +189,18 @@ namespace JALVIVIK.Presentation.Views
                 this.cha.ActiveCell.EndEdit();
             }
             // Same guard as in Undo: replaying a redo must not record itself as a new action.
-            this.cgs = true;
-            this.cgq.Redo();
+            this.undoRedoRunning = true;
+            this.actionManager.Redo();
             this.UpdateButtons();
-            this.cgs = false;
+            this.undoRedoRunning = false;
         }
 
         public void UpdateButtons()
         {
             // The menu commands are enabled or disabled to match whether the action manager
             // currently has something to undo or redo.
-            this.SubjectCommand.UpdateClient("Undo", this.cgq.CanUndo);
-            this.SubjectCommand.UpdateClient("Redo", this.cgq.CanRedo);
+            this.SubjectCommand.UpdateClient("Undo", this.actionManager.CanUndo);
+            this.SubjectCommand.UpdateClient("Redo", this.actionManager.CanRedo);
         }
 
         private void CellAction(GridCell c)
@@ -216,18 +216,18 @@ namespace JALVIVIK.Presentation.Views
             {
                 e.GridCell.Value = 0;
             }
-            bool flag2 = !this.cgs;
+            bool flag2 = !this.undoRedoRunning;
             if (flag2)
             {
-                // cgr holds the value captured in BeginEdit, so this action pairs the cell with
+                // cellValue holds the value captured in BeginEdit, so this action pairs the cell with
                 // its value from before the edit. That is what Undo restores.
-                CellActionChange a = new CellActionChange(e.GridCell, this.cgr, new Action<GridCell>(CellAction));
-                cgq.RecordAction(a);
+                CellActionChange a = new CellActionChange(e.GridCell, this.cellValue, new Action<GridCell>(CellAction));
+                actionManager.RecordAction(a);
                 UpdateButtons();
             }
             // The presenter is notified on every committed edit, including those replayed by undo
             // and redo.
-            cgp.CellChangeValue();
+            presenter.CellChangeValue();
         }
 
         private void GridGetCellFormattedValue(object c, GridGetCellFormattedValueEventArgs e)
@@ -323,10 +323,10 @@ namespace JALVIVIK.Presentation.Views
         {
             // All four column menu items are re-enabled on every header click and then disabled
             // below only for the fixed columns.
-            this.chj.Enabled = true;
-            this.chi.Enabled = true;
-            this.chh.Enabled = true;
-            this.chg.Enabled = true;
+            this.insertarCriterioItem.Enabled = true;
+            this.deleteCriterioItem.Enabled = true;
+            this.editCriterioItem.Enabled = true;
+            this.addCriterioItem.Enabled = true;
             bool flag = e.MouseEventArgs.Button == MouseButtons.Right;
             if (flag)
             {
@@ -344,14 +344,14 @@ namespace JALVIVIK.Presentation.Views
                     bool flag3 = gridColumn.Name.Equals("VNOTA0") || gridColumn.Name.Equals("VNOTALETRAS") || gridColumn.Name.Equals("tipoEvaluacion") || gridColumn.Name.Equals("Acreedor") || gridColumn.Name.Equals("Anotacion") || gridColumn.Name.Equals("Observations");
                     if (flag3)
                     {
-                        this.chh.Enabled = false;
-                        this.chi.Enabled = false;
-                        this.chg.Enabled = false;
-                        this.chj.Enabled = false;
+                        this.editCriterioItem.Enabled = false;
+                        this.deleteCriterioItem.Enabled = false;
+                        this.addCriterioItem.Enabled = false;
+                        this.insertarCriterioItem.Enabled = false;
                     }
                     else
                     {
-                        ShowMenu(e.GridPanel.Bounds, this.che);
+                        ShowMenu(e.GridPanel.Bounds, this.menu);
                     }
                 }
             }
@@ -393,7 +393,7 @@ namespace JALVIVIK.Presentation.Views
             try
             {
                 Paste2();
-                this.cgp.CellChangeValue();
+                this.presenter.CellChangeValue();
             }
             catch (Exception)
             {
@@ -453,7 +453,7 @@ namespace JALVIVIK.Presentation.Views
                     }
 
                     // The range is recorded even when nothing was pasted.
-                    cgq.RecordAction(range);
+                    actionManager.RecordAction(range);
 
                     UpdateButtons();
                     CalculateRows2();
@@ -495,7 +495,7 @@ namespace JALVIVIK.Presentation.Views
 
         private void BeginEdit(object c, GridEditEventArgs e)
         {
-            this.cgr = e.GridCell.Value;
+            this.cellValue = e.GridCell.Value;
             int num = MaxMark(e.GridCell.ColumnIndex);
             GridIntegerInputEditControl editControl = (GridIntegerInputEditControl)e.EditControl;
             editControl.ForeColor = Color.Black;
@@ -559,7 +559,7 @@ namespace JALVIVIK.Presentation.Views
         private void GridDataBindingComplete(object c, GridDataBindingCompleteEventArgs e)
         {
             // The presenter is told the binding is finished before the rows are recalculated.
-            this.cgp.DataComplete();
+            this.presenter.DataComplete();
             CalculateRows2();
         }
 
@@ -568,7 +568,7 @@ namespace JALVIVIK.Presentation.Views
             bool flag = e.MouseEventArgs.Button == MouseButtons.Right;
             if (flag)
             {
-                this.chb.Show(Cursor.Position);
+                this.contextMenuStrip.Show(Cursor.Position);
             }
         }
 
@@ -579,7 +579,7 @@ namespace JALVIVIK.Presentation.Views
             bool flag = e.Control && e.KeyCode == Keys.P;
             if (flag)
             {
-                string path = this.cgp.GeneratePdf();
+                string path = this.presenter.GeneratePdf();
                 bool flag2 = !string.IsNullOrEmpty(path);
                 if (flag2)
                 {
@@ -605,7 +605,7 @@ namespace JALVIVIK.Presentation.Views
                     // After a keyboard paste the presenter is notified directly, because pasted
                     // values are set in code and do not pass through EndEdit.
                     Paste2();
-                    this.cgp.CellChangeValue();
+                    this.presenter.CellChangeValue();
                 }
             }
             bool flag7 = e.KeyCode == Keys.Delete;
@@ -634,9 +634,9 @@ namespace JALVIVIK.Presentation.Views
                     range.Add(item, value);
                 }
             }
-            cgq.RecordAction(range);
+            actionManager.RecordAction(range);
             UpdateButtons();
-            this.cgp.CellChangeValue();
+            this.presenter.CellChangeValue();
         }
 
         private void AddCriterioClick(object c, EventArgs e)
@@ -645,14 +645,14 @@ namespace JALVIVIK.Presentation.Views
             GridColumn gridColumn = this.cha.GetSelectedColumns().First() as GridColumn;
             // A new grade is added at the selected column's own index. The insert command uses the
             // index plus one.
-            this.cgp.AddCriterio(view, gridColumn.ColumnIndex);
+            this.presenter.AddCriterio(view, gridColumn.ColumnIndex);
         }
 
         private void EditCriterioClick(object c, EventArgs e)
         {
             ICriterioView view = new CriterioView();
             GridColumn gridColumn = this.cha.GetSelectedColumns().First() as GridColumn;
-            this.cgp.EditCriterio(view, gridColumn.Name);
+            this.presenter.EditCriterio(view, gridColumn.Name);
         }
 
         private void DeleteCriterioClick(object c, EventArgs e)
@@ -719,7 +719,7 @@ namespace JALVIVIK.Presentation.Views
                     bool flag4 = this.MessageQuestion("¿Desea borrar la columna?", "Información").Equals(DialogResult.Yes);
                     if (flag4)
                     {
-                        this.cgp.DeleteCriterio(col.Name);
+                        this.presenter.DeleteCriterio(col.Name);
                     }
                 }
                 else
@@ -736,7 +736,7 @@ namespace JALVIVIK.Presentation.Views
                         // With several columns selected, the names of all of them are passed to
                         // the presenter after one confirmation.
                         string[] indices = Enumerable.ToArray(Enumerable.Select(Enumerable.Cast<GridColumn>(this.cha.GetSelectedColumns()), (x) => { return x.Name; }));
-                        this.cgp.DeleteCriterios(indices);
+                        this.presenter.DeleteCriterios(indices);
                     }
                 }
             }
@@ -770,37 +770,37 @@ namespace JALVIVIK.Presentation.Views
             ICriterioView view = new CriterioView();
             GridColumn gridColumn = this.cha.GetSelectedColumns().First() as GridColumn;
             // This inserts the new grade after the selected column, one index to the right.
-            this.cgp.AddCriterio(view, gridColumn.ColumnIndex + 1);
+            this.presenter.AddCriterio(view, gridColumn.ColumnIndex + 1);
         }
 
         protected override void Dispose(bool c)
         {
-            // cgz is non-null only once InitializeComponent has run. The presenter is disposed
+            // components is non-null only once InitializeComponent has run. The presenter is disposed
             // together with the designer components.
-            bool flag = c && this.cgz != null;
+            bool flag = c && this.components != null;
             if (flag)
             {
-                cgp.Dispose();
-                this.cgz.Dispose();
+                presenter.Dispose();
+                this.components.Dispose();
             }
             base.Dispose(c);
         }
 
         private void InitializeComponent()
         {
-            this.cgz = new System.ComponentModel.Container();
+            this.components = new System.ComponentModel.Container();
             this.cha = new DevComponents.DotNetBar.SuperGrid.SuperGridControl();
-            this.chb = new System.Windows.Forms.ContextMenuStrip(this.cgz);
-            this.chc = new System.Windows.Forms.ToolStripMenuItem();
-            this.chd = new System.Windows.Forms.ToolStripMenuItem();
-            this.chk = new System.Windows.Forms.ToolStripMenuItem();
-            this.che = new Powersoft.Controls.Toolkit.PowersoftContextMenu();
-            this.chf = new Powersoft.Controls.Toolkit.PowersoftContextMenuItems();
-            this.chg = new Powersoft.Controls.Toolkit.PowersoftContextMenuItem();
-            this.chj = new Powersoft.Controls.Toolkit.PowersoftContextMenuItem();
-            this.chh = new Powersoft.Controls.Toolkit.PowersoftContextMenuItem();
-            this.chi = new Powersoft.Controls.Toolkit.PowersoftContextMenuItem();
-            this.chb.SuspendLayout();
+            this.contextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.copyStrip = new System.Windows.Forms.ToolStripMenuItem();
+            this.pasteStrip = new System.Windows.Forms.ToolStripMenuItem();
+            this.eraseStrip = new System.Windows.Forms.ToolStripMenuItem();
+            this.menu = new Powersoft.Controls.Toolkit.PowersoftContextMenu();
+            this.menuItems = new Powersoft.Controls.Toolkit.PowersoftContextMenuItems();
+            this.addCriterioItem = new Powersoft.Controls.Toolkit.PowersoftContextMenuItem();
+            this.insertarCriterioItem = new Powersoft.Controls.Toolkit.PowersoftContextMenuItem();
+            this.editCriterioItem = new Powersoft.Controls.Toolkit.PowersoftContextMenuItem();
+            this.deleteCriterioItem = new Powersoft.Controls.Toolkit.PowersoftContextMenuItem();
+            this.contextMenuStrip.SuspendLayout();
             this.SuspendLayout();
             // 
             // grid
@@ -842,73 +842,73 @@ namespace JALVIVIK.Presentation.Views
             // 
             // contextMenuStrip
             // 
-            this.chb.Font = new System.Drawing.Font("Segoe UI", 9F);
-            this.chb.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.chc,
-            this.chd,
-            this.chk});
-            this.chb.Name = "contextMenuStrip";
-            this.chb.Size = new System.Drawing.Size(152, 70);
+            this.contextMenuStrip.Font = new System.Drawing.Font("Segoe UI", 9F);
+            this.contextMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.copyStrip,
+            this.pasteStrip,
+            this.eraseStrip});
+            this.contextMenuStrip.Name = "contextMenuStrip";
+            this.contextMenuStrip.Size = new System.Drawing.Size(152, 70);
             // 
             // copyStrip
             // 
-            this.chc.Image = global::JALVIVIK.Presentation.Properties.Resources.copyToolStripMenuItem_Image;
-            this.chc.Name = "copyStrip";
-            this.chc.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C)));
-            this.chc.Size = new System.Drawing.Size(151, 22);
-            this.chc.Text = "&Copiar celdas";
-            this.chc.Click += new System.EventHandler(this.CopyStripClick);
+            this.copyStrip.Image = global::JALVIVIK.Presentation.Properties.Resources.copyToolStripMenuItem_Image;
+            this.copyStrip.Name = "copyStrip";
+            this.copyStrip.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C)));
+            this.copyStrip.Size = new System.Drawing.Size(151, 22);
+            this.copyStrip.Text = "&Copiar celdas";
+            this.copyStrip.Click += new System.EventHandler(this.CopyStripClick);
             // 
             // pasteStrip
             // 
-            this.chd.Image = global::JALVIVIK.Presentation.Properties.Resources.pasteToolStripMenuItem_Image;
-            this.chd.Name = "pasteStrip";
-            this.chd.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.V)));
-            this.chd.Size = new System.Drawing.Size(151, 22);
-            this.chd.Text = "&Pegar celdas";
-            this.chd.Click += new System.EventHandler(this.PasteStripClick);
+            this.pasteStrip.Image = global::JALVIVIK.Presentation.Properties.Resources.pasteToolStripMenuItem_Image;
+            this.pasteStrip.Name = "pasteStrip";
+            this.pasteStrip.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.V)));
+            this.pasteStrip.Size = new System.Drawing.Size(151, 22);
+            this.pasteStrip.Text = "&Pegar celdas";
+            this.pasteStrip.Click += new System.EventHandler(this.PasteStripClick);
             // 
             // eraseStrip
             // 
-            this.chk.Image = global::JALVIVIK.Presentation.Properties.Resources.eraseToolStripMenuItem_Image;
-            this.chk.Name = "eraseStrip";
-            this.chk.ShortcutKeys = System.Windows.Forms.Keys.Delete;
-            this.chk.Size = new System.Drawing.Size(151, 22);
-            this.chk.Text = "Borrar celdas";
-            this.chk.Click += new System.EventHandler(this.EraseStripEvent);
+            this.eraseStrip.Image = global::JALVIVIK.Presentation.Properties.Resources.eraseToolStripMenuItem_Image;
+            this.eraseStrip.Name = "eraseStrip";
+            this.eraseStrip.ShortcutKeys = System.Windows.Forms.Keys.Delete;
+            this.eraseStrip.Size = new System.Drawing.Size(151, 22);
+            this.eraseStrip.Text = "Borrar celdas";
+            this.eraseStrip.Click += new System.EventHandler(this.EraseStripEvent);
             // 
             // menu
             // 
-            this.che.Items.AddRange(new Powersoft.Controls.Toolkit.PowersoftContextMenuItemBase[] {
-            this.chf});
+            this.menu.Items.AddRange(new Powersoft.Controls.Toolkit.PowersoftContextMenuItemBase[] {
+            this.menuItems});
             // 
             // menuItems
             // 
-            this.chf.Items.AddRange(new Powersoft.Controls.Toolkit.PowersoftContextMenuItemBase[] {
-            this.chg,
-            this.chj,
-            this.chh,
-            this.chi});
+            this.menuItems.Items.AddRange(new Powersoft.Controls.Toolkit.PowersoftContextMenuItemBase[] {
+            this.addCriterioItem,
+            this.insertarCriterioItem,
+            this.editCriterioItem,
+            this.deleteCriterioItem});
             // 
             // AddCriterioItem
             // 
-            this.chg.Text = "Agregar N&ota";
-            this.chg.Click += new System.EventHandler(this.AddCriterioClick);
+            this.addCriterioItem.Text = "Agregar N&ota";
+            this.addCriterioItem.Click += new System.EventHandler(this.AddCriterioClick);
             // 
             // InsertarCriterio
             // 
-            this.chj.Text = "&Insertar Nota";
-            this.chj.Click += new System.EventHandler(this.AddCriterioStripClick);
+            this.insertarCriterioItem.Text = "&Insertar Nota";
+            this.insertarCriterioItem.Click += new System.EventHandler(this.AddCriterioStripClick);
             // 
             // EditCriterioItem
             // 
-            this.chh.Text = "Editar N&ota";
-            this.chh.Click += new System.EventHandler(this.EditCriterioClick);
+            this.editCriterioItem.Text = "Editar N&ota";
+            this.editCriterioItem.Click += new System.EventHandler(this.EditCriterioClick);
             // 
             // DeleteCriterioItem
             // 
-            this.chi.Text = "&Borrar Nota";
-            this.chi.Click += new System.EventHandler(this.DeleteCriterioClick);
+            this.deleteCriterioItem.Text = "&Borrar Nota";
+            this.deleteCriterioItem.Click += new System.EventHandler(this.DeleteCriterioClick);
             // 
             // NotesControl
             // 
@@ -917,7 +917,7 @@ namespace JALVIVIK.Presentation.Views
             this.Controls.Add(this.cha);
             this.Name = "NotesControl";
             this.Size = new System.Drawing.Size(700, 400);
-            this.chb.ResumeLayout(false);
+            this.contextMenuStrip.ResumeLayout(false);
             this.ResumeLayout(false);
 
         }
