@@ -26,7 +26,7 @@ namespace JALVIVIK.Presentation.Views
         private ActionManager actionManager = new ActionManager();
         private object cellValue;
         private bool undoRedoRunning;
-        private DevComponents.DotNetBar.SuperGrid.SuperGridControl cha;
+        private DevComponents.DotNetBar.SuperGrid.SuperGridControl grid;
         private ContextMenuStrip contextMenuStrip;
         private ToolStripMenuItem copyStrip;
         private ToolStripMenuItem pasteStrip;
@@ -50,13 +50,13 @@ namespace JALVIVIK.Presentation.Views
             InitializeComponent();
         }
 
-        public ColumnGroupHeaderCollection GroupHeaders => this.cha.PrimaryGrid.ColumnHeader.GroupHeaders;
+        public ColumnGroupHeaderCollection GroupHeaders => this.grid.PrimaryGrid.ColumnHeader.GroupHeaders;
 
-        public GridColumnCollection Columns => this.cha.PrimaryGrid.Columns;
+        public GridColumnCollection Columns => this.grid.PrimaryGrid.Columns;
 
-        public SelectedElementCollection SelectedColumns => this.cha.GetSelectedColumns();
+        public SelectedElementCollection SelectedColumns => this.grid.GetSelectedColumns();
 
-        public GridItemsCollection Rows => this.cha.PrimaryGrid.Rows;
+        public GridItemsCollection Rows => this.grid.PrimaryGrid.Rows;
 
         public CursoMateria CursoMateria
         {
@@ -128,7 +128,7 @@ namespace JALVIVIK.Presentation.Views
                 // The table is wrapped in a new BindingSource each time it is assigned, and the
                 // grid binds to that wrapper.
                 BindingSource BindingSource = new BindingSource(this.table, string.Empty);
-                this.cha.PrimaryGrid.DataSource = BindingSource;
+                this.grid.PrimaryGrid.DataSource = BindingSource;
             }
         }
 
@@ -141,23 +141,23 @@ namespace JALVIVIK.Presentation.Views
         {
             // The default sort (the students' order in the course, ascending) is added only
             // when no sort exists, so repeated calls do not stack sort columns.
-            bool flag = this.cha.PrimaryGrid.SortColumns.Count == 0;
+            bool flag = this.grid.PrimaryGrid.SortColumns.Count == 0;
             if (flag)
             {
                 GridColumn[] columns = new GridColumn[]
                 {
-                    this.cha.PrimaryGrid.Columns["Orden"]
+                    this.grid.PrimaryGrid.Columns["Orden"]
                 };
-                this.cha.PrimaryGrid.Columns["Orden"].SortDirection = SortDirection.Ascending;
-                this.cha.PrimaryGrid.AddSort(columns, SortDirection.Ascending);
+                this.grid.PrimaryGrid.Columns["Orden"].SortDirection = SortDirection.Ascending;
+                this.grid.PrimaryGrid.AddSort(columns, SortDirection.Ascending);
             }
         }
 
         public void DataUpdate()
         {
             // An empty Begin/End pair makes the grid re-read its bound data and repaint.
-            this.cha.PrimaryGrid.BeginDataUpdate();
-            this.cha.PrimaryGrid.EndDataUpdate();
+            this.grid.PrimaryGrid.BeginDataUpdate();
+            this.grid.PrimaryGrid.EndDataUpdate();
         }
 
         public void CalculateRows2()
@@ -168,10 +168,10 @@ namespace JALVIVIK.Presentation.Views
         {
             // Any editor still open is closed first so its pending value is committed and recorded
             // before the undo runs.
-            bool flag = this.cha.PrimaryGrid.ActiveCell != null && this.cha.PrimaryGrid.ActiveCell.IsEditorCell;
+            bool flag = this.grid.PrimaryGrid.ActiveCell != null && this.grid.PrimaryGrid.ActiveCell.IsEditorCell;
             if (flag)
             {
-                this.cha.ActiveCell.EndEdit();
+                this.grid.ActiveCell.EndEdit();
             }
             // While this flag is set, GridCellValueChanged skips recording, so cells changed by
             // replaying undo or redo are not pushed back onto the action stack as new actions.
@@ -183,10 +183,10 @@ namespace JALVIVIK.Presentation.Views
 
         public void Redo()
         {
-            bool flag = this.cha.PrimaryGrid.ActiveCell != null && this.cha.PrimaryGrid.ActiveCell.IsEditorCell;
+            bool flag = this.grid.PrimaryGrid.ActiveCell != null && this.grid.PrimaryGrid.ActiveCell.IsEditorCell;
             if (flag)
             {
-                this.cha.ActiveCell.EndEdit();
+                this.grid.ActiveCell.EndEdit();
             }
             // Same guard as in Undo: replaying a redo must not record itself as a new action.
             this.undoRedoRunning = true;
@@ -232,7 +232,7 @@ namespace JALVIVIK.Presentation.Views
 
         private void GridGetCellFormattedValue(object c, GridGetCellFormattedValueEventArgs e)
         {
-            bool flag = e.GridCell.ColumnIndex == this.cha.PrimaryGrid.Columns["Nota"].ColumnIndex;
+            bool flag = e.GridCell.ColumnIndex == this.grid.PrimaryGrid.Columns["Nota"].ColumnIndex;
             if (flag)
             {
                 int num;
@@ -267,7 +267,7 @@ namespace JALVIVIK.Presentation.Views
                 // This applies to the columns after the first two, except those headed "Nota". A
                 // value of exactly "0" is drawn in white so zero marks do not stand out, and any
                 // other value is drawn in black.
-                bool flag5 = e.GridCell.ColumnIndex > 1 && this.cha.PrimaryGrid.Columns[e.GridCell.ColumnIndex].HeaderText != "Nota";
+                bool flag5 = e.GridCell.ColumnIndex > 1 && this.grid.PrimaryGrid.Columns[e.GridCell.ColumnIndex].HeaderText != "Nota";
                 if (flag5)
                 {
                     bool flag6 = e.GridCell.Value != null && e.GridCell.Value.ToString().Equals("0");
@@ -331,7 +331,7 @@ namespace JALVIVIK.Presentation.Views
             if (flag)
             {
                 // A right-click with no column selected is cancelled, so no menu is shown.
-                bool flag2 = this.cha.PrimaryGrid.SelectedColumnCount == 0;
+                bool flag2 = this.grid.PrimaryGrid.SelectedColumnCount == 0;
                 if (flag2)
                 {
                     e.Cancel = true;
@@ -381,7 +381,7 @@ namespace JALVIVIK.Presentation.Views
         {
             try
             {
-                cha.Copy();
+                grid.Copy();
             }
             catch (Exception)
             {
@@ -404,7 +404,7 @@ namespace JALVIVIK.Presentation.Views
         {
             try
             {
-                if (cha.ActiveCell != null)
+                if (grid.ActiveCell != null)
                 {
                     int index;
                     int rowIndex;
@@ -416,15 +416,15 @@ namespace JALVIVIK.Presentation.Views
                     // Clipboard text is split into rows on newlines and into cells on tabs, which
                     // matches what the grid's own Copy produces.
                     string[] rows = test.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None);
-                    rowIndex = cha.ActiveCell.RowIndex;
-                    colIndex = cha.ActiveCell.ColumnIndex;
+                    rowIndex = grid.ActiveCell.RowIndex;
+                    colIndex = grid.ActiveCell.ColumnIndex;
 
                     foreach (string r in rows)
                     {
                         // Pasting stops at the last grid row or at the first empty line. The
                         // trailing newline of copied text yields an empty last piece, and that
                         // piece ends the loop.
-                        if (rowIndex >= cha.PrimaryGrid.Rows.Count || r.Length <= 0)
+                        if (rowIndex >= grid.PrimaryGrid.Rows.Count || r.Length <= 0)
                             break;
 
                         string[] cells = r.Split('\t');
@@ -432,14 +432,14 @@ namespace JALVIVIK.Presentation.Views
                         {
                             // Cells that would fall past the last column are dropped rather than
                             // wrapped to the next row.
-                            if (colIndex + index >= this.cha.PrimaryGrid.Columns.Count)
+                            if (colIndex + index >= this.grid.PrimaryGrid.Columns.Count)
                                 break;
-                            if (this.cha.PrimaryGrid.Columns[colIndex + index].ReadOnly)
+                            if (this.grid.PrimaryGrid.Columns[colIndex + index].ReadOnly)
                                 continue;
-                            row = this.cha.PrimaryGrid.Rows[rowIndex] as GridRow;
+                            row = this.grid.PrimaryGrid.Rows[rowIndex] as GridRow;
                             var value = row.Cells[colIndex + index].Value;
                             int mark;
-                            if (this.cha.PrimaryGrid.Columns[colIndex + index].Tag is int && int.TryParse(cells[index], out mark) && (mark < 0 || mark > MaxMark(colIndex + index)))
+                            if (this.grid.PrimaryGrid.Columns[colIndex + index].Tag is int && int.TryParse(cells[index], out mark) && (mark < 0 || mark > MaxMark(colIndex + index)))
                             {
                                 this.MessageService.ShowError(string.Format("No se pueden ingresar valores fuera del rango (0 ... {0})", MaxMark(colIndex + index)));
                                 cells[index] = "0";
@@ -474,7 +474,7 @@ namespace JALVIVIK.Presentation.Views
         /// </summary>
         private int MaxMark(int column)
         {
-            GridColumn gridColumn = this.cha.PrimaryGrid.Columns[column];
+            GridColumn gridColumn = this.grid.PrimaryGrid.Columns[column];
             // Each column's Tag must hold an int, which is the highest mark allowed in that
             // column. Without it the cast throws.
             int num = (int)gridColumn.Tag;
@@ -593,7 +593,7 @@ namespace JALVIVIK.Presentation.Views
                 bool flag4 = Keys.C.Equals(e.KeyCode);
                 if (flag4)
                 {
-                    cha.Copy();
+                    grid.Copy();
                 }
             }
             bool flag5 = e.Control;
@@ -625,7 +625,7 @@ namespace JALVIVIK.Presentation.Views
             // Clearing writes 0 into every selected cell that is neither an empty filler cell nor
             // in a read-only column. The same zero value is what an emptied edit stores.
             RangeActionChange range = new RangeActionChange();
-            foreach (GridCell item in cha.PrimaryGrid.GetSelectedElements().GetCells())
+            foreach (GridCell item in grid.PrimaryGrid.GetSelectedElements().GetCells())
             {
                 if (!item.IsEmptyCell && !item.GridColumn.ReadOnly)
                 {
@@ -642,7 +642,7 @@ namespace JALVIVIK.Presentation.Views
         private void AddCriterioClick(object c, EventArgs e)
         {
             ICriterioView view = new CriterioView();
-            GridColumn gridColumn = this.cha.GetSelectedColumns().First() as GridColumn;
+            GridColumn gridColumn = this.grid.GetSelectedColumns().First() as GridColumn;
             // A new grade is added at the selected column's own index. The insert command uses the
             // index plus one.
             this.presenter.AddCriterio(view, gridColumn.ColumnIndex);
@@ -651,23 +651,23 @@ namespace JALVIVIK.Presentation.Views
         private void EditCriterioClick(object c, EventArgs e)
         {
             ICriterioView view = new CriterioView();
-            GridColumn gridColumn = this.cha.GetSelectedColumns().First() as GridColumn;
+            GridColumn gridColumn = this.grid.GetSelectedColumns().First() as GridColumn;
             this.presenter.EditCriterio(view, gridColumn.Name);
         }
 
         private void DeleteCriterioClick(object c, EventArgs e)
         {
-            bool flag = this.cha.PrimaryGrid.SelectedColumnCount == 0;
+            bool flag = this.grid.PrimaryGrid.SelectedColumnCount == 0;
             if (flag)
             {
                 MessageError("Es necesario seleccionar una columna", "Información");
             }
             else
             {
-                bool flag2 = this.cha.PrimaryGrid.SelectedColumnCount == 1;
+                bool flag2 = this.grid.PrimaryGrid.SelectedColumnCount == 1;
                 if (flag2)
                 {
-                    GridColumn col = this.cha.GetSelectedColumns().First() as GridColumn;
+                    GridColumn col = this.grid.GetSelectedColumns().First() as GridColumn;
                     string name = col.Name;
                     // These named columns are fixed parts of the sheet and are refused with the
                     // same message. Only other single columns reach the confirmation.
@@ -724,7 +724,7 @@ namespace JALVIVIK.Presentation.Views
                 }
                 else
                 {
-                    bool fixedSelected = Enumerable.Any(Enumerable.Cast<GridColumn>(this.cha.GetSelectedColumns()), (x) => new[] { "VNOTA0", "VNOTALETRAS", "VNOTA1", "VNOTA2", "NombreCompleto", "VNOTA3", "VNOTA4", "VNOTA5", "VNOTA6", "VNOTA7", "Acreedor", "Observations" }.Contains(x.Name));
+                    bool fixedSelected = Enumerable.Any(Enumerable.Cast<GridColumn>(this.grid.GetSelectedColumns()), (x) => new[] { "VNOTA0", "VNOTALETRAS", "VNOTA1", "VNOTA2", "NombreCompleto", "VNOTA3", "VNOTA4", "VNOTA5", "VNOTA6", "VNOTA7", "Acreedor", "Observations" }.Contains(x.Name));
                     if (fixedSelected)
                     {
                         this.MessageError("Esta columna no puede ser borrada\nEs aconsejable borrar los valores ingresados", "Información");
@@ -735,7 +735,7 @@ namespace JALVIVIK.Presentation.Views
                     {
                         // With several columns selected, the names of all of them are passed to
                         // the presenter after one confirmation.
-                        string[] indices = Enumerable.ToArray(Enumerable.Select(Enumerable.Cast<GridColumn>(this.cha.GetSelectedColumns()), (x) => { return x.Name; }));
+                        string[] indices = Enumerable.ToArray(Enumerable.Select(Enumerable.Cast<GridColumn>(this.grid.GetSelectedColumns()), (x) => { return x.Name; }));
                         this.presenter.DeleteCriterios(indices);
                     }
                 }
@@ -757,10 +757,10 @@ namespace JALVIVIK.Presentation.Views
         {
             // The Observations column is removed only when this subject matches and the column
             // still exists, so a repeated event does nothing.
-            bool flag = this.CursoMateria.Equals(c.CursoMateria) && this.cha.PrimaryGrid.Columns["Observations"] != null;
+            bool flag = this.CursoMateria.Equals(c.CursoMateria) && this.grid.PrimaryGrid.Columns["Observations"] != null;
             if (flag)
             {
-                this.cha.PrimaryGrid.Columns.Remove(this.cha.PrimaryGrid.Columns["Observations"]);
+                this.grid.PrimaryGrid.Columns.Remove(this.grid.PrimaryGrid.Columns["Observations"]);
                 this.DataUpdate();
             }
         }
@@ -768,7 +768,7 @@ namespace JALVIVIK.Presentation.Views
         private void AddCriterioStripClick(object c, EventArgs e)
         {
             ICriterioView view = new CriterioView();
-            GridColumn gridColumn = this.cha.GetSelectedColumns().First() as GridColumn;
+            GridColumn gridColumn = this.grid.GetSelectedColumns().First() as GridColumn;
             // This inserts the new grade after the selected column, one index to the right.
             this.presenter.AddCriterio(view, gridColumn.ColumnIndex + 1);
         }
@@ -789,7 +789,7 @@ namespace JALVIVIK.Presentation.Views
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.cha = new DevComponents.DotNetBar.SuperGrid.SuperGridControl();
+            this.grid = new DevComponents.DotNetBar.SuperGrid.SuperGridControl();
             this.contextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.copyStrip = new System.Windows.Forms.ToolStripMenuItem();
             this.pasteStrip = new System.Windows.Forms.ToolStripMenuItem();
@@ -805,40 +805,40 @@ namespace JALVIVIK.Presentation.Views
             // 
             // grid
             // 
-            this.cha.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.cha.FilterExprColors.SysFunction = System.Drawing.Color.DarkRed;
-            this.cha.Location = new System.Drawing.Point(0, 0);
-            this.cha.Name = "grid";
-            this.cha.PrimaryGrid.ActiveRowIndicatorStyle = DevComponents.DotNetBar.SuperGrid.ActiveRowIndicatorStyle.None;
-            this.cha.PrimaryGrid.ColumnGroupHeaderClickBehavior = DevComponents.DotNetBar.SuperGrid.ColumnHeaderClickBehavior.None;
-            this.cha.PrimaryGrid.ColumnHeader.FilterImageAlignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.TopCenter;
-            this.cha.PrimaryGrid.ColumnHeader.RowHeight = 140;
-            this.cha.PrimaryGrid.ColumnHeaderClickBehavior = DevComponents.DotNetBar.SuperGrid.ColumnHeaderClickBehavior.Select;
-            this.cha.PrimaryGrid.EnableColumnFiltering = true;
-            this.cha.PrimaryGrid.EnableFiltering = true;
-            this.cha.PrimaryGrid.EnableRowFiltering = true;
-            this.cha.PrimaryGrid.Filter.Visible = true;
-            this.cha.PrimaryGrid.FilterMatchType = DevComponents.DotNetBar.SuperGrid.FilterMatchType.RegularExpressions;
-            this.cha.PrimaryGrid.FrozenColumnCount = 2;
-            this.cha.PrimaryGrid.NoRowsText = "No hay datos";
-            this.cha.PrimaryGrid.RowFocusMode = DevComponents.DotNetBar.SuperGrid.RowFocusMode.RowSelect;
-            this.cha.PrimaryGrid.RowHeaderIndexOffset = 1;
-            this.cha.PrimaryGrid.RowHighlightType = DevComponents.DotNetBar.SuperGrid.RowHighlightType.None;
-            this.cha.PrimaryGrid.RowWhitespaceClickBehavior = DevComponents.DotNetBar.SuperGrid.RowWhitespaceClickBehavior.ClearSelection;
-            this.cha.PrimaryGrid.ShowRowGridIndex = true;
-            this.cha.PrimaryGrid.UseAlternateRowStyle = true;
-            this.cha.ShowCustomFilterHelp = false;
-            this.cha.Size = new System.Drawing.Size(700, 400);
-            this.cha.TabIndex = 0;
-            this.cha.Text = "superGridControl1";
-            this.cha.CellClick += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridCellClickEventArgs>(this.GridCellClick);
-            this.cha.ColumnHeaderClick += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridColumnHeaderClickEventArgs>(this.GridColumnHeaderClick);
-            this.cha.DataBindingComplete += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridDataBindingCompleteEventArgs>(this.GridDataBindingComplete);
-            this.cha.BeginEdit += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridEditEventArgs>(this.BeginEdit);
-            this.cha.EndEdit += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridEditEventArgs>(this.GridCellValueChanged);
-            this.cha.GetCellFormattedValue += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridGetCellFormattedValueEventArgs>(this.GridGetCellFormattedValue);
-            this.cha.RowActivated += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridRowActivatedEventArgs>(this.GridRowActivated);
-            this.cha.KeyDown += new System.Windows.Forms.KeyEventHandler(this.KeyDown);
+            this.grid.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.grid.FilterExprColors.SysFunction = System.Drawing.Color.DarkRed;
+            this.grid.Location = new System.Drawing.Point(0, 0);
+            this.grid.Name = "grid";
+            this.grid.PrimaryGrid.ActiveRowIndicatorStyle = DevComponents.DotNetBar.SuperGrid.ActiveRowIndicatorStyle.None;
+            this.grid.PrimaryGrid.ColumnGroupHeaderClickBehavior = DevComponents.DotNetBar.SuperGrid.ColumnHeaderClickBehavior.None;
+            this.grid.PrimaryGrid.ColumnHeader.FilterImageAlignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.TopCenter;
+            this.grid.PrimaryGrid.ColumnHeader.RowHeight = 140;
+            this.grid.PrimaryGrid.ColumnHeaderClickBehavior = DevComponents.DotNetBar.SuperGrid.ColumnHeaderClickBehavior.Select;
+            this.grid.PrimaryGrid.EnableColumnFiltering = true;
+            this.grid.PrimaryGrid.EnableFiltering = true;
+            this.grid.PrimaryGrid.EnableRowFiltering = true;
+            this.grid.PrimaryGrid.Filter.Visible = true;
+            this.grid.PrimaryGrid.FilterMatchType = DevComponents.DotNetBar.SuperGrid.FilterMatchType.RegularExpressions;
+            this.grid.PrimaryGrid.FrozenColumnCount = 2;
+            this.grid.PrimaryGrid.NoRowsText = "No hay datos";
+            this.grid.PrimaryGrid.RowFocusMode = DevComponents.DotNetBar.SuperGrid.RowFocusMode.RowSelect;
+            this.grid.PrimaryGrid.RowHeaderIndexOffset = 1;
+            this.grid.PrimaryGrid.RowHighlightType = DevComponents.DotNetBar.SuperGrid.RowHighlightType.None;
+            this.grid.PrimaryGrid.RowWhitespaceClickBehavior = DevComponents.DotNetBar.SuperGrid.RowWhitespaceClickBehavior.ClearSelection;
+            this.grid.PrimaryGrid.ShowRowGridIndex = true;
+            this.grid.PrimaryGrid.UseAlternateRowStyle = true;
+            this.grid.ShowCustomFilterHelp = false;
+            this.grid.Size = new System.Drawing.Size(700, 400);
+            this.grid.TabIndex = 0;
+            this.grid.Text = "superGridControl1";
+            this.grid.CellClick += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridCellClickEventArgs>(this.GridCellClick);
+            this.grid.ColumnHeaderClick += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridColumnHeaderClickEventArgs>(this.GridColumnHeaderClick);
+            this.grid.DataBindingComplete += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridDataBindingCompleteEventArgs>(this.GridDataBindingComplete);
+            this.grid.BeginEdit += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridEditEventArgs>(this.BeginEdit);
+            this.grid.EndEdit += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridEditEventArgs>(this.GridCellValueChanged);
+            this.grid.GetCellFormattedValue += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridGetCellFormattedValueEventArgs>(this.GridGetCellFormattedValue);
+            this.grid.RowActivated += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridRowActivatedEventArgs>(this.GridRowActivated);
+            this.grid.KeyDown += new System.Windows.Forms.KeyEventHandler(this.KeyDown);
             // 
             // contextMenuStrip
             // 
@@ -914,7 +914,7 @@ namespace JALVIVIK.Presentation.Views
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.cha);
+            this.Controls.Add(this.grid);
             this.Name = "NotesControl";
             this.Size = new System.Drawing.Size(700, 400);
             this.contextMenuStrip.ResumeLayout(false);
