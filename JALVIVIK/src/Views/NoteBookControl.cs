@@ -127,15 +127,15 @@ namespace JALVIVIK.Presentation.Views
                 foreach (Periodo item in value)
                 {
                     // "Grade" is the name the main window gives the buttons of a grade tab.
-                    var ccc = new PowersoftPage()
+                    var periodoPage = new PowersoftPage()
                     {
                         Text = item.descripcion,
                         Name = "Grade",
                         TextDescription = item.id.ToString()
                     };
-                    ccc.StateSelected.Tab.Back.Color1 = Color.Orange;
-                    navigator.Pages.Add(ccc);
-                    ccc.Tag = item;
+                    periodoPage.StateSelected.Tab.Back.Color1 = Color.Orange;
+                    navigator.Pages.Add(periodoPage);
+                    periodoPage.Tag = item;
                 }
 
                 // The report card tab always comes after the period tabs, and

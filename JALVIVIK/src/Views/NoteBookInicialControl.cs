@@ -129,25 +129,25 @@ namespace JALVIVIK.Presentation.Views
                     navigator.Pages.Add(periodoPage);
                 }
 
-                var bbb = new Powersoft.Controls.Navigator.PowersoftPage()
+                var antropometriaPage = new Powersoft.Controls.Navigator.PowersoftPage()
                 {
                     Text = "Antropometria",
                     Name = "Antropometria",
                     TextDescription = "Antropometria"
                 };
-                bbb.StateSelected.Tab.Back.Color1 = Color.Orange;
-                bbb.Visible = true;
-                navigator.Pages.Add(bbb);
+                antropometriaPage.StateSelected.Tab.Back.Color1 = Color.Orange;
+                antropometriaPage.Visible = true;
+                navigator.Pages.Add(antropometriaPage);
 
-                var ccc = new Powersoft.Controls.Navigator.PowersoftPage()
+                var listaUtilesPage = new Powersoft.Controls.Navigator.PowersoftPage()
                 {
                     Text = "Lis. Utiles",
                     Name = "AreaFocal",
                     TextDescription = "ListaUtiles"
                 };
-                ccc.StateSelected.Tab.Back.Color1 = Color.Orange;
-                ccc.Visible = true;
-                navigator.Pages.Add(ccc);
+                listaUtilesPage.StateSelected.Tab.Back.Color1 = Color.Orange;
+                listaUtilesPage.Visible = true;
+                navigator.Pages.Add(listaUtilesPage);
 
                 // Same rule as the grade book: active period id minus one, or 0 when none is
                 // active. Example: id 2 selects the second tab.
