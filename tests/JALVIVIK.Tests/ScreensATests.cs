@@ -22,7 +22,7 @@ using Xunit;
 namespace JALVIVIK.Tests
 {
     /// <summary>
-    /// The grade screens (area A): a subject's grade book as the main window opens it, its
+    /// The grade screens: a subject's grade book as the main window opens it, its
     /// criteria, their import wizard, extra points, the grade sheet's PDF and the report-card
     /// workbook import; the initial level's
     /// book with its valuation ranges, measurements and supplies list; on a grade book with two

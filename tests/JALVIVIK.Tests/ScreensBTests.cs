@@ -19,7 +19,7 @@ using Xunit;
 namespace JALVIVIK.Tests
 {
     /// <summary>
-    /// The attendance screens (area B): the attendance book of a course-subject as the main window
+    /// The attendance screens: the attendance book of a course-subject as the main window
     /// opens it, its month pages, class dates, holidays, the dates dialog and the exports, on a
     /// grade book with a primary and a secondary course made through the models' code.
     /// </summary>

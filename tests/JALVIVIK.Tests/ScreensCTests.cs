@@ -24,7 +24,7 @@ using Xunit;
 namespace JALVIVIK.Tests
 {
     /// <summary>
-    /// The centralizer, report-card, honour-roll and preview screens (area C of the main window),
+    /// The centralizer, report-card, honour-roll and preview screens,
     /// each through its presenter and real view as the main window joins them, on a grade book of
     /// two courses made through the models' code.
     /// </summary>

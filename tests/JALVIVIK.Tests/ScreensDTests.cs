@@ -22,7 +22,7 @@ using Xunit;
 namespace JALVIVIK.Tests
 {
     /// <summary>
-    /// The main window and the screens of area D: courses, subjects, students (editing, clipboard
+    /// The main window and the screens of courses, subjects, students (editing, clipboard
     /// and PDF import, transfer, columns), workshop assignment, settings and the raw-data editor,
     /// each reached as the main window reaches it, on a grade book the window opens.
     /// </summary>
