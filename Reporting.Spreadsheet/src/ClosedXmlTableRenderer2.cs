@@ -129,9 +129,9 @@ namespace Reporting.Spreadsheet
 
             // Border styles also convert by numeric value, which relies on BorderStyle's member
             // order.
-            xlStyle.Border.TopBorder = (ClosedXML.Excel.XLBorderStyleValues)(int)style.BorderTop;
-            xlStyle.Border.BottomBorder = (ClosedXML.Excel.XLBorderStyleValues)(int)style.BorderBottom;
-            xlStyle.Border.LeftBorder = (ClosedXML.Excel.XLBorderStyleValues)(int)style.BorderLeft;
+            xlStyle.Border.TopBorder = (ClosedXML.Excel.XLBorderStyleValues)style.BorderTop;
+            xlStyle.Border.BottomBorder = (ClosedXML.Excel.XLBorderStyleValues)style.BorderBottom;
+            xlStyle.Border.LeftBorder = (ClosedXML.Excel.XLBorderStyleValues)style.BorderLeft;
             xlStyle.Border.RightBorder = (ClosedXML.Excel.XLBorderStyleValues)style.BorderRight;
 
             xlStyle.Border.TopBorderColor = XLColor.FromHtml(style.BorderColor);
@@ -161,10 +161,10 @@ namespace Reporting.Spreadsheet
             xlStyle.Alignment.Horizontal = (ClosedXML.Excel.XLAlignmentHorizontalValues)style.HorizontalAlignment;
             xlStyle.Alignment.Vertical = (ClosedXML.Excel.XLAlignmentVerticalValues)style.VerticalAlignment;
             
-            xlStyle.Border.TopBorder = (ClosedXML.Excel.XLBorderStyleValues)(int)style.BorderTop;
-            xlStyle.Border.BottomBorder = (ClosedXML.Excel.XLBorderStyleValues)(int)style.BorderBottom;
-            xlStyle.Border.LeftBorder = (ClosedXML.Excel.XLBorderStyleValues)(int)style.BorderLeft;
-            xlStyle.Border.RightBorder = (ClosedXML.Excel.XLBorderStyleValues)(int)style.BorderRight;
+            xlStyle.Border.TopBorder = (ClosedXML.Excel.XLBorderStyleValues)style.BorderTop;
+            xlStyle.Border.BottomBorder = (ClosedXML.Excel.XLBorderStyleValues)style.BorderBottom;
+            xlStyle.Border.LeftBorder = (ClosedXML.Excel.XLBorderStyleValues)style.BorderLeft;
+            xlStyle.Border.RightBorder = (ClosedXML.Excel.XLBorderStyleValues)style.BorderRight;
             
             xlStyle.Border.TopBorderColor = XLColor.FromHtml(style.BorderColor);
             xlStyle.Border.BottomBorderColor = XLColor.FromHtml(style.BorderColor);
