@@ -23,7 +23,7 @@ namespace JALVIVIK.Modules.ProvisionModule
         PowersoftRibbonGroupButton pagePaperButton;
 
         PowersoftContextMenu marginsPCM;
-        PowersoftContextMenuItems items1;
+        PowersoftContextMenuItems marginsItems;
         PowersoftContextMenuItem narrowMarginsMenu;
         PowersoftContextMenuItem normalMarginsMenu;
         PowersoftContextMenuItem wideMarginsMenu;
@@ -31,12 +31,12 @@ namespace JALVIVIK.Modules.ProvisionModule
         PowersoftContextMenuItem customMarginsMenu;
 
         PowersoftContextMenu orientationPCM;
-        PowersoftContextMenuItems items2;
+        PowersoftContextMenuItems orientationItems;
         PowersoftContextMenuItem orientationVerticalMenu;
         PowersoftContextMenuItem orientationHorizontalMenu;
 
         PowersoftContextMenu paperPCM;
-        PowersoftContextMenuItems items3;
+        PowersoftContextMenuItems paperItems;
         PowersoftContextMenuItem letterPaperMenu;
         PowersoftContextMenuItem legalPaperMenu;
 
@@ -83,13 +83,13 @@ namespace JALVIVIK.Modules.ProvisionModule
 			customMarginsMenu.Text = StringTable.cd(1883168827);
 			// "Custom" opens the same page-setup dialog as the group's dialog launcher.
 			customMarginsMenu.Click += new EventHandler(ProvisionCommandFacade.ViewPageSetup);
-			items1 = new PowersoftContextMenuItems();
+			marginsItems = new PowersoftContextMenuItems();
 			// The margin and paper lists use StandardStyle false, unlike the orientation list,
 			// which fits their use of ExtraText as a second line of text.
-			items1.StandardStyle = false;
-			items1.Items.AddRange(new PowersoftContextMenuItemBase[] { narrowMarginsMenu, normalMarginsMenu, wideMarginsMenu, separator, customMarginsMenu });
+			marginsItems.StandardStyle = false;
+			marginsItems.Items.AddRange(new PowersoftContextMenuItemBase[] { narrowMarginsMenu, normalMarginsMenu, wideMarginsMenu, separator, customMarginsMenu });
 			marginsPCM = new PowersoftContextMenu();
-			marginsPCM.Items.AddRange(new PowersoftContextMenuItemBase[] { items1 });
+			marginsPCM.Items.AddRange(new PowersoftContextMenuItemBase[] { marginsItems });
 			orientationVerticalMenu = new PowersoftContextMenuItem();
 			orientationVerticalMenu.Image = (global::System.Drawing.Image)ResourceLoader.bs(this.GetType(), StringTable.cd(1883168988));
 			orientationVerticalMenu.Text = StringTable.cd(1883169010);
@@ -98,11 +98,11 @@ namespace JALVIVIK.Modules.ProvisionModule
 			orientationHorizontalMenu.Image = (global::System.Drawing.Image)ResourceLoader.bs(this.GetType(), StringTable.cd(1883168897));
 			orientationHorizontalMenu.Text = StringTable.cd(1883168929);
 			orientationHorizontalMenu.Click += new EventHandler(ProvisionCommandFacade.HorizontalPage);
-			items2 = new PowersoftContextMenuItems();
-			items2.StandardStyle = true;
-			items2.Items.AddRange(new PowersoftContextMenuItemBase[] { orientationVerticalMenu, orientationHorizontalMenu });
+			orientationItems = new PowersoftContextMenuItems();
+			orientationItems.StandardStyle = true;
+			orientationItems.Items.AddRange(new PowersoftContextMenuItemBase[] { orientationVerticalMenu, orientationHorizontalMenu });
 			orientationPCM = new PowersoftContextMenu();
-			orientationPCM.Items.AddRange(new PowersoftContextMenuItemBase[] { items2 });
+			orientationPCM.Items.AddRange(new PowersoftContextMenuItemBase[] { orientationItems });
 			letterPaperMenu = new PowersoftContextMenuItem();
 			// Uses the same image key as orientationVerticalMenu and legalPaperMenu.
 			letterPaperMenu.Image = (global::System.Drawing.Image)ResourceLoader.bs(this.GetType(), StringTable.cd(1883168988));
@@ -114,11 +114,11 @@ namespace JALVIVIK.Modules.ProvisionModule
 			legalPaperMenu.Text = StringTable.cd(1883169132);
 			legalPaperMenu.ExtraText = StringTable.cd(1883169033);
 			legalPaperMenu.Click += new EventHandler(ProvisionCommandFacade.LegalPaper);
-			items3 = new PowersoftContextMenuItems();
-			items3.StandardStyle = false;
-			items3.Items.AddRange(new PowersoftContextMenuItemBase[] { letterPaperMenu, legalPaperMenu });
+			paperItems = new PowersoftContextMenuItems();
+			paperItems.StandardStyle = false;
+			paperItems.Items.AddRange(new PowersoftContextMenuItemBase[] { letterPaperMenu, legalPaperMenu });
 			paperPCM = new PowersoftContextMenu();
-			paperPCM.Items.AddRange(new PowersoftContextMenuItemBase[] { items3 });
+			paperPCM.Items.AddRange(new PowersoftContextMenuItemBase[] { paperItems });
 			provisionTab = new PowersoftRibbonTab();
 			provisionTab.Text = StringTable.cd(1883169063);
 			pageGroup = new PowersoftRibbonGroup();
