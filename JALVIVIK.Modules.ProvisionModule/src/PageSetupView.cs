@@ -121,15 +121,14 @@ namespace JALVIVIK.Modules.ProvisionModule
             get { return _dudMarginsLeft.Text; }
             set
             {
-                var margin = value;
                 // float.Parse uses the current culture and throws on text that is not a number in
                 // that culture's format. The value must not already carry the " cm" suffix.
-                var ifloat = float.Parse(margin);
+                var centimetres = float.Parse(value);
                 // The selected item is matched on the value rounded to one decimal, for example
                 // "2.54" selects "2.5 cm". Text is set afterwards, so the box shows the unrounded
                 // "2.54 cm".
-                _dudMarginsLeft.SelectedItem = Math.Round(ifloat, 1) + " cm";
-                _dudMarginsLeft.Text = margin + @" cm";
+                _dudMarginsLeft.SelectedItem = Math.Round(centimetres, 1) + " cm";
+                _dudMarginsLeft.Text = value + @" cm";
             }
         }
 
@@ -138,10 +137,9 @@ namespace JALVIVIK.Modules.ProvisionModule
             get { return _dudMarginsRight.Text; }
             set
             {
-                var margin = value;
-                var ifloat = float.Parse(margin);
-                _dudMarginsRight.SelectedItem = Math.Round(ifloat, 1) + " cm";
-                _dudMarginsRight.Text = margin + @" cm";
+                var centimetres = float.Parse(value);
+                _dudMarginsRight.SelectedItem = Math.Round(centimetres, 1) + " cm";
+                _dudMarginsRight.Text = value + @" cm";
             }
         }
 
@@ -150,10 +148,9 @@ namespace JALVIVIK.Modules.ProvisionModule
             get { return _dudMarginsTop.Text; }
             set
             {
-                var margin = value;
-                var ifloat = float.Parse(margin);
-                _dudMarginsTop.SelectedItem = Math.Round(ifloat, 1) + " cm";
-                _dudMarginsTop.Text = margin + @" cm";
+                var centimetres = float.Parse(value);
+                _dudMarginsTop.SelectedItem = Math.Round(centimetres, 1) + " cm";
+                _dudMarginsTop.Text = value + @" cm";
             }
         }
         public string MarginBottom
@@ -161,10 +158,9 @@ namespace JALVIVIK.Modules.ProvisionModule
             get { return _dudMarginsBottom.Text; }
             set
             {
-                var margin = value;
-                var ifloat = float.Parse(margin);
-                _dudMarginsBottom.SelectedItem = Math.Round(ifloat, 1) + " cm";
-                _dudMarginsBottom.Text = margin + @" cm";
+                var centimetres = float.Parse(value);
+                _dudMarginsBottom.SelectedItem = Math.Round(centimetres, 1) + " cm";
+                _dudMarginsBottom.Text = value + @" cm";
             }
         }
 
