@@ -62,8 +62,8 @@ namespace JALVIVIK.Modules.ProvisionModule
         /// </summary>
         public static void NarrowMargin(object sender, EventArgs e)
         {
-            string _Sel = moduleHandler.Host.GetSelectedMenu();
-            switch (_Sel)
+            string selectedMenu = moduleHandler.Host.GetSelectedMenu();
+            switch (selectedMenu)
             {
                 case "NOTE":
                     // Compared to true so that a nullable Landscape, if that is its type, counts
@@ -110,8 +110,8 @@ namespace JALVIVIK.Modules.ProvisionModule
         /// </summary>
         public static void NormalMargin(object sender, EventArgs e)
         {
-            string _Sel = moduleHandler.Host.GetSelectedMenu();
-            switch (_Sel)
+            string selectedMenu = moduleHandler.Host.GetSelectedMenu();
+            switch (selectedMenu)
             {
                 case "NOTE":
                     if (AppData.PageSettingsNote.Landscape == true)
@@ -155,8 +155,8 @@ namespace JALVIVIK.Modules.ProvisionModule
         /// </summary>
         public static void WideMargin(object sender, EventArgs e)
         {
-            string _Sel = moduleHandler.Host.GetSelectedMenu();
-            switch (_Sel)
+            string selectedMenu = moduleHandler.Host.GetSelectedMenu();
+            switch (selectedMenu)
             {
                 case "NOTE":
                     if (AppData.PageSettingsNote.Landscape == true)
@@ -201,8 +201,8 @@ namespace JALVIVIK.Modules.ProvisionModule
         /// </summary>
         public static void VerticalPage(object sender, EventArgs e)
         {
-            string _Sel = moduleHandler.Host.GetSelectedMenu();
-            switch (_Sel)
+            string selectedMenu = moduleHandler.Host.GetSelectedMenu();
+            switch (selectedMenu)
             {
                 case "NOTE":
                     if (AppData.PageSettingsNote.Landscape != true)
@@ -210,28 +210,28 @@ namespace JALVIVIK.Modules.ProvisionModule
                     AppData.PageSettingsNote.Landscape = false;
                     // All four values are copied before any is written. Assigning in place would
                     // overwrite a source side before it had been read.
-                    float _TopVPN = AppData.PageSettingsNote.Margins.Top;
-                    float _BottomVPN = AppData.PageSettingsNote.Margins.Bottom;
-                    float _LeftVPN = AppData.PageSettingsNote.Margins.Left;
-                    float _RightVPN = AppData.PageSettingsNote.Margins.Right;
-                    AppData.PageSettingsNote.Margins.Top = _RightVPN;
-                    AppData.PageSettingsNote.Margins.Bottom = _LeftVPN;
-                    AppData.PageSettingsNote.Margins.Left = _TopVPN;
-                    AppData.PageSettingsNote.Margins.Right = _BottomVPN;
+                    float noteTop = AppData.PageSettingsNote.Margins.Top;
+                    float noteBottom = AppData.PageSettingsNote.Margins.Bottom;
+                    float noteLeft = AppData.PageSettingsNote.Margins.Left;
+                    float noteRight = AppData.PageSettingsNote.Margins.Right;
+                    AppData.PageSettingsNote.Margins.Top = noteRight;
+                    AppData.PageSettingsNote.Margins.Bottom = noteLeft;
+                    AppData.PageSettingsNote.Margins.Left = noteTop;
+                    AppData.PageSettingsNote.Margins.Right = noteBottom;
                     _PageSettingsRepository.Upsert(AppData.PageSettingsNote);
                     break;
                 case "ATTENDANCE":
                     if (AppData.PageSettingsAttendance.Landscape != true)
                         break;
                     AppData.PageSettingsAttendance.Landscape = false;
-                    float _Top = AppData.PageSettingsAttendance.Margins.Top;
-                    float _Bottom = AppData.PageSettingsAttendance.Margins.Bottom;
-                    float _Left = AppData.PageSettingsAttendance.Margins.Left;
-                    float _Right = AppData.PageSettingsAttendance.Margins.Right;
-                    AppData.PageSettingsAttendance.Margins.Top = _Right;
-                    AppData.PageSettingsAttendance.Margins.Bottom = _Left;
-                    AppData.PageSettingsAttendance.Margins.Left = _Top;
-                    AppData.PageSettingsAttendance.Margins.Right = _Bottom;
+                    float attendanceTop = AppData.PageSettingsAttendance.Margins.Top;
+                    float attendanceBottom = AppData.PageSettingsAttendance.Margins.Bottom;
+                    float attendanceLeft = AppData.PageSettingsAttendance.Margins.Left;
+                    float attendanceRight = AppData.PageSettingsAttendance.Margins.Right;
+                    AppData.PageSettingsAttendance.Margins.Top = attendanceRight;
+                    AppData.PageSettingsAttendance.Margins.Bottom = attendanceLeft;
+                    AppData.PageSettingsAttendance.Margins.Left = attendanceTop;
+                    AppData.PageSettingsAttendance.Margins.Right = attendanceBottom;
                     _PageSettingsRepository.Upsert(AppData.PageSettingsAttendance);
                     break;
             }
@@ -243,35 +243,35 @@ namespace JALVIVIK.Modules.ProvisionModule
         /// </summary>
         public static void HorizontalPage(object sender, EventArgs e)
         {
-            string _Sel = moduleHandler.Host.GetSelectedMenu();
-            switch (_Sel)
+            string selectedMenu = moduleHandler.Host.GetSelectedMenu();
+            switch (selectedMenu)
             {
                 case "NOTE":
                     if (AppData.PageSettingsNote.Landscape == true)
                         break;
                     AppData.PageSettingsNote.Landscape = true;
-                    float _TopHPN = AppData.PageSettingsNote.Margins.Top;
-                    float _BottomHPN = AppData.PageSettingsNote.Margins.Bottom;
-                    float _LeftHPN = AppData.PageSettingsNote.Margins.Left;
-                    float _RightHPN = AppData.PageSettingsNote.Margins.Right;
-                    AppData.PageSettingsNote.Margins.Top = _LeftHPN;
-                    AppData.PageSettingsNote.Margins.Bottom = _RightHPN;
-                    AppData.PageSettingsNote.Margins.Left = _BottomHPN;
-                    AppData.PageSettingsNote.Margins.Right = _TopHPN;
+                    float noteTop = AppData.PageSettingsNote.Margins.Top;
+                    float noteBottom = AppData.PageSettingsNote.Margins.Bottom;
+                    float noteLeft = AppData.PageSettingsNote.Margins.Left;
+                    float noteRight = AppData.PageSettingsNote.Margins.Right;
+                    AppData.PageSettingsNote.Margins.Top = noteLeft;
+                    AppData.PageSettingsNote.Margins.Bottom = noteRight;
+                    AppData.PageSettingsNote.Margins.Left = noteBottom;
+                    AppData.PageSettingsNote.Margins.Right = noteTop;
                     _PageSettingsRepository.Upsert(AppData.PageSettingsNote);
                     break;
                 case "ATTENDANCE":
                     if (AppData.PageSettingsAttendance.Landscape == true)
                         break;
                     AppData.PageSettingsAttendance.Landscape = true;
-                    float _Top = AppData.PageSettingsAttendance.Margins.Top;
-                    float _Bottom = AppData.PageSettingsAttendance.Margins.Bottom;
-                    float _Left = AppData.PageSettingsAttendance.Margins.Left;
-                    float _Right = AppData.PageSettingsAttendance.Margins.Right;
-                    AppData.PageSettingsAttendance.Margins.Top = _Left;
-                    AppData.PageSettingsAttendance.Margins.Bottom = _Right;
-                    AppData.PageSettingsAttendance.Margins.Left = _Bottom;
-                    AppData.PageSettingsAttendance.Margins.Right = _Top;
+                    float attendanceTop = AppData.PageSettingsAttendance.Margins.Top;
+                    float attendanceBottom = AppData.PageSettingsAttendance.Margins.Bottom;
+                    float attendanceLeft = AppData.PageSettingsAttendance.Margins.Left;
+                    float attendanceRight = AppData.PageSettingsAttendance.Margins.Right;
+                    AppData.PageSettingsAttendance.Margins.Top = attendanceLeft;
+                    AppData.PageSettingsAttendance.Margins.Bottom = attendanceRight;
+                    AppData.PageSettingsAttendance.Margins.Left = attendanceBottom;
+                    AppData.PageSettingsAttendance.Margins.Right = attendanceTop;
                     _PageSettingsRepository.Upsert(AppData.PageSettingsAttendance);
                     break;
             }
@@ -282,8 +282,8 @@ namespace JALVIVIK.Modules.ProvisionModule
         /// </summary>
         public static void LetterPaper(object sender, EventArgs e)
         {
-            string _Sel = moduleHandler.Host.GetSelectedMenu();
-            switch (_Sel)
+            string selectedMenu = moduleHandler.Host.GetSelectedMenu();
+            switch (selectedMenu)
             {
                 case "NOTE":
                     AppData.PageSettingsNote.PaperSize = AppData.Pages.First();
@@ -301,8 +301,8 @@ namespace JALVIVIK.Modules.ProvisionModule
         /// </summary>
         public static void LegalPaper(object sender, EventArgs e)
         {
-            string _Sel = moduleHandler.Host.GetSelectedMenu();
-            switch (_Sel)
+            string selectedMenu = moduleHandler.Host.GetSelectedMenu();
+            switch (selectedMenu)
             {
                 case "NOTE":
                     AppData.PageSettingsNote.PaperSize = AppData.Pages.Last();
