@@ -358,7 +358,7 @@ namespace JALVIVIK.Modules.ProvisionModule
             // The dialog starts from the current header font, so Header must be set before this
             // button is used. Only the family and size are kept, and the style always resets to
             // regular.
-            using (var startFont = new Font(this.header.FontFamily, (float)this.header.Size, FontStyle.Regular))
+            using (var startFont = new Font(this.header.FontFamily, this.header.Size, FontStyle.Regular))
             {
                 fDiag.Font = startFont;
 
@@ -380,7 +380,7 @@ namespace JALVIVIK.Modules.ProvisionModule
 
             using (var fDiag = new FontDialog())
             // Body must be set before this runs, and the same family and size rule applies.
-            using (var startFont = new Font(this.body.FontFamily, (float)this.body.Size, FontStyle.Regular))
+            using (var startFont = new Font(this.body.FontFamily, this.body.Size, FontStyle.Regular))
             {
                 fDiag.Font = startFont;
 
