@@ -14,16 +14,16 @@ namespace JALVIVIK.Packages.Tabless.Filters
         }
         public bool IsMatch(JALVIVIK.Packages.Tables.IRow row)
         {
-            var tmp = row.GetValue(_fieldName);
+            var fieldValue = row.GetValue(_fieldName);
             // A null expected value matches only a null field.
-            if (tmp == null && _value == null)
+            if (fieldValue == null && _value == null)
                 return true;
-            else if (tmp == null)
+            else if (fieldValue == null)
                 return false;
 
             // Non-null fields are compared as text, using current-culture rules while ignoring
             // case.
-            return tmp.ToString().Equals(_value, StringComparison.CurrentCultureIgnoreCase);
+            return fieldValue.ToString().Equals(_value, StringComparison.CurrentCultureIgnoreCase);
         }
     }
 }
