@@ -13,7 +13,7 @@ namespace JALVIVIK.Localization
         /// <summary>
         /// The text of a resource key.
         /// </summary>
-        public static string GA(ResourceKeys key)
+        public static string GetText(ResourceKeys key)
         {
             return Texts[key];
         }

@@ -1,7 +1,7 @@
 namespace JALVIVIK.Localization
 {
     /// <summary>
-    /// Texts looked up through BaseMethods.GA.
+    /// Texts looked up through BaseMethods.GetText.
     /// </summary>
     public enum ResourceKeys
     {

@@ -59,7 +59,7 @@ namespace JALVIVIK.Presentation.Views
 
     public void MessageError(string message)
     {
-      PowersoftMessageBox.Show(this, message, BaseMethods.GA(ResourceKeys.Error), MessageBoxButtons.OK,
+      PowersoftMessageBox.Show(this, message, BaseMethods.GetText(ResourceKeys.Error), MessageBoxButtons.OK,
               MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
     }
 
@@ -67,8 +67,8 @@ namespace JALVIVIK.Presentation.Views
 
     public void Message()
     {
-      DialogResult result = PowersoftMessageBox.Show(this, BaseMethods.GA(ResourceKeys.AddSomeRecords),
-            BaseMethods.GA(ResourceKeys.Error), MessageBoxButtons.YesNo,
+      DialogResult result = PowersoftMessageBox.Show(this, BaseMethods.GetText(ResourceKeys.AddSomeRecords),
+            BaseMethods.GetText(ResourceKeys.Error), MessageBoxButtons.YesNo,
             MessageBoxIcon.Question);
 
       if (result == DialogResult.No)
