@@ -2,7 +2,7 @@
  * Lays out a table's header tree as a grid and copies CellStyle settings onto ClosedXML cells and
  * ranges. GetHeaderGrid places the top-level header cells from left to right. FillHeaderGrid puts
  * each cell, and recursively its children, at the slot where it starts, so the grid's first index
- * is header depth and its second is leaf column. CalculateColumnSpan reads that grid to see how
+ * is header depth and its second is leaf column. CalculateRowSpan reads that grid to see how
  * far down an entry reaches. The ApplyStyle overloads map fonts, fill, alignment, borders and
  * rotation through enum casts that depend on matching member order.
  */
@@ -34,16 +34,16 @@ namespace Reporting.Spreadsheet
                 return new HeaderCell[0, 0];
 
             // Calculate total width needed
-            int maxWidth = 1;
+            int maxDepth = 1;
             int totalWidth = 0;
             foreach (var row in table.HeaderRows)
             {
                 totalWidth += row.CalculateTotalColSpan();
-                maxWidth = Math.Max(maxWidth, CalculateHeaderRowSpan(row));
+                maxDepth = Math.Max(maxDepth, CalculateHeaderRowSpan(row));
             }
 
             // Slots that a cell covers but does not start in stay null.
-            var grid = new HeaderCell[maxWidth, totalWidth];
+            var grid = new HeaderCell[maxDepth, totalWidth];
 
             int currentCol = 0;
             foreach (var headerCell in table.HeaderRows)
@@ -81,13 +81,13 @@ namespace Reporting.Spreadsheet
         /// [0,0] with nulls at [1,0] and [2,0] gets 3, and a cell with a child directly below gets
         /// 1.
         /// </summary>
-        private int CalculateColumnSpan(HeaderCell[,] grid, int row, int col)
+        private int CalculateRowSpan(HeaderCell[,] grid, int row, int col)
         {
             if (row + 1 >= grid.GetLength(0))
                 return 1;
 
             if (grid[row + 1, col] == null)
-                return 1 + CalculateColumnSpan(grid, row + 1, col);
+                return 1 + CalculateRowSpan(grid, row + 1, col);
 
             return 1;
         }
