@@ -43,13 +43,13 @@ namespace JALVIVIK.Modules.ProvisionModule
         }
         /// <summary>
         /// Shown modally and owned by the host form, so it stays above the main window. The cast
-        /// through object only works if the host really is a Form.
+        /// only works if the host really is a Form.
         /// </summary>
         public static void ViewPageSetup(object sender, EventArgs e)
         {
             using (PageSetupView frm = new PageSetupView()
             {
-                Owner = (Form)(object)moduleHandler.Host
+                Owner = (Form)moduleHandler.Host
             })
             {
                 frm.ShowDialog();
