@@ -122,11 +122,10 @@ namespace JALVIVIK.Controllers
             sharpTable.DefaultCellStyle.Padding = new SharpPadding(0f, 2f, 0f, 2f);
 
             /* Agregando columnas */
-            foreach (DataColumn column in dt.Columns)
+            foreach (DataColumn item in dt.Columns)
             {
                 // Nro. is kept even when GetVisible rejects it, because its cells are generated
                 // from the row index rather than read from dt.
-                DataColumn item = column;
                 if (!item.ColumnName.Equals("Nro.") && !item.GetVisible())
                     continue;
 
@@ -278,9 +277,8 @@ namespace JALVIVIK.Controllers
             sharpTable.DefaultCellStyle.Padding = new SharpPadding(paddings.Left, paddings.Top, paddings.Right, paddings.Bottom);
 
             /* Agregando columnas */
-            foreach (DataColumn column in dt.Columns)
+            foreach (DataColumn item in dt.Columns)
             {
-                DataColumn item = column;
                 // This is the same keep rule as the other builders, written positively: Nro. plus
                 // every column GetVisible accepts.
                 if (item.ColumnName.Equals("Nro.") || item.GetVisible())
@@ -449,9 +447,8 @@ namespace JALVIVIK.Controllers
             sharpTable.DefaultCellStyle.Padding = new SharpPadding(paddings.Left, paddings.Top, paddings.Right, paddings.Bottom);
 
             /* Agregando columnas */
-            foreach (DataColumn column in dt.Columns)
+            foreach (DataColumn item in dt.Columns)
             {
-                DataColumn item = column;
                 // UID is always dropped and Nro. is always kept. Any other column is dropped when
                 // GetVisible rejects it.
                 if ((!item.GetVisible() || item.ColumnName.Equals("UID")) && !item.ColumnName.Equals("Nro."))
@@ -621,9 +618,8 @@ namespace JALVIVIK.Controllers
             sharpTable.DefaultCellStyle.Padding = new SharpPadding(paddings.Left, paddings.Top, paddings.Right, paddings.Bottom);
 
             /* Agregando columnas */
-            foreach (DataColumn column in dt.Columns)
+            foreach (DataColumn item in dt.Columns)
             {
-                DataColumn item = column;
                 // MAT_DESCRIPCION is always dropped. Because && binds tighter than ||, the rest
                 // reads: skip hidden columns unless they are named Nro.
                 if (item.ColumnName.Equals("MAT_DESCRIPCION") || !item.GetVisible() && !item.ColumnName.Equals("Nro.")) continue;
@@ -801,9 +797,8 @@ namespace JALVIVIK.Controllers
             sharpTable.DefaultCellStyle.Padding = new SharpPadding(AppData.PageSettingsBoletin.Paddings.Left, AppData.PageSettingsBoletin.Paddings.Top, AppData.PageSettingsBoletin.Paddings.Right, AppData.PageSettingsBoletin.Paddings.Bottom);
 
             /* Agregando columnas */
-            foreach (DataColumn column in dt.Columns)
+            foreach (DataColumn item in dt.Columns)
             {
-                DataColumn item = column;
                 if (!item.ColumnName.Equals("Nro.") && !item.GetVisible())
                     continue;
 
@@ -936,9 +931,8 @@ namespace JALVIVIK.Controllers
             sharpTable.DefaultCellStyle.Padding = new SharpPadding(AppData.PageSettingsCentralizador.Paddings.Left, AppData.PageSettingsCentralizador.Paddings.Top, AppData.PageSettingsCentralizador.Paddings.Right, AppData.PageSettingsCentralizador.Paddings.Bottom);
 
             /* Agregando columnas */
-            foreach (DataColumn column in dt.Columns)
+            foreach (DataColumn item in dt.Columns)
             {
-                DataColumn item = column;
                 if (!item.ColumnName.Equals("Nro.") && !item.GetVisible())
                     continue;
 
@@ -1053,9 +1047,8 @@ namespace JALVIVIK.Controllers
             sharpTable.DefaultCellStyle.Padding = new SharpPadding(1f, 1f, .5f, 1f);
 
             /* Agregando columnas */
-            foreach (DataColumn column in dt.Columns)
+            foreach (DataColumn item in dt.Columns)
             {
-                DataColumn item = column;
                 if (!item.ColumnName.Equals("Nro.") && !item.GetVisible())
                     continue;
 
@@ -1229,9 +1222,8 @@ namespace JALVIVIK.Controllers
             sharpTable.DefaultCellStyle.Padding = new SharpPadding(AppData.PageSettingsCentralizadorInicial.Paddings.Left, AppData.PageSettingsCentralizadorInicial.Paddings.Top, AppData.PageSettingsCentralizadorInicial.Paddings.Right, AppData.PageSettingsCentralizadorInicial.Paddings.Bottom);
 
             /* Agregando columnas */
-            foreach (DataColumn column in dt.Columns)
+            foreach (DataColumn item in dt.Columns)
             {
-                DataColumn item = column;
                 if (!item.ColumnName.Equals("Nro.") && !item.GetVisible())
                     continue;
 
@@ -1310,9 +1302,8 @@ namespace JALVIVIK.Controllers
             sharpTable.DefaultCellStyle.Padding = new SharpPadding(AppData.PageSettingsCentralizador.Paddings.Left, AppData.PageSettingsCentralizador.Paddings.Top, AppData.PageSettingsCentralizador.Paddings.Right, AppData.PageSettingsCentralizador.Paddings.Bottom);
 
             /* Agregando columnas */
-            foreach (DataColumn column in dt.Columns)
+            foreach (DataColumn item in dt.Columns)
             {
-                DataColumn item = column;
                 if (!item.ColumnName.Equals("Nro.") && !item.GetVisible())
                     continue;
 
