@@ -3,7 +3,6 @@
  */
 using OfficeOpenXml;
 using OfficeOpenXml.Drawing;
-using Drawingg = System.Drawing;
 namespace JALVIVIK.Controllers
 {
     public class HeaderXlComponent : ReportComponent

@@ -8,7 +8,6 @@
  */
 using JALVIVIK.Controllers.Tables;
 using System.Collections.Generic;
-using Drawingg = System.Drawing;
 using System.IO;
 namespace JALVIVIK.Controllers.Models
 {
