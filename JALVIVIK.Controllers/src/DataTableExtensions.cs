@@ -1384,8 +1384,7 @@ namespace JALVIVIK.Controllers
                     {
                         // The entry is changed through the reference taken from the dictionary, so
                         // nothing needs to be stored back.
-                        HeaderTable net = headerTable["PORCENTAJE"];
-                        net.ColSpan++;
+                        headerTable["PORCENTAJE"].ColSpan++;
 
                         continue;
                     }
@@ -1413,8 +1412,7 @@ namespace JALVIVIK.Controllers
                     keySecundaryAreaName = item.ExtendedProperties["GroupFirst"] + "-" + item.ExtendedProperties["GroupSecond"];
                     if (headerTable.ContainsKey(keySecundaryAreaName))
                     {
-                        var net = headerTable[keySecundaryAreaName];
-                        net.ColSpan++;
+                        headerTable[keySecundaryAreaName].ColSpan++;
                     }
                     else
                         headerTable.Add(keySecundaryAreaName, new HeaderTable() { RowSpan = 1, ColSpan = 1, Width = 0, BorderRight = true });
@@ -1455,8 +1453,7 @@ namespace JALVIVIK.Controllers
                 {
                     if (headerTable.ContainsKey("Asistencia"))
                     {
-                        var net = headerTable["Asistencia"];
-                        net.ColSpan++;
+                        headerTable["Asistencia"].ColSpan++;
 
                         continue;
                     }
@@ -1485,8 +1482,7 @@ namespace JALVIVIK.Controllers
 
                     if (headerTable.ContainsKey(key))
                     {
-                        var net = headerTable[key];
-                        net.ColSpan++;
+                        headerTable[key].ColSpan++;
                         continue;
                     }
 
@@ -1542,8 +1538,7 @@ namespace JALVIVIK.Controllers
                 {
                     if (headerTable.ContainsKey(item.ExtendedProperties["GroupFirst"].ToString()))
                     {
-                        var net = headerTable[item.ExtendedProperties["GroupFirst"].ToString()];
-                        net.ColSpan++;
+                        headerTable[item.ExtendedProperties["GroupFirst"].ToString()].ColSpan++;
 
                         continue;
                     }
@@ -1584,8 +1579,7 @@ namespace JALVIVIK.Controllers
                     {
                         if (headerTable.ContainsKey(item.ExtendedProperties["GroupFirst"].ToString()))
                         {
-                            var net = headerTable[item.ExtendedProperties["GroupFirst"].ToString()];
-                            net.ColSpan++;
+                            headerTable[item.ExtendedProperties["GroupFirst"].ToString()].ColSpan++;
 
                             continue;
                         }
@@ -1659,8 +1653,7 @@ namespace JALVIVIK.Controllers
 
                     if (headerTable.ContainsKey(key))
                     {
-                        var net = headerTable[key];
-                        net.ColSpan++;
+                        headerTable[key].ColSpan++;
 
                         continue;
                     }
@@ -1685,8 +1678,7 @@ namespace JALVIVIK.Controllers
 
                     if (headerTable.ContainsKey(key))
                     {
-                        var net = headerTable[key];
-                        net.ColSpan++;
+                        headerTable[key].ColSpan++;
 
                         continue;
                     }
@@ -1767,8 +1759,7 @@ namespace JALVIVIK.Controllers
                 {
                     if (headerTable.ContainsKey("PORCENTAJE"))
                     {
-                        HeaderTable net = headerTable["PORCENTAJE"];
-                        net.ColSpan++;
+                        headerTable["PORCENTAJE"].ColSpan++;
 
                         continue;
                     }
@@ -1795,8 +1786,7 @@ namespace JALVIVIK.Controllers
 
                     if (headerTable.ContainsKey(key))
                     {
-                        var net = headerTable[key];
-                        net.ColSpan++;
+                        headerTable[key].ColSpan++;
 
                         continue;
                     }
@@ -1817,8 +1807,7 @@ namespace JALVIVIK.Controllers
 
                         if (headerTable.ContainsKey(key))
                         {
-                            var net = headerTable[key];
-                            net.ColSpan++;
+                            headerTable[key].ColSpan++;
                         }
                         else
                             headerTable.Add(key, new HeaderTable() { RowSpan = 1, ColSpan = 1, Width = 0, BorderRight = true });
