@@ -25,11 +25,8 @@ namespace JALVIVIK.Controllers
         {
             if (Package.File != null && Worksheets.ContainsKey("Class"))
             {
-                ExcelReportData report = null;
-                foreach (var item in _reportsData)
+                foreach (var report in _reportsData)
                 {
-                    report = item;
-
                     var classWorksheet = Worksheets["Class"];
                     // Copying the template keeps its named ranges and layout, so each report sheet
                     // can look up "RowsAttendControl", "TitleExcel" and "ProfesorReport" on
@@ -50,13 +47,11 @@ namespace JALVIVIK.Controllers
 
         private void AppendClassInfo(ExcelWorksheet s,  ExcelReportData excelReportData)
         {
-            XlColumn xlColumn = null;
             int iColumn = 4;
             if (excelReportData.Table.Columns.Count - 2 > 0)
             {
-                foreach (XlColumn column in excelReportData.Table.Columns)
+                foreach (XlColumn xlColumn in excelReportData.Table.Columns)
                 {
-                    xlColumn = column;                    
                     // Columns with no category are skipped without advancing iColumn, so headers
                     // stay packed from column 4 onward.
                     if( string.IsNullOrEmpty(xlColumn.Category)) 
@@ -89,7 +84,6 @@ namespace JALVIVIK.Controllers
 
         private void AppendClassRows(ExcelWorksheet s, ExcelReportData excelReportData)
         {
-            XlRow row = null;
             if (excelReportData.Table.Rows.Count > 0)
             {
                 var range = s.Names["RowsAttendControl"];
@@ -97,11 +91,10 @@ namespace JALVIVIK.Controllers
                 // that is 7 new rows, with the template already holding the first three.
                 if (excelReportData.Table.Rows.Count > 3)
                     s.InsertRow(15, excelReportData.Table.Rows.Count - 3, 14);
-                var b = 0;
-                foreach (XlRow xlRow in excelReportData.Table.Rows)
+                var columnShift = 0;
+                foreach (XlRow row in excelReportData.Table.Rows)
                 {
-                    row = xlRow;
-                    b = 0;
+                    columnShift = 0;
                     //color fondo en las filas
                     if (row.Index % 2 != 0)
                     {
@@ -110,12 +103,12 @@ namespace JALVIVIK.Controllers
                     }
                     foreach (XlColumn xlColumn in excelReportData.Table.Columns)
                     {
-                        // After the name column, b shifts every later column one to the right,
+                        // After the name column, columnShift moves every later column one to the right,
                         // leaving one sheet column free after the name.
-                        s.Cells[row.Index + 13, xlColumn.Index + 1 + b].Value = row[xlColumn.Index].Value;
+                        s.Cells[row.Index + 13, xlColumn.Index + 1 + columnShift].Value = row[xlColumn.Index].Value;
                         if (xlColumn.Name.Equals("EST_NOMBRES"))
                         {
-                            b = 1;
+                            columnShift = 1;
                         }
                     }
                     s.Row(row.Index + 13).Height = 12;

@@ -39,14 +39,12 @@ namespace JALVIVIK.Controllers
 
         protected override void CreateContent()
         {
-            ExcelReportData excelReport;
             ExcelWorksheet template = null;
 
             if (Package.File != null && Worksheets.ContainsKey("TEMPLATE"))
             {
-                foreach (var report in reportsData)
+                foreach (var excelReport in reportsData)
                 {
-                    excelReport = report;
                     // String.Contains is case-sensitive, so "especial" in lower case takes the
                     // regular layout, and a null Nivel throws here.
                     if (excelReport.Nivel.Contains("Especial"))

@@ -259,17 +259,15 @@ namespace JALVIVIK.Controllers
             table.ColumnsDefinition(ComposeColumnsTable);
             table.Header(ComposeHeaderTable);
 
-            foreach (var itemRow in _model.TableDatos.Rows)
+            foreach (var row in _model.TableDatos.Rows)
             {
-                var row = itemRow;
                 // Even Index values get a white background and odd ones the alternate colour, so
                 // the striping follows each row's Index rather than its position in Rows; two rows
                 // with the same parity in a row will share a colour.
                 var backgroundColor = row.Index % 2 == 0 ? Colors.White : QuestPDF.Infrastructure.Color.FromARGB((byte)_model.TableDatos.AlternateRowColor.A, (byte)_model.TableDatos.AlternateRowColor.R, (byte)_model.TableDatos.AlternateRowColor.G, (byte)_model.TableDatos.AlternateRowColor.B);
 
-                foreach (SharpColumn itemColumn in _model.TableDatos.Columns)
+                foreach (SharpColumn column in _model.TableDatos.Columns)
                 {
-                    var column = itemColumn;
                     // Cells are looked up by the column's own Index, not by loop position, so a
                     // column set whose Index values are out of order still places each value under
                     // its column.
@@ -284,10 +282,8 @@ namespace JALVIVIK.Controllers
 
         void ComposeColumnsTable(TableColumnsDefinitionDescriptor table)
         {
-            foreach (var itemColumn in _model.TableDatos.Columns)
+            foreach (var column in _model.TableDatos.Columns)
             {
-                var column = itemColumn;
-
                 // A Width of zero means the column has no fixed size and shares the leftover width
                 // equally with other relative columns; any other value is a fixed width in points.
                 if (column.Width != 0)
@@ -302,10 +298,8 @@ namespace JALVIVIK.Controllers
 
         void ComposeHeaderTable(TableCellDescriptor table)
         {
-            foreach (var itemHeaderCell in _model.TableDatos.HeaderCells)
+            foreach (var headerCell in _model.TableDatos.HeaderCells)
             {
-                var headerCell = itemHeaderCell;
-
                 // Header cells are laid out in the order given, and the ColSpan and RowSpan values
                 // must tile the defined columns exactly, or cells spill into the wrong places.
                 table.Cell().ColumnSpan(headerCell.ColSpan).RowSpan(headerCell.RowSpan).Element(ComposeCell(QuestPDF.Infrastructure.Color.FromARGB(headerCell.Style.BackgroundColor.A, headerCell.Style.BackgroundColor.R, headerCell.Style.BackgroundColor.G, headerCell.Style.BackgroundColor.B), headerCell.Style)).Text(headerCell.Value);
