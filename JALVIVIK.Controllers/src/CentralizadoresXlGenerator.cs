@@ -137,30 +137,30 @@ namespace JALVIVIK.Controllers
         }
 
         private void __BuildWorksheetInicialData(ExcelWorksheet worksheet, ExcelReportData reportData) {
-            var NameEND = worksheet.Names["FirstName"];
+            var firstName = worksheet.Names["FirstName"];
             // The template holds three data rows. Extra rows are inserted at row 13 with row 12's
             // style, so 20 data rows insert 17.
             worksheet.InsertRow(13, Math.Max(reportData.Table.Rows.Count - 3, 0), 12);
-            int row = 1;
-            foreach (XlRow PosX in reportData.Table.Rows) {
+            int columnOffset = 1;
+            foreach (XlRow xlRow in reportData.Table.Rows) {
                 // Rows with an odd Index are filled grey (217, 217, 217) from column A up to the
                 // last column of "FirstName". Row Index n lands on sheet row n + 11.
-                if (PosX.Index % 2 != 0) {
-                    worksheet.Cells[PosX.Index + 11, 1, PosX.Index + 11, NameEND.End.Column].Style.Fill.PatternType = OfficeOpenXml.Style.ExcelFillStyle.Solid;
-                    worksheet.Cells[PosX.Index + 11, 1, PosX.Index + 11, NameEND.End.Column].Style.Fill.BackgroundColor.SetColor(0, 217, 217, 217);
+                if (xlRow.Index % 2 != 0) {
+                    worksheet.Cells[xlRow.Index + 11, 1, xlRow.Index + 11, firstName.End.Column].Style.Fill.PatternType = OfficeOpenXml.Style.ExcelFillStyle.Solid;
+                    worksheet.Cells[xlRow.Index + 11, 1, xlRow.Index + 11, firstName.End.Column].Style.Fill.BackgroundColor.SetColor(0, 217, 217, 217);
                 }
                 // The column offset restarts for every data row and grows with ColSpan exactly as
                 // the caption offset does.
-                row = 1;
+                columnOffset = 1;
                 foreach (XlColumn col in reportData.Table.Columns) {
                     // Only a boxed int zero is skipped and left blank; zero values of other types
                     // are still written.
-                    if (!PosX[col.Index].Value.Equals(0))
-                        worksheet.Cells[PosX.Index + 11, col.Index + row].Value = PosX[col.Index].Value;
+                    if (!xlRow[col.Index].Value.Equals(0))
+                        worksheet.Cells[xlRow.Index + 11, col.Index + columnOffset].Value = xlRow[col.Index].Value;
                     if (col.ColSpan > 1)
-                        row += col.ColSpan - 1;
+                        columnOffset += col.ColSpan - 1;
                 }
-                worksheet.Row(PosX.Index + 11).Height = 14;
+                worksheet.Row(xlRow.Index + 11).Height = 14;
             }
         }
 
@@ -168,33 +168,33 @@ namespace JALVIVIK.Controllers
             // Uses the same row insertion as the initial level. Shading covers only columns A to
             // F, and every value, including zero, goes to column Index + 1 with no span offset.
             worksheet.InsertRow(13, Math.Max(reportData.Table.Rows.Count - 3, 0), 12);
-            foreach (XlRow PosX in reportData.Table.Rows) {
-                if (PosX.Index % 2 != 0) {
-                    worksheet.Cells[PosX.Index + 11, 1, PosX.Index + 11, 6].Style.Fill.PatternType = OfficeOpenXml.Style.ExcelFillStyle.Solid;
-                    worksheet.Cells[PosX.Index + 11, 1, PosX.Index + 11, 6].Style.Fill.BackgroundColor.SetColor(0, 217, 217, 217);
+            foreach (XlRow xlRow in reportData.Table.Rows) {
+                if (xlRow.Index % 2 != 0) {
+                    worksheet.Cells[xlRow.Index + 11, 1, xlRow.Index + 11, 6].Style.Fill.PatternType = OfficeOpenXml.Style.ExcelFillStyle.Solid;
+                    worksheet.Cells[xlRow.Index + 11, 1, xlRow.Index + 11, 6].Style.Fill.BackgroundColor.SetColor(0, 217, 217, 217);
                 }
                 foreach (XlColumn col in reportData.Table.Columns) {
-                    worksheet.Cells[PosX.Index + 11, col.Index + 1].Value = PosX[col.Index].Value;
+                    worksheet.Cells[xlRow.Index + 11, col.Index + 1].Value = xlRow[col.Index].Value;
                 }
-                worksheet.Row(PosX.Index + 11).Height = 53;
+                worksheet.Row(xlRow.Index + 11).Height = 53;
                 // Columns D to F are merged per row, left aligned and wrapped, which is why the
                 // row height is 53 instead of 14.
-                worksheet.Cells[PosX.Index + 11, 4, PosX.Index + 11, 6].Merge = true;
-                worksheet.Cells[PosX.Index + 11, 4, PosX.Index + 11, 6].Style.HorizontalAlignment = OfficeOpenXml.Style.ExcelHorizontalAlignment.Left;
-                worksheet.Cells[PosX.Index + 11, 4, PosX.Index + 11, 6].Style.WrapText = true;
+                worksheet.Cells[xlRow.Index + 11, 4, xlRow.Index + 11, 6].Merge = true;
+                worksheet.Cells[xlRow.Index + 11, 4, xlRow.Index + 11, 6].Style.HorizontalAlignment = OfficeOpenXml.Style.ExcelHorizontalAlignment.Left;
+                worksheet.Cells[xlRow.Index + 11, 4, xlRow.Index + 11, 6].Style.WrapText = true;
             }
         }
 
         private void __BuildWorksheetInicialFooter2(ExcelWorksheet worksheet, ExcelReportData reportData) {
-            var NameEND = worksheet.Names["FirstName"];
+            var firstName = worksheet.Names["FirstName"];
             // The cell at the start of "FirstName" gets a formula that joins the quoted place with
             // today's date as DD/MM/YYYY. Because NOW() is used, the date is recalculated whenever
             // the workbook is opened.
-            worksheet.Cells[NameEND.Start.Row, NameEND.Start.Column].Formula = $"\"{reportData.Lugar}\" & TEXT(NOW(), \"DD/MM/YYYY\")";
+            worksheet.Cells[firstName.Start.Row, firstName.Start.Column].Formula = $"\"{reportData.Lugar}\" & TEXT(NOW(), \"DD/MM/YYYY\")";
             // The teacher's name goes into the first cell of the "Profesor" named range, which the
             // template must define.
-            var Profe = worksheet.Names["Profesor"];
-            worksheet.Cells[Profe.Start.Row, Profe.Start.Column].Value = reportData.Profesor;
+            var profesor = worksheet.Names["Profesor"];
+            worksheet.Cells[profesor.Start.Row, profesor.Start.Column].Value = reportData.Profesor;
         }
     }
 }
