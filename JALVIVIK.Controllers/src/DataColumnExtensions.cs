@@ -45,11 +45,8 @@ namespace JALVIVIK.Controllers
             };
 
             if (column.ExtendedProperties != null) {
-                object propertyName;
-
                 foreach (var key in column.ExtendedProperties.Keys) {
-                    propertyName = key;
-                    clone.ExtendedProperties[propertyName] = column.ExtendedProperties[propertyName];
+                    clone.ExtendedProperties[key] = column.ExtendedProperties[key];
                 }
             }
 

@@ -1648,8 +1648,7 @@ namespace JALVIVIK.Controllers
 
                 if (item.ExtendedProperties["GroupFirst"] != null)
                 {
-                    string description = AppData.Campos["" + item.ExtendedProperties["GroupFirst"]];
-                    string key = description;
+                    string key = AppData.Campos["" + item.ExtendedProperties["GroupFirst"]];
 
                     if (headerTable.ContainsKey(key))
                     {
@@ -1673,8 +1672,7 @@ namespace JALVIVIK.Controllers
             foreach (DataColumn item in table.Columns)
                 if (item.ExtendedProperties["GroupSecond"] != null)
                 {
-                    string description = AppData.Areas["" + item.ExtendedProperties["GroupSecond"]];
-                    string key = description;
+                    string key = AppData.Areas["" + item.ExtendedProperties["GroupSecond"]];
 
                     if (headerTable.ContainsKey(key))
                     {
