@@ -169,7 +169,7 @@ namespace JALVIVIK.Controllers
 					if (dc.ExtendedProperties.Contains(Resx.BorderWidth)) cell.Style.BorderWidth.Right = 0.8f;
 					// Every shown column must carry the ALIGNMENT property. ToString on a missing
 					// entry throws.
-					cell.Style.Aligment = dc.ExtendedProperties[Resx.ALIGNMENT].ToString();
+					cell.Style.Alignment = dc.ExtendedProperties[Resx.ALIGNMENT].ToString();
 					cell.Style.IsBold = dc.ExtendedProperties.Contains(Resx.ISBOLD);
 				}
 			}
@@ -285,7 +285,7 @@ namespace JALVIVIK.Controllers
 					if (column2.ExtendedProperties.Contains(Resx.BorderWidth))
 						cell.Style.BorderWidth.Right = 0.8f;
 					cell.Height = 90;
-					cell.Style.Aligment = Resx.ALIGNMENT_CENTER;
+					cell.Style.Alignment = Resx.ALIGNMENT_CENTER;
 					cell.Style.IsBold = column2.ExtendedProperties.Contains(Resx.ISBOLD);
 					cell.Style.ClampLines = AppData.PageSettingsNote.ClampLines;
 				}
@@ -308,7 +308,7 @@ namespace JALVIVIK.Controllers
 						cell.Value = dataRow[column.Name].ToString();
 					}
 					if (dataColumn.ExtendedProperties.Contains(Resx.BorderWidth)) cell.Style.BorderWidth.Right = 0.8f;
-					cell.Style.Aligment = dataColumn.ExtendedProperties[Resx.ALIGNMENT].ToString();
+					cell.Style.Alignment = dataColumn.ExtendedProperties[Resx.ALIGNMENT].ToString();
 					cell.Style.IsBold = dataColumn.ExtendedProperties.Contains(Resx.ISBOLD);
 
 					// Only an average from 1 to 50 is colored, and 0 is left plain. Field<int>
@@ -442,7 +442,7 @@ namespace JALVIVIK.Controllers
 						column2.ExtendedProperties.Add(Resx.BorderWidth, Resx.Column);
 					}
 					cell.Height = 60;
-					cell.Style.Aligment = Resx.ALIGNMENT_CENTER;
+					cell.Style.Alignment = Resx.ALIGNMENT_CENTER;
 					cell.Style.IsBold = column2.GetDataBold();
 				}
 			}
@@ -462,7 +462,7 @@ namespace JALVIVIK.Controllers
 						cell.Value = dataRow[column.Name].ToString();
 					}
 					if (dataColumn.ExtendedProperties.Contains(Resx.BorderWidth)) cell.Style.BorderWidth.Right = 0.8f;
-					cell.Style.Aligment = dataColumn.ExtendedProperties[Resx.ALIGNMENT].ToString();
+					cell.Style.Alignment = dataColumn.ExtendedProperties[Resx.ALIGNMENT].ToString();
 					cell.Style.IsBold = dataColumn.GetDataBold();
 				}
 			}
@@ -606,7 +606,7 @@ namespace JALVIVIK.Controllers
 						column2.ExtendedProperties.Add(Resx.BorderWidth, Resx.Column);
 					}
 					cell.Height = 70;
-					cell.Style.Aligment = Resx.ALIGNMENT_CENTER;
+					cell.Style.Alignment = Resx.ALIGNMENT_CENTER;
 					cell.Style.IsBold = column2.ExtendedProperties.Contains(Resx.ISBOLD);
 					cell.Style.ClampLines = AppData.PageSettingsNote.ClampLines;
 				}
@@ -629,7 +629,7 @@ namespace JALVIVIK.Controllers
 						cell.Value = dataRow[column.Name].ToString();
 					}
 					if (dataColumn.ExtendedProperties.Contains(Resx.BorderWidth)) cell.Style.BorderWidth.Right = 0.8f;
-					cell.Style.Aligment = dataColumn.ExtendedProperties[Resx.ALIGNMENT].ToString();
+					cell.Style.Alignment = dataColumn.ExtendedProperties[Resx.ALIGNMENT].ToString();
 					cell.Style.IsBold = dataColumn.ExtendedProperties.Contains(Resx.ISBOLD);
 				}
 			}
@@ -737,7 +737,7 @@ namespace JALVIVIK.Controllers
 						cell.Value = dataRow[column.Name].ToString();
 					}
 					if (dataColumn.ExtendedProperties.Contains(Resx.BorderWidth)) cell.Style.BorderWidth.Right = 0.8f;
-					cell.Style.Aligment = dataColumn.ExtendedProperties[Resx.ALIGNMENT].ToString();
+					cell.Style.Alignment = dataColumn.ExtendedProperties[Resx.ALIGNMENT].ToString();
 					cell.Style.IsBold = dataColumn.ExtendedProperties.Contains(Resx.ISBOLD);
 
 					if (dataColumn.ColumnName.Equals(Resx.FINAL1) || dataColumn.ColumnName.Equals(Resx.FINAL2) || dataColumn.ColumnName.Equals(Resx.FINAL3) || dataColumn.ColumnName.Equals(Resx.FINAL))
@@ -821,7 +821,7 @@ namespace JALVIVIK.Controllers
 				if (cell.Style.RotateLeft)
 				{
 					cell.Height = 130;
-					cell.Style.Aligment = Resx.ALIGNMENT_CENTER;
+					cell.Style.Alignment = Resx.ALIGNMENT_CENTER;
 				}
 					
 			}
@@ -845,7 +845,7 @@ namespace JALVIVIK.Controllers
 						cell.Value = hv(dataRow[column1.Name]);
 					}
 					if (dataColumn.ExtendedProperties.Contains(Resx.BorderWidth)) cell.Style.BorderWidth.Right = 0.8f;
-					cell.Style.Aligment = dataColumn.ExtendedProperties[Resx.ALIGNMENT].ToString();
+					cell.Style.Alignment = dataColumn.ExtendedProperties[Resx.ALIGNMENT].ToString();
 					cell.Style.IsBold = dataColumn.ExtendedProperties.Contains(Resx.ISBOLD);
 
 					if (dataColumn.ExtendedProperties.Contains(Resx.GrupoHeader))
@@ -1011,7 +1011,7 @@ namespace JALVIVIK.Controllers
 						cell.Value = hv(dataRow[column1.Name]);
 					}
 					if (dataColumn.ExtendedProperties.Contains(Resx.BorderWidth)) cell.Style.BorderWidth.Right = 0.8f;
-					cell.Style.Aligment = dataColumn.ExtendedProperties[Resx.ALIGNMENT].ToString();
+					cell.Style.Alignment = dataColumn.ExtendedProperties[Resx.ALIGNMENT].ToString();
 					cell.Style.IsBold = dataColumn.ExtendedProperties.Contains(Resx.ISBOLD);
 
 					if (dataColumn.Caption.Equals(Resx.Grade_des) || dataColumn.Caption.Equals(Resx.Grade_ab) || dataColumn.Caption.Equals(Resx.Grade_apr))
@@ -1114,7 +1114,7 @@ namespace JALVIVIK.Controllers
 						cell.Value = dataRow[column1.Name].ToString();
 					}
 					if (dataColumn.ExtendedProperties.Contains(Resx.BorderWidth)) cell.Style.BorderWidth.Right = 0.8f;
-					cell.Style.Aligment = dataColumn.ExtendedProperties[Resx.ALIGNMENT].ToString();
+					cell.Style.Alignment = dataColumn.ExtendedProperties[Resx.ALIGNMENT].ToString();
 					cell.Style.IsBold = dataColumn.ExtendedProperties.Contains(Resx.ISBOLD);
 				}
 			}
@@ -1189,7 +1189,7 @@ namespace JALVIVIK.Controllers
 						cell.Value = dataRow[column1.Name].ToString();
 					}
 					if (dataColumn.ExtendedProperties.Contains(Resx.BorderWidth)) cell.Style.BorderWidth.Right = 0.8f;
-					cell.Style.Aligment = dataColumn.ExtendedProperties[Resx.ALIGNMENT].ToString();
+					cell.Style.Alignment = dataColumn.ExtendedProperties[Resx.ALIGNMENT].ToString();
 					cell.Style.IsBold = dataColumn.ExtendedProperties.Contains(Resx.ISBOLD);
 				}
 			}

@@ -231,7 +231,7 @@ namespace JALVIVIK.Controllers
 
                     // A missing Aligment key reads as null, and concatenating with "" turns it
                     // into an empty alignment string instead of null.
-                    tCell.Style.Aligment = "" + column.ExtendedProperties["Aligment"];
+                    tCell.Style.Alignment = "" + column.ExtendedProperties["Aligment"];
                     // Bold depends only on whether the IsBold key exists, not on its value, so an
                     // IsBold entry holding false still makes the text bold.
                     tCell.Style.IsBold = column.ExtendedProperties.Contains("IsBold");
@@ -369,7 +369,7 @@ namespace JALVIVIK.Controllers
                         cell.Style.BorderWidth.Right = 0.8f;
 
                     cell.Height = 90;
-                    cell.Style.Aligment = "center";
+                    cell.Style.Alignment = "center";
                     cell.Style.IsBold = column.ExtendedProperties.Contains("IsBold");
                     cell.Style.ClampLines = AppData.PageSettingsNote.ClampLines;
                 }
@@ -397,7 +397,7 @@ namespace JALVIVIK.Controllers
                     if (column.ExtendedProperties.Contains("GroupLast"))
                         tCell.Style.BorderWidth.Right = 0.8f;
 
-                    tCell.Style.Aligment = "" + column.ExtendedProperties["Aligment"];
+                    tCell.Style.Alignment = "" + column.ExtendedProperties["Aligment"];
                     tCell.Style.IsBold = column.ExtendedProperties.Contains("IsBold");
 
                     // Only CALIFICACION is coloured. A value from 1 to 50 gets 0xC90000, while 0
@@ -550,7 +550,7 @@ namespace JALVIVIK.Controllers
                     // Day headers are fixed at 60 high and centred. Bold comes from GetDataBold
                     // here, and the data cells below use it too, rather than the IsBold key.
                     cell.Height = 60;
-                    cell.Style.Aligment = "center";
+                    cell.Style.Alignment = "center";
                     cell.Style.IsBold = column.GetDataBold();
                 }
             }
@@ -577,7 +577,7 @@ namespace JALVIVIK.Controllers
                     if (column.ExtendedProperties.Contains("GroupLast"))
                         tCell.Style.BorderWidth.Right = 0.8f;
 
-                    tCell.Style.Aligment = "" + column.ExtendedProperties["Aligment"];
+                    tCell.Style.Alignment = "" + column.ExtendedProperties["Aligment"];
                     tCell.Style.IsBold = column.GetDataBold();
                 }
             }
@@ -731,7 +731,7 @@ namespace JALVIVIK.Controllers
                     // PageSettingsNote, the setting GetTableCalificacion also uses, not from
                     // PageSettingsNoteInicial.
                     cell.Height = 70;
-                    cell.Style.Aligment = "center";
+                    cell.Style.Alignment = "center";
                     cell.Style.IsBold = column.ExtendedProperties.Contains("IsBold");
                     cell.Style.ClampLines = AppData.PageSettingsNote.ClampLines;
                 }
@@ -757,7 +757,7 @@ namespace JALVIVIK.Controllers
                     if (column.ExtendedProperties.Contains("GroupLast"))
                         tCell.Style.BorderWidth.Right = 0.8f;
 
-                    tCell.Style.Aligment = "" + column.ExtendedProperties["Aligment"];
+                    tCell.Style.Alignment = "" + column.ExtendedProperties["Aligment"];
                     tCell.Style.IsBold = column.ExtendedProperties.Contains("IsBold");
                 }
             }
@@ -878,7 +878,7 @@ namespace JALVIVIK.Controllers
                     if (column.ExtendedProperties.Contains("GroupLast"))
                         tCell.Style.BorderWidth.Right = 0.8f;
 
-                    tCell.Style.Aligment = "" + column.ExtendedProperties["Aligment"];
+                    tCell.Style.Alignment = "" + column.ExtendedProperties["Aligment"];
                     tCell.Style.IsBold = column.ExtendedProperties.Contains("IsBold");
 
                     // Only the three term grades and CALIFICACION are coloured. The check against
@@ -959,7 +959,7 @@ namespace JALVIVIK.Controllers
                 if (cell.Style.RotateLeft)
                 {
                     cell.Height = 130;
-                    cell.Style.Aligment = "center";
+                    cell.Style.Alignment = "center";
                 }
             }
 
@@ -985,7 +985,7 @@ namespace JALVIVIK.Controllers
                     if (column.ExtendedProperties.Contains("GroupLast"))
                         tCell.Style.BorderWidth.Right = 0.8f;
 
-                    tCell.Style.Aligment = "" + column.ExtendedProperties["Aligment"];
+                    tCell.Style.Alignment = "" + column.ExtendedProperties["Aligment"];
                     tCell.Style.IsBold = column.ExtendedProperties.Contains("IsBold");
 
                     // Every GroupFirst column is read with Field<int> and checked against
@@ -1164,7 +1164,7 @@ namespace JALVIVIK.Controllers
                     if (column.ExtendedProperties.Contains("GroupLast"))
                         tCell.Style.BorderWidth.Right = 0.8f;
 
-                    tCell.Style.Aligment = "" + column.ExtendedProperties["Aligment"];
+                    tCell.Style.Alignment = "" + column.ExtendedProperties["Aligment"];
                     tCell.Style.IsBold = column.ExtendedProperties.Contains("IsBold");
 
                     // The three averages, matched by caption, use the numMateria minimum as in the
@@ -1270,7 +1270,7 @@ namespace JALVIVIK.Controllers
                     if (column.ExtendedProperties.Contains("GroupLast"))
                         tCell.Style.BorderWidth.Right = 0.8f;
 
-                    tCell.Style.Aligment = "" + column.ExtendedProperties["Aligment"];
+                    tCell.Style.Alignment = "" + column.ExtendedProperties["Aligment"];
                     tCell.Style.IsBold = column.ExtendedProperties.Contains("IsBold");
                 }
             }
@@ -1348,7 +1348,7 @@ namespace JALVIVIK.Controllers
                     if (column.ExtendedProperties.Contains("GroupLast"))
                         tCell.Style.BorderWidth.Right = 0.8f;
 
-                    tCell.Style.Aligment = "" + column.ExtendedProperties["Aligment"];
+                    tCell.Style.Alignment = "" + column.ExtendedProperties["Aligment"];
                     tCell.Style.IsBold = column.ExtendedProperties.Contains("IsBold");
                 }
             }

@@ -118,9 +118,9 @@ namespace JALVIVIK.Controllers
             return (padding.Top + padding.Right + padding.Bottom + padding.Left) / 4f;
         }
 
-        public static void HandleAligment(this TextDescriptor text, string aligment)
+        public static void HandleAlignment(this TextDescriptor text, string alignment)
         {
-            switch (aligment)
+            switch (alignment)
             {
                 case "JUSTIFY":
                     text.AlignLeft();

@@ -193,7 +193,7 @@ namespace JALVIVIK.Controllers
                     (int)headerCell.ColSpan,
                     (int)headerCell.RowSpan,
                     headerCell.Style.IsBold,
-                    GetAligment(headerCell.Style.Aligment),
+                    GetAlignment(headerCell.Style.Alignment),
                     headerCell.Style.RotateLeft,
                     headerCell.Height,
                     headerCell.Style.BorderWidth.Right);
@@ -223,7 +223,7 @@ namespace JALVIVIK.Controllers
                         row[cel.Index].Value.ToString(),
                         new DeviceRgb(style.FontColor.R, style.FontColor.G, style.FontColor.B),
                         style.Padding,
-                        GetAligment(style.Aligment),
+                        GetAlignment(style.Alignment),
                         style.IsBold,
                         style.BorderWidth.Right);
                 }
@@ -349,11 +349,11 @@ namespace JALVIVIK.Controllers
         }
 
         /// <summary>
-        /// The get aligment.
+        /// The get alignment.
         /// </summary>
         /// <param name="text">The text.</param>
         /// <returns>The <see cref="TextAlignment"/>.</returns>
-        private TextAlignment GetAligment(string text)
+        private TextAlignment GetAlignment(string text)
         {
             // Any value other than the three known names, including null, falls back to left
             // alignment.

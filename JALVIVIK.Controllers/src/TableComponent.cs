@@ -57,7 +57,7 @@ namespace JALVIVIK.Controllers
                         )
                         .Text(text =>
                         {
-                            text.HandleAligment(style.Aligment);
+                            text.HandleAlignment(style.Alignment);
                             // The cast to int truncates the font size, so a size of 8.5 renders as
                             // 8.
                             text.Span(dataRow[column.Index].Value.ToString())

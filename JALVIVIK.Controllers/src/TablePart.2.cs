@@ -90,7 +90,7 @@ namespace JALVIVIK.Controllers
             // they are added.
             foreach (var headerCell in GetTable().HeaderCells)
                 AddHeaderCell(table, headerCell.Value, (int) headerCell.ColSpan, (int) headerCell.RowSpan,
-                    headerCell.Style.IsBold, GetAlignment(headerCell.Style.Aligment), headerCell.Style.RotateLeft, headerCell.Height,
+                    headerCell.Style.IsBold, GetAlignment(headerCell.Style.Alignment), headerCell.Style.RotateLeft, headerCell.Height,
                     headerCell.Style.BorderWidth.Right);
             foreach (var row in GetTable().Rows)
             {
@@ -109,7 +109,7 @@ namespace JALVIVIK.Controllers
                     // right, so a missing one would shift the rest.
                     AddCell(table, row[column.Index].Value.ToString(),
                         new DeviceRgb(cellStyle.FontColor.R, cellStyle.FontColor.G, cellStyle.FontColor.B),
-                        cellStyle.Padding, GetAlignment(cellStyle.Aligment), cellStyle.IsBold,
+                        cellStyle.Padding, GetAlignment(cellStyle.Alignment), cellStyle.IsBold,
                         cellStyle.BorderWidth.Right);
                 }
             }

@@ -87,7 +87,7 @@ public class TablePart
         {
             // iText fills header cells left to right and wraps by column count, so the spans in
             // this list must tile the header rows without gaps.
-            AddHeaderCell(gridTable, headerCell.Value, (int)headerCell.ColSpan, (int)headerCell.RowSpan, headerCell.Style.IsBold, GetTextAlignment(headerCell.Style.Aligment), headerCell.Style.RotateLeft, headerCell.Height, headerCell.Style.BorderWidth.Right);
+            AddHeaderCell(gridTable, headerCell.Value, (int)headerCell.ColSpan, (int)headerCell.RowSpan, headerCell.Style.IsBold, GetTextAlignment(headerCell.Style.Alignment), headerCell.Style.RotateLeft, headerCell.Height, headerCell.Style.BorderWidth.Right);
         }
 
         foreach (var dataRow in table.Rows)
@@ -106,7 +106,7 @@ public class TablePart
                 var style = dataRow[column.Index].Style;
                 // Only font color, padding, alignment, boldness and right border come from the
                 // cell style; font family and size come from the table's default cell style.
-                AddCell(gridTable, dataRow[column.Index].Value.ToString(), new DeviceRgb(style.FontColor.R, style.FontColor.G, style.FontColor.B), style.Padding, GetTextAlignment(style.Aligment), style.IsBold, style.BorderWidth.Right);
+                AddCell(gridTable, dataRow[column.Index].Value.ToString(), new DeviceRgb(style.FontColor.R, style.FontColor.G, style.FontColor.B), style.Padding, GetTextAlignment(style.Alignment), style.IsBold, style.BorderWidth.Right);
             }
         }
         return gridTable;
@@ -116,10 +116,10 @@ public class TablePart
     /// Every header cell gets a gray background, centered vertical alignment, a 7-point fixed
     /// leading and the default header font size.
     /// </summary>
-    private void AddHeaderCell(iText.Layout.Element.Table table, string content, int colSpan, int rowSpan, bool isBold, TextAlignment aligment, bool rotateLeft, float height, float right)
+    private void AddHeaderCell(iText.Layout.Element.Table table, string content, int colSpan, int rowSpan, bool isBold, TextAlignment alignment, bool rotateLeft, float height, float right)
     {
         var paragraph = new Paragraph(content)
-            .SetTextAlignment(aligment)
+            .SetTextAlignment(alignment)
             .SetHorizontalAlignment(iText.Layout.Properties.HorizontalAlignment.CENTER)
             .SetFixedLeading(7f)
             .SetFont(fontRegular)
@@ -164,10 +164,10 @@ public class TablePart
         table.AddHeaderCell(cell);
     }
 
-    private void AddCell(iText.Layout.Element.Table table, string content, Color color, SharpPadding padding, TextAlignment aligment, bool isBold, float right)
+    private void AddCell(iText.Layout.Element.Table table, string content, Color color, SharpPadding padding, TextAlignment alignment, bool isBold, float right)
     {
         var paragraph = new Paragraph(content)
-           .SetTextAlignment(aligment)
+           .SetTextAlignment(alignment)
            .SetFixedLeading(7f)
            .SetFont(fontCellDefaultRegular)
            .SetFontSize(fontCellSize)
@@ -199,17 +199,17 @@ public class TablePart
     /// Maps the style's alignment names to iText alignments; any other string, including null,
     /// falls back to LEFT.
     /// </summary>
-    private TextAlignment GetTextAlignment(string aligment)
+    private TextAlignment GetTextAlignment(string alignment)
     {
-        if (aligment == "AlignLeft")
+        if (alignment == "AlignLeft")
         {
             return TextAlignment.LEFT;
         }
-        if (aligment == "AlignCenter")
+        if (alignment == "AlignCenter")
         {
             return TextAlignment.CENTER;
         }
-        if (aligment == "AlignRight")
+        if (alignment == "AlignRight")
         {
             return TextAlignment.RIGHT;
         }

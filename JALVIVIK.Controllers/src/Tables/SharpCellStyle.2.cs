@@ -28,7 +28,7 @@ namespace JALVIVIK.Controllers.Tables
         {
         }
 
-        public string Aligment { get => _aligment; set => _aligment = value; }
+        public string Alignment { get => _aligment; set => _aligment = value; }
         public Color BackgroundColor { get => _backgroundColor; set => _backgroundColor = value; }
         public Color FontColor { get => _fontColor; set => _fontColor = value; }
         public float FontSize { get => _fontSize; set => _fontSize = value; }
@@ -49,7 +49,7 @@ namespace JALVIVIK.Controllers.Tables
         {
             return new SharpCellStyle
             {
-                Aligment = Aligment,
+                Alignment = Alignment,
                 BackgroundColor = BackgroundColor,
                 FontColor = FontColor,
                 FontSize = FontSize,

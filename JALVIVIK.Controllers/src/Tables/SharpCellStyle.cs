@@ -27,7 +27,7 @@ namespace JALVIVIK.Controllers.Tables
 
         public SharpCellStyle() {}
 
-        public string Aligment { get => this._align; set => this._align = value; }
+        public string Alignment { get => this._align; set => this._align = value; }
 
         public System.Drawing.Color BackgroundColor { get => this._bgColor; set => this._bgColor = value; }
 
@@ -63,7 +63,7 @@ namespace JALVIVIK.Controllers.Tables
         {
             return new SharpCellStyle()
             {
-                Aligment = this.Aligment,
+                Alignment = this.Alignment,
                 BackgroundColor = this.BackgroundColor,
                 FontColor = this.FontColor,
                 FontSize = this.FontSize,

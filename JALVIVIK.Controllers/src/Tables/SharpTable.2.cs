@@ -10,7 +10,7 @@ namespace JALVIVIK.Controllers.Tables
     {
         private SharpCellStyle _defaultHeaderCellStyle = new SharpCellStyle
         {
-            Aligment = "center",
+            Alignment = "center",
             BackgroundColor = Color.White,
             IsBold = true,
             IsItalic = false,

@@ -25,7 +25,7 @@ namespace JALVIVIK.Controllers.Tables
         /// </summary>
         private SharpCellStyle _headerCellStyle = new SharpCellStyle
         {
-            Aligment = HorizontalAlignment.Centre,
+            Alignment = HorizontalAlignment.Centre,
             BackgroundColor = Color.White,
             IsBold = true,
             IsItalic = false,
