@@ -18,7 +18,7 @@ namespace JALVIVIK.Controllers
 {
     internal class HeaderCuadroHonorPdf : IEventHandler
     {
-        private Image logoi, logoc;
+        private Image leftLogo, rightLogo;
         private Profesor profesor;
         private UnidadEducativa entidad;
         /// <summary>
@@ -38,8 +38,8 @@ namespace JALVIVIK.Controllers
         /// </summary>
         public HeaderCuadroHonorPdf(byte[] logo, byte[] logo1, Profesor profesor, UnidadEducativa entidad, string title)
         {
-            logoi = new Image(ImageDataFactory.Create(logo));
-            logoc = new Image(ImageDataFactory.Create(logo1));
+            leftLogo = new Image(ImageDataFactory.Create(logo));
+            rightLogo = new Image(ImageDataFactory.Create(logo1));
             this.profesor = profesor;
             this.entidad = entidad;
             this.strTitle = title;
@@ -75,14 +75,14 @@ namespace JALVIVIK.Controllers
             var table = new Table(UnitValue.CreatePercentArray(anchos)).UseAllAvailableWidth();
             // ScaleToFit keeps the aspect ratio inside 40×40, so repeating it on every page gives
             // the same size.
-            logoi.ScaleToFit(40, 40);
-            logoc.ScaleToFit(40, 40);
+            leftLogo.ScaleToFit(40, 40);
+            rightLogo.ScaleToFit(40, 40);
 
             // The cells must be added in this order: left logo, first title row, then the right
             // logo. The table fills row by row, so the right logo lands in column 3 only because
             // it comes third.
             var cell = new Cell(5, 1);
-            cell.Add(logoi).SetHorizontalAlignment(HorizontalAlignment.LEFT);
+            cell.Add(leftLogo).SetHorizontalAlignment(HorizontalAlignment.LEFT);
             cell.SetBorder(Border.NO_BORDER);
             table.AddCell(cell);
 
@@ -94,7 +94,7 @@ namespace JALVIVIK.Controllers
             table.AddCell(cell);
 
             cell = new Cell(5, 1);
-            cell.Add(logoc).SetHorizontalAlignment(HorizontalAlignment.RIGHT);
+            cell.Add(rightLogo).SetHorizontalAlignment(HorizontalAlignment.RIGHT);
             cell.SetBorder(Border.NO_BORDER);
             table.AddCell(cell);
 

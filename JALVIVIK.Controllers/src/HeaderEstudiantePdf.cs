@@ -25,7 +25,7 @@ namespace JALVIVIK.Controllers
     /// </summary>
     internal class HeaderEstudiantePdf : IEventHandler
     {
-        private Image logoi, logoc;
+        private Image leftLogo, rightLogo;
         private Profesor profesor;
         private UnidadEducativa entidad;
         private Curso curso;
@@ -40,8 +40,8 @@ namespace JALVIVIK.Controllers
             Curso curso, string title)
         {
             // Each logo is decoded once and the same Image is reused for every page drawn.
-            logoi = new Image(ImageDataFactory.Create(logo));
-            logoc = new Image(ImageDataFactory.Create(logo1));
+            leftLogo = new Image(ImageDataFactory.Create(logo));
+            rightLogo = new Image(ImageDataFactory.Create(logo1));
             this.profesor = profesor;
             this.entidad = entidad;
             this.curso = curso;
@@ -76,11 +76,11 @@ namespace JALVIVIK.Controllers
             var table = new Table(UnitValue.CreatePercentArray(anchos)).UseAllAvailableWidth();
             // Scaling to fit 40×40 keeps the aspect ratio. Repeating it per page gives the same
             // result.
-            logoi.ScaleToFit(40, 40);
-            logoc.ScaleToFit(40, 40);
+            leftLogo.ScaleToFit(40, 40);
+            rightLogo.ScaleToFit(40, 40);
 
             var cell = new Cell(5, 1);
-            cell.Add(logoi).SetHorizontalAlignment(HorizontalAlignment.LEFT);
+            cell.Add(leftLogo).SetHorizontalAlignment(HorizontalAlignment.LEFT);
             cell.SetBorder(Border.NO_BORDER);
             table.AddCell(cell);
 
@@ -96,7 +96,7 @@ namespace JALVIVIK.Controllers
             cell = new Cell(5, 1);
             // Alignment is set on both the image and the cell. The image setting is what moves it
             // inside the cell.
-            cell.Add(logoc.SetHorizontalAlignment(HorizontalAlignment.RIGHT)).SetHorizontalAlignment(HorizontalAlignment.RIGHT);
+            cell.Add(rightLogo.SetHorizontalAlignment(HorizontalAlignment.RIGHT)).SetHorizontalAlignment(HorizontalAlignment.RIGHT);
             cell.SetBorder(Border.NO_BORDER);
             table.AddCell(cell);
 
