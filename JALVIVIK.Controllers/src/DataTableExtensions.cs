@@ -1403,19 +1403,19 @@ namespace JALVIVIK.Controllers
             {
                 if (!item.GetVisible() && !item.ColumnName.Equals("Nro.")) continue;
 
-                string keySecundaryAreaName = string.Empty;
+                string keySecondaryAreaName = string.Empty;
                 // Only grouped columns reach this body, because every kept ungrouped column was
                 // added by name in the first round. The key joins the two values with a hyphen, so
                 // "A" and "B" give "A-B", and a missing GroupSecond leaves "A-".
                 if (!headerTable.ContainsKey(item.ColumnName))
                 {
-                    keySecundaryAreaName = item.ExtendedProperties["GroupFirst"] + "-" + item.ExtendedProperties["GroupSecond"];
-                    if (headerTable.ContainsKey(keySecundaryAreaName))
+                    keySecondaryAreaName = item.ExtendedProperties["GroupFirst"] + "-" + item.ExtendedProperties["GroupSecond"];
+                    if (headerTable.ContainsKey(keySecondaryAreaName))
                     {
-                        headerTable[keySecundaryAreaName].ColSpan++;
+                        headerTable[keySecondaryAreaName].ColSpan++;
                     }
                     else
-                        headerTable.Add(keySecundaryAreaName, new HeaderTable() { RowSpan = 1, ColSpan = 1, Width = 0, BorderRight = true });
+                        headerTable.Add(keySecondaryAreaName, new HeaderTable() { RowSpan = 1, ColSpan = 1, Width = 0, BorderRight = true });
                 }
             }
 

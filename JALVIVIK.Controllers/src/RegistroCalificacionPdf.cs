@@ -215,12 +215,12 @@ namespace JALVIVIK.Controllers
                 }
                 // Cells are read by column index, so each row must hold a cell for every column
                 // index.
-                foreach (var cel in _model.TableDatos.Columns)
+                foreach (var column in _model.TableDatos.Columns)
                 {
-                    var style = row[cel.Index].Style;
+                    var style = row[column.Index].Style;
                     AddCell(
                         table,
-                        row[cel.Index].Value.ToString(),
+                        row[column.Index].Value.ToString(),
                         new DeviceRgb(style.FontColor.R, style.FontColor.G, style.FontColor.B),
                         style.Padding,
                         GetAlignment(style.Alignment),
