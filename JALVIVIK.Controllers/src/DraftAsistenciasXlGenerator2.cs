@@ -138,11 +138,11 @@ namespace JALVIVIK.Controllers
 
         private void TitleAttendance(ExcelWorksheet s, ExcelReportData excelReportData)
         {
-            var range1 = s.Names["TitleExcel"];
-            s.Cells[range1.Start.Row, range1.Start.Column].Value = "Reporte de Asistencias del " + excelReportData.Lugar + " extemporáneas";
+            var titleRange = s.Names["TitleExcel"];
+            s.Cells[titleRange.Start.Row, titleRange.Start.Column].Value = "Reporte de Asistencias del " + excelReportData.Lugar + " extemporáneas";
 
-            var range2 = s.Names["ProfesorReport"];
-            s.Cells[range2.Start.Row, range2.Start.Column].Value = excelReportData.Profesor;
+            var profesorRange = s.Names["ProfesorReport"];
+            s.Cells[profesorRange.Start.Row, profesorRange.Start.Column].Value = excelReportData.Profesor;
         }
     }
 }
