@@ -105,9 +105,7 @@ namespace JALVIVIK.Controllers
                     worksheet.Cells[fila.Index + 12, columna.Index + 1].Value = fila[columna.Index].Value;
                 }
 
-                int fIndex = fila.Index + 12;
-
-                r = fIndex;
+                r = fila.Index + 12;
 
                 // Columns C to P are written after the table copy, so any table values in those
                 // columns are replaced by zeros and formulas.
