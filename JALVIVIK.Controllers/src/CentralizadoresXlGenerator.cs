@@ -92,11 +92,10 @@ namespace JALVIVIK.Controllers
         /// SetPosition(0, 0, 5, 200) anchors it at row 1, column F, 200 pixels to the right.
         /// </summary>
         private void __BuildWorksheetSecundariaHeader(ExcelWorksheet worksheet, ExcelReportData reportData) {
-            System.DateTime dateTime = DateTime.Now;
             worksheet.Cells["A1"].Value = reportData.UnidadEducativa;
             worksheet.Cells["A2"].Value = "SIE: "+reportData.CodigoSie;
             worksheet.Cells["A3"].Value = "Dirección Distrital: "+reportData.DireccionDistrital;
-            worksheet.Cells["A4"].Value = $"RESUMEN DE RENDIMIENTO ACADÉMICO DE ESTUDIANTES A LOS PROFESORES Y/O TÉCNICOS DE LAS ÁREAS {dateTime.Year}";
+            worksheet.Cells["A4"].Value = $"RESUMEN DE RENDIMIENTO ACADÉMICO DE ESTUDIANTES A LOS PROFESORES Y/O TÉCNICOS DE LAS ÁREAS {DateTime.Now.Year}";
             worksheet.Cells["A5"].Value = reportData.TituloReporte;
             worksheet.Cells["A6"].Value = reportData.Nivel;
             worksheet.Cells["A7"].Value = reportData.Grado;
