@@ -163,12 +163,12 @@ namespace JALVIVIK.Presentation.Views
 			}
 		}
 
-		private void btnCancelar_Click(object p, EventArgs e)
+		private void btnCancelar_Click(object sender, EventArgs e)
 		{
 			Close();
 		}
 
-		private void btnAceptar_Click(object p, EventArgs e)
+		private void btnAceptar_Click(object sender, EventArgs e)
 		{
 			// The export needs a month; with none selected a warning is shown and the presenter is
 			// not called.
@@ -182,18 +182,18 @@ namespace JALVIVIK.Presentation.Views
 			}
 		}
 
-		private void sgvTareas_BeginEdit(object p, GridEditEventArgs e)
+		private void sgvTareas_BeginEdit(object sender, GridEditEventArgs e)
 		{
 			// Cancelling every edit but the tick column's keeps the grid read-only to all but ticks.
 			e.Cancel = e.GridCell.ColumnIndex != 0;
 		}
 
-		private void sgvTareas_RowsGrouped(object p, GridEventArgs e)
+		private void sgvTareas_RowsGrouped(object sender, GridEventArgs e)
 		{
 			e.GridPanel.ExpandAll();
 		}
 
-		private void sgvTareas_CellClick(object p, GridCellClickEventArgs e)
+		private void sgvTareas_CellClick(object sender, GridCellClickEventArgs e)
 		{
 			if (e.GridCell.ColumnIndex == 0)
 			{
@@ -203,7 +203,7 @@ namespace JALVIVIK.Presentation.Views
 			}
 		}
 
-		private void checkBoxAll_Click(object p, EventArgs e)
+		private void checkBoxAll_Click(object sender, EventArgs e)
 		{
 			if (checkBoxAll.Checked)
 			{
@@ -219,7 +219,7 @@ namespace JALVIVIK.Presentation.Views
 			}
 		}
 
-		private void sgvTareas_CellDoubleClick(object p, GridCellDoubleClickEventArgs e)
+		private void sgvTareas_CellDoubleClick(object sender, GridCellDoubleClickEventArgs e)
 		{
 			// Only the column named "Pdf" opens a file; the path is read from the cell's Tag, so a
 			// cell whose Tag is not a string does nothing.

@@ -33,13 +33,13 @@ namespace JALVIVIK.Presentation.Views
     /// <summary>
     /// Ons the calendar item popup opening.
     /// </summary>
-    /// <param name="c">The c.</param>
+    /// <param name="sender">The sender.</param>
     /// <param name="e">The e event data.</param>
-    private void OnCalendarItemPopupOpening(object c, EventArgs e)
+    private void OnCalendarItemPopupOpening(object sender, EventArgs e)
     {
       // Only context-menu items whose Tag holds a CursoMateria create an appointment; any other
       // sender is ignored.
-      PowersoftContextMenuItem item = c as PowersoftContextMenuItem;
+      PowersoftContextMenuItem item = sender as PowersoftContextMenuItem;
       if (item != null)
       {
         CursoMateria cm = item.Tag as CursoMateria;
@@ -75,9 +75,9 @@ namespace JALVIVIK.Presentation.Views
     /// <summary>
     /// Ons the import SIGED estudiante.
     /// </summary>
-    /// <param name="c">The c.</param>
+    /// <param name="sender">The sender.</param>
     /// <param name="e">The e event data.</param>
-    private void OnImportSigedEstudiante(object c, EventArgs e)
+    private void OnImportSigedEstudiante(object sender, EventArgs e)
     {
       if (this.ActivePageEstudiante != null)
       {
@@ -93,9 +93,9 @@ namespace JALVIVIK.Presentation.Views
     /// <summary>
     /// Ons the export excel registro.
     /// </summary>
-    /// <param name="c">The c.</param>
+    /// <param name="sender">The sender.</param>
     /// <param name="e">The e event data.</param>
-    private void OnExportExcelRegistro(object c, EventArgs e)
+    private void OnExportExcelRegistro(object sender, EventArgs e)
     {
       if (this.ActivePageRegistro != null)
       {
@@ -122,9 +122,9 @@ namespace JALVIVIK.Presentation.Views
     /// <summary>
     /// Ons the indicadores educacion inicial.
     /// </summary>
-    /// <param name="c">The c.</param>
+    /// <param name="sender">The sender.</param>
     /// <param name="e">The e event data.</param>
-    private void OnIndicadoresEducacionInicial(object c, EventArgs e)
+    private void OnIndicadoresEducacionInicial(object sender, EventArgs e)
     {
       try
       {

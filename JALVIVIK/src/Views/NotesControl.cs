@@ -230,7 +230,7 @@ namespace JALVIVIK.Presentation.Views
             presenter.CellChangeValue();
         }
 
-        private void GridGetCellFormattedValue(object c, GridGetCellFormattedValueEventArgs e)
+        private void GridGetCellFormattedValue(object sender, GridGetCellFormattedValueEventArgs e)
         {
             bool flag = e.GridCell.ColumnIndex == this.grid.PrimaryGrid.Columns["Nota"].ColumnIndex;
             if (flag)
@@ -283,7 +283,7 @@ namespace JALVIVIK.Presentation.Views
             }
         }
 
-        private void GridKeyPress(object c, KeyPressEventArgs e)
+        private void GridKeyPress(object sender, KeyPressEventArgs e)
         {
             // Only digits and control keys such as backspace reach the editor. Signs, separators
             // and letters are swallowed here.
@@ -294,7 +294,7 @@ namespace JALVIVIK.Presentation.Views
             }
         }
 
-        private void GridRowActivated(object c, GridRowActivatedEventArgs e)
+        private void GridRowActivated(object sender, GridRowActivatedEventArgs e)
         {
             bool flag = e.OldActiveRow != null;
             if (flag)
@@ -319,7 +319,7 @@ namespace JALVIVIK.Presentation.Views
             }
         }
 
-        private void GridColumnHeaderClick(object c, GridColumnHeaderClickEventArgs e)
+        private void GridColumnHeaderClick(object sender, GridColumnHeaderClickEventArgs e)
         {
             // All four column menu items are re-enabled on every header click and then disabled
             // below only for the fixed columns.
@@ -377,7 +377,7 @@ namespace JALVIVIK.Presentation.Views
             return PowersoftMessageBox.Show(this, c, e, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
         }
 
-        private void CopyStripClick(object c, EventArgs e)
+        private void CopyStripClick(object sender, EventArgs e)
         {
             try
             {
@@ -388,7 +388,7 @@ namespace JALVIVIK.Presentation.Views
             }
         }
 
-        private void PasteStripClick(object c, EventArgs e)
+        private void PasteStripClick(object sender, EventArgs e)
         {
             try
             {
@@ -493,7 +493,7 @@ namespace JALVIVIK.Presentation.Views
             return num;
         }
 
-        private void BeginEdit(object c, GridEditEventArgs e)
+        private void BeginEdit(object sender, GridEditEventArgs e)
         {
             this.cellValue = e.GridCell.Value;
             int num = MaxMark(e.GridCell.ColumnIndex);
@@ -509,9 +509,9 @@ namespace JALVIVIK.Presentation.Views
             editControl.ValueChanged += this.NumericInput1KeyPress;
         }
 
-        private void NumericInput1KeyPress(object c, EventArgs e)
+        private void NumericInput1KeyPress(object sender, EventArgs e)
         {
-            GridIntegerInputEditControl GridIntegerInputEditControl = c as GridIntegerInputEditControl;
+            GridIntegerInputEditControl GridIntegerInputEditControl = sender as GridIntegerInputEditControl;
             bool flag = GridIntegerInputEditControl.Tag != null;
             if (flag)
             {
@@ -526,9 +526,9 @@ namespace JALVIVIK.Presentation.Views
             }
         }
 
-        private void GridTextBoxXEditControl_TextChanged(object c, EventArgs e)
+        private void GridTextBoxXEditControl_TextChanged(object sender, EventArgs e)
         {
-            GridTextBoxXEditControl GridTextBoxXEditControl = c as GridTextBoxXEditControl;
+            GridTextBoxXEditControl GridTextBoxXEditControl = sender as GridTextBoxXEditControl;
             int num;
             bool flag = int.TryParse(GridTextBoxXEditControl.Text, out num);
             if (flag)
@@ -556,14 +556,14 @@ namespace JALVIVIK.Presentation.Views
             }
         }
 
-        private void GridDataBindingComplete(object c, GridDataBindingCompleteEventArgs e)
+        private void GridDataBindingComplete(object sender, GridDataBindingCompleteEventArgs e)
         {
             // The presenter is told the binding is finished before the rows are recalculated.
             this.presenter.DataComplete();
             CalculateRows2();
         }
 
-        private void GridCellClick(object c, GridCellClickEventArgs e)
+        private void GridCellClick(object sender, GridCellClickEventArgs e)
         {
             bool flag = e.MouseEventArgs.Button == MouseButtons.Right;
             if (flag)
@@ -572,7 +572,7 @@ namespace JALVIVIK.Presentation.Views
             }
         }
 
-        private void KeyDown(object c, KeyEventArgs e)
+        private void KeyDown(object sender, KeyEventArgs e)
         {
             // Ctrl+P builds the PDF through the presenter. The preview opens only when a path
             // comes back, and an empty path means nothing is shown.
@@ -615,7 +615,7 @@ namespace JALVIVIK.Presentation.Views
             }
         }
 
-        private void EraseStripEvent(object c, EventArgs e)
+        private void EraseStripEvent(object sender, EventArgs e)
         {
             EraseStripClick();
         }
@@ -639,7 +639,7 @@ namespace JALVIVIK.Presentation.Views
             this.presenter.CellChangeValue();
         }
 
-        private void AddCriterioClick(object c, EventArgs e)
+        private void AddCriterioClick(object sender, EventArgs e)
         {
             ICriterioView view = new CriterioView();
             GridColumn gridColumn = this.grid.GetSelectedColumns().First() as GridColumn;
@@ -648,14 +648,14 @@ namespace JALVIVIK.Presentation.Views
             this.presenter.AddCriterio(view, gridColumn.ColumnIndex);
         }
 
-        private void EditCriterioClick(object c, EventArgs e)
+        private void EditCriterioClick(object sender, EventArgs e)
         {
             ICriterioView view = new CriterioView();
             GridColumn gridColumn = this.grid.GetSelectedColumns().First() as GridColumn;
             this.presenter.EditCriterio(view, gridColumn.Name);
         }
 
-        private void DeleteCriterioClick(object c, EventArgs e)
+        private void DeleteCriterioClick(object sender, EventArgs e)
         {
             bool flag = this.grid.PrimaryGrid.SelectedColumnCount == 0;
             if (flag)
@@ -765,7 +765,7 @@ namespace JALVIVIK.Presentation.Views
             }
         }
 
-        private void AddCriterioStripClick(object c, EventArgs e)
+        private void AddCriterioStripClick(object sender, EventArgs e)
         {
             ICriterioView view = new CriterioView();
             GridColumn gridColumn = this.grid.GetSelectedColumns().First() as GridColumn;
