@@ -48,9 +48,9 @@ namespace JALVIVIK.Presentation.Views
 			cmbMeses.DisplayMember = "Descripcion";
 		}
 
-		public void SetController(ExportAsistenciaPdfPIPresenter p)
+		public void SetController(ExportAsistenciaPdfPIPresenter presenter)
 		{
-			presenter = p;
+			this.presenter = presenter;
 		}
 
 		public bool SingleFile
@@ -149,9 +149,9 @@ namespace JALVIVIK.Presentation.Views
 			ShowDialog();
 		}
 
-		public void MessageError(string m)
+		public void MessageError(string message)
 		{
-			PowersoftMessageBox.Show(this, m, "¡Curriculum Personalizado!", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+			PowersoftMessageBox.Show(this, message, "¡Curriculum Personalizado!", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 		}
 
 		public void Message()

@@ -132,9 +132,9 @@ namespace JALVIVIK.Presentation.Views
             }
         }
 
-        public void SetController(NotesPresenter c)
+        public void SetController(NotesPresenter presenter)
         {
-            this.presenter = c;
+            this.presenter = presenter;
         }
 
         public void AddSort()
@@ -203,7 +203,7 @@ namespace JALVIVIK.Presentation.Views
             this.SubjectCommand.UpdateClient("Redo", this.actionManager.CanRedo);
         }
 
-        private void CellAction(GridCell c)
+        private void CellAction(GridCell cell)
         {
         }
 
@@ -357,24 +357,24 @@ namespace JALVIVIK.Presentation.Views
             }
         }
 
-        private void ShowMenu(Rectangle c, PowersoftContextMenu e)
+        private void ShowMenu(Rectangle bounds, PowersoftContextMenu contextMenu)
         {
-            e.Show(c, (PowersoftContextMenuPositionH)Enum.Parse(typeof(PowersoftContextMenuPositionH), "Right"), (PowersoftContextMenuPositionV)Enum.Parse(typeof(PowersoftContextMenuPositionV), "Below"));
+            contextMenu.Show(bounds, (PowersoftContextMenuPositionH)Enum.Parse(typeof(PowersoftContextMenuPositionH), "Right"), (PowersoftContextMenuPositionV)Enum.Parse(typeof(PowersoftContextMenuPositionV), "Below"));
         }
 
-        public void MessageError(string c, string e)
+        public void MessageError(string message, string title)
         {
-            PowersoftMessageBox.Show(this, c, e, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+            PowersoftMessageBox.Show(this, message, title, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
         }
 
-        public void Message(string c, string e)
+        public void Message(string message, string title)
         {
-            PowersoftMessageBox.Show(this, c, e, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            PowersoftMessageBox.Show(this, message, title, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
-        public DialogResult MessageQuestion(string c, string e)
+        public DialogResult MessageQuestion(string message, string title)
         {
-            return PowersoftMessageBox.Show(this, c, e, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            return PowersoftMessageBox.Show(this, message, title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
         }
 
         private void CopyStripClick(object sender, EventArgs e)
@@ -742,22 +742,22 @@ namespace JALVIVIK.Presentation.Views
             }
         }
 
-        public void OnEventHandler(AddAttendance c)
+        public void OnEventHandler(AddAttendance e)
         {
             // Events for other course subjects are ignored, and only this sheet's grid is
             // refreshed.
-            bool flag = this.CursoMateria.Equals(c.CursoMateria);
+            bool flag = this.CursoMateria.Equals(e.CursoMateria);
             if (flag)
             {
                 this.DataUpdate();
             }
         }
 
-        public void OnEventHandler(RemoveAttendance c)
+        public void OnEventHandler(RemoveAttendance e)
         {
             // The Observations column is removed only when this subject matches and the column
             // still exists, so a repeated event does nothing.
-            bool flag = this.CursoMateria.Equals(c.CursoMateria) && this.grid.PrimaryGrid.Columns["Observations"] != null;
+            bool flag = this.CursoMateria.Equals(e.CursoMateria) && this.grid.PrimaryGrid.Columns["Observations"] != null;
             if (flag)
             {
                 this.grid.PrimaryGrid.Columns.Remove(this.grid.PrimaryGrid.Columns["Observations"]);
@@ -773,17 +773,17 @@ namespace JALVIVIK.Presentation.Views
             this.presenter.AddCriterio(view, gridColumn.ColumnIndex + 1);
         }
 
-        protected override void Dispose(bool c)
+        protected override void Dispose(bool disposing)
         {
             // components is non-null only once InitializeComponent has run. The presenter is disposed
             // together with the designer components.
-            bool flag = c && this.components != null;
+            bool flag = disposing && this.components != null;
             if (flag)
             {
                 presenter.Dispose();
                 this.components.Dispose();
             }
-            base.Dispose(c);
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
