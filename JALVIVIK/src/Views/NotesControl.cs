@@ -412,10 +412,10 @@ namespace JALVIVIK.Presentation.Views
                     GridRow row;
                     RangeActionChange range = new RangeActionChange();
 
-                    var test = Clipboard.GetText();
+                    var text = Clipboard.GetText();
                     // Clipboard text is split into rows on newlines and into cells on tabs, which
                     // matches what the grid's own Copy produces.
-                    string[] rows = test.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None);
+                    string[] rows = text.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None);
                     rowIndex = grid.ActiveCell.RowIndex;
                     colIndex = grid.ActiveCell.ColumnIndex;
 
@@ -505,52 +505,52 @@ namespace JALVIVIK.Presentation.Views
             editControl.Tag = num;
             // The handler is removed before it is added so a reused editor never carries it twice
             // and never shows the range error twice.
-            editControl.ValueChanged -= this.NumericInput1KeyPress;
-            editControl.ValueChanged += this.NumericInput1KeyPress;
+            editControl.ValueChanged -= this.EditControlValueChanged;
+            editControl.ValueChanged += this.EditControlValueChanged;
         }
 
-        private void NumericInput1KeyPress(object sender, EventArgs e)
+        private void EditControlValueChanged(object sender, EventArgs e)
         {
-            GridIntegerInputEditControl GridIntegerInputEditControl = sender as GridIntegerInputEditControl;
-            bool flag = GridIntegerInputEditControl.Tag != null;
+            GridIntegerInputEditControl editControl = sender as GridIntegerInputEditControl;
+            bool flag = editControl.Tag != null;
             if (flag)
             {
                 // A value outside 0 to the editor's Tag is reset to 0 and reported. For example,
                 // with a Tag of 5, entering 7 leaves 0.
-                bool condition = GridIntegerInputEditControl.Value < 0 || GridIntegerInputEditControl.Value > (int)GridIntegerInputEditControl.Tag;
+                bool condition = editControl.Value < 0 || editControl.Value > (int)editControl.Tag;
                 if (condition)
                 {
-                    GridIntegerInputEditControl.Value = 0;
-                    this.MessageService.ShowError(string.Format("No se pueden ingresar valores fuera del rango (0 ... {0})", GridIntegerInputEditControl.Tag));
+                    editControl.Value = 0;
+                    this.MessageService.ShowError(string.Format("No se pueden ingresar valores fuera del rango (0 ... {0})", editControl.Tag));
                 }
             }
         }
 
         private void GridTextBoxXEditControl_TextChanged(object sender, EventArgs e)
         {
-            GridTextBoxXEditControl GridTextBoxXEditControl = sender as GridTextBoxXEditControl;
+            GridTextBoxXEditControl editControl = sender as GridTextBoxXEditControl;
             int num;
-            bool flag = int.TryParse(GridTextBoxXEditControl.Text, out num);
+            bool flag = int.TryParse(editControl.Text, out num);
             if (flag)
             {
                 // This is the same range rule for the text editor: a parsed number outside 0 to
                 // Tag becomes "0" and is selected so the next keystroke replaces it.
-                bool condition = GridTextBoxXEditControl.Tag != null && (num < 0 || num > (int)GridTextBoxXEditControl.Tag);
+                bool condition = editControl.Tag != null && (num < 0 || num > (int)editControl.Tag);
                 if (condition)
                 {
-                    GridTextBoxXEditControl.Text = "0";
-                    GridTextBoxXEditControl.SelectAll();
-                    this.MessageService.ShowError(string.Format("No se pueden ingresar valores fuera del rango (0 ... {0})", GridTextBoxXEditControl.Tag));
+                    editControl.Text = "0";
+                    editControl.SelectAll();
+                    this.MessageService.ShowError(string.Format("No se pueden ingresar valores fuera del rango (0 ... {0})", editControl.Tag));
                 }
             }
             else
             {
                 // Non-numeric text is replaced by "0". Empty text is left alone so the user can
                 // clear the cell while typing.
-                bool flag2 = !string.IsNullOrEmpty(GridTextBoxXEditControl.Text);
+                bool flag2 = !string.IsNullOrEmpty(editControl.Text);
                 if (flag2)
                 {
-                    GridTextBoxXEditControl.Text = "0";
+                    editControl.Text = "0";
                     this.MessageService.ShowError("Formato no valido");
                 }
             }
@@ -735,8 +735,8 @@ namespace JALVIVIK.Presentation.Views
                     {
                         // With several columns selected, the names of all of them are passed to
                         // the presenter after one confirmation.
-                        string[] indices = Enumerable.ToArray(Enumerable.Select(Enumerable.Cast<GridColumn>(this.grid.GetSelectedColumns()), (x) => { return x.Name; }));
-                        this.presenter.DeleteCriterios(indices);
+                        string[] names = Enumerable.ToArray(Enumerable.Select(Enumerable.Cast<GridColumn>(this.grid.GetSelectedColumns()), (x) => { return x.Name; }));
+                        this.presenter.DeleteCriterios(names);
                     }
                 }
             }
