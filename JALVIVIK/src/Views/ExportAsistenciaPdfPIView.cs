@@ -77,9 +77,7 @@ namespace JALVIVIK.Presentation.Views
 		{
 			get
 			{
-				Mes result;
-				result = ((cmbMeses.SelectedItem is Mes) ? ((Mes)cmbMeses.SelectedItem) : null);
-				return result;
+				return cmbMeses.SelectedItem as Mes;
 			}
 		}
 

@@ -127,8 +127,7 @@ namespace JALVIVIK.Presentation.Views
                 this.table = value;
                 // The table is wrapped in a new BindingSource each time it is assigned, and the
                 // grid binds to that wrapper.
-                BindingSource BindingSource = new BindingSource(this.table, string.Empty);
-                this.grid.PrimaryGrid.DataSource = BindingSource;
+                this.grid.PrimaryGrid.DataSource = new BindingSource(this.table, string.Empty);
             }
         }
 
@@ -221,8 +220,7 @@ namespace JALVIVIK.Presentation.Views
             {
                 // cellValue holds the value captured in BeginEdit, so this action pairs the cell with
                 // its value from before the edit. That is what Undo restores.
-                CellActionChange a = new CellActionChange(e.GridCell, this.cellValue, new Action<GridCell>(CellAction));
-                actionManager.RecordAction(a);
+                actionManager.RecordAction(new CellActionChange(e.GridCell, this.cellValue, new Action<GridCell>(CellAction)));
                 UpdateButtons();
             }
             // The presenter is notified on every committed edit, including those replayed by undo
