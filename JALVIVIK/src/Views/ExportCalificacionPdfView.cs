@@ -87,7 +87,7 @@ internal class ExportCalificacionPdfView : PowersoftForm, IExportCalificacionPdf
     /// <summary>
     /// The live row collection of the grid, not a copy.
     /// </summary>
-    public GridItemsCollection Rows => ((GridContainer)this.superGridControl1.PrimaryGrid).Rows;
+    public GridItemsCollection Rows => this.superGridControl1.PrimaryGrid.Rows;
 
     /// <summary>
     /// Sets the curso-materia list, skipping items already present in the grid.
@@ -112,13 +112,13 @@ internal class ExportCalificacionPdfView : PowersoftForm, IExportCalificacionPdf
                 }
 
                 // Check for duplicates
-                if (!((GridContainer)superGridControl1.PrimaryGrid).Rows.Cast<GridRow>().Any(r => r.Tag is CursoMateria cm && cm == cursoMateria))
+                if (!superGridControl1.PrimaryGrid.Rows.Cast<GridRow>().Any(r => r.Tag is CursoMateria cm && cm == cursoMateria))
                 {
                     // The Tag carries the CursoMateria so SelectedCursoMaterias can return it and
                     // the duplicate check can find it; an item equal by == to one already tagged
                     // is skipped, so repeated assignments append only new items.
                     row.Tag = cursoMateria;
-                    ((GridContainer)this.superGridControl1.PrimaryGrid).Rows.Add(row);
+                    this.superGridControl1.PrimaryGrid.Rows.Add(row);
                 }
             }
         }
@@ -133,7 +133,7 @@ internal class ExportCalificacionPdfView : PowersoftForm, IExportCalificacionPdf
         {
             var cursoMaterias = new List<CursoMateria>();
 
-            foreach (GridRow row in ((GridContainer)this.superGridControl1.PrimaryGrid).Rows)
+            foreach (GridRow row in this.superGridControl1.PrimaryGrid.Rows)
             {
                 // The cast assumes every row's first cell holds a bool; rows are only ever created
                 // with false in that cell, and the select-all box writes true or false.
@@ -221,14 +221,14 @@ internal class ExportCalificacionPdfView : PowersoftForm, IExportCalificacionPdf
     {
         if (this.chkDesSeleccionar.Checked)
         {
-            foreach (GridRow? row in ((GridContainer)this.superGridControl1.PrimaryGrid).Rows)
+            foreach (GridRow? row in this.superGridControl1.PrimaryGrid.Rows)
             {
                 row.Cells[0].Value = true;
             }
         }
         else
         {
-            foreach (GridRow? row in ((GridContainer)this.superGridControl1.PrimaryGrid).Rows)
+            foreach (GridRow? row in this.superGridControl1.PrimaryGrid.Rows)
             {
                 row.Cells[0].Value = false;
             }

@@ -39,7 +39,7 @@ namespace JALVIVIK.Presentation.Views
           {
             // The row Tag holds the full file path set in LoadItems; only ticked rows are
             // returned, in grid order.
-            items.Add(((GridElement)row).Tag.ToString());
+            items.Add(row.Tag.ToString());
           }
         }
 
@@ -104,7 +104,7 @@ namespace JALVIVIK.Presentation.Views
     }
     private void gridStamp_CellDoubleClick(object sender, GridCellDoubleClickEventArgs e)
     {
-      var tag = ((GridElement)e.GridCell.GridRow).Tag;
+      var tag = e.GridCell.GridRow.Tag;
       var path = tag as string;
       // Accepts a FileInfo or a path string in the Tag and opens the file with its associated
       // program.
@@ -128,7 +128,7 @@ namespace JALVIVIK.Presentation.Views
 
     private void gridStamp_RowsGrouped(object sender, GridEventArgs e)
     {
-      ((GridContainer)e.GridPanel).ExpandAll();
+      e.GridPanel.ExpandAll();
     }
 
     private void ExpTree_ExpTreeNodeSelected(string fullPath, CShItem objCShItem)
@@ -138,7 +138,7 @@ namespace JALVIVIK.Presentation.Views
 
       var panel = gridStamp.PrimaryGrid;
 
-      ((GridContainer)panel).Rows.Clear();
+      panel.Rows.Clear();
       
       var fi = new FileInfo(fullPath);
       // Only folders are listed; selecting any other tree item just clears the grid and footer.

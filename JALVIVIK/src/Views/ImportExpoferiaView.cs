@@ -225,7 +225,7 @@ namespace JALVIVIK.Presentation.Views
                 FileInfo info = new FileInfo(file);
                 if ((info.Attributes & (FileAttributes.Hidden | FileAttributes.System)) == 0)
                 {
-                    long nrOcteti = (long)info.Length;
+                    long nrOcteti = info.Length;
                     // The cell values must follow the column order: check, name, size, type, date.
                     // The check value starts as a bool false so the FilesXlsx cast always finds a
                     // bool. The size value stays a long for the formatter.

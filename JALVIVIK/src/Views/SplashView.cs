@@ -40,7 +40,7 @@ namespace JALVIVIK.Presentation.Views
 			teldelixPictureBox.Left = (int)Math.Min(DisplayHelper.ScalingFactorX * currentFrame * 2.0f, DisplayHelper.ScalingFactorX * 20.0f);
 			// Each tick builds a new faded copy from the unfaded source bitmap, so alpha never
 			// compounds across frames.
-			var teldelixBitmapAlpha = AdjustImageAlpha(teldelixBitmap, (float)Math.Min(currentFrame / 10.0f, 1.0f));
+			var teldelixBitmapAlpha = AdjustImageAlpha(teldelixBitmap, Math.Min(currentFrame / 10.0f, 1.0f));
 			var previousTeldelixImage = teldelixPictureBox.Image;
 			teldelixPictureBox.Image = teldelixBitmapAlpha;
 			if (previousTeldelixImage != null && previousTeldelixImage != teldelixBitmap) {
@@ -55,7 +55,7 @@ namespace JALVIVIK.Presentation.Views
 				// ends centred.
 				var x = 1 - Math.Pow(Math.Max(1d - (currentFrame - 4) / 16d, 0), 2);
 				flagsPictureBox.Left = center - (int)(30 * DisplayHelper.ScalingFactorX) + (int)Math.Ceiling(x * (30 * DisplayHelper.ScalingFactorX));
-				var flagsBitmapAlpha = AdjustImageAlpha(flagBitmap, (float)Math.Min((currentFrame - 4) / 16f, 1.0f));
+				var flagsBitmapAlpha = AdjustImageAlpha(flagBitmap, Math.Min((currentFrame - 4) / 16f, 1.0f));
 				var previousFlagsImage = flagsPictureBox.Image;
 				flagsPictureBox.Image = flagsBitmapAlpha;
 				if (previousFlagsImage != null && previousFlagsImage != flagBitmap) {
