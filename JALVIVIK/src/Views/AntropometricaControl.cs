@@ -59,7 +59,7 @@ namespace JALVIVIK.Presentation.Views
 
         #region Methods
 
-        public void SetController(AntropometricaPresenter c) => _controller = c;
+        public void SetController(AntropometricaPresenter presenter) => _controller = presenter;
 
         #endregion
 

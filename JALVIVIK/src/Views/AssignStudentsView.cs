@@ -30,7 +30,7 @@ namespace JALVIVIK.Presentation.Views
 
         #region Controller
 
-        public void SetController(AssignStudentsPresenter c) => _controller = c;
+        public void SetController(AssignStudentsPresenter controller) => _controller = controller;
 
         #endregion
 

@@ -114,9 +114,9 @@ namespace JALVIVIK.Presentation.Views
             }
         }
 
-        public void SetController(AssistanceBookPresenter c)
+        public void SetController(AssistanceBookPresenter presenter)
         {
-            _presenter = c;
+            _presenter = presenter;
             _presenter.Name =nameof(AssistanceBookControl);
         }
 

@@ -174,9 +174,9 @@ namespace JALVIVIK.Presentation.Views
         /// Must be called before data is bound or any cell is edited, because the binding, edit,
         /// paste and menu handlers all call into the presenter.
         /// </summary>
-        public void SetController(AssistancePresenter c)
+        public void SetController(AssistancePresenter presenter)
         {
-            this.controller = c;
+            this.controller = presenter;
         }
 
         /// <summary>

@@ -77,9 +77,9 @@ namespace JALVIVIK.Presentation.Views
         }
 
         public IMessageService MessageService { get; set; }
-        public void SetController(CentralizerInicialAnualPresenter c)
+        public void SetController(CentralizerInicialAnualPresenter presenter)
         {
-            presenter = c;
+            this.presenter = presenter;
         }
 
         /// <summary>

@@ -76,9 +76,9 @@ namespace JALVIVIK.Presentation.Views
             get { return eventAggregator; }
             set { eventAggregator = value; }
         }
-        public void SetController(CentralizerInicialPresenter c)
+        public void SetController(CentralizerInicialPresenter presenter)
         {
-            presenter = c;
+            this.presenter = presenter;
         }
         public DataTable Data
         {

@@ -135,9 +135,9 @@ namespace JALVIVIK.Presentation.Views
         /// <summary>
         /// Keeps the presenter reference for the view contract.
         /// </summary>
-        public void SetController(CuadroHonorPresenter c)
+        public void SetController(CuadroHonorPresenter presenter)
         {
-            _controller = c;
+            _controller = presenter;
         }
         #endregion
 

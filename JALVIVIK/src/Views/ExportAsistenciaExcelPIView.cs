@@ -105,9 +105,9 @@ namespace JALVIVIK.Presentation.Views
             }
         }
 
-        public void SetController(ExportAsistenciaExcelPIPresenter c)
+        public void SetController(ExportAsistenciaExcelPIPresenter presenter)
         {
-            _presenter = c;
+            _presenter = presenter;
         }
 
         public void CloseView()

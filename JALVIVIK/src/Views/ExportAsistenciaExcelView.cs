@@ -125,9 +125,9 @@ internal class ExportAsistenciaExcelView : PowersoftForm, IExportAsistenciaExcel
         cbbPeriodo1.DisplayMember = "descripcion";
     }
 
-    public void SetController(ExportAsistenciaExcelPresenter c)
+    public void SetController(ExportAsistenciaExcelPresenter presenter)
     {
-        _presenter = c;
+        _presenter = presenter;
     }
 
     public void CloseView()

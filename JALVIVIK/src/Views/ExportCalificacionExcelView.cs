@@ -68,9 +68,9 @@ namespace JALVIVIK.Presentation.Views
             get { return cbo_Periodo.SelectedItem as Periodo; }
         }
 
-        public void SetController(ExportCalificacionExcelPresenter c)
+        public void SetController(ExportCalificacionExcelPresenter presenter)
         {
-            controller = c;
+            controller = presenter;
         }
 
         public IList<CursoMateria> CursoMaterias

@@ -21,9 +21,9 @@ namespace JALVIVIK.Presentation.Views
             cmbPeriodo.DisplayMember = "descripcion";
         }
 
-        public void SetController(ExportCentralizadorExcelPresenter c)
+        public void SetController(ExportCentralizadorExcelPresenter presenter)
         {
-            this.presenter = c;
+            this.presenter = presenter;
         }
 
         public bool SingleFile

@@ -196,8 +196,8 @@ namespace JALVIVIK.Presentation.Views
 
         #endregion
           
-        public void SetController(ListaUtilesPresenter c){
-            _Controller = c;
+        public void SetController(ListaUtilesPresenter presenter){
+            _Controller = presenter;
         }
 
         /// <summary>

@@ -135,9 +135,9 @@ namespace JALVIVIK.Presentation.Views
         }
         #endregion
         #region Method1
-        public void SetController(NotesInicialPresenter c)
+        public void SetController(NotesInicialPresenter presenter)
         {
-            presenter = c;
+            this.presenter = presenter;
         }
         public void DataUpdate()
         {

@@ -131,9 +131,9 @@ namespace JALVIVIK.Presentation.Views
             }
         }
 
-        public void SetController(RangoPresenter c)
+        public void SetController(RangoPresenter presenter)
         {
-            _controller = c;
+            _controller = presenter;
         }
         private void buttonCancel_Click(object sender, EventArgs e)
         {

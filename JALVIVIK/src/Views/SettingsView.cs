@@ -317,9 +317,9 @@ namespace JALVIVIK.Presentation.Views
         /// Asigna el controlador correspondiente a la vista
         /// </summary>
         /// <param name="c">Controlador que se asigna el la vista</param>
-        public void SetController(SettingsPresenter c)
+        public void SetController(SettingsPresenter presenter)
         {
-            _presenter = c;
+            _presenter = presenter;
         }
 
         /// <summary>

@@ -98,8 +98,8 @@ namespace JALVIVIK.Presentation.Views {
         DataTable students;
         object cellValue = null;
         ActionManager _actionManager = new ActionManager();
-        public void SetController(StudentPresenter c) {
-            _presenter = c;
+        public void SetController(StudentPresenter presenter) {
+            _presenter = presenter;
         }
         void GridPrimaryDataSource_AddingNew(object sender, AddingNewEventArgs e) {
             this.CellChangeValue();

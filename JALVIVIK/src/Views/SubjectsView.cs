@@ -98,7 +98,7 @@ namespace JALVIVIK.Presentation.Views
     	/// The technical-area checkbox starts hidden and appears only when a qualifying subject is
     	/// selected.
     	/// </summary>
-    	public void SetController(SubjectsPresenter c){ presenter = c; checkBoxTecnica.Visible = false; }
+    	public void SetController(SubjectsPresenter presenter){ this.presenter = presenter; checkBoxTecnica.Visible = false; }
     	
     	void ButtonCancelClick(object sender, EventArgs e)
     	{
