@@ -147,9 +147,9 @@ namespace JALVIVIK.Presentation.Views
             _controller.SaveData();
         }
         
-        public void MessageError(string mes, string title)
+        public void MessageError(string message, string title)
         {
-            PowersoftMessageBox.Show(this, mes, title,
+            PowersoftMessageBox.Show(this, message, title,
                      MessageBoxButtons.OK, MessageBoxIcon.Error,
                      MessageBoxDefaultButton.Button1);
         }

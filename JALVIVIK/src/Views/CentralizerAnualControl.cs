@@ -96,11 +96,11 @@ namespace JALVIVIK.Presentation.Views
 
         }
 
-        public void MessageError(string title, string msg)
+        public void MessageError(string message, string title)
         {
         }
 
-        public void MessageOk(string title, string msg)
+        public void MessageOk(string message, string title)
         {
         }
 

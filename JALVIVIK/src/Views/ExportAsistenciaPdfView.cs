@@ -107,10 +107,10 @@ namespace JALVIVIK.Presentation.Views
 
         public void OpenView() { this.ShowDialog(); }
 
-        public void MessageError(string msssage)
+        public void MessageError(string message)
         {
             PowersoftMessageBox.Show(this,
-                                     msssage,
+                                     message,
                                      "CP",
                                      MessageBoxButtons.OK,
                                      MessageBoxIcon.Error,

@@ -16,6 +16,6 @@ namespace JALVIVIK.Presentation.Views.ViewContracts
         IList<CuadroHonor2> Grados { set; }
         IList<CentralizadorHonor> General { set; }
 
-        void SetController(CuadroHonorPresenter presnter);
+        void SetController(CuadroHonorPresenter presenter);
     }
 }

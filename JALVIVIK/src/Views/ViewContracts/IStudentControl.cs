@@ -27,8 +27,8 @@ namespace JALVIVIK.Presentation.Views.ViewContracts
         IMessageService MessageService { get; set; }
         IEventAggregator Aggregator { get; set; }
 
-        void MessageError(string p0);
-        void MessageOk(string p0);
+        void MessageError(string message);
+        void MessageOk(string message);
         void DataUpdate();
         void RemoveSort();
         void AddSort();
@@ -36,7 +36,7 @@ namespace JALVIVIK.Presentation.Views.ViewContracts
         void Redo();
         void UpdateButtons();
         void CellChangeValue();
-        void SetController(StudentPresenter p0);
+        void SetController(StudentPresenter presenter);
         void EndEdit();
         void DeleteStudentTransfer();
     }

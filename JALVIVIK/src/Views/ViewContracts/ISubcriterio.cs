@@ -31,13 +31,13 @@ namespace JALVIVIK.Presentation.Views.ViewContracts
         IMessageService MessageService { get; set; }
         IEventAggregator EventAggregator { get; set; }
 
-        void MessageError(string p0, string p1);
-        DialogResult MessageQuestion(string p0, string p1);
+        void MessageError(string message, string title);
+        DialogResult MessageQuestion(string message, string title);
         void DataUpdate();
         void AddSort();
         void Undo();
         void Redo();
         void UpdateButtons();
-        void SetController(SubcriterioPresenter p0);
+        void SetController(SubcriterioPresenter presenter);
     }
 }
