@@ -214,12 +214,12 @@ namespace JALVIVIK.Presentation.Views
 			// An empty or null path from GeneratePdf means no preview is opened.
 			if ( e.Control && e.KeyCode == Keys.P )
 			{
-				var f = controller.GeneratePdf();
+				var path = controller.GeneratePdf();
 				
-				if ( !string.IsNullOrEmpty( f ) )
+				if ( !string.IsNullOrEmpty( path ) )
 				{
 					var p = new PreviewPresenter( new PreviewView() );
-					p.OpenPdf( f );
+					p.OpenPdf( path );
 				}
 			}
 			
@@ -232,9 +232,9 @@ namespace JALVIVIK.Presentation.Views
 		/// Only refreshes when the event is for this control's subject; CursoMateria must be set
 		/// before events arrive or Equals throws.
 		/// </summary>
-		public void OnEventHandler( RefreshMateria c )
+		public void OnEventHandler( RefreshMateria e )
 		{
-			if ( CursoMateria.Equals( c.CursoMateria ) )
+			if ( CursoMateria.Equals( e.CursoMateria ) )
 			{
 				// The empty Begin/End pair makes the grid re-read its data source without
 				// replacing it.

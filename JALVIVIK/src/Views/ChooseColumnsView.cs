@@ -16,7 +16,7 @@ namespace JALVIVIK.Presentation.Views
     {
         private ChooseColumnsPresenter _presenter;
         private BindingList<Column> _columns;
-        private IList<Column> _cLs;
+        private IList<Column> _columnList;
         private bool[] _originalVisible;
 
         /// <summary>
@@ -32,12 +32,12 @@ namespace JALVIVIK.Presentation.Views
         /// </summary>
         public IList<Column> Columns
         {
-            get { return _cLs; }
+            get { return _columnList; }
             set
             {
-                _cLs = value;
-                _originalVisible = new bool[_cLs.Count];
-                _columns = new BindingList<Column>(_cLs);
+                _columnList = value;
+                _originalVisible = new bool[_columnList.Count];
+                _columns = new BindingList<Column>(_columnList);
                 // Binding to _columns (which wraps the list passed in) means edits made through
                 // the list box reach the caller's Column objects, so the presenter sees the new
                 // Visible flags.
@@ -45,12 +45,12 @@ namespace JALVIVIK.Presentation.Views
                 ChkListCols.ListBox.DisplayMember = "Name";
                 ChkListCols.ListBox.ValueMember = "Name";
                 // The check state has to be set after DataSource, because the items only exist
-                // once binding is done; item i lines up with _cLs[i] since both come from the same
+                // once binding is done; item i lines up with _columnList[i] since both come from the same
                 // list.
-                for (var i = 0; i < _cLs.Count; i++)
+                for (var i = 0; i < _columnList.Count; i++)
                 {
-                    _originalVisible[i] = _cLs[i].Visible;
-                    ChkListCols.SetItemChecked(i, _cLs[i].Visible);
+                    _originalVisible[i] = _columnList[i].Visible;
+                    ChkListCols.SetItemChecked(i, _columnList[i].Visible);
                 }
             }
         }
@@ -89,7 +89,7 @@ namespace JALVIVIK.Presentation.Views
             {
                 for (var i = 0; i < _originalVisible.Length; i++)
                 {
-                    _cLs[i].Visible = _originalVisible[i];
+                    _columnList[i].Visible = _originalVisible[i];
                 }
             }
             Close();

@@ -65,8 +65,8 @@ namespace JALVIVIK.Presentation.Views
                 // Every page in the attendance workspace is expected to carry an
                 // AssistanceBookPresenter in Tag; with any other Tag the as-cast gives null
                 // and the call throws.
-                var a = ActivePageAsistencia.Tag as AssistanceBookPresenter;
-                a.UpdateButtons();
+                var presenter = ActivePageAsistencia.Tag as AssistanceBookPresenter;
+                presenter.UpdateButtons();
                 // The five flags here and in the empty-workspace branch differ only in the first
                 // three, which are on while an attendance page is open and off when none is.
                 ButtonsTabTools(true, true, true, true, true);
@@ -94,8 +94,8 @@ namespace JALVIVIK.Presentation.Views
                 var nodes = powersoftTreeView1.Nodes.Find(e.NewPage.TextDescription, true);
                 powersoftTreeView1.SelectedNode = nodes.First();
 
-                var a = ActivePageEstudiante.Tag as StudentPresenter;
-                a.UpdateButtons();
+                var presenter = ActivePageEstudiante.Tag as StudentPresenter;
+                presenter.UpdateButtons();
                 // With a student page open all eleven flags are on; with none open, only the
                 // eighth stays on.
                 ButtonsPage(true, true, true, true, true, true, true, true, true, true, true);

@@ -68,13 +68,13 @@ namespace JALVIVIK.Presentation.Views
 			currentFrame++;
 		}
 
-		private static Bitmap AdjustImageAlpha(Image image, float doubleValue) {
+		private static Bitmap AdjustImageAlpha(Image image, float alpha) {
 			var result = new Bitmap(image.Width, image.Height);
 			var resultGraphics = Graphics.FromImage(result);
 			var colorMatrix = new ColorMatrix();
 			// Matrix33 scales the alpha channel only; 0 is fully transparent, 1 keeps the original
 			// opacity.
-			colorMatrix.Matrix33 = doubleValue;
+			colorMatrix.Matrix33 = alpha;
 			var attributes = new ImageAttributes();
 			attributes.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
 			resultGraphics.DrawImage(image, new System.Drawing.Rectangle(0, 0, result.Width, result.Height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, attributes);
