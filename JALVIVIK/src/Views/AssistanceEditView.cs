@@ -135,7 +135,7 @@ namespace JALVIVIK.Presentation.Views
             this.Close();
         }
 
-        private void GuardarAssitenceShedulu(object sender, EventArgs e)
+        private void GuardarAssistanceSchedule(object sender, EventArgs e)
         {
             // Ticked weekdays mean a selection not yet turned into dates, so saving is refused
             // until the user adds them or clears the ticks.
@@ -210,7 +210,7 @@ namespace JALVIVIK.Presentation.Views
             this.btnGuardar.Size = new Size(90, 25);
             this.btnGuardar.TabIndex = 6;
             this.btnGuardar.Values.Text = "Guardar";
-            this.btnGuardar.Click += new EventHandler(this.GuardarAssitenceShedulu);
+            this.btnGuardar.Click += new EventHandler(this.GuardarAssistanceSchedule);
             // 
             // dgvFechas
             // 

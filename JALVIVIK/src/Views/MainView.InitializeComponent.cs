@@ -1150,8 +1150,8 @@ namespace JALVIVIK.Presentation.Views {
             powersoftRibbonGroupButton32.ImageLarge = Properties.Resources.table_field;
             powersoftRibbonGroupButton32.TextLine1 = ad.he(-952822896);
             powersoftRibbonGroupButton32.TextLine2 = ad.he(-952822899);
-            // powersoftRibbonGroupButton32 is the only button in group powersoftRibbonGroup19 and calls PowersoftContextChooseMenuColums.
-            powersoftRibbonGroupButton32.Click += new EventHandler(PowersoftContextChooseMenuColums);
+            // powersoftRibbonGroupButton32 is the only button in group powersoftRibbonGroup19 and calls PowersoftContextChooseMenuColumns.
+            powersoftRibbonGroupButton32.Click += new EventHandler(PowersoftContextChooseMenuColumns);
             // 
             // powersoftRibbonTab3
             // 

@@ -85,7 +85,7 @@ namespace JALVIVIK.Presentation.Views
         /// A new ChooseColumnsView is built on each call and handed to the student presenter.
         /// Nothing happens while no student page is open.
         /// </summary>
-        void PowersoftContextChooseMenuColums(object sender, EventArgs e)
+        void PowersoftContextChooseMenuColumns(object sender, EventArgs e)
         {
             if (ActivePageEstudiante != null)
             {

@@ -616,11 +616,11 @@ namespace JALVIVIK.Presentation.Views
         {
             presenter.DataComplete();
             
-            OrderGridccolumns();
+            OrderGridColumns();
             
             CalculateRows2();
         }
-        private void OrderGridccolumns()
+        private void OrderGridColumns()
         {
             // The default sort by the students' order in the course is applied only when no sort
             // is already set, so a sort the user chose is kept.
