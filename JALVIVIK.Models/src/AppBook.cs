@@ -97,7 +97,7 @@ namespace JALVIVIK.Models
             var col2 = _masterBook.Tables[table2]?.Columns[column2] ??
                        throw new NullReferenceException($"Columna {table2}.{column2} no existe.");
 
-            var foreingConstraint = new ForeignKeyConstraint(constraintName, col1, col2)
+            var foreignConstraint = new ForeignKeyConstraint(constraintName, col1, col2)
             {
                 DeleteRule = Rule.Cascade,
                 UpdateRule = Rule.Cascade,
@@ -107,7 +107,7 @@ namespace JALVIVIK.Models
             // The constraint belongs to the child table. Its cascade rules mean that deleting or
             // changing a parent key, or accepting or rejecting that change, carries over to the
             // matching child rows.
-            _masterBook.Tables[table2]?.Constraints.Add(foreingConstraint);
+            _masterBook.Tables[table2]?.Constraints.Add(foreignConstraint);
             // Turning enforcement on checks every constraint in the whole book, not only this one.
             // Any rows that already break one throw a ConstraintException here.
             _masterBook.EnforceConstraints = true;

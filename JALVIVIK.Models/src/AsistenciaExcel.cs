@@ -117,7 +117,7 @@ namespace JALVIVIK.Models
         /// Writes totals, averages and percentages in three rows under the "AS" cell. Each row has
         /// five values in the order attendance, absence, leave, lateness and days worked.
         /// </summary>
-        public void FillCuadroAtendance(CuadroAsistencia cuadroAsistencia)
+        public void FillCuadroAttendance(CuadroAsistencia cuadroAsistencia)
         {
             ExcelNamedRange excelBaseAddress = worksheetDestino.Names["AS"];
             int columnInitial = excelBaseAddress.Start.Column;//Asignar la Columna Excel

@@ -91,9 +91,9 @@ namespace JALVIVIK.Models
 
         public static void Logo1(MemoryStream ms)
         {
-            System.Drawing.Image Immg = System.Drawing.Image.FromStream(ms);
-            var logo = worksheet1.Drawings.AddPicture("logo", Immg);
-            Immg.Dispose();
+            System.Drawing.Image image = System.Drawing.Image.FromStream(ms);
+            var logo = worksheet1.Drawings.AddPicture("logo", image);
+            image.Dispose();
             // Size is in pixels; position is row 0, column 17 with a 130-pixel offset from that
             // column's left edge.
             logo.SetSize(70, 70);

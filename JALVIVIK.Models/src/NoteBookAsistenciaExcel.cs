@@ -117,7 +117,7 @@ namespace JALVIVIK.Models{
         /// En base al objeto cuadroAsistencia se crea el cuadro de asistencia.
         /// </summary>
         /// <param name="cuadroAsistencia">Contiene la información de las asostencias del curso/materia.</param>
-        public void AddTableAtendance(CuadroAsistencia cuadroAsistencia){
+        public void AddTableAttendance(CuadroAsistencia cuadroAsistencia){
             // The summary block starts at this named cell and has three rows: sums, averages, then
             // percentages. Each row has five columns in the fixed order asistencia, falta,
             // licencia, atraso, días trabajados.

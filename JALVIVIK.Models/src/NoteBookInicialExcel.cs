@@ -223,7 +223,7 @@ namespace JALVIVIK.Models
 		/// Writes rows of totals, averages and percentages under the named cell. The column order
 		/// (attendance, absence, leave, lateness, days worked) must match the template headers.
 		/// </summary>
-		public void AddTableAtendance(CuadroAsistencia cuadroAsistencia)
+		public void AddTableAttendance(CuadroAsistencia cuadroAsistencia)
 		{
 			var attendancesTable = _wsCourseAsistencia.Names["AttendancesTable"];
 			int col = attendancesTable.Start.Column;

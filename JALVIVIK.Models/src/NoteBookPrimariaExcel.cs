@@ -275,7 +275,7 @@ namespace JALVIVIK.Models
             }
         }
 
-        public void AddTableAtendance(CuadroAsistencia cuadroAsistencia)
+        public void AddTableAttendance(CuadroAsistencia cuadroAsistencia)
         {
             // Fills three rows under _asistencia: sums, then averages, then percentages. Each row
             // has five columns in the fixed order attendance, absence, leave, lateness, days

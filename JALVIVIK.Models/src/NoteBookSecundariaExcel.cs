@@ -263,7 +263,7 @@ namespace JALVIVIK.Models
         /**
          * Agrega la tabla de resumen de asistencia. 
          */
-        public void AddTableAtendance(CuadroAsistencia cuadroAsistencia)
+        public void AddTableAttendance(CuadroAsistencia cuadroAsistencia)
         {
             // The summary has three rows: totals, averages and percentages. Each row has five
             // cells, and the order of fields must match the template's columns.

@@ -15,7 +15,7 @@ namespace JALVIVIK.Models.PivotTable2
            this IEnumerable<TItem> source,
             Func<TItem, TRow> rowSelector,
             Func<TItem, TColumn> colSelector,
-            Func<IEnumerable<TItem>, TValue> aggregatFunc
+            Func<IEnumerable<TItem>, TValue> aggregateFunc
            )
            where TRow : IComparable, IEquatable<TRow>
            where TColumn : IComparable, IEquatable<TColumn>
@@ -23,7 +23,7 @@ namespace JALVIVIK.Models.PivotTable2
             // Duplicate row or column keys merge into one group; a null key from either selector
             // makes ToDictionary throw.
             var dic = source.GroupBy(rowSelector)
-               .ToDictionary(row => row.Key, row => row.GroupBy(colSelector).ToDictionary(col => col.Key, col => aggregatFunc(col)));
+               .ToDictionary(row => row.Key, row => row.GroupBy(colSelector).ToDictionary(col => col.Key, col => aggregateFunc(col)));
             return Models.PivotTable2.PivotTable.Create(dic);
         }
     }

@@ -63,11 +63,11 @@ namespace JALVIVIK.Models.PivotTable2
             foreach (var rowHeader in sortedRows)
             {
                 sb.Append(rowHeader.ToString().PadRight(maxIndent)).Append(' ');
-                foreach (var columHeader in sortedCols)
+                foreach (var columnHeader in sortedCols)
                 {
                     // Missing cells print default(TValue); for a reference type that default is
                     // null and prints as empty.
-                    string value = HasValue(rowHeader, columHeader) ? GetValue(rowHeader, columHeader).ToString() : Convert.ToString((object)default(TValue));
+                    string value = HasValue(rowHeader, columnHeader) ? GetValue(rowHeader, columnHeader).ToString() : Convert.ToString((object)default(TValue));
                     sb.Append(value.PadRight(maxIndent)).Append(' ');
                 }
                 sb.AppendLine();
@@ -102,13 +102,13 @@ namespace JALVIVIK.Models.PivotTable2
                 notaEstudiante.Curso = curso.grado + " | " + curso.paralelo;
                 notaEstudiante.Grado = curso.grado;
                 notaEstudiante.Paralelo = curso.paralelo;
-                foreach (var columHeader in sortedCols)
+                foreach (var columnHeader in sortedCols)
                 {
                     // Missing cells and null values both count as "0" before conversion.
-                    string value = HasValue(rowHeader, columHeader) ? (GetValue(rowHeader, columHeader) != null ? GetValue(rowHeader, columHeader).ToString() : "0") : "0";
+                    string value = HasValue(rowHeader, columnHeader) ? (GetValue(rowHeader, columnHeader) != null ? GetValue(rowHeader, columnHeader).ToString() : "0") : "0";
                     // IndexOf returns -1 for a column not in materias, which throws on the store
                     // below.
-                    int index = Array.IndexOf(materias, columHeader);
+                    int index = Array.IndexOf(materias, columnHeader);
                     notaEstudiante.Notas[index] = Convert.ToDouble(value);                    
                 }
                 data.Add(notaEstudiante);
@@ -138,11 +138,11 @@ namespace JALVIVIK.Models.PivotTable2
                 notaEstudiante.Curso = curso.grado + " | " + curso.paralelo;
                 notaEstudiante.Grado = curso.grado;
                 notaEstudiante.Paralelo = curso.paralelo;
-                foreach (var columHeader in sortedCols)
+                foreach (var columnHeader in sortedCols)
                 {
                     // A present but null value throws on ToString here.
-                    string value = HasValue(rowHeader, columHeader) ? GetValue(rowHeader, columHeader).ToString() : default(TValue).ToString();
-                    int index = Array.IndexOf(materias, columHeader);
+                    string value = HasValue(rowHeader, columnHeader) ? GetValue(rowHeader, columnHeader).ToString() : default(TValue).ToString();
+                    int index = Array.IndexOf(materias, columnHeader);
                     notaEstudiante.Notas[index] = Convert.ToDouble(value);
                 }
                 data.Add(notaEstudiante);

@@ -30,7 +30,7 @@ namespace JALVIVIK.Presentation.Automation
             Reporter.ProgressChanged += OnLabelProgress;
             Reporter.ProgressPercentageChanged += OnProgressValue;
             Reporter.LogMessage += OnLogMessage;
-            Reporter.ErrorOcurred += OnError;
+            Reporter.ErrorOccurred += OnError;
 
             CancellationTokenSource = new CancellationTokenSource();
             DownloadFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), CPResources.AutomationFolderName);

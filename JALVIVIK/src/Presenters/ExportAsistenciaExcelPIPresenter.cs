@@ -109,7 +109,7 @@ namespace JALVIVIK.Presentation.Presenters
                         // Passed by ref and filled here; the totals table written next depends on
                         // this call having run first.
                         excelBook.AddDataAttendance(GetDatactendance(path, ref totales));
-                        excelBook.AddTableAtendance(totales);
+                        excelBook.AddTableAttendance(totales);
 
                         excelBook.AddDataSchoolAttendance(AppData.Parametros.profesor, AppData.Parametros.unidad, _view.SelectMes.Id, cursoMatriculas);
 
@@ -137,7 +137,7 @@ namespace JALVIVIK.Presentation.Presenters
                             excel.FillAttendance(GetAttendanceFecha(path));
                             excel.FillData(GetDatactendance(path, ref totales));
 
-                            excel.FillCuadroAtendance(totales);
+                            excel.FillCuadroAttendance(totales);
                             excel.FillDataSchool(AppData.Parametros.profesor, AppData.Parametros.unidad,
                                 _view.SelectMes, curso);
                             excel.Logo2(_repoSt.DownloadImage("idLogoMinisterio"));

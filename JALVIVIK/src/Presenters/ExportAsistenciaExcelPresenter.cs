@@ -86,7 +86,7 @@ namespace JALVIVIK.Presentation.Presenters
                         excelBook.AddAttendance(GetAttendanceFecha(path));
 
                         excelBook.AddDataAttendance(GetDatactendance(path, ref totales));
-                        excelBook.AddTableAtendance(totales);
+                        excelBook.AddTableAttendance(totales);
 
                         excelBook.AddDataSchoolAttendance(AppData.Parametros.profesor, AppData.Parametros.unidad, _view.SelectPeriodo.id, cursoMateria);
 
@@ -114,7 +114,7 @@ namespace JALVIVIK.Presentation.Presenters
                             excel.FillAttendance(GetAttendanceFecha(path));
                             excel.FillData(GetDatactendance(path, ref totales));
 
-                            excel.FillCuadroAtendance(totales);
+                            excel.FillCuadroAttendance(totales);
                             excel.FillDataSchool(AppData.Parametros.profesor, AppData.Parametros.unidad,
                                 _view.SelectPeriodo, cursoMateria);
                             excel.Logo2(_repoSt.DownloadImage("idLogoMinisterio"));

@@ -12,7 +12,7 @@ namespace JALVIVIK.Models.RPAFramework.Workflow
         public event Action<int> ProgressPercentageChanged;
 
         public event Action<string> LogMessage;
-        public event Action<string> ErrorOcurred;
+        public event Action<string> ErrorOccurred;
         public void ReportProgress(string message, int percentage)
         {
             ProgressChanged?.Invoke(message);
@@ -23,7 +23,7 @@ namespace JALVIVIK.Models.RPAFramework.Workflow
 
         public void ReportError(string errorMessage)
         {
-            ErrorOcurred?.Invoke(errorMessage);
+            ErrorOccurred?.Invoke(errorMessage);
         }
     }
 }
