@@ -18,8 +18,8 @@ namespace JALVIVIK.Models
         static FileInfo existingFile;
         public static FileInfo newFile;
         public static ExcelPackage package;
-        public static ExcelWorksheet worksheet2;
-        public static ExcelWorksheet worksheet3;
+        public static ExcelWorksheet worksheetAsistencia;
+        public static ExcelWorksheet worksheetCalificacion;
 
 
         /// <summary>
@@ -35,38 +35,38 @@ namespace JALVIVIK.Models
             newFile = new FileInfo(Path.Combine(dirPath, String.Format(("BorradorSecundaria_{0}.xlsx"), date.ToString("yyyyMMddHHmmss"))));
             if (package != null) package.Dispose();
             package = new ExcelPackage(newFile, existingFile);
-            worksheet2 = package.Workbook.Worksheets["LISTA"];
-            worksheet3 = package.Workbook.Worksheets["EVALUACIONES"];
+            worksheetAsistencia = package.Workbook.Worksheets["LISTA"];
+            worksheetCalificacion = package.Workbook.Worksheets["EVALUACIONES"];
         }
 
 
         public static void LlenarDatos(Profesor profesor, UnidadEducativa unidad, CursoMateria cm, int periodo)
         {
             //LLENAMOS LA INFORMACION DEL COLEGIO
-            worksheet2.Cells[2, 1].Value = "\"" + unidad.nombre + "\"";
-            worksheet2.Cells[3, 1].Value = "SIE:" + unidad.sie;
-            worksheet2.Cells[4, 1].Value = "DISTRITO:" + unidad.distrito;
-            worksheet2.Cells[5, 1].Value = "GESTIÓN:" + DateTime.Now.Year;
+            worksheetAsistencia.Cells[2, 1].Value = "\"" + unidad.nombre + "\"";
+            worksheetAsistencia.Cells[3, 1].Value = "SIE:" + unidad.sie;
+            worksheetAsistencia.Cells[4, 1].Value = "DISTRITO:" + unidad.distrito;
+            worksheetAsistencia.Cells[5, 1].Value = "GESTIÓN:" + DateTime.Now.Year;
 
             ////Llenamos algunas celdas con los datos necesarios
-            worksheet2.Cells[7, 1].Value = "REGISTRO DE EVALUACIONES DE " + GetPeriodo(periodo) + ":";
+            worksheetAsistencia.Cells[7, 1].Value = "REGISTRO DE EVALUACIONES DE " + GetPeriodo(periodo) + ":";
             
-            worksheet2.Cells[8, 3].Value = cm.curso.nivel.descripcion;
-            worksheet2.Cells[9, 3].Value = cm.curso.grado + ". de " + cm.curso.paralelo;
-            worksheet2.Cells[8, 37].Value = cm.materia.area;
-            worksheet2.Cells[9, 37].Value = profesor.nombre;
+            worksheetAsistencia.Cells[8, 3].Value = cm.curso.nivel.descripcion;
+            worksheetAsistencia.Cells[9, 3].Value = cm.curso.grado + ". de " + cm.curso.paralelo;
+            worksheetAsistencia.Cells[8, 37].Value = cm.materia.area;
+            worksheetAsistencia.Cells[9, 37].Value = profesor.nombre;
 
             
-            worksheet3.Cells[2, 1].Value = "\"" + unidad.nombre + "\"";
-            worksheet3.Cells[3, 1].Value = "SIE:" + unidad.sie;
-            worksheet3.Cells[4, 1].Value = "DISTRITO:" + unidad.distrito;
-            worksheet3.Cells[5, 1].Value = "GESTIÓN:" + DateTime.Now.Year;
+            worksheetCalificacion.Cells[2, 1].Value = "\"" + unidad.nombre + "\"";
+            worksheetCalificacion.Cells[3, 1].Value = "SIE:" + unidad.sie;
+            worksheetCalificacion.Cells[4, 1].Value = "DISTRITO:" + unidad.distrito;
+            worksheetCalificacion.Cells[5, 1].Value = "GESTIÓN:" + DateTime.Now.Year;
 
-            worksheet3.Cells[7, 1].Value = "EVALUACIONES DE " + GetPeriodo(periodo) + ":";
-            worksheet3.Cells[8, 3].Value = cm.curso.nivel.descripcion;
-            worksheet3.Cells[9, 3].Value = cm.curso.grado + ". de " + cm.curso.paralelo;
-            worksheet3.Cells[8, 15].Value = cm.materia.area;
-            worksheet3.Cells[9, 15].Value = profesor.nombre;
+            worksheetCalificacion.Cells[7, 1].Value = "EVALUACIONES DE " + GetPeriodo(periodo) + ":";
+            worksheetCalificacion.Cells[8, 3].Value = cm.curso.nivel.descripcion;
+            worksheetCalificacion.Cells[9, 3].Value = cm.curso.grado + ". de " + cm.curso.paralelo;
+            worksheetCalificacion.Cells[8, 15].Value = cm.materia.area;
+            worksheetCalificacion.Cells[9, 15].Value = profesor.nombre;
         }
 
         /// <summary>
@@ -97,19 +97,19 @@ namespace JALVIVIK.Models
                 // rows, so Count - 2 are added.
                 if (estudiantes.Count > 2)
                 {
-                    worksheet2.InsertRow(15, estudiantes.Count - 2, 14);
-                    worksheet3.InsertRow(14, estudiantes.Count - 2, 13);
+                    worksheetAsistencia.InsertRow(15, estudiantes.Count - 2, 14);
+                    worksheetCalificacion.InsertRow(14, estudiantes.Count - 2, 13);
                 }
 
                 for (int i = 0; i < estudiantes.Count; i++)
                 {
-                    worksheet2.Cells[i + 14, 1].Value = i + 1;
-                    worksheet2.Cells[i + 14, 2].Value = estudiantes[i].ToString();
-                    worksheet2.Row(i + 14).Height = 14;
+                    worksheetAsistencia.Cells[i + 14, 1].Value = i + 1;
+                    worksheetAsistencia.Cells[i + 14, 2].Value = estudiantes[i].ToString();
+                    worksheetAsistencia.Row(i + 14).Height = 14;
 
-                    worksheet3.Cells[i + 13, 1].Value = i + 1;
-                    worksheet3.Cells[i + 13, 2].Value = estudiantes[i].ToString();
-                    worksheet3.Row(i + 13).Height = 14;
+                    worksheetCalificacion.Cells[i + 13, 1].Value = i + 1;
+                    worksheetCalificacion.Cells[i + 13, 2].Value = estudiantes[i].ToString();
+                    worksheetCalificacion.Row(i + 13).Height = 14;
                 }
             }
 
@@ -121,7 +121,7 @@ namespace JALVIVIK.Models
         {
 
             System.Drawing.Image image = System.Drawing.Image.FromStream(ms);
-            var picture = worksheet2.Drawings.AddPicture("logo_alvalin", image);
+            var picture = worksheetAsistencia.Drawings.AddPicture("logo_alvalin", image);
             image.Dispose();
             picture.SetSize(80, 80);
             picture.SetPosition(0, 0, 49, 0);
@@ -136,7 +136,7 @@ namespace JALVIVIK.Models
         {
 
             System.Drawing.Image image = System.Drawing.Image.FromStream(ms);
-            var picture = worksheet3.Drawings.AddPicture("logo_alvalin", image);
+            var picture = worksheetCalificacion.Drawings.AddPicture("logo_alvalin", image);
             image.Dispose();
             picture.SetSize(70, 70);
             picture.SetPosition(0, 0, 18, 0);
