@@ -58,9 +58,9 @@ namespace JALVIVIK.Models
             // Counts the dates in each month in order of first appearance. Dates must be grouped
             // by month, because a month that reappears later would be merged as if its dates were
             // together.
-            var rc = dates.GroupBy(cell => cell.Mes).Select(group => group.Count()).ToArray();
+            var diasPorMes = dates.GroupBy(cell => cell.Mes).Select(group => group.Count()).ToArray();
             columna = 2;
-            foreach (var item in rc)
+            foreach (var item in diasPorMes)
             {
                 // Merges the month header over that month's date columns. For counts {12, 8} it
                 // merges columns 3-14, then 15-22.

@@ -57,14 +57,14 @@ namespace JALVIVIK.Models
 
 
                 // llenar celdas con criterios
-                var col1 = criterioRange.Start.Column - criterio.Value.Count + 1;
+                var column = criterioRange.Start.Column - criterio.Value.Count + 1;
 
                 foreach (var c in criterio.Value)
                 {
-                    worksheet.Column(col1).Width = Util.GetTrueColumnWidth(2.71);
+                    worksheet.Column(column).Width = Util.GetTrueColumnWidth(2.71);
                     // Row 12 holds the criterion headers.
-                    worksheet.Cells[12, col1].Value = c.Descripcion;
-                    col1++;
+                    worksheet.Cells[12, column].Value = c.Descripcion;
+                    column++;
                 }
             }
         }

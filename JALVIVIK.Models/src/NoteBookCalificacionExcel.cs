@@ -126,7 +126,7 @@ namespace JALVIVIK.Models
             // fill rows 12 to 41.
             if (data.Rows.Count > 3)
                 sheet.InsertRow(14, data.Rows.Count - 3, 13);
-            var num = 1;
+            var number = 1;
             for (var index = 0; index < data.Rows.Count; index++)
             {
                 // Even rows, counting from zero, get a light grey fill across the full width of
@@ -141,7 +141,7 @@ namespace JALVIVIK.Models
                 // by a running number that starts at 1.
                 for (var index2 = 0; index2 < data.Columns.Count - 3; index2++)
                     if (index2 == 0)
-                        sheet.Cells[index + 12, index2 + 1].Value = num++;
+                        sheet.Cells[index + 12, index2 + 1].Value = number++;
                     else
                         sheet.Cells[index + 12, index2 + 1].Value = data.Rows[index][index2];
                 sheet.Row(index + 12).Height = 14.0;
@@ -156,7 +156,7 @@ namespace JALVIVIK.Models
             var range = sheet.Names[string.Format("{0}", Encripter.DecryptString("9krpCSZbASBoeF4vmIOtqw=="))];
             // The label block is centred roughly on the range. For example, an end column of 20
             // gives 10, so the labels merge columns 10 to 13 and the values go in column 14.
-            var num = range.End.Column / 2;
+            var labelColumn = range.End.Column / 2;
             sheet.Cells[2, 1].Value = string.Format("{0}", Encripter.DecryptString("jWhF27XbNeZW3i6Ltw18RbJxl+byTWHqguO0/hLiC7Q=")) + unidad.nombre + string.Format("{0}", Encripter.DecryptString("jWhF27XbNeZW3i6Ltw18RbJxl+byTWHqguO0/hLiC7Q="));
             sheet.Cells[3, 1].Value = string.Format("{0}", Encripter.DecryptString("jWhF27XbNeZW3i6Ltw18RbKHlJweOWg8dFbPDVD9lDM=")) + unidad.sie;
             sheet.Cells[4, 1].Value = string.Format("{0}", Encripter.DecryptString("jWhF27XbNeZW3i6Ltw18RbIbhqJFtbQqHoSHGQu0+Gw=")) + unidad.distrito;
@@ -185,35 +185,35 @@ namespace JALVIVIK.Models
             //Add curso
             sheet.Cells[9, 3].Value = cm.curso.grado + string.Format("{0}", Encripter.DecryptString("oecNVRkig3ss8SEXgDdj3g==")) + cm.curso.paralelo;
 
-            // The labels are merged across num..num+3 and right-aligned, so they sit next to their
-            // values in num+4.
-            sheet.Cells[8, num].Value = string.Format("{0}", Encripter.DecryptString("eYk8COvNvn+3i4xifqVXSg=="));
-            sheet.Cells[9, num].Value = string.Format("{0}", Encripter.DecryptString("eYk8COvNvn+3i4xifqVpEQ=="));
+            // The labels are merged across labelColumn..labelColumn+3 and right-aligned, so they sit
+            // next to their values in labelColumn+4.
+            sheet.Cells[8, labelColumn].Value = string.Format("{0}", Encripter.DecryptString("eYk8COvNvn+3i4xifqVXSg=="));
+            sheet.Cells[9, labelColumn].Value = string.Format("{0}", Encripter.DecryptString("eYk8COvNvn+3i4xifqVpEQ=="));
 
             //Set Font
-            sheet.Cells[8, num].Style.Font.Bold = true;
-            sheet.Cells[9, num].Style.Font.Bold = true;
-            sheet.Cells[8, num].Style.Font.Color.SetColor(0, 68, 114, 196);
-            sheet.Cells[9, num].Style.Font.Color.SetColor(0, 68, 114, 196);
+            sheet.Cells[8, labelColumn].Style.Font.Bold = true;
+            sheet.Cells[9, labelColumn].Style.Font.Bold = true;
+            sheet.Cells[8, labelColumn].Style.Font.Color.SetColor(0, 68, 114, 196);
+            sheet.Cells[9, labelColumn].Style.Font.Color.SetColor(0, 68, 114, 196);
 
-            sheet.Cells[8, num, 8, num + 3].Merge = true;
-            sheet.Cells[9, num, 9, num + 3].Merge = true;
-            sheet.Cells[8, num, 8, num + 3].Style.HorizontalAlignment = ExcelHorizontalAlignment.Right;
-            sheet.Cells[9, num, 9, num + 3].Style.HorizontalAlignment = ExcelHorizontalAlignment.Right;
+            sheet.Cells[8, labelColumn, 8, labelColumn + 3].Merge = true;
+            sheet.Cells[9, labelColumn, 9, labelColumn + 3].Merge = true;
+            sheet.Cells[8, labelColumn, 8, labelColumn + 3].Style.HorizontalAlignment = ExcelHorizontalAlignment.Right;
+            sheet.Cells[9, labelColumn, 9, labelColumn + 3].Style.HorizontalAlignment = ExcelHorizontalAlignment.Right;
 
             //Add area
-            sheet.Cells[8, num + 4].Value = cm.materia.area;
-            sheet.Cells[9, num + 4].Value = profesor.nombre;
+            sheet.Cells[8, labelColumn + 4].Value = cm.materia.area;
+            sheet.Cells[9, labelColumn + 4].Value = profesor.nombre;
 
             //Add professor
-            var range2 = sheet.Names[string.Format("{0}", Encripter.DecryptString("tVsvb/j+3asnUkEJtb8i7w=="))];
-            sheet.Cells[range2.Start.Row, range2.Start.Column].Value = profesor.nombre;
+            var rangeProfesor = sheet.Names[string.Format("{0}", Encripter.DecryptString("tVsvb/j+3asnUkEJtb8i7w=="))];
+            sheet.Cells[rangeProfesor.Start.Row, rangeProfesor.Start.Column].Value = profesor.nombre;
 
             //Add date and place
-            var range3 = sheet.Names[string.Format("{0}", Encripter.DecryptString("5DaKFaMHLcvcCfWAAGGl+Q=="))];
+            var rangeLugarFecha = sheet.Names[string.Format("{0}", Encripter.DecryptString("5DaKFaMHLcvcCfWAAGGl+Q=="))];
             // This is set as a formula, not a value, so Excel builds the place and date text when
             // the sheet is calculated.
-            sheet.Cells[range3.Start.Row, range3.Start.Column].Formula = string.Format("{0}", Encripter.DecryptString("VA0+FYbJ57d/TMVsBq6EPg==")) + unidad.Lugar + string.Format("{0}", Encripter.DecryptString("lds9OqkjIJ/l6KaB71OtGA=="));
+            sheet.Cells[rangeLugarFecha.Start.Row, rangeLugarFecha.Start.Column].Formula = string.Format("{0}", Encripter.DecryptString("VA0+FYbJ57d/TMVsBq6EPg==")) + unidad.Lugar + string.Format("{0}", Encripter.DecryptString("lds9OqkjIJ/l6KaB71OtGA=="));
         }
 
         /// <summary>
@@ -265,7 +265,7 @@ namespace JALVIVIK.Models
             // and copies row 14's style.
             if (data.Rows.Count > 3)
                 sheet.InsertRow(15, data.Rows.Count - 3, 14);
-            var num = 1;
+            var number = 1;
             for (var index = 0; index < data.Rows.Count; index++)
             {
                 if (index % 2 == 0)
@@ -277,7 +277,7 @@ namespace JALVIVIK.Models
                 // Four trailing DataTable columns are skipped here, not three.
                 for (var index2 = 0; index2 < data.Columns.Count - 4; index2++)
                     if (index2 == 0)
-                        sheet.Cells[index + 13, index2 + 1].Value = num++;
+                        sheet.Cells[index + 13, index2 + 1].Value = number++;
                     else
                         sheet.Cells[index + 13, index2 + 1].Value = data.Rows[index][index2];
                 // The rows here are taller than in the subject layout, at 35 instead of 14.
@@ -293,7 +293,7 @@ namespace JALVIVIK.Models
             var range = sheet.Names[string.Format("{0}", Encripter.DecryptString("cnrhhp1/TB8SsXHoEUxEJg=="))];
             // The teacher label is anchored to the right edge. For example, an end column of 20
             // merges the label over columns 15 to 18 and puts the name in 19.
-            var num = range.End.Column - 5;
+            var labelColumn = range.End.Column - 5;
             sheet.Cells[2, 1].Value = string.Format("{0}", Encripter.DecryptString("jWhF27XbNeZW3i6Ltw18RbJxl+byTWHqguO0/hLiC7Q=")) + unidad.nombre + string.Format("{0}", Encripter.DecryptString("jWhF27XbNeZW3i6Ltw18RbJxl+byTWHqguO0/hLiC7Q="));
             sheet.Cells[3, 1].Value = string.Format("{0}", Encripter.DecryptString("jWhF27XbNeZW3i6Ltw18RbKHlJweOWg8dFbPDVD9lDM=")) + unidad.sie;
             sheet.Cells[4, 1].Value = string.Format("{0}", Encripter.DecryptString("jWhF27XbNeZW3i6Ltw18RbIbhqJFtbQqHoSHGQu0+Gw=")) + unidad.distrito;
@@ -322,25 +322,25 @@ namespace JALVIVIK.Models
             //Add curso
             sheet.Cells[9, 3].Value = curso.grado + string.Format("{0}", Encripter.DecryptString("oecNVRkig3ss8SEXgDdj3g==")) + curso.paralelo;
 
-            sheet.Cells[9, num].Value = string.Format("{0}", Encripter.DecryptString("eYk8COvNvn+3i4xifqVpEQ=="));
+            sheet.Cells[9, labelColumn].Value = string.Format("{0}", Encripter.DecryptString("eYk8COvNvn+3i4xifqVpEQ=="));
 
             //Set Font
-            sheet.Cells[9, num].Style.Font.Bold = true;
-            sheet.Cells[9, num].Style.Font.Color.SetColor(0, 68, 114, 196);
+            sheet.Cells[9, labelColumn].Style.Font.Bold = true;
+            sheet.Cells[9, labelColumn].Style.Font.Color.SetColor(0, 68, 114, 196);
 
-            sheet.Cells[9, num, 9, num + 3].Merge = true;
-            sheet.Cells[9, num, 9, num + 3].Style.HorizontalAlignment = ExcelHorizontalAlignment.Right;
-
-            //Add professor
-            sheet.Cells[9, num + 4].Value = profesor.nombre;
+            sheet.Cells[9, labelColumn, 9, labelColumn + 3].Merge = true;
+            sheet.Cells[9, labelColumn, 9, labelColumn + 3].Style.HorizontalAlignment = ExcelHorizontalAlignment.Right;
 
             //Add professor
-            var range2 = sheet.Names[string.Format("{0}", Encripter.DecryptString("tVsvb/j+3asnUkEJtb8i7w=="))];
-            sheet.Cells[range2.Start.Row, range2.Start.Column].Value = profesor.nombre;
+            sheet.Cells[9, labelColumn + 4].Value = profesor.nombre;
+
+            //Add professor
+            var rangeProfesor = sheet.Names[string.Format("{0}", Encripter.DecryptString("tVsvb/j+3asnUkEJtb8i7w=="))];
+            sheet.Cells[rangeProfesor.Start.Row, rangeProfesor.Start.Column].Value = profesor.nombre;
 
             //Add date and place
-            var range3 = sheet.Names[string.Format("{0}", Encripter.DecryptString("5DaKFaMHLcvcCfWAAGGl+Q=="))];
-            sheet.Cells[range3.Start.Row, range3.Start.Column].Formula = string.Format("{0}", Encripter.DecryptString("VA0+FYbJ57d/TMVsBq6EPg==")) + unidad.Lugar + string.Format("{0}", Encripter.DecryptString("lds9OqkjIJ/l6KaB71OtGA=="));
+            var rangeLugarFecha = sheet.Names[string.Format("{0}", Encripter.DecryptString("5DaKFaMHLcvcCfWAAGGl+Q=="))];
+            sheet.Cells[rangeLugarFecha.Start.Row, rangeLugarFecha.Start.Column].Formula = string.Format("{0}", Encripter.DecryptString("VA0+FYbJ57d/TMVsBq6EPg==")) + unidad.Lugar + string.Format("{0}", Encripter.DecryptString("lds9OqkjIJ/l6KaB71OtGA=="));
         }
 
         /// <summary>

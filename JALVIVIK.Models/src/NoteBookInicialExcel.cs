@@ -122,10 +122,10 @@ namespace JALVIVIK.Models
 		public void AddDataSchoolCalificacion(Profesor profesor, UnidadEducativa unidad, Periodo periodo, Curso curso)
 		{
 			var rangeName = _wsCourseCalificacion.Names["DatosRegistroCalificaciones"];
-			// The label is merged over c..c+3 and the name goes in c+4, which ends one column
-			// before the record's edge. For example, End.Column 20 puts the label in columns 15 to
-			// 18 and the name in column 19.
-			int c = rangeName.End.Column - 5;
+			// The label is merged over labelColumn..labelColumn+3 and the name goes in
+			// labelColumn+4, which ends one column before the record's edge. For example,
+			// End.Column 20 puts the label in columns 15 to 18 and the name in column 19.
+			int labelColumn = rangeName.End.Column - 5;
 			_wsCourseCalificacion.Cells[2, 1].Value = $"“{unidad.nombre}”";
 			_wsCourseCalificacion.Cells[3, 1].Value = $"CÓD. SIE {unidad.sie}";
 			_wsCourseCalificacion.Cells[4, 1].Value = $"{unidad.distrito}";
@@ -145,18 +145,18 @@ namespace JALVIVIK.Models
 			_wsCourseCalificacion.Cells[7, 1, 7, rangeName.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
 			_wsCourseCalificacion.Cells[8, 3].Value = curso.nivel.descripcion;
 			_wsCourseCalificacion.Cells[9, 3].Value = $"{curso.grado} {curso.paralelo}";
-			_wsCourseCalificacion.Cells[8, c].Value = "DOCENTE";
-			_wsCourseCalificacion.Cells[9, c].Value = string.Empty;
-			_wsCourseCalificacion.Cells[8, c].Style.Font.Bold = true;
-			_wsCourseCalificacion.Cells[9, c].Style.Font.Bold = true;
-			_wsCourseCalificacion.Cells[8, c].Style.Font.Color.SetColor(0, 68, 114, 196);
-			_wsCourseCalificacion.Cells[9, c].Style.Font.Color.SetColor(0, 68, 114, 196);
-			_wsCourseCalificacion.Cells[8, c, 8, c + 3].Merge = true;
-			_wsCourseCalificacion.Cells[9, c, 9, c + 3].Merge = true;
-			_wsCourseCalificacion.Cells[8, c, 8, c + 3].Style.HorizontalAlignment = ExcelHorizontalAlignment.Right;
-			_wsCourseCalificacion.Cells[9, c, 9, c + 3].Style.HorizontalAlignment = ExcelHorizontalAlignment.Right;
-			_wsCourseCalificacion.Cells[8, c + 4].Value = profesor.nombre;
-			_wsCourseCalificacion.Cells[9, c + 4].Value = string.Empty;
+			_wsCourseCalificacion.Cells[8, labelColumn].Value = "DOCENTE";
+			_wsCourseCalificacion.Cells[9, labelColumn].Value = string.Empty;
+			_wsCourseCalificacion.Cells[8, labelColumn].Style.Font.Bold = true;
+			_wsCourseCalificacion.Cells[9, labelColumn].Style.Font.Bold = true;
+			_wsCourseCalificacion.Cells[8, labelColumn].Style.Font.Color.SetColor(0, 68, 114, 196);
+			_wsCourseCalificacion.Cells[9, labelColumn].Style.Font.Color.SetColor(0, 68, 114, 196);
+			_wsCourseCalificacion.Cells[8, labelColumn, 8, labelColumn + 3].Merge = true;
+			_wsCourseCalificacion.Cells[9, labelColumn, 9, labelColumn + 3].Merge = true;
+			_wsCourseCalificacion.Cells[8, labelColumn, 8, labelColumn + 3].Style.HorizontalAlignment = ExcelHorizontalAlignment.Right;
+			_wsCourseCalificacion.Cells[9, labelColumn, 9, labelColumn + 3].Style.HorizontalAlignment = ExcelHorizontalAlignment.Right;
+			_wsCourseCalificacion.Cells[8, labelColumn + 4].Value = profesor.nombre;
+			_wsCourseCalificacion.Cells[9, labelColumn + 4].Value = string.Empty;
 			var directorNameRange = _wsCourseCalificacion.Names["DirectorName"];
 			_wsCourseCalificacion.Cells[directorNameRange.Start.Row, directorNameRange.Start.Column].Value = profesor.nombre;
 			var cityDateRange = _wsCourseCalificacion.Names["DynamicCityDate"];
@@ -254,7 +254,7 @@ namespace JALVIVIK.Models
 			var rangeName = _wsCourseAsistencia.Names["DatosRegistroCalificaciones"];
 			// Integer division centres the teacher block roughly. For example, End.Column 40 gives
 			// a label in columns 20 to 26 and the name in column 27.
-			var c = rangeName.End.Column / 2;
+			var labelColumn = rangeName.End.Column / 2;
 			_wsCourseAsistencia.Cells[2, 1].Value = $"“{unidad.nombre}”";
 			_wsCourseAsistencia.Cells[3, 1].Value = $"CÓD. SIE {unidad.sie}";
 			_wsCourseAsistencia.Cells[4, 1].Value = $"{unidad.distrito}";
@@ -274,18 +274,18 @@ namespace JALVIVIK.Models
 			_wsCourseAsistencia.Cells[7, 1, 7, rangeName.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
 			_wsCourseAsistencia.Cells[8, 3].Value = curso.nivel.descripcion;
 			_wsCourseAsistencia.Cells[9, 3].Value = $"{curso.grado} {curso.paralelo}";
-			_wsCourseAsistencia.Cells[8, c].Value = "DOCENTE";
-			_wsCourseAsistencia.Cells[9, c].Value = string.Empty;
-			_wsCourseAsistencia.Cells[8, c].Style.Font.Bold = true;
-			_wsCourseAsistencia.Cells[9, c].Style.Font.Bold = true;
-			_wsCourseAsistencia.Cells[8, c].Style.Font.Color.SetColor(0, 68, 114, 196);
-			_wsCourseAsistencia.Cells[9, c].Style.Font.Color.SetColor(0, 68, 114, 196);
-			_wsCourseAsistencia.Cells[8, c, 8, c + 6].Merge = true;
-			_wsCourseAsistencia.Cells[9, c, 9, c + 6].Merge = true;
-			_wsCourseAsistencia.Cells[8, c, 8, c + 6].Style.HorizontalAlignment = ExcelHorizontalAlignment.Right;
-			_wsCourseAsistencia.Cells[9, c, 9, c + 6].Style.HorizontalAlignment = ExcelHorizontalAlignment.Right;
-			_wsCourseAsistencia.Cells[8, c + 7].Value = profesor.nombre;
-			_wsCourseAsistencia.Cells[9, c + 7].Value = string.Empty;
+			_wsCourseAsistencia.Cells[8, labelColumn].Value = "DOCENTE";
+			_wsCourseAsistencia.Cells[9, labelColumn].Value = string.Empty;
+			_wsCourseAsistencia.Cells[8, labelColumn].Style.Font.Bold = true;
+			_wsCourseAsistencia.Cells[9, labelColumn].Style.Font.Bold = true;
+			_wsCourseAsistencia.Cells[8, labelColumn].Style.Font.Color.SetColor(0, 68, 114, 196);
+			_wsCourseAsistencia.Cells[9, labelColumn].Style.Font.Color.SetColor(0, 68, 114, 196);
+			_wsCourseAsistencia.Cells[8, labelColumn, 8, labelColumn + 6].Merge = true;
+			_wsCourseAsistencia.Cells[9, labelColumn, 9, labelColumn + 6].Merge = true;
+			_wsCourseAsistencia.Cells[8, labelColumn, 8, labelColumn + 6].Style.HorizontalAlignment = ExcelHorizontalAlignment.Right;
+			_wsCourseAsistencia.Cells[9, labelColumn, 9, labelColumn + 6].Style.HorizontalAlignment = ExcelHorizontalAlignment.Right;
+			_wsCourseAsistencia.Cells[8, labelColumn + 7].Value = profesor.nombre;
+			_wsCourseAsistencia.Cells[9, labelColumn + 7].Value = string.Empty;
 			var directorNameRange = _wsCourseAsistencia.Names["DirectorName"];
 			_wsCourseAsistencia.Cells[directorNameRange.Start.Row, directorNameRange.Start.Column].Value = profesor.nombre;
 			var cityDateRange = _wsCourseAsistencia.Names["DynamicCityDate"];
