@@ -36,21 +36,21 @@ namespace JALVIVIK.Models
         public static ExcelPackage package;
         public static ExcelWorksheet worksheet1;
         private readonly CursoMateria _cm;
-        private readonly bool _t;
+        private readonly bool _especial;
         private int fila;
 
         #endregion
 
         #region Constructors
 
-        public CentralizadorExcel(CursoMateria cm, bool t, string file)
+        public CentralizadorExcel(CursoMateria cm, bool especial, string file)
         {
             exeDir = Path.GetDirectoryName(Application.ExecutablePath);
             _cm = cm;
-            _t = t;
+            _especial = especial;
 
             // The template and the column for teacher name and ID (fila) depend on the level, the
-            // grade and the t flag.
+            // grade and the especial flag.
             if (cm.curso.nivel.abreviatura.Equals(Literals.LiteralSecundaria) ||
                 cm.curso.nivel.abreviatura.Equals(Literals.LiteralMedia))
             {
@@ -73,9 +73,9 @@ namespace JALVIVIK.Models
                 }
                 else
                 {
-                    // With t set, first and second year use a special template with that column at
-                    // 11; otherwise the standard template with 10.
-                    if (_t)
+                    // With especial set, first and second year use a special template with that
+                    // column at 11; otherwise the standard template with 10.
+                    if (_especial)
                     {
                         if (cm.curso.grado.Equals(Literals.OneYear) || cm.curso.grado.Equals(Literals.TwoYear))
                         {
