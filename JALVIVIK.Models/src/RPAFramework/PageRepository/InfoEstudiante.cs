@@ -309,9 +309,8 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
             List<Inscrito>  slist = new List<Inscrito>();
             var table = this.GetElement(this.table);
             var tb = ExecuteJs_v2(table);
-            foreach (var t in tb)
+            foreach (Row row in tb)
             {
-                var row = (Row)t;
                 Inscrito item = new Inscrito();
                 // This table gives no row key, so Id is left empty, unlike the div-based readers
                 // that take it from "pk".

@@ -34,9 +34,8 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
             var teachers = new List<Teacher>();
             var table = this.GetElement(this.table);
             var tb = ExecuteJs_v2(table);
-            foreach (var t in tb)
+            foreach (JALVIVIK.Packages.Tables.Row row in tb)
             {
-                var row = (JALVIVIK.Packages.Tables.Row)t;
                 Teacher item = new Teacher();
 
                 item.Idc = row.GetValue("CI").ToString();
