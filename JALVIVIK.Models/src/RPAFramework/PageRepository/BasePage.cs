@@ -159,13 +159,13 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
             var rowIndexs = objects["rowIndexs"] as System.Collections.ObjectModel.ReadOnlyCollection<object>;
             var rowIndx = (from cell in rowIndexs select Convert.ToInt32(cell)).ToArray();
             var columnCount = 0;
-            foreach (var rind in rowIndx)
+            foreach (var rowWidth in rowIndx)
             {
-                if (rind > columnCount)
+                if (rowWidth > columnCount)
                 {
                     // The widest row sets the second dimension, so shorter rows leave their
                     // trailing slots null.
-                    columnCount = rind;
+                    columnCount = rowWidth;
                 }
             }
             // One row for each entry in rowIndexs, so ragged tables keep all their rows.
@@ -173,7 +173,7 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
             // One-based array to match Excel-style indexing, laid out as [row, column], e.g.
             // [1..2, 1..4].
             var arr = (object[,])Array.CreateInstance(typeof(object), new[] { rowCount, columnCount }, new[] { 1, 1 });
-            var i2 = 0;
+            var valueIndex = 0;
             for (var i = 1; i <= rowCount; i++)
             {
                 var maxCellByRow = rowIndx[i - 1];
@@ -181,7 +181,7 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
                 {
                     // Reads values in order, taking exactly as many cells from each row as that
                     // row reports.
-                    arr[i, j] = valueArray[i2++];
+                    arr[i, j] = valueArray[valueIndex++];
                 }
             }
 

@@ -506,7 +506,7 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
 
                     if (cells.Count() >= 3)
                     {
-                        var p1 = cells.ElementAt(0).Text;
+                        var subjectName = cells.ElementAt(0).Text;
                         // Reads the third cell, which the count check above guarantees.
                         var rowColsCell = cells.ElementAt(2).FindElements(this.cualitativoInput);
                         rowColsCell.Last().Clear();
@@ -620,17 +620,17 @@ namespace JALVIVIK.Models.RPAFramework.PageRepository
 
                         if (cells.Count() >= 4)
                         {
-                            var p1 = cells.ElementAt(0).Text.Trim();
-                            if (p1.StartsWith("Oratoria"))
+                            var subjectName = cells.ElementAt(0).Text.Trim();
+                            if (subjectName.StartsWith("Oratoria"))
                             {
                                 // Oratoria rows carry a suffix, so they are shortened to match the
                                 // dictionary key.
-                                p1 = "Oratoria";
+                                subjectName = "Oratoria";
                             }
 
-                            if (this.alSubjects.ContainsKey(p1))
+                            if (this.alSubjects.ContainsKey(subjectName))
                             {
-                                var subjectCode = this.alSubjects[p1];
+                                var subjectCode = this.alSubjects[subjectName];
                                 // Subjects with no grade in datos are left untouched.
                                 if (datos.Notas.ContainsKey(subjectCode))
                                 {
