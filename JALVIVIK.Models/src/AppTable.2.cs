@@ -982,9 +982,9 @@ namespace JALVIVIK.Models
         public static void GetTableAnual(this DataTable dt, IList<Materia> materias, IList<Periodo> periodos)
         {
             DataColumn dataColumn;
-            // fd holds the period columns of the current subject only. numeros gathers the period
-            // columns of all subjects for the overall TotalAnual.
-            var fd = new List<string>();
+            // columnasMateria holds the period columns of the current subject only. numeros gathers
+            // the period columns of all subjects for the overall TotalAnual.
+            var columnasMateria = new List<string>();
             var numeros = new List<string>();
 
             dataColumn = dt.Columns.Add("IdEstudiante", typeof(string));
@@ -1012,9 +1012,9 @@ namespace JALVIVIK.Models
             {
                 string col = materia.abreviatura.Replace("MP", string.Empty).Replace("MC", string.Empty);
 
-                // Clearing fd for each subject keeps every average limited to that subject's own
-                // periods.
-                fd.Clear();
+                // Clearing columnasMateria for each subject keeps every average limited to that
+                // subject's own periods.
+                columnasMateria.Clear();
 
                 foreach (var periodo in periodos)
                 {
@@ -1036,7 +1036,7 @@ namespace JALVIVIK.Models
                     dataColumn.ExtendedProperties.Add("requerido", "");
 
                     numeros.Add($"{col}{periodo.id}");
-                    fd.Add($"{col}{periodo.id}");
+                    columnasMateria.Add($"{col}{periodo.id}");
                 }
 
                 // For subject "Mat", the average column is named "pMat". It would clash with a
@@ -1055,7 +1055,7 @@ namespace JALVIVIK.Models
                 dataColumn.ExtendedProperties.Add("requerido", "");
                 // Example: with periods 1, 2 and 3, the expression is "(Mat1+Mat2+Mat3)/3". With
                 // no periods it becomes "()/0" and is rejected, so periods must not be empty.
-                dataColumn.Expression = "(" + string.Join("+", fd.ToArray()) + ")" + "/" + fd.Count;
+                dataColumn.Expression = "(" + string.Join("+", columnasMateria.ToArray()) + ")" + "/" + columnasMateria.Count;
             }
 
             dataColumn = dt.Columns.Add("TotalAnual", typeof(decimal));
