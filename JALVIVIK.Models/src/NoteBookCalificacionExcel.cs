@@ -92,7 +92,7 @@ namespace JALVIVIK.Models
                 {
                     // The width passes through Util.GetTrueColumnWidth, so the value shown in
                     // Excel comes out as 2.71.
-                    sheet.Column(column).Width = Util.GetTrueColumnWidth((double)2.71);
+                    sheet.Column(column).Width = Util.GetTrueColumnWidth(2.71);
                     sheet.Cells[11, column].Value = criterio.Descripcion;
                     column++;
                 }
@@ -111,7 +111,7 @@ namespace JALVIVIK.Models
             // header goes.
             sheet.InsertColumn(range.Start.Column, 1, range.Start.Column - 1);
             var column = range.Start.Column - 1;
-            sheet.Column(column).Width = Util.GetTrueColumnWidth((double)2.71);
+            sheet.Column(column).Width = Util.GetTrueColumnWidth(2.71);
             sheet.Cells[11, column].Value = string.Format("{0}", Encripter.DecryptString("jnQYIW8H+n3xpBQfvIBp0w=="));
         }
 
@@ -245,7 +245,7 @@ namespace JALVIVIK.Models
                 var column = range.Start.Column - value.Count + 1;
                 foreach (var criterio in value)
                 {
-                    sheet.Column(column).Width = Util.GetTrueColumnWidth((double)2.71);
+                    sheet.Column(column).Width = Util.GetTrueColumnWidth(2.71);
                     // In this layout the headers are on row 12, one row lower than in the subject
                     // layout.
                     sheet.Cells[12, column].Value = criterio.Descripcion;

@@ -131,7 +131,7 @@ namespace JALVIVIK.Models.DataModels
                     nombres = dataRow.Field<string>("Nombres"),
                     genero = dataRow.Field<string>("genero"),
                     celular = dataRow.Field<string>("celular"),
-                    nacimiento = ( dataRow.Field<DateTime?>("nacimiento") == null ? (string)null : dataRow.Field<DateTime>("nacimiento").ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) ),
+                    nacimiento = ( dataRow.Field<DateTime?>("nacimiento") == null ? null : dataRow.Field<DateTime>("nacimiento").ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) ),
                     estado = ( dataRow.Field<string>("estado") == null ? StudentState.Activo : Enums.Enums.GetEnumValueFromDescription<StudentState>(dataRow.Field<string>("estado")) ),
                     nombresApoderado = dataRow.Field<string>("nombre_apoderado"),
                     ocupacionApoderado = dataRow.Field<string>("ocupacion_apoderado"),

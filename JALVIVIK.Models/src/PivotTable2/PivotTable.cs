@@ -67,7 +67,7 @@ namespace JALVIVIK.Models.PivotTable2
                 {
                     // Missing cells print default(TValue); for a reference type that default is
                     // null and prints as empty.
-                    string value = HasValue(rowHeader, columnHeader) ? GetValue(rowHeader, columnHeader).ToString() : Convert.ToString((object)default(TValue));
+                    string value = HasValue(rowHeader, columnHeader) ? GetValue(rowHeader, columnHeader).ToString() : Convert.ToString(default(TValue));
                     sb.Append(value.PadRight(maxIndent)).Append(' ');
                 }
                 sb.AppendLine();
@@ -96,7 +96,7 @@ namespace JALVIVIK.Models.PivotTable2
                     Estudiante = rowHeader as Models.DataModels.Estudiante,
                     Notas = new double[ slots ]
                 };
-                notaEstudiante.IdCurso = ((object)rowHeader as Models.DataModels.Estudiante).curso;
+                notaEstudiante.IdCurso = (rowHeader as Models.DataModels.Estudiante).curso;
                 // If no curso matches, curso is null and the next line throws.
                 var curso = cursos.FirstOrDefault(m=> m.id == notaEstudiante.Estudiante.curso);
                 notaEstudiante.Curso = curso.grado + " | " + curso.paralelo;
@@ -133,7 +133,7 @@ namespace JALVIVIK.Models.PivotTable2
                     Estudiante = rowHeader as Models.DataModels.Estudiante,
                     Notas = new double[3]
                 };
-                notaEstudiante.IdCurso = ((object)rowHeader as Models.DataModels.Estudiante).curso;
+                notaEstudiante.IdCurso = (rowHeader as Models.DataModels.Estudiante).curso;
                 var curso = cursos.FirstOrDefault(m => m.id == notaEstudiante.Estudiante.curso);
                 notaEstudiante.Curso = curso.grado + " | " + curso.paralelo;
                 notaEstudiante.Grado = curso.grado;
