@@ -21,9 +21,8 @@ namespace JALVIVIK.Models.Implementation
             {
                 // Sorted by Id first, so the name only orders rows that share the same
                 // id.
-                List<Districts> s = db.Fetch<Districts>(p => p.Departament == departament)
+                return db.Fetch<Districts>(p => p.Departament == departament)
                     .OrderBy(p => p.Id).ThenBy(p => p.Description).ToList<Districts>();
-                return s;
             }
         }
         #endregion

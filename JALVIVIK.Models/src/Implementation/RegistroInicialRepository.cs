@@ -88,11 +88,9 @@ namespace JALVIVIK.Models.Implementation
             {
                 // If several records share subject and period, only the first match is returned;
                 // null when there is none.
-                var result = session.Query<RegistroInicial>("RegistroInicial")
+                return session.Query<RegistroInicial>("RegistroInicial")
                     .Where(p => p.idCursoMateria == cursoMateria && p.idPeriodo == periodo)
                     .FirstOrDefault();
-                
-                return result;
             }
         }
         #endregion

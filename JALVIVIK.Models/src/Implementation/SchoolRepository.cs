@@ -21,9 +21,8 @@ namespace JALVIVIK.Models.Implementation
             {
                 // Sorted by Id first, so the name only orders schools that share
                 // the same id.
-                List<Schools> s = db.Fetch<Schools>(p => p.District == district)
+                return db.Fetch<Schools>(p => p.District == district)
                     .OrderBy(p => p.Id).ThenBy(p => p.Description).ToList<Schools>();
-                return s;
             }
         }
 
