@@ -18,8 +18,8 @@ namespace JALVIVIK.Models{
         private readonly FileInfo _template;
         private readonly FileInfo _fileName;
         private readonly ExcelPackage _ep;
-        private readonly ExcelWorksheet _paginZero;
-        private ExcelWorksheet _pagin;
+        private readonly ExcelWorksheet _templateSheet;
+        private ExcelWorksheet _sheet;
 
         public NoteBookAsistenciaExcel(string fileName){
             _template = new FileInfo(Paths.AppDataPath + n.fk(469361710));
@@ -27,7 +27,7 @@ namespace JALVIVIK.Models{
             // Pairing the output file with the template gives a new package whose sheets are
             // copied from the template.
             _ep = new ExcelPackage(_fileName, _template);
-            _paginZero = _ep.Workbook.Worksheets[n.fk(469364192)];
+            _templateSheet = _ep.Workbook.Worksheets[n.fk(469364192)];
         }
 
         /// <summary>
@@ -45,7 +45,7 @@ namespace JALVIVIK.Models{
             // Every sheet is a copy of the template sheet, and the later Add* methods write to
             // this most recently added sheet. AddCourse must be called before them, and the
             // generated name must be unique in the workbook.
-            _pagin = _ep.Workbook.Worksheets.Add(name, _paginZero);
+            _sheet = _ep.Workbook.Worksheets.Add(name, _templateSheet);
         }
 
         /// <summary>
@@ -58,11 +58,11 @@ namespace JALVIVIK.Models{
                 // Dates start at column 3 and the template already holds three date columns, so
                 // only Count - 3 columns are inserted, styled like column 4. For example, 10 dates
                 // insert 7 columns, and the dates fill columns 3 to 12.
-                if(fechas.Count > 3) _pagin.InsertColumn(4, fechas.Count - 3, 4);
+                if(fechas.Count > 3) _sheet.InsertColumn(4, fechas.Count - 3, 4);
                 foreach(FechaAsistencia fecha in fechas){
-                    _pagin.Column(number).Width = Util.GetTrueColumnWidth(1);
-                    _pagin.Cells[11, number].Value = fecha.Mes;
-                    _pagin.Cells[12, number].Value = fecha.Dia;
+                    _sheet.Column(number).Width = Util.GetTrueColumnWidth(1);
+                    _sheet.Cells[11, number].Value = fecha.Mes;
+                    _sheet.Cells[12, number].Value = fecha.Dia;
                     number++;
                 }
                 // Months are grouped in first-seen order, so the merges below only line up if
@@ -74,8 +74,8 @@ namespace JALVIVIK.Models{
                 // number + group.
                 number = 2;
                 foreach(int group in groups){
-                    _pagin.Cells[11, number + 1, 11, group + number].Merge = true;
-                    _pagin.Cells[11, number + 1, 11, group + number].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
+                    _sheet.Cells[11, number + 1, 11, group + number].Merge = true;
+                    _sheet.Cells[11, number + 1, 11, group + number].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
                     number = group + number;
                 }
             }
@@ -88,28 +88,28 @@ namespace JALVIVIK.Models{
         public void AddDataAttendance(DataTable data){
             // This named range is read after AddAttendance has inserted the date columns, so its
             // end column spans the widened sheet. AddAttendance must therefore run first.
-            ExcelNamedRange nColumnsCurso = _pagin.Names[n.fk(469364070)];
+            ExcelNamedRange nColumnsCurso = _sheet.Names[n.fk(469364070)];
             // Student rows start at row 13 and the template provides three of them. Extra rows are
             // inserted at 15 with row 14's style, so 30 students insert 27 rows.
-            if(data.Rows.Count > 3) _pagin.InsertRow(15, data.Rows.Count - 3, 14);
+            if(data.Rows.Count > 3) _sheet.InsertRow(15, data.Rows.Count - 3, 14);
             int number = 1;
             for(int i = 0; i < data.Rows.Count; i++){
                 // Shades the 1st, 3rd, 5th... student rows (sheet rows 13, 15, ...) across the
                 // whole course range.
                 if(i % 2 == 0){
-                    _pagin.Cells[i + 13, 1, i + 13, nColumnsCurso.End.Column].Style.Fill.PatternType = ExcelFillStyle.Solid;
-                    _pagin.Cells[i + 13, 1, i + 13, nColumnsCurso.End.Column].Style.Fill.BackgroundColor.SetColor(0, 217, 217, 217);
+                    _sheet.Cells[i + 13, 1, i + 13, nColumnsCurso.End.Column].Style.Fill.PatternType = ExcelFillStyle.Solid;
+                    _sheet.Cells[i + 13, 1, i + 13, nColumnsCurso.End.Column].Style.Fill.BackgroundColor.SetColor(0, 217, 217, 217);
                 }
                 // The last four DataTable columns are not written. Column 0 is replaced by a
                 // running number from 1, so the code value is never shown.
                 for(int j = 0; j < data.Columns.Count - 4; j++){
                     if(j == 0){
-                        _pagin.Cells[i + 13, j + 1].Value = number++;
+                        _sheet.Cells[i + 13, j + 1].Value = number++;
                     }else{
-                        _pagin.Cells[i + 13, j + 1].Value = data.Rows[i][j];
+                        _sheet.Cells[i + 13, j + 1].Value = data.Rows[i][j];
                     }
                 }
-                _pagin.Row(i + 13).Height = 14;
+                _sheet.Row(i + 13).Height = 14;
             }
         }
 
@@ -121,28 +121,28 @@ namespace JALVIVIK.Models{
             // The summary block starts at this named cell and has three rows: sums, averages, then
             // percentages. Each row has five columns in the fixed order asistencia, falta,
             // licencia, atraso, días trabajados.
-            ExcelNamedRange fechaRange = _pagin.Names[n.fk(469362139)];
+            ExcelNamedRange fechaRange = _sheet.Names[n.fk(469362139)];
             int column = fechaRange.Start.Column;
             int row = fechaRange.Start.Row;
-            _pagin.Cells[row, column++].Value = cuadroAsistencia.SumAsistencia;
-            _pagin.Cells[row, column++].Value = cuadroAsistencia.SumFalta;
-            _pagin.Cells[row, column++].Value = cuadroAsistencia.SumLicencia;
-            _pagin.Cells[row, column++].Value = cuadroAsistencia.SumAtraso;
-            _pagin.Cells[row, column++].Value = cuadroAsistencia.SumDiasTrabajado;
+            _sheet.Cells[row, column++].Value = cuadroAsistencia.SumAsistencia;
+            _sheet.Cells[row, column++].Value = cuadroAsistencia.SumFalta;
+            _sheet.Cells[row, column++].Value = cuadroAsistencia.SumLicencia;
+            _sheet.Cells[row, column++].Value = cuadroAsistencia.SumAtraso;
+            _sheet.Cells[row, column++].Value = cuadroAsistencia.SumDiasTrabajado;
             column = fechaRange.Start.Column;
             row++;
-            _pagin.Cells[row, column++].Value = cuadroAsistencia.PromAsistencia;
-            _pagin.Cells[row, column++].Value = cuadroAsistencia.PromFalta;
-            _pagin.Cells[row, column++].Value = cuadroAsistencia.PromLicencia;
-            _pagin.Cells[row, column++].Value = cuadroAsistencia.PromAtraso;
-            _pagin.Cells[row, column++].Value = cuadroAsistencia.PromDiasTrabajado;
+            _sheet.Cells[row, column++].Value = cuadroAsistencia.PromAsistencia;
+            _sheet.Cells[row, column++].Value = cuadroAsistencia.PromFalta;
+            _sheet.Cells[row, column++].Value = cuadroAsistencia.PromLicencia;
+            _sheet.Cells[row, column++].Value = cuadroAsistencia.PromAtraso;
+            _sheet.Cells[row, column++].Value = cuadroAsistencia.PromDiasTrabajado;
             column = fechaRange.Start.Column;
             row++;
-            _pagin.Cells[row, column++].Value = cuadroAsistencia.PercentageAsistencia;
-            _pagin.Cells[row, column++].Value = cuadroAsistencia.PercentageFalta;
-            _pagin.Cells[row, column++].Value = cuadroAsistencia.PercentageLicencia;
-            _pagin.Cells[row, column++].Value = cuadroAsistencia.PercentageAtraso;
-            _pagin.Cells[row, column++].Value = cuadroAsistencia.PercentageDiasTrabajado;
+            _sheet.Cells[row, column++].Value = cuadroAsistencia.PercentageAsistencia;
+            _sheet.Cells[row, column++].Value = cuadroAsistencia.PercentageFalta;
+            _sheet.Cells[row, column++].Value = cuadroAsistencia.PercentageLicencia;
+            _sheet.Cells[row, column++].Value = cuadroAsistencia.PercentageAtraso;
+            _sheet.Cells[row, column++].Value = cuadroAsistencia.PercentageDiasTrabajado;
         }
 
         /// <summary>
@@ -154,73 +154,73 @@ namespace JALVIVIK.Models{
         /// <param name="cm">Información del curso/materia.</param>
         public void AddDataSchoolAttendance(Profesor profesor, UnidadEducativa unidad, int periodo, CursoMateria cm){
             
-            ExcelNamedRange RangeInfoCurso = _pagin.Names[n.fk(469364070)];
+            ExcelNamedRange RangeInfoCurso = _sheet.Names[n.fk(469364070)];
             // Integer division picks the header's middle column. For example, an end column of 25
             // gives 12. Labels are merged over that column plus the next 6, and the value goes in
             // column middle + 7.
             int nColumnsMiddle = RangeInfoCurso.End.Column / 2;
-            _pagin.Cells[2, 1].Value = n.fk(469362150) + unidad.nombre + n.fk(469362150);
-            _pagin.Cells[3, 1].Value = n.fk(469362158) + unidad.sie;
-            _pagin.Cells[4, 1].Value = n.fk(469362051) + unidad.distrito;
-            _pagin.Cells[5, 1].Value = n.fk(469362079) + DateTime.Now.Year;
+            _sheet.Cells[2, 1].Value = n.fk(469362150) + unidad.nombre + n.fk(469362150);
+            _sheet.Cells[3, 1].Value = n.fk(469362158) + unidad.sie;
+            _sheet.Cells[4, 1].Value = n.fk(469362051) + unidad.distrito;
+            _sheet.Cells[5, 1].Value = n.fk(469362079) + DateTime.Now.Year;
             // A null materia marks a course sheet, so periodo indexes month names instead of the
             // period names.
             if(cm.materia != null){
-                _pagin.Cells[7, 1].Value = n.fk(469362095) + AppData.PeriodosLiteral[periodo];
+                _sheet.Cells[7, 1].Value = n.fk(469362095) + AppData.PeriodosLiteral[periodo];
             }else{
-                _pagin.Cells[7, 1].Value = n.fk(469362095) + AppData.NameMeses[periodo];
+                _sheet.Cells[7, 1].Value = n.fk(469362095) + AppData.NameMeses[periodo];
             }
 
             // Merge de celdas y alineacion center
-            _pagin.Cells[1, 1, 1, RangeInfoCurso.End.Column].Merge = true;
-            _pagin.Cells[2, 1, 2, RangeInfoCurso.End.Column].Merge = true;
-            _pagin.Cells[3, 1, 3, RangeInfoCurso.End.Column].Merge = true;
-            _pagin.Cells[4, 1, 4, RangeInfoCurso.End.Column].Merge = true;
-            _pagin.Cells[5, 1, 5, RangeInfoCurso.End.Column].Merge = true;
-            _pagin.Cells[7, 1, 7, RangeInfoCurso.End.Column].Merge = true;
-            _pagin.Cells[1, 1, 1, RangeInfoCurso.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
-            _pagin.Cells[2, 1, 2, RangeInfoCurso.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
-            _pagin.Cells[3, 1, 3, RangeInfoCurso.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
-            _pagin.Cells[4, 1, 4, RangeInfoCurso.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
-            _pagin.Cells[5, 1, 5, RangeInfoCurso.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
-            _pagin.Cells[7, 1, 7, RangeInfoCurso.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
+            _sheet.Cells[1, 1, 1, RangeInfoCurso.End.Column].Merge = true;
+            _sheet.Cells[2, 1, 2, RangeInfoCurso.End.Column].Merge = true;
+            _sheet.Cells[3, 1, 3, RangeInfoCurso.End.Column].Merge = true;
+            _sheet.Cells[4, 1, 4, RangeInfoCurso.End.Column].Merge = true;
+            _sheet.Cells[5, 1, 5, RangeInfoCurso.End.Column].Merge = true;
+            _sheet.Cells[7, 1, 7, RangeInfoCurso.End.Column].Merge = true;
+            _sheet.Cells[1, 1, 1, RangeInfoCurso.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
+            _sheet.Cells[2, 1, 2, RangeInfoCurso.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
+            _sheet.Cells[3, 1, 3, RangeInfoCurso.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
+            _sheet.Cells[4, 1, 4, RangeInfoCurso.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
+            _sheet.Cells[5, 1, 5, RangeInfoCurso.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
+            _sheet.Cells[7, 1, 7, RangeInfoCurso.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
 
             // Información del curso
-            _pagin.Cells[8, 3].Value = cm.curso.nivel.descripcion;
-            _pagin.Cells[9, 3].Value = cm.curso.grado + n.fk(469361997) + cm.curso.paralelo;
+            _sheet.Cells[8, 3].Value = cm.curso.nivel.descripcion;
+            _sheet.Cells[9, 3].Value = cm.curso.grado + n.fk(469361997) + cm.curso.paralelo;
             
             // Información de la materia y profesor
             if(cm.materia != null){
-                _pagin.Cells[8, nColumnsMiddle].Value = n.fk(469362005);
-                _pagin.Cells[9, nColumnsMiddle].Value = n.fk(469362017);
-                _pagin.Cells[8, nColumnsMiddle].Style.Font.Bold = true;
-                _pagin.Cells[9, nColumnsMiddle].Style.Font.Bold = true;
-                _pagin.Cells[8, nColumnsMiddle].Style.Font.Color.SetColor(0, 68, 114, 196);
-                _pagin.Cells[9, nColumnsMiddle].Style.Font.Color.SetColor(0, 68, 114, 196);
-                _pagin.Cells[8, nColumnsMiddle, 8, nColumnsMiddle + 6].Merge = true;
-                _pagin.Cells[9, nColumnsMiddle, 9, nColumnsMiddle + 6].Merge = true;
-                _pagin.Cells[8, nColumnsMiddle, 8, nColumnsMiddle + 6].Style.HorizontalAlignment = ExcelHorizontalAlignment.Right;
-                _pagin.Cells[9, nColumnsMiddle, 9, nColumnsMiddle + 6].Style.HorizontalAlignment = ExcelHorizontalAlignment.Right;
-                _pagin.Cells[8, nColumnsMiddle + 7].Value = cm.materia.area;
-                _pagin.Cells[9, nColumnsMiddle + 7].Value = profesor.nombre;
+                _sheet.Cells[8, nColumnsMiddle].Value = n.fk(469362005);
+                _sheet.Cells[9, nColumnsMiddle].Value = n.fk(469362017);
+                _sheet.Cells[8, nColumnsMiddle].Style.Font.Bold = true;
+                _sheet.Cells[9, nColumnsMiddle].Style.Font.Bold = true;
+                _sheet.Cells[8, nColumnsMiddle].Style.Font.Color.SetColor(0, 68, 114, 196);
+                _sheet.Cells[9, nColumnsMiddle].Style.Font.Color.SetColor(0, 68, 114, 196);
+                _sheet.Cells[8, nColumnsMiddle, 8, nColumnsMiddle + 6].Merge = true;
+                _sheet.Cells[9, nColumnsMiddle, 9, nColumnsMiddle + 6].Merge = true;
+                _sheet.Cells[8, nColumnsMiddle, 8, nColumnsMiddle + 6].Style.HorizontalAlignment = ExcelHorizontalAlignment.Right;
+                _sheet.Cells[9, nColumnsMiddle, 9, nColumnsMiddle + 6].Style.HorizontalAlignment = ExcelHorizontalAlignment.Right;
+                _sheet.Cells[8, nColumnsMiddle + 7].Value = cm.materia.area;
+                _sheet.Cells[9, nColumnsMiddle + 7].Value = profesor.nombre;
             }else{
                 // Informacion del profesor en caso de curso
-                _pagin.Cells[9, nColumnsMiddle].Value = n.fk(469362017);
-                _pagin.Cells[9, nColumnsMiddle].Style.Font.Bold = true;
-                _pagin.Cells[9, nColumnsMiddle].Style.Font.Color.SetColor(0, 68, 114, 196);
-                _pagin.Cells[9, nColumnsMiddle, 9, nColumnsMiddle + 6].Merge = true;
-                _pagin.Cells[9, nColumnsMiddle, 9, nColumnsMiddle + 6].Style.HorizontalAlignment = ExcelHorizontalAlignment.Right;
-                _pagin.Cells[9, nColumnsMiddle + 7].Value = profesor.nombre;
+                _sheet.Cells[9, nColumnsMiddle].Value = n.fk(469362017);
+                _sheet.Cells[9, nColumnsMiddle].Style.Font.Bold = true;
+                _sheet.Cells[9, nColumnsMiddle].Style.Font.Color.SetColor(0, 68, 114, 196);
+                _sheet.Cells[9, nColumnsMiddle, 9, nColumnsMiddle + 6].Merge = true;
+                _sheet.Cells[9, nColumnsMiddle, 9, nColumnsMiddle + 6].Style.HorizontalAlignment = ExcelHorizontalAlignment.Right;
+                _sheet.Cells[9, nColumnsMiddle + 7].Value = profesor.nombre;
             }
 
             // Escribimos el nombre del profesor y  institución a firmar.
-            ExcelNamedRange rangeNameProfesor = _pagin.Names[n.fk(469362034)];
-            _pagin.Cells[rangeNameProfesor.Start.Row, rangeNameProfesor.Start.Column].Value = profesor.nombre;
+            ExcelNamedRange rangeNameProfesor = _sheet.Names[n.fk(469362034)];
+            _sheet.Cells[rangeNameProfesor.Start.Row, rangeNameProfesor.Start.Column].Value = profesor.nombre;
 
-            ExcelNamedRange rangeNameDirector = _pagin.Names[n.fk(469362046)];
+            ExcelNamedRange rangeNameDirector = _sheet.Names[n.fk(469362046)];
             // Written as a formula, so Excel evaluates the text built around unidad.Lugar when the
             // sheet is calculated.
-            _pagin.Cells[rangeNameDirector.Start.Row, rangeNameDirector.Start.Column].Formula = n.fk(469361930) + unidad.Lugar + n.fk(469361950);
+            _sheet.Cells[rangeNameDirector.Start.Row, rangeNameDirector.Start.Column].Formula = n.fk(469361930) + unidad.Lugar + n.fk(469361950);
         }
 
         /// <summary>
@@ -228,7 +228,7 @@ namespace JALVIVIK.Models{
         /// </summary>
         public void AddLogoAsistencia(MemoryStream ms){
             var image = System.Drawing.Image.FromStream(ms);
-            var picture = _pagin.Drawings.AddPicture("logo", image);
+            var picture = _sheet.Drawings.AddPicture("logo", image);
             image.Dispose();
             picture.SetSize(60, 60);
             picture.SetPosition(0, 0, 0, 0);
