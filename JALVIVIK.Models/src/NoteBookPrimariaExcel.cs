@@ -20,7 +20,7 @@ namespace JALVIVIK.Models
         private readonly ExcelWorksheet sheetTemplateAttendance;
         private readonly ExcelWorksheet sheetTemplateCalification;
 
-        private ExcelWorksheet wsAtendance;
+        private ExcelWorksheet wsAttendance;
         private ExcelWorksheet wsCalification;
 
         /// <summary>
@@ -44,12 +44,12 @@ namespace JALVIVIK.Models
 
         public bool ExistAttendance()
         {
-            return wsAtendance != null;
+            return wsAttendance != null;
         }
 
         public void AddCourse(CursoMateria cm)
         {
-            // Each call moves wsAtendance and wsCalification to the new course's sheets. The Add*
+            // Each call moves wsAttendance and wsCalification to the new course's sheets. The Add*
             // methods that follow always write to the most recent course.
             var name = string.Empty;
 
@@ -58,18 +58,18 @@ namespace JALVIVIK.Models
             if(cm.AreaTecnica)
             {
                 name = cm.materia.abreviatura + "_" + AppData.Grados2[cm.curso.grado] + cm.curso.paralelo + "_ASIST";
-                wsAtendance = package.Workbook.Worksheets.Add(name, sheetTemplateAttendance);
+                wsAttendance = package.Workbook.Worksheets.Add(name, sheetTemplateAttendance);
             }
             else
             {
                 // Other courses with the same grade and parallel share one attendance sheet. When
-                // that sheet already exists, wsAtendance becomes null and ExistAttendance returns
+                // that sheet already exists, wsAttendance becomes null and ExistAttendance returns
                 // false, so the attendance methods must be skipped for this course.
                 name = AppData.Grados2[cm.curso.grado] + cm.curso.paralelo + "_ASIST";
                 if (package.Workbook.Worksheets.Any(a => a.Name == name))
-                    wsAtendance = null;
+                    wsAttendance = null;
                 else
-                    wsAtendance = package.Workbook.Worksheets.Add(name, sheetTemplateAttendance);
+                    wsAttendance = package.Workbook.Worksheets.Add(name, sheetTemplateAttendance);
             }
 
             // The grades sheet is per subject. Adding the same subject, grade and parallel twice
@@ -224,13 +224,13 @@ namespace JALVIVIK.Models
                 // inserted columns copy column 4's style. For 10 dates, 7 columns are inserted,
                 // covering columns 3 to 12.
                 if (fechas.Count > 3)
-                    wsAtendance.InsertColumn(4, fechas.Count - 3, 4);
+                    wsAttendance.InsertColumn(4, fechas.Count - 3, 4);
 
                 foreach (var fecha in fechas)
                 {
-                    wsAtendance.Column(startCol).Width = Util.GetTrueColumnWidth(1);
-                    wsAtendance.Cells[11, startCol].Value = fecha.Mes;
-                    wsAtendance.Cells[12, startCol].Value = fecha.Dia;
+                    wsAttendance.Column(startCol).Width = Util.GetTrueColumnWidth(1);
+                    wsAttendance.Cells[11, startCol].Value = fecha.Mes;
+                    wsAttendance.Cells[12, startCol].Value = fecha.Dia;
                     startCol++;
                 }
 
@@ -242,8 +242,8 @@ namespace JALVIVIK.Models
                 startCol = 2;
                 foreach (int col in diasPorMes)
                 {
-                    wsAtendance.Cells[11, startCol + 1, 11, col + startCol].Merge = true;
-                    wsAtendance.Cells[11, startCol + 1, 11, col + startCol].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
+                    wsAttendance.Cells[11, startCol + 1, 11, col + startCol].Merge = true;
+                    wsAttendance.Cells[11, startCol + 1, 11, col + startCol].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
                     startCol = col + startCol;
                 }
             }
@@ -251,12 +251,12 @@ namespace JALVIVIK.Models
 
         public void AddDataAttendance(DataTable data)
         {
-            var name = wsAtendance.Names["_totales"];
+            var name = wsAttendance.Names["_totales"];
 
             // Attendance student rows start at row 13, one lower than on the grades sheet. The
             // template holds three of them, and inserted rows copy row 14's style.
             if (data.Rows.Count > 3)
-                wsAtendance.InsertRow(15, data.Rows.Count - 3, 14);
+                wsAttendance.InsertRow(15, data.Rows.Count - 3, 14);
 
             int n = 1;
 
@@ -264,14 +264,14 @@ namespace JALVIVIK.Models
             {
                 if (row % 2 == 0)
                 {
-                    wsAtendance.Cells[row + 13, 1, row + 13, name.End.Column].Style.Fill.PatternType = ExcelFillStyle.Solid;
-                    wsAtendance.Cells[row + 13, 1, row + 13, name.End.Column].Style.Fill.BackgroundColor.SetColor(0, 217, 217, 217);
+                    wsAttendance.Cells[row + 13, 1, row + 13, name.End.Column].Style.Fill.PatternType = ExcelFillStyle.Solid;
+                    wsAttendance.Cells[row + 13, 1, row + 13, name.End.Column].Style.Fill.BackgroundColor.SetColor(0, 217, 217, 217);
                 }
 
-                wsAtendance.Cells[row + 13, 1].Value = n++;
-                wsAtendance.Cells[row + 13, 2].Value = data.Rows[row][1];
+                wsAttendance.Cells[row + 13, 1].Value = n++;
+                wsAttendance.Cells[row + 13, 2].Value = data.Rows[row][1];
 
-                wsAtendance.Row(row + 13).Height = 14;
+                wsAttendance.Row(row + 13).Height = 14;
             }
         }
 
@@ -280,107 +280,107 @@ namespace JALVIVIK.Models
             // Fills three rows under _asistencia: sums, then averages, then percentages. Each row
             // has five columns in the fixed order attendance, absence, leave, lateness, days
             // worked, which must match the template headings.
-            var name = wsAtendance.Names["_asistencia"];
+            var name = wsAttendance.Names["_asistencia"];
 
             int startCol = name.Start.Column;
             int startRow = name.Start.Row;
 
-            wsAtendance.Cells[startRow, startCol++].Value = cuadroAsistencia.SumAsistencia;
-            wsAtendance.Cells[startRow, startCol++].Value = cuadroAsistencia.SumFalta;
-            wsAtendance.Cells[startRow, startCol++].Value = cuadroAsistencia.SumLicencia;
-            wsAtendance.Cells[startRow, startCol++].Value = cuadroAsistencia.SumAtraso;
-            wsAtendance.Cells[startRow, startCol++].Value = cuadroAsistencia.SumDiasTrabajado;
+            wsAttendance.Cells[startRow, startCol++].Value = cuadroAsistencia.SumAsistencia;
+            wsAttendance.Cells[startRow, startCol++].Value = cuadroAsistencia.SumFalta;
+            wsAttendance.Cells[startRow, startCol++].Value = cuadroAsistencia.SumLicencia;
+            wsAttendance.Cells[startRow, startCol++].Value = cuadroAsistencia.SumAtraso;
+            wsAttendance.Cells[startRow, startCol++].Value = cuadroAsistencia.SumDiasTrabajado;
 
             startCol = name.Start.Column;
             startRow++;
 
-            wsAtendance.Cells[startRow, startCol++].Value = cuadroAsistencia.PromAsistencia;
-            wsAtendance.Cells[startRow, startCol++].Value = cuadroAsistencia.PromFalta;
-            wsAtendance.Cells[startRow, startCol++].Value = cuadroAsistencia.PromLicencia;
-            wsAtendance.Cells[startRow, startCol++].Value = cuadroAsistencia.PromAtraso;
-            wsAtendance.Cells[startRow, startCol++].Value = cuadroAsistencia.PromDiasTrabajado;
+            wsAttendance.Cells[startRow, startCol++].Value = cuadroAsistencia.PromAsistencia;
+            wsAttendance.Cells[startRow, startCol++].Value = cuadroAsistencia.PromFalta;
+            wsAttendance.Cells[startRow, startCol++].Value = cuadroAsistencia.PromLicencia;
+            wsAttendance.Cells[startRow, startCol++].Value = cuadroAsistencia.PromAtraso;
+            wsAttendance.Cells[startRow, startCol++].Value = cuadroAsistencia.PromDiasTrabajado;
 
             startCol = name.Start.Column;
             startRow++;
 
-            wsAtendance.Cells[startRow, startCol++].Value = cuadroAsistencia.PercentageAsistencia;
-            wsAtendance.Cells[startRow, startCol++].Value = cuadroAsistencia.PercentageFalta;
-            wsAtendance.Cells[startRow, startCol++].Value = cuadroAsistencia.PercentageLicencia;
-            wsAtendance.Cells[startRow, startCol++].Value = cuadroAsistencia.PercentageAtraso;
-            wsAtendance.Cells[startRow, startCol++].Value = cuadroAsistencia.PercentageDiasTrabajado;
+            wsAttendance.Cells[startRow, startCol++].Value = cuadroAsistencia.PercentageAsistencia;
+            wsAttendance.Cells[startRow, startCol++].Value = cuadroAsistencia.PercentageFalta;
+            wsAttendance.Cells[startRow, startCol++].Value = cuadroAsistencia.PercentageLicencia;
+            wsAttendance.Cells[startRow, startCol++].Value = cuadroAsistencia.PercentageAtraso;
+            wsAttendance.Cells[startRow, startCol++].Value = cuadroAsistencia.PercentageDiasTrabajado;
         }
 
         public void AddDataSchoolAttendance(Profesor profesor, UnidadEducativa unidad, Periodo periodo, CursoMateria cm)
         {
-            var name = wsAtendance.Names["_totales"];
+            var name = wsAttendance.Names["_totales"];
 
             // Uses the same centering rule as the grades sheet, but the labels are merged over
             // seven columns and the values go in centerCell + 7.
             int centerCell = name.End.Column / 2;
 
-            wsAtendance.Cells[2, 1].Value = $"\"{unidad.nombre}\"";
-            wsAtendance.Cells[3, 1].Value = $"CODIGO SIE: {unidad.sie}";
-            wsAtendance.Cells[4, 1].Value = $"DISTRITO: {unidad.distrito}";
-            wsAtendance.Cells[5, 1].Value = $"GESTIÓN: {DateTime.Now.Year}";
-            wsAtendance.Cells[7, 1].Value = $"UNIDAD EDUCATIVA {AppData.PeriodosLiteral[periodo.id]}";
+            wsAttendance.Cells[2, 1].Value = $"\"{unidad.nombre}\"";
+            wsAttendance.Cells[3, 1].Value = $"CODIGO SIE: {unidad.sie}";
+            wsAttendance.Cells[4, 1].Value = $"DISTRITO: {unidad.distrito}";
+            wsAttendance.Cells[5, 1].Value = $"GESTIÓN: {DateTime.Now.Year}";
+            wsAttendance.Cells[7, 1].Value = $"UNIDAD EDUCATIVA {AppData.PeriodosLiteral[periodo.id]}";
 
-            wsAtendance.Cells[1, 1, 1, name.End.Column].Merge = true;
-            wsAtendance.Cells[2, 1, 2, name.End.Column].Merge = true;
-            wsAtendance.Cells[3, 1, 3, name.End.Column].Merge = true;
-            wsAtendance.Cells[4, 1, 4, name.End.Column].Merge = true;
-            wsAtendance.Cells[5, 1, 5, name.End.Column].Merge = true;
-            wsAtendance.Cells[7, 1, 7, name.End.Column].Merge = true;
+            wsAttendance.Cells[1, 1, 1, name.End.Column].Merge = true;
+            wsAttendance.Cells[2, 1, 2, name.End.Column].Merge = true;
+            wsAttendance.Cells[3, 1, 3, name.End.Column].Merge = true;
+            wsAttendance.Cells[4, 1, 4, name.End.Column].Merge = true;
+            wsAttendance.Cells[5, 1, 5, name.End.Column].Merge = true;
+            wsAttendance.Cells[7, 1, 7, name.End.Column].Merge = true;
 
-            wsAtendance.Cells[1, 1, 1, name.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
-            wsAtendance.Cells[2, 1, 2, name.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
-            wsAtendance.Cells[3, 1, 3, name.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
-            wsAtendance.Cells[4, 1, 4, name.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
-            wsAtendance.Cells[5, 1, 5, name.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
-            wsAtendance.Cells[7, 1, 7, name.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
+            wsAttendance.Cells[1, 1, 1, name.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
+            wsAttendance.Cells[2, 1, 2, name.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
+            wsAttendance.Cells[3, 1, 3, name.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
+            wsAttendance.Cells[4, 1, 4, name.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
+            wsAttendance.Cells[5, 1, 5, name.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
+            wsAttendance.Cells[7, 1, 7, name.End.Column].Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
 
-            wsAtendance.Cells[8, 3].Value = cm.curso.nivel.descripcion;
-            wsAtendance.Cells[9, 3].Value = cm.curso.grado + "_" + cm.curso.paralelo;
+            wsAttendance.Cells[8, 3].Value = cm.curso.nivel.descripcion;
+            wsAttendance.Cells[9, 3].Value = cm.curso.grado + "_" + cm.curso.paralelo;
 
             // Technical-area sheets show subject and teacher. A shared grade sheet shows only the
             // teacher, after "NÓMINA DE".
             if (cm.AreaTecnica)
             {
-                wsAtendance.Cells[8, centerCell].Value = "MATERIA";
-                wsAtendance.Cells[9, centerCell].Value = "DOCENTE";
+                wsAttendance.Cells[8, centerCell].Value = "MATERIA";
+                wsAttendance.Cells[9, centerCell].Value = "DOCENTE";
             }
             else
             {
-                wsAtendance.Cells[8, centerCell].Value = "NÓMINA DE";
-                wsAtendance.Cells[9, centerCell].Value = string.Empty;
+                wsAttendance.Cells[8, centerCell].Value = "NÓMINA DE";
+                wsAttendance.Cells[9, centerCell].Value = string.Empty;
             }
 
-            wsAtendance.Cells[8, centerCell].Style.Font.Bold = true;
-            wsAtendance.Cells[9, centerCell].Style.Font.Bold = true;
+            wsAttendance.Cells[8, centerCell].Style.Font.Bold = true;
+            wsAttendance.Cells[9, centerCell].Style.Font.Bold = true;
 
-            wsAtendance.Cells[8, centerCell].Style.Font.Color.SetColor(0, 68, 114, 196);
-            wsAtendance.Cells[9, centerCell].Style.Font.Color.SetColor(0, 68, 114, 196);
+            wsAttendance.Cells[8, centerCell].Style.Font.Color.SetColor(0, 68, 114, 196);
+            wsAttendance.Cells[9, centerCell].Style.Font.Color.SetColor(0, 68, 114, 196);
 
-            wsAtendance.Cells[8, centerCell, 8, centerCell + 6].Merge = true;
-            wsAtendance.Cells[9, centerCell, 9, centerCell + 6].Merge = true;
+            wsAttendance.Cells[8, centerCell, 8, centerCell + 6].Merge = true;
+            wsAttendance.Cells[9, centerCell, 9, centerCell + 6].Merge = true;
 
-            wsAtendance.Cells[8, centerCell, 8, centerCell + 6].Style.HorizontalAlignment = ExcelHorizontalAlignment.Right;
-            wsAtendance.Cells[9, centerCell, 9, centerCell + 6].Style.HorizontalAlignment = ExcelHorizontalAlignment.Right;
+            wsAttendance.Cells[8, centerCell, 8, centerCell + 6].Style.HorizontalAlignment = ExcelHorizontalAlignment.Right;
+            wsAttendance.Cells[9, centerCell, 9, centerCell + 6].Style.HorizontalAlignment = ExcelHorizontalAlignment.Right;
 
             if (cm.AreaTecnica)
             {
-                wsAtendance.Cells[8, centerCell + 7].Value = cm.materia.area;
-                wsAtendance.Cells[9, centerCell + 7].Value = profesor.nombre;
+                wsAttendance.Cells[8, centerCell + 7].Value = cm.materia.area;
+                wsAttendance.Cells[9, centerCell + 7].Value = profesor.nombre;
             }
             else
             {
-                wsAtendance.Cells[8, centerCell + 7].Value = profesor.nombre;
-                wsAtendance.Cells[9, centerCell + 7].Value = string.Empty;
+                wsAttendance.Cells[8, centerCell + 7].Value = profesor.nombre;
+                wsAttendance.Cells[9, centerCell + 7].Value = string.Empty;
             }
 
-            var rangeProfesor = wsAtendance.Names["_docente1"];
-            wsAtendance.Cells[rangeProfesor.Start.Row, rangeProfesor.Start.Column].Value = profesor.nombre;
-            var rangeLugar = wsAtendance.Names["_periodo1"];
-            wsAtendance.Cells[rangeLugar.Start.Row, rangeLugar.Start.Column].Value = $"CIUDAD DE {unidad.Lugar}, ";
+            var rangeProfesor = wsAttendance.Names["_docente1"];
+            wsAttendance.Cells[rangeProfesor.Start.Row, rangeProfesor.Start.Column].Value = profesor.nombre;
+            var rangeLugar = wsAttendance.Names["_periodo1"];
+            wsAttendance.Cells[rangeLugar.Start.Row, rangeLugar.Start.Column].Value = $"CIUDAD DE {unidad.Lugar}, ";
         }
 
         /// <summary>
@@ -401,7 +401,7 @@ namespace JALVIVIK.Models
         public void AddLogoAsistencia(MemoryStream ms)
         {
             var image = System.Drawing.Image.FromStream(ms);
-            var picture = wsAtendance.Drawings.AddPicture("logo", image);
+            var picture = wsAttendance.Drawings.AddPicture("logo", image);
             image.Dispose();
             picture.SetSize(60, 60);
             picture.SetPosition(0, 0, 0, 0);
