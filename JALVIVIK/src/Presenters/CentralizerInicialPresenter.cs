@@ -167,7 +167,7 @@ namespace JALVIVIK.Presentation.Presenters
 
 
             var wd = PdfFontFactory.CreateFont(FontConstants.HELVETICA_BOLD);
-            var wd3 = PdfFontFactory.CreateFont(FontConstants.TIMES_ROMAN);
+            var timesRoman = PdfFontFactory.CreateFont(FontConstants.TIMES_ROMAN);
 
             var soli = new SolidBorder(1.5f);
 
@@ -288,21 +288,21 @@ namespace JALVIVIK.Presentation.Presenters
 
                     cell = new Cell();
                     cell.Add(paragraph).SetTextAlignment(TextAlignment.JUSTIFIED).SetVerticalAlignment(VerticalAlignment.TOP);
-                    cell.SetFont(wd3).SetFontSize(8);
+                    cell.SetFont(timesRoman).SetFontSize(8);
                     table5.AddCell(cell);
                     cell = new Cell();
                     // Field<string> gives null for a DBNull note, and the ?? turns that into an
                     // empty cell.
                     cell.Add(new Paragraph(rowGrado.Field<string>("Promedio") ?? string.Empty).SetTextAlignment(TextAlignment.JUSTIFIED)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
-                    cell.SetFont(wd3).SetFontSize(8);
+                    cell.SetFont(timesRoman).SetFontSize(8);
                     table5.AddCell(cell);
                     cell = new Cell();
                     cell.Add(new Paragraph(rowArea.Field<string>("Promedio") ?? string.Empty).SetTextAlignment(TextAlignment.JUSTIFIED)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
-                    cell.SetFont(wd3).SetFontSize(8);
+                    cell.SetFont(timesRoman).SetFontSize(8);
                     table5.AddCell(cell);
                     cell = new Cell();
                     cell.Add(new Paragraph(rowProfesor.Field<string>("Promedio") ?? string.Empty).SetTextAlignment(TextAlignment.JUSTIFIED)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
-                    cell.SetFont(wd3).SetFontSize(8);
+                    cell.SetFont(timesRoman).SetFontSize(8);
                     table5.AddCell(cell);
 
 
@@ -315,17 +315,17 @@ namespace JALVIVIK.Presentation.Presenters
 
                     cell = new Cell(1, 1);
                     cell.Add(new Paragraph("Prof. de curso/tutor").SetTextAlignment(TextAlignment.CENTER).SetFixedLeading(10f)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
-                    cell.SetFont(wd3).SetFontSize(8).SetBorder(Border.NO_BORDER);
+                    cell.SetFont(timesRoman).SetFontSize(8).SetBorder(Border.NO_BORDER);
                     table4.AddCell(cell);
 
                     cell = new Cell(1, 1);
                     cell.Add(new Paragraph("Director(a)").SetTextAlignment(TextAlignment.CENTER).SetFixedLeading(10f)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
-                    cell.SetFont(wd3).SetFontSize(8).SetBorder(Border.NO_BORDER);
+                    cell.SetFont(timesRoman).SetFontSize(8).SetBorder(Border.NO_BORDER);
                     table4.AddCell(cell);
 
                     cell = new Cell(1, 1);
                     cell.Add(new Paragraph("Padre / Madre / Tutor").SetTextAlignment(TextAlignment.CENTER).SetFixedLeading(10f)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
-                    cell.SetFont(wd3).SetFontSize(8).SetBorder(Border.NO_BORDER);
+                    cell.SetFont(timesRoman).SetFontSize(8).SetBorder(Border.NO_BORDER);
                     table4.AddCell(cell);
 
 
@@ -391,8 +391,8 @@ namespace JALVIVIK.Presentation.Presenters
 
                 // The preview opens only after the using blocks have finished and released the
                 // file.
-                var pp = new PreviewPresenter(view);
-                pp.OpenPdf(tempPath);
+                var preview = new PreviewPresenter(view);
+                preview.OpenPdf(tempPath);
             }
             catch (PdfException)
             {
@@ -832,7 +832,7 @@ namespace JALVIVIK.Presentation.Presenters
 
 
             var wd = PdfFontFactory.CreateFont(FontConstants.HELVETICA_BOLD);
-            var wd3 = PdfFontFactory.CreateFont(FontConstants.TIMES_ROMAN);
+            var timesRoman = PdfFontFactory.CreateFont(FontConstants.TIMES_ROMAN);
 
             var soli = new SolidBorder(1.5f);
 
@@ -969,19 +969,19 @@ namespace JALVIVIK.Presentation.Presenters
 
                         cell = new Cell();
                         cell.Add(paragraph).SetTextAlignment(TextAlignment.JUSTIFIED).SetVerticalAlignment(VerticalAlignment.TOP);
-                        cell.SetFont(wd3).SetFontSize(8);
+                        cell.SetFont(timesRoman).SetFontSize(8);
                         table5.AddCell(cell);
                         cell = new Cell();
                         cell.Add(new Paragraph(gradoRow.Field<string>("Promedio") ?? string.Empty).SetTextAlignment(TextAlignment.JUSTIFIED)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
-                        cell.SetFont(wd3).SetFontSize(8);
+                        cell.SetFont(timesRoman).SetFontSize(8);
                         table5.AddCell(cell);
                         cell = new Cell();
                         cell.Add(new Paragraph(areaRow.Field<string>("Promedio") ?? string.Empty).SetTextAlignment(TextAlignment.JUSTIFIED)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
-                        cell.SetFont(wd3).SetFontSize(8);
+                        cell.SetFont(timesRoman).SetFontSize(8);
                         table5.AddCell(cell);
                         cell = new Cell();
                         cell.Add(new Paragraph(profesorRow.Field<string>("Promedio") ?? string.Empty).SetTextAlignment(TextAlignment.JUSTIFIED)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
-                        cell.SetFont(wd3).SetFontSize(8);
+                        cell.SetFont(timesRoman).SetFontSize(8);
                         table5.AddCell(cell);
 
 
@@ -992,17 +992,17 @@ namespace JALVIVIK.Presentation.Presenters
 
                         cell = new Cell(1, 1);
                         cell.Add(new Paragraph("Prof. de curso/tutor").SetTextAlignment(TextAlignment.CENTER).SetFixedLeading(10f)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
-                        cell.SetFont(wd3).SetFontSize(8).SetBorder(Border.NO_BORDER);
+                        cell.SetFont(timesRoman).SetFontSize(8).SetBorder(Border.NO_BORDER);
                         table4.AddCell(cell);
 
                         cell = new Cell(1, 1);
                         cell.Add(new Paragraph("Director(a)").SetTextAlignment(TextAlignment.CENTER).SetFixedLeading(10f)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
-                        cell.SetFont(wd3).SetFontSize(8).SetBorder(Border.NO_BORDER);
+                        cell.SetFont(timesRoman).SetFontSize(8).SetBorder(Border.NO_BORDER);
                         table4.AddCell(cell);
 
                         cell = new Cell(1, 1);
                         cell.Add(new Paragraph("Padre / Madre / Tutor").SetTextAlignment(TextAlignment.CENTER).SetFixedLeading(10f)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
-                        cell.SetFont(wd3).SetFontSize(8).SetBorder(Border.NO_BORDER);
+                        cell.SetFont(timesRoman).SetFontSize(8).SetBorder(Border.NO_BORDER);
                         table4.AddCell(cell);
 
 

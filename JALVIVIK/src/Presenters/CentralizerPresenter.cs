@@ -340,28 +340,28 @@ namespace JALVIVIK.Presentation.Presenters
                     #endregion DATOS TABLE
 
                     //Datos de Director
-                    Table tblbotomFull = new Table(UnitValue.CreatePercentArray(columnasFor)).SetBorder(Border.NO_BORDER);
-                    tblbotomFull.SetWidth(UnitValue.CreatePercentValue(100));
+                    Table tblSignatures = new Table(UnitValue.CreatePercentArray(columnasFor)).SetBorder(Border.NO_BORDER);
+                    tblSignatures.SetWidth(UnitValue.CreatePercentValue(100));
                     c = new Cell(1, 1);
                     c.Add(new Paragraph("PROFESOR(A)").SetTextAlignment(TextAlignment.CENTER).SetFixedLeading(10)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                     c.SetFont(fontRegular);
                     c.SetFontSize(8);
                     c.SetBorder(Border.NO_BORDER);
-                    tblbotomFull.AddCell(c);
+                    tblSignatures.AddCell(c);
 
                     c = new Cell(1, 1);
                     c.Add(new Paragraph("").SetTextAlignment(TextAlignment.CENTER).SetFixedLeading(10)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                     c.SetFont(fontRegular);
                     c.SetFontSize(8);
                     c.SetBorder(Border.NO_BORDER);
-                    tblbotomFull.AddCell(c);
+                    tblSignatures.AddCell(c);
 
                     c = new Cell(1, 1);
                     c.Add(new Paragraph("DIRECTOR(A)").SetTextAlignment(TextAlignment.CENTER).SetFixedLeading(10)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                     c.SetFont(fontRegular);
                     c.SetFontSize(8);
                     c.SetBorder(Border.NO_BORDER);
-                    tblbotomFull.AddCell(c);
+                    tblSignatures.AddCell(c);
 
                     document.Add(tblPFront);
                     document.Add(new Paragraph("")); //Incia por ello esta para dar espacio para el siguiente
@@ -370,7 +370,7 @@ namespace JALVIVIK.Presentation.Presenters
                     document.Add(new Paragraph(""));
                     document.Add(new Paragraph(""));
                     document.Add(new Paragraph(""));
-                    document.Add(tblbotomFull);
+                    document.Add(tblSignatures);
 
                     var content = string.Format("SIE: {0},\nNCO: {1},\nNIVEL: {2},\nGRADO: {3},\nPARALELO: {4}",
                         AppData.Parametros.unidad.sie,
@@ -1106,28 +1106,28 @@ namespace JALVIVIK.Presentation.Presenters
                         #endregion DATOS TABLE
 
                         //Datos de Director
-                        Table tblbotomFull = new Table(UnitValue.CreatePercentArray(columnasFor)).SetBorder(Border.NO_BORDER);
-                        tblbotomFull.SetWidth(UnitValue.CreatePercentValue(100));
+                        Table tblSignatures = new Table(UnitValue.CreatePercentArray(columnasFor)).SetBorder(Border.NO_BORDER);
+                        tblSignatures.SetWidth(UnitValue.CreatePercentValue(100));
                         c = new Cell(1, 1);
                         c.Add(new Paragraph("PROFESOR(A)").SetTextAlignment(TextAlignment.CENTER).SetFixedLeading(10)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                         c.SetFont(fontRegular);
                         c.SetFontSize(8);
                         c.SetBorder(Border.NO_BORDER);
-                        tblbotomFull.AddCell(c);
+                        tblSignatures.AddCell(c);
 
                         c = new Cell(1, 1);
                         c.Add(new Paragraph("").SetTextAlignment(TextAlignment.CENTER).SetFixedLeading(10)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                         c.SetFont(fontRegular);
                         c.SetFontSize(8);
                         c.SetBorder(Border.NO_BORDER);
-                        tblbotomFull.AddCell(c);
+                        tblSignatures.AddCell(c);
 
                         c = new Cell(1, 1);
                         c.Add(new Paragraph("DIRECTOR(A)").SetTextAlignment(TextAlignment.CENTER).SetFixedLeading(10)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                         c.SetFont(fontRegular);
                         c.SetFontSize(8);
                         c.SetBorder(Border.NO_BORDER);
-                        tblbotomFull.AddCell(c);
+                        tblSignatures.AddCell(c);
 
                         document.Add(tblPFront);
                         // The empty paragraphs only push the signature row further down the page.
@@ -1137,7 +1137,7 @@ namespace JALVIVIK.Presentation.Presenters
                         document.Add(new Paragraph(""));
                         document.Add(new Paragraph(""));
                         document.Add(new Paragraph(""));
-                        document.Add(tblbotomFull);
+                        document.Add(tblSignatures);
 
                         // The QR payload holds the unit SIE, the student name and the course data,
                         // one per line.

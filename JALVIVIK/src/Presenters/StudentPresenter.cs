@@ -61,12 +61,12 @@ namespace JALVIVIK.Presentation.Presenters
         private readonly ICursoRepository cursoRepository;
         private readonly INoteTableRepository noteTableRepository;
         /// <summary>
-        /// userfisical, passphysical and browserType are written by AcademicoSigedDownloadLista
+        /// portalUsername, portalPassword and browserType are written by AcademicoSigedDownloadLista
         /// just before the portal worker runs, and are read only by the worker overload of
         /// Form_DoWork and by Form_DoWork2.
         /// </summary>
-        private string userfisical;
-        private string passphysical;
+        private string portalUsername;
+        private string portalPassword;
         private string browserType;
         /// <summary>
         /// The course's student table from AppBook. Its primary key is what grid row Tags hold, and
@@ -905,8 +905,8 @@ namespace JALVIVIK.Presentation.Presenters
         {
             try
             {
-                userfisical = username;
-                passphysical = password;
+                portalUsername = username;
+                portalPassword = password;
                 browserType = browser.Id;
                 ProgressForm form = new ProgressForm();
                 form.Text = "Descargando estudiantes";
@@ -1033,7 +1033,7 @@ namespace JALVIVIK.Presentation.Presenters
                 }
                 form.SetStatus("Iniciando sesion...");
                 DriverUtilities.NavigateToURL(Constants.webpath_main);
-                NavigateTo.AppLoginPage.Login(userfisical, passphysical);
+                NavigateTo.AppLoginPage.Login(portalUsername, portalPassword);
                 // Two-second pause after login before the current URL is read, since the next
                 // check depends on which page the login ends on.
                 Thread.Sleep(2000);
@@ -1131,7 +1131,7 @@ namespace JALVIVIK.Presentation.Presenters
                 DriverUtilities.browser = browserType;
                 DriverUtilities.LaunchBrowser();
                 DriverUtilities.NavigateToURL(Constants.webpath_main);
-                NavigateTo.AppLoginPage.Login(userfisical, passphysical);
+                NavigateTo.AppLoginPage.Login(portalUsername, portalPassword);
                 Thread.Sleep(2000);
                 if (DriverUtilities.GetURL().Equals(JALVIVIK.Presentation.Constants.webpath_sesiones))
                 {
