@@ -1097,7 +1097,7 @@ namespace JALVIVIK.Presentation.Presenters
                     AppData.DefaultFilterFormatYearMonthDay, CultureInfo.InvariantCulture, DateTimeStyles.None, out var date))
                 return;
 
-            var m = new HolidayPresenter(c);
+            new HolidayPresenter(c);
             c.Fecha = date;
             // The date is set on the view before the dialog opens, and nothing changes unless the
             // dialog returns OK.

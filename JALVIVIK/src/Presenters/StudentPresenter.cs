@@ -1461,9 +1461,8 @@ namespace JALVIVIK.Presentation.Presenters
                 // The source course label is written as the dialog writes its course nodes, so
                 // the source course is left out of the list.
                 stview.SourceCourse = "" + view.Curso.grado + " \" \" " + view.Curso.paralelo;
-                // The presenter is created for its effect on the dialog view; the local is not
-                // used afterwards.
-                var sttpresenter = new StudentTransferPresenter(stview);
+                // The presenter is created for its effect on the dialog view.
+                new StudentTransferPresenter(stview);
                 if (stview.OpenViewDialog() == DialogResult.OK)
                 {
                     foreach (GridRow row in view.SelectedRows)
