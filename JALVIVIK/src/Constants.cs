@@ -35,7 +35,7 @@ namespace JALVIVIK.Presentation
         public const string Width = "Width";
         public const string IsReadOnly = "ReadOnly";
         public const string DirectionVertical = "DirectionVertical";
-        public const string Aligment = "Alignment";
+        public const string Alignment = "Alignment";
         public const string Center = "Center";
         public const string ButtonLock = "ButtonLock";
         public const string Header = "ContextMenu";
@@ -45,7 +45,7 @@ namespace JALVIVIK.Presentation
 
         // Level abbreviations of the level catalog.
         public const string InicialAbreviatura = "I";
-        public const string PrimariAbreviatura = "P";
+        public const string PrimariaAbreviatura = "P";
 
         // Parts of the names of the tables related to a course's student table (AppBook's
         // table names); a part that names no table of the grade book matches none.
@@ -53,7 +53,7 @@ namespace JALVIVIK.Presentation
         public const string FinalCalificacion = "_boletin_";
         public const string AssistanceAuxiliarNivel0 = "_asistencia_auxiliar_";
         public const string AssistanceAreaTecnica = "_asistencia_";
-        public const string AssistanceCongnitiva = "_asistencia_";
+        public const string AssistanceCognitiva = "_asistencia_";
         public const string NotesCentralizador = "_centralizador";
         public const string TareaAula = "_tarea";
         public const string NotesAula = "_lista_utiles";

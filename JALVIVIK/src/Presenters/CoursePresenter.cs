@@ -119,7 +119,7 @@ namespace JALVIVIK.Presentation.Presenters
                     {
                         // Primary groups get attendance tables and three auxiliary attendance tables.
                         // They still fall through to the shared centralizer setup below.
-                        if (current.nivel.abreviatura.Equals(Presentation.Constants.PrimariAbreviatura))
+                        if (current.nivel.abreviatura.Equals(Presentation.Constants.PrimariaAbreviatura))
                         {
                             AppCreate.TableAssistance(current, 2);
                             AppCreate.TableAssistance(current, 3);

@@ -183,7 +183,7 @@ namespace JALVIVIK.Presentation.Presenters
                     }
                     else
                     {
-                        if (current.nivel.abreviatura.Equals(Presentation.Constants.PrimariAbreviatura))
+                        if (current.nivel.abreviatura.Equals(Presentation.Constants.PrimariaAbreviatura))
                         {
                             AppCreate.TableAssistance(current, 2);
                             AppCreate.TableAssistance(current, 3);

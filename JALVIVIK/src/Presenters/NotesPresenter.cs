@@ -1230,7 +1230,7 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         public void ExportarBorradorExcel()
         {
-            if (notesControl.CursoMateria.curso.nivel.abreviatura.Equals(Constants.PrimariAbreviatura))
+            if (notesControl.CursoMateria.curso.nivel.abreviatura.Equals(Constants.PrimariaAbreviatura))
             {
                 BorradorPrimariaExcel.InitializeExcel();
                 BorradorPrimariaExcel.LlenarDatos(AppData.Parametros.profesor, AppData.Parametros.unidad, notesControl.CursoMateria, notesControl.Periodo.id);
@@ -1370,7 +1370,7 @@ namespace JALVIVIK.Presentation.Presenters
                 var cursoMateria = notesControl.CursoMateria;
                 
                 // Validar que sea nivel primaria
-                if (!cursoMateria.curso.nivel.abreviatura.Equals(Constants.PrimariAbreviatura))
+                if (!cursoMateria.curso.nivel.abreviatura.Equals(Constants.PrimariaAbreviatura))
                 {
                     notesControl.MessageError("La importación de promedios solo está disponible para nivel Primaria.", "Importar Promedio Dimensiones");
                     return;

@@ -167,10 +167,10 @@ namespace JALVIVIK.Presentation.Presenters
                         gridColumn.EditorType = typeof(GridComboBoxExEditControl);
                         gridColumn.SelectedCells = selectedelements;
                     }
-                    // The Aligment property has no default: a column without it throws
+                    // The Alignment property has no default: a column without it throws
                     // NullReferenceException on ToString. Only the Center value centres the cells;
                     // any other value aligns them left.
-                    switch (column.ExtendedProperties[Constants.Aligment].ToString())
+                    switch (column.ExtendedProperties[Constants.Alignment].ToString())
                     {
                         case Constants.Center:
                             gridColumn.CellStyles.Default.Alignment = Alignment.MiddleCenter; break;
@@ -246,7 +246,7 @@ namespace JALVIVIK.Presentation.Presenters
                         gridColumn.SelectedCells = selementsDatetime;
                         break;
                 }
-                switch (column.ExtendedProperties[Constants.Aligment].ToString())
+                switch (column.ExtendedProperties[Constants.Alignment].ToString())
                 {
                     case Constants.Center:
                         gridColumn.CellStyles.Default.Alignment = Alignment.MiddleCenter; break;
@@ -511,13 +511,13 @@ namespace JALVIVIK.Presentation.Presenters
             List<string> tablas = new List<string>();
             tablas.AddRange(relaciones.Where(x => x.Contains(Constants.NotesCalificacion)));
             tablas.AddRange(relaciones.Where(x => x.Contains(Constants.FinalCalificacion)));
-            if (view.Curso.nivel.abreviatura.Equals(Constants.PrimariAbreviatura))
+            if (view.Curso.nivel.abreviatura.Equals(Constants.PrimariaAbreviatura))
             {
                 tablas.AddRange(relaciones.Where(x => x.Contains(Constants.AssistanceAuxiliarNivel0)));
             }
             tablas.AddRange(relaciones.Where(x => x.Contains(Constants.NotesCentralizador)));
             tablas.AddRange(relaciones.Where(x => x.Contains(Constants.TareaAula)));
-            tablas.AddRange(relaciones.Where(x => x.Contains(Constants.AssistanceCongnitiva)));
+            tablas.AddRange(relaciones.Where(x => x.Contains(Constants.AssistanceCognitiva)));
             tablas.AddRange(relaciones.Where(x => x.Contains(Constants.NotesAula)));
             tablas.AddRange(relaciones.Where(x => x.Contains(Constants.NotesAcumulative)));
             if (view.Curso.nivel.abreviatura.Equals(Constants.InicialAbreviatura))
@@ -549,13 +549,13 @@ namespace JALVIVIK.Presentation.Presenters
                 List<string> tablas = new List<string>();
                 tablas.AddRange(relaciones.Where(x => x.Contains(Constants.NotesCalificacion)));
                 tablas.AddRange(relaciones.Where(x => x.Contains(Constants.FinalCalificacion)));
-                if (view.Curso.nivel.abreviatura.Equals(Constants.PrimariAbreviatura))
+                if (view.Curso.nivel.abreviatura.Equals(Constants.PrimariaAbreviatura))
                 {
                     tablas.AddRange(relaciones.Where(x => x.Contains(Constants.AssistanceAuxiliarNivel0)));
                 }
                 tablas.AddRange(relaciones.Where(x => x.Contains(Constants.NotesCentralizador)));
                 tablas.AddRange(relaciones.Where(x => x.Contains(Constants.TareaAula)));
-                tablas.AddRange(relaciones.Where(x => x.Contains(Constants.AssistanceCongnitiva)));
+                tablas.AddRange(relaciones.Where(x => x.Contains(Constants.AssistanceCognitiva)));
                 if (view.Curso.nivel.abreviatura.Equals(Constants.InicialAbreviatura))
                 {
                     tablas.AddRange(relaciones.Where(x => x.Contains(Constants.NotesAcumulative)));
@@ -588,7 +588,7 @@ namespace JALVIVIK.Presentation.Presenters
                     // Eliminar relación centralizador anual bimestre 1
                     removeRelationCentralizadorAnualInicial(curso);
                 }
-                else if (curso.nivel.abreviatura.Equals(Constants.PrimariAbreviatura))
+                else if (curso.nivel.abreviatura.Equals(Constants.PrimariaAbreviatura))
                 {
                     // Eliminar asistencias cognitiva
                     JALVIVIK.Models.AppDelete.RemoveTableAssistance(curso, 2);
@@ -1229,7 +1229,7 @@ namespace JALVIVIK.Presentation.Presenters
             title = "LISTA DE ESTUDIANTES PARA EXPOFERIA";
             foreach (var curso in cursos)
             {
-                if (curso.nivel.abreviatura.Equals(Constants.PrimariAbreviatura))
+                if (curso.nivel.abreviatura.Equals(Constants.PrimariaAbreviatura))
                 {
                     // AppBook.Get must find each primary course's student table. Its DefaultView
                     // sort is changed just as in GeneratePdf.
@@ -1573,7 +1573,7 @@ namespace JALVIVIK.Presentation.Presenters
             tablas.AddRange(relaciones.Where(x => x.Contains(Constants.AssistanceAuxiliarNivel0)));
             tablas.AddRange(relaciones.Where(x => x.Contains(Constants.NotesCentralizador)));
             tablas.AddRange(relaciones.Where(x => x.Contains(Constants.TareaAula)));
-            tablas.AddRange(relaciones.Where(x => x.Contains(Constants.AssistanceCongnitiva)));
+            tablas.AddRange(relaciones.Where(x => x.Contains(Constants.AssistanceCognitiva)));
             tablas.AddRange(relaciones.Where(x => x.Contains(Constants.NotesAula)));
             tablas.AddRange(relaciones.Where(x => x.Contains(Constants.NotesAcumulative)));
             tablas.AddRange(relaciones.Where(x => x.Contains(Constants.NotesActitudinal)));

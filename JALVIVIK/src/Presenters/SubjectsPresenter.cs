@@ -100,7 +100,7 @@ namespace JALVIVIK.Presentation.Presenters
         /// </summary>
         private static bool UsesAuxiliarAttendance(CursoMateria cursoMateria)
         {
-            return cursoMateria.curso.nivel.abreviatura.Equals(Presentation.Constants.PrimariAbreviatura) && !cursoMateria.AreaTecnica;
+            return cursoMateria.curso.nivel.abreviatura.Equals(Presentation.Constants.PrimariaAbreviatura) && !cursoMateria.AreaTecnica;
         }
 
         private static void CreateTables(CursoMateria cursoMateria)
