@@ -118,27 +118,27 @@ namespace JALVIVIK.Presentation.Presenters
                 // Fresh list used to map each column's subject id back to its CursoMateria.
                 IList<CursoMateria> cursoMaterias = repository.GetAll(view.Curso.id);
 
-                foreach (DataColumn colum in dtMaterias.Columns)
+                foreach (DataColumn column in dtMaterias.Columns)
                 {
                     // Only subject columns carry the "Materia" property, so the name columns are
                     // skipped.
-                    if (colum.ExtendedProperties.Contains("Materia"))
+                    if (column.ExtendedProperties.Contains("Materia"))
                     {
                         // The cast requires the stored property to be a boxed int.
-                        CursoMateria cursoMateria = cursoMaterias.FirstOrDefault(x => x.materia.id == (int)colum.ExtendedProperties["Materia"]);
+                        CursoMateria cursoMateria = cursoMaterias.FirstOrDefault(x => x.materia.id == (int)column.ExtendedProperties["Materia"]);
 
                         if (cursoMateria != null)
                         {
                             // Periods 1 to 3 each have their own attendance table, and Create2
                             // does the same for the grade tables.
-                            Create(cursoMateria, 1, colum.ColumnName);
-                            Create(cursoMateria, 2, colum.ColumnName);
-                            Create(cursoMateria, 3, colum.ColumnName);
+                            Create(cursoMateria, 1, column.ColumnName);
+                            Create(cursoMateria, 2, column.ColumnName);
+                            Create(cursoMateria, 3, column.ColumnName);
 
-                            Create2(cursoMateria, 1, colum.ColumnName);
-                            Create2(cursoMateria, 2, colum.ColumnName);
-                            Create2(cursoMateria, 3, colum.ColumnName);
-                            CreateBoletin(cursoMateria, colum.ColumnName);
+                            Create2(cursoMateria, 1, column.ColumnName);
+                            Create2(cursoMateria, 2, column.ColumnName);
+                            Create2(cursoMateria, 3, column.ColumnName);
+                            CreateBoletin(cursoMateria, column.ColumnName);
                             string nametable = AppBook.GetNameTableEstudiante(view.Curso);
                             // Persists the course's student table after each subject column is
                             // synced.
@@ -161,13 +161,13 @@ namespace JALVIVIK.Presentation.Presenters
         /// student id, and an unticked one loses its row. Because the key is checked first, repeated
         /// saves neither duplicate nor fail.
         /// </summary>
-        private void CreateBoletin(CursoMateria cursoMateria, string columName)
+        private void CreateBoletin(CursoMateria cursoMateria, string columnName)
         {
             DataTable dtBoletin = AppBook.Get(AppBook.GetNameTableBoletin(cursoMateria));
 
             foreach (DataRow item in dtMaterias.Rows)
             {
-                if (item.Field<bool>(columName))
+                if (item.Field<bool>(columnName))
                 {
                     if (dtBoletin.Rows.Find(item.Field<string>("IdEstudiante")) == null)
                     {
@@ -189,13 +189,13 @@ namespace JALVIVIK.Presentation.Presenters
         /// Same add-or-remove rule as CreateBoletin, applied to the attendance table of the given
         /// period.
         /// </summary>
-        private void Create(CursoMateria cursoMateria, int periodo, string columName)
+        private void Create(CursoMateria cursoMateria, int periodo, string columnName)
         {
             DataTable dtBoletin = AppBook.Get(AppBook.GetNameTableAsistencia(cursoMateria, periodo));
 
             foreach (DataRow item in dtMaterias.Rows)
             {
-                if (item.Field<bool>(columName))
+                if (item.Field<bool>(columnName))
                 {
                     if (dtBoletin.Rows.Find(item.Field<string>("IdEstudiante")) == null)
                     {
@@ -216,13 +216,13 @@ namespace JALVIVIK.Presentation.Presenters
         /// <summary>
         /// Same add-or-remove rule, applied to the grade table of the given period.
         /// </summary>
-        private void Create2(CursoMateria cursoMateria, int periodo, string columName)
+        private void Create2(CursoMateria cursoMateria, int periodo, string columnName)
         {
             DataTable dtBoletin = AppBook.Get(AppBook.GetNameTableCalificacion(cursoMateria, periodo));
 
             foreach (DataRow item in dtMaterias.Rows)
             {
-                if (item.Field<bool>(columName))
+                if (item.Field<bool>(columnName))
                 {
                     if (dtBoletin.Rows.Find(item.Field<string>("IdEstudiante")) == null)
                     {

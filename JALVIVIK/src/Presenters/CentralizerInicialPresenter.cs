@@ -740,7 +740,7 @@ namespace JALVIVIK.Presentation.Presenters
                     // The student record is found by the same ci key used in the centralizer
                     // table.
                     var estudiante = (Estudiante)table.Rows.Find(rwOriginal.Field<string>("IdEstudiante"));
-                    var value = GetRow_(rwOriginal);
+                    var value = GetRow(rwOriginal);
                     if (estudiante.estado == StudentState.ACTIVO)
                     {
                         // The save is only clicked when SetCualitativo returns true; the pauses
@@ -785,7 +785,7 @@ namespace JALVIVIK.Presentation.Presenters
         /// CentralizadorEx; Notas is left as an empty dictionary, so only the qualitative text is
         /// passed to SetCualitativo.
         /// </summary>
-        private CentralizadorEx GetRow_(DataRow row)
+        private CentralizadorEx GetRow(DataRow row)
         {
             var materias = AppData.GetMaterias(view.Curso);
             return new CentralizadorEx()

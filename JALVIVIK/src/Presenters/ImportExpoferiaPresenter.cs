@@ -46,7 +46,7 @@ namespace JALVIVIK.Presentation.Presenters
             return AppData.Grados[kg] + "_" + campo + "_" + "_" + figura + 3;
         }
 
-        private void AddColoFigura(DataTable tabla, string figura)
+        private void AddColumnFigura(DataTable tabla, string figura)
         {
             // Any column whose name contains "<figura>_" counts as a header, so a figure name that
             // is contained in another name would match extra columns.
@@ -165,7 +165,7 @@ namespace JALVIVIK.Presentation.Presenters
                     foreach (var dimension in AppData.Dimensiones)
                     {
                         var item = AddColumnDimension(tabla, dimension);
-                        AddColoFigura(tabla, dimension.descripcion);
+                        AddColumnFigura(tabla, dimension.descripcion);
                         AddValue(item, tabla, lst);
                     }
                 }

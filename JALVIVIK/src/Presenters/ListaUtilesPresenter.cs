@@ -163,7 +163,7 @@ namespace JALVIVIK.Presentation.Presenters
             foreach (ColumnGroupHeader item in _listaUtiles.GroupHeaders)
                 items.Add(new ListBoxItem { Category = item.Name, Text = item.HeaderText });
 
-            var critero = new CriterioListaPresenter(c, items);
+            var criterio = new CriterioListaPresenter(c, items);
 
             DataColumn column = _dataTable.Columns[index];
             // Index is the clicked column's ordinal, so SaveMaterial inserts the new column there
@@ -178,12 +178,12 @@ namespace JALVIVIK.Presentation.Presenters
                 Existe = false,
                 Categoria = items.FirstOrDefault(w => w.Category.Equals(column.ColumnName[0].ToString()))
             };
-            critero.UtilEscolar = _utilEscolar;
+            criterio.UtilEscolar = _utilEscolar;
             // The dialog raises Save on confirm and Verify to check for a duplicate; both handlers
             // read _utilEscolar.
-            critero.Save += SaveMaterial;
-            critero.Verify += VerifyHandler;
-            critero.Edit();
+            criterio.Save += SaveMaterial;
+            criterio.Verify += VerifyHandler;
+            criterio.Edit();
         }
 
         /// <summary>
@@ -251,7 +251,7 @@ namespace JALVIVIK.Presentation.Presenters
                     Text = item.HeaderText
                 });
 
-            var critero = new CriterioListaPresenter(c, items);
+            var criterio = new CriterioListaPresenter(c, items);
             DataColumn column = _dataTable.Columns[columnName];
             _utilEscolar = new Material
             {
@@ -264,10 +264,10 @@ namespace JALVIVIK.Presentation.Presenters
 
             // Save goes to EditExistColumn here, so the same dialog updates the column in place
             // instead of adding one.
-            critero.Save += EditExistColumn;
-            critero.Verify += VerifyHandler;
-            critero.UtilEscolar = _utilEscolar;
-            critero.Edit();
+            criterio.Save += EditExistColumn;
+            criterio.Verify += VerifyHandler;
+            criterio.UtilEscolar = _utilEscolar;
+            criterio.Edit();
         }
 
         /// <summary>

@@ -338,10 +338,10 @@ namespace JALVIVIK.Presentation.Presenters
 
             view.Curso = _view.CursoMateria.curso;
             var viewC = new CriterioInicialPresenter(view);
-            var lastColumModel = dataTable.Columns[index];
+            var lastColumnModel = dataTable.Columns[index];
             Materia m = null;
-            if (lastColumModel.ExtendedProperties[AppProperties.PrimaryKey] != null)
-                m = materias.FirstOrDefault(x => x.area == lastColumModel.ExtendedProperties[AppProperties.PrimaryKey].ToString());
+            if (lastColumnModel.ExtendedProperties[AppProperties.PrimaryKey] != null)
+                m = materias.FirstOrDefault(x => x.area == lastColumnModel.ExtendedProperties[AppProperties.PrimaryKey].ToString());
             selectedCriterioInicial = new CriterioInicial
             {
                 Index = isNext ? index + 1 : index,
@@ -660,7 +660,7 @@ namespace JALVIVIK.Presentation.Presenters
             // The register is printed in student order. Sorting changes the grid's DefaultView,
             // and the report uses a sorted copy of the table.
             dataTable.DefaultView.Sort = AppProperties.StudentOrden;
-            var newDatable = dataTable.DefaultView.ToTable(AppProperties.TableName);
+            var newDataTable = dataTable.DefaultView.ToTable(AppProperties.TableName);
             try
             {
                 var rpt = new PdfReportData
@@ -677,7 +677,7 @@ namespace JALVIVIK.Presentation.Presenters
                     Profesor = AppData.Parametros.profesor.nombre,
                     Idc = AppData.Parametros.profesor.ci,
                     LugarFecha = AppData.Parametros.unidad.Lugar,
-                    TableDatos = newDatable.GetTableCalificacionInicial()
+                    TableDatos = newDataTable.GetTableCalificacionInicial()
                 };
                 if (AppData.Parametros.UseNewReportPdf)
                     new RegistroCalificacionDocument(rpt).GeneratePdf(pathTemp);
@@ -801,8 +801,8 @@ namespace JALVIVIK.Presentation.Presenters
             {
                 DataTable _dt = AppBook.Get(_tableEst);
                 _dt.DefaultView.Sort = AppProperties.StudentOrden;
-                var newDatable = _dt.DefaultView.ToTable(AppProperties.TableName);
-                foreach (DataRow _row in newDatable.Rows)
+                var newDataTable = _dt.DefaultView.ToTable(AppProperties.TableName);
+                foreach (DataRow _row in newDataTable.Rows)
                 {
                     Estudiante _estudiante = (Estudiante)_row;
                     _ret.Add(_estudiante);

@@ -1562,7 +1562,7 @@ namespace JALVIVIK.Presentation.Presenters
         /// Each table that receives a row is saved immediately; tables that already hold the
         /// student are neither changed nor saved.
         /// </summary>
-        void addStudent2neednewtables(string namebook, string estudainte)
+        void addStudent2neednewtables(string namebook, string estudiante)
         {
             var relaciones = AppBook.DbBook.Tables[namebook].ChildRelations.Cast<DataRelation>()
                     .Select(x => x.ChildTable.TableName).ToList();
@@ -1579,9 +1579,9 @@ namespace JALVIVIK.Presentation.Presenters
             tablas.AddRange(relaciones.Where(x => x.Contains(Constants.NotesActitudinal)));
             foreach (string tabla in tablas)
             {
-                if (AppBook.DbBook.Tables[tabla].Rows.Find(estudainte) == null)
+                if (AppBook.DbBook.Tables[tabla].Rows.Find(estudiante) == null)
                 {
-                    AppBook.DbBook.Tables[tabla].Rows.Add(new object[] { estudainte });
+                    AppBook.DbBook.Tables[tabla].Rows.Add(new object[] { estudiante });
                     AppBook.SaveTableData(tabla);
                 }
             }
