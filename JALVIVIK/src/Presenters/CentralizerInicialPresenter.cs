@@ -162,11 +162,11 @@ namespace JALVIVIK.Presentation.Presenters
 
             // A 45 mm top margin leaves space for the header that the END_PAGE handler draws; the
             // other three margins are 10 mm.
-            var mili = Util.MillimetersToPoints(45);
+            var topMargin = Util.MillimetersToPoints(45);
             var vertical = Util.MillimetersToPoints(10);
 
 
-            var wd = PdfFontFactory.CreateFont(FontConstants.HELVETICA_BOLD);
+            var helveticaBold = PdfFontFactory.CreateFont(FontConstants.HELVETICA_BOLD);
             var timesRoman = PdfFontFactory.CreateFont(FontConstants.TIMES_ROMAN);
 
             var soli = new SolidBorder(1.5f);
@@ -205,7 +205,7 @@ namespace JALVIVIK.Presentation.Presenters
                     // worked out from this page size.
                     var document = new Document(pdf, PageSize.LETTER.Rotate());
 
-                    document.SetMargins(mili, vertical, vertical, vertical);
+                    document.SetMargins(topMargin, vertical, vertical, vertical);
 
                     // Four equal columns of 25 percent: the first holds labels and subjects, the
                     // other three hold P1 to P3.
@@ -223,36 +223,36 @@ namespace JALVIVIK.Presentation.Presenters
 
                     var cell = new Cell();
                     cell.Add(new Paragraph("RUDE: " + estudiante.rude));
-                    cell.SetFont(wd).SetFontSize(8);
+                    cell.SetFont(helveticaBold).SetFontSize(8);
                     // Inner borders are removed between the RUDE, name and course cells so the
                     // first row reads as one band.
                     cell.SetBorderRight(Border.NO_BORDER);
                     table5.AddCell(cell);
                     cell = new Cell(1, 2);
                     cell.Add(new Paragraph("Apellidos y Nombres: " + estudiante.ToString()));
-                    cell.SetFont(wd).SetFontSize(8);
+                    cell.SetFont(helveticaBold).SetFontSize(8);
                     cell.SetBorderRight(Border.NO_BORDER);
                     cell.SetBorderLeft(Border.NO_BORDER);
                     table5.AddCell(cell);
                     cell = new Cell();
                     cell.Add(new Paragraph("Curso: " + this.view.Curso.grado + '-' + this.view.Curso.paralelo).SetTextAlignment(TextAlignment.RIGHT));
-                    cell.SetFont(wd).SetFontSize(8);
+                    cell.SetFont(helveticaBold).SetFontSize(8);
                     cell.SetBorderLeft(Border.NO_BORDER);
                     table5.AddCell(cell);
                     cell = new Cell(1, 4);
                     cell.Add(new Paragraph("CENTRALIZADOR DE NOTAS").SetTextAlignment(TextAlignment.CENTER)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
-                    cell.SetFont(wd).SetFontSize(8);
+                    cell.SetFont(helveticaBold).SetFontSize(8);
                     table5.AddCell(cell);
 
                     // Spans two rows, so the next row only needs the three period cells.
                     cell = new Cell(2, 1);
                     cell.Add(new Paragraph("EVALUACIONES").SetTextAlignment(TextAlignment.CENTER)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
-                    cell.SetFont(wd).SetFontSize(8);
+                    cell.SetFont(helveticaBold).SetFontSize(8);
                     table5.AddCell(cell);
 
                     cell = new Cell(1, 3);
                     cell.Add(new Paragraph("PERIODOS BIMESTRALES").SetTextAlignment(TextAlignment.CENTER)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
-                    cell.SetFont(wd).SetFontSize(8);
+                    cell.SetFont(helveticaBold).SetFontSize(8);
                     table5.AddCell(cell);
 
 
@@ -261,15 +261,15 @@ namespace JALVIVIK.Presentation.Presenters
 
                     cell = new Cell();
                     cell.Add(new Paragraph("P1").SetTextAlignment(TextAlignment.CENTER)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
-                    cell.SetFont(wd).SetFontSize(8);
+                    cell.SetFont(helveticaBold).SetFontSize(8);
                     table5.AddCell(cell);
                     cell = new Cell();
                     cell.Add(new Paragraph("P2").SetTextAlignment(TextAlignment.CENTER)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
-                    cell.SetFont(wd).SetFontSize(8);
+                    cell.SetFont(helveticaBold).SetFontSize(8);
                     table5.AddCell(cell);
                     cell = new Cell();
                     cell.Add(new Paragraph("P3").SetTextAlignment(TextAlignment.CENTER)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
-                    cell.SetFont(wd).SetFontSize(8);
+                    cell.SetFont(helveticaBold).SetFontSize(8);
                     table5.AddCell(cell);
 
                     // Each assigned subject adds its campo in bold, a blank line, its area and
@@ -278,7 +278,7 @@ namespace JALVIVIK.Presentation.Presenters
                     var paragraph = new Paragraph();
                     foreach (var cursoMateria in materiasAsignadas)
                     {
-                        paragraph.Add(new Text(cursoMateria.campo).SetFont(wd));
+                        paragraph.Add(new Text(cursoMateria.campo).SetFont(helveticaBold));
                         paragraph.Add(Environment.NewLine);
                         paragraph.Add(Environment.NewLine);
                         paragraph.Add(new Text(cursoMateria.area));
@@ -372,14 +372,14 @@ namespace JALVIVIK.Presentation.Presenters
 
                     // The watermark is read from the img folder under the app data path; only
                     // PdfException is caught below, so other errors propagate to the caller.
-                    Image water = new Image(ImageDataFactory.Create(System.IO.Path.Combine(Paths.AppDataPath, "img",
+                    Image watermark = new Image(ImageDataFactory.Create(System.IO.Path.Combine(Paths.AppDataPath, "img",
                         "escudo_pro.png")));
                     // On landscape letter this puts the lower-left corner at 396 - 195 = 201 and
                     // 306 - 157 = 149 pt.
-                    water.SetFixedPosition(pdf.GetDefaultPageSize().GetWidth() / 2 - 195, pdf.GetDefaultPageSize().GetHeight() / 2 - 157); // X, Y
+                    watermark.SetFixedPosition(pdf.GetDefaultPageSize().GetWidth() / 2 - 195, pdf.GetDefaultPageSize().GetHeight() / 2 - 157); // X, Y
                     // Opacity 0.2 keeps the grades readable on top of the image.
-                    water.SetOpacity(.2f);
-                    document.Add(water);
+                    watermark.SetOpacity(.2f);
+                    document.Add(watermark);
 
 
 
@@ -827,11 +827,11 @@ namespace JALVIVIK.Presentation.Presenters
 
             // Same margins as the single-student card, leaving room for the header drawn by
             // HeaderPrelibreta.
-            var mili = Util.MillimetersToPoints(45);
+            var topMargin = Util.MillimetersToPoints(45);
             var vertical = Util.MillimetersToPoints(10);
 
 
-            var wd = PdfFontFactory.CreateFont(FontConstants.HELVETICA_BOLD);
+            var helveticaBold = PdfFontFactory.CreateFont(FontConstants.HELVETICA_BOLD);
             var timesRoman = PdfFontFactory.CreateFont(FontConstants.TIMES_ROMAN);
 
             var soli = new SolidBorder(1.5f);
@@ -875,7 +875,7 @@ namespace JALVIVIK.Presentation.Presenters
                     // writes them.
                     var document = new Document(pdf, PageSize.LETTER.Rotate(), false);
 
-                    document.SetMargins(mili, vertical, vertical, vertical);
+                    document.SetMargins(topMargin, vertical, vertical, vertical);
 
                     float[] columnWidths = new ArrayList() { 25f, 25f, 25f, 25f }.ToArray(typeof(float)) as float[];
                     float[] columnWidths2 = { 33f, 34f, 33f };
@@ -902,19 +902,19 @@ namespace JALVIVIK.Presentation.Presenters
 
                         var cell = new Cell();
                         cell.Add(new Paragraph("RUDE: " + estudianteEx.rude));
-                        cell.SetFont(wd).SetFontSize(8);
+                        cell.SetFont(helveticaBold).SetFontSize(8);
                         cell.SetBorderRight(Border.NO_BORDER);
                         table5.AddCell(cell);
                         cell = new Cell(1, 2);
                         cell.Add(new Paragraph("Apellidos y Nombres: " + estudianteEx.ToString()));
-                        cell.SetFont(wd).SetFontSize(8);
+                        cell.SetFont(helveticaBold).SetFontSize(8);
                         cell.SetBorderRight(Border.NO_BORDER);
                         cell.SetBorderLeft(Border.NO_BORDER);
                         table5.AddCell(cell);
 
                         cell = new Cell();
                         cell.Add(new Paragraph("Curso: " + view.Curso.grado + '-' + view.Curso.paralelo).SetTextAlignment(TextAlignment.RIGHT));
-                        cell.SetFont(wd).SetFontSize(8);
+                        cell.SetFont(helveticaBold).SetFontSize(8);
                         cell.SetBorderLeft(Border.NO_BORDER);
                         table5.AddCell(cell);
 
@@ -922,17 +922,17 @@ namespace JALVIVIK.Presentation.Presenters
 
                         cell = new Cell(1, 4);
                         cell.Add(new Paragraph("CENTRALIZADOR DE NOTAS").SetTextAlignment(TextAlignment.CENTER)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
-                        cell.SetFont(wd).SetFontSize(8);
+                        cell.SetFont(helveticaBold).SetFontSize(8);
                         table5.AddCell(cell);
 
                         cell = new Cell(2, 1);
                         cell.Add(new Paragraph("EVALUACIONES").SetTextAlignment(TextAlignment.CENTER)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
-                        cell.SetFont(wd).SetFontSize(8);
+                        cell.SetFont(helveticaBold).SetFontSize(8);
                         table5.AddCell(cell);
 
                         cell = new Cell(1, 3);
                         cell.Add(new Paragraph("PERIODOS BIMESTRALES").SetTextAlignment(TextAlignment.CENTER)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
-                        cell.SetFont(wd).SetFontSize(8);
+                        cell.SetFont(helveticaBold).SetFontSize(8);
                         table5.AddCell(cell);
 
 
@@ -940,15 +940,15 @@ namespace JALVIVIK.Presentation.Presenters
 
                         cell = new Cell();
                         cell.Add(new Paragraph("P1").SetTextAlignment(TextAlignment.CENTER)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
-                        cell.SetFont(wd).SetFontSize(8);
+                        cell.SetFont(helveticaBold).SetFontSize(8);
                         table5.AddCell(cell);
                         cell = new Cell();
                         cell.Add(new Paragraph("P2").SetTextAlignment(TextAlignment.CENTER)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
-                        cell.SetFont(wd).SetFontSize(8);
+                        cell.SetFont(helveticaBold).SetFontSize(8);
                         table5.AddCell(cell);
                         cell = new Cell();
                         cell.Add(new Paragraph("P3").SetTextAlignment(TextAlignment.CENTER)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
-                        cell.SetFont(wd).SetFontSize(8);
+                        cell.SetFont(helveticaBold).SetFontSize(8);
                         table5.AddCell(cell);
 
 
@@ -959,7 +959,7 @@ namespace JALVIVIK.Presentation.Presenters
                         var paragraph = new Paragraph();
                         foreach (var cursoMateria in materiasAsignadas)
                         {
-                            paragraph.Add(new Text(cursoMateria.campo).SetFont(wd));
+                            paragraph.Add(new Text(cursoMateria.campo).SetFont(helveticaBold));
                             paragraph.Add(Environment.NewLine);
                             paragraph.Add(Environment.NewLine);
                             paragraph.Add(new Text(cursoMateria.area));
@@ -1043,11 +1043,11 @@ namespace JALVIVIK.Presentation.Presenters
                         document.Add(qrImage);
 
 
-                        Image water = new Image(ImageDataFactory.Create(System.IO.Path.Combine(Paths.AppDataPath, "img",
+                        Image watermark = new Image(ImageDataFactory.Create(System.IO.Path.Combine(Paths.AppDataPath, "img",
                             "escudo_pro.png")));
-                        water.SetFixedPosition(pdf.GetDefaultPageSize().GetWidth() / 2 - 195, pdf.GetDefaultPageSize().GetHeight() / 2 - 157); // X, Y
-                        water.SetOpacity(.2f);
-                        document.Add(water);
+                        watermark.SetFixedPosition(pdf.GetDefaultPageSize().GetWidth() / 2 - 195, pdf.GetDefaultPageSize().GetHeight() / 2 - 157); // X, Y
+                        watermark.SetOpacity(.2f);
+                        document.Add(watermark);
 
                         // With three students a break is added after the first and second only,
                         // giving three pages and no blank last page.

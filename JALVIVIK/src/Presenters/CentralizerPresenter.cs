@@ -597,7 +597,7 @@ namespace JALVIVIK.Presentation.Presenters
                 // Each course gets its own download folder, and every file in it is deleted before
                 // the browser starts. This keeps report cards left from an earlier run out of the
                 // merged PDF.
-                DataTable tableT = AppBook.Get(AppBook.GetNameTableEstudiante(view.Curso));
+                DataTable studentTable = AppBook.Get(AppBook.GetNameTableEstudiante(view.Curso));
 
                 var curso = $"{view.Curso.nivel.descripcion.Substring(0, 3)}_{view.Curso.grado}_{view.Curso.paralelo}";
                 queryFeatures = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), $"_{DateTime.Now.Year}", "prelibretas", curso);
@@ -640,7 +640,7 @@ namespace JALVIVIK.Presentation.Presenters
 
                 foreach (DataRow row in table.Rows)
                 {
-                    Estudiante student = (Estudiante)tableT.Rows.Find(row.Field<string>("IdEstudiante"));
+                    Estudiante student = (Estudiante)studentTable.Rows.Find(row.Field<string>("IdEstudiante"));
 
                     // Only students whose state is INSCRITO get a report card. A download that
                     // returns an empty name is not added, so it is left out of the merge.
@@ -714,7 +714,7 @@ namespace JALVIVIK.Presentation.Presenters
         {
             try
             {
-                DataTable tableT = AppBook.Get(AppBook.GetNameTableEstudiante(view.Curso));
+                DataTable studentTable = AppBook.Get(AppBook.GetNameTableEstudiante(view.Curso));
 
                 DriverUtilities.browser = browser;
                 DriverUtilities.LaunchBrowser();
@@ -748,7 +748,7 @@ namespace JALVIVIK.Presentation.Presenters
                 // above.
                 foreach (DataRow row in this.dataTable.Rows)
                 {
-                    Estudiante estudiante = (Estudiante)tableT.Rows.Find(row.Field<string>("IdEstudiante"));
+                    Estudiante estudiante = (Estudiante)studentTable.Rows.Find(row.Field<string>("IdEstudiante"));
                     CentralizadorEx centralizadorEx = GetCentralizador(row);
 
                     if (estudiante.estado == Infrastructure.Enums.StudentState.INSCRITO)
