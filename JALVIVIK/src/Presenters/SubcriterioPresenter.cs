@@ -1049,17 +1049,16 @@ namespace JALVIVIK.Presentation.Presenters
 				pdfReportData.Idc = AppData.Parametros.profesor.ci;
 				pdfReportData.LugarFecha = AppData.Parametros.unidad.Lugar;
 				pdfReportData.TableDatos = tableGrid.GetTableCalificacion();
-				PdfReportData data = pdfReportData;
 				// The Parametros flag chooses between RegistroCalificacionDocument, rendered with
 				// QuestPDF's GeneratePdf, and RegistroCalificacionPdf; both receive the same data
 				// and path.
 				if (AppData.Parametros.UseNewReportPdf)
 				{
-					new RegistroCalificacionDocument(data).GeneratePdf(text2);
+					new RegistroCalificacionDocument(pdfReportData).GeneratePdf(text2);
 				}
 				else
 				{
-					new RegistroCalificacionPdf(data, text2).Compose();
+					new RegistroCalificacionPdf(pdfReportData, text2).Compose();
 				}
 				result = text2;
 			}

@@ -33,12 +33,11 @@ namespace JALVIVIK.Presentation.Service
 
         private List<BoletinDimension> Diferencia(List<BoletinDimension> origen, List<BoletinDimension> otros)
         {
-            var eq = (IEqualityComparer<BoletinDimension>)comparer;
             var restantes = new List<BoletinDimension>(otros);
             var resultado = new List<BoletinDimension>();
             foreach (var x in origen)
             {
-                int i = restantes.FindIndex(y => eq.Equals(x, y));
+                int i = restantes.FindIndex(y => comparer.Equals(x, y));
                 if (i >= 0) restantes.RemoveAt(i); else resultado.Add(x);
             }
             return resultado;
