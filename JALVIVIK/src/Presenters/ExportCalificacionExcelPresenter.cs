@@ -132,14 +132,14 @@ namespace JALVIVIK.Presentation.Presenters
                             var nameSheet = String.Format("{0} {1}{2}.xlsx", value.curso.nivel.abreviatura,
                                 value.curso.grado, value.curso.paralelo);
                             var nameTable = AppBook.GetNameTableCalificacion(value.curso, _view.SelectPeriodo.id);
-                            using (var wok = new CalificacionInicialExcel(nameSheet))
+                            using (var workbook = new CalificacionInicialExcel(nameSheet))
                             {
-                                wok.FillCriteria(GetCriteriaInicial(nameTable));
-                                wok.FillDataNotes(GetTableCalificacionExcel(nameTable));
-                                wok.FillDataSchool(AppData.Parametros.profesor, AppData.Parametros.unidad,
+                                workbook.FillCriteria(GetCriteriaInicial(nameTable));
+                                workbook.FillDataNotes(GetTableCalificacionExcel(nameTable));
+                                workbook.FillDataSchool(AppData.Parametros.profesor, AppData.Parametros.unidad,
                                     _view.SelectPeriodo, value);
-                                wok.Logo2(_storageRepo.DownloadImage("idLogoMinisterio"));
-                                wok.Save();
+                                workbook.Logo2(_storageRepo.DownloadImage("idLogoMinisterio"));
+                                workbook.Save();
                             }
                         }
                         else
@@ -150,18 +150,18 @@ namespace JALVIVIK.Presentation.Presenters
                             var nameSheet = String.Format("{0} {1}{2} {3}.xlsx", value.curso.nivel.abreviatura,
                                 value.curso.grado, value.curso.paralelo, (value.materia.abreviatura).Replace(':', ' '));
                             var nameTable = AppBook.GetNameTableCalificacion(value, _view.SelectPeriodo.id);
-                            using (var wok = new CalificacionExcel(nameSheet))
+                            using (var workbook = new CalificacionExcel(nameSheet))
                             {
-                                wok.FillCriteria(GetCriteria(nameTable));
+                                workbook.FillCriteria(GetCriteria(nameTable));
                                 if (IsColumnPointExtra(nameTable))
                                 {
-                                    wok.AddPointExtra();
+                                    workbook.AddPointExtra();
                                 }
-                                wok.FillDataNotes(GetTableCalificacionExcel(nameTable));
-                                wok.FillDataSchool(AppData.Parametros.profesor, AppData.Parametros.unidad,
+                                workbook.FillDataNotes(GetTableCalificacionExcel(nameTable));
+                                workbook.FillDataSchool(AppData.Parametros.profesor, AppData.Parametros.unidad,
                                     _view.SelectPeriodo, value);
-                                wok.Logo2(_storageRepo.DownloadImage("idLogoMinisterio"));
-                                wok.Save();
+                                workbook.Logo2(_storageRepo.DownloadImage("idLogoMinisterio"));
+                                workbook.Save();
                             }
                         }
                     }

@@ -1592,14 +1592,14 @@ namespace JALVIVIK.Presentation.Presenters
         #region Importar datos desde SIGED PDF
 
         /// <summary>
-        /// Opens the SIGED PDF import form without blocking. The form calls loadata with the
+        /// Opens the SIGED PDF import form without blocking. The form calls loadData with the
         /// students it reads, possibly after this method has returned.
         /// </summary>
         public void ImportSigedPdf()
         {
             var importForm = new ImportSigedPdfView
             {
-                LoadData = loadata
+                LoadData = loadData
             };
             importForm.Show();
         }
@@ -1611,7 +1611,7 @@ namespace JALVIVIK.Presentation.Presenters
         /// using a row. Unlike the portal imports, Genero is filled, and birth date and age are set
         /// only when the text is non-empty, through ToDateTimeSiged.
         /// </summary>
-        bool loadata(IList<JALVIVIK.Models.DataModels.EstudianteInscrito> inscritos)
+        bool loadData(IList<JALVIVIK.Models.DataModels.EstudianteInscrito> inscritos)
         {
             try
             {

@@ -9,7 +9,7 @@ namespace JALVIVIK.Presentation.UnreAction
 {
     public class AddColumnsActionChange : AbstractAction
     {
-        private Action<ColumnChange[]> sdder;
+        private Action<ColumnChange[]> adder;
         private Action<ColumnChange[]> remover;
         private ColumnChange[] items;
         private bool first = true;
@@ -25,8 +25,8 @@ namespace JALVIVIK.Presentation.UnreAction
 
         public Action<ColumnChange[]> Adder
         {
-            get { return sdder; }
-            set { sdder = value; }
+            get { return adder; }
+            set { adder = value; }
         }
 
         public Action<ColumnChange[]> Remover
