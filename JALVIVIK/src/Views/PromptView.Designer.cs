@@ -23,7 +23,7 @@ namespace JALVIVIK.Presentation.Views
 
         public PromptView()
         {
-            Activar();
+            InitializeComponent();
         }
 
         // Nucleo del Archivo Maquetado
@@ -43,7 +43,7 @@ namespace JALVIVIK.Presentation.Views
         /// Required method for Designer support - do not modify
         /// the contents of this method with the code editor.
         /// </summary>
-        private void Activar()
+        private void InitializeComponent()
         {
             button1 = new Powersoft.Controls.Toolkit.PowersoftButton();
             button2 = new Powersoft.Controls.Toolkit.PowersoftButton();

@@ -49,7 +49,7 @@ namespace JALVIVIK.Presentation.Views
 
         public RangoView()
         {
-            setupController();
+            InitializeComponent();
         }
 
         public Curso Curso { get; set; }
@@ -198,7 +198,7 @@ namespace JALVIVIK.Presentation.Views
         /// Builds, places and wires every control once, from the constructor. The grid is wrapped
         /// in BeginInit/EndInit so its settings apply together.
         /// </summary>
-        private void setupController()
+        private void InitializeComponent()
         {
             DataGridViewCellStyle alternatingStyle = new DataGridViewCellStyle();
             DataGridViewCellStyle columnStyle = new DataGridViewCellStyle();
