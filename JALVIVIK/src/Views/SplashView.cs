@@ -19,12 +19,12 @@ namespace JALVIVIK.Presentation.Views
 
 		protected override void OnLoad(EventArgs e) {
 			base.OnLoad(e);
-			LoadBitmapSteam();
+			LoadBitmaps();
 			SetPanelPositions();
 			animationTimer = new System.Windows.Forms.Timer();
 			// About 60 ticks per second.
 			animationTimer.Interval = 17;
-			animationTimer.Tick += DrawSteam;
+			animationTimer.Tick += DrawFrame;
 			animationTimer.Enabled = true;
 			animationTimer.Start();
 		}
@@ -34,7 +34,7 @@ namespace JALVIVIK.Presentation.Views
 		System.Windows.Forms.Timer animationTimer;
 		int currentFrame;
 
-		private void DrawSteam(object sender, EventArgs e) {
+		private void DrawFrame(object sender, EventArgs e) {
 			// Logo slides right 2 scaled pixels per frame and stops at 20, reached at frame 10;
 			// its fade also completes at frame 10.
 			teldelixPictureBox.Left = (int)Math.Min(DisplayHelper.ScalingFactorX * currentFrame * 2.0f, DisplayHelper.ScalingFactorX * 20.0f);
@@ -83,13 +83,13 @@ namespace JALVIVIK.Presentation.Views
 			return result;
 		}
 
-		private void LoadBitmapSteam() {
+		private void LoadBitmaps() {
 			var teldelixOriginal = ReflectionManager.GetResourceImage(GetType(), "Teldelix_Fondo");
 			var flagsOriginal = ReflectionManager.GetResourceImage(GetType(), "LogoTeldelix_Fondo");
 			// Images are drawn at half size, then scaled by the display factor; ceiling keeps a
 			// nonzero dimension from rounding down to zero.
-			var untouchedStemSize = new Size((int)Math.Ceiling(teldelixOriginal.Width * (DisplayHelper.ScalingFactorX / 2.0f)), (int)Math.Ceiling(teldelixOriginal.Height * (DisplayHelper.ScalingFactorY / 2.0f)));
-			teldelixBitmap = new Bitmap(teldelixOriginal, untouchedStemSize);
+			var newTeldelixSize = new Size((int)Math.Ceiling(teldelixOriginal.Width * (DisplayHelper.ScalingFactorX / 2.0f)), (int)Math.Ceiling(teldelixOriginal.Height * (DisplayHelper.ScalingFactorY / 2.0f)));
+			teldelixBitmap = new Bitmap(teldelixOriginal, newTeldelixSize);
 			teldelixPictureBox.Image = teldelixBitmap;
 			teldelixPictureBox.Size = teldelixBitmap.Size;
 			var newFlagSize = new Size((int)Math.Ceiling(flagsOriginal.Width * (DisplayHelper.ScalingFactorX / 2.0f)), (int)Math.Ceiling(flagsOriginal.Height * (DisplayHelper.ScalingFactorY / 2.0f)));
