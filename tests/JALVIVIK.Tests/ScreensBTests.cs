@@ -406,7 +406,7 @@ namespace JALVIVIK.Tests
                         Click(dialog, "btnAceptar");
                     };
                     timer.Start();
-                    main.GetType().GetMethod("PowersoftMainMenuAddApppointment", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    main.GetType().GetMethod("PowersoftMainMenuAddAppointment", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                         .Invoke(main, new object[] { null, EventArgs.Empty });
                 }
 

@@ -1179,7 +1179,7 @@ namespace JALVIVIK.Presentation.Views {
             powersoftRibbonGroupButton9.ButtonType = GroupButtonType.DropDown;
             // powersoftRibbonGroupButton9 is a drop-down button whose menu powersoftContextMenu4 holds a single item collection, powersoftContextMenuItems4. Inside
             // powersoftContextMenuItems4, the one clickable entry powersoftContextMenuItem20 sits between the two headings powersoftContextMenuHeading2 and powersoftContextMenuHeading1 and calls
-            // PowersoftMainMenuAddApppointment.
+            // PowersoftMainMenuAddAppointment.
             powersoftRibbonGroupButton9.ImageLarge = Properties.Resources.calendar_add21;
             powersoftRibbonGroupButton9.PowersoftContextMenu = powersoftContextMenu4;
             powersoftRibbonGroupButton9.TextLine1 = ad.he(-952765089);
@@ -1207,7 +1207,7 @@ namespace JALVIVIK.Presentation.Views {
             // powersoftContextMenuItem20
             // 
             powersoftContextMenuItem20.Text = ad.he(-952822824);
-            powersoftContextMenuItem20.Click += new EventHandler(PowersoftMainMenuAddApppointment);
+            powersoftContextMenuItem20.Click += new EventHandler(PowersoftMainMenuAddAppointment);
             // 
             // powersoftContextMenuHeading1
             // 
@@ -1225,14 +1225,14 @@ namespace JALVIVIK.Presentation.Views {
             powersoftRibbonGroupButton10.ImageLarge = Properties.Resources.account_book_edit;
             powersoftRibbonGroupButton10.ImageSmall = Properties.Resources.calendar_info;
             powersoftRibbonGroupButton10.TextLine1 = ad.he(-952822788);
-            // powersoftRibbonGroupButton10 calls PowersoftMainMenuVerApppointment, powersoftRibbonGroupButton11 calls PowersoftMainMenuRemoveApppointment and powersoftRibbonGroupButton48 calls PowersoftMainMenuUbicarHoy.
-            powersoftRibbonGroupButton10.Click += new EventHandler(PowersoftMainMenuVerApppointment);
+            // powersoftRibbonGroupButton10 calls PowersoftMainMenuVerAppointment, powersoftRibbonGroupButton11 calls PowersoftMainMenuRemoveAppointment and powersoftRibbonGroupButton48 calls PowersoftMainMenuUbicarHoy.
+            powersoftRibbonGroupButton10.Click += new EventHandler(PowersoftMainMenuVerAppointment);
             // 
             // powersoftRibbonGroupButton11
             // 
             powersoftRibbonGroupButton11.ImageSmall = Properties.Resources.calendar_delete21;
             powersoftRibbonGroupButton11.TextLine1 = ad.he(-952772603);
-            powersoftRibbonGroupButton11.Click += new EventHandler(PowersoftMainMenuRemoveApppointment);
+            powersoftRibbonGroupButton11.Click += new EventHandler(PowersoftMainMenuRemoveAppointment);
             // 
             // powersoftRibbonGroupTriple29
             // 

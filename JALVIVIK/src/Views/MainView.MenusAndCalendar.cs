@@ -859,7 +859,7 @@ namespace JALVIVIK.Presentation.Views
         /// Without a selection in calendarView1, the new appointment starts at 8:00 today and lasts 40
         /// minutes.
         /// </summary>
-        void PowersoftMainMenuAddApppointment(object sender, EventArgs e)
+        void PowersoftMainMenuAddAppointment(object sender, EventArgs e)
         {
             var startDate = DateTime.Today.AddHours(8);
             var endDate = startDate.AddMinutes(40);
@@ -896,7 +896,7 @@ namespace JALVIVIK.Presentation.Views
         /// Only the first of the selected appointments is shown, with the same fields as the
         /// double-click message.
         /// </summary>
-        void PowersoftMainMenuVerApppointment(object sender, EventArgs e)
+        void PowersoftMainMenuVerAppointment(object sender, EventArgs e)
         {
             if(this.calendarView1.SelectedAppointments.Count > 0)
             {
@@ -920,7 +920,7 @@ namespace JALVIVIK.Presentation.Views
         /// <summary>
         /// Removes only the first selected appointment from calendarView1's model; other selected ones stay.
         /// </summary>
-        void PowersoftMainMenuRemoveApppointment(object sender, EventArgs e)
+        void PowersoftMainMenuRemoveAppointment(object sender, EventArgs e)
         {
             if(this.calendarView1.SelectedAppointments.Count > 0)
             {
