@@ -26,7 +26,7 @@ namespace JALVIVIK.Models
         };
 
         /// <summary>
-        /// The subject cell I5 must equal one of these texts exactly.
+        /// The caption of the grade column I on row 11 must equal one of these texts exactly.
         /// </summary>
         private readonly string[] columnasNotas = {
             "NOCIONAL HACER", "PROMEDIO DE CADA ESTUDIANTE", "AUTOEVALUACIÓN", "EVALUACIÓN CUANTITATIVA"
@@ -136,7 +136,7 @@ namespace JALVIVIK.Models
                 }
     
 
-                string materiaOriginal = oSheet.Cells["I5"].GetValue<string>() ?? string.Empty;
+                string materiaOriginal = oSheet.Cells["I11"].GetValue<string>() ?? string.Empty;
                 if (!columnasNotas.Contains(materiaOriginal))
                 {
                     throw new ExcelValidationException($"La materia del curso seleccionado en el sistema no es válida", validacion);

@@ -1,5 +1,7 @@
+using System;
 using System.ComponentModel;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.SuperGrid;
@@ -7,14 +9,15 @@ using JALVIVIK.Models;
 using JALVIVIK.Models.DataModels;
 using JALVIVIK.Presentation.Views;
 using JALVIVIK.Presentation.Views.Wizard;
+using OfficeOpenXml;
 using Xunit;
 
 namespace JALVIVIK.Tests
 {
     /// <summary>
     /// The criteria tools of the grade books, from the program's start: the criteria count dialog
-    /// of a secondary subject, and the initial course's criteria editor, criteria import wizard and
-    /// valuation ranges.
+    /// of a secondary subject, a primary subject's area average import, and the initial course's
+    /// criteria editor, criteria import wizard and valuation ranges.
     /// </summary>
     public class CriteriaToolsTests
     {
@@ -71,6 +74,47 @@ namespace JALVIVIK.Tests
                 Count(user, "removeButton_Click", 0, 1);
                 Assert.DoesNotContain("Saber2", Columns(grid));
                 Assert.Equal(8, Row(grid, 0)["DIMENSIONSaber"].Value);
+            }
+        }
+
+        [Fact]
+        public void AnAreaAverageWorkbookOfTheCourseFillsTheSubjectsGradePage()
+        {
+            using (var user = new UserSteps())
+            {
+                Curso curso = Course(user, "P", 0);
+                user.Subjects(curso, "MATEMÁTICA");
+                SuperGridControl grid = UserSteps.Grid(user.OpenGrades(UserSteps.Subject(curso, "MAT")));
+
+                // The level in A5, the course in I5, the open period in A7, the captions on row 11 and the
+                // student on row 13, marked 1 in column E.
+                string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xlsx");
+                using (var package = new ExcelPackage(new FileInfo(file)))
+                {
+                    ExcelWorksheet sheet = package.Workbook.Worksheets.Add("MAT");
+                    sheet.Cells["A5"].Value = "PRIMARIA";
+                    sheet.Cells["I5"].Value = curso.grado + "-A";
+                    sheet.Cells["A7"].Value = "PRIMER PERIODO";
+                    string[] captions = { "AP. PATERNO", "DE LA FAMILIA", "AP. MATERNO", "NOMBRES", "", "", "NOCIONAL SER", "NOCIONAL SABER", "NOCIONAL HACER", "", "AUTOEVALUACIÓN", "PROMEDIO DE CADA ESTUDIANTE" };
+                    object[] student = { "PEREZ", "", "LOPEZ", "ANA", 1.0, "", 8, 40, 35, "", 5, 88 };
+                    for (int c = 0; c < captions.Length; c++)
+                    {
+                        sheet.Cells[11, c + 1].Value = captions[c];
+                        sheet.Cells[13, c + 1].Value = student[c];
+                    }
+                    package.Save();
+                }
+
+                UserSteps.AnswerFileDialog(file);
+                user.Click("powersoftRibbonGroupButton51");
+                for (int i = 0; i < 100 && !Equals(Row(grid, 0)["Hacer1"].Value, 35); i++)
+                {
+                    System.Threading.Thread.Sleep(50);
+                    Application.DoEvents();
+                }
+                File.Delete(file);
+
+                Assert.Equal(new object[] { 8, 40, 35, 5 }, new[] { "Ser1", "Saber1", "Hacer1", "##Autoevaluacion" }.Select(c => Row(grid, 0)[c].Value));
             }
         }
 
