@@ -26,9 +26,9 @@ namespace JALVIVIK.Controllers
                 {
                     // Nivel must not be null. Levels containing "PREESCOLAR" are copied from the
                     // PREE template; every other level uses the general one.
-                    if (!report.Nivel.Contains("PREESCOLAR"))
+                    if (report.Nivel.Contains("PREESCOLAR"))
                     {
-                        ExcelWorksheet templateSheet = Worksheets["PLANTILLACALIFICACIONES"];
+                        ExcelWorksheet templateSheet = Worksheets["PLANTILLACALIFICACIONESPREE"];
                         ExcelWorksheet currentSheet = Package.Workbook.Worksheets.Add(report.NameSheet, templateSheet);
 
                         Worksheets.Add(currentSheet.Name, currentSheet);
@@ -40,7 +40,7 @@ namespace JALVIVIK.Controllers
                     }
                     else
                     {
-                        ExcelWorksheet templateSheet = Worksheets["PLANTILLACALIFICACIONESPREE"];
+                        ExcelWorksheet templateSheet = Worksheets["PLANTILLACALIFICACIONES"];
                         ExcelWorksheet currentSheet = Package.Workbook.Worksheets.Add(report.NameSheet, templateSheet);
 
                         Worksheets.Add(currentSheet.Name, currentSheet);
