@@ -37,7 +37,7 @@ namespace JALVIVIK.Models{
         public void AddCourse(CursoMateria cm){
             string name;
             // Según el nivel del curso y si NO es materia de area tecnica...
-            if(cm.curso.nivel.abreviatura.Equals(n.fk(469357454)) || cm.curso.nivel.abreviatura.Equals(n.fk(469357478)) && !cm.AreaTecnica){
+            if((cm.curso.nivel.abreviatura.Equals(n.fk(469357454)) || cm.curso.nivel.abreviatura.Equals(n.fk(469357478))) && !cm.AreaTecnica){
                 name = AppData.Grados2[cm.curso.grado] + cm.curso.paralelo + n.fk(469367784) + AppData.Nivel[cm.curso.nivel.abreviatura];
             }else{
                 name = cm.materia.abreviatura + n.fk(469367784) + AppData.Grados2[cm.curso.grado] + cm.curso.paralelo + n.fk(469367784) + AppData.Nivel[cm.curso.nivel.abreviatura];
