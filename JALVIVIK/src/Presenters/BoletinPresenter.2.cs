@@ -31,7 +31,7 @@ namespace JALVIVIK.Presentation.Presenters
 
         /// <summary>
         /// Leaves table unset when AppBook has no entry for this course and subject, so GeneratePdf
-        /// then fails on the sort.
+        /// then shows the sort's error and returns an empty path.
         /// </summary>
         public void LoadData2()
         {
@@ -56,12 +56,12 @@ namespace JALVIVIK.Presentation.Presenters
             string date = string.Format("Planilla {0}.pdf", DateTime.Now.ToString("yyyy-MM-dd"));
             string filePath = Path.Combine(Path.GetTempPath(), date);
 
-            // Sorting changes the shared table's DefaultView; the sorted copy is taken for the
-            // report so the grid rows are not reordered.
-            table.DefaultView.Sort = "Orden ASC";
-            var tablaOrdenada = table.DefaultView.ToTable("Notas");
             try
             {
+                // Sorting changes the shared table's DefaultView; the sorted copy is taken for the
+                // report so the grid rows are not reordered.
+                table.DefaultView.Sort = "Orden ASC";
+                var tablaOrdenada = table.DefaultView.ToTable("Notas");
                 PdfReportData data = new PdfReportData()
                 {
                     Page = AppData.PageSettingsBoletin,
