@@ -71,9 +71,8 @@ namespace JALVIVIK.Presentation.Presenters
                     else
                         column.Tag = 0;
 
-                    // Alignment has no null check, so every column must define it; "Right" is
-                    // drawn right-aligned and any other value left.
-                    switch (dataColumn.ExtendedProperties["Alignment"].ToString())
+                    // "Right" is drawn right-aligned and any other value, or none, left.
+                    switch (dataColumn.ExtendedProperties["Alignment"]?.ToString())
                     {
                         case "Left":
                             column.CellStyles.Default.Alignment = Alignment.MiddleLeft;

@@ -102,8 +102,8 @@ namespace JALVIVIK.Presentation.Presenters
                     else
                         e.Tag = 0;
 
-                    // "Center" centres the cell text. "Left" and any other value align it middle-left.
-                    switch (c.ExtendedProperties["Alignment"].ToString())
+                    // "Center" centres the cell text. "Left", any other value or none align it middle-left.
+                    switch (c.ExtendedProperties["Alignment"]?.ToString())
                     {
                         case "Left":
                             e.CellStyles.Default.Alignment = Alignment.MiddleLeft;
