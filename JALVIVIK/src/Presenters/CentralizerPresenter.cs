@@ -813,7 +813,7 @@ namespace JALVIVIK.Presentation.Presenters
             {
                 // When this condition holds, the two technical subjects are left out of Notas, so
                 // SetNotas gets no value for them.
-                if (AppData.Parametros.unidad.tecnico && view.Curso.nivel.Equals("SECUNDARIA COMUNITARIA VOCACIONAL"))
+                if (AppData.Parametros.unidad.tecnico && view.Curso.nivel.descripcion.Equals("SECUNDARIA COMUNITARIA VOCACIONAL"))
                 {
                     if (materia.abreviatura != "TÉCNICA TEC. DISEÑO Y VISUALIZACIÓN GRÁFICA" && materia.abreviatura != "TÉCNICA TEC. INFORMÁTICA")
                     {
