@@ -410,14 +410,15 @@ namespace JALVIVIK.Presentation.Presenters
         }
         /// <summary>
         /// The table name comes from the course and the period id; only when AppBook holds it are
-        /// librefin and view.Data replaced and the period message shown, otherwise both keep their
-        /// earlier values.
+        /// librefin, its key and view.Data replaced and the period message shown, otherwise all
+        /// three keep their earlier values.
         /// </summary>
         public void LoadDatos2()
         {
-            nameTableCentralizadorInicial = AppBook.GetNameTableCentralizador(view.Curso, view.Periodo.id);
-            if (AppBook.Contains(nameTableCentralizadorInicial))
+            string name = AppBook.GetNameTableCentralizador(view.Curso, view.Periodo.id);
+            if (AppBook.Contains(name))
             {
+                nameTableCentralizadorInicial = name;
                 librefin = AppBook.Get(nameTableCentralizadorInicial);
                 view.Data = librefin;
                 view.MessageService.ShowMessageOpen(AppData.PeriodosLiteral[view.Periodo.id]);
