@@ -60,7 +60,7 @@ namespace JALVIVIK.Controllers
                 string.Empty,
                 string.Empty);
 
-            _pdfDocument.AddEventHandler(PdfDocumentEvent.END_PAGE, _headerFooterPdf);
+            _pdfDocument.AddEventHandler(PdfDocumentEvent.START_PAGE, _headerFooterPdf);
 
             // **Generar lugar, fecha y tabla de firmas**
             _paragraph = new PlaceDatePart(model.LugarFecha).Compose();
