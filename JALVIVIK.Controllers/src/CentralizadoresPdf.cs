@@ -59,7 +59,7 @@ namespace JALVIVIK.Controllers
                                                               $"{string.Empty}", 
                                                               $"{string.Empty}", 
                                                               $"{string.Empty}");
-                _pdf.AddEventHandler(PdfDocumentEvent.END_PAGE, _headerAndFooter);
+                _pdf.AddEventHandler(PdfDocumentEvent.START_PAGE, _headerAndFooter);
             }
             catch
             {
