@@ -129,7 +129,7 @@ namespace JALVIVIK.Controllers
             ;
             table2.AddCell(cell);
 
-            cell = new Cell().Add(new Paragraph(cursoMateria.curso.nivel.descripcion).SetFixedLeading(8)).
+            cell = new Cell().Add(new Paragraph(this.profesorEmisor.nombre).SetFixedLeading(8)).
                 SetFont(this.helvetica).SetFontSize(8).SetBorder(Border.NO_BORDER);
             ;
             table2.AddCell(cell);
@@ -138,7 +138,7 @@ namespace JALVIVIK.Controllers
                 .SetTextAlignment(TextAlignment.RIGHT)).SetFont(this.fuente).SetFontSize(8).SetBorder(Border.NO_BORDER);
             ;
             table2.AddCell(cell);
-            cell = new Cell().Add(new Paragraph(this.profesorEmisor.nombre).SetFixedLeading(8)).
+            cell = new Cell().Add(new Paragraph(cursoMateria.curso.nivel.descripcion).SetFixedLeading(8)).
                 SetFont(this.helvetica).SetFontSize(8).SetBorder(Border.NO_BORDER);
             ;
             table2.AddCell(cell);

@@ -332,6 +332,9 @@ namespace JALVIVIK.Tests
                 document.Add(new PdfExtensions().AgregarFooter());
                 document.Close();
                 AssertPdfs(new[] { file }, handler.Value, "CHOQUE MAMANI LUIS", "DIRECTOR(A)");
+                // Each label prints beside its own value: the teacher's name beside PROFESOR.
+                if (handler.Key is HeaderNotasInicialPdf)
+                    Assert.Matches(@"PROFESOR:\s+ANA ROJAS", PdfText(file));
             }
         }
 
