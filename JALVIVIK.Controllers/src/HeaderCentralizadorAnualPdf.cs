@@ -152,7 +152,7 @@ namespace JALVIVIK.Controllers
             gridTable.AddCell(cell);
 
             cell = new Cell();
-            cell.Add(new Paragraph("AREA:").SetFixedLeading(10).SetTextAlignment(TextAlignment.RIGHT));
+            cell.Add(new Paragraph("PROFESOR:").SetFixedLeading(10).SetTextAlignment(TextAlignment.RIGHT));
             cell.SetFont(font1).SetFontSize(8);
             cell.SetBorder(Border.NO_BORDER);
             gridTable.AddCell(cell);
@@ -176,7 +176,7 @@ namespace JALVIVIK.Controllers
             gridTable.AddCell(cell);
 
             cell = new Cell();
-            cell.Add(new Paragraph("PROFESOR:").SetFixedLeading(10).SetTextAlignment(TextAlignment.RIGHT));
+            cell.Add(new Paragraph("C.I.:").SetFixedLeading(10).SetTextAlignment(TextAlignment.RIGHT));
             cell.SetFont(font1).SetFontSize(8);
             cell.SetBorder(Border.NO_BORDER);
             gridTable.AddCell(cell);

@@ -333,7 +333,7 @@ namespace JALVIVIK.Tests
                 document.Close();
                 AssertPdfs(new[] { file }, handler.Value, "CHOQUE MAMANI LUIS", "DIRECTOR(A)");
                 // Each label prints beside its own value: the teacher's name beside PROFESOR.
-                if (handler.Key is HeaderNotasInicialPdf)
+                if (handler.Key is HeaderNotasInicialPdf || handler.Key is HeaderCentralizadorAnualPdf)
                     Assert.Matches(@"PROFESOR:\s+ANA ROJAS", PdfText(file));
             }
         }
