@@ -224,6 +224,13 @@ namespace JALVIVIK.Controllers
                 .SetFontSize(7);
             table.AddCell(cell);
 
+            // Belbetec Windows Logo
+            cell = new Cell(3, 1)
+                .Add(getBelbetecLogoImage())
+                .SetHorizontalAlignment(HorizontalAlignment.RIGHT)
+                .SetBorder(Border.NO_BORDER);
+            table.AddCell(cell);
+
             // Date and year Info Text
             cell = new Cell(1, 1)
                 .Add(new Paragraph("Date: " + DateTime.Now.Year)
@@ -239,13 +246,6 @@ namespace JALVIVIK.Controllers
                 .SetBorder(Border.NO_BORDER)
                 .SetFont(titleFont)
                 .SetFontSize(7);
-            table.AddCell(cell);
-
-            // Belbetec Windows Logo
-            cell = new Cell(3, 1)
-                .Add(getBelbetecLogoImage())
-                .SetHorizontalAlignment(HorizontalAlignment.RIGHT)
-                .SetBorder(Border.NO_BORDER);
             table.AddCell(cell);
 
             // test title
