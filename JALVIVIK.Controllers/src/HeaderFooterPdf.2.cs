@@ -26,7 +26,7 @@ namespace JALVIVIK.Controllers
         private readonly PdfFont titleFont;
         private readonly PdfFont valueFont;       
         private readonly float[] headerCellsWidths = { 1f, 12f, 2f };
-        private readonly float[] footerCellsWidths = { 4f, 4, 4f };
+        private readonly float[] footerCellsWidths = { 4f, 4f, 4f, 4f };
         private float headerHeight = 0f;
         private float footerHeight = 0f;
 
