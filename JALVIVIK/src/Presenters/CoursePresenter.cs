@@ -233,6 +233,7 @@ namespace JALVIVIK.Presentation.Presenters
                 AppDelete.RemoveTableCentralizador(cursoMateria, 2);
                 AppDelete.RemoveTableCentralizador(cursoMateria, 3);
                 AppDelete.RemoveTableEstudiante(cursoMateria);
+                iCursoRepository.Delete(cursoMateria);
                 mainPresenter.BuildTreeViews();
             }
             catch (Exception exc)
