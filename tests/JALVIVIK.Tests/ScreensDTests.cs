@@ -343,11 +343,18 @@ namespace JALVIVIK.Tests
         [Fact]
         public void TheSettingsDialogSavesTheSchoolAndTeacher()
         {
+            // A subject in the book, so that switching the grading type has grade tables to rewrite.
+            var subjects = new SubjectsView { Curso = Course("S") };
+            var tick = new SubjectsPresenter(subjects) { MainPresenter = Presenter, EventAggregator = main.EventAggregator };
+            var list = (PowersoftCheckedListBox)Field(subjects, "checkedListBoxComplex1");
+            list.SetItemChecked(list.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == "MATEMÁTICA"), true);
+            tick.Save();
             var view = new SettingsView { EventAggregator = main.EventAggregator };
             view.Shown += (s, e) =>
             {
                 view.Profesor = "LUIS ROJAS";
                 view.Turno = "TARDE";
+                view.TipoCalificacion = true;
                 Click(view, "_Accept_Click");
             };
             bool reloaded = false;
@@ -356,6 +363,7 @@ namespace JALVIVIK.Tests
             Parametro saved = RepositoryFactory.GetParametroRepository().Get();
             Assert.Equal("LUIS ROJAS", saved.profesor.nombre);
             Assert.Equal("TARDE", saved.unidad.turno);
+            Assert.True(saved.tipoCalificacion);
             Assert.True(reloaded);
             Assert.False(view.Visible);
         }

@@ -499,8 +499,10 @@ namespace JALVIVIK.Presentation.Presenters
             foreach (var dimension in dimensions)
             {
                 // Picks the columns whose caption starts with the dimension name, leaving out any
-                // "Promedio" column. The column that gets rewritten is "P" plus that name.
+                // "Promedio" column. The column that gets rewritten is "P" plus that name, in a
+                // table that has it.
                 var renames = table.Columns.Cast<DataColumn>().Where(x => x.Caption.StartsWith(dimension.descripcion) && !x.ColumnName.StartsWith("Promedio")).Select(x => x.ColumnName).ToArray();
+                if (table.Columns.Contains("P" + dimension.descripcion))
                 {
                     table.Columns["P" + dimension.descripcion].Expression = string.Format(expression, string.Join(", ", renames), renames.Count(), dimension.puntaje);
                 }
