@@ -387,7 +387,7 @@ public partial class MainView : PowersoftForm, IMainView
                 ms1.Position = 0;
                 db.FileStorage.Upload("logoCompany", "Logo Company", ms1);
 
-                // Dimension weights add up to 100: 5 + 45 + 40 + 5.
+                // Dimension weights add up to 95: 5 + 45 + 40 + 5; the self-evaluation is the rest of 100.
                 var dimension = new List<Dimension>
                 {
                     new Dimension{descripcion = "Ser Intelectual",puntaje = 5,fondo = "Blue"},
