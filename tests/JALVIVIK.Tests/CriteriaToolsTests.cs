@@ -53,6 +53,21 @@ namespace JALVIVIK.Tests
             user.Click("powersoftRibbonGroupButton43");
         }
 
+        /// <summary>
+        /// A left click on a column's header, which selects the column, then the column menu's
+        /// Borrar Nota, confirmed.
+        /// </summary>
+        private static void DeleteColumn(SuperGridControl grid, string column)
+        {
+            DataGridView view = grid.Controls.OfType<DataGridView>().First();
+            int index = view.Columns.Cast<DataGridViewColumn>().First(c => ((GridColumn)c.Tag).Name == column).Index;
+            int y = view.ColumnHeadersHeight - 5;
+            view.GetType().GetMethod("OnColumnHeaderMouseClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(view, new object[] { new DataGridViewCellMouseEventArgs(index, -1, 5, y, new MouseEventArgs(MouseButtons.Left, 1, 5, y, 0)) });
+            UserSteps.Answer(DialogResult.Yes);
+            ((Powersoft.Controls.Toolkit.PowersoftContextMenuItem)UserSteps.Field(grid.Parent, "deleteCriterioItem")).PerformClick();
+        }
+
         [Fact]
         public void TheCountDialogAddsAndRemovesCriteriaAndThePageAveragesThem()
         {
@@ -74,6 +89,21 @@ namespace JALVIVIK.Tests
                 Count(user, "removeButton_Click", 0, 1);
                 Assert.DoesNotContain("Saber2", Columns(grid));
                 Assert.Equal(8, Row(grid, 0)["DIMENSIONSaber"].Value);
+
+                // A criterion deleted from its column menu and brought back by Undo counts in its
+                // dimension's average again; Redo deletes it once more.
+                UserSteps.Type(grid, 0, "Hacer2", "8");
+                DeleteColumn(grid, "Hacer2");
+                Assert.DoesNotContain("Hacer2", Columns(grid));
+                Assert.Equal(4, Row(grid, 0)["DIMENSIONHacer"].Value);
+                user.Click("powersoftRibbonQATButton3");
+                Assert.Equal(new object[] { 8, 6 }, new[] { "Hacer2", "DIMENSIONHacer" }.Select(c => Row(grid, 0)[c].Value));
+                user.Click("powersoftRibbonQATButton4");
+                Assert.DoesNotContain("Hacer2", Columns(grid));
+                Assert.Equal(4, Row(grid, 0)["DIMENSIONHacer"].Value);
+                user.Click("powersoftRibbonQATButton3");
+                UserSteps.Type(grid, 0, "Hacer2", "2");
+                Assert.Equal(3, Row(grid, 0)["DIMENSIONHacer"].Value);
             }
         }
 

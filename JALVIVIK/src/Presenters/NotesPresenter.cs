@@ -195,14 +195,16 @@ namespace JALVIVIK.Presentation.Presenters
         }
 
         /// <summary>
-        /// Undo path of RemoveColumnActionChange (DeleteCriterio). It re-adds the same DataColumn
-        /// and writes back the per-row snapshot by row position. This relies on rows still being in
-        /// the order they had when the snapshot was taken.
+        /// Undo path of RemoveColumnActionChange (DeleteCriterio). It re-adds the same DataColumn,
+        /// puts it back in the area expression and writes back the per-row snapshot by row
+        /// position. This relies on rows still being in the order they had when the snapshot was
+        /// taken.
         /// </summary>
         private void AddColumnValueInternal(DataColumn column, int index, object[] values)
         {
             dataBook.Columns.Add(column);
             column.SetOrdinal(index);
+            ActualizarColumnasSumarCalificacion(((Hashtable)column.ExtendedProperties)["GroupFirst"].ToString(), null);
             for (int i = 0; i < values.Length; i++)
             {
                 // The snapshot holds boxed ints from Field<int>, so the unboxing cast matches.
@@ -213,12 +215,13 @@ namespace JALVIVIK.Presentation.Presenters
 
         /// <summary>
         /// Redo path of RemoveColumnActionChange. It removes the column again if it is still
-        /// present.
+        /// present, taking it out of the area expression first.
         /// </summary>
         private void RemoveColumnValueInternal(DataColumn column, int index)
         {
             if (dataBook.Columns.Contains(column.ColumnName))
             {
+                ActualizarColumnasSumarCalificacion(((Hashtable)column.ExtendedProperties)["GroupFirst"].ToString(), column.ColumnName);
                 dataBook.Columns.Remove(column.ColumnName);
                 GridColumn gridColumn = notesControl.Columns[column.ColumnName];
                 notesControl.Columns.Remove(gridColumn);
@@ -228,7 +231,7 @@ namespace JALVIVIK.Presentation.Presenters
 
         /// <summary>
         /// Undo path of RemoveColumnsActionChange (DeleteCriterios). Each column goes back to its
-        /// own recorded ordinal with its own row values.
+        /// own recorded ordinal and into its area expression, with its own row values.
         /// </summary>
         private void AddColumnValueInternal(ColumnValue[] columnValues)
         {
@@ -236,6 +239,7 @@ namespace JALVIVIK.Presentation.Presenters
             {
                 dataBook.Columns.Add(cValue.Column);
                 cValue.Column.SetOrdinal(cValue.Index);
+                ActualizarColumnasSumarCalificacion(((Hashtable)cValue.Column.ExtendedProperties)["GroupFirst"].ToString(), null);
                 for (int i = 0; i < cValue.Values.Length; i++)
                 {
                     dataBook.Rows[i].SetField(cValue.Column, (int)cValue.Values[i]);
@@ -245,8 +249,9 @@ namespace JALVIVIK.Presentation.Presenters
         }
 
         /// <summary>
-        /// Redo path of RemoveColumnsActionChange. Columns already absent are skipped, and the grid
-        /// is refreshed after each one removed.
+        /// Redo path of RemoveColumnsActionChange. Columns already absent are skipped; each other
+        /// one leaves its area expression before removal, and the grid is refreshed after each one
+        /// removed.
         /// </summary>
         private void RemoveColumnValueInternal(ColumnValue[] columnValues)
         {
@@ -254,6 +259,7 @@ namespace JALVIVIK.Presentation.Presenters
             {
                 if (dataBook.Columns.Contains(cValue.Column.ColumnName))
                 {
+                    ActualizarColumnasSumarCalificacion(((Hashtable)cValue.Column.ExtendedProperties)["GroupFirst"].ToString(), cValue.Column.ColumnName);
                     dataBook.Columns.Remove(cValue.Column);
                     GridColumn gridColumn = notesControl.Columns[cValue.Column.ColumnName];
                     notesControl.Columns.Remove(gridColumn);
