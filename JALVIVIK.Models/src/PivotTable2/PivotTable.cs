@@ -117,8 +117,7 @@ namespace JALVIVIK.Models.PivotTable2
         }
 
         /// <summary>
-        /// Same as ToList but with subjects 1 to 3 only, and a null cell value is not mapped to
-        /// zero.
+        /// Same as ToList but with subjects 1 to 3 only.
         /// </summary>
         public List<Models.DataModels.CentralizadorHonor> ToList2(IList<Models.DataModels.Curso> cursos)
         {
@@ -140,8 +139,9 @@ namespace JALVIVIK.Models.PivotTable2
                 notaEstudiante.Paralelo = curso.paralelo;
                 foreach (var columnHeader in sortedCols)
                 {
-                    // A present but null value throws on ToString here.
-                    string value = HasValue(rowHeader, columnHeader) ? GetValue(rowHeader, columnHeader).ToString() : default(TValue).ToString();
+                    // A missing cell of a reference type or a null value gives a null string,
+                    // which Convert.ToDouble reads as 0.
+                    string value = HasValue(rowHeader, columnHeader) ? GetValue(rowHeader, columnHeader)?.ToString() : default(TValue)?.ToString();
                     int index = Array.IndexOf(materias, columnHeader);
                     notaEstudiante.Notas[index] = Convert.ToDouble(value);
                 }
