@@ -291,17 +291,18 @@ namespace JALVIVIK.Presentation.Presenters
                     cell.SetFont(timesRoman).SetFontSize(8);
                     table5.AddCell(cell);
                     cell = new Cell();
-                    // Field<string> gives null for a DBNull note, and the ?? turns that into an
-                    // empty cell.
-                    cell.Add(new Paragraph(rowGrado.Field<string>("Promedio") ?? string.Empty).SetTextAlignment(TextAlignment.JUSTIFIED)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
+                    // Field<string> gives null for a DBNull note, ?. gives null for a student
+                    // with no row in that period's table, and the ?? turns either into an empty
+                    // cell.
+                    cell.Add(new Paragraph(rowGrado?.Field<string>("Promedio") ?? string.Empty).SetTextAlignment(TextAlignment.JUSTIFIED)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                     cell.SetFont(timesRoman).SetFontSize(8);
                     table5.AddCell(cell);
                     cell = new Cell();
-                    cell.Add(new Paragraph(rowArea.Field<string>("Promedio") ?? string.Empty).SetTextAlignment(TextAlignment.JUSTIFIED)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
+                    cell.Add(new Paragraph(rowArea?.Field<string>("Promedio") ?? string.Empty).SetTextAlignment(TextAlignment.JUSTIFIED)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                     cell.SetFont(timesRoman).SetFontSize(8);
                     table5.AddCell(cell);
                     cell = new Cell();
-                    cell.Add(new Paragraph(rowProfesor.Field<string>("Promedio") ?? string.Empty).SetTextAlignment(TextAlignment.JUSTIFIED)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
+                    cell.Add(new Paragraph(rowProfesor?.Field<string>("Promedio") ?? string.Empty).SetTextAlignment(TextAlignment.JUSTIFIED)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                     cell.SetFont(timesRoman).SetFontSize(8);
                     table5.AddCell(cell);
 
@@ -973,15 +974,15 @@ namespace JALVIVIK.Presentation.Presenters
                         cell.SetFont(timesRoman).SetFontSize(8);
                         table5.AddCell(cell);
                         cell = new Cell();
-                        cell.Add(new Paragraph(gradoRow.Field<string>("Promedio") ?? string.Empty).SetTextAlignment(TextAlignment.JUSTIFIED)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
+                        cell.Add(new Paragraph(gradoRow?.Field<string>("Promedio") ?? string.Empty).SetTextAlignment(TextAlignment.JUSTIFIED)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                         cell.SetFont(timesRoman).SetFontSize(8);
                         table5.AddCell(cell);
                         cell = new Cell();
-                        cell.Add(new Paragraph(areaRow.Field<string>("Promedio") ?? string.Empty).SetTextAlignment(TextAlignment.JUSTIFIED)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
+                        cell.Add(new Paragraph(areaRow?.Field<string>("Promedio") ?? string.Empty).SetTextAlignment(TextAlignment.JUSTIFIED)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                         cell.SetFont(timesRoman).SetFontSize(8);
                         table5.AddCell(cell);
                         cell = new Cell();
-                        cell.Add(new Paragraph(profesorRow.Field<string>("Promedio") ?? string.Empty).SetTextAlignment(TextAlignment.JUSTIFIED)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
+                        cell.Add(new Paragraph(profesorRow?.Field<string>("Promedio") ?? string.Empty).SetTextAlignment(TextAlignment.JUSTIFIED)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                         cell.SetFont(timesRoman).SetFontSize(8);
                         table5.AddCell(cell);
 
