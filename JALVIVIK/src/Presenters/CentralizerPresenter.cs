@@ -302,28 +302,28 @@ namespace JALVIVIK.Presentation.Presenters
 
                         //Columna 7
                         c = new Cell(1, 1);
-                        c.Add(new Paragraph(NotaLiteral((int) row1[abrev])).SetTextAlignment(TextAlignment.CENTER)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
+                        c.Add(new Paragraph(NotaLiteral((int?) row1?[abrev] ?? 0)).SetTextAlignment(TextAlignment.CENTER)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                         c.SetFont(fontRegular);
                         c.SetFontSize(8);
                         tblPFront.AddCell(c);
 
                         //Columna 8
                         c = new Cell(1, 1);
-                        c.Add(new Paragraph(NotaLiteral((int) row2[abrev])).SetTextAlignment(TextAlignment.CENTER)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
+                        c.Add(new Paragraph(NotaLiteral((int?) row2?[abrev] ?? 0)).SetTextAlignment(TextAlignment.CENTER)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                         c.SetFont(fontRegular);
                         c.SetFontSize(8);
                         tblPFront.AddCell(c);
 
                         //Columna 9
                         c = new Cell(1, 1);
-                        c.Add(new Paragraph(NotaLiteral((int) row3[abrev])).SetTextAlignment(TextAlignment.CENTER)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
+                        c.Add(new Paragraph(NotaLiteral((int?) row3?[abrev] ?? 0)).SetTextAlignment(TextAlignment.CENTER)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                         c.SetFont(fontRegular);
                         c.SetFontSize(8);
                         tblPFront.AddCell(c);
 
                         //Columna 10
                         c = new Cell(1, 1);
-                        c.Add(new Paragraph(PromedioPeriodo((int)row1[abrev], (int)row2[abrev], (int)row3[abrev])).SetTextAlignment(TextAlignment.CENTER)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
+                        c.Add(new Paragraph(PromedioPeriodo((int?) row1?[abrev] ?? 0, (int?) row2?[abrev] ?? 0, (int?) row3?[abrev] ?? 0)).SetTextAlignment(TextAlignment.CENTER)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                         c.SetFont(fontRegular);
                         c.SetFontSize(8);
                         tblPFront.AddCell(c);
@@ -923,7 +923,7 @@ namespace JALVIVIK.Presentation.Presenters
                         index1++;
                         Estudiante student = (Estudiante)row;
                         // Each student is looked up by rude in all three term tables. A student
-                        // missing from any of them gets a null row here.
+                        // missing from any of them gets a null row here, read below as grade 0.
                         DataRow row1c = table1.Rows.Find(row["IdEstudiante"]);
                         DataRow row2c = table2.Rows.Find(row["IdEstudiante"]);
                         DataRow row3c = table3.Rows.Find(row["IdEstudiante"]);
@@ -1066,28 +1066,28 @@ namespace JALVIVIK.Presentation.Presenters
 
                             //Columna 7
                             c = new Cell(1, 1);
-                            c.Add(new Paragraph(NotaLiteral((int) row1c[abrev])).SetTextAlignment(TextAlignment.CENTER)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
+                            c.Add(new Paragraph(NotaLiteral((int?) row1c?[abrev] ?? 0)).SetTextAlignment(TextAlignment.CENTER)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                             c.SetFont(fontRegular);
                             c.SetFontSize(8);
                             tblPFront.AddCell(c);
 
                             //Columna 8
                             c = new Cell(1, 1);
-                            c.Add(new Paragraph(NotaLiteral((int) row2c[abrev])).SetTextAlignment(TextAlignment.CENTER)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
+                            c.Add(new Paragraph(NotaLiteral((int?) row2c?[abrev] ?? 0)).SetTextAlignment(TextAlignment.CENTER)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                             c.SetFont(fontRegular);
                             c.SetFontSize(8);
                             tblPFront.AddCell(c);
 
                             //Columna 9
                             c = new Cell(1, 1);
-                            c.Add(new Paragraph(NotaLiteral((int) row3c[abrev])).SetTextAlignment(TextAlignment.CENTER)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
+                            c.Add(new Paragraph(NotaLiteral((int?) row3c?[abrev] ?? 0)).SetTextAlignment(TextAlignment.CENTER)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                             c.SetFont(fontRegular);
                             c.SetFontSize(8);
                             tblPFront.AddCell(c);
 
                             //Columna 10
                             c = new Cell(1, 1);
-                            c.Add(new Paragraph(PromedioPeriodo((int) row1c[abrev], (int) row2c[abrev], (int) row3c[abrev])).SetTextAlignment(TextAlignment.CENTER)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
+                            c.Add(new Paragraph(PromedioPeriodo((int?) row1c?[abrev] ?? 0, (int?) row2c?[abrev] ?? 0, (int?) row3c?[abrev] ?? 0)).SetTextAlignment(TextAlignment.CENTER)).SetVerticalAlignment(VerticalAlignment.MIDDLE);
                             c.SetFont(fontRegular);
                             c.SetFontSize(8);
                             tblPFront.AddCell(c);
