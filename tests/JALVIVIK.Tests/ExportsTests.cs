@@ -141,12 +141,12 @@ namespace JALVIVIK.Tests
 
         private static bool Level(object tag, string level) => (tag as CursoMateria)?.curso.nivel.abreviatura == level;
 
-        /// <summary>The texts of a written workbook's cells, sheet by sheet.</summary>
+        /// <summary>The name and the texts of the cells of a written workbook's sheets, sheet by sheet.</summary>
         private static string Cells(string file)
         {
             Assert.True(File.Exists(file), file);
             using (var package = new ExcelPackage(new FileInfo(file)))
-                return string.Join("|", package.Workbook.Worksheets.SelectMany(w => w.Cells.Select(c => c.Text)));
+                return string.Join("|", package.Workbook.Worksheets.SelectMany(w => w.Cells.Select(c => c.Text).Prepend(w.Name)));
         }
 
         private static string Written(string name) => Path.Combine(UtilsFileInfo.OutputDir.FullName, name);
@@ -175,11 +175,11 @@ namespace JALVIVIK.Tests
         }
 
         /// <summary>The day's workbook of a draft list of the application menu, read back.</summary>
-        private string Draft(string item, string list)
+        private string Draft(string item, string list, UserSteps who = null)
         {
             string file = Path.Combine(Path.GetTempPath(), "Lista-de-estudiantes-y-de-" + list + "-" + DateTime.Now.ToString("yyyy_MM_dd") + ".xlsx");
             File.Delete(file);
-            user.Click(item);
+            (who ?? user).Click(item);
             string cells = Cells(file);
             File.Delete(file);
             return cells;
@@ -189,6 +189,27 @@ namespace JALVIVIK.Tests
         public void TheDraftAttendanceListOfAPeriodListsTheStudents()
         {
             Assert.Contains("MAMANI CRUZ, ROSA", Draft("powersoftContextMenuItem21", "asistencias"));
+        }
+
+        [Fact]
+        public void TheDraftAttendanceListOfAPeriodEndingOnAnEarlierDayOfItsLastMonthHasThatMonthsSheet()
+        {
+            AnotherBook(new[] { new[] { "PEREZ", "ROJAS", "ANA" } }, other =>
+            {
+                other.Subjects(UserSteps.Course("P"), Book.Lco);
+                // Settings, Periodos page: the first period from 10 February to 5 June, accepted.
+                UserSteps.WhenOpen<SettingsView>(view =>
+                {
+                    ((DateTimePicker)UserSteps.Field(view, "_dateOneStart")).Value = new DateTime(2026, 2, 10);
+                    ((DateTimePicker)UserSteps.Field(view, "_dateOneEnd")).Value = new DateTime(2026, 6, 5);
+                    UserSteps.Click(view, "_Accept_Click");
+                });
+                other.Click("powersoftContextMenuItem5");
+
+                string sheets = Draft("powersoftContextMenuItem21", "asistencias", other);
+                Assert.Contains(UserSteps.Course("P").GetNameSheet() + " FEBRERO", sheets);
+                Assert.Contains(UserSteps.Course("P").GetNameSheet() + " JUNIO", sheets);
+            });
         }
 
         [Fact]

@@ -322,11 +322,12 @@ namespace JALVIVIK.Presentation.Views
                         processTables.Add(nameTable);
 
                         // Steps one month at a time while the running date is before the period's
-                        // end. AddMonths keeps the day of the month where it can and clamps it
-                        // otherwise: a start on day 31 becomes day 30 in a 30-day month and stays
-                        // there. A month gets a sheet only if the running date reached in it is
-                        // still before fechaFinal.
-                        for (; fechaInicio < fechaFinal; fechaInicio = fechaInicio.AddMonths(1))
+                        // end or in its month. AddMonths keeps the day of the month where it can and
+                        // clamps it otherwise: a start on day 31 becomes day 30 in a 30-day month and
+                        // stays there. A month gets a sheet if the running date reached in it is
+                        // still before fechaFinal or falls in fechaFinal's month, so a period that
+                        // ends on an earlier day of the month than it starts keeps its last month.
+                        for (; fechaInicio < fechaFinal || fechaInicio.Month == fechaFinal.Month; fechaInicio = fechaInicio.AddMonths(1))
                         {
                             // Each sheet covers the whole calendar month, whatever the day the
                             // period starts on. Example: a running date on day 10 of a 30-day
@@ -391,7 +392,7 @@ namespace JALVIVIK.Presentation.Views
 
                         processTables.Add(nameTable);
 
-                        for (; fechaInicio < fechaFinal; fechaInicio = fechaInicio.AddMonths(1))
+                        for (; fechaInicio < fechaFinal || fechaInicio.Month == fechaFinal.Month; fechaInicio = fechaInicio.AddMonths(1))
                         {
                             DateTime dtInicio = new DateTime(fechaInicio.Year, fechaInicio.Month, 1);
                             int days = DateTime.DaysInMonth(fechaInicio.Year, fechaInicio.Month);
