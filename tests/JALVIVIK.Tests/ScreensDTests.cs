@@ -491,6 +491,28 @@ namespace JALVIVIK.Tests
         }
 
         [Fact]
+        public void AnInvalidDocumentPickedAfterASchoolsReportLeavesNoSectionToImport()
+        {
+            string report = SigedReport(null, "A"), other = SigedReport(new[] { new[] { "Producto", "Precio" }, new[] { "PAN", "1" } }, "A");
+            OpenFromTree("S");
+
+            // The ribbon's SIGED PDF import, its Buscar answered with the school's report, then
+            // again with a document that holds no student table.
+            ((Powersoft.Controls.Ribbon.PowersoftRibbonGroupButton)Field(main, "powersoftRibbonGroupButton49")).PerformClick();
+            ImportSigedPdfView view = Application.OpenForms.OfType<ImportSigedPdfView>().Single();
+            UserSteps.AnswerFileDialog(report);
+            ScreensBTests.ClosingMessageBoxes(() => Click(view, "btnBuscarArchivo_Click"));
+            UserSteps.AnswerFileDialog(other);
+            ScreensBTests.ClosingMessageBoxes(() => Click(view, "btnBuscarArchivo_Click"));
+
+            Assert.Empty(((TreeView)Field(view, "tvwFiliaciones")).Nodes);
+            Assert.False(((Button)Field(view, "btnImportar")).Enabled);
+            view.Close();
+            File.Delete(report);
+            File.Delete(other);
+        }
+
+        [Fact]
         public void ASigedTableIsReadByItsHeadingsAndAContinuedTableKeepsItsCourse()
         {
             var tables = new List<JALVIVIK.Packages.Camelot.TableExtraction.TableResult>

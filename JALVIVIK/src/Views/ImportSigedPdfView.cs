@@ -370,9 +370,10 @@ namespace JALVIVIK.Presentation.Views
                 try
                 {
 
-                    // Clearing the previous document's tables, grid and import button first keeps
-                    // a failed read from leaving old data importable.
+                    // Clearing the previous document's tables, sections, grid and import button
+                    // first keeps a failed read from leaving old data importable.
                     this.tableResults=null;
+                    this.tvwFiliaciones.Nodes.Clear();
                     this.dgvData.DataSource=null;
                     this.btnImportar.Enabled=false;
                     string getPath=openFileDialog1.FileName;
@@ -424,7 +425,8 @@ namespace JALVIVIK.Presentation.Views
             {
                 var filationProcess=new FiliationProcessService(this.tableResults);
 
-                // An invalid document only gets a message; the grid stays empty.
+                // An invalid document goes back as an error to btnBuscarArchivo_Click, which shows
+                // its message and keeps the import button disabled; the grid stays empty.
                 if(filationProcess.IsValid())
                 {
                     if(filationProcess.IsUE())
@@ -512,7 +514,7 @@ namespace JALVIVIK.Presentation.Views
                 }
                 else
                 {
-                    PowersoftMessageBox.Show(this, Resources.msg_DocumentoNoValido, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    throw new Exception(Resources.msg_DocumentoNoValido);
                 }
 
             }
