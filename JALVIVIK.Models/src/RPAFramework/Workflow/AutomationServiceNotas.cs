@@ -90,9 +90,10 @@ namespace JALVIVIK.Models.RPAFramework.Workflow
                 {
                     ((ITakesScreenshot)driver).GetScreenshot().SaveAsFile(screenshotPath);
                 }
-                // Errors are reported as progress and not rethrown; the driver is quit in the
-                // finally block.
+                // Errors are reported as progress and rethrown, so the caller sees the failure as
+                // the other workflows' callers do; the driver is quit in the finally block.
                 _reporter.ReportProgress(n.fk(469343326) + ex.Message + n.fk(469343340) + screenshotPath, 0);
+                throw;
             }
             finally
             {
