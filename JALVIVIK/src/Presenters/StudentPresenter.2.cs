@@ -860,8 +860,8 @@ namespace JALVIVIK.Presentation.Presenters
                 login.Username = aUsername;
                 login.Password = aPassword;
                 login.ValidateData = true;
-                RolSession rolSession = new RolSession() { Sie = "00000000" };
-                CourseStudent courseStudent = new CourseStudent() { Turno = "Mañana", Nivel = "INICIAL", Grado = "Segundo", Paralelo = "A" };
+                RolSession rolSession = new RolSession() { Sie = AppData.Parametros.unidad.sie };
+                CourseStudent courseStudent = new CourseStudent() { Turno = AppData.Parametros.unidad.turno, Nivel = VIEW.Curso.nivel.descripcion, Grado = VIEW.Curso.grado, Paralelo = VIEW.Curso.paralelo };
                 Automation.DownloadStudent downloadStudent = new Automation.DownloadStudent(login, rolSession, courseStudent);
                 downloadStudent.ShowDialog();
                 List<Inscrito> list = downloadStudent.GetInscritos();

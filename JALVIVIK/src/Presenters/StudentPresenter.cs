@@ -813,9 +813,10 @@ namespace JALVIVIK.Presentation.Presenters
         }
 
         /// <summary>
-        /// Runs the download dialog for the course described in the CourseStudent built here, then
-        /// copies the returned students into the grid. The dialog is modal, so GetInscritos is read
-        /// only after it closes, and a null result leaves the grid untouched. Rows are filled
+        /// Runs the download dialog for the open course, with the school's SIE and shift from the
+        /// settings and the given portal account, then copies the returned students into the
+        /// grid. The dialog is modal, so GetInscritos is read only after it closes, and a null
+        /// result leaves the grid untouched. Rows are filled
         /// downward from the first row whose three name cells are blank, so the grid needs that
         /// many rows from there. Students are not checked against existing IdRude values here.
         /// </summary>
@@ -824,21 +825,21 @@ namespace JALVIVIK.Presentation.Presenters
             try
             {
                 LoginCredentials login = new LoginCredentials();
-                login.Username = "<USERNAME>";
-                login.Password = "<PASSWORD>";
+                login.Username = username;
+                login.Password = password;
                 login.ValidateData = true;
                 // para las sesiones
                 RolSession session = new RolSession()
                 {
-                    Sie = "<SIE>",
+                    Sie = AppData.Parametros.unidad.sie,
                 };
                 // curso del estudiante
                 CourseStudent course = new CourseStudent()
                 {
-                    Turno = "MAÑANA",
-                    Nivel = "PRIMARIA",
-                    Grado = "QUINTO",
-                    Paralelo = "D"
+                    Turno = AppData.Parametros.unidad.turno,
+                    Nivel = view.Curso.nivel.descripcion,
+                    Grado = view.Curso.grado,
+                    Paralelo = view.Curso.paralelo
                 };
                 JALVIVIK.Presentation.Automation.DownloadStudent downloadStudent = new Automation.DownloadStudent(login, session, course);
                 downloadStudent.ShowDialog();
