@@ -141,7 +141,7 @@ namespace JALVIVIK.Tests
 
         private static bool Level(object tag, string level) => (tag as CursoMateria)?.curso.nivel.abreviatura == level;
 
-        /// <summary>The name and the texts of the cells of a written workbook's sheets, sheet by sheet.</summary>
+        /// <summary>Each sheet's name and cell texts of a written workbook, sheet by sheet.</summary>
         private static string Cells(string file)
         {
             Assert.True(File.Exists(file), file);
