@@ -232,6 +232,16 @@ namespace JALVIVIK.Presentation.Presenters
                 AppDelete.RemoveTableCentralizador(cursoMateria, 1);
                 AppDelete.RemoveTableCentralizador(cursoMateria, 2);
                 AppDelete.RemoveTableCentralizador(cursoMateria, 3);
+                // The level's own tables that view_AddCurso builds; those a level lacks are skipped.
+                for (int periodo = 1; periodo <= 3; periodo++)
+                {
+                    AppDelete.RemoveTableNote(cursoMateria, periodo);
+                    AppDelete.RemoveTableAssistanceAuxiliar(cursoMateria, periodo);
+                }
+                for (int periodo = 2; periodo <= 12; periodo++)
+                    AppDelete.RemoveTableAssistance(cursoMateria, periodo);
+                AppDelete.RemoveTableListaUtiles(cursoMateria);
+                AppDelete.RemoveTableAntropometrica(cursoMateria);
                 AppDelete.RemoveTableEstudiante(cursoMateria);
                 iCursoRepository.Delete(cursoMateria);
                 mainPresenter.BuildTreeViews();
