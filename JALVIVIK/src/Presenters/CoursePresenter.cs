@@ -239,7 +239,9 @@ namespace JALVIVIK.Presentation.Presenters
                     AppDelete.RemoveTableAssistanceAuxiliar(cursoMateria, periodo);
                 }
                 for (int periodo = 2; periodo <= 12; periodo++)
+                {
                     AppDelete.RemoveTableAssistance(cursoMateria, periodo);
+                }
                 AppDelete.RemoveTableListaUtiles(cursoMateria);
                 AppDelete.RemoveTableAntropometrica(cursoMateria);
                 AppDelete.RemoveTableEstudiante(cursoMateria);
