@@ -341,6 +341,18 @@ namespace JALVIVIK.Tests
         }
 
         [Fact]
+        public void SavingTheWorkshopDialogOfACourseWithoutWorkshopsClosesIt()
+        {
+            TwoStudents(out StudentControl control);
+            var view = new AssignStudentsView { Curso = Course("P") };
+            new AssignStudentsPresenter(view);
+
+            Click(view, "OnSaveClick");
+
+            Assert.False(view.Visible);
+        }
+
+        [Fact]
         public void TheSettingsDialogSavesTheSchoolAndTeacher()
         {
             // A subject in the book, so that switching the grading type has grade tables to rewrite.

@@ -18,7 +18,7 @@ namespace JALVIVIK.Presentation.Presenters
   {
     private readonly IAssignStudents _View;
     private readonly ICursoMateriaRepository _Repo;
-    private DataTable _Data;
+    private DataTable _Data = new DataTable();
 
     public AssignStudentsPresenter(IAssignStudents view)
     {

@@ -25,9 +25,10 @@ namespace JALVIVIK.Presentation.Presenters
         private JALVIVIK.Models.Interfaces.ICursoMateriaRepository repository;
         /// <summary>
         /// One row per student, with name columns plus one bool column per workshop subject; it
-        /// stays null when the student table is missing or no subject qualifies.
+        /// stays empty, so Save has nothing to sync, when the student table is missing or no
+        /// subject qualifies.
         /// </summary>
-        private DataTable dtMaterias;
+        private DataTable dtMaterias = new DataTable();
 
         #endregion Field
 
