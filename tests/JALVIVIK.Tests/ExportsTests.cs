@@ -374,5 +374,32 @@ namespace JALVIVIK.Tests
                 Assert.Equal(new[] { "¿Desea agregar más registros?" }, asked);
             });
         }
+
+        [Fact]
+        public void TheCentralizerExportsOpenFromTheAnnualTabOfACentralizer()
+        {
+            try
+            {
+                using (var other = new UserSteps())
+                {
+                    other.NewBook(("I", 0, 'A'), ("P", 4, 'A'));
+                    other.School();
+                    var opened = new List<string>();
+                    foreach (var (level, tab) in new[] { ("I", "ANUAL"), ("P", "Anual") })
+                    {
+                        UserSteps.Tab(other.OpenCentralizer(UserSteps.Course(level)), tab);
+                        UserSteps.WhenOpen<ExportCentralizadorExcelView>(view => { opened.Add(level + " Excel"); view.Close(); });
+                        other.Click("powersoftRibbonGroupButton20");
+                        UserSteps.WhenOpen<ExportCentralizadorPdfView>(view => { opened.Add(level + " PDF"); view.Close(); });
+                        other.Click("powersoftRibbonGroupButton44");
+                    }
+                    Assert.Equal(new[] { "I Excel", "I PDF", "P Excel", "P PDF" }, opened);
+                }
+            }
+            finally
+            {
+                user.Reopen();
+            }
+        }
     }
 }

@@ -19,12 +19,12 @@ namespace JALVIVIK.Presentation.Presenters
         }
 
         /// <summary>
-        /// Page names must be integer period numbers; 0 means no page is selected.
+        /// Period pages are named by period number; 0 means no page, or the annual page, is selected.
         /// </summary>
         public int GetSelectedPeriodo()
         {
-            if (_control.SelectedPage != null)
-                return int.Parse(_control.SelectedPage.Name);
+            if (_control.SelectedPage != null && int.TryParse(_control.SelectedPage.Name, out int periodo))
+                return periodo;
             return 0;
         }
 

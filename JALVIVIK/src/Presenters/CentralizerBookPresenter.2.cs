@@ -20,13 +20,12 @@ namespace JALVIVIK.Presentation.Presenters
         }
 
         /// <summary>
-        /// Tab pages are named by period number; a name that is not an integer throws, and no
-        /// selected page gives 0.
+        /// Period tabs are named by period number; no selected page, or the annual tab, gives 0.
         /// </summary>
         public int GetSelectedPeriodo()
         {
-            if (_control.SelectedPage != null)
-                return int.Parse(_control.SelectedPage.Name);
+            if (_control.SelectedPage != null && int.TryParse(_control.SelectedPage.Name, out int periodo))
+                return periodo;
             return 0;
         }
 

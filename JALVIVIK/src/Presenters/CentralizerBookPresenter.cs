@@ -27,12 +27,12 @@ namespace JALVIVIK.Presentation.Presenters
         }
 
         /// <summary>
-        /// The selected page's Name must parse as an integer. When no page is selected, the result
-        /// is 0.
+        /// The selected page's Name parses as the period number. When no page is selected, or
+        /// the annual page (named Anual) is, the result is 0.
         /// </summary>
         public int GetSelectedPeriodo()
         {
-            return this.view.SelectedPage == null ? 0 : int.Parse(this.view.SelectedPage.Name);
+            return this.view.SelectedPage != null && int.TryParse(this.view.SelectedPage.Name, out int periodo) ? periodo : 0;
         }
 
         public void SaveAllData()
