@@ -164,6 +164,18 @@ namespace JALVIVIK.Tests
         }
 
         [Fact]
+        public void TheReportCardsOfEverySubjectTickedAreWrittenWhenTheInitialCoursesSubjectsAreTickedToo()
+        {
+            user.Section(UserSteps.Grades);
+            // Every row ticked, as the select-all box ticks them: the initial course's subjects, which
+            // have no report-card table, come first.
+            Export<ExportBoletinExcelView>("powersoftRibbonGroupButton13", t => true, "btnAceptar");
+
+            Assert.Contains("QUISPE|RIOS|LUIS|41", Cells(Written("Boletin de Notas CUARTO_A_MAT.xlsx")));
+            Assert.Contains("PEREZ|ROJAS|ANA|36", Cells(Written("Boletin de Notas QUINTO_A_LCO.xlsx")));
+        }
+
+        [Fact]
         public void TheCentralizerWorkbooksOfTheThreeLevelsHoldTheStudentsAndGrades()
         {
             user.Section(UserSteps.Centralizer);

@@ -78,8 +78,9 @@ namespace JALVIVIK.Presentation.Presenters
 
                     var list = AddBoletin(curso);
 
-                    // AddBoletin never returns null, so every selected course gets a workbook,
-                    // even one with no students.
+                    // AddBoletin returns null only for a subject without a report table (an
+                    // initial course's); every other selected course gets a workbook, even one
+                    // with no students.
                     if (list != null)
                     {
                         using (book = new BoletinExcel(file))
@@ -128,6 +129,10 @@ namespace JALVIVIK.Presentation.Presenters
             var list = new List<Boletin>();
 
             string nameTableBoletin = AppBook.GetNameTableBoletin(CursoMateria);
+            if (!AppBook.Contains(nameTableBoletin))
+            {
+                return null;
+            }
 
             DataTable Estudiantes = AppBook.Get(AppBook.GetNameTableEstudiante(CursoMateria.curso));
             DataTable Boletines = AppBook.Get(nameTableBoletin);

@@ -175,12 +175,17 @@ namespace JALVIVIK.Presentation.Presenters
 
         /// <summary>
         /// Sorts the shared report table's DefaultView by surnames and given names, a sort that
-        /// stays on the table afterwards, and then converts each row of the sorted copy.
+        /// stays on the table afterwards, and then converts each row of the sorted copy. A subject
+        /// without a report table (an initial course's) gives null, so it gets no workbook.
         /// </summary>
         private List<Boletin> Convertir2(CursoMateria curso)
         {
             var cursosBoletin = new List<Boletin>();
             var nameTableBoletin = AppBook.GetNameTableBoletin(curso);
+            if (!AppBook.Contains(nameTableBoletin))
+            {
+                return null;
+            }
             var tableEstudiante = AppBook.Get(AppBook.GetNameTableEstudiante(curso.curso));
 
             var tableBoletin = AppBook.Get(nameTableBoletin);
