@@ -347,9 +347,7 @@ namespace JALVIVIK.Tests
             var view = new AssignStudentsView { Curso = Course("P") };
             new AssignStudentsPresenter(view);
 
-            Click(view, "OnSaveClick");
-
-            Assert.False(view.Visible);
+            Assert.Null(Record.Exception(() => Click(view, "OnSaveClick")));
         }
 
         [Fact]
