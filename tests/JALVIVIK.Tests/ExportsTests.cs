@@ -155,23 +155,13 @@ namespace JALVIVIK.Tests
         public void TheReportCardWorkbookHoldsTheSubjectsStudentsAndGrades()
         {
             user.Section(UserSteps.Grades);
-            Export<ExportBoletinExcelView>("powersoftRibbonGroupButton13", t => !Level(t, "I"), "btnAceptar");
+            // Every row ticked, as the select-all box ticks them: the initial course's subjects, which
+            // have no report-card table, come first and get no workbook.
+            Export<ExportBoletinExcelView>("powersoftRibbonGroupButton13", t => true, "btnAceptar");
 
             string cells = Cells(Written("Boletin de Notas CUARTO_A_MAT.xlsx"));
             Assert.Contains("QUISPE|RIOS|LUIS|41", cells);
             Assert.Contains("MAMANI|CRUZ|ROSA|41", cells);
-            Assert.Contains("PEREZ|ROJAS|ANA|36", Cells(Written("Boletin de Notas QUINTO_A_LCO.xlsx")));
-        }
-
-        [Fact]
-        public void TheReportCardsOfEverySubjectTickedAreWrittenWhenTheInitialCoursesSubjectsAreTickedToo()
-        {
-            user.Section(UserSteps.Grades);
-            // Every row ticked, as the select-all box ticks them: the initial course's subjects, which
-            // have no report-card table, come first.
-            Export<ExportBoletinExcelView>("powersoftRibbonGroupButton13", t => true, "btnAceptar");
-
-            Assert.Contains("QUISPE|RIOS|LUIS|41", Cells(Written("Boletin de Notas CUARTO_A_MAT.xlsx")));
             Assert.Contains("PEREZ|ROJAS|ANA|36", Cells(Written("Boletin de Notas QUINTO_A_LCO.xlsx")));
         }
 
@@ -388,7 +378,7 @@ namespace JALVIVIK.Tests
         }
 
         [Fact]
-        public void TheCentralizerExportsOpenFromTheAnnualTabOfACentralizer()
+        public void TheExportsOpenFromATabThatIsNoPeriod()
         {
             try
             {
@@ -405,7 +395,10 @@ namespace JALVIVIK.Tests
                         UserSteps.WhenOpen<ExportCentralizadorPdfView>(view => { opened.Add(level + " PDF"); view.Close(); });
                         other.Click("powersoftRibbonGroupButton44");
                     }
-                    Assert.Equal(new[] { "I Excel", "I PDF", "P Excel", "P PDF" }, opened);
+                    UserSteps.Tab(other.OpenGrades(UserSteps.Subject(UserSteps.Course("I"), "DOCENTE")), "Antropometria");
+                    UserSteps.WhenOpen<ExportBoletinExcelView>(view => { opened.Add("I report cards"); view.Close(); });
+                    other.Click("powersoftRibbonGroupButton13");
+                    Assert.Equal(new[] { "I Excel", "I PDF", "P Excel", "P PDF", "I report cards" }, opened);
                 }
             }
             finally

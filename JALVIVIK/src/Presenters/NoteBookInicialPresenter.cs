@@ -38,13 +38,12 @@ namespace JALVIVIK.Presentation.Presenters
 
         /// <summary>
         /// The tab's TextDescription holds the period number, so a tab whose text is "2" returns 2.
-        /// With no selection it returns 0, and int.Parse throws a FormatException on non-numeric
-        /// text.
+        /// With no selection, or on the anthropometric or supplies tab, it returns 0.
         /// </summary>
         public int GetSelectedPeriodo()
         {
-            if (view.SelectedPage != null)
-                return int.Parse(view.SelectedPage.TextDescription);
+            if (view.SelectedPage != null && int.TryParse(view.SelectedPage.TextDescription, out int periodo))
+                return periodo;
             else
                 return 0;
         }

@@ -27,14 +27,14 @@ namespace JALVIVIK.Presentation.Presenters
         }
 
         /// <summary>
-        /// The page TextDescription must hold a whole number, or int.Parse throws. With no page
-        /// selected the result is 0.
+        /// A period page's TextDescription holds its number. With no page selected, or another
+        /// page, the result is 0.
         /// </summary>
         public int GetSelectedPeriodo()
         {
-            if (_view.SelectedPage != null)
+            if (_view.SelectedPage != null && int.TryParse(_view.SelectedPage.TextDescription, out int periodo))
             {
-                return int.Parse(_view.SelectedPage.TextDescription);
+                return periodo;
             }
             return 0;
         }

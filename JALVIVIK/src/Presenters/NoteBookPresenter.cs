@@ -27,10 +27,10 @@ namespace JALVIVIK.Presentation.Presenters
 
         public int GetSelectedPeriodo()
         {
-            // A page's TextDescription must be the period number written as integer text, because
-            // int.Parse throws on anything else. With no selected page the result is 0.
-            if (_View.SelectedPage != null)
-                return int.Parse(_View.SelectedPage.TextDescription);
+            // A period page's TextDescription is the period number written as integer text. With
+            // no selected page, or the report card page, the result is 0.
+            if (_View.SelectedPage != null && int.TryParse(_View.SelectedPage.TextDescription, out int periodo))
+                return periodo;
             return 0;
         }
 
