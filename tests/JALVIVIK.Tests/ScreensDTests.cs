@@ -341,7 +341,7 @@ namespace JALVIVIK.Tests
         }
 
         [Fact]
-        public void SavingTheWorkshopDialogOfACourseWithoutWorkshopsClosesIt()
+        public void SavingTheWorkshopDialogOfACourseWithoutWorkshopsStopsWithNoError()
         {
             TwoStudents(out StudentControl control);
             var view = new AssignStudentsView { Curso = Course("P") };
