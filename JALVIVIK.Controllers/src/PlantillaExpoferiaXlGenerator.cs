@@ -131,8 +131,9 @@ namespace JALVIVIK.Controllers
                 worksheet.Row(fila.Index + 12).Height = 14;
             }
 
-            // The range spans all written rows; e.g. 10 rows give P12:P21.
-            var range = new ExcelAddress(String.Format("P12:P{0}", item.Table.Rows.Count + 11));
+            // The range spans all written rows, e.g. 10 rows give P12:P21; a course with no
+            // students gets P12:P12 (P12:P11 would throw).
+            var range = new ExcelAddress(String.Format("P12:P{0}", Math.Max(item.Table.Rows.Count, 1) + 11));
             var cond = worksheet.ConditionalFormatting.AddEqual(range);
             // Cells in P equal to "H" are shown in white font, so only "M" results stand out.
             cond.Formula = "\"H\"";

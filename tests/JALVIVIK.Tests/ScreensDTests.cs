@@ -418,6 +418,13 @@ namespace JALVIVIK.Tests
             Export(presenter.ExportarFiliacionExcel);
             using (var book = new OfficeOpenXml.ExcelPackage(JALVIVIK.Models.FiliacionExcel.newFile))
                 Assert.Contains(book.Workbook.Worksheets.SelectMany(w => w.Cells.Select(c => Convert.ToString(c.Value))), v => v.Contains("QUISPE"));
+            // A second primary course, still without students, gets its own sheet.
+            var course = new CourseView();
+            new CoursePresenter(course) { MainPresenter = Presenter };
+            course.Nivel = "PRIMARIA";
+            course.Grado = "SEGUNDO";
+            course.Paralelo = "A";
+            Click(course, "BtnAcceptClick");
             Export(presenter.ExportarPlantillaExpoFeria);
 
             using (var book = new OfficeOpenXml.ExcelPackage(new FileInfo(expoferia)))
