@@ -18,7 +18,7 @@ namespace JALVIVIK.Presentation.Views
             get { return MonthCalendar.SelectionRange.Start; }
             set
             {
-                if (editMode == DataFormEditMode.New)
+                if (editMode == DataFormEditMode.Edit)
                 {
                     this.Text = "Cálculo de Día Lectivo - " + value.ToString("MMM");
                     MonthCalendar.SelectionRanges.Clear();
@@ -37,9 +37,9 @@ namespace JALVIVIK.Presentation.Views
             set 
             { 
                 editMode = value;
-                MonthCalendar.SelectionMode = CustomControls.MonthCalendarSelectionMode.None;
+                MonthCalendar.SelectionMode = CustomControls.MonthCalendarSelectionMode.Manual;
 
-                if (value == DataFormEditMode.Edit)
+                if (value == DataFormEditMode.New)
                 {
                     MonthCalendar.SelectionStart = DateTime.Now;
                     MonthCalendar.SelectionEnd = DateTime.Now;
@@ -124,7 +124,7 @@ namespace JALVIVIK.Presentation.Views
             this.MonthCalendar.FooterFont = new System.Drawing.Font("", 12F, System.Drawing.FontStyle.Bold);
             this.MonthCalendar.HeaderFont = new System.Drawing.Font("", 12F);
             this.MonthCalendar.Location = new System.Drawing.Point(12, 12);
-            this.MonthCalendar.MaxDate = new DateTime(2026, 12, 31, 0, 0, 0, 0);
+            this.MonthCalendar.MaxDate = DateTimePicker.MaximumDateTime;
             this.MonthCalendar.MaxSelectionCount = 31;
             this.MonthCalendar.Name = "MonthCalendar";
             this.MonthCalendar.SelectionMode = CustomControls.MonthCalendarSelectionMode.None;
