@@ -185,15 +185,23 @@ namespace JALVIVIK.Tests
             return OpenStudents(Course("P"), out control);
         }
 
+        /// <summary>
+        /// A course added through the course dialog: level, grade and section picked, then Accept.
+        /// </summary>
+        private void NewCourse(string nivel, string grado, string paralelo)
+        {
+            var view = new CourseView();
+            new CoursePresenter(view) { MainPresenter = Presenter };
+            view.Nivel = nivel;
+            view.Grado = grado;
+            view.Paralelo = paralelo;
+            Click(view, "BtnAcceptClick");
+        }
+
         [Fact]
         public void ANewCourseFromTheCourseDialogGetsItsTables()
         {
-            var view = new CourseView();
-            var presenter = new CoursePresenter(view) { MainPresenter = Presenter };
-            view.Nivel = "SECUNDARIA";
-            view.Grado = "SEGUNDO";
-            view.Paralelo = "C";
-            Click(view, "BtnAcceptClick");
+            NewCourse("SECUNDARIA", "SEGUNDO", "C");
 
             Curso curso = RepositoryFactory.GetCursoRepository().GetAll().Single(c => c.grado == "SEGUNDO");
             Assert.Equal("C", curso.paralelo);
@@ -418,13 +426,9 @@ namespace JALVIVIK.Tests
             Export(presenter.ExportarFiliacionExcel);
             using (var book = new OfficeOpenXml.ExcelPackage(JALVIVIK.Models.FiliacionExcel.newFile))
                 Assert.Contains(book.Workbook.Worksheets.SelectMany(w => w.Cells.Select(c => Convert.ToString(c.Value))), v => v.Contains("QUISPE"));
-            // A second primary course, still without students, gets its own sheet.
-            var course = new CourseView();
-            new CoursePresenter(course) { MainPresenter = Presenter };
-            course.Nivel = "PRIMARIA";
-            course.Grado = "SEGUNDO";
-            course.Paralelo = "A";
-            Click(course, "BtnAcceptClick");
+            // A second primary course, still without students: the Expoferia workbook is written
+            // all the same.
+            NewCourse("PRIMARIA", "SEGUNDO", "A");
             Export(presenter.ExportarPlantillaExpoFeria);
 
             using (var book = new OfficeOpenXml.ExcelPackage(new FileInfo(expoferia)))
